@@ -1,0 +1,29 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
+{
+    using System.CodeDom.Compiler;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Xml;
+    using System.Xml.Schema;
+    using System.Xml.Serialization;
+    using Agilent.CyvaVik.Framework.Common.Exceptions;
+    using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
+    using Agilent.CyvaVik.Framework.DataAccess.Serialization;
+    
+    [GeneratedCode("XsdObjectModelGenerator", "1.0.3856.30196")]
+    public interface IBinaryDataDirectoryType : IObjectRoot
+    {
+        [System.Xml.Serialization.XmlElementAttribute("DataItem")]
+        List<BinaryDataItemType> DataItems { get; set; }
+
+        string Description { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("DirItem")]
+        List<BinaryDataDirectoryType> DirItems { get; set; }
+
+        string Name { get; set; }
+
+        string OriginalFilePath { get; set; }
+    }
+}

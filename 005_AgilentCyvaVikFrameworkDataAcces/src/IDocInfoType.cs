@@ -1,0 +1,33 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Xml;
+    using System.Xml.Schema;
+    using System.Xml.Serialization;
+    using Agilent.CyvaVik.Framework.Common.Exceptions;
+    using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
+    using Agilent.CyvaVik.Framework.DataAccess.Serialization;
+    
+    [GeneratedCode("XsdObjectModelGenerator", "1.0.3856.30196")]
+    public interface IDocInfoType : IObjectRoot
+    {
+        string ClientName { get; set; }
+
+        CreatedByApplicationType CreatedByApplication { get; set; }
+
+        string CreatedByUser { get; set; }
+
+        DateTime CreationDate { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("CustomField")]
+        List<CustomFieldType> CustomFields { get; set; }
+
+        string DatabaseName { get; set; }
+
+        string Description { get; set; }
+    }
+}

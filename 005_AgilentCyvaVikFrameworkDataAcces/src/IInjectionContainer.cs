@@ -1,0 +1,18 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
+{
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Xml.Schema;
+    using System.Xml.Serialization;
+    using Agilent.CyvaVik.Framework.Common.Exceptions;
+    using Agilent.CyvaVik.Framework.DataAccess.Serialization;
+    
+    [GeneratedCode("XsdObjectModelGenerator", "1.0.3856.30196")]
+    public interface IInjectionContainer : IContainer
+    {
+        IInjectionMeasDataType InjectionMeasData { get; }
+
+        IInjectionResultType InjectionResult { get; set; }
+    }
+}

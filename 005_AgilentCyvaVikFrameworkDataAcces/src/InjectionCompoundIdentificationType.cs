@@ -1,0 +1,24 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "0.1.20711.9999")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]
+    public class InjectionCompoundIdentificationType : IInjectionCompoundIdentificationType {
+        
+        private QualifiedInjectionCompoundIdentificationType itemField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("Qualified")]
+        public QualifiedInjectionCompoundIdentificationType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,55 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
+{
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "0.1.20711.9999")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]
+    public partial class PeakTechSpecType
+    {
+        
+        private CEPeakType ceField;
+        
+        private MSPeakType msField;
+        
+        private GEPeakType geField;
+        
+        public CEPeakType CE
+        {
+            get
+            {
+                return this.ceField;
+            }
+            set
+            {
+                this.ceField = value;
+            }
+        }
+        
+        public MSPeakType MS
+        {
+            get
+            {
+                return this.msField;
+            }
+            set
+            {
+                this.msField = value;
+            }
+        }
+        
+        public GEPeakType GE
+        {
+            get
+            {
+                return this.geField;
+            }
+            set
+            {
+                this.geField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    /// <summary>
+    /// Type of filtering method to use for feature detection.
+    /// </summary>
+    [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
+    public enum DetectionFilteringType
+    {
+        /// <summary>
+        /// DetectionFilteringType_FivePoint
+        /// </summary>
+        [DisplayTextResource("DetectionFilteringType_FivePoint")]
+        FivePoint = 0,
+        /// <summary>
+        /// DetectionFilteringType_SevenPoint
+        /// </summary>
+        [DisplayTextResource("DetectionFilteringType_SevenPoint")]
+        SevenPoint = 1,
+        /// <summary>
+        /// DetectionFilteringType_NinePoint
+        /// </summary>
+        [DisplayTextResource("DetectionFilteringType_NinePoint")] 
+        NinePoint = 2,
+    }
+}

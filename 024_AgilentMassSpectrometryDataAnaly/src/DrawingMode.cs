@@ -1,0 +1,25 @@
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    /// <summary>
+    /// drawing Mode
+    /// </summary>
+    [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
+    public enum DrawingMode
+    {
+        /// <summary>
+        /// DrawingMode_Point
+        /// </summary>
+        [DisplayTextResource("DrawingMode_Point")]
+        Point = 0,
+        /// <summary>
+        /// DrawingMode_Line
+        /// </summary>
+        [DisplayTextResource("DrawingMode_Line")]
+        Line = 1,
+        /// <summary>
+        /// DrawingMode_Connected
+        /// </summary>
+        [DisplayTextResource("DrawingMode_Connected")]
+        Connected = 2,
+    }
+}

@@ -1,0 +1,6 @@
+using Agilent.SoldaTor.Util.DopApiLib;
+
+
+namespace	Agilent.SoldaTor.Util.DopFacade
+	{
+}

@@ -1,0 +1,13 @@
+namespace BrilaTro
+{
+    /// <summary>
+    /// Steps of the analysis run.
+    /// </summary>
+    public enum AnalysisAction
+    {
+        ExtractSignals,
+        FindPeaks,
+        ExtractSpectra,
+        SearchLibrary
+    }
+}

@@ -1,0 +1,12 @@
+namespace BrilaTro
+{
+    /// <summary>
+    /// Shape fitted to the calibration points.
+    /// </summary>
+    public enum CurveFit
+    {
+        Average,
+        Linear,
+        Quadratic
+    }
+}

@@ -1,0 +1,13 @@
+namespace BrilaTro
+{
+    /// <summary>
+    /// Format of a spectral library file; None means unset.
+    /// </summary>
+    public enum LibraryFileType
+    {
+        None,
+        DotL,
+        Xml,
+        CasRi
+    }
+}

@@ -1,0 +1,16 @@
+namespace BrilaTro
+{
+    /// <summary>
+    /// Value shown as colour in the lineup heat map.
+    /// </summary>
+    public enum LineupHeatMapField
+    {
+        None,
+        FidArea,
+        FidAmount,
+        Area,
+        Amount,
+        Match,
+        BatchMatch
+    }
+}

@@ -1,0 +1,19 @@
+namespace BrilaTro
+{
+    /// <summary>
+    /// Text drawn beside each peak; None shows no label.
+    /// </summary>
+    public enum PeakLabels
+    {
+        None,
+        Name,
+        Compound,
+        RT,
+        RI,
+        Response,
+        RespPercent,
+        Area,
+        Height,
+        Amount
+    }
+}

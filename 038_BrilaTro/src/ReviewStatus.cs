@@ -1,0 +1,21 @@
+using BrilaTro.Grid;
+
+namespace BrilaTro
+{
+    /// <summary>
+    /// Review progress, colour-coded in grid from red Unknown to green FullyApproved.
+    /// </summary>
+    public enum ReviewStatus
+    {
+        [GridEnumColor("White")]
+        None,
+        [GridEnumColor("Red")]
+        Unknown,
+        [GridEnumColor("Yellow")]
+        Tentative,
+        [GridEnumColor("Lime")]
+        Approved,
+        [GridEnumColor("Green")]
+        FullyApproved
+    }
+}

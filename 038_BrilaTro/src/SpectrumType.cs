@@ -1,0 +1,13 @@
+namespace BrilaTro
+{
+    /// <summary>
+    /// Origin of a spectrum within processing.
+    /// </summary>
+    public enum SpectrumType
+    {
+        Peak,
+        BackGround,
+        Deconvoluted,
+        Result
+    }
+}

@@ -1,0 +1,1209 @@
+using System.Runtime.InteropServices;
+
+namespace BaseTof
+{
+    partial class Module1
+    {
+        /// <summary>
+        /// Allocates uninitialized storage for _Count IsotopeCluster slots of 24 bytes each; no
+        /// constructors run. 768614336404564650 is floor((2^64 - 1) / 24), the largest count whose
+        /// byte size fits in a ulong. 768614336404564650 * 24 = 18446744073709551600, but one more
+        /// element would wrap past 2^64 - 1 and request a tiny block.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gte(std.nu* self, ulong _Count)
+        {
+            // A zero count skips @new and returns null, so callers must treat null as a valid
+            // empty buffer.
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                // The limit must be tested before the multiply, because a wrapped product cannot
+                // be detected afterwards.
+                if (768614336404564650UL < _Count)
+                {
+                    // Both an oversized count and a failed @new call hue and then return null.
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 24UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.IsotopeCluster*)ptr;
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gtj(std.mu* self)
+        {
+            // Forwards to gtk with the pointer reinterpreted as std.mw*, so both types must share
+            // the same leading layout.
+            return Module1.gtk((std.mw*)self);
+        }
+        /// <summary>
+        /// Copies the first pointer-sized field of _Pdeque into self. A null _Pdeque leaves self
+        /// unchanged rather than clearing it.
+        /// </summary>
+        internal unsafe static void gtm(std.mw* self, std.ny* _Pdeque)
+        {
+            if (_Pdeque != null)
+            {
+                *(void**)self = *(void**)_Pdeque;
+            }
+        }
+        /// <summary>
+        /// Peak* elements are raw pointers with no destructor, so destroying this range has nothing
+        /// to do.
+        /// </summary>
+        internal unsafe static void gto(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        {
+        }
+        internal unsafe static void gts(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        {
+        }
+        internal unsafe static std.oa* gtu(std.nz* self, std.oa* result)
+        {
+            return result;
+        }
+        /// <summary>
+        /// Stores only the node pointer; _Plist is accepted for signature compatibility and never
+        /// read.
+        /// </summary>
+        internal unsafe static std.mq* gsc(std.mq* self, std.ni* _Pnode, std.ng* _Plist)
+        {
+            *(std.ni**)self = _Pnode;
+            return self;
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool gtv(std.mq* self, std.mq* _Right)
+        {
+            return *(void**)self == *(void**)_Right;
+        }
+        internal unsafe static std.mp* gtw(std.mp* self)
+        {
+            *(void**)self = null;
+            return self;
+        }
+        internal unsafe static std.na* gtx(std.na* self, std.ni* _Pnode, std.ng* _Plist)
+        {
+            *(std.ni**)self = _Pnode;
+            return self;
+        }
+        /// <summary>
+        /// Returns the address of the Peak* stored in a node. The value sits at byte offset 16, so
+        /// with an 8-byte pointer it fills a node to the 24 bytes that gwx and gxb allocate.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.Peak** gty(std.na* self)
+        {
+            return (IsotopeGrouper2005.Peak**)(*(byte**)self + 16);
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gua(IsotopeGrouper2005.IsotopeCluster* _Val)
+        {
+            return _Val;
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gub(IsotopeGrouper2005.IsotopeCluster* _Val)
+        {
+            return _Val;
+        }
+        internal unsafe static void guc(std.nr* self)
+        {
+            // Passes the container to htz through its _Container_base12 view, which relies on that
+            // base being at offset zero.
+            htz((std._Container_base12*)self);
+        }
+        internal unsafe static void gud(std.ny* self)
+        {
+            htz((std._Container_base12*)self);
+        }
+        internal unsafe static void guh(std.nc* self, std.ni* _Pnode)
+        {
+            // Frees the node's memory only. Whatever the node holds is not destroyed here.
+            delete((void*)_Pnode);
+        }
+        internal unsafe static void guj(std.nf* self, std.ni* _Pnode)
+        {
+            delete((void*)_Pnode);
+        }
+        internal unsafe static std.oa* guk(std.oa* self)
+        {
+            return self;
+        }
+        internal unsafe static void gul(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        /// <summary>
+        /// Maximum element count for 16-byte elements: floor((2^64 - 1) / 16) = 2^60 - 1 =
+        /// 1152921504606846975. It must stay equal to the limit in guq, gyb and the other 16-byte
+        /// allocators.
+        /// </summary>
+        internal unsafe static ulong gum(std.nb* self)
+        {
+            return 1152921504606846975UL;
+        }
+        /// <summary>
+        /// Allocator for 16-byte PeakList slots. It uses the same zero and overflow rules as gte,
+        /// with the limit 2^60 - 1, since (2^60 - 1) * 16 = 2^64 - 16 still fits.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.PeakList* guq(std.nj* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (1152921504606846975UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 16UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.PeakList*)ptr;
+        }
+        /// <summary>
+        /// Calls hua on the container base before freeing the buffer. The slot is then set to null
+        /// so it no longer points at freed memory.
+        /// </summary>
+        internal unsafe static void gus(std.nk* self)
+        {
+            // This step must stay ahead of the delete, because it still reads the container while
+            // its buffer is valid.
+            hua((std._Container_base12*)self);
+            delete(*(void**)self);
+            *(void**)self = null;
+        }
+        internal unsafe static std.nm* gut(std.nm* self)
+        {
+            return self;
+        }
+        internal unsafe static void guu(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        /// <summary>
+        /// Allocator for arrays of 8-byte PeakList pointers. The limit 2305843009213693951 is
+        /// floor((2^64 - 1) / 8) = 2^61 - 1, and (2^61 - 1) * 8 = 2^64 - 8.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.PeakList** guv(std.og* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.PeakList**)ptr;
+
+        }
+        internal unsafe static void guw(std.og* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        /// <summary>
+        /// Same 24-byte limit as gte. Every max-size routine must agree with the check in the
+        /// allocator it pairs with, or a count this routine accepts could be refused at allocation.
+        /// </summary>
+        internal unsafe static ulong guy(std.ms* self)
+        {
+            return 768614336404564650UL;
+        }
+        /// <summary>
+        /// Same as gte, for a different allocator type: 24-byte IsotopeCluster slots, null for
+        /// zero, hue and null on overflow or failure.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gvc(std.ns* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (768614336404564650UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 24UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.IsotopeCluster*)ptr;
+        }
+        /// <summary>
+        /// Same order as gus: hua runs on the live buffer, then the buffer is freed, then the slot
+        /// is cleared.
+        /// </summary>
+        internal unsafe static void gve(std.nt* self)
+        {
+            hua((std._Container_base12*)self);
+            delete(*(void**)self);
+            *(void**)self = null;
+        }
+        internal unsafe static std.nu* gvf(std.nu* self)
+        {
+            return self;
+        }
+        internal unsafe static void gvg(std.nu* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        /// <summary>
+        /// Allocator for 8-byte IsotopeCluster pointer slots, limited to 2^61 - 1 elements.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gvh(std.oh* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.IsotopeCluster**)ptr;
+        }
+        internal unsafe static void gvi(std.oh* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        internal unsafe static void gvm(std.mv* self, std.mv* other)
+        {
+        }
+        /// <summary>
+        /// Like gtm: the pointer is copied only when _Pdeque is non-null, otherwise self keeps its
+        /// old value.
+        /// </summary>
+        internal unsafe static void gvn(std.mv* self, std.nr* _Pdeque)
+        {
+            if (_Pdeque != null)
+            {
+                *(void**)self = *(void**)_Pdeque;
+            }
+        }
+        internal unsafe static void gvo(std.mw* self, std.mw* other)
+        {
+        }
+        /// <summary>
+        /// 2^61 - 1, the largest count of 8-byte elements whose size fits in a ulong.
+        /// </summary>
+        internal unsafe static ulong gvq(std.mx* self)
+        {
+            return 2305843009213693951UL;
+        }
+        internal unsafe static std.mp* gtw(std.mp* self, std.ni* _Pnode, std.ng* _Plist)
+        {
+            *(std.ni**)self = _Pnode;
+            return self;
+        }
+        internal unsafe static std.nd* gvv(std.nd* self, std.ni* _Pnode, std.ng* _Plist)
+        {
+            *(std.ni**)self = _Pnode;
+            return self;
+        }
+        internal unsafe static void gvw(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        /// <summary>
+        /// Passes null for both of gwq's pointer arguments.
+        /// </summary>
+        internal unsafe static std.ni* gvx(std.nf* self)
+        {
+            return Module1.gwq(self, null, null);
+        }
+        internal unsafe static std.oj* gvy(std.nf* self, std.oj* result)
+        {
+            return result;
+        }
+        /// <summary>
+        /// Allocator for Peak* slots of 8 bytes each, limited to 2^61 - 1 elements.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.Peak** gvz(std.oa* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.Peak**)ptr;
+        }
+        internal unsafe static ulong gwa(std.oa* self)
+        {
+            return 2305843009213693951UL;
+        }
+        internal unsafe static void gwb(std.oj* self, std.ni* _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        internal unsafe static void gwe(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        internal unsafe static ulong gwf(std.nm* self)
+        {
+            return 1152921504606846975UL;
+        }
+        internal unsafe static void gwg(std.ok* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        internal unsafe static IsotopeGrouper2005.PeakList** gwh(std.ok* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.PeakList**)ptr;
+        }
+        internal unsafe static void gwi(std.ns* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        internal unsafe static ulong gwj(std.nu* self)
+        {
+            return 768614336404564650UL;
+        }
+        internal unsafe static void gwk(std.ol* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gwl(std.ol* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.IsotopeCluster**)ptr;
+        }
+        /// <summary>
+        /// Reads back the node pointer stored by gtw or gsc.
+        /// </summary>
+        internal unsafe static std.ni* gwo(std.mp* self)
+        {
+            return *(std.ni**)self;
+        }
+        internal unsafe static IsotopeGrouper2005.Peak** gwp(std.ne* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.Peak**)ptr;
+        }
+        internal unsafe static ulong gwr(std.ne* _Al)
+        {
+            return 2305843009213693951UL;
+        }
+        internal unsafe static std.oj* gws(std.oj* self)
+        {
+            return self;
+        }
+        internal unsafe static void gwt(std.oo* self, std.ni* _Ptr, ulong _Count)
+        {
+            delete((void*)_Ptr);
+        }
+        internal unsafe static ulong gwu(std.nj* _Al)
+        {
+            return 1152921504606846975UL;
+        }
+        internal unsafe static ulong gwv(std.ns* _Al)
+        {
+            return 768614336404564650UL;
+        }
+        internal unsafe static ulong gww(std.ne* self)
+        {
+            return 2305843009213693951UL;
+        }
+        /// <summary>
+        /// Allocates 24-byte std.ni nodes, the size that matches the Peak* field at offset 16 read
+        /// by gty.
+        /// </summary>
+        internal unsafe static std.ni* gwx(std.oj* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (768614336404564650UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 24UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (std.ni*)ptr;
+        }
+        internal unsafe static std.oo* gwy(std.oo* self)
+        {
+            return self;
+        }
+        internal unsafe static ulong gwz(std.nj* self)
+        {
+            return 1152921504606846975UL;
+        }
+        internal unsafe static ulong gxa(std.ns* self)
+        {
+            return 768614336404564650UL;
+        }
+        internal unsafe static std.ni* gxb(std.oo* self, ulong _Count)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (768614336404564650UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 24UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (std.ni*)ptr;
+        }
+        internal unsafe static IsotopeGrouper2005.Peak** gxd(IsotopeGrouper2005.Peak** _Val)
+        {
+            return _Val;
+        }
+        internal unsafe static IsotopeGrouper2005.Peak** gxe(IsotopeGrouper2005.Peak** _Val)
+        {
+            return _Val;
+        }
+        /// <summary>
+        /// Copy-constructs a PeakList in place at _Ptr from _Val via gqo. A null _Ptr skips
+        /// construction entirely.
+        /// </summary>
+        internal unsafe static void gxf(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        {
+            if (_Ptr != null)
+            {
+                try
+                {
+                    gqo((std.my*)_Ptr, (std.my*)_Val);
+                }
+                catch
+                {
+                    // If gqo throws, the two-argument delete is called with the slot itself, and
+                    // the original exception is rethrown unchanged so the caller sees the real
+                    // failure.
+                    delete((void*)_Ptr, (void*)_Ptr);
+                    throw;
+                }
+            }
+        }
+        /// <summary>
+        /// Constructs a Peak* in place by plain copy. A null destination is skipped and nothing is
+        /// written.
+        /// </summary>
+        internal unsafe static void gxi(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static void gxj(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static std.og* gxk(std.og* self, std.nm* _Right)
+        {
+            return self;
+        }
+        internal unsafe static void gxn(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al)
+        {
+        }
+        internal unsafe static void gxo(std.nm* self, IsotopeGrouper2005.PeakList** _Ptr)
+        {
+        }
+        internal unsafe static std.oh* gxp(std.oh* self, std.nu* _Right)
+        {
+            return self;
+        }
+        internal unsafe static void gxs(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al)
+        {
+        }
+        internal unsafe static void gxt(std.nu* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        {
+        }
+        internal unsafe static void gxu(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al)
+        {
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gxv(IsotopeGrouper2005.IsotopeCluster* _Val)
+        {
+            return _Val;
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gxw(IsotopeGrouper2005.IsotopeCluster* _Val)
+        {
+            return _Val;
+        }
+        internal unsafe static std.ni** gxx(std.ni** _Val)
+        {
+            return _Val;
+        }
+        internal unsafe static void gxy(std.oj* self, std.ni** _Ptr)
+        {
+        }
+        internal unsafe static void gxz(std.oj* self, IsotopeGrouper2005.Peak** _Ptr)
+        {
+        }
+        /// <summary>
+        /// The hint argument is never read; size limits and zero and overflow handling are the same
+        /// as guq.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.PeakList* gyb(ulong _Count, IsotopeGrouper2005.PeakList* hint)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (1152921504606846975UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 16UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.PeakList*)ptr;
+        }
+        /// <summary>
+        /// Same rules as gyd's 24-byte counterparts; hint is ignored.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gyd(ulong _Count, IsotopeGrouper2005.IsotopeCluster* hint)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (768614336404564650UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 24UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.IsotopeCluster*)ptr;
+        }
+        /// <summary>
+        /// Same rules as the 8-byte allocators; hint is ignored.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.PeakList** gyf(ulong _Count, IsotopeGrouper2005.PeakList** hint)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.PeakList**)ptr;
+
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gyg(ulong _Count, IsotopeGrouper2005.IsotopeCluster** hint)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.IsotopeCluster**)ptr;
+        }
+        internal unsafe static IsotopeGrouper2005.Peak** gyh(ulong _Count, IsotopeGrouper2005.Peak** hint)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (2305843009213693951UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 8UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (IsotopeGrouper2005.Peak**)ptr;
+        }
+        internal unsafe static void gyi(std.oj* self, std.ni** _Ptr, std.ni** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        /// <summary>
+        /// Node allocator with hint ignored. The 24-byte limit keeps _Count * 24 within a ulong.
+        /// </summary>
+        internal unsafe static std.ni* gyj(ulong _Count, std.ni* hint)
+        {
+            void* ptr = null;
+            if (_Count != 0UL)
+            {
+                if (768614336404564650UL < _Count)
+                {
+                    hue();
+                    return null;
+                }
+                else
+                {
+                    ptr = @new(_Count * 24UL);
+                    if (ptr == null)
+                    {
+                        hue();
+                        return null;
+                    }
+                }
+            }
+            return (std.ni*)ptr;
+        }
+        /// <summary>
+        /// The 24-byte element limit, floor((2^64 - 1) / 24).
+        /// </summary>
+        internal unsafe static ulong gyl(std.my* self)
+        {
+            return 768614336404564650UL;
+        }
+        internal unsafe static ulong gym(std.oj* self)
+        {
+            return 768614336404564650UL;
+        }
+        internal unsafe static ulong gyn(std.oo* _Al)
+        {
+            return 768614336404564650UL;
+        }
+        internal unsafe static ulong gyo(std.oo* self)
+        {
+            return 768614336404564650UL;
+        }
+        internal unsafe static IsotopeGrouper2005.Peak** gyp(IsotopeGrouper2005.Peak** _Arg)
+        {
+            return _Arg;
+        }
+        internal unsafe static IsotopeGrouper2005.PeakList* gyr(IsotopeGrouper2005.PeakList* _Arg)
+        {
+            return _Arg;
+        }
+        internal unsafe static void gys(std.nj* _Al, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        {
+            if (_Ptr != null)
+            {
+                try
+                {
+                    Module1.gqo((std.my*)_Ptr, (std.my*)_Val);
+                }
+                catch
+                {
+                    delete((void*)_Ptr, (void*)_Ptr);
+                    throw;
+                }
+            }
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gyt(IsotopeGrouper2005.IsotopeCluster* _Arg)
+        {
+            return _Arg;
+        }
+        /// <summary>
+        /// Returns null whatever _Ptr holds.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.Peak** gyv(IsotopeGrouper2005.Peak** _Ptr)
+        {
+            return null;
+        }
+        /// <summary>
+        /// Returns an empty tag value that selects the scalar-pointer overload. Its contents carry
+        /// no data.
+        /// </summary>
+        internal unsafe static std._Scalar_ptr_iterator_tag gyw(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        {
+            std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
+            return result;
+        }
+        internal unsafe static IsotopeGrouper2005.Peak** gyy(IsotopeGrouper2005.Peak** _Arg)
+        {
+            return _Arg;
+        }
+        internal unsafe static void gyz(std.ne* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static void gza(std.ne* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static std.ok* gzb(std.ok* self, std.nj* other)
+        {
+            return self;
+        }
+        internal unsafe static IsotopeGrouper2005.PeakList** gzc(IsotopeGrouper2005.PeakList** _Src)
+        {
+            return _Src;
+        }
+        /// <summary>
+        /// Writes _Src through _Dest and returns _Dest, so the call can be chained.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.PeakList*** gze(IsotopeGrouper2005.PeakList*** _Dest, IsotopeGrouper2005.PeakList** _Src)
+        {
+            *_Dest = _Src;
+            return _Dest;
+        }
+        internal unsafe static IsotopeGrouper2005.PeakList** gzf(IsotopeGrouper2005.PeakList** _Ptr)
+        {
+            return null;
+        }
+        internal unsafe static std._Scalar_ptr_iterator_tag gzg(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last)
+        {
+            std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
+            return result;
+        }
+        /// <summary>
+        /// Overload chosen by the scalar-pointer tag. Destroying raw pointers needs no work, so it
+        /// is empty.
+        /// </summary>
+        internal unsafe static void gxn(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al, std._Scalar_ptr_iterator_tag tag)
+        {
+        }
+        internal unsafe static void gzi(std.nj* _Al, IsotopeGrouper2005.PeakList** _Ptr)
+        {
+        }
+        internal unsafe static std.ol* gzj(std.ol* self, std.ns* other)
+        {
+            return self;
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gzk(IsotopeGrouper2005.IsotopeCluster** _Src)
+        {
+            return _Src;
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster*** gzm(IsotopeGrouper2005.IsotopeCluster*** _Dest, IsotopeGrouper2005.IsotopeCluster** _Src)
+        {
+            *_Dest = _Src;
+            return _Dest;
+        }
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gzn(IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        {
+            return null;
+        }
+        internal unsafe static std._Scalar_ptr_iterator_tag gzo(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last)
+        {
+            std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
+            return result;
+        }
+        internal unsafe static void gxs(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al, std._Scalar_ptr_iterator_tag tag)
+        {
+        }
+        internal unsafe static void gzq(std.ns* _Al, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        {
+        }
+        internal unsafe static void gxu(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al, std._Scalar_ptr_iterator_tag tag)
+        {
+        }
+        internal unsafe static void gzr(std.oo* _Al, std.ni** _Ptr)
+        {
+        }
+        internal unsafe static void gzs(std.oo* _Al, IsotopeGrouper2005.Peak** _Ptr)
+        {
+        }
+        internal unsafe static std.ni** gzw(std.ni** _Arg)
+        {
+            return _Arg;
+        }
+        internal unsafe static void gzx(std.oo* _Al, std.ni** _Ptr, std.ni** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static void gzy(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        /// <summary>
+        /// Same in-place copy as gxf. When gqo throws, the slot goes to the two-argument delete and
+        /// the exception propagates.
+        /// </summary>
+        internal unsafe static void gzz(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        {
+            if (_Ptr != null)
+            {
+                try
+                {
+                    gqo((std.my*)_Ptr, (std.my*)_Val);
+                }
+                catch
+                {
+                    delete((void*)_Ptr, (void*)_Ptr);
+                    throw;
+                }
+            }
+        }
+        /// <summary>
+        /// Assignment through gqo. It returns self so assignments can be chained; self == _Right is
+        /// passed straight to gqo with no separate check.
+        /// </summary>
+        internal unsafe static IsotopeGrouper2005.PeakList* gpo(IsotopeGrouper2005.PeakList* self, IsotopeGrouper2005.PeakList* _Right)
+        {
+            gqo((std.my*)self, (std.my*)_Right);
+            return self;
+        }
+        internal unsafe static std.oj* hab(std.oj* self, std.oj* result)
+        {
+            return result;
+        }
+        internal unsafe static std.oj* gws(std.oj* self, std.oo* _Right)
+        {
+            return self;
+        }
+        internal unsafe static std.oo* hac(std.oo* self, std.oo* _Al)
+        {
+            return self;
+        }
+        internal unsafe static std.oo* had(std.oo* self, std.oo* result)
+        {
+            return result;
+        }
+        internal unsafe static std.oo* gwy(std.oo* self, std.oo* other)
+        {
+            return self;
+        }
+        internal unsafe static void hae(std.oj* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static void hag(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static void haj(std.nj* self, IsotopeGrouper2005.PeakList** _Ptr)
+        {
+        }
+        internal unsafe static void ham(std.ns* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        {
+        }
+        internal unsafe static void han(std.oo* self, std.ni** _Ptr)
+        {
+        }
+        internal unsafe static void hao(std.oo* self, IsotopeGrouper2005.Peak** _Ptr)
+        {
+        }
+        internal unsafe static IsotopeGrouper2005.Peak** har(IsotopeGrouper2005.Peak** _Src)
+        {
+            return _Src;
+        }
+        internal unsafe static IsotopeGrouper2005.Peak*** hat(IsotopeGrouper2005.Peak*** _Dest, IsotopeGrouper2005.Peak** _Src)
+        {
+            *_Dest = _Src;
+            return _Dest;
+        }
+        internal unsafe static void hau(std.oo* self, std.ni** _Ptr, std.ni** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static std.ne* hav(std.ne* self, std.oo* other)
+        {
+            return self;
+        }
+        /// <summary>
+        /// Copies only the node pointer from the mq position into the mp result, which is then
+        /// returned.
+        /// </summary>
+        internal unsafe static std.mp* hay(std.mq* self, std.mp* result)
+        {
+            *(void**)result = *(void**)self;
+            return result;
+        }
+        internal unsafe static void hbb(std.oo* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static std.bidirectional_iterator_tag* hbd(std.bidirectional_iterator_tag* self, std.mq* iterator)
+        {
+            return self;
+        }
+        internal unsafe static void hbh(std.oo* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+        }
+        internal unsafe static std._Ignore* hbi(std._Ignore* self)
+        {
+            return self;
+        }
+        internal unsafe static std.ov* hbj(std.ov* self, std.ov* other)
+        {
+            return self;
+        }
+        /// <summary>
+        /// Both values are stored exactly as given; no range check is done here.
+        /// </summary>
+        internal static void SetPeakFilterParms(double htFilterAbs, double htFilterPct)
+        {
+            Module1.m_HeightRejectAbs = htFilterAbs;
+            Module1.m_HeightRejectPct = htFilterPct;
+        }
+        /// <summary>
+        /// Stored unchecked; the value is only saved for later use.
+        /// </summary>
+        internal static void SetPeakLocateParms(double valley)
+        {
+            Module1.m_dRequiredValley = valley;
+        }
+        /// <summary>
+        /// Negative counts are clamped to 0, and everything from 0 to int.MaxValue is kept as
+        /// given. For example, -5 becomes 0 and 200 stays 200.
+        /// </summary>
+        internal static void SetMaxPeakCount(int maxCount)
+        {
+            // The raw value is written first and the clamped value second, so for a negative input
+            // the field holds a negative number between the two writes.
+            Module1.m_maxPkCount = maxCount;
+            int maxPkCount;
+            if (maxCount >= 0)
+            {
+                maxPkCount = Module1.m_maxPkCount;
+            }
+            else
+            {
+                maxPkCount = 0;
+            }
+            Module1.m_maxPkCount = maxPkCount;
+        }
+        internal unsafe static std.ou* hbm(std.ow* self, std.ou* result)
+        {
+            *(void**)result = *(void**)self;
+            return result;
+        }
+        internal unsafe static std.ou* hbs(std.ou* self)
+        {
+            *(void**)self = null;
+            return self;
+        }
+        /// <summary>
+        /// hbt and hbu both return the raw SPeakLoc pointer held in the position.
+        /// </summary>
+        internal unsafe static SPeakLoc* hbt(std.ou* self)
+        {
+            return *(SPeakLoc**)self;
+        }
+        internal unsafe static SPeakLoc* hbu(std.ou* self)
+        {
+            return *(SPeakLoc**)self;
+        }
+        internal unsafe static void hbx(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
+        {
+        }
+        internal unsafe static void hcb(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
+        {
+        }
+        internal unsafe static std.oy* hcc(std.ox* self, std.oy* result)
+        {
+            return result;
+        }
+        /// <summary>
+        /// Stores only the element pointer; _Pvector is not read.
+        /// </summary>
+        internal unsafe static std.ou* hbs(std.ou* self, SPeakLoc* _Parg, std._Container_base0* _Pvector)
+        {
+            *(SPeakLoc**)self = _Parg;
+            return self;
+        }
+        /// <summary>
+        /// Moves to the next element. The 56-byte stride is taken here as the size of one SPeakLoc,
+        /// and it must change if that struct's size changes.
+        /// </summary>
+        internal unsafe static std.ou* hbv(std.ou* self)
+        {
+            *(byte**)self += 56;
+            return self;
+        }
+        internal unsafe static std.pb* hcd(std.pb* self)
+        {
+            *(void**)self = null;
+            return self;
+        }
+        internal unsafe static SPeakLoc* hce(std.pb* self)
+        {
+            return *(SPeakLoc**)self;
+        }
+        /// <summary>
+        /// Returns its argument unchanged.
+        /// </summary>
+        internal unsafe static SPeakLoc* hcf(SPeakLoc* _Val)
+        {
+            return _Val;
+        }
+    }
+}

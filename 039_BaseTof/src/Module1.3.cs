@@ -1,0 +1,1454 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe void fsj(std.jm* self, IsotopeGrouper.Peak** _Ptr)
+    {
+    }
+
+    /// <summary>
+    /// Copies *value into the slot at _Ptr. A null _Ptr writes nothing but still completes
+    /// normally. done is set only after the copy, so the finally releases the slot only when the
+    /// copy throws.
+    /// </summary>
+    internal static unsafe void fsk(std.jb* self, std.gv** _Ptr, std.gv** value)
+    {
+        std.gv** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fsl(std.jc* self, std.hb** _Ptr, std.hb** value)
+    {
+        std.hb** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fsn(std.ef* self, std.da** _Ptr, std.da** value)
+    {
+        std.da** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe uint* fso(uint* _Src)
+    {
+        return _Src;
+    }
+
+    internal static unsafe uint** fsq(uint** _Dest, uint* _Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+
+    internal static unsafe void fsr(std.jm* self, std.il** _Ptr, std.il** value)
+    {
+        std.il** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe std.ck* fst(std.ck* self, std.jb* other)
+    {
+        return self;
+    }
+
+    internal static unsafe std.fn* fsy(std.fk* self, std.fn* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe IsotopeGrouper.Peak** ftb(std.fq* self)
+    {
+        return (IsotopeGrouper.Peak**)(*(long*)self);
+    }
+
+    internal static unsafe float* ftc(std.fs* self)
+    {
+        return (float*)(*(long*)self);
+    }
+
+    internal static unsafe void ftp(IsotopeGrouper.IsotopeCluster** _Left, IsotopeGrouper.IsotopeCluster** _Right)
+    {
+        IsotopeGrouper.IsotopeCluster* _Tmp = *_Left;
+        *_Left = *_Right;
+        *_Right = _Tmp;
+    }
+
+    internal static unsafe long* ftr(IsotopeGrouper.IsotopeCluster** arg)
+    {
+        return null;
+    }
+
+    internal static unsafe long* ftw(std.fv arg)
+    {
+        return null;
+    }
+
+    internal static unsafe IsotopeGrouper.IsotopeCluster* ftx(std.fv arg)
+    {
+        return null;
+    }
+
+    /// <summary>
+    /// This is the same guarded copy as fsk, applied to a Peak pointer slot.
+    /// </summary>
+    internal static unsafe void fub(std.jb* _Al, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    {
+        IsotopeGrouper.Peak** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fuc(std.jc* _Al, IsotopeGrouper.IsotopeCluster** _Ptr, IsotopeGrouper.IsotopeCluster** value)
+    {
+        IsotopeGrouper.IsotopeCluster** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe std._Scalar_ptr_iterator_tag ihy(IsotopeGrouper.Peak** first, IsotopeGrouper.Peak** last)
+    {
+        return default(std._Scalar_ptr_iterator_tag);
+    }
+
+    internal static unsafe void fue(std.hl* _Al, IsotopeGrouper.FirstFollower* _Ptr)
+    {
+    }
+
+    internal static unsafe std._Scalar_ptr_iterator_tag iie(float* first, float* last)
+    {
+        return default(std._Scalar_ptr_iterator_tag);
+    }
+
+    internal static unsafe std.bidirectional_iterator_tag* fun(std.bidirectional_iterator_tag* self, std.fk* other)
+    {
+        return self;
+    }
+
+    internal static unsafe void fur(std.ci* self, std.da* _Pnode)
+    {
+        delete((void*)_Pnode);
+    }
+
+    internal static unsafe void fuu(std.gt* self, std.il* _Pnode)
+    {
+        delete((void*)_Pnode);
+    }
+
+    internal static unsafe IsotopeGrouper.IsotopeCluster* fuv(std.fv* self)
+    {
+        return fuz((std.jq*)self);
+    }
+
+    internal static unsafe void fvd(IsotopeGrouper.IsotopeCluster** _Left, IsotopeGrouper.IsotopeCluster** _Right)
+    {
+        IsotopeGrouper.IsotopeCluster* _Tmp = *_Left;
+        *_Left = *_Right;
+        *_Right = _Tmp;
+    }
+
+    internal static unsafe IsotopeGrouper.IsotopeCluster*** fve(IsotopeGrouper.IsotopeCluster*** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe IsotopeGrouper.IsotopeCluster** fvf(IsotopeGrouper.IsotopeCluster** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void fvk(std.jb* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    {
+        IsotopeGrouper.Peak** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fvl(std.jc* self, IsotopeGrouper.IsotopeCluster** _Ptr, IsotopeGrouper.IsotopeCluster** value)
+    {
+        IsotopeGrouper.IsotopeCluster** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fvm(std.hl* self, IsotopeGrouper.FirstFollower* _Ptr)
+    {
+    }
+
+    internal static unsafe void fvn(std.dz* self, int* _Ptr, int* value)
+    {
+        int* ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fvo(std.ji* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    {
+        IsotopeGrouper.Peak** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe IsotopeGrouper.IsotopeCluster* fvs(IsotopeGrouper.IsotopeCluster* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void fvt(std.ef* _Al, int* _Ptr, int* value)
+    {
+        int* ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fvu(std.jm* _Al, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    {
+        IsotopeGrouper.Peak** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe IsotopeGrouper.FirstFollower* fvv(IsotopeGrouper.FirstFollower* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void fvy(std.ef* self, int* _Ptr, int* value)
+    {
+        int* ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fvz(std.jm* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    {
+        IsotopeGrouper.Peak** ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *value;
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void fws(std.kc* self)
+    {
+    }
+
+    internal static unsafe void fwu(std.kd* self)
+    {
+    }
+
+    internal static unsafe void fwy(std.kf* self)
+    {
+    }
+
+    internal static unsafe void fwz(std.kg* self)
+    {
+    }
+
+    internal static unsafe void fxe(std.kh* self)
+    {
+    }
+
+    internal static unsafe void fxh(std.ki* self)
+    {
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool fxv(double mass)
+    {
+        // Above this mass the half-width pts reaches 0.5 (2307.69 × 0.00013 = 0.3, plus 0.2), so
+        // the window spans a whole unit and every fractional part passes. NaN fails this
+        // comparison, so it takes the windowed path, where every test is false and the result is
+        // false.
+        if (!(mass >= 2307.6923076923076))
+        {
+            // The accepted window is dM ± pts. For mass 1000, pts = 0.33 and dM = 0.48, so
+            // fractional parts from 0.15 to 0.81 pass.
+            double pts = mass * 0.00013 + 0.2;
+            double dM = mass * 0.00048;
+            double ub = dM + pts;
+            double lb = dM - pts;
+            // The cast truncates toward zero, so for a negative mass fracPart is negative (-3.4
+            // gives -0.4).
+            double fracPart = mass - (double)((int)mass);
+            // The window dips below zero and wraps to the top of the unit. For mass 500, pts =
+            // 0.265 and dM = 0.24, so the window is -0.025 to 0.505. A fractional part of 0.25
+            // passes; 0.7 fails because 0.7 - 1 = -0.3 < -0.025.
+            if (lb <= 0.0)
+            {
+                return fracPart <= ub || fracPart - 1.0 >= lb;
+            }
+            // The window lies wholly inside the unit, so both bounds must hold.
+            if (ub <= 1.0)
+            {
+                return fracPart <= ub && fracPart >= lb;
+            }
+            // The window runs past 1.0 and wraps to the bottom. For mass 2000, pts = 0.46 and dM =
+            // 0.96, so parts up to 0.42 or from 0.50 pass.
+            return fracPart <= ub - 1.0 || fracPart >= lb;
+        }
+
+        return true;
+    }
+
+    /// <summary>
+    /// Gives, up to rounding, the largest n with n(n+1) ≤ 1/locationError, the truncated positive
+    /// root of n² + n - 1/locationError = 0. For 0.01: (√401 - 1)/2 ≈ 9.51, giving 9 (9×10 = 90 ≤
+    /// 100, 10×11 = 110 &gt; 100).
+    /// </summary>
+    internal static int fxx(float locationError)
+    {
+        return (int)((Math.Sqrt(4.0 / (double)locationError + 1.0) - 1.0) * 0.5);
+    }
+
+    /// <summary>
+    /// Returns the smaller of two truncated counts, one from m and one from maxMassSpan. For m =
+    /// 500 and maxMassSpan = 10: 450/78.918 ≈ 5.7 gives 5, and 10/1.9979 ≈ 5.005 gives 5, so the
+    /// result is 5.
+    /// </summary>
+    internal static int fya(float m, float maxMassSpan)
+    {
+        // 0.8999999761581421 is the float 0.9 widened to double. Both casts truncate toward zero.
+        int result1 = (int)((double)m * 0.8999999761581421 / 78.9183379);
+        int result2 = (int)((double)maxMassSpan / 1.9979000091552734);
+        int result;
+        if (result1 >= result2)
+        {
+            result = result2;
+        }
+        else
+        {
+            result = result1;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The cluster passes only when both fye and fyh accept it. fyh is not called once fye rejects
+    /// it.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool fyd(IsotopeGrouper_008.IsotopeCluster* cluster, int z,
+        [MarshalAs(UnmanagedType.U1)] bool carbonIsotopeAssumed,
+        float height, int maxCarbonCount, int minCarbonCount, int maxBromineCount)
+    {
+        bool result;
+        if (!fye(cluster, carbonIsotopeAssumed, height, maxCarbonCount, maxBromineCount))
+        {
+            result = false;
+        }
+        else
+        {
+            if (fyh(cluster, height, minCarbonCount))
+            {
+                result = true;
+            }
+            else
+            {
+                result = false;
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Upper-limit test on a peak's height relative to the previous peak. exPeakHeight acts as
+    /// slack that only ever lowers the ratio, so the test leans toward accepting.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool fyf(float prevHeight, float thisPeakHeight, float maxPredictedRatio)
+    {
+        // 0.15000000596046448 is the float 0.15 widened. The slack is 15% of the two heights
+        // together.
+        float exPeakHeight = (float)(((double)prevHeight + (double)thisPeakHeight) * 0.15000000596046448);
+        float ratio;
+        // Rising peak: the slack goes into the denominator. Previous 100, this 120: slack 33,
+        // ratio 120/133 ≈ 0.90.
+        if ((double)thisPeakHeight > (double)prevHeight)
+        {
+            ratio = (float)((double)thisPeakHeight /
+                             ((double)exPeakHeight + (double)prevHeight));
+        }
+        else
+        {
+            // Falling or equal peak: the slack comes off the numerator. Previous 100, this 50:
+            // slack 22.5, ratio 27.5/100 = 0.275. If both heights are 0 this is 0/0, which is NaN,
+            // so the check returns false.
+            ratio = (float)(((double)thisPeakHeight - (double)exPeakHeight) / (double)prevHeight);
+        }
+        return (double)ratio <= (double)maxPredictedRatio;
+    }
+
+    /// <summary>
+    /// Equals C(n, m+1)/C(n, m) = (n - m)/(m + 1), times pOver1_p. For n = 20, m = 0, pOver1_p =
+    /// 0.011: 20 × 0.011 / 1 = 0.22. When m = n the result is 0.
+    /// </summary>
+    internal static float fyg(int n, int m, float pOver1_p)
+    {
+        return (float)((double)(float)(n - m) * (double)pOver1_p / (float)(m + 1));
+    }
+
+    /// <summary>
+    /// Lower-limit test on a peak's height relative to the previous peak. Here the slack is added
+    /// to the numerator and only ever raises the ratio, so the test leans toward accepting.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool fyi(float prevHeight, float thisPeakHeight, float minPredictedRatio)
+    {
+        float exPeakHeight = (float)(((double)prevHeight + (double)thisPeakHeight) * 0.15000000596046448);
+        // The cap keeps the slack at or below bsk times this peak's height, however tall the
+        // previous peak is.
+        double num = (double)bsk * (double)thisPeakHeight;
+        if ((double)exPeakHeight > num)
+        {
+            exPeakHeight = (float)num;
+        }
+        // Without the cap, previous 100 and this 50 give slack 22.5 and ratio 72.5/100 = 0.725. A
+        // previous height of 0 gives +∞, which passes, when the numerator is positive, and NaN,
+        // which fails, when both heights are 0.
+        return (double)(float)(((double)exPeakHeight + (double)thisPeakHeight) / (double)prevHeight) >= (double)minPredictedRatio;
+    }
+
+    internal static unsafe std.kl* fyn(std.kk* self, std.kl* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.jx* fyn(std.kk* self, std.jx* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void fyt(std.ke* self)
+    {
+        gbi(self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak** fyw(std.ke* self, ulong _Pos)
+    {
+        // The stride is 8 bytes, one pointer per slot. There is no bounds check, so _Pos must be
+        // below the element count.
+        return (IsotopeGrouper_008.Peak**)((long)(_Pos * 8uL) + *(long*)self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak** iig(std.ke* self, ulong _Pos)
+    {
+        return (IsotopeGrouper_008.Peak**)((long)(_Pos * 8uL) + *(long*)self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak* fza(std.ka* self, ulong _Pos)
+    {
+        // Peaks here are 24 bytes apart. _Pos is not checked against the size.
+        return (IsotopeGrouper_008.Peak*)((long)(_Pos * 24uL) + *(long*)self);
+    }
+
+    internal static unsafe void fzg(std.kb* self)
+    {
+        gbn(self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* fzh(std.kc* self)
+    {
+        return fzj((std.kd*)self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* fzk(std.kd* self)
+    {
+        return fzj(self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.PeakList* gae(std.kh* self)
+    {
+        return gcp((std.ki*)self);
+    }
+
+    /// <summary>
+    /// A stored 0 marks the iterator as pointing at no node.
+    /// </summary>
+    internal static unsafe std.jx* gah(std.jx* self)
+    {
+        *(long*)self = 0L;
+        return self;
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak** gai(std.jx* self)
+    {
+        // The stored value sits 16 bytes into the node, after the node's leading fields.
+        return (IsotopeGrouper_008.Peak**)(*(long*)self + 16L);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool gak(std.jx* self, std.jx* _Right)
+    {
+        // Iterators compare by node address only.
+        return *(long*)self != *(long*)_Right;
+    }
+
+    internal static unsafe void gam(std.kj* self)
+    {
+        gcz(self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.FirstFollower* gao(std.kj* self, ulong _Pos)
+    {
+        // FirstFollower entries are 4 bytes apart. _Pos is not checked against the size.
+        return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
+    }
+
+    internal static unsafe IsotopeGrouper_008.FirstFollower* iih(std.kj* self, ulong _Pos)
+    {
+        return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
+    }
+
+    internal static unsafe void gap(std.ko* self)
+    {
+        delete((void*)(*(long*)self));
+    }
+
+    internal static unsafe std.kp* gar(std.kk* self, std.kp* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void gat(std.kk* self)
+    {
+        gdk(self);
+    }
+
+    internal static unsafe std.kq* gav(std.kq* self)
+    {
+        return self;
+    }
+
+    internal static unsafe void gaw(std.kr* self)
+    {
+        delete((void*)(*(long*)self));
+    }
+
+    internal static unsafe std.ks* gax(std.ks* self, std.ks* result)
+    {
+        return result;
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak** gay(std.ks* self, ulong _Count)
+    {
+        void* ptr;
+        // A zero count returns null without allocating. Callers must therefore read null as an
+        // empty buffer as well as a failed one.
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            // 0x1FFFFFFFFFFFFFFF is the largest count whose product with 8 fits in 64 bits, so
+            // _Count × 8 below cannot wrap.
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.Peak**)ptr;
+    }
+
+    internal static unsafe std.ky** gaz(std.ky* _Pnode)
+    {
+        return (std.ky**)(_Pnode);
+    }
+
+    internal static unsafe std.jy* gbb(std.ke* self, std.jy* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void gbf(std.ke* self, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last)
+    {
+    }
+
+    internal static unsafe void gbj(std.ke* self, IsotopeGrouper_008.Peak** first, IsotopeGrouper_008.Peak** last)
+    {
+    }
+
+    internal static unsafe std.ks* gbl(std.kz* self, std.ks* result)
+    {
+        return result;
+    }
+
+    internal static unsafe std.la* gbo(std.la* self)
+    {
+        return self;
+    }
+
+    internal static unsafe std.lc* gbr(std.lb* self, std.lc* result)
+    {
+        return result;
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gbs(std.lc* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            // 0xAAAAAAAAAAAAAAA is the largest count whose product with 24 fits in 64 bits (24
+            // bytes per cluster). One more element would make _Count × 24 wrap.
+            if (0xAAAAAAAAAAAAAAAuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 24uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.IsotopeCluster*)ptr;
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gbu(std.kc* self)
+    {
+        return fzj((std.kd*)self);
+    }
+
+    /// <summary>
+    /// A null deque leaves the iterator as it was rather than clearing it.
+    /// </summary>
+    internal static unsafe void gbw(std.kd* self, std.lg* _Pdeque)
+    {
+        if (_Pdeque != null)
+        {
+            *(long*)self = *(long*)_Pdeque;
+        }
+    }
+
+    internal static unsafe std.ks* gcb(std.lh* self, std.ks* result)
+    {
+        return result;
+    }
+
+    internal static unsafe void gce(std.kf* self, std.li* _Pdeque)
+    {
+        if (_Pdeque != null)
+        {
+            *(long*)self = *(long*)_Pdeque;
+        }
+    }
+
+    internal static unsafe std.lj* gci(std.lj* self)
+    {
+        return self;
+    }
+
+    internal static unsafe std.ll* gcl(std.lk* self, std.ll* result)
+    {
+        return result;
+    }
+
+    internal static unsafe IsotopeGrouper_008.PeakList* gcm(std.ll* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            // 0xFFFFFFFFFFFFFFF × 16 = 2^64 - 16, the largest multiple of 16 that fits, so the
+            // byte size cannot wrap.
+            if (0xFFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 16uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.PeakList*)ptr;
+    }
+
+    internal static unsafe std.jx* gah(std.jx* self, std.ky* _Pnode, std.kx* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool gcr(std.jx* self, std.jx* _Right)
+    {
+        return *(long*)self == *(long*)_Right;
+    }
+
+    internal static unsafe std.jw* gcs(std.jw* self)
+    {
+        *(long*)self = 0L;
+        return self;
+    }
+
+    internal static unsafe std.kl* gct(std.kl* self, std.ky* _Pnode, std.kx* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak** gcu(std.kl* self)
+    {
+        return (IsotopeGrouper_008.Peak**)(*(long*)self + 16L);
+    }
+
+    internal static unsafe std.lq* gda(std.lq* self)
+    {
+        return self;
+    }
+
+    internal static unsafe std.ls* gdc(std.lr* self, std.ls* result)
+    {
+        return result;
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gdd(IsotopeGrouper_008.IsotopeCluster* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gde(IsotopeGrouper_008.IsotopeCluster* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void gdf(std.lg* self)
+    {
+        htz((std._Container_base12*)self);
+    }
+
+    internal static unsafe void gdg(std.li* self)
+    {
+        htz((std._Container_base12*)self);
+    }
+
+    internal static unsafe void gdh(std.lp* self)
+    {
+        htz((std._Container_base12*)self);
+    }
+
+    internal static unsafe void gdl(std.ko* self, std.ky* _Pnode)
+    {
+        delete((void*)_Pnode);
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak** gdm(std.kq* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            // The same 8-byte bound as gay keeps _Count × 8 from wrapping.
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.Peak**)ptr;
+    }
+
+    internal static unsafe void gdo(std.kr* self, std.ky* _Pnode)
+    {
+        delete((void*)_Pnode);
+    }
+
+    internal static unsafe std.ks* gdp(std.ks* self)
+    {
+        return self;
+    }
+
+    internal static unsafe std.ks* gdp(std.ks* self, std.kq* _Right)
+    {
+        return self;
+    }
+
+    internal static unsafe void gdq(std.ks* self, IsotopeGrouper_008.Peak** _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe std.kq* gdr(std.kq* self, std.kq* _Al)
+    {
+        return self;
+    }
+
+    /// <summary>
+    /// Equals the count limit used by the 8-byte allocators.
+    /// </summary>
+    internal static unsafe ulong gdt(std.ke* self)
+    {
+        return 0x1FFFFFFFFFFFFFFFuL;
+    }
+
+    /// <summary>
+    /// Equals the count limit used by the 24-byte cluster allocators.
+    /// </summary>
+    internal static unsafe ulong gdy(std.kb* self)
+    {
+        return 0xAAAAAAAAAAAAAAAuL;
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gec(std.la* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0xAAAAAAAAAAAAAAAuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 24uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.IsotopeCluster*)ptr;
+    }
+
+    /// <summary>
+    /// hua runs on the container before its buffer is released. Zeroing the pointer afterwards
+    /// leaves no stale buffer address behind.
+    /// </summary>
+    internal static unsafe void gee(std.lb* self)
+    {
+        hua((std._Container_base12*)self);
+        delete((void*)(*(long*)self));
+        *(long*)self = 0L;
+    }
+
+    internal static unsafe std.lc* gef(std.lc* self)
+    {
+        return self;
+    }
+
+    internal static unsafe void geg(std.lc* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** geh(std.lz* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.IsotopeCluster**)ptr;
+    }
+
+    internal static unsafe void gei(std.lz* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe void gek(std.kd* self, std.kd* other)
+    {
+    }
+
+    internal static unsafe ulong gel(std.km* self)
+    {
+        return 0x1FFFFFFFFFFFFFFFuL;
+    }
+
+    internal static unsafe void geq(std.lh* self)
+    {
+        hua((std._Container_base12*)self);
+        delete((void*)(*(long*)self));
+        *(long*)self = 0L;
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak*** ger(std.mb* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.Peak***)ptr;
+    }
+
+    internal static unsafe void ges(std.mb* self, IsotopeGrouper_008.Peak*** _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe void gev(std.kf* self, std.kf* other)
+    {
+    }
+
+    /// <summary>
+    /// Equals the count limit used by the 16-byte PeakList allocators.
+    /// </summary>
+    internal static unsafe ulong gew(std.kn* self)
+    {
+        return 0xFFFFFFFFFFFFFFFuL;
+    }
+
+    internal static unsafe IsotopeGrouper_008.PeakList* gfa(std.lj* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0xFFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 16uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.PeakList*)ptr;
+    }
+
+    internal static unsafe void gfc(std.lk* self)
+    {
+        hua((std._Container_base12*)self);
+        delete((void*)(*(long*)self));
+        *(long*)self = 0L;
+    }
+
+    internal static unsafe std.ll* gfd(std.ll* self)
+    {
+        return self;
+    }
+
+    internal static unsafe void gfe(std.ll* self, IsotopeGrouper_008.PeakList* _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe IsotopeGrouper_008.PeakList** gff(std.mc* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.PeakList**)ptr;
+    }
+
+    internal static unsafe void gfg(std.mc* self, IsotopeGrouper_008.PeakList** _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe void gfk(std.ki* self, std.ki* other)
+    {
+    }
+
+    internal static unsafe void gfl(std.ki* self, std.lp* _Pdeque)
+    {
+        if (_Pdeque != null)
+        {
+            *(long*)self = *(long*)_Pdeque;
+        }
+    }
+
+    internal static unsafe std.jw* gcs(std.jw* self, std.ky* _Pnode, std.kx* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    /// <summary>
+    /// Equals the count limit used by the 4-byte FirstFollower allocator.
+    /// </summary>
+    internal static unsafe ulong gfn(std.kj* self)
+    {
+        return 0x3FFFFFFFFFFFFFFFuL;
+    }
+
+    internal static unsafe void gfo(std.kj* self, IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last)
+    {
+    }
+
+    internal static unsafe std.ls* gfs(std.ls* self)
+    {
+        return self;
+    }
+
+    internal static unsafe void gft(std.ls* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe std.kp* gfv(std.kp* self, std.ky* _Pnode, std.kx* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe std.jy* gfw(std.jy* self, IsotopeGrouper_008.Peak** _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.kq* gfx(std.kq* self, std.kq* result)
+    {
+        return result;
+    }
+
+    [SpecialName]
+    internal static unsafe std.kq* gav(std.kq* self, std.kq* other)
+    {
+        return self;
+    }
+
+    internal static unsafe void gfy(std.kq* self, IsotopeGrouper_008.Peak** _Ptr, ulong __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe std.ky* gfz(std.kr* self)
+    {
+        return ggw(self, 0L, 0L);
+    }
+
+    internal static unsafe std.me* gga(std.kr* self, std.me* result)
+    {
+        return result;
+    }
+
+    internal static unsafe ulong ggb(std.ks* self)
+    {
+        return 0x1FFFFFFFFFFFFFFFuL;
+    }
+
+    internal static unsafe void ggc(std.me* self, std.ky* _Ptr, ulong _Count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe void ggg(std.la* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe ulong ggh(std.lc* self)
+    {
+        return 0xAAAAAAAAAAAAAAAuL;
+    }
+
+    internal static unsafe void ggi(std.mf* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** ggj(std.mf* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.IsotopeCluster**)ptr;
+    }
+
+    internal static unsafe void ggk(std.mg* self, IsotopeGrouper_008.Peak*** _Ptr, ulong __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe IsotopeGrouper_008.Peak*** ggl(std.mg* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.Peak***)ptr;
+    }
+
+    internal static unsafe void ggm(std.lj* self, IsotopeGrouper_008.PeakList* _Ptr, ulong __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe ulong ggn(std.ll* self)
+    {
+        return 0xFFFFFFFFFFFFFFFuL;
+    }
+
+    internal static unsafe void ggo(std.mh* self, IsotopeGrouper_008.PeakList** _Ptr, ulong __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe IsotopeGrouper_008.PeakList** ggp(std.mh* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            if (0x1FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 8uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.PeakList**)ptr;
+    }
+
+    internal static unsafe std.ky* ggr(std.jw* self)
+    {
+        return (std.ky*)(*(long*)self);
+    }
+
+    internal static unsafe void ggt(std.lq* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe IsotopeGrouper_008.FirstFollower* ggu(std.ls* self, ulong _Count)
+    {
+        void* ptr;
+        if (_Count == 0uL)
+        {
+            ptr = null;
+        }
+        else
+        {
+            // 0x3FFFFFFFFFFFFFFF × 4 = 2^64 - 4, so the 4-byte-per-entry size cannot wrap.
+            if (0x3FFFFFFFFFFFFFFFuL < _Count)
+            {
+                hue();
+                return null;
+            }
+            ptr = @new(_Count * 4uL);
+            if (ptr == null)
+            {
+                hue();
+                return null;
+            }
+        }
+        return (IsotopeGrouper_008.FirstFollower*)ptr;
+    }
+}

@@ -1,0 +1,11 @@
+namespace BrilaTro
+{
+  /// <summary>
+  /// Values are explicit ints, so renumbering breaks persisted or cast settings.
+  /// </summary>
+  public enum IntegratorAlgorithm
+  {
+    Fast =0,
+    Extended=1
+  }
+}

@@ -1,0 +1,77 @@
+namespace Agilent.MassSpectrometry.MSDChem
+{
+  /// <summary>
+  /// record type contained in the DATA.MS file of a D or Rslt.D folder
+  /// </summary>
+  public enum SpectralRecordType
+  {
+    /// <summary>
+    /// boxier top of centroided data normal
+    /// </summary>
+    NormalScanSpectrum = 1,    // Incremental
+
+    /// <summary>
+    /// profile data
+    /// </summary>
+    ProfileScanSpectrum,    // Profile
+
+    /// <summary>
+    /// relatively smoother data of SIM scans
+    /// </summary>
+    SIMspectrum,            // SIM
+
+    /// <summary>
+    /// Implicitly 4, following SIMspectrum = 3; reordering the members would change the stored
+    /// values.
+    /// </summary>
+    TotalIon,
+
+    /// <summary>
+    /// full FWHM profile properties in centroided data, default view would be through jit method settings
+    /// </summary>
+    Capture,
+
+    /// <summary>
+    /// Implicitly 6, following Capture = 5.
+    /// </summary>
+    Rawscan,
+    SimRamp,
+    /// <summary>
+    /// overlaid plot of Normal Scan overlaid on smoother SIM traces
+    /// </summary>
+    SIMPlusScan_Scan = (257),
+    /// <summary>
+    /// smoother SIM traces, need all together for GetMassSpectrum() to work
+    /// </summary>
+    SIMPlusScan_SIM = (515)
+  }
+
+  public interface IChemStationDataFile
+  {
+    string InstrumentName {get;}
+  }
+}
+
+namespace Agilent.MassSpectrometry.MSDChem.QDB
+{
+  /// <summary>
+  /// Zero is the default for an unset role, so new compounds start as semi-quant.
+  /// </summary>
+  public enum QuantDatabaseCompoundRoles
+  {
+    /// <summary>
+    /// flag used in quant results to point to compound not in database
+    /// </summary>
+    QUANT_ROLE_TARGET_COMPOUND = -1,
+
+    /// <summary>
+    /// internal standard compound
+    /// </summary>
+    QUANT_ROLE_ISTD = 1,
+
+    /// <summary>
+    /// need 0 to make default initialization of compounds into semi-quant
+    /// </summary>
+    QUANT_ROLE_SEMIQUANT = 0,
+  }
+}

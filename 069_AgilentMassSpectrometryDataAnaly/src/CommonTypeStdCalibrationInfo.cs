@@ -1,0 +1,24 @@
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
+{
+    public enum BatchState
+    {
+        Initial,
+        Processed,
+        ResultsCleaned,
+        ResultsDirty
+    }
+
+    /// <summary>
+    /// A bit set: the values combine, so test a stage with HasFlag or a mask, not with equality.
+    /// CreatedEmpty is zero, meaning no bits are set.
+    /// </summary>
+    [System.Flags]
+    public enum MethodState : uint
+    {
+        CreatedEmpty = 0,
+        CompoundsDefined = 1 << 0,
+        ISTDsDefined = 1 << 1,
+        QualifiersDefined = 1 << 2,
+        CalibrationDefined = 1 << 3
+    }
+}

@@ -1,0 +1,10 @@
+namespace Agilent.MassSpectrometry.PeltetecWS
+{
+    public interface IPeltetecMassRange
+    {
+        double LowMZ { get; }
+        double HighMZ { get; }
+        PeltetecOperator Operator { get; }
+        
+    }
+}
