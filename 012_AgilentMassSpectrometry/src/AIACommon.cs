@@ -27,6 +27,7 @@ namespace Agilent.MassSpectrometry
 		NC_CHAR = 2,
 		NC_SHORT = 3,
 		NC_LONG = 4,
+		NC_INT = 4,
 		NC_FLOAT = 5,
 		NC_DOUBLE = 6,
 		NC_BITFIELD = 7,

@@ -1,5 +1,4 @@
 using System;
-using Agilent.AIA;
 
 namespace Agilent.MassSpectrometry
 {
