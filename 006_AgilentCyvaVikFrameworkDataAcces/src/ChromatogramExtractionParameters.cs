@@ -183,11 +183,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
                 displayString.Append(" m/z=");
                 // The mass is shown to three decimals and the interval bounds to one. For example,
                 // 301.14159 with 0.5 and 0.5 shows as "EIC m/z=301.142 0.5:0.5".
-                displayString.Append(Math.Round(this.NeutralMass, 3));
+                displayString.Append(System.Math.Round(this.NeutralMass, 3));
                 displayString.Append(" ");
-                displayString.Append(Math.Round(this.IntervalLow, 1));
+                displayString.Append(System.Math.Round(this.IntervalLow, 1));
                 displayString.Append(":");
-                displayString.Append(Math.Round(this.IntervalHigh, 1));
+                displayString.Append(System.Math.Round(this.IntervalHigh, 1));
 
                 return displayString.ToString();
             }
@@ -212,7 +212,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
                 }
 
                 // No separator is added, so a mass of 301.14159 gives "EIC301.142".
-                return this.ExtractionType + Math.Round(this.NeutralMass, 3).ToString();
+                return this.ExtractionType + System.Math.Round(this.NeutralMass, 3).ToString();
             }
         }
         #endregion
@@ -248,7 +248,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         {
             // A zero delta after a nonzero shift restores the original range. A zero delta with no
             // prior shift falls through to the else branch and adds 0.
-            if (Math.Abs(delta) <= 0 && this.timeShift != 0)
+            if (System.Math.Abs(delta) <= 0 && this.timeShift != 0)
             {
                 // set extractionTimeRange to originalExtractionTimeRange
                 this.extractionTimeRange = this.originalExtractionTimeRange;
@@ -260,7 +260,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
                 // Each delta is absolute from the original start, not added to the last shift.
                 // With an original start of 2.0 and an earlier shift of 0.5, the current start is
                 // 2.5; a new delta of 0.8 then gives deltaToUse 0.3 and a start of 2.8.
-                if (Math.Abs(this.extractionTimeRange.BeginTime - this.originalExtractionTimeRange.BeginTime) <= 0)
+                if (System.Math.Abs(this.extractionTimeRange.BeginTime - this.originalExtractionTimeRange.BeginTime) <= 0)
                 {
                     // start values are the same so use full delta.
                     deltaToUse = delta;

@@ -91,7 +91,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 		{
 			// A zero delta is rejected because, with the absolute offset logic below, it would
 			// mean moving back to the original x values.
-			if(Math.Abs(delta) <= 0)
+			if(System.Math.Abs(delta) <= 0)
 			{
 				throw new NotSupportedException("Resetting time shift is not supported. Due to rounding errors it is not guaranteed to get the orginal values.");
 			}
@@ -99,7 +99,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 			double calculatedDelta;
 
 			// When nothing has been shifted yet, the full delta is applied as given.
-			if (Math.Abs(XValues[0] - originalXValue) <= 0)
+			if (System.Math.Abs(XValues[0] - originalXValue) <= 0)
 			{
 				calculatedDelta = delta;
 			}

@@ -204,13 +204,13 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
             // Otherwise both are shown, as in "Scan RT=1.2:1.5 Minute".
             if (maxExtractionTime == minExtractionTime)
             {
-                displayString.Append(Math.Round(maxExtractionTime, 3));
+                displayString.Append(System.Math.Round(maxExtractionTime, 3));
             }
             else
             {
-                displayString.Append(Math.Round(minExtractionTime, 3));
+                displayString.Append(System.Math.Round(minExtractionTime, 3));
                 displayString.Append(":");
-                displayString.Append(Math.Round(maxExtractionTime, 3));
+                displayString.Append(System.Math.Round(maxExtractionTime, 3));
             }
 
             displayString.Append(" " + timeUnit);
@@ -226,7 +226,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         public static string BuildShortDisplayString(double maxExtractionTime)
         {
             // No separator is added, so a max time of 1.23456 gives "Scan1.235".
-            return "Scan" + Math.Round(maxExtractionTime, 3);
+            return "Scan" + System.Math.Round(maxExtractionTime, 3);
         }
         #endregion
 
@@ -261,7 +261,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         {
             // A zero delta after a nonzero shift restores the originals. The live lists are then
             // the backup lists themselves, so a later shift also changes the backups in place.
-            if (Math.Abs(delta) <= 0 && this.timeShift != 0)
+            if (System.Math.Abs(delta) <= 0 && this.timeShift != 0)
             {
                 // set MaxExtractionTime to originalMaxExtractionTime
                 this.maxExtractionTime = this.originalMaxExtractionTime;
@@ -283,7 +283,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
                 // The shift already applied is read from MinExtractionTime alone, and the ranges
                 // are assumed to have moved by the same amount. With an original min of 3.0 now at
                 // 3.2, a delta of 0.5 gives deltaToUse 0.3.
-                if (Math.Abs(this.minExtractionTime - this.originalMinExtractionTime) <= 0)
+                if (System.Math.Abs(this.minExtractionTime - this.originalMinExtractionTime) <= 0)
                 {
                     // start values are the same so use full delta.
                     deltaToUse = delta;

@@ -45,7 +45,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         {
             // The difference is compared against zero, so only exact matches count; +0 and -0 are
             // equal, and a NaN in either field makes the ranges unequal, even to themselves.
-            return Math.Abs(first.BeginTime-second.BeginTime) <= 0 && Math.Abs(first.EndTime - second.EndTime) <= 0;
+            return System.Math.Abs(first.BeginTime-second.BeginTime) <= 0 && System.Math.Abs(first.EndTime - second.EndTime) <= 0;
         }
 
         public static bool operator !=(TimeRange first, TimeRange second)

@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Exceptions
+{
+	/// <summary>
+	/// Thrown when a unit cannot be converted.
+	/// </summary>
+	[Serializable]
+	public class UnknownUnitException : Exception
+	{
+		public UnknownUnitException()
+		{
+		}
+
+		public UnknownUnitException(string message)
+			: base(message)
+		{
+		}
+
+		public UnknownUnitException(string message, Exception innerException)
+			: base(message, innerException)
+		{
+		}
+
+		protected UnknownUnitException(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
+{
+	using System;
+	using System.Collections.Generic;
+
+	public partial interface IApprovalsType
+	{
+		System.Collections.Generic.List<ApprovalLevelType> Levels { get; set; }
+	}
+}

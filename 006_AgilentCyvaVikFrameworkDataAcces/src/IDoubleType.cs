@@ -1,0 +1,10 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
+{
+	using System;
+	using System.Collections.Generic;
+
+	public partial interface IDoubleType
+	{
+		double Val { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
+{
+	using System;
+	using System.Collections.Generic;
+
+	public partial interface IExtractionParameters
+	{
+		string LongDisplayString { get; }
+		string ShortDisplayString { get; }
+		string Serialize();
+		void ShiftTimeValues(double delta);
+		void ShiftTimeValues(double delta, TimeUnit timeUnit);
+	}
+}

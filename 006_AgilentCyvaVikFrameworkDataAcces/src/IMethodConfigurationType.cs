@@ -1,0 +1,11 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
+{
+	using System;
+	using System.Collections.Generic;
+
+	public partial interface IMethodConfigurationType : IObjectBaseType
+	{
+		int Ver { get; set; }
+		MethodSectionType MethodDescription { get; set; }
+	}
+}

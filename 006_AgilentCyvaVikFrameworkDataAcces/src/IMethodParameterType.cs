@@ -1,0 +1,13 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
+{
+	using System;
+	using System.Collections.Generic;
+
+	public partial interface IMethodParameterType
+	{
+		string Name { get; set; }
+		string ID { get; set; }
+		string Unit { get; set; }
+		string Value { get; set; }
+	}
+}

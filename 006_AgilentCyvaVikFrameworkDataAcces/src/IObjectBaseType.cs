@@ -1,0 +1,12 @@
+namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
+{
+	using System;
+	using System.Collections.Generic;
+
+	public partial interface IObjectBaseType : IObjectRoot
+	{
+		string Id { get; set; }
+		System.Guid GetGuid();
+		void SetNewId(System.Guid id);
+	}
+}
