@@ -10,7 +10,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
     using Agilent.CyvaVik.Framework.Common;
     using Agilent.CyvaVik.Framework.Diagnostics;
     using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
-    using Agilent.CyvaVik.Framework.Diagnostics.Trace;
+    using static Agilent.CyvaVik.Framework.Diagnostics.Trace;
 
     
     /// <summary>

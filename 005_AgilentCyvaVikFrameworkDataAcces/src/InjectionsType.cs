@@ -36,6 +36,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         }
     }
 
+#if ACAML_REPEATED_TYPES // this copy of InjectionsType repeats the one in ClassTypesAdditions.cs, which is built
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
     public partial class InjectionsType : Content, IInjectionsType
     {
@@ -80,4 +81,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         }
         #endregion
     }
+#endif
 }

@@ -108,6 +108,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
 
     }
 
+#if ACAML_REPEATED_TYPES // this copy of InstrumentModuleType repeats the one in ClassTypesAdditions.cs, which is built
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
     public partial class InstrumentModuleType : IInstrumentModuleType
     {
@@ -287,4 +288,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         }
         #endregion
     }
+#endif
 }

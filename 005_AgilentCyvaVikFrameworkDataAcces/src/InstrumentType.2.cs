@@ -53,6 +53,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
 		}
 	}
 	
+#if ACAML_REPEATED_TYPES // this copy of InstrumentType repeats the one in InstrumentType.cs, which is built
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
 	public partial class InstrumentType : NamedGenericVersionedObjectType, IInstrumentType
 	{
@@ -123,4 +124,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
 		}
 		#endregion
 	}
+#endif
 }

@@ -53,6 +53,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         }
     }
 
+#if ACAML_REPEATED_TYPES // this copy of InjectionSignalResultType repeats the one in InjectionSignalResultType.cs, which is built
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
     public partial class InjectionSignalResultType : GenericNonVersionedObjectType, IInjectionSignalResultType
     {
@@ -66,4 +67,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
             set;
         }
     }
+#endif
 }

@@ -94,8 +94,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
 		}
 	}
 	
+#if ACAML_REPEATED_TYPES // this copy of LCFractionType repeats the one in RobotWorld.cs, which is built
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
 	public partial class LCFractionType : NamedGenericVersionedObjectType, ILCFractionType
 	{
 	}
+#endif
 }

@@ -27,8 +27,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
 	}
 		
 	
+#if ACAML_REPEATED_TYPES // this copy of LongType repeats the one in AcamlBinaryDataType.cs, which is built
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
 	public partial class LongType : ILongType
 	{	
 	}
+#endif
 }

@@ -27,8 +27,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
 	}
 		
 	
+#if ACAML_REPEATED_TYPES // this copy of LongUnitType repeats the one in ClassTypesAdditions.cs, which is built
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
 	public partial class LongUnitType : LongType, ILongUnitType
 	{	
 	}
+#endif
 }

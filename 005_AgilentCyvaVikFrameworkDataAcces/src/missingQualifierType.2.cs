@@ -35,6 +35,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
 	}
 	
 	
+#if ACAML_REPEATED_TYPES // this copy of MissingQualifierType repeats the one in MissingQualifierType.cs, which is built
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("XsdObjectModelGenerator", "1.0.3856.30196")]
 	public partial class MissingQualifierType : IMissingQualifierType
 	{
@@ -78,4 +79,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         }
         #endregion
     }
+#endif
 }
