@@ -85,6 +85,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
 
 		bool IInitializableProvider.IsInProcessingTransaction { get; set; }
 
+		public bool IsInProcessingTransaction
+		{
+			get { return ((IInitializableProvider)this).IsInProcessingTransaction; }
+		}
+
 
 		public void Dispose()
 		{
@@ -256,7 +261,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
 			}
 		}
 
-		protected void FinalizeDataModification(DataChangeLevel dataChangeLevel)
+		protected void FinalizeDataModification(DataChangeLevel dataChangeLevel = DataChangeLevel.Global)
 		{
 			// Inside a transaction the finalize step is left out here, so no change event goes out
 			// per single change.

@@ -9,6 +9,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces
         All,          // Complete ACAML document
         Setup,        // SEQUENCE, CONTAINERS, C_INJECTION
         MeasData,     // M_INJECTION, PEAKS, SPECTRA, SIGNALS
-        Result        // RESULT_ELEMENTS, CONTAINERS, RES_INJECTIONS
+        Result,       // RESULT_ELEMENTS, CONTAINERS, RES_INJECTIONS
+        // Values the ACAML fixes and providers of the data access read and write.
+        SampleContext,
+        SampleMeasDataContext,
+        SampleSetupContext,
     }
 }

@@ -15,6 +15,36 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces
         ResultSet,      // result set added/removed or affected
         Compound,       // quantitation and/or identification data changed
         Method,         // calibration data changed
-        Global          // DocInfo,Instrument_Configurations, RawdataPreprocessSettings,LcmsBackTx, SCMInfo
+        Global,          // DocInfo,Instrument_Configurations, RawdataPreprocessSettings,LcmsBackTx, SCMInfo
+        // Values the ACAML fixes and providers of the data access read and write.
+        BufferChanged,
+        Calculated,
+        Container,
+        DataAdded,
+        Datatype,
+        Document,
+        Extracted,
+        FullDataChanged,
+        Low,
+        MetaDataChange,
+        ModifiedWithReferenceUpdate,
+        NonCriticalDataChange,
+        Processed,
+        Replication,
+        ResultDataAdded,
+        ResultDataChanged,
+        ResultDataDeleted,
+        Results,
+        Run,
+        SampleType,
+        Section,
+        Setup,
+        StorageTarget,
+        UnvalidatedDataChange,
+        ValidatedCriticalDataChange,
+        ValidatedDataChange,
+        Vessel,
+        VolatileDataChange,
+        WrongData,
     }
 }

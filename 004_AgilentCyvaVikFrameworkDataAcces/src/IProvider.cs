@@ -19,6 +19,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces
     /// </summary>
     string CurrentUserName { get; set; }
 
+    bool IsInProcessingTransaction { get; }
+
     #endregion
   }
 }

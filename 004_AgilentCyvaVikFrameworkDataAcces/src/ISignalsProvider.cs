@@ -189,7 +189,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces
     /// </summary>
     /// <param name="typeFilters">Return signals of these types.</param>
     /// <returns>List of signal IDs belonging to the type.</returns>
-    IEnumerable<Guid> GetSignalIdsByType(SignalTypeFilters typeFilters);
+    IEnumerable<Guid> GetSignalIdsByType(SignalTypeFilters typeFilters = SignalTypeFilters.Chromatograms);
 
     /// <summary>
     /// Gets a list of signals having a specific signal type.

@@ -153,6 +153,9 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         Bracketing,
         
         DeltaPercent,
+        // Values the ACAML fixes and providers of the data access read and write.
+        NotChanged,
+        RESPONSE_FACTOR_REPLACE,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]
@@ -229,6 +232,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         BaselineCheck,
         
         BaselineFile,
+        // Values the ACAML fixes and providers of the data access read and write.
+        QUANTIFICATION,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]
@@ -267,6 +272,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         SingleSample,
         
         Sequence,
+        // Values the ACAML fixes and providers of the data access read and write.
+        SampleContext_Sample,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]
@@ -305,6 +312,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         ResponseCheck,
         
         Spike,
+        // Values the ACAML fixes and providers of the data access read and write.
+        Normal,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]
@@ -321,6 +330,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         Rear,
         
         Right,
+        // Values the ACAML fixes and providers of the data access read and write.
+        Automated,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]

@@ -740,6 +740,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         ResultSetWithMethods = 4,
 
         SimpleResultSet = 5,
+        // Values the ACAML fixes and providers of the data access read and write.
+        PackagingMode_DataFile,
+        PackagingMode_Tray,
+        PackagingMode_TrayRandomAccess,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]

@@ -52,5 +52,15 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         /// CyvaVikCDS
         /// </summary>
         CyvaVikCDS,
+        // Values the ACAML fixes and providers of the data access read and write.
+        BrandedChemStation,
+        CyvaVik,
+        EZCHR,
+        EZCHRLC,
+        EZChrom,
+        EZChromCDS,
+        EzChrom,
+        Item001,
+        software1,
     }
 }

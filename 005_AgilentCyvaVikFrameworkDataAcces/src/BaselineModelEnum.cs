@@ -26,5 +26,15 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel {
         /// An extended exponential baseline based on the whole chromatogram.
         /// </summary>
         ExtendedExponential,
+        // Values the ACAML fixes and providers of the data access read and write.
+        BaselineModel_OSD,
+        BaselineModel_OSD3,
+        HON,
+        HOS,
+        Item001,
+        None,
+        UTR,
+        YES,
+        lover,
     }
 }

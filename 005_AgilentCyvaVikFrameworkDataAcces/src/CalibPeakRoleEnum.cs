@@ -43,5 +43,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         /// This is the main peak used for a detector sum calculation of the expected compound.
         /// </summary>
         DetectorMain = 6,
+        // Values the ACAML fixes and providers of the data access read and write.
+        Quan,
     }
 }

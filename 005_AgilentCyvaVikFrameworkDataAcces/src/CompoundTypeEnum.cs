@@ -49,5 +49,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         /// The compound has NOT been found within a search by RT but was expected to be there (in the calibration table).
         /// </summary>
         ManuallyUnidentifiedExpected,
+        // Values the ACAML fixes and providers of the data access read and write.
+        ADIT,
+        Recognized,
+        ReferenceSignature,
+        Target,
     }
 }

@@ -53,5 +53,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
         /// The value has the type Time.
         /// </summary>
         Time,
+        // Values the ACAML fixes and providers of the data access read and write.
+        DataType_STRING,
     }
 }

@@ -3,7 +3,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
   /// <summary>
   /// Contains methods that allow to use extensions on the <see cref="IACAML"/> interface.
   /// </summary>
-  public static class ExtensionsIACAML
+  public static partial class ExtensionsIACAML
   {
     /// <summary>
     /// Gets a value indicating whether this ACAML was created for a single injection or not.

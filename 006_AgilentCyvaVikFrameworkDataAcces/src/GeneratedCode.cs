@@ -192,6 +192,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes {
         }
     }
     
+#if ACAML_REPEATED_TYPES // this copy of CalibrationCurveType repeats the one in 005 AcamlObjectModel CalibrationCurveType.cs, which is built
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="CalibrationCurveType", Namespace="urn:schemas-agilent-com:acaml21")]
     [System.Xml.Serialization.XmlRootAttribute()]
@@ -436,6 +437,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes {
             }
         }
     }
+#endif
     
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]

@@ -1,38 +1,45 @@
-// Stand-in for the CyvaVik framework InfrastructureEventBase: a typed event with subscribe, unsubscribe and raise.
+// Stand-in for the CyvaVik framework InfrastructureEventBase: a typed event whose subscribers are called in list order.
 using System;
+using System.Collections.Generic;
 
 namespace Agilent.CyvaVik.Framework.Common.Notification
 {
 	public abstract class InfrastructureEventBase<TEventArgs> : IInfrastructureEvent where TEventArgs : EventArgs
 	{
-		private readonly object syncRoot = new object();
-		private EventHandler<TEventArgs> handlers;
+		protected readonly object SyncRoot = new object();
 
-		public void Subscribe(EventHandler<TEventArgs> handler)
+		protected readonly List<Action<TEventArgs>> Actions = new List<Action<TEventArgs>>();
+
+		public virtual void Subscribe(Action<TEventArgs> action)
 		{
-			lock (syncRoot)
-				handlers += handler;
+			if (action == null)
+				throw new ArgumentNullException("action");
+			lock (SyncRoot)
+			{
+				if (!Actions.Contains(action))
+					Actions.Add(action);
+			}
 		}
 
-		public void Unsubscribe(EventHandler<TEventArgs> handler)
+		public virtual void Unsubscribe(Action<TEventArgs> action)
 		{
-			lock (syncRoot)
-				handlers -= handler;
+			lock (SyncRoot)
+				Actions.Remove(action);
 		}
 
-		public void Raise(object sender, TEventArgs args)
+		public virtual void Raise(TEventArgs args)
 		{
-			EventHandler<TEventArgs> current;
-			lock (syncRoot)
-				current = handlers;
-			if (current != null)
-				current(sender, args);
+			Action<TEventArgs>[] current;
+			lock (SyncRoot)
+				current = Actions.ToArray();
+			foreach (var action in current)
+				action(args);
 		}
 
 		public void Reset()
 		{
-			lock (syncRoot)
-				handlers = null;
+			lock (SyncRoot)
+				Actions.Clear();
 		}
 	}
 }

@@ -16,19 +16,19 @@ namespace Agilent.CyvaVik.Framework.Common.Notification
 			return (TEvent)registered;
 		}
 
-		public void Subscribe<TEvent, TEventArgs>(EventHandler<TEventArgs> handler) where TEvent : class where TEventArgs : EventArgs
+		public void Subscribe<TEvent, TEventArgs>(Action<TEventArgs> action) where TEvent : class where TEventArgs : EventArgs
 		{
-			((InfrastructureEventBase<TEventArgs>)(object)Get<TEvent>()).Subscribe(handler);
+			((InfrastructureEventBase<TEventArgs>)(object)Get<TEvent>()).Subscribe(action);
 		}
 
-		public void Unsubscribe<TEvent, TEventArgs>(EventHandler<TEventArgs> handler) where TEvent : class where TEventArgs : EventArgs
+		public void Unsubscribe<TEvent, TEventArgs>(Action<TEventArgs> action) where TEvent : class where TEventArgs : EventArgs
 		{
-			((InfrastructureEventBase<TEventArgs>)(object)Get<TEvent>()).Unsubscribe(handler);
+			((InfrastructureEventBase<TEventArgs>)(object)Get<TEvent>()).Unsubscribe(action);
 		}
 
 		protected void Raise<TEvent, TEventArgs>(TEventArgs args) where TEvent : class where TEventArgs : EventArgs
 		{
-			((InfrastructureEventBase<TEventArgs>)(object)Get<TEvent>()).Raise(this, args);
+			((InfrastructureEventBase<TEventArgs>)(object)Get<TEvent>()).Raise(args);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Agilent.CyvaVik.Framework.Infrastructure.Storage.Interfaces
 {
-	public interface IStorageFileAccess
+	public interface IStorageFileAccess : IPathHelper
 	{
 		bool Exists(string path);
 		Task<bool> ExistsAsync(string path, CancellationToken cancellationToken);

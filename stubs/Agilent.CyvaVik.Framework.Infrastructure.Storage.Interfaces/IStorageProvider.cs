@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Agilent.CyvaVik.Framework.Infrastructure.Storage.Interfaces
 {
-	public interface IStorageProvider : IStorageFileAccess, IPathHelper
+	public interface IStorageProvider : IStorageFileAccess
 	{
 		IStorageWorkAreaAccess GetWorkArea(string workAreaName);
 

@@ -56,7 +56,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
             get => this.objectInfoIndex.Count;
         }
 
-        internal void Add(IObjectBaseType instance, object parentInstance, PropertyInfo declaringProperty, bool isListElement, IList containingList)
+        internal void Add(IObjectBaseType instance, object parentInstance, PropertyInfo declaringProperty, bool isListElement = false, IList containingList = null)
         {
             instance = ParamValidator.CheckNotNull(instance, nameof(instance));
 

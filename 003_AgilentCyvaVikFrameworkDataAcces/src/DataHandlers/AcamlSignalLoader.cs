@@ -332,7 +332,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
                     // The whole file is read, and GetSpecificRawDataItem picks the requested
                     // chromatogram and caches the rest.
                     chromData = GetSpecificRawDataItem(docId, signal, chromDataContainerCollection,
-                        GlobalRawDataCache.Instance.ChromDataCache.AddItem, SignalTypeFilters.Chromatogram);
+                        GlobalRawDataCache.Instance.ChromDataCache.AddItem, SignalTypeFilters.Chromatograms);
 
                     if (chromData != null)
                     {
@@ -423,7 +423,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
                     // Instrument traces share the chromatogram cache, but the type filter keeps
                     // them apart from chromatograms of the same injection.
                     chromData = GetSpecificRawDataItem(docId, signal, instrumentTraceDataContainerCollection,
-                        GlobalRawDataCache.Instance.ChromDataCache.AddItem, SignalTypeFilters.InstrumentTrace);
+                        GlobalRawDataCache.Instance.ChromDataCache.AddItem, SignalTypeFilters.InstrumentCurve);
                 }
                 else
                 {
@@ -474,7 +474,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
                 // No cache action is passed, so spectra matrices are never cached here and each
                 // call reads the file again.
                 spectraData = GetSpecificRawDataItem(docId, signal, spectraDataContainerCollection,
-                    null, SignalTypeFilters.SpectraMatrix);
+                    null, SignalTypeFilters.Spectra);
             }
             else
             {

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Agilent.Acaml.Utilities;
 using Agilent.CyvaVik.Framework.Common.Utilities;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel;
 using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
 using Agilent.CyvaVik.Framework.DataAccess.PluginInfrastructure;

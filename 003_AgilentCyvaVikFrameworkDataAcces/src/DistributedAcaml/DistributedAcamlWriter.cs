@@ -7,6 +7,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DistributedAc
     using System.Linq;
     using System.Threading.Tasks;
     using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces;
+    using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities;
     using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel;
     using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel.Utilities;
     using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;

@@ -274,7 +274,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
             {
                 // Any existing reference with the same ID is removed first, so linking the same
                 // instrument twice leaves one entry and one index registration, not duplicates.
-                this.UnlinkInstrumentFromAcqParams(((ObjectBaseType)instrumentRef).GetGuid(), sampleContextAcquisitionParam);
+                this.UnlinkInstrumentFromAcqParams(((CoreTypes.ObjectBaseType)instrumentRef).GetGuid(), sampleContextAcquisitionParam);
             }
 
             sampleContextAcquisitionParam.Instrument_IDs.Add(instrumentRef);

@@ -536,11 +536,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
             LinkInstrumentToParam(sample.SampleSetup.AcqParam, instrumentRef);
             UpdateObjectInfo(sample.SampleSetup);
             break;
-          case AcamlSection.Measurement:
+          case AcamlSection.MeasData:
             LinkInstrumentToParam(sample.SampleMeasData.AcqParam, instrumentRef);
             UpdateObjectInfo(sample.SampleMeasData);
             break;
-          case AcamlSection.Default:
+          case AcamlSection.All:
             LinkInstrumentToParam(sample.SampleSetup.AcqParam, instrumentRef);
             LinkInstrumentToParam(sample.SampleMeasData.AcqParam, instrumentRef);
             UpdateObjectInfo(sample.SampleSetup);

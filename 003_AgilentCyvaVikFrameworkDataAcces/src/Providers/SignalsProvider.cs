@@ -478,7 +478,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
                 // Peaks are cleared first, one signal at a time, so their document index entries
                 // are removed before the signal collections are replaced. Each ClearPeaks call
                 // re-enters DataSyncRoot and may finalize on its own.
-                foreach (ISignalContainer s in this.GetSignalsByType(SignalTypeFilters.Chromatogram))
+                foreach (ISignalContainer s in this.GetSignalsByType(SignalTypeFilters.Chromatograms))
                 {
                     this.ClearPeaks(s);
                 }
@@ -592,7 +592,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
         /// </summary>
         /// <param name="signalTypeFilters">The signal type filters.</param>
         /// <returns>IEnumerable{ISignalContainer}.</returns>
-        public IEnumerable<ISignalContainer> GetSignalsByType(SignalTypeFilters signalTypeFilters = SignalTypeFilters.Chromatogram)
+        public IEnumerable<ISignalContainer> GetSignalsByType(SignalTypeFilters signalTypeFilters = SignalTypeFilters.Chromatograms)
         {
             IEnumerable<ISignalType> sigMeasData = this.GetSignalMeasData(signalTypeFilters);
             // Each match is looked up again by id through Find, so a filter over n signals costs
@@ -865,15 +865,15 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
                 // filter value.
                 case 0:
                     return null;
-                case SignalTypeFilters.Chromatogram:
+                case SignalTypeFilters.Chromatograms:
                     // The switch matches single values only. Combined flag values fall to default
                     // and return all signals unfiltered.
                     return s => s.IsChromatogram();
-                case SignalTypeFilters.ExtractedChromatogram:
+                case SignalTypeFilters.ExtractedChromatograms:
                     return s => s.IsExtractedChromatogram();
-                case SignalTypeFilters.Spectrum:
+                case SignalTypeFilters.Spectra:
                     return s => s.IsSpectraMatrix();
-                case SignalTypeFilters.ExtractedSpectrum:
+                case SignalTypeFilters.ExtractedSpectra:
                     return s => s.IsExtractedSpectrum();
                 case SignalTypeFilters.InstrumentCurve:
                     return s => s.IsInstrumentCurve();
@@ -944,7 +944,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
         /// </summary>
         /// <param name="signalTypeFilters">The signal type filters.</param>
         /// <returns>IEnumerable{ISignalType}.</returns>
-        private IEnumerable<ISignalType> GetSignalMeasData(SignalTypeFilters signalTypeFilters = SignalTypeFilters.Chromatogram)
+        private IEnumerable<ISignalType> GetSignalMeasData(SignalTypeFilters signalTypeFilters = SignalTypeFilters.Chromatograms)
         {
             // A null Signals list gives an empty sequence, but a null InjectionMeasData throws.
             List<SignalType> allsignals = DataRoot.InjectionMeasData.Signals ?? new List<SignalType>();

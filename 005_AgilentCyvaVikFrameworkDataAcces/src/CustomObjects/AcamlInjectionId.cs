@@ -9,17 +9,17 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel.CustomObjects
     {
         public AcamlInjectionId(Guid docId, Guid injectionId)
         {
-            this.DocId = docId;
+            this.AcamlDocId = docId;
             this.InjectionId = injectionId;
         }
 
-        public Guid DocId { get; private set; }
+        public Guid AcamlDocId { get; private set; }
 
         public Guid InjectionId { get; private set; }
 
         public bool Equals(AcamlInjectionId other)
         {
-            return other != null && this.DocId == other.DocId && this.InjectionId == other.InjectionId;
+            return other != null && this.AcamlDocId == other.AcamlDocId && this.InjectionId == other.InjectionId;
         }
 
         public override bool Equals(object obj)
@@ -29,12 +29,12 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel.CustomObjects
 
         public override int GetHashCode()
         {
-            return this.DocId.GetHashCode() ^ (this.InjectionId.GetHashCode() * 31);
+            return this.AcamlDocId.GetHashCode() ^ (this.InjectionId.GetHashCode() * 31);
         }
 
         public override string ToString()
         {
-            return this.DocId + "/" + this.InjectionId;
+            return this.AcamlDocId + "/" + this.InjectionId;
         }
     }
 }

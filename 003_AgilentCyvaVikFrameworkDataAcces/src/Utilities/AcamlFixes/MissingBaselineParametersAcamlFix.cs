@@ -35,10 +35,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
                 var peaks = new List<PeakType>();
                 // Peaks are collected first and then changed, so the query is not enumerated while
                 // peaks are being modified.
-                foreach (var signalResult in (from result in acaml.Doc.Content.Injections.Results
+                foreach (var signalResult in (from injectionResult in acaml.Doc.Content.Injections.Results
                                                   // when results are derived from the chromatograms we do not have to deal with them
-                                              where result.DataAnalysisSoftware == null || !result.DataAnalysisSoftware.Contains("Agilent CyvaVik Data Analysis")
-                                              from signalResult in result.SignalResults
+                                              where injectionResult.DataAnalysisSoftware == null || !injectionResult.DataAnalysisSoftware.Contains("Agilent CyvaVik Data Analysis")
+                                              from signalResult in injectionResult.SignalResults
                                               where signalResult != null && signalResult.Peaks != null
                                               select signalResult))
                 {
