@@ -5,7 +5,7 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
 
    using Common.Diagnostics;
 
-   using Services.Interfaces;
+   using Agilent.CyvaVik.Framework.Infrastructure.Services.Interfaces;
 
    /// <summary>
    /// Owns the application settings; disposing this object disposes them, which writes them back to

@@ -5,7 +5,7 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
 
    using Common.Diagnostics;
 
-   using Services.Interfaces;
+   using Agilent.CyvaVik.Framework.Infrastructure.Services.Interfaces;
 
    public sealed class Project : IProject
    {

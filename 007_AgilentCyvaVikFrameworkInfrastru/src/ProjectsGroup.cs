@@ -4,7 +4,7 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
    using System.Collections.Generic;
    using System.Configuration;
 
-   using Services.Interfaces;
+   using Agilent.CyvaVik.Framework.Infrastructure.Services.Interfaces;
 
    /// <summary>
    /// A single fixed group holding one project and no subgroups.

@@ -8,13 +8,13 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
    using System.Globalization;
    using System.IO;
 
-   using Services.Interfaces;
+   using Agilent.CyvaVik.Framework.Infrastructure.Services.Interfaces;
 
    /// <summary>
    /// Base for settings kept as key/value pairs in one named section of a configuration file.
    /// Changes stay in memory until SaveSettings runs on disposal or finalization.
    /// </summary>
-   public class Settings : Services.Interfaces.SettingsBase, IDisposable
+   public class Settings : Agilent.CyvaVik.Framework.Infrastructure.Services.Interfaces.SettingsBase, IDisposable
    {
       private readonly string sectionName;
       private Configuration configuration;

@@ -1,9 +1,12 @@
 // Stand-in for the CyvaVik framework PathHelper: IPathHelper over the local file system paths (System.IO.Path).
+// It stands in the namespace that encloses its users (the default services storage), which name it without a using.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Agilent.CyvaVik.Framework.Infrastructure.Storage.Interfaces;
 
-namespace Agilent.CyvaVik.Framework.Infrastructure.Storage.Interfaces
+namespace Agilent.CyvaVik.Framework.Infrastructure
 {
 	public class PathHelper : IPathHelper
 	{
@@ -12,6 +15,17 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.Storage.Interfaces
 		public string Combine(string path1, string path2)
 		{
 			return Path.Combine(path1, path2);
+		}
+
+		public string Combine(params string[] paths)
+		{
+			return Path.Combine(paths.Where(p => p != null).ToArray());
+		}
+
+		/// <summary>The folder that holds <paramref name="path"/>.</summary>
+		public string GetParentFolderPath(string path)
+		{
+			return Path.GetDirectoryName(path);
 		}
 
 		public string GetDirectoryName(string path)

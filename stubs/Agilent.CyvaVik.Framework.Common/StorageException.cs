@@ -2,7 +2,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Agilent.CyvaVik.Framework.Infrastructure.Storage.Interfaces
+namespace Agilent.CyvaVik.Framework.Common
 {
 	[Serializable]
 	public class StorageException : Exception
