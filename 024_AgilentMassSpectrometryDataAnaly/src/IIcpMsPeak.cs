@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Process;
 using Agilent.CyvaVik.Framework.Common;
 using Agilent.CyvaVik.Framework.Common.Util;
 

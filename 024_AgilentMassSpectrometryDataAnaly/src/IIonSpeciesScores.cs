@@ -6,7 +6,6 @@ using Agilent.MassSpectrometry.DataAnalysis.Compound;
 using System.Xml.Serialization;
 using Agilent.CyvaVik.Framework.Common.Util;
 using Agilent.MassSpectrometry.XmlHandling;
-using Agilent.MassSpectrometry.DataAnalysis.Process;
 using Agilent.CyvaVik.Framework.DataAnalysis.Utils;
 using Agilent.CyvaVik.Framework.Base;
 

@@ -1,7 +1,6 @@
 using System;
 using Agilent.CyvaVik.Framework.Common;
 using Agilent.MassSpectrometry.DataAnalysis.NegativeFindMolecularFeatures;
-using Agilent.MassSpectrometry.DataAnalysis.Process;
 using Agilent.CyvaVik.Framework.DataAnalysis.Chromatography;
 using Agilent.CyvaVik.Framework.DataAnalysis.SpectralData;
 using Agilent.MassSpectrometry.DataAnalysis.Res;

@@ -3,7 +3,6 @@ using Agilent.CyvaVik.Framework.Common;
 using Agilent.MassSpectrometry.XmlHandling;
 using Agilent.MassSpectrometry.DataAnalysis.ProcessUnify;
 using Agilent.CyvaVik.Framework.Common.Util;
-using Agilent.MassSpectrometry.DataAnalysis.Process;
 using Agilent.MassSpectrometry.DataAnalysis.ScientificData;
 using Agilent.CyvaVik.Framework.DataAnalysis.SpectralData;
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Agilent.MassSpectrometry.XmlHandling;
 using Agilent.MassSpectrometry.Processing;
-using Agilent.MassSpectrometry.DataAnalysis.Process;
 using Agilent.MassSpectrometry.DataAnalysis.ProcessUnify;
 using Agilent.CyvaVik.Framework.Common.Util;
 

@@ -16,7 +16,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <summary>
         /// Constructor to create an instance of the InvalidXYDataException.
         /// </summary>
-        public InvalidXYDataException() : base(Properties.Resources.Invalid_XY_Data)
+        public InvalidXYDataException() : base(Resources.Invalid_XY_Data)
         {
         }
 
@@ -26,7 +26,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         /// <param name="auxMessage">Used to show more information.</param>
         public InvalidXYDataException(string auxMessage) : 
-            base(string.Format(CultureInfo.CurrentUICulture, "{0} - {1}", Properties.Resources.Invalid_XY_Data, auxMessage))
+            base(string.Format(CultureInfo.CurrentUICulture, "{0} - {1}", Resources.Invalid_XY_Data, auxMessage))
         {
         } // end of constructor
 
@@ -38,7 +38,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <param name="auxMessage">Used to show more information.</param>
         /// <param name="inner">Wrapped inner exception.</param>
         public InvalidXYDataException(string auxMessage, Exception inner) : 
-            base(string.Format(CultureInfo.CurrentUICulture, "{0} - {1}", Properties.Resources.Invalid_XY_Data,auxMessage), inner)
+            base(string.Format(CultureInfo.CurrentUICulture, "{0} - {1}", Resources.Invalid_XY_Data,auxMessage), inner)
         {
         } // end of constructor
     } // end of class

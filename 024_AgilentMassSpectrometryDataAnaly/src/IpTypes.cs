@@ -1867,6 +1867,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         int YMinIndex(int minPoint, int maxPoint);
 
         int YMaxIndex(int minPoint, int maxPoint);
+        int YMaxIndex();
 
         /// <summary>
         /// Make a copy of this instance including both properties and data.

@@ -1,5 +1,4 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.Process;
 using Agilent.CyvaVik.Framework.DataAnalysis.SpectralData;
 
 namespace Agilent.MassSpectrometry.DataAnalysis

@@ -10,6 +10,7 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntityChrom is declared in IRptEntity.cs; that fuller declaration is the one built
     /// <summary>
     /// Report entity for a chromatogram, linked to its compound, its source chromatogram and peak,
     /// and its own peak entities.
@@ -50,6 +51,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         IFXData Chromatogram { get; }
     }
+#endif
 
     /// <summary>
     /// Chromatogram entity; the Is* flags are derived from SubType, so changing SubType changes

@@ -10,6 +10,7 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntityCpd is declared in IRptEntity.cs; that fuller declaration is the one built
     public interface IRptEntityCpd : IRptEntity
     {
         ICompound Compound { get; }
@@ -34,6 +35,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         IRange EvidenceIonMzRange { get; set; }
     }
+#endif
 
     /// <summary>
     /// Compound entity that records its source chromatogram or deconvoluted spectrum, its child

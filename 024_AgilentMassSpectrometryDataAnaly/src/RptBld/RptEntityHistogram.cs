@@ -10,12 +10,14 @@ using Agilent.MassSpectrometry.GraphicControl;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntityHistogram is declared in IRptEntity.cs; that fuller declaration is the one built
     public interface IRptEntityHistogram : IRptEntity
     {
         Nullable<Int32> SampleID { get; set; }
 
         string HistogramName { get; set; }
     }
+#endif
 
     /// <summary>
     /// Histogram entity identified by sample ID and name.

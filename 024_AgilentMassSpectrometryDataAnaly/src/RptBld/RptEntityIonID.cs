@@ -8,12 +8,14 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntityIonID is declared in IRptEntity.cs; that fuller declaration is the one built
     public interface IRptEntityIonID : IRptEntity
     {
         Nullable<int> IonSpeciesID { get; set; }
 
         ICombineIsotope CombinedIsotopeRes { get; set; }
     }
+#endif
 
     /// <summary>
     /// Ion identification entity linking an ion species ID to its combined isotope result.
@@ -50,12 +52,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
         ICombineIsotope IRptEntityIonID.CombinedIsotopeRes { get => m_combinedIsotope; set => m_combinedIsotope = value; }
     }
 
+#if false // IRptEntityIonSpeciesID is declared in IRptEntity.cs; that fuller declaration is the one built
     public interface IRptEntityIonSpeciesID : IRptEntity
     {
         Nullable<int> CombinedID { get; set; }
 
         ISpecies IonSpeciesPlus { get; set; }
     }
+#endif
 
     /// <summary>
     /// Ion species identification entity carrying the combined ID and the species object.

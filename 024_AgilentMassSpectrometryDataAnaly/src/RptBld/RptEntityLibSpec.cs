@@ -8,6 +8,7 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntityLibSpec is declared in RptEnityTypes.cs; that fuller declaration is the one built
     public interface IRptEntityLibSpec : IRptEntitySpec
     {
         Nullable<int> LibID { get; set; }
@@ -16,6 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         ISpectrum LibrarySpectrum { get; set; }
     }
+#endif
 
     /// <summary>
     /// Library spectrum entity holding both the target spectrum and the library spectrum for

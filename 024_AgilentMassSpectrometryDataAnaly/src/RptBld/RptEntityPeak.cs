@@ -9,6 +9,7 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntityPeak is declared in RptEnityTypes.cs; that fuller declaration is the one built
     /// <summary>
     /// Report entity for a peak found in a chromatogram or spectrum.
     /// </summary>
@@ -30,6 +31,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         Nullable<bool> Special { get; set; }
     }
+#endif
 
     /// <summary>
     /// Abstract base for chromatogram and spectrum peaks; subclasses supply VClone.
@@ -144,10 +146,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
         Nullable<bool> IRptEntityPeak.Special { get => m_special; set => m_special = value; }
     }
 
+#if false // IRptEntityChromPeak is declared in IRptEntity.cs; that fuller declaration is the one built
     public interface IRptEntityChromPeak : IRptEntityPeak
     {
         Nullable<bool> IsSpectrumSource { get; set; }
     }
+#endif
 
     /// <summary>
     /// Chromatogram peak; adds the flag for whether this peak was the spectrum source.
@@ -176,12 +180,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
         Nullable<bool> IRptEntityChromPeak.IsSpectrumSource { get => m_spectrumSource; set => m_spectrumSource = value; }
     }
 
+#if false // IRptEntitySpecPeak is declared in RptEnityTypes.cs; that fuller declaration is the one built
     public interface IRptEntitySpecPeak : IRptEntityPeak
     {
         ICombineIsotope IsotopeDistributionMatchDetails { get; set; }
 
         IRptEntityEvidenceIonSpecies EvidenceIonSpecies { get; set; }
     }
+#endif
 
     /// <summary>
     /// Spectrum peak carrying isotope match details and a link to evidence ion species.

@@ -7,11 +7,13 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntitySample is declared in RptEnityTypes.cs; that fuller declaration is the one built
     public interface IRptEntitySample : IRptEntity
     {
         string CurrentAppMethodName { get; set; }
         string GlycanTag { get; set; }
     }
+#endif
 
     /// <summary>
     /// Report entity for one sample; adds the current method name and a glycan tag to the base

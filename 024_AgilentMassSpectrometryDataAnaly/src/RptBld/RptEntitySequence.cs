@@ -8,6 +8,7 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntitySequence is declared in RptEnityTypes.cs; that fuller declaration is the one built
     public interface IRptEntitySequence : IRptEntity
     {
         String SequenceName { get; set; }
@@ -18,6 +19,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         bool IsMassTarget { get; set; }
     }
+#endif
 
     /// <summary>
     /// Sequence entity; a new one defaults to a mass target with no name and no mass.
@@ -61,6 +63,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
         bool IRptEntitySequence.IsMassTarget { get => m_isMassTarget; set => m_isMassTarget = value; }
     }
 
+#if false // IRptEntitySequenceTarget is declared in RptEnityTypes.cs; that fuller declaration is the one built
     public interface IRptEntitySequenceTarget : IRptEntity
     {
         Nullable<int> SequenceEntityId { get; set; }
@@ -69,6 +72,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         bool IsNullTarget { get; set; }
     }
+#endif
 
     /// <summary>
     /// Target within a sequence, linked to the sequence by its entity ID.
@@ -111,6 +115,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
         }
     }
 
+#if false // IRptEntitySequenceMatch is declared in RptEnityTypes.cs; that fuller declaration is the one built
     public interface IRptEntitySequenceMatch : IRptEntity
     {
         Nullable<int> CpdEntityID { get; }
@@ -119,6 +124,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         Nullable<int> SeqTargetEntityID { get; set; }
     }
+#endif
 
     /// <summary>
     /// Links a compound entity to a sequence target; the compound is fixed at construction and

@@ -10,6 +10,7 @@ using Agilent.MassSpectrometry.DataAccessLib.Audit;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 {
+#if false // IRptEntitySpec is declared in RptEnityTypes.cs; that fuller declaration is the one built
     public interface IRptEntitySpec : IRptEntity
     {
         IRptEntityCpd CompoundEntity { get; set; }
@@ -50,6 +51,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         IFXData Spectrum { get; }
     }
+#endif
 
     /// <summary>
     /// Spectrum entity; the Is* properties classify it from SubType, and one subtype can satisfy
@@ -255,6 +257,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
         }
     }
 
+#if false // IRptEntityDeconSpec is declared in IRptEntity.cs; that fuller declaration is the one built
     public interface IRptEntityDeconSpec : IRptEntitySpec
     {
         Nullable<int> SourceSpecID { get; set; }
@@ -263,6 +266,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
 
         Nullable<double> CpdMassStart { get; set; }
     }
+#endif
 
     /// <summary>
     /// Deconvoluted spectrum entity; adds the source spectrum ID and the compound mass window. Peak

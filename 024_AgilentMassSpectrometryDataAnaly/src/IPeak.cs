@@ -1,0 +1,21 @@
+using System;
+
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    /// <summary>
+    /// A peak found in a chromatogram or spectrum: its ID, center, height and the point indices it spans,
+    /// with its values as result attributes.
+    /// </summary>
+    public interface IPeak : IResultAttributes, ICloneable
+    {
+        int ID { get; set; }
+
+        double CenterX { get; set; }
+
+        double Height { get; set; }
+
+        int StartIndex { get; set; }
+
+        int EndIndex { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    public interface IReadSpectra
+    {
+    }
+}
