@@ -75,5 +75,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Timeout,
         UnattendedSetupStepsScores,
         Unknown,
+        /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
+        Description = Unspecified,
+        TOF_DOUBLE_FLIGHT_TIME,
+        Y_VALUE,
     }
 }

@@ -58,5 +58,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResource("DeviceType_WellPlateSampler")]
         WellPlateSampler,
         None,
+        FluorescenceDetector,
     }
 }

@@ -14,6 +14,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         bool IsEmpty();
 
+        bool Contains(double value);
+
         new IRange Clone();
 
         bool Equals(IRange other);

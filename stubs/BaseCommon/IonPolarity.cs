@@ -6,16 +6,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public enum IonPolarity
     {
         [DisplayTextResource("IonPolarity_Positive")]
-        Positive,
+        Positive = 0,
         [DisplayTextResource("IonPolarity_Negative")]
-        Negative,
+        Negative = 1,
         [DisplayTextResource("IonPolarity_Unassigned")]
-        Unassigned,
+        Unassigned = 2,
         [DisplayTextResource("IonPolarity_Mixed")]
-        Mixed,
-        Both,
-        NotDefined,
-        NotSpecified,
-        Unspecified,
+        Mixed = 3,
+        // Both, Any and Ambiguous name the same "either polarity" value that the filters and
+        // CombinePolarity use; Unspecified and Null the same "no polarity" value as Unassigned.
+        Both = Mixed,
+        NotDefined = 5,
+        NotSpecified = 6,
+        Unspecified = Unassigned,
+        Null = Unassigned,
+        Any = Mixed,
+        Ambiguous = Mixed,
     }
 }

@@ -9,21 +9,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResource("MSScanType_All")]
         All = AllMS | AllMSN,
         [DisplayTextResource("MSScanType_AllMS")]
-        AllMS = Scan | SelectedIon | HighResolutionScan,
+        AllMS = Scan | SelectedIon | HighResolutionScan | TotalIon,
         [DisplayTextResource("MSScanType_AllMSN")]
         AllMSN = ProductIon | PrecursorIon | NeutralLoss | NeutralGain | MultipleReaction,
         [DisplayTextResource("MSScanType_HighResolutionScan")]
         HighResolutionScan = 4,
         [DisplayTextResource("MSScanType_MultipleReaction")]
-        MultipleReaction = 128,
+        MultipleReaction = 256,
         [DisplayTextResource("MSScanType_NeutralGain")]
-        NeutralGain = 64,
+        NeutralGain = 4096,
         [DisplayTextResource("MSScanType_NeutralLoss")]
-        NeutralLoss = 32,
+        NeutralLoss = 2048,
         [DisplayTextResource("MSScanType_PrecursorIon")]
-        PrecursorIon = 16,
+        PrecursorIon = 1024,
         [DisplayTextResource("MSScanType_ProductIon")]
-        ProductIon = 8,
+        ProductIon = 512,
         [DisplayTextResource("MSScanType_Scan")]
         Scan = 1,
         [DisplayTextResource("MSScanType_SelectedIon")]
@@ -33,5 +33,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Any = All,
         NotSpecified = Unspecified,
         Unknown = Unspecified,
+        // Values follow the scan-type codes of the MSScan.bin file format (016 SharedMSConstants).
+        TotalIon = 8,
+        MRM = MultipleReaction,
+        SIM = SelectedIon,
+        Sim = SelectedIon,
+        SingleIonMonitoring = SelectedIon,
+        FullScan = Scan,
+        Full = Scan,
+        // Scan-record kinds of the MSScan.bin reader: MS1 records and MS/MS records.
+        MS_SCAN_RECORD = Scan,
+        SIM_SCAN_RECORD = SelectedIon,
+        HDMS_SCAN_RECORD = HighResolutionScan,
+        MSMS_SCAN_RECORD = MultipleReaction,
+        OTF_MS_SCAN_RECORD = ProductIon,
+        OTF_MSMS_SCAN_RECORD = PrecursorIon,
+        OTF_SIMPLE_SCAN_RECORD = NeutralLoss,
+        OTF_HDMS_SCAN_RECORD = NeutralGain,
     }
 }

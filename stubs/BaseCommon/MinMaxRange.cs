@@ -71,6 +71,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             return m_empty;
         }
 
+        public bool Contains(double value)
+        {
+            return !m_empty && value >= m_min && value <= m_max;
+        }
+
         public DataValueType DataValueType
         {
             get { return m_dataValueType; }

@@ -8,5 +8,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Mass,
         Tof,
         UV,
+        Centroid,
+        Deconvoluted,
+        MZ_PROFILE,
+        NamedPeaks,
+        Profile,
+        SingleMSMeasured,
+        UVSpectrum,
     }
 }

@@ -23,5 +23,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         EvenStep,
         Regular,
         Uniform,
+        None,
+        CompressedZlib,
+        YValue,
+        Edge,
     }
 }
