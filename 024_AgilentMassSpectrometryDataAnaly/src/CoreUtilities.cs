@@ -124,11 +124,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 //Fall back to the executable directory; if it ends in 'bin',
                 //use its parent as the base dir.
 
-                instDir = Path.GetDirectoryName(Application.ExecutablePath).ToLower(CultureInfo.CurrentUICulture);
-                // Example: "C:\Prog\Bin" is lowercased to "c:\prog\bin" and becomes "c:\prog". The
-                // ToLower is what lets an upper-case "Bin" match. The fallback path stays
-                // lowercase, so callers must compare home paths ignoring case.
-                if (instDir.EndsWith(@"\bin", StringComparison.Ordinal))
+                instDir = Path.GetDirectoryName(Application.ExecutablePath);
+                // Example: "C:\Prog\Bin" becomes "C:\Prog". The comparison ignores case so that an
+                // upper-case "Bin" matches; the path keeps its case (file systems may be case sensitive).
+                if (instDir.EndsWith(Path.DirectorySeparatorChar + "bin", StringComparison.OrdinalIgnoreCase))
                 {
                     instDir = instDir.Remove(instDir.Length - 4);
                 }
@@ -1211,7 +1210,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 string relPath = pathString.Replace(GenericCustomerHome, string.Empty);
 
                 //cover the case where the CustomerHome + relPath returns incorrect path due to a lack of front slash on the path
-                if (relPath.StartsWith(Path.DirectorySeparatorChar.ToString()))
+                if (relPath.StartsWith(Path.DirectorySeparatorChar.ToString()) || relPath.StartsWith(@"\"))
                     relPath = relPath.Substring(1);
 
                 //now correct the slashes according to the OS

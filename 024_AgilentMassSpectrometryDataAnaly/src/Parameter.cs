@@ -79,7 +79,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 return true;
             Parameter p = other as Parameter;
             return m_usageKey == other.UsageKey && m_applicable == other.Applicable &&
-                (p == null || Equals(ValueObject, p.ValueObject) || ReferenceEquals(ValueObject, this));
+                (p == null || ReferenceEquals(ValueObject, this) || Equals(ValueObject, p.ValueObject));
         }
 
         public override bool Equals(object obj)
