@@ -74,7 +74,7 @@ namespace BasicTypes
     /// <param name="loc">location on the x-axis</param>
     /// <param name="height">The amplitude to the base line.</param>
     /// <param name="qualityCode">Defines if the profile is saturated or suffers of some mass overlap</param>
-    public Peak(double loc, float height, Tag qualityCode)
+    public Peak(double loc, float height, Tag qualityCode = Tag.Normal)
     {
       m_locationInSpectrum = loc;
       m_height = height;

@@ -27,7 +27,7 @@ namespace BasicTypes
     /// <param name="alternativeLocation">Another location along the x-axis</param>
     /// <param name="height">Intensity, height, measure y-axis</param>
     /// <param name="errorCode">Bit file set</param>
-    public Peak2D(double loc, double alternativeLocation, float height, Tag errorCode)
+    public Peak2D(double loc, double alternativeLocation, float height, Tag errorCode = Tag.Normal)
       : base(loc, height, errorCode)
     {
       m_alternativeLocation = alternativeLocation;

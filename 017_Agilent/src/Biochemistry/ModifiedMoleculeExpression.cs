@@ -6,8 +6,6 @@ namespace Biochemistry
 
     using Agilent.MassSpectrometry.DataAnalysis;
 
-    using Executable;
-    using Numerical;
 
     using Util;
 

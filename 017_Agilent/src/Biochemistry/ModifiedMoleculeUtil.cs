@@ -5,9 +5,7 @@ namespace Biochemistry {
 
     using Agilent.MassSpectrometry.DataAnalysis;
 
-    using Numerical;
 
-    using Constants = BaseDefs.Constants;
 
     /// <summary>
     /// Helpers that turn a MoleculeModifier into formulas, gain/loss molecules and mass/m-z

@@ -6,7 +6,6 @@ using A = Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
 using Mathematics;
 using System.Collections;
-using Agilent.MassSpectrometry.DataAnalysis.MassSpectrometryAlgorithms;
 
 namespace Biochemistry
 {

@@ -46,9 +46,9 @@ namespace CommonAlgorithms
         var pkRef = refQueue.First();
         // Best observed partner for the head reference peak, then the best reference partner for
         // that observed peak; the two scores decide which queue skips ahead.
-        var pkObs = obsQueue.MaxBy(p => PeakMatchScore(pkRef, p, tolFunction));
+        var pkObs = obsQueue.MaxBy(p => PeakMatchScore(pkRef, p, tolFunction)).First();
         var scr1 = PeakMatchScore(pkRef, pkObs, tolFunction); // simple pair matching
-        var pkRefOther = refQueue.MaxBy(p => PeakMatchScore(p, pkObs, tolFunction));
+        var pkRefOther = refQueue.MaxBy(p => PeakMatchScore(p, pkObs, tolFunction)).First();
         var scr2 = PeakMatchScore(pkRefOther, pkObs, tolFunction);
         // When another reference peak fits the chosen observed peak better, earlier reference
         // peaks are emitted unmatched; in the reverse case earlier observed peaks are. Equal

@@ -142,7 +142,7 @@ namespace IsotopePatternCalculator
             {
                 double sumT = 0;
                 double sumA = 0;
-                foreach (var peak in m_isotopePeaks)
+                foreach (Peak peak in m_isotopePeaks)
                 {
                     double height = peak.Intensity;
                     sumT += peak.Location * height;
@@ -161,7 +161,7 @@ namespace IsotopePatternCalculator
             {
                 double h = 0;
                 double m = -1.0;
-                foreach (var peak in m_isotopePeaks)
+                foreach (Peak peak in m_isotopePeaks)
                 {
                     if (peak.Height > h)
                     {
@@ -192,7 +192,7 @@ namespace IsotopePatternCalculator
                     double centroid = MZCentroid;
                     double sum = 0;
                     double sumIntensity = 0;
-                    foreach(var peak in m_isotopePeaks)
+                    foreach(Peak peak in m_isotopePeaks)
                     {
                         double diff = peak.Location - centroid;
                         double height = peak.Intensity;
@@ -617,7 +617,7 @@ namespace IsotopePatternCalculator
             {
                 double mz = i * m_deltaMZ + m_startMZ;
                 double y = 0;
-                foreach(var peak in m_isotopePeaks)
+                foreach(Peak peak in m_isotopePeaks)
                 {
                     double u = (mz - peak.Location) / sigma;
                     y += peak.Height * Math.Exp(-u * u);

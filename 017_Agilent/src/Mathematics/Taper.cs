@@ -1,5 +1,4 @@
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Database;
 using System;
 
 namespace Mathematics

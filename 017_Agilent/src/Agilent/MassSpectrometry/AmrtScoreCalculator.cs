@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Agilent.MassSpectrometry.CommonAlgorithms;
+using CommonAlgorithms;
+using CsUtils.MsUtils.BaseTof;
 using Agilent.MassSpectrometry.DataAnalysis;
 using MoreLinq;
-using BasicTypes = Agilent.MassSpectrometry.BasicDataTypes;
-using CommonAlgorithms = Agilent.MassSpectrometry.CommonAlgorithms;
+using BasicDataTypes = BasicTypes;
 
 namespace Agilent.MassSpectrometry
 {
@@ -1225,7 +1225,7 @@ namespace Agilent.MassSpectrometry
             double otherPkThresh = OtherPeakThreshold(basePeak, isoPattern);
             double mzLo = isoPattern.MinMz - s_LowMzSearchRangePad;
             double mzHi = isoPattern.MaxMz + s_HighMzSearchRangePad;
-            var filteredPeaks = new LwMsPeakList();
+            ILwMsPeakList filteredPeaks = new LwMsPeakList();
 
             // Keep the peaks inside the padded isotope pattern range
             // whose height reaches the threshold for non-key peaks.

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Agilent.MassSpectrometry.Biochemistry;
+using Biochemistry;
 using Mathematics;
 
 namespace Agilent.MassSpectrometry.DataAnalysis {
@@ -8,7 +8,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
   /// </summary>
   /// <remarks>Borrowed from "Identification of Peptides from Tandem Mass Spectra using
   /// Charge Remote Fragmentation", December 2004.</remarks>
-  public class Averagine : Agilent.MassSpectrometry.Biochemistry.CompositionModel 
+  public class Averagine : Biochemistry.CompositionModel 
   {
 
     /// <summary>

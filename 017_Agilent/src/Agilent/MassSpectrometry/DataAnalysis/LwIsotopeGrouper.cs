@@ -1,9 +1,6 @@
 using System;
 using Agilent.MassSpectrometry;
-using Agilent.MassSpectrometry.RandomRead;
-using Agilent.MassSpectrometry.DataServices;
 using Agilent.MassSpectrometry.BaseTOFClasses;
-using Agilent.MassSpectrometry.BaseDataServicesClasses;
 using Agilent.MassSpectrometry.RandomReadWrappers;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -52,7 +49,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// are documented there. When deisotoping, isotopic peaks are removed from the returned list and the heights of
     /// the remaining peaks are updated with the summed heights of their clusters.
     /// </summary>
-    public ILwMsPeakList AssignChargeStates(ILwMsPeakList peakList, int minZ, int maxZ, bool deisotope)
+    public ILwMsPeakList AssignChargeStates(ILwMsPeakList peakList, int minZ, int maxZ, bool deisotope = false)
     {
       // a little more error checking could be done here, but for now, requiring
       // guidance from the documentation, this should work:

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Agilent.MassSpectrometry.DataAnalysis.BasicTypes;
+using BasicTypes;
 using IsotopePatternCalculator;
 
 namespace Agilent.MassSpectrometry.DataAnalysis {

@@ -17,15 +17,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis
          m_z = z;
       }
 
-      public void GetGainAndLoss(out Biochemistry.Molecule gain, out Biochemistry.Molecule loss)
+      public void GetGainAndLoss(out Molecule gain, out Molecule loss)
       {
          Biochemistry.ModificationUnitParser.ParseModificationUnit(m_formula, out gain, out loss);
       }
 
       public double GetMass()
       {
-         Biochemistry.Molecule gain;
-         Biochemistry.Molecule loss;
+         Molecule gain;
+         Molecule loss;
          Biochemistry.ModificationUnitParser.ParseModificationUnit(m_formula, out gain, out loss);
          // Each unit of positive charge is one electron removed, so the electron mass is
          // subtracted per charge. Example: "H" with Z 1 gives the hydrogen mass minus one electron
@@ -162,8 +162,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
       public static AdductDeductStatus GetAdductDeductStatus(IModificationUnit unit)
       {
-         Biochemistry.Molecule gainFormula;
-         Biochemistry.Molecule lossFormula;
+         Molecule gainFormula;
+         Molecule lossFormula;
          Agilent.MassSpectrometry.DataAnalysis.ModificationUtils.ParseModificationUnit(unit.Formula,
             out gainFormula, out lossFormula);
 

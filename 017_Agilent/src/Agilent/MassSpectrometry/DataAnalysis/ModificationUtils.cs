@@ -285,7 +285,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
       }
       // The unit's charge comes from electrons it gives up or takes on, so a +1 unit subtracts one
       // electron mass.
-      double netMass = (-unit.Z) * Agilent.MassSpectrometry.Biochemistry.Constants.ElectronMass;
+      double netMass = (-unit.Z) * Biochemistry.Constants.ElectronMass;
       if (gain != null) {
         netMass += gain.LowestIsotopeMass;
       }
@@ -658,7 +658,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
         Molecule gain, loss;
         // The parse result is not checked here, unlike in GetUnitMass.
         ParseModificationUnit(unit.Formula, out gain, out loss);
-        double netMass = (-unit.Z) * Agilent.MassSpectrometry.Biochemistry.Constants.ElectronMass;
+        double netMass = (-unit.Z) * Biochemistry.Constants.ElectronMass;
         if (gain != null) {
           netMass += gain.LowestIsotopeMass;
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
-using Agilent.MassSpectrometry.DataAnalysis.Util;
+using Util;
 using System.Text;
 using System.Diagnostics.CodeAnalysis;
 
