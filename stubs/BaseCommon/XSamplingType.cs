@@ -1,13 +1,31 @@
-// Stands in for the data-system enum telling how the x values of a profile spectrum are sampled
-// (shared base library).
+// Stands in for the data-system base enum XSamplingType (shared BaseCommon assembly); members are those the
+// callers name and those the Qual core resources give display texts for.
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-	public enum XSamplingType
-	{
-		None = 0,
-		/// <summary>Each x value is the centre of its bin (peak lists and mid-bin profiles).</summary>
-		YValue = 1,
-		/// <summary>Each x value is the left/upper bound of its bin.</summary>
-		Edge = 2,
-	}
+    [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
+    public enum XSamplingType
+    {
+        [DisplayTextResource("XSamplingType_Unspecified")]
+        Unspecified,
+        [DisplayTextResource("XSamplingType_BoundedRegions")]
+        BoundedRegions,
+        [DisplayTextResource("XSamplingType_Continuous")]
+        Continuous,
+        [DisplayTextResource("XSamplingType_Discontinuous")]
+        Discontinuous,
+        [DisplayTextResource("XSamplingType_Irregular")]
+        Irregular,
+        [DisplayTextResource("XSamplingType_SparseStepped")]
+        SparseStepped,
+        [DisplayTextResource("XSamplingType_Stepped")]
+        Stepped,
+        ByTime,
+        EvenStep,
+        Regular,
+        Uniform,
+        None,
+        CompressedZlib,
+        YValue,
+        Edge,
+    }
 }
