@@ -11,7 +11,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     /// <summary>
     /// Utilities for reading information from acquired sample data.
     /// </summary>
-    public class ArcherUtil
+    public partial class ArcherUtil
     {
         public const string QQQ_TOOL_TYPE = "QQQ";
         public const string QTOF_TOOL_TYPE = "QTOF";

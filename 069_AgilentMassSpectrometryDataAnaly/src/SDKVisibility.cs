@@ -8,6 +8,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     {
         Public,
         InternalOnly,
-        Hidden
+        Hidden,
+        Private,
+        Never,
+        PrivateAPI,
+        QuantitationSDKOnly,
+        SourceCodeOnly
     }
 }

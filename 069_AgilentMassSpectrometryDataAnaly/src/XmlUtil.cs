@@ -6,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     using System.Globalization;
     using System.IO;
     using System.Xml;
-    using Properties = Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties;
+    // (alias "Properties" dropped: it clashed with the namespace Quantitative.Properties it names)
 
     /// <summary>
     /// Utility methods to help with XML parsing.

@@ -1,6 +1,7 @@
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CommandLineParse
 {
     using System;
+    using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties;
     using System.Collections.Generic;
     using System.Globalization;
     using System.IO;

@@ -27,11 +27,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.NLR
 	/// ValueDF returns f(x) and sets dfdx in one call. For a Newton step x - f/f', f = x*x - 2 at x
 	/// = 1 gives f = -1 and f' = 2, so the next x is 1.5.
 	/// </summary>
+#if false // repeat of NLR/NewtonRaphson.cs, which is the copy built
 	public interface INewtonRaphsonFunc
 	{
 		double Value(double x);
 		double ValueDF(double x, out double dfdx);
 	}
+#endif
 }
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 {

@@ -1,0 +1,11 @@
+// Stands in for the BaseDataAccess raw-data reader type IBDADataAccess (shared BaseCommon assembly); members are those the callers use.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    public interface IBDADataAccess
+    {
+    }
+}
