@@ -597,9 +597,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             double[] x = new double[points.Count];
             double[] y = new double[points.Count];
 
-            // The loop runs to Limits.Count while the arrays are sized by Count, so the two counts
-            // are assumed to match.
-            for (int i = 0; i < points.Limits.Count; i++)
+            for (int i = 0; i < points.Count; i++)
             {
                 x[i] = points.XYStore.GetX(i);
                 y[i] = points.XYStore.GetY(i);
@@ -2196,7 +2194,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         static CurveFit()
         {
-            s_resourceManager = new ResourceManager("Agilent.MassSpectrometry.CurveFitStrings",
+            s_resourceManager = new ResourceManager("Agilent.MassSpectrometry.DataAnalysis.Quantitative.CurveFitStrings",
                                                     System.Reflection.Assembly.GetExecutingAssembly());
         }
     }

@@ -84,6 +84,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         ResponseOutOfRange = 3,
         [DisplayTextResourceAttribute("UnknownError")]
         UnknownError = 4,
+        [DisplayTextResourceAttribute("Overflow")]
+        Overflow = 5,
     }
 
     /// <summary>
