@@ -1,0 +1,65 @@
+using System;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Xunit;
+
+namespace Quant.Tests
+{
+    public class CurveFitTests
+    {
+        private static readonly double[] X = { 1, 2, 5, 10, 20, 50 };
+
+        private static double[] Y(Func<double, double> f)
+        {
+            return Array.ConvertAll(X, new Converter<double, double>(f));
+        }
+
+        [Fact]
+        public void Linear_Quadratic_AverageRF_RecoverCoefficients()
+        {
+            var fit = new CurveFit();
+            fit.Fit(X, Y(x => 3.0 * x + 2.0), CurveFitType.fitLinear, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
+            Assert.Equal(3.0, fit.A, 9);
+            Assert.Equal(2.0, fit.B, 9);
+            Assert.Equal(1.0, fit.R2, 9);
+            Assert.Equal(32.0, fit.Response(10.0), 9);
+
+            fit.Fit(X, Y(x => 0.5 * x * x + 3.0 * x + 1.0), CurveFitType.fitQuadratic, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
+            Assert.Equal(0.5, fit.A, 8);
+            Assert.Equal(3.0, fit.B, 8);
+            Assert.Equal(1.0, fit.C, 8);
+
+            fit.Fit(X, Y(x => 4.0 * x), CurveFitType.fitAverageOfResponseFactors, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
+            Assert.Equal(4.0, fit.A, 9);
+        }
+
+        [Fact]
+        public void Linear_ForcedThroughOrigin_HasNoIntercept()
+        {
+            var fit = new CurveFit();
+            fit.Fit(X, Y(x => 2.0 * x + 5.0), CurveFitType.fitLinear, CurveFitWeighting.weightOneOverX, CurveFitOrigin.originForce);
+            Assert.Equal(0.0, fit.Response(0.0), 9);
+            Assert.True(fit.A > 2.0);
+        }
+
+        [Fact]
+        public void Power_And_Log_FitThroughDataFitStandIn()
+        {
+            var fit = new CurveFit();
+            fit.Fit(X, Y(x => 2.5 * Math.Pow(x, 0.8)), CurveFitType.fitPower, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
+            Assert.True(fit.IsSolved);
+            Assert.Equal(2.5, fit.A, 5);
+            Assert.Equal(0.8, fit.B, 5);
+
+            fit.Fit(X, Y(x => 1.5 + 4.0 * Math.Log(x)), CurveFitType.fitFirstOrderLog, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
+            Assert.Equal(1.5, fit.A, 5);
+            Assert.Equal(4.0, fit.B, 5);
+        }
+
+        [Fact]
+        public void ValidateFit_RejectsForcedOriginForLog()
+        {
+            Assert.True(CurveFit.IsValidFit(CurveFitType.fitLinear, CurveFitWeighting.weightEqual, CurveFitOrigin.originForce));
+            Assert.False(CurveFit.IsValidFit(CurveFitType.fitFirstOrderLog, CurveFitWeighting.weightEqual, CurveFitOrigin.originForce));
+        }
+    }
+}
