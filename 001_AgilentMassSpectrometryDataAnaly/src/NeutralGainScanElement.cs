@@ -20,7 +20,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// This constructor sets up an NeutralGainScanElement object based on an input XmlNode.
         /// </summary>
         public NeutralGainScanElement(XmlNode scanElementNode)
-            : base(MSScanType.NeutralLoss, scanElementNode)
+            : base(MSScanType.NeutralGain, scanElementNode)
         {
             ms1LowMz = ParseElementAsDouble(scanElementNode, "ms1LowMz");
             ms1HighMz = ParseElementAsDouble(scanElementNode, "ms1HighMz");

@@ -19,7 +19,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// This constructor sets up a PrecursorIonsScanElement object based on an input XmlNode.
         /// </summary>
         public PrecursorIonScanElement(XmlNode scanElementNode)
-            : base(MSScanType.NeutralLoss, scanElementNode)
+            : base(MSScanType.PrecursorIon, scanElementNode)
         {
             ms1LowMz = ParseElementAsDouble(scanElementNode, "ms1LowMz");
             ms1HighMz = ParseElementAsDouble(scanElementNode, "ms1HighMz");

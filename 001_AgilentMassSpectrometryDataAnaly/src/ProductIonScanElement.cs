@@ -19,7 +19,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// This constructor sets up a ProductIonScanElement object based on an input XmlNode.
         /// </summary>
         public ProductIonScanElement(XmlNode scanElementNode) :
-            base(MSScanType.NeutralLoss, scanElementNode)
+            base(MSScanType.ProductIon, scanElementNode)
         {
             ms2LowMz = ParseElementAsDouble(scanElementNode, "ms2LowMz");
             ms2HighMz = ParseElementAsDouble(scanElementNode, "ms2HighMz");
