@@ -111,6 +111,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     if (!mustRecreate)
                     {
                         daCache[key].CloseSampleData();
+                        daCache.Remove(key);
                     }
                 }
 

@@ -169,7 +169,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 			foreach (string sampleDir in sampleDirs)
 			{
 				sampleGroups[sampleGroupIndex].Add(sampleDir);
-				if (sampleGroupIndex >= maxThuns)
+				if (++sampleGroupIndex >= maxThuns)
 					sampleGroupIndex = 0;
 			}
 			return sampleGroups;

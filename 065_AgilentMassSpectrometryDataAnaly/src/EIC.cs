@@ -15,7 +15,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// Loads the spectrum on demand. It tries StorageBin first and falls back to CentroidBin
         /// only when that leaves SpectrumData null.
         /// </summary>
-        protected override double GetYValue(MSScanData scanData, ScanRecord scanRecord, Agilent.MassSpectrometry.DataAnalysis.ChromatogramFilter chromFilter)
+        protected override double GetYValue(MSScanData scanData, ScanRecord scanRecord, ChromatogramFilter chromFilter)
         {
             if (scanRecord.SpectrumData == null)
             {

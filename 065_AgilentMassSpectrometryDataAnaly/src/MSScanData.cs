@@ -765,7 +765,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
             this.scanHeader.Read(this.scanReader, this.dataDirectory);
             ScanRecordDump scanRecDump = new ScanRecordDump(this);
-            string outFilePath = @"C:/temp/" + Path.GetFileNameWithoutExtension(this.DataDirectory) + ".txt";
+            string outFilePath = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(this.DataDirectory) + ".txt");
             using (StreamWriter sw = new StreamWriter(Path.Combine(@outFilePath)))
             {
                 scanRecDump.WriteHeader(sw);

@@ -306,9 +306,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <returns>True if successfully read, False for failure</returns>
         public bool OpenDataFile(string dataDir)
         {
-            // The path is built with a literal backslash, so dataDir should not end with a
-            // separator. Despite its name, the flag is true when DefaultMassCal.xml is absent.
-            bool fileExists = !File.Exists(dataDir + @"\AcqData\DefaultMassCal.xml");
+            // Despite its name, the flag is true when DefaultMassCal.xml is absent.
+            bool fileExists = !File.Exists(Path.Combine(dataDir, "AcqData", "DefaultMassCal.xml"));
             scanData.ReadFromFile(dataDir, fileExists);
             // The method always returns true. A failure reaches the caller only as an exception
             // thrown by ReadFromFile.

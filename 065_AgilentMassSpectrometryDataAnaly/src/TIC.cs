@@ -55,7 +55,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         isPositive = false;
                         break;
                     }
-                case IonPolarity.Ambiguous:
+                // IonPolarity.Ambiguous is the same value as Both.
                 case IonPolarity.Both:
                     {
                         if (scanData.ScanRecords.Count > 0)
