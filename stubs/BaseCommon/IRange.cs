@@ -1,18 +1,29 @@
-// Stands in for the data-system base type IRange (shared BaseCommon assembly); members are those the callers use.
+// Stands in for the data-system base contract of a value range with its type, unit and precision (shared BaseCommon assembly).
 using System;
-using System.Collections;
-using System.Collections.Generic;
+using System.Xml;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-    /// <summary>A closed range of values from Start to End, with the unit and kind of its values.</summary>
-    public interface IRange : ICloneable
+    public interface IRange : IUnitsAndPrecision, IConsistency, ICloneable
     {
-        double Start { get; }
-        double End { get; }
+        double Start { get; set; }
+
+        double End { get; set; }
+
+        double Length { get; }
+
         bool IsEmpty();
+
         bool Contains(double value);
-        DataUnit DataUnit { get; set; }
-        DataValueType DataValueType { get; set; }
+
+        new IRange Clone();
+
+        bool Equals(IRange other);
+
+        string ValueString(bool withUnits, ref int valueCount);
+
+        string ExtendedValueString(bool withUnits, ref int valueCount);
+
+        void WriteXml(XmlWriter writer);
     }
 }
