@@ -3,38 +3,38 @@ using System;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-    /// <summary>A range around Center, LeftWidth below and RightWidth above it.</summary>
+    /// <summary>A range around Center, LeftWidth below and RightWidth above it (held as its min and max).</summary>
     [Serializable]
-    public class AsymmetricRange : IAsymmetricRange
+    public class AsymmetricRange : MinMaxRange, IAsymmetricRange
     {
+        private double m_center;
+
         public AsymmetricRange()
         {
         }
 
         public AsymmetricRange(double center, double leftWidth, double rightWidth)
+            : base(center - leftWidth, center + rightWidth)
         {
-            Center = center;
-            LeftWidth = leftWidth;
-            RightWidth = rightWidth;
+            m_center = center;
         }
 
-        public double Center { get; set; }
-        public double LeftWidth { get; set; }
-        public double RightWidth { get; set; }
-        public double Start { get { return Center - LeftWidth; } }
-        public double End { get { return Center + RightWidth; } }
-        public bool IsEmpty() { return End < Start; }
-        public DataUnit DataUnit { get; set; }
-        public DataValueType DataValueType { get; set; }
-
-        public bool Contains(double value)
+        public double Center
         {
-            return value >= Start && value <= End;
+            get { return m_center; }
+            set { double l = LeftWidth, r = RightWidth; m_center = value; Min = value - l; Max = value + r; }
         }
 
-        public object Clone()
+        public double LeftWidth
         {
-            return MemberwiseClone();
+            get { return m_center - Min; }
+            set { Min = m_center - value; }
+        }
+
+        public double RightWidth
+        {
+            get { return Max - m_center; }
+            set { Max = m_center + value; }
         }
     }
 }
