@@ -26,6 +26,10 @@ namespace BrilaTro.Data
         public LibrarySearchParameters LibrarySearchParameters { get; set; } = new LibrarySearchParameters();
         public QuantitationParameters QuantitationParameters { get; set; } = new QuantitationParameters();
         public LineupParameters LineupParameters { get; set; } = new LineupParameters();
+        public IntegratorParameters FidIntegratorParameters { get; set; } = new IntegratorParameters();
+        public IntegratorParameters TicIntegratorParameters { get; set; } = new IntegratorParameters();
+        public PeakFilter FidPeakFilter { get; set; } = new PeakFilter();
+        public PeakFilter TicPeakFilter { get; set; } = new PeakFilter();
         /// <summary>
         /// The template names are null until they are set.
         /// </summary>

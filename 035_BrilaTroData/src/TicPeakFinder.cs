@@ -7,6 +7,7 @@ namespace BrilaTro.Data
    {
       None = 0,
       Integration = 1,
-      Deconvolution = 2
+      Deconvolution = 2,
+      TraceableIntegrator = Integration
    }
 }

@@ -26,7 +26,7 @@ namespace AppSettingsCore
                 ProductNameService.ProductName);
 
         public static readonly string CommonDocPath = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments),
+            Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) is string d && d.Length > 0 ? d : Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), // Mono has no CommonDocuments
             ProductNameService.ProductName);
 
         public static readonly string MethodPath = Path.Combine(CommonDocPath, "Methods");

@@ -8,6 +8,11 @@ namespace BrilaTro
         ExtractSignals,
         FindPeaks,
         ExtractSpectra,
-        SearchLibrary
+        SearchLibrary,
+        Lineup,
+        // The other spellings the callers use (compared with >=, so the order above counts).
+        OnlyTICandFID = ExtractSignals,
+        TICandFIDpeakFind = FindPeaks,
+        TICpeakFindAndSpectraExtraction = ExtractSpectra
     }
 }

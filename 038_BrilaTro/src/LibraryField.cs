@@ -11,6 +11,8 @@ namespace BrilaTro
 
         RetentionTime,
 
-        RetentionIndex
+        RetentionIndex,
+        // The other spellings the callers use; equal names share one value.
+        Bp = BoilingPoint, Mp = MeltingPoint, Rt = RetentionTime, Ri = RetentionIndex, Ri1000 = RetentionIndex
     }
 }

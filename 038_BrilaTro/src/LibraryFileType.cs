@@ -8,6 +8,10 @@ namespace BrilaTro
         None,
         DotL,
         Xml,
-        CasRi
+        CasRi,
+        // The other spellings the callers use; equal names share one value.
+        Unknown = None, Invalid = None,
+        MSlibrary = DotL, Mslib = DotL, MSP = DotL, Agilent = DotL, // .L library folders
+        XmlMsLibrary = Xml, Agile = Xml
     }
 }

@@ -7,6 +7,8 @@ namespace BrilaTro
     {
         None,
         Normal,
-        Fast
+        Fast,
+        ByCas,
+        Off = None
     }
 }

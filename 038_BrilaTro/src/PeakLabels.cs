@@ -14,6 +14,9 @@ namespace BrilaTro
         RespPercent,
         Area,
         Height,
-        Amount
+        Amount,
+        SimpleArea,
+        // The other spellings the callers use; equal names share one value.
+        CompoundName = Compound, RetentionTime = RT, Ri = RI
     }
 }

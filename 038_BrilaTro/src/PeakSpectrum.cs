@@ -6,6 +6,8 @@ namespace BrilaTro
     public enum PeakSpectrum
     {
         Apex,
-        AverageUpper25Pct
+        AverageUpper25Pct,
+        // The other spellings the callers use; equal names share one value.
+        FullPeakExtraction = Apex, PeakTop = Apex, HalfHalfPeakExtraction = AverageUpper25Pct
     }
 }

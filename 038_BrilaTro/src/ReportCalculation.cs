@@ -9,8 +9,12 @@ namespace BrilaTro
     {
         [GridEnumColor("Red")]
         Exclude,
+        [GridEnumColor("White")]
+        Auto, // decided by the correlated peaks; callers count only what is above Auto
         [GridEnumColor("Lime")]
         Report,
+        [GridEnumColor("Lime")]
+        Include = Report,
         [GridEnumColor("DarkGreen")]
         Highlight
     }

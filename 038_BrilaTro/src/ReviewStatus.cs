@@ -16,6 +16,8 @@ namespace BrilaTro
         [GridEnumColor("Lime")]
         Approved,
         [GridEnumColor("Green")]
-        FullyApproved
+        FullyApproved,
+        // The other spellings the callers use; equal names share one value.
+        [GridEnumColor("White")] NotReviewed = None, [GridEnumColor("Red")] NotFound = Unknown, [GridEnumColor("Lime")] Verified = Approved
     }
 }

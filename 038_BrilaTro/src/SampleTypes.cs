@@ -24,6 +24,8 @@ namespace BrilaTro
         [GridEnumColor("Purple")]
         Control,
         [GridEnumColor("Orange")]
-        Alkane
+        Alkane,
+        [GridEnumColor("Yellow")]
+        Unknown = Undefined
     }
 }

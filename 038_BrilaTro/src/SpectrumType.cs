@@ -8,6 +8,8 @@ namespace BrilaTro
         Peak,
         BackGround,
         Deconvoluted,
-        Result
+        Result,
+        Sum,
+        Background = BackGround
     }
 }

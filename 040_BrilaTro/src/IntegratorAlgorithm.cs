@@ -6,6 +6,8 @@ namespace BrilaTro
   public enum IntegratorAlgorithm
   {
     Fast =0,
-    Extended=1
+    Extended=1,
+    Agile = Fast, // the data system's integrator
+    Genie = Extended // BrilaTro.Integrator
   }
 }

@@ -756,7 +756,7 @@ namespace BrilaTro.Integrator
     /// representations get their own list. at the very end of the peak search
     /// the two lists need to be merged and ordered.
     /// </summary>
-	public class DO_PEAK : System.IComparable
+	public partial class DO_PEAK : System.IComparable
 	{
 		public TGAPeakInfo pk_info;
 		public List<DO_SHOULD> FrontShId, RearShId;

@@ -600,16 +600,16 @@ namespace BrilaTro.Integrator
 			// recoded as 1. A start near the baseline likewise becomes 1.
 			if ((UInt32)GET_STOP_CODE((Int32)al_bl.processed_peak.flag_peak) != 0 && al_bl.offset_time_2 < al_bl.bl_time - 0.5 && peak_rec.PEAK.getRear_height() - al_bl.v_offset_2 - al_bl.fix_b < 0.5)
 			{
-				al_bl.processed_peak.flag_peak = this.SET_STOP_CODE(al_bl.processed_peak.flag_peak, 1);
+				al_bl.processed_peak.flag_peak = SET_STOP_CODE(al_bl.processed_peak.flag_peak, 1);
 			}
 			if ((UInt32)GET_START_CODE((Int32)al_bl.processed_peak.flag_peak) != 0 && peak_rec.PEAK.getFront_height() - al_bl.v_offset - al_bl.fix_b < 0.5)
 			{
-				al_bl.processed_peak.flag_peak = this.SET_START_CODE(al_bl.processed_peak.flag_peak, 1);
+				al_bl.processed_peak.flag_peak = SET_START_CODE(al_bl.processed_peak.flag_peak, 1);
 			}
 
 			if (al_bl.al_parameters.fix_backwards_flag)
 			{
-				al_bl.processed_peak.flag_peak = this.SET_STOP_CODE(al_bl.processed_peak.flag_peak, 3);
+				al_bl.processed_peak.flag_peak = SET_STOP_CODE(al_bl.processed_peak.flag_peak, 3);
 			}
 			al_bl.extend_follows = false;
 			// Faked peaks pass on the magnitude of their area. An area_reject of 0 accepts every

@@ -1,4 +1,3 @@
-using BrilaTro.Core;
 
 namespace BrilaTro
 {
