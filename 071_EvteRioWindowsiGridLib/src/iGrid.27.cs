@@ -13,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
-using EvteRio.Windows.iGridLib.iGInternalInfrastructure;
 
 
 namespace EvteRio.Windows.iGridLib {
@@ -208,10 +207,12 @@ namespace EvteRio.Windows.iGridLib {
 
 		#region Span Inner struct
 
+#if IGRID_REPEAT // iGrid.7.cs holds the same struct (the copy built)
 		private struct Span__SectionRowInfo {
 			public bool Visible;
 			public int Height;
 		}
+#endif
 
 		#endregion
 
@@ -344,11 +345,13 @@ namespace EvteRio.Windows.iGridLib {
 			public CheckState CheckState;
 		}
 
+#if IGRID_REPEAT // iGrid.6.cs holds the same enum (the copy built)
 		private enum iGCellKindAsMerged {
 			Normal,
 			MergedRoot,
 			MergedNonRoot,
 		}
+#endif
 
 		private delegate void iGDrawTransparentDelegate(Graphics g, int x, int y);
 

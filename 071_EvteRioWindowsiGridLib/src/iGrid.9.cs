@@ -58,7 +58,7 @@ namespace EvteRio.Windows.iGridLib
 				{
 					var rowData = GetRowDataInternal(i);
 					if (IsRowVisibleInternal(rowData.Visible, rowData.VisibleParentExpanded, rowData.VisibleFiltered))
-						return rowData.Type != UnderlyingType.Data;
+						return rowData.Type != iGRowType.Data;
 				}
 			}
 			// This is also returned when no later row is visible.
@@ -83,7 +83,7 @@ namespace EvteRio.Windows.iGridLib
 					// The first visible column in draw order with a group summary starts the
 					// cell-value region. Visible columns before it form the group title area, and
 					// columns from it onward add to the total width.
-					if (colData.GroupSummaryType != GroupSummaryType.None &&
+					if (colData.GroupSummaryType != iGGroupSummaryType.None &&
 						!fDisplayCellValuesInGroups)
 					{
 						fDisplayCellValuesInGroups = true;

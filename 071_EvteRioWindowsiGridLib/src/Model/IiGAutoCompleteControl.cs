@@ -1,0 +1,15 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public interface IiGAutoCompleteControl {
+		public event iGAutoCompleteControlValueSelectedEventHandler ValueSelected;
+		object GetDropDownControl(iGrid p0, System.Drawing.Font ont, System.Type p2);
+		bool OnCellTextChange(string textBoxText);
+		void ProcessKeyDown(System.Windows.Forms.KeyEventArgs e);
+		void ProcessKeyPress(System.Windows.Forms.KeyPressEventArgs e);
+		void ProcessKeyUp(System.Windows.Forms.KeyEventArgs e);
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public interface IiGControlPaintInternal {
+	}
+}

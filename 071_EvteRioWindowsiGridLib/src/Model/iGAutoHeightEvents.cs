@@ -1,0 +1,18 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public enum iGAutoHeightEvents {
+		OnAddCol,
+		OnContentsChange,
+		OnThemeChange,
+		OnRemoveRow,
+		OnResizeCol,
+		None,
+		OnShowCol,
+		OnHideCol,
+		OnRemoveCol,
+	}
+}

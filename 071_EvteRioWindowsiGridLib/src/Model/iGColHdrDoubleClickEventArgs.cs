@@ -1,0 +1,10 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGColHdrDoubleClickEventArgs : EventArgs {
+		public iGColHdrDoubleClickEventArgs(object rowIndex, int p1, iGColHdrKind p2, object cellBounds) { }
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGColHdrMouseDownEventArgs : EventArgs {
+		public iGColHdrMouseDownEventArgs(object rowIndex, int p1, iGColHdrKind p2, System.Windows.Forms.MouseButtons button, object cellBounds, object mousePos, System.Windows.Forms.Keys modifierKeys, object elemControl) { }
+		internal bool DoDefault;
+	}
+}

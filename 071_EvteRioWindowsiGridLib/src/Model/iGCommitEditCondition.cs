@@ -1,0 +1,14 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public enum iGCommitEditCondition {
+		Always,
+		TextEdited,
+		TextChanged,
+		ValueChanged,
+		Never,
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGCustomDrawCellEventArgs : EventArgs {
+		public iGCustomDrawCellEventArgs(int rowIndex, int p1, System.Drawing.Graphics g, System.Drawing.Rectangle cellRect, iGControlState cellState, bool drawCellAsSelected, bool drawCellAsRowSelected, bool adjustDrawingForPrinter) { }
+	}
+}

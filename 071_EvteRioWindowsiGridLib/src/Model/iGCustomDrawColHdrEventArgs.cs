@@ -1,0 +1,10 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGCustomDrawColHdrEventArgs : EventArgs {
+		public iGCustomDrawColHdrEventArgs(int rowIndex, int p1, System.Drawing.Graphics g, System.Drawing.Rectangle cellRect, iGControlState cellState, bool adjustDrawingForPrinter) { }
+	}
+}

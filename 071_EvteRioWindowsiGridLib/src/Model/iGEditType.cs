@@ -1,0 +1,16 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public enum iGEditType {
+		DropDownEdit,
+		CheckEdit,
+		TextEdit,
+		TextBox,
+		Text,
+		Default,
+		Custom,
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public enum iGElemControl {
+		ComboButton,
+		None,
+		XButton,
+		EllipsisButton,
+		CheckBox,
+		TreeButton,
+	}
+}

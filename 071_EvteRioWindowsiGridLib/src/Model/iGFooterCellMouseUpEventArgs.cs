@@ -1,0 +1,10 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGFooterCellMouseUpEventArgs : EventArgs {
+		public iGFooterCellMouseUpEventArgs(object rowIndex, int p1, iGFooterCellKind p2, object mouseButton, object cellBounds, object mousePos, System.Windows.Forms.Keys modifierKeys) { }
+	}
+}

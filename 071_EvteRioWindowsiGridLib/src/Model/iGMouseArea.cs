@@ -1,0 +1,16 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public enum iGMouseArea {
+		RowHdr,
+		Header,
+		Cells,
+		RowResize,
+		None,
+		Footer,
+		PressedSelection,
+	}
+}

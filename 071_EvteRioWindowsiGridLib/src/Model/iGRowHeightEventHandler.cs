@@ -1,0 +1,8 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public delegate void iGRowHeightEventHandler(object sender, iGRowHeightEventArgs e);
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGUIStrings {
+		public iGUIStrings(iGrid p0) { }
+		internal string fGroupValueTextSelected;
+		internal string fGroupValueTextNotSelected;
+		internal string fGroupBoxHintText;
+	}
+}
