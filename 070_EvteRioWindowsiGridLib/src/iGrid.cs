@@ -932,8 +932,10 @@ namespace EvteRio.Windows.iGridLib {
 			}
 		}
 
+#endif
 		#endregion
 
+#if IGRID_V11_SELECTION
 		#region SelectionEvents
 
 		[Category("Selection")]
@@ -988,6 +990,5 @@ namespace EvteRio.Windows.iGridLib {
 
 		#endregion
 #endif
-		#endregion
 	}
 }

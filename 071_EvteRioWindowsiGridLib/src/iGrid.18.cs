@@ -751,7 +751,7 @@ namespace EvteRio.Windows.iGridLib
 					// The span map is stored row by row, with fColCount entries per header row.
 					int colSpan = fHeaderSpanMap[fMouseData.RowIndex * fColCount + colIdx];
 
-					DoDrawColHdr(tg, drawPaint, drawIndent, colState, colSpan, fMouseData.RowIndex, colIdx, colHdrBounds.X, colHdrBounds.Y, colHdrBounds.Width, colHdrBounds.Height, iGSortOrder.None, -1, false, false, true, true, false, false, false);
+					DoDrawColHdr(tg, drawPaint, drawTopLeftPaint, colState, colSpan, fMouseData.RowIndex, colIdx, colHdrBounds.X, colHdrBounds.Y, colHdrBounds.Width, colHdrBounds.Height, iGSortOrder.None, -1, false, false, true, true, false, false, false);
 
 					using (Pen pen = new Pen(fGroupBoxColHdrBorderColor, 1)) {
 						tg.DrawRectangle(pen, 0, 0, imageWidth - 1, imageHeight - 1);

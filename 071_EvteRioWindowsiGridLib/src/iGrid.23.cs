@@ -235,7 +235,7 @@ namespace EvteRio.Windows.iGridLib
                         {
                             bool canSelect;
 
-                            if (cellKindAsMerged == iGCellKindAsMerged.NotMerged)
+                            if (cellKindAsMerged == iGCellKindAsMerged.Normal)
                             {
                                 canSelect = CanSelectCell(rowIndexPassed, colOrderPassed, true);
                             }

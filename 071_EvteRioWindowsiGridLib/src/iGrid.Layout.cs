@@ -173,7 +173,7 @@ namespace EvteRio.Windows.iGridLib
             return ret;
         }
 
-        internal GridLineParams GetGridLineStyleParams(iGPenStyle gridLineStyle, iGOrientation? orientationToCheck)
+        internal GridLineParams GetGridLineStyleParams(iGPenStyle gridLineStyle, iGOrientation? orientationToCheck = null)
         {
             GridLineParams gridLineParams = new GridLineParams();
             gridLineParams.Visible = IsGridLineVisible(gridLineStyle, orientationToCheck);
@@ -228,7 +228,7 @@ namespace EvteRio.Windows.iGridLib
         /// <param name="lastVisibleFrozenRowIndex">The index of the last visible frozen row. Pass this parameter if needed to optimize performance.</param>
         /// <param name="isNextVisibleRowGroup">Specifies whether the next visible row is a group row. Pass this parameter if needed to optimize performance.</param>
         /// <returns>The grid horizontal line width below the specified row (at the specified row position).</returns>
-        private int GetCellHGridLineWidth(int rowIndex, bool isGroupRow, bool aboveRowText, int? lastVisibleFrozenRowIndex, bool? isNextVisibleRowGroup)
+        private int GetCellHGridLineWidth(int rowIndex, bool isGroupRow, bool aboveRowText, int? lastVisibleFrozenRowIndex, bool? isNextVisibleRowGroup = null)
         {
             // The optional arguments are computed here when null, so callers in a loop can pass
             // precomputed values.

@@ -394,7 +394,7 @@ namespace EvteRio.Windows.iGridLib
             {
                 // Assigns a freshly built set of default level styles, not a cleared collection,
                 // so group rows keep a styling after the reset.
-                this.GroupRowLevelStyles = this.GetDefaultGroupRowLevelStyles();
+                this.GroupRowLevelStyles = GetDefaultGroupRowLevelStyles();
             }
             finally
             {

@@ -311,7 +311,7 @@ namespace EvteRio.Windows.iGridLib
                            colOrder_ += cellData_.SpanCols - 1;
                         }
                         if (colDisposition == iGColDisposition.AboveRowText) aboveRowTextWidth += width;
-                        expandsTreeButton = isTreeCol && (rowData.TreeButton != iGTreeButtonState.NotVisible);
+                        expandsTreeButton = isTreeCol && (rowData.TreeButton != iGTreeButtonState.Absent);
                         // The tree button sits inside the tree column, so its area is taken off
                         // the width the text may use.
                         if (expandsTreeButton) width -= treeButtonAreaWidth;

@@ -4,6 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public interface IiGControlPaintInternal {
+	public interface IiGControlPaintInternal : IiGControlPaint {
 	}
 }

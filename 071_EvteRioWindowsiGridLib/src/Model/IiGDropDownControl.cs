@@ -10,8 +10,8 @@ namespace EvteRio.Windows.iGridLib {
 		object GetItemByValue(object newCtrlItem, bool p1);
 		int GetItemImageIndex(object item);
 		object GetItemValue(object item);
-		object ImageList { get; set; }
-		void GetDropDownControl(iGrid p0, System.Drawing.Font ont, System.Type p2);
+		ImageList ImageList { get; }
+		Control GetDropDownControl(iGrid grid, System.Drawing.Font font, System.Type interfaceType);
 		object CommitOnHide { get; set; }
 		object SelectedItem { get; set; }
 		bool HideColHdrDropDown { get; set; }

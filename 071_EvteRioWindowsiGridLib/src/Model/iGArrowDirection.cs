@@ -4,10 +4,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGArrowDirection {
-		Right,
-		Left,
-		Up,
-		Down,
+		Right = 0x1,
+		Left = 0x2,
+		Up = 0x4,
+		Down = 0x8,
 	}
 }

@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGAutoHeightRowMode {
-		RowHdrAndCells,
-		Cells,
-		RowHdr,
+		RowHdrAndCells = 0x1,
+		Cells = 0x2,
+		RowHdr = 0x4,
 	}
 }

@@ -4,11 +4,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGAutoScrollMoveDirection {
-		None,
-		Left,
-		Up,
-		Down,
-		Right,
+		None = 0,
+		Left = 0x1,
+		Up = 0x2,
+		Down = 0x4,
+		Right = 0x8,
 	}
 }

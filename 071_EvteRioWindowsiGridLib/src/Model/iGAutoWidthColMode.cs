@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGAutoWidthColMode {
-		HeaderAndCells,
-		Cells,
-		Header,
+		HeaderAndCells = 0x1,
+		Cells = 0x2,
+		Header = 0x4,
 	}
 }

@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGBool {
-		True,
-		False,
-		NotSet,
+		True = 0x1,
+		False = 0x2,
+		NotSet = 0,
 	}
 }

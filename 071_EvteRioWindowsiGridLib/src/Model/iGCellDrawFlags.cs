@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGCellDrawFlags {
-		NotSet,
-		DisplayText,
-		DisplayImage,
+		NotSet = 0,
+		DisplayText = 0x1,
+		DisplayImage = 0x2,
 	}
 }

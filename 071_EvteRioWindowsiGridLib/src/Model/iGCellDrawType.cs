@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGCellDrawType {
-		Check,
-		Text,
-		NotSet,
+		Check = 0x1,
+		Text = 0x2,
+		NotSet = 0,
 	}
 }

@@ -4,10 +4,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGCellFitContentsInViewport {
-		Horizontally,
-		Vertically,
-		NotSet,
-		None,
+		Horizontally = 0x1,
+		Vertically = 0x2,
+		NotSet = 0,
+		None = 0,
 	}
 }

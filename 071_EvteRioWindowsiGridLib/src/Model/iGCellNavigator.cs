@@ -4,14 +4,17 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public struct iGCellNavigator {
-		internal static iGCellNavigator Empty;
-		internal bool IsEmpty;
+	/// <summary>A cell position (row index, column index); Empty is (-1, -1).</summary>
+	public struct iGCellNavigator : IEquatable<iGCellNavigator> {
+		internal static readonly iGCellNavigator Empty = new iGCellNavigator(-1, -1);
 		internal int RowIndex;
 		internal int ColIndex;
-		public iGCellNavigator(int rowIndex, int colIndex) { }
-		public iGCellNavigator(object rowIndex, int p1) { }
-		public iGCellNavigator(object p0, object colIndex) { }
-		public iGCellNavigator(int p0, object colIndex) { }
+		public iGCellNavigator(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		internal bool IsEmpty { get { return RowIndex < 0 || ColIndex < 0; } }
+		public bool Equals(iGCellNavigator other) { return RowIndex == other.RowIndex && ColIndex == other.ColIndex; }
+		public override bool Equals(object obj) { return obj is iGCellNavigator && Equals((iGCellNavigator)obj); }
+		public override int GetHashCode() { return RowIndex * 397 ^ ColIndex; }
+		public static bool operator ==(iGCellNavigator a, iGCellNavigator b) { return a.Equals(b); }
+		public static bool operator !=(iGCellNavigator a, iGCellNavigator b) { return !a.Equals(b); }
 	}
 }

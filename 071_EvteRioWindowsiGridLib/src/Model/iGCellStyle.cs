@@ -6,20 +6,16 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellStyle : iGStyleBase {
 		public iGCellStyle(bool p0) { }
-		internal System.Drawing.Color BackColor;
 		internal iGCellStyle Clone() { throw new NotImplementedException(); }
 		internal System.Type ValueType;
 		internal iGEmptyStringAs EmptyStringAs;
 		internal iGCellEditorBase CustomEditor;
 		internal int MaxInputLength;
-		internal System.Drawing.Color ForeColor;
 		internal iGCellFitContentsInViewport FitContentsInViewport;
 		internal iGBool Enabled;
 		internal iGBool ReadOnly;
 		internal iGBool SingleClickEdit;
 		internal iGBool Selectable;
 		internal iGCellType Type;
-		internal iGContentAlignment TextAlign;
-		internal iGContentAlignment ImageAlign;
 	}
 }

@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGClippedCellParts {
-		Image,
-		Text,
+		Image = 0x1,
+		Text = 0x2,
 	}
 }

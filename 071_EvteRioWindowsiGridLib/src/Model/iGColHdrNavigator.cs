@@ -1,16 +1,13 @@
-using System;
 using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>A column header cell (header row index, column index) with its bounds; Empty has index -1.</summary>
 	public struct iGColHdrNavigator {
-		internal static iGColHdrNavigator Empty;
-		internal bool IsEmpty;
+		internal static readonly iGColHdrNavigator Empty = new iGColHdrNavigator(-1, -1, Rectangle.Empty);
 		internal int RowIndex;
 		internal int ColIndex;
-		internal System.Drawing.Region Bounds;
-		public iGColHdrNavigator(object rowIndex, int curColIdx, object cellBounds) { }
-		public iGColHdrNavigator(int rowIndex, int colIndex, System.Drawing.Rectangle p2) { }
+		internal Rectangle Bounds;
+		public iGColHdrNavigator(int rowIndex, int colIndex, Rectangle bounds) { RowIndex = rowIndex; ColIndex = colIndex; Bounds = bounds; }
+		internal bool IsEmpty { get { return RowIndex < 0 || ColIndex < 0; } }
 	}
 }

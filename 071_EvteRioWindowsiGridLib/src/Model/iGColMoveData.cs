@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public struct iGColMoveData {
+	public class iGColMoveData {
 		internal Bitmap ColHdrBitmap;
 		internal int AutoScrollDX;
 		internal System.Drawing.Bitmap HeaderBitmap;

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColPattern {
-		public iGColPattern(iGrid p0) { }
+		public iGColPattern() { }
+		public iGColPattern(iGrid grid) { }
 		internal string Key;
 		internal iGColData fColData;
 		internal int Width;

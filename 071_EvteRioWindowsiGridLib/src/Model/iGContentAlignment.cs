@@ -4,10 +4,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGContentAlignment {
-		MiddleLeft,
-		MiddleCenter,
-		MiddleRight,
-		NotSet,
+		MiddleLeft = 0x1,
+		MiddleCenter = 0x2,
+		MiddleRight = 0x4,
+		NotSet = 0,
 	}
 }

@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGControlPaintAppearance {
-		Style3D,
+		Style3D = 0x1,
 	}
 }

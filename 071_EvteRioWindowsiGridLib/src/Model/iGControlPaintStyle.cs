@@ -13,7 +13,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal bool RenderWithXPStyles;
 		internal IiGControlPaint ControlPaint;
 		internal System.Drawing.Color ControlsForeColor;
-		internal int Appearance;
+		internal iGControlPaintAppearance Appearance;
 		internal bool UseXPStyles;
 	}
 }

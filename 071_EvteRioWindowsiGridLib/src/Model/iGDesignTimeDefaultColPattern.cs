@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGDesignTimeDefaultColPattern {
-		public iGDesignTimeDefaultColPattern(iGrid p0) { }
+	public class iGDesignTimeDefaultColPattern : iGColPattern {
+		public iGDesignTimeDefaultColPattern(iGrid grid) : base(grid) { }
 	}
 }

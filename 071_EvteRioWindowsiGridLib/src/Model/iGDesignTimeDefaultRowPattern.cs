@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGDesignTimeDefaultRowPattern {
-		public iGDesignTimeDefaultRowPattern(iGrid p0) { }
+	public class iGDesignTimeDefaultRowPattern : iGRowPattern {
+		public iGDesignTimeDefaultRowPattern(iGrid grid) : base(grid) { }
 	}
 }

@@ -8,8 +8,8 @@ namespace EvteRio.Windows.iGridLib {
 		public iGDropDownManager(iGrid p0) { }
 		internal void Dispose() { throw new NotImplementedException(); }
 		internal void AdjustSizeAndLocation(iGrid p0, System.Drawing.Rectangle p1) { throw new NotImplementedException(); }
-		internal object AfterDropDownHide;
-		internal object BeforeDropDownShow;
+		internal event EventHandler<AfterDropDownHideEventArgs> AfterDropDownHide;
+		internal event EventHandler BeforeDropDownShow;
 		internal void ShowDropDown(System.Drawing.Rectangle p0, IiGDropDownControl dropDownControl, object dropDownControl2, bool p3, object commitOnHide, System.Drawing.Text.TextRenderingHint textRenderingHint) { throw new NotImplementedException(); }
 		internal bool HideOnDeactivate;
 		internal void HideDropDown(bool p0) { throw new NotImplementedException(); }

@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGEditResult {
-		Commit,
-		Proceed,
-		Cancel,
+		Commit = 0x1,
+		Proceed = 0x2,
+		Cancel = 0x4,
 	}
 }

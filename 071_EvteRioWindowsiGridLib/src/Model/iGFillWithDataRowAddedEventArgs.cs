@@ -5,7 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFillWithDataRowAddedEventArgs : EventArgs {
-		public iGFillWithDataRowAddedEventArgs(int iGridRowIndex, System.Data.DataRow dataRow, object p2) { }
-		public iGFillWithDataRowAddedEventArgs(int iGridRowIndex, object p1, System.Data.IDataReader dataReader) { }
+		public iGFillWithDataRowAddedEventArgs(int iGridRowIndex, System.Data.DataRow dataRow, System.Data.IDataReader dataReader) { RowIndex = iGridRowIndex; DataRow = dataRow; DataReader = dataReader; }
+		public int RowIndex { get; }
+		public System.Data.DataRow DataRow { get; }
+		public System.Data.IDataReader DataReader { get; }
 	}
 }

@@ -5,7 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellData {
-		internal iGStyleBase Style;
+		internal iGFooterCellStyle Style;
+		internal iGSummaryType SummaryType;
+		internal object Total;
 		internal object Value;
 		internal object AuxValue;
 		internal int ImageIndex;

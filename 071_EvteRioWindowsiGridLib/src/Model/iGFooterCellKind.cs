@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGFooterCellKind {
-		Extra,
-		RowHdr,
-		Normal,
+		Extra = 0x1,
+		RowHdr = 0x2,
+		Normal = 0x4,
 	}
 }

@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGGridLinesZOrder {
-		internal static object VerticalOverHorizontal;
+	[Flags]
+	public enum iGGridLinesZOrder {
+		VerticalOverHorizontal = 0x1,
 	}
 }

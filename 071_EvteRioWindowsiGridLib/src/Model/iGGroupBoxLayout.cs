@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGGroupBoxLayout {
-		internal static object Steps;
-		internal static object Columns;
+	[Flags]
+	public enum iGGroupBoxLayout {
+		Steps = 0x1,
+		Columns = 0x2,
 	}
 }

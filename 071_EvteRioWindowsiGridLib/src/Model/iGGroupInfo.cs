@@ -8,5 +8,6 @@ namespace EvteRio.Windows.iGridLib {
 		internal object fItemCount;
 		internal string fGroupValueText;
 		internal System.Collections.Specialized.OrderedDictionary fSummaryValues;
+		public System.Collections.Specialized.OrderedDictionary SummaryValues { get { return fSummaryValues; } }
 	}
 }

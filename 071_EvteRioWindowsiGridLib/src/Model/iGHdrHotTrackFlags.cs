@@ -4,10 +4,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGHdrHotTrackFlags {
-		Text,
-		Background,
-		SortInfo,
-		Icon,
+		Text = 0x1,
+		Background = 0x2,
+		SortInfo = 0x4,
+		Icon = 0x8,
 	}
 }

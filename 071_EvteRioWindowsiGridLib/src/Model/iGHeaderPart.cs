@@ -4,11 +4,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGHeaderPart {
-		internal static object XButton;
-		internal static object SortAsc;
-		internal static object SortDesc;
-		internal static object ItemRight;
-		internal static object Item;
+	[Flags]
+	public enum iGHeaderPart {
+		XButton = 0x1,
+		SortAsc = 0x2,
+		SortDesc = 0x4,
+		ItemRight = 0x8,
+		Item = 0x10,
 	}
 }

@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGHierarchicalRowNavigatorComparer {
+	public class iGHierarchicalRowNavigatorComparer : IComparer<iGHierarchicalRowNavigator> {
+		public int Compare(iGHierarchicalRowNavigator x, iGHierarchicalRowNavigator y) { throw new NotImplementedException(); }
 		public iGHierarchicalRowNavigatorComparer(iGRowNavigatorMapComparer rowMapComparer) { }
 	}
 }

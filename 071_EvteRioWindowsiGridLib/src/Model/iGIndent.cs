@@ -9,12 +9,13 @@ namespace EvteRio.Windows.iGridLib {
 		internal int fRight;
 		internal int fTop;
 		internal int fBottom;
-		internal static object Zero;
-		internal static iGIndent fNotSetIndent;
-		internal static iGIndent NotSet;
-		internal int Left;
-		internal int Right;
-		internal int Top;
-		internal int Bottom;
+		internal static readonly iGIndent fNotSetIndent = new iGIndent(-1, -1, -1, -1);
+		public static readonly iGIndent NotSet = fNotSetIndent;
+		public static readonly iGIndent Zero = new iGIndent(0, 0, 0, 0);
+		public iGIndent(int left, int top, int right, int bottom) { fLeft = left; fTop = top; fRight = right; fBottom = bottom; }
+		public int Left { get { return fLeft; } set { fLeft = value; } }
+		public int Right { get { return fRight; } set { fRight = value; } }
+		public int Top { get { return fTop; } set { fTop = value; } }
+		public int Bottom { get { return fBottom; } set { fBottom = value; } }
 	}
 }

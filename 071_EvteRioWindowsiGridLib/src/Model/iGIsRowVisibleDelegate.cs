@@ -4,6 +4,5 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGIsRowVisibleDelegate {
-	}
+	internal delegate bool iGIsRowVisibleDelegate(int rowIndex);
 }

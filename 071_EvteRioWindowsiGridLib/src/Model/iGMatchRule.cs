@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGMatchRule {
+
 	}
 }

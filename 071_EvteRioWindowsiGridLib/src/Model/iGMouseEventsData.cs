@@ -1,41 +1,85 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>
+	/// What is under the mouse: the grid area, the cell (row index and column order, with their spans),
+	/// its bounds and state, the element control (check box, combo button ...) and a per-operation tag.
+	/// </summary>
 	public struct iGMouseEventsData {
-		internal static iGMouseEventsData Empty;
-		internal int ColOrder;
+		internal static readonly iGMouseEventsData Empty = new iGMouseEventsData();
+		private bool fNotEmpty;
 		internal int RowIndex;
-		internal iGElemControl ElemControl;
-		internal bool MouseDownOnTheCurCell;
+		internal int RowCount;
+		internal int ColOrder;
+		internal int ColCount;
 		internal iGMouseArea Area;
+		internal iGControlState State;
 		internal Rectangle CellBounds;
+		internal bool HeaderGroupBox;
+		internal int DraggedColHdrOrder;
+		internal iGElemControl ElemControl;
+		internal Rectangle ElemControlBounds;
+		internal object Tag;
+		internal MouseButtons MouseButton;
+		internal Point MousePos;
+		internal Point MouseDownMousePos;
+		internal bool MouseDownOnTheCurCell;
+		internal bool MouseDownOnAColHdr;
 		internal bool IsHeaderExtraCell;
 		internal bool IsHeaderRowHdr;
-		internal object Tag;
-		internal bool IsEmpty;
-		internal iGControlState State;
-		internal System.Windows.Forms.MouseButtons MouseButton;
-		public iGMouseEventsData(int x, int y, System.Windows.Forms.MouseButtons button, object none, int p4, int p5, int p6, int p7, object pressed, System.Drawing.Rectangle empty, bool p10, int p11, object none12, System.Drawing.Rectangle empty13, iGAutoScrollData p14) { }
-		internal Point MousePos;
-		public iGMouseEventsData(int x, int y, System.Windows.Forms.MouseButtons button, object rowHdr, int rowIndex, int p5, int p6, int p7, iGControlState rhState, System.Drawing.Rectangle p9, bool p10, int p11, object none, System.Drawing.Rectangle empty, object p14) { }
-		internal Point MouseDownMousePos;
-		public iGMouseEventsData(int x, int y, System.Windows.Forms.MouseButtons button, object rowResize, int index, int p5, int p6, int p7, iGControlState rsState, System.Drawing.Rectangle p9, bool p10, int p11, object none, System.Drawing.Rectangle empty, iGResizeRowData p14) { }
-		internal Rectangle ElemControlBounds;
-		public iGMouseEventsData(int x, int y, System.Windows.Forms.MouseButtons button, object footer, int cellRowIdx, int cellRowSpan, int cellColOrder, int cellColCount, object normal, System.Drawing.Rectangle cellBounds, bool p10, int p11, object none, System.Drawing.Rectangle empty, object p14) { }
-		internal bool IsFooterRowHdr;
-		internal static iGMouseEventsData CreateFooterRowHdrData(int footerRowCount, System.Drawing.Rectangle ooterRowHeaderBounds, System.Drawing.Point p2) { throw new NotImplementedException(); }
 		internal bool IsFooterExtraCell;
-		internal static iGMouseEventsData CreateFooterExtraCellData(int footerRowCount, void p1, System.Drawing.Point p2) { throw new NotImplementedException(); }
-		public iGMouseEventsData(int x, int y, System.Windows.Forms.MouseButtons button, object header, int cellRowIdx, int rowSpan, int cellColOrder, int colSpan, object hot, System.Drawing.Rectangle cellBounds, bool groupBoxCell, int draggedColHdrOrd, iGElemControl elemControlUnderMouse, System.Drawing.Rectangle elemControlBounds, object p14) { }
-		internal bool HeaderGroupBox;
-		internal static iGMouseEventsData CreateHeaderExtraCellData(int headerRowCount, object hot, System.Drawing.Rectangle headerExtraCellBounds, System.Drawing.Point p3) { throw new NotImplementedException(); }
-		internal static iGMouseEventsData CreateHeaderRowHdrData(int headerRowCount, object p1, System.Drawing.Rectangle rowHdrBounds, System.Drawing.Point p3) { throw new NotImplementedException(); }
-		internal bool MouseDownOnAColHdr;
-		internal int ColCount;
-		public iGMouseEventsData(int x, int y, System.Windows.Forms.MouseButtons button, object pressedSelection, int startRowIndex, int p5, int startColOrder, int p7, object pressed, System.Drawing.Rectangle p9, bool p10, int p11, object none, System.Drawing.Rectangle empty, iGSelectCellsData tag) { }
-		public iGMouseEventsData(int x, int y, System.Windows.Forms.MouseButtons button, object cells, int newRowIndex, int p5, int newColOrder, int p7, object p8, System.Drawing.Rectangle newCellBounds, bool p10, int p11, iGElemControl newElemControl, System.Drawing.Rectangle newElemControlBounds) { }
+		internal bool IsFooterRowHdr;
+
+		internal bool IsEmpty { get { return !fNotEmpty; } }
+
+		public iGMouseEventsData(int x, int y, MouseButtons button, iGMouseArea area, int rowIndex, int rowCount, int colOrder, int colCount,
+			iGControlState state, Rectangle cellBounds, bool headerGroupBox, int draggedColHdrOrder, iGElemControl elemControl, Rectangle elemControlBounds, object tag = null) {
+			this = new iGMouseEventsData();
+			fNotEmpty = true;
+			MousePos = MouseDownMousePos = new Point(x, y);
+			MouseButton = button;
+			Area = area;
+			RowIndex = rowIndex;
+			RowCount = rowCount;
+			ColOrder = colOrder;
+			ColCount = colCount;
+			State = state;
+			CellBounds = cellBounds;
+			HeaderGroupBox = headerGroupBox;
+			DraggedColHdrOrder = draggedColHdrOrder;
+			ElemControl = elemControl;
+			ElemControlBounds = elemControlBounds;
+			Tag = tag;
+		}
+
+		private static iGMouseEventsData CreateSpecial(iGMouseArea area, int rowCount, iGControlState state, Rectangle bounds, Point pos) {
+			return new iGMouseEventsData(pos.X, pos.Y, MouseButtons.None, area, 0, rowCount, -1, 1, state, bounds, false, -1, iGElemControl.None, Rectangle.Empty);
+		}
+
+		internal static iGMouseEventsData CreateHeaderExtraCellData(int headerRowCount, iGControlState state, Rectangle bounds, Point pos) {
+			iGMouseEventsData d = CreateSpecial(iGMouseArea.Header, headerRowCount, state, bounds, pos);
+			d.IsHeaderExtraCell = true;
+			return d;
+		}
+
+		internal static iGMouseEventsData CreateHeaderRowHdrData(int headerRowCount, iGControlState state, Rectangle bounds, Point pos) {
+			iGMouseEventsData d = CreateSpecial(iGMouseArea.Header, headerRowCount, state, bounds, pos);
+			d.IsHeaderRowHdr = true;
+			return d;
+		}
+
+		internal static iGMouseEventsData CreateFooterExtraCellData(int footerRowCount, Rectangle bounds, Point pos) {
+			iGMouseEventsData d = CreateSpecial(iGMouseArea.Footer, footerRowCount, iGControlState.Normal, bounds, pos);
+			d.IsFooterExtraCell = true;
+			return d;
+		}
+
+		internal static iGMouseEventsData CreateFooterRowHdrData(int footerRowCount, Rectangle bounds, Point pos) {
+			iGMouseEventsData d = CreateSpecial(iGMouseArea.Footer, footerRowCount, iGControlState.Normal, bounds, pos);
+			d.IsFooterRowHdr = true;
+			return d;
+		}
 	}
 }

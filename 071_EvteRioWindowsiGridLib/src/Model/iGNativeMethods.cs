@@ -1,28 +1,51 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGNativeMethods {
-		internal static void IntersectClipRect(IntPtr hdc, int x, int y, int p3, int p4) { throw new NotImplementedException(); }
-		internal static void SelectClipRgn(IntPtr hdc, IntPtr oldClipHrgn) { throw new NotImplementedException(); }
-		internal static object EM_GETPASSWORDCHAR;
-		internal static object SendMessage(IntPtr handle, object eM_GETPASSWORDCHAR, IntPtr zero, IntPtr zero3) { throw new NotImplementedException(); }
-		internal static IntPtr CreateCompatibleBitmap(IntPtr startDC, int width, int height) { throw new NotImplementedException(); }
-		internal static IntPtr CreateCompatibleDC(IntPtr startDC) { throw new NotImplementedException(); }
-		internal static void SelectObject(IntPtr bitmapDC, IntPtr cachedBitmap) { throw new NotImplementedException(); }
-		internal static void DeleteObject(IntPtr bitmapDC) { throw new NotImplementedException(); }
-		internal static IntPtr CreateRectRgn(int p0, int p1, int p2, int p3) { throw new NotImplementedException(); }
-		internal static int GetClipRgn(IntPtr hDC, IntPtr oldClipHrgn) { throw new NotImplementedException(); }
-		internal static int GetClipRgn(nint hdc, nint gdiClipRegion) { throw new NotImplementedException(); }
-		internal static void DeleteObject(nint gdiClipRegion) { throw new NotImplementedException(); }
-		internal static object ILD_TRANSPARENT;
-		internal static void ImageList_DrawIndirect(ref object imldp) { throw new NotImplementedException(); }
-		internal static bool GetUpdateRect(IntPtr handle, IntPtr zero, bool p2) { throw new NotImplementedException(); }
-		internal static object ScrollWindowExFlags;
-		internal static void ScrollWindowEx(IntPtr handle, int p1, int scrollValueDelta, ref object scrollableArea_e, ref object scrollableArea_e4, IntPtr zero, IntPtr zero6, object sW_INVALIDATE) { throw new NotImplementedException(); }
-		internal static int GetClipRgn(IntPtr gLineHdc, object gLinePenOldClip) { throw new NotImplementedException(); }
-		internal static void DeleteObject(object gLinePenOldClip) { throw new NotImplementedException(); }
+	/// <summary>
+	/// The Windows API calls of the grid's paint, scroll, editor and image paths (gdi32, user32, comctl32).
+	/// </summary>
+	internal static class iGNativeMethods {
+		internal const int EM_GETPASSWORDCHAR = 0x00D2;
+		internal const int ILD_TRANSPARENT = 0x0001;
+
+		[Flags]
+		internal enum ScrollWindowExFlags {
+			SW_SCROLLCHILDREN = 0x0001,
+			SW_INVALIDATE = 0x0002,
+			SW_ERASE = 0x0004,
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		internal struct iGRECT {
+			public int left, top, right, bottom;
+			public iGRECT(Rectangle r) { left = r.Left; top = r.Top; right = r.Right; bottom = r.Bottom; }
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		internal struct IMAGELISTDRAWPARAMS {
+			public int cbSize;
+			public IntPtr himl;
+			public int i;
+			public IntPtr hdcDst;
+			public int x, y, cx, cy, xBitmap, yBitmap;
+			public int rgbBk, rgbFg;
+			public int fStyle;
+			public int dwRop, fState, Frame, crEffect;
+		}
+
+		[DllImport("gdi32.dll")] internal static extern int IntersectClipRect(IntPtr hdc, int left, int top, int right, int bottom);
+		[DllImport("gdi32.dll")] internal static extern int SelectClipRgn(IntPtr hdc, IntPtr hrgn);
+		[DllImport("gdi32.dll")] internal static extern int GetClipRgn(IntPtr hdc, IntPtr hrgn);
+		[DllImport("gdi32.dll")] internal static extern IntPtr CreateRectRgn(int left, int top, int right, int bottom);
+		[DllImport("gdi32.dll")] internal static extern bool DeleteObject(IntPtr hObject);
+		[DllImport("gdi32.dll")] internal static extern IntPtr SelectObject(IntPtr hdc, IntPtr hObject);
+		[DllImport("gdi32.dll")] internal static extern IntPtr CreateCompatibleDC(IntPtr hdc);
+		[DllImport("gdi32.dll")] internal static extern IntPtr CreateCompatibleBitmap(IntPtr hdc, int width, int height);
+		[DllImport("user32.dll")] internal static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+		[DllImport("user32.dll")] internal static extern bool GetUpdateRect(IntPtr hWnd, IntPtr lpRect, bool erase);
+		[DllImport("user32.dll")] internal static extern int ScrollWindowEx(IntPtr hWnd, int dx, int dy, ref iGRECT scroll, ref iGRECT clip, IntPtr hrgnUpdate, IntPtr prcUpdate, ScrollWindowExFlags flags);
+		[DllImport("comctl32.dll")] internal static extern bool ImageList_DrawIndirect(ref IMAGELISTDRAWPARAMS pimldp);
 	}
 }

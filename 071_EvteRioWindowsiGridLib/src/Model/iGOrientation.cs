@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGOrientation {
-		Vertical,
-		Horizontal,
+		Vertical = 0x1,
+		Horizontal = 0x2,
 	}
 }

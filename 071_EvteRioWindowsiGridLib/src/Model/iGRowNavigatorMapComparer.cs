@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGRowNavigatorMapComparer {
+	public class iGRowNavigatorMapComparer : IComparer<iGRowNavigatorMapItem> {
 		public iGRowNavigatorMapComparer(iGrid p0, iGSortData[] sortData, bool isGrouping) { }
+		public int Compare(iGRowNavigatorMapItem x, iGRowNavigatorMapItem y) { throw new NotImplementedException(); }
 	}
 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowPattern {
+		public iGRowPattern() { }
+		public iGRowPattern(iGrid grid) { }
 		internal int Height;
 		internal int NormalCellHeight;
 		internal iGRowData fRowData;

@@ -4,10 +4,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGRowResizeMode {
-		RowHdr,
-		None,
-		RowHdrAndFrozenCols,
-		RowHdrAndAllCols,
+		RowHdr = 0x1,
+		None = 0,
+		RowHdrAndFrozenCols = 0x2,
+		RowHdrAndAllCols = 0x4,
 	}
 }

@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGRowSelectionInCellModeTypes {
-		None,
-		MultipleRows,
-		SingleRow,
+		None = 0,
+		MultipleRows = 0x1,
+		SingleRow = 0x2,
 	}
 }

@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGRowTextKinds {
-		All,
-		GroupRow,
-		RowTextCell,
+		All = 0x1,
+		GroupRow = 0x2,
+		RowTextCell = 0x4,
 	}
 }

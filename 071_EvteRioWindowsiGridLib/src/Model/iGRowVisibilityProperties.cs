@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGRowVisibilityProperties {
-		Visible,
-		VisibleFiltered,
-		VisibleParentExpanded,
+		Visible = 0x1,
+		VisibleFiltered = 0x2,
+		VisibleParentExpanded = 0x4,
 	}
 }

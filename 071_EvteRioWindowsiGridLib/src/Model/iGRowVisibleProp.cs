@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGRowVisibleProp {
-		Visible,
-		VisibleFiltered,
+		Visible = 0x1,
+		VisibleFiltered = 0x2,
 	}
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGScrollBarCustomButtonDrawEventArgs : EventArgs {
 		internal bool Handled;
-		internal object Index;
+		internal int Index;
 		internal System.Drawing.Graphics Graphics;
 		internal System.Drawing.Rectangle Bounds;
 		internal iGControlState State;

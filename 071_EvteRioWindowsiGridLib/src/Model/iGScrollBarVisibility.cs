@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGScrollBarVisibility {
-		Always,
-		Hide,
+		Always = 0x1,
+		Hide = 0x2,
 	}
 }

@@ -10,7 +10,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal iGSearchAsTypeManager fManager;
 		internal bool IsActive;
 		internal void Cancel(bool p0) { throw new NotImplementedException(); }
-		internal object Mode;
+		internal iGSearchAsTypeMode Mode;
 		internal void AdjustManager() { throw new NotImplementedException(); }
 	}
 }

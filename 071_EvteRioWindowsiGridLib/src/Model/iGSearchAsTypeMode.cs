@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGSearchAsTypeMode {
-		internal static object Filter;
-		internal static object None;
+	[Flags]
+	public enum iGSearchAsTypeMode {
+		Filter = 0x1,
+		None = 0,
 	}
 }

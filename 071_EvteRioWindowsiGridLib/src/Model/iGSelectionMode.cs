@@ -4,10 +4,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGSelectionMode {
-		One,
-		MultiSimple,
-		MultiExtended,
-		None,
+		One = 0x1,
+		MultiSimple = 0x2,
+		MultiExtended = 0x4,
+		None = 0,
 	}
 }

@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGSizeBoxAlign {
-		internal static object TopLeft;
-		internal static object TopRight;
+	[Flags]
+	public enum iGSizeBoxAlign {
+		TopLeft = 0x1,
+		TopRight = 0x2,
 	}
 }

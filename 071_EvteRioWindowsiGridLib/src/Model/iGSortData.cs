@@ -7,7 +7,7 @@ namespace EvteRio.Windows.iGridLib {
 	public struct iGSortData {
 		internal int ColIndex;
 		internal object[] CustomGroupValues;
-		internal int Type;
+		internal iGSortType Type;
 		internal iGSortOrder Order;
 	}
 }

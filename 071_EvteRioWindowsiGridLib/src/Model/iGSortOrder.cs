@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGSortOrder {
-		None,
-		Ascending,
-		Descending,
+		None = 0,
+		Ascending = 0x1,
+		Descending = 0x2,
 	}
 }

@@ -4,10 +4,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	[Flags]
 	public enum iGStringFormatFlags {
-		DirectionLeftToRight,
-		DirectionRightToLeft,
-		NotSet,
-		None,
+		DirectionLeftToRight = 0x1,
+		DirectionRightToLeft = 0x2,
+		NotSet = 0,
+		None = 0,
 	}
 }

@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGStringTrimming {
-		internal static object NotSet;
+	[Flags]
+	public enum iGStringTrimming {
+		NotSet = 0,
 	}
 }

@@ -9,7 +9,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal System.Drawing.StringAlignment fTextHAlign;
 		internal System.Drawing.StringAlignment fTextVAlign;
 		internal iGStringFormatFlags TextFormatFlags;
-		internal object TextTrimming;
+		internal iGStringTrimming TextTrimming;
 		internal Color BackColor;
 		internal Color ForeColor;
 		internal System.Drawing.Font Font;

@@ -64,14 +64,14 @@ namespace EvteRio.Windows.iGridLib {
 		internal bool fWatermarkWasDrawn;
 		internal string fWatermarkText;
 		internal System.Drawing.Text.TextRenderingHint fTextRenderingHint;
-		internal int GID_PAN;
-		internal object GC_PAN;
-		internal object GC_PAN_WITH_SINGLE_FINGER_HORIZONTALLY;
-		internal object GC_PAN_WITH_SINGLE_FINGER_VERTICALLY;
-		internal object GC_PAN_WITH_INERTIA;
-		internal object GC_PAN_WITH_GUTTER;
-		internal bool SetGestureConfig(IntPtr handle, int p1, int p2, ref GESTURECONFIG gc, int gcSize) { throw new NotImplementedException(); }
-		internal bool GetGestureInfo(IntPtr lParam, ref GESTUREINFO gi) { throw new NotImplementedException(); }
+		internal const int GID_PAN = 4;
+		internal const int GC_PAN = 0x1;
+		internal const int GC_PAN_WITH_SINGLE_FINGER_HORIZONTALLY = 0x4;
+		internal const int GC_PAN_WITH_SINGLE_FINGER_VERTICALLY = 0x2;
+		internal const int GC_PAN_WITH_INERTIA = 0x10;
+		internal const int GC_PAN_WITH_GUTTER = 0x8;
+		private bool SetGestureConfig(IntPtr handle, int p1, int p2, ref GESTURECONFIG gc, int gcSize) { throw new NotImplementedException(); }
+		private bool GetGestureInfo(IntPtr lParam, ref GESTUREINFO gi) { throw new NotImplementedException(); }
 		internal int GF_BEGIN;
 		internal Point _ptFirst;
 		internal Point _ptSecond;
@@ -79,7 +79,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal iGFooterRowData[] fFooterRows;
 		internal IiGDropDownControl fDropDownControl;
 		internal iGEditType fEditType;
-		internal int fCommitEditCondition;
+		internal iGCommitEditCondition fCommitEditCondition;
 		internal bool fColHdrDropDownActive;
 		internal bool fClosingColHdrDropDown;
 		internal bool fCurColHeaderAllowPress;
@@ -109,7 +109,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal void UpdateFooterSummariesInternal() { throw new NotImplementedException(); }
 		internal void InvalidateGridAndAdjustScrollBarsIfRedraw(bool p0) { throw new NotImplementedException(); }
 		internal char fPasswordChar;
-		internal void GetFooterCellDataInternal(int rowIndex, int colIndex) { throw new NotImplementedException(); }
+		internal iGFooterCellData GetFooterCellDataInternal(int rowIndex, int colIndex) { throw new NotImplementedException(); }
 		internal void OnFooterCellDynamicContents(object e) { throw new NotImplementedException(); }
 		internal int fMarginAfterLastCol;
 		internal void InvalidateGridAndAdjustScrollBarsIfRedraw() { throw new NotImplementedException(); }
@@ -118,15 +118,12 @@ namespace EvteRio.Windows.iGridLib {
 		internal int? fLevelIndentOverride;
 		internal int fVisibleColsWidth;
 		internal int fGroupRowCount;
-		internal object UnderlyingType;
-		internal bool fDisplayCellValuesInGroups;
-		internal int fDisplayCellValuesInGroupsFirstColOrder;
+				internal bool fDisplayCellValuesInGroups;
+		internal int? fDisplayCellValuesInGroupsFirstColOrder;
 		internal int fDisplayCellValuesInGroupsTotalWidth;
-		internal object GroupSummaryType;
-		internal iGTransitionalExtendGridLinesMode fExtendGridLinesMode;
+				internal iGTransitionalExtendGridLinesMode fExtendGridLinesMode;
 		internal int fMergedCellCountAll;
-		internal void GetMinMax(object endRowIndex, object rowIndex, out int selCellsStartRowIndex, out int selCellsEndRowIndex) { throw new NotImplementedException(); }
-		internal int fViewportFirstRowIndex;
+				internal int fViewportFirstRowIndex;
 		internal bool fTreeLinesVisible;
 		internal int fViewportFirstRowHiddenHeight;
 		internal int fViewportFirstRowVisibleCountBefore;
@@ -134,17 +131,17 @@ namespace EvteRio.Windows.iGridLib {
 		internal bool TwoCellRangesIntersect(int selCellsStartRowIndex, int selCellsStartColOrder, int selCellsEndRowIndex, int selCellsEndColOrder, int rowIndexCell, int colOrderDataCell, int rowIndexCell6, int colOrderDataCell7) { throw new NotImplementedException(); }
 		internal bool TwoCellRangesIntersect(int selCellsStartRowIndex, int selCellsStartColOrder, int selCellsEndRowIndex, int selCellsEndColOrder, int rowIndexCell, int colOrderDataCell, object p6, object p7) { throw new NotImplementedException(); }
 		internal int fMergedCellCountVert;
-		internal object fGridLinesZOrder;
+		internal iGGridLinesZOrder fGridLinesZOrder;
 		internal bool fStaySorted;
 		internal int fVisibleRowsCount;
 		internal int GetRowBeforeToInsert(object type, object cellStyle, object defaultCells, int rowBefore, object frozenRowCount, object sortFrozenRows) { throw new NotImplementedException(); }
 		internal iGCellData[] fDefaultCells;
-		internal object fSortFrozenRows;
+		internal bool fSortFrozenRows;
 		internal int fNotSortableRowCount;
 		internal bool fAutoResizeCols;
 		internal int fPageCount;
 		internal int fVisibleRowsHeight;
-		internal void fMergedCellCountHorz;
+		internal int fMergedCellCountHorz;
 		internal System.Windows.Forms.Timer fAutoScrollSetCaptureTimer;
 		internal bool fDoNotFocusOnMouseDown;
 		internal Timer fAutoScrollTimer;
@@ -158,17 +155,17 @@ namespace EvteRio.Windows.iGridLib {
 		internal int GetRowBeforeToInsert(object type, object cellStyle, iGCellData[] cellsData, int rowIndex, object frozenRowCount, object sortFrozenRows) { throw new NotImplementedException(); }
 		internal int[] fHeaderSpanMap;
 		internal int fFrozenVisibleColCount;
-		internal object fGroupBoxLayout;
+		internal iGGroupBoxLayout fGroupBoxLayout;
 		internal void AdjustGroupBoxColHdrWidths(System.Drawing.Graphics g, bool p1) { throw new NotImplementedException(); }
 		internal bool fGroupBoxVisible;
 		internal iGSortObject fLastGroupObject;
 		internal int[] fGroupBoxColHdrWidths;
 		internal int GetGroupBoxColHdrHeight() { throw new NotImplementedException(); }
-		internal int GetColHdrSortIndexForDrawing(int rowIndex, int colIndex, bool p2) { throw new NotImplementedException(); }
+		internal int GetColHdrSortIndexForDrawing(int rowIndex, int colIndex, bool p2, int sortedNotGroupedColCount = -1) { throw new NotImplementedException(); }
 		internal void OnCustomDrawFooterCellBackground(object eCustomDrawFooterCell) { throw new NotImplementedException(); }
 		internal IiGControlPaint fCustomControlPaint;
 		internal void OnCustomDrawFooterCellForeground(object eCustomDrawFooterCell) { throw new NotImplementedException(); }
-		internal sbyte fRedrawOffHScrollBarMaxValue;
+		internal int fRedrawOffHScrollBarMaxValue;
 		internal bool fAreCellsSrollableHorz;
 		internal bool fProhibitNativeScrollWindow;
 		internal int fOldVScrollValue;
@@ -182,7 +179,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal int cDefaultHScrollSmallChange;
 		internal bool fSingleClickEditOnDropDownClose;
 		internal bool fSelectInvisibleCells;
-		internal void GetFooterCellData(int rowIndex, int colIndex) { throw new NotImplementedException(); }
+		internal iGFooterCellData GetFooterCellData(int rowIndex, int colIndex) { throw new NotImplementedException(); }
 		internal bool fIsAppRenderedWithVisualStyles;
 		internal void OnFooterCellDynamicStringFormat(object e) { throw new NotImplementedException(); }
 		internal void OnFooterCellDynamicFormatting(object e) { throw new NotImplementedException(); }
@@ -192,7 +189,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal iGScrollBarVisibility fHScrollBarVisibility;
 		internal iGScrollBarVisibility fVScrollBarVisibility;
 		internal bool fAreCellsSrollableVert;
-		internal sbyte fRedrawOffVScrollBarMaxValue;
+		internal int fRedrawOffVScrollBarMaxValue;
 		internal bool IsColGrouped(int colIndex) { throw new NotImplementedException(); }
 		internal void AutoHeightFooterOnEvent(object onResizeCol, bool p1) { throw new NotImplementedException(); }
 		internal int fVisibleColsCount;
@@ -213,7 +210,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal void UpdateGroupBoxColHdrSizes() { throw new NotImplementedException(); }
 		internal void GridToolTipInitFromMouseData() { throw new NotImplementedException(); }
 		internal System.Drawing.Rectangle GetFooterRowHdrBounds() { throw new NotImplementedException(); }
-		internal void GetFooterExtraCellBounds() { throw new NotImplementedException(); }
+		internal Rectangle GetFooterExtraCellBounds() { throw new NotImplementedException(); }
 		internal void GridToolTipAdjustForElemControl(int cellRowIdx, int irstMergeColInvIdx, bool p2, object elemControlUnderMouse) { throw new NotImplementedException(); }
 		internal bool fToolTipForCellControlDiffers;
 		internal void GridToolTipSetTo(object toolTipTextForCell, object toolTipAutoPopDelay) { throw new NotImplementedException(); }
@@ -226,12 +223,11 @@ namespace EvteRio.Windows.iGridLib {
 		internal void GridToolTipClear() { throw new NotImplementedException(); }
 		internal bool fStartDragCellWasRaised;
 		internal int GetSortedNotGroupedColCount() { throw new NotImplementedException(); }
-		internal void GetColHdrSortInfoForDrawing(int j, int colIdx, bool p2, int sortedNotGroupedColCountInGrid, out object sortOrder, out int sortIndex) { throw new NotImplementedException(); }
-		internal void GetColHdrSortInfoForDrawing(int rowIndex, int colIndex, bool p2, out object sortOrder, out int sortIndex) { throw new NotImplementedException(); }
+		internal void GetColHdrSortInfoForDrawing(int j, int colIdx, bool p2, int sortedNotGroupedColCountInGrid, out iGSortOrder sortOrder, out int sortIndex) { throw new NotImplementedException(); }
+		internal void GetColHdrSortInfoForDrawing(int rowIndex, int colIndex, bool p2, out iGSortOrder sortOrder, out int sortIndex) { throw new NotImplementedException(); }
 		internal bool fFooterVisible;
 		internal void OnCustomDrawFooterRowHdr(object e) { throw new NotImplementedException(); }
-		internal void GetColHdrSortIndexForDrawing(int rowIndex, int colIndex, bool p2, object sortedNotGroupedColCount) { throw new NotImplementedException(); }
-		internal iGCellData[] fFooterCells;
+				internal iGCellData[] fFooterCells;
 		internal void SetFooterRowHeight(int rowIndex, int maxHeight, bool adjustScrollBarsIfRedraw) { throw new NotImplementedException(); }
 		internal iGAutoSizeSpanHandling fAutoHeightRowSpanHandling;
 		internal iGRowVisibilityProperties fAutoWidthColCheckRowVisibility;
@@ -245,8 +241,8 @@ namespace EvteRio.Windows.iGridLib {
 		internal iGCellNavigator fPrevCurCell;
 		internal int[] fGroupTotalCounts;
 		internal iGGroupTitleOptions fGroupTitleOptions;
-		internal List<iGGroupSummaryDesc> fGroupSummaryDescs;
-		internal object fGroupTitleSummaryDescs;
+		private List<iGGroupSummaryDesc> fGroupSummaryDescs;
+		private List<iGGroupSummaryDesc> fGroupTitleSummaryDescs;
 		internal decimal[,] fGroupTotalValues;
 		internal int[,] fGroupTotalValueCounts;
 		internal ImageList fImageList;
@@ -269,9 +265,8 @@ namespace EvteRio.Windows.iGridLib {
 		internal int cSuggestedSizeFactorTreeButton;
 		internal iGFooter fFooter;
 		internal int fFooterSummaryCount;
-		internal void GetMinMax(int rowIndex1, int rowIndex2, out int irstRowIndex, out int lastRowIndex) { throw new NotImplementedException(); }
-		internal void GetMinMax(object p0, int lastRowIndex, out int endIndex, out int ignoredIndex) { throw new NotImplementedException(); }
-		internal bool fChangeSelectionOnMouseUp;
+		internal static void GetMinMax(int a, int b, out int min, out int max) { if (a <= b) { min = a; max = b; } else { min = b; max = a; } }
+				internal bool fChangeSelectionOnMouseUp;
 		internal bool fCtrlWasPressedWhenMouseDown;
 		internal iGSelectedCellsCollection fSelectedCellsPublicCollection;
 		internal iGSelectedRowsCollection fSelectedRowsPublicCollection;
