@@ -38,7 +38,7 @@ namespace BrilaTro
             InitializeComponent();
 
             _batchInfoList = new List<BatchInfo>();
-            grid.SetupColumns<BatchInfo>(demandSave: true);
+            grid.SetupColumns<BatchInfo>(includeRowNumberColumn: true);
         }
 
         /// <summary>

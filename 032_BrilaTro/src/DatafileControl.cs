@@ -39,7 +39,7 @@ namespace BrilaTro
             InitializeComponent();
 
             _dataFileInfoList = new List<DataFileInfo>();
-            grid.SetupColumns<DataFileInfo>(demandSave: true);
+            grid.SetupColumns<DataFileInfo>(includeRowNumberColumn: true);
         }
 
         /// <summary>
