@@ -16,8 +16,19 @@ namespace Agilent.MSAcquisition.CustomizeFolder
         readonly string m_sIconFilePath;
         static string s_unusedString;
 
-        [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-        private static extern int WritePrivateProfileString(string section, string key, string value, string fileName); // section -- The name of the section to which the string will be copied.
+        // Managed port of kernel32 WritePrivateProfileString: sets key=value in [section], adding either if missing. // section -- The name of the section to which the string will be copied.
+        private static int WritePrivateProfileString(string section, string key, string value, string fileName)
+        {
+            var lines = new System.Collections.Generic.List<string>(File.Exists(fileName) ? File.ReadAllLines(fileName) : new string[0]);
+            int start = lines.FindIndex(l => l.Trim().Equals("[" + section + "]", StringComparison.OrdinalIgnoreCase));
+            if (start < 0) { lines.Add("[" + section + "]"); start = lines.Count - 1; }
+            int end = lines.FindIndex(start + 1, l => l.TrimStart().StartsWith("["));
+            if (end < 0) end = lines.Count;
+            int at = lines.FindIndex(start + 1, end - start - 1, l => l.Split('=')[0].Trim().Equals(key, StringComparison.OrdinalIgnoreCase));
+            if (at >= 0) lines[at] = key + "=" + value; else lines.Insert(end, key + "=" + value);
+            File.WriteAllLines(fileName, lines);
+            return 1;
+        }
         // key -- The name of the key to be associated with a string. -- fileName  -- The name of the initialization file.
         public FenbeFen()
         {

@@ -5,10 +5,10 @@ namespace Agilent.MSAcquisition.CustomizeFolder
         public const int DEFAULDT_ICON_INDEX = 0;
         /// <summary>
         /// These constants are appended straight to caller paths, so each one begins with a
-        /// backslash.
+        /// directory separator.
         /// </summary>
-        public const string ACQDATA_FOLDER = "\\AcqData";
-        public const string DESKTOP_INI_FILE = "\\desktop.ini";
-        public const string MASSHUNTERDATAFILE_ICON = "\\system32\\tallalorMassHunter.ico";
+        public static readonly string ACQDATA_FOLDER = System.IO.Path.DirectorySeparatorChar + "AcqData";
+        public static readonly string DESKTOP_INI_FILE = System.IO.Path.DirectorySeparatorChar + "desktop.ini";
+        public static readonly string MASSHUNTERDATAFILE_ICON = System.IO.Path.Combine(System.IO.Path.DirectorySeparatorChar + "system32", "tallalorMassHunter.ico");
     }
 }

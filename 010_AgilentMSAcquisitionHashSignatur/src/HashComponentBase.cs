@@ -1,12 +1,10 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using Agilent.MSD.Data.WCFUtilities;
 using System.Collections.Generic;
 using System.Xml;
 using System.Linq;
 using Agilent.MSAcquisition.HashSignature.Properties;
-using Agilent.HashSignatureLib;
 using log4net;
 
 namespace Agilent.MSAcquisition.HashSignature
@@ -284,7 +282,7 @@ namespace Agilent.MSAcquisition.HashSignature
                 //First compute for __ROOT folder
                 byte[] hashCode = null;
                 List<string> finalFolders = new List<string>();
-                List<string> existingFoldersUnderPath = new List<string>(Directory.GetDirectories(path));
+                List<string> existingFoldersUnderPath = new List<string>(Directory.GetDirectories(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase));
                 if (string.IsNullOrEmpty(foldersToInclude))
                 {
                     finalFolders.Add(Globals.RootFolder);
@@ -606,7 +604,7 @@ namespace Agilent.MSAcquisition.HashSignature
                     listHashCode.AddRange(tempHashCode);
                 }
                 //recursively compute hash code for all available folders
-                string[] dirList = Directory.GetDirectories(path);
+                string[] dirList = Directory.GetDirectories(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase).ToArray();
                 if (dirList != null)
                 {
                     foreach (string dir in dirList)
@@ -668,7 +666,7 @@ namespace Agilent.MSAcquisition.HashSignature
                 {
                     //For ACQ_STUDY we do not consider the top level files. Only we consider the checksum of each dataFolder
                     DirectoryInfo studyFolder = new DirectoryInfo(path);
-                    DirectoryInfo[] dataFolders = studyFolder.GetDirectories("*" + Globals.DataFile_Extn, SearchOption.TopDirectoryOnly);
+                    DirectoryInfo[] dataFolders = studyFolder.GetDirectories("*", SearchOption.TopDirectoryOnly).Where(d => d.Name.EndsWith(Globals.DataFile_Extn, StringComparison.OrdinalIgnoreCase)).OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase).ToArray();
                     List<byte> bytes = new List<byte>();
                     foreach (DirectoryInfo dataFolder in dataFolders)
                     {
@@ -687,7 +685,7 @@ namespace Agilent.MSAcquisition.HashSignature
                 }
                 else
                 {
-                    string[] files = Directory.GetFiles(path);
+                    string[] files = Directory.GetFiles(path).OrderBy(f => f, StringComparer.OrdinalIgnoreCase).ToArray();
                     if (files != null && files.Length > 0)
                     {
                         List<byte> fileHash = new List<byte>();

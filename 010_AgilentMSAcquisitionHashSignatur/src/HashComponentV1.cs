@@ -4,7 +4,6 @@ using System.Text;
 using Agilent.MSAcquisition.HashSignature.Properties;
 using System.Xml;
 using System.Globalization;
-using Agilent.HashSignatureLib;
 using System.IO;
 using log4net;
 
@@ -27,7 +26,7 @@ namespace Agilent.MSAcquisition.HashSignature
         /// <summary>
         /// Gets protocol version
         /// </summary>
-        public override HashSignatureLib.AlgorithmVersion CurrentAlgorithmVersion
+        public override AlgorithmVersion CurrentAlgorithmVersion
         {
             get 
             {

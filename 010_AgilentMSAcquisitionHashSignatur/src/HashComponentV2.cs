@@ -394,10 +394,9 @@ namespace Agilent.MSAcquisition.HashSignature
                                                         "__ROOT",
                                                         "System");
                         // Every top-level *.M subfolder is added by name after "__ROOT,System",
-                        // e.g. "__ROOT,System,A.M,B.M". The order follows
-                        // Directory.GetDirectories, which has no guaranteed order, and
+                        // e.g. "__ROOT,System,A.M,B.M", in name order, and
                         // verification compares files whose folder entries follow this list.
-                        string[] subFolders = Directory.GetDirectories(path, "*.M", SearchOption.TopDirectoryOnly);
+                        string[] subFolders = Directory.GetDirectories(path, "*", SearchOption.TopDirectoryOnly).Where(d => d.EndsWith(".M", StringComparison.OrdinalIgnoreCase)).OrderBy(d => d, StringComparer.OrdinalIgnoreCase).ToArray();
                         if (subFolders != null && subFolders.Length > 0)
                         {
                             returnFolders = returnFolders + ',' +

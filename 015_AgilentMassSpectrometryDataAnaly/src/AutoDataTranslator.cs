@@ -111,7 +111,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <returns>True - file is translated, False - file is not translated</returns>
         public static bool IsFileTranslated(string dataFile)
         {
-            string contentsXmlPath = Path.GetFullPath(Path.Combine(dataFile, @"AcqData/contents.xml"));
+            string contentsXmlPath = Path.GetFullPath(Path.Combine(dataFile, @"AcqData/Contents.xml"));
             try
             {
                 if (!File.Exists(contentsXmlPath))
@@ -128,9 +128,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 // The status check must pass first; then at least one .bin (MS) or .cg (GC) file
                 // under AcqData is also required. Any failure while reading, such as malformed XML
                 // or a missing AcqData folder, yields false.
-                if (Directory.GetFiles(Path.Combine(dataFile, "AcqData"), "*.bin").Length > 0)
+                if (GetFilesAnyCase(Path.Combine(dataFile, "AcqData"), "*.bin").Length > 0)
                     return true;  // This MS file was translated.
-                if (Directory.GetFiles(Path.Combine(dataFile, "AcqData"), "*.cg").Length > 0)
+                if (GetFilesAnyCase(Path.Combine(dataFile, "AcqData"), "*.cg").Length > 0)
                     return true;  // This GC file was translated.
             }
             catch (Exception)
@@ -427,12 +427,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (!IsDotDFile(dataFile))
                 return false;
             // for .D folders
-            if (File.Exists(Path.Combine(dataFile, "data.ms")))
+            if (GetFilesAnyCase(dataFile, "data.ms").Length > 0)
                 return true;  // ChemStation data
-            if (Directory.GetFiles(dataFile, "FID*.CH").Length > 0)
+            if (GetFilesAnyCase(dataFile, "FID*.CH").Length > 0)
                 return true;  // ChemStation data from GC/FID.
             // CE/DAD needs both a .ch file and a *PRE_POST.INI file.
-            if (Directory.GetFiles(dataFile, "*.ch").Length > 0 && Directory.GetFiles(dataFile, "*PRE_POST.INI").Length > 0)
+            if (GetFilesAnyCase(dataFile, "*.ch").Length > 0 && GetFilesAnyCase(dataFile, "*PRE_POST.INI").Length > 0)
                 return true;  // ChemStation data from CE/DAD.
             return false;
         }
@@ -442,15 +442,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (!IsDotDFile(dataFile))
                 return false;
             // '?' matches exactly one character, as in msd1.ms.
-            if (Directory.GetFiles(dataFile, "msd?.ms").Length > 0)
+            if (GetFilesAnyCase(dataFile, "msd?.ms").Length > 0)
                 return true;  // ChemStation data from LC/MSD
-            if (Directory.GetFiles(dataFile, "DAD*.ch").Length > 0)
+            if (GetFilesAnyCase(dataFile, "DAD*.ch").Length > 0)
                 return true;  // ChemStation data from LC/DAD
-            if (Directory.GetFiles(dataFile, "*.ch").Length > 0 && Directory.GetFiles(dataFile, "LCDIAG.REG").Length > 0)
+            if (GetFilesAnyCase(dataFile, "*.ch").Length > 0 && GetFilesAnyCase(dataFile, "LCDIAG.REG").Length > 0)
                 return true;  // ChemStation data from HPLC
-            if (Directory.GetFiles(dataFile, "*.ch").Length > 0 && Directory.GetFiles(dataFile, "ACQRES.REG").Length > 0)
+            if (GetFilesAnyCase(dataFile, "*.ch").Length > 0 && GetFilesAnyCase(dataFile, "ACQRES.REG").Length > 0)
                 return true;  // ChemStation data from ALS/LC
             return false;
+        }
+
+        // File names in foreign data folders come in either case; match them as Windows does.
+        private static string[] GetFilesAnyCase(string folder, string pattern)
+        {
+            var regex = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return Array.FindAll(Directory.GetFiles(folder), f => regex.IsMatch(Path.GetFileName(f)));
         }
 
         private static bool IsPeltetecDataFile(string dataFile)

@@ -244,7 +244,7 @@ namespace Agilent.MassSpectrometry.Acquisition
 
         private void OpenDevicesXmlFile()
         {
-            string devicesFileName = m_AcqDataPath + "\\Devices.xml";
+            string devicesFileName = Path.Combine(m_AcqDataPath, "Devices.xml");
             try
             {
                 TraceMe.Entry(1, "DevicesManager::OpenDevicesXmlFile");
@@ -264,7 +264,7 @@ namespace Agilent.MassSpectrometry.Acquisition
                         // With no resolver, external entities and DTDs in the bundled example are
                         // not fetched.
                         exampleDoc.XmlResolver = null;
-                        exampleDoc.Load(m_SchemasDefaultDir + "\\devices_example.xml");
+                        exampleDoc.Load(Path.Combine(m_SchemasDefaultDir, "devices_example.xml"));
                         // The first example Device is kept as the template for new entries before
                         // all Devices are removed. Removing them first would leave nothing to
                         // copy, since the node stays owned by the example document.
@@ -289,7 +289,7 @@ namespace Agilent.MassSpectrometry.Acquisition
                         // devices are counted in ReadDevicesXMLFile.
                         XmlDocument exampleDoc = new XmlDocument();
                         exampleDoc.XmlResolver = null;
-                        exampleDoc.Load(m_SchemasDefaultDir + "\\devices_example.xml");
+                        exampleDoc.Load(Path.Combine(m_SchemasDefaultDir, "devices_example.xml"));
                         m_ExampleDeviceNode = exampleDoc.SelectSingleNode("//Devices//Device");
                     }
                 }

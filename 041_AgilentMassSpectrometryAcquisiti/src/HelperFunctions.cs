@@ -18,15 +18,15 @@ namespace Agilent.MassSpectrometry.Acquisition
         }
 
         /// <summary>
-        /// Adds only a single trailing backslash when none is present, so "C:\Data" becomes
+        /// Adds only a single trailing directory separator when none is present, so "C:\Data" becomes
         /// "C:\Data\" and "C:\Data\" is left as it is. A null name throws.
         /// </summary>
         public static string AppendDoubleBackSlash(string DirName)
         {
             TraceMe.Entry(1, "HelperFunctions::AppendDoubleBackSlash");
-            if (!DirName.EndsWith("\\"))
+            if (!DirName.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
             {
-                DirName += "\\";
+                DirName += System.IO.Path.DirectorySeparatorChar;
             }
             TraceMe.TracePrint(1, "", "Dir Name:- " + DirName);
             TraceMe.Exit(1, "HelperFunctions::AppendDoubleBackSlash");

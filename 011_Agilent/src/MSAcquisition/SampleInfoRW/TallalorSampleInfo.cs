@@ -1717,7 +1717,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                     String dataFileWithPath = null;
                     String contentsFile = null;
                     dataFileWithPath = localFileManager.Combine(dataFilePath, "AcqData");
-                    contentsFile = localFileManager.Combine(dataFileWithPath, "contents.xml");
+                    contentsFile = localFileManager.Combine(dataFileWithPath, "Contents.xml");
                     if (!localFileManager.PathExists(contentsFile))
                     {
                         if (log.IsErrorEnabled)

@@ -1,0 +1,8 @@
+// Stand-in for the COM interface of the instrument-control system services utility.
+namespace AGTPICSYSSERVICESLib
+{
+    public interface Utility
+    {
+        string GetSchemasDefaultFolder();
+    }
+}

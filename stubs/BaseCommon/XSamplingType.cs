@@ -1,0 +1,29 @@
+// Stands in for the data-system base enum XSamplingType (shared BaseCommon assembly); members are those the
+// callers name and those the Qual core resources give display texts for.
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
+    public enum XSamplingType
+    {
+        [DisplayTextResource("XSamplingType_Unspecified")]
+        Unspecified,
+        [DisplayTextResource("XSamplingType_BoundedRegions")]
+        BoundedRegions,
+        [DisplayTextResource("XSamplingType_Continuous")]
+        Continuous,
+        [DisplayTextResource("XSamplingType_Discontinuous")]
+        Discontinuous,
+        [DisplayTextResource("XSamplingType_Irregular")]
+        Irregular,
+        [DisplayTextResource("XSamplingType_SparseStepped")]
+        SparseStepped,
+        [DisplayTextResource("XSamplingType_Stepped")]
+        Stepped,
+        ByTime,
+        EvenStep,
+        Regular,
+        Uniform,
+        None,
+        CompressedZlib,
+    }
+}
