@@ -1065,6 +1065,7 @@ namespace Agilent.MassSpectrometry
             while (L1 < L4)
             {
 				markL2 = L2;
+				bool bNewlineConsumed = false;
 				bool bCommentLine = false;
 				bool bTextFound = false;
 
@@ -1167,6 +1168,7 @@ namespace Agilent.MassSpectrometry
                     }
 
                     bool bEndOfLine = false;
+                    bNewlineConsumed = false;
                     while (L1 < L4 && !bEndOfLine && macroLoadTimeError == MacroLoadTimeErrors.NoError)
                     {
                         theMacroText[L2] = theMacroText[L1++];
@@ -1229,6 +1231,7 @@ namespace Agilent.MassSpectrometry
                                 }
                                 else
                                 {
+                                    bNewlineConsumed = theMacroText[L2] == '\n'; // a LF-only line end is already passed
                                     /* skip this char if the prev char already a space on output */
                                     if (theMacroText[L2 - 1] == ' ')
                                     {
@@ -1297,12 +1300,12 @@ namespace Agilent.MassSpectrometry
                 }
 
                 /* scan to end of line */
-				while (L1 < L4 && theMacroText[L1] != '\n')
+				while (L1 < L4 && !bNewlineConsumed && theMacroText[L1] != '\n')
                 {
                     L1++;
                 }
                 /* step over the eol */
-                L1++;
+                if (!bNewlineConsumed) L1++;
 
                 /* there can be \r or \n at end of line */
                 if (L1 < L4)
@@ -2380,7 +2383,9 @@ namespace Agilent.MassSpectrometry
 
 		public Form ClientMainWindow { get; private set; }
 
-		public Window ClientMainWPFWindow { get; private set; }
+		// Held as object: a field of a WPF type keeps the whole class from loading where WPF is absent.
+		private object m_ClientMainWPFWindow;
+		public Window ClientMainWPFWindow { get { return (Window)m_ClientMainWPFWindow; } private set { m_ClientMainWPFWindow = value; } }
 
         public string MainWindowText
         {

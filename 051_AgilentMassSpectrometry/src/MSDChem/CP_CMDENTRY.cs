@@ -19,15 +19,6 @@ namespace Agilent.MassSpectrometry.MSDChem
     }
 
     /// <summary>
-    /// the style of a CommandProcessor command
-    /// </summary>
-    public enum CPCommandStyle
-    {
-        CP_OVERLOADABLE,
-        CP_SUBSTITUTABLE,
-    }
-
-    /// <summary>
     /// this method/structure is for tracking a CommandProcessor command
     /// </summary>
     public class CP_CMDENTRY

@@ -34,6 +34,15 @@ namespace Agilent.MassSpectrometry.MSDChem
         private const short UNOP_NEGATE = 0;
         private const short UNOP_NOT = 1;
 
+        // The grammar's token names for the Lex token ids (the binary operator codes index the
+        // processor's operator table). ':' is the range operator.
+        protected const short CP_PLUS = TOK_PLUS, CP_MINUS = TOK_MINUS, CP_MULT = TOK_MULT, CP_DIV = TOK_DIV;
+        protected const short CP_LSTHAN = TOK_LESS, CP_GRTHAN = TOK_GREATER, CP_LTEQUAL = TOK_LESSEQ, CP_GTEQUAL = TOK_GREATEREQ;
+        protected const short CP_NOTEQ = TOK_NOTEQ, CP_EQUAL = TOK_EQUAL, CP_LAND = TOK_AND, CP_LOR = TOK_OR, CP_EQASGN = TOK_COLON;
+        protected const short CP_NOT = TOK_NOT, CP_LPAREN = TOK_LPAREN, CP_RPAREN = TOK_RPAREN, CP_LSQBRKT = TOK_LSQBRACK;
+        protected const short CP_RSQBRKT = TOK_RSQBRACK, CP_COMMA = TOK_COMMA, CP_VAR = TOK_IDENT, CP_NUM_VAL = TOK_NUMERAL;
+        protected const short CP_STR_VAL = TOK_STRING, CP_NL = TOK_EOI;
+
         /// <summary>
         /// The client supplies the symbol, function and operator tables that every lookup below
         /// goes through.

@@ -19,7 +19,14 @@ namespace Agilent.MassSpectrometry.MSDChem
         CP_NEWSTYLEPARAMS = 1,
         CP_OVERLOADABLE = 2,
         CP_LONGARGS_ONLY = 3,
-
+        CP_SUBSTITUTABLE = 4,
+        // Spellings the plug-ins use for new-style (typed argument) commands.
+        cpCSShowDialog = CP_NEWSTYLEPARAMS,
+        BRACKET = CP_NEWSTYLEPARAMS,
+        Gears = CP_NEWSTYLEPARAMS,
+        CP_HIDDEN = CP_NEWSTYLEPARAMS,
+        WHEN = CP_NEWSTYLEPARAMS,
+        CPCOMMAND_STYLE_EXCLUSIVE = CP_NEWSTYLEPARAMS,
     }
 
     /// <summary>
@@ -75,7 +82,14 @@ namespace Agilent.MassSpectrometry.MSDChem
         /// The numbers are not contiguous. Casts from raw values must use 0 or 9.
         /// </summary>
         MT_INFO = 0,
-        MT_FORCEINFO = 9
+        MT_FORCEINFO = 9,
+        // Spellings the plug-ins use for an ordinary message (shown when echo is on).
+        CP_MESSAGE_NORMAL = MT_INFO, Status = MT_INFO, MT_FILE = MT_INFO, MessageNormal = MT_INFO,
+        CPMSGTYPE_PRINT = MT_INFO, CPMSGTYPE_TEXT = MT_INFO, CP_MSG_NORMAL = MT_INFO, MSG_NORMAL = MT_INFO,
+        Normal = MT_INFO, Progress = MT_INFO, StatusMessage = MT_INFO, cpmtInfo = MT_INFO, eMoResult = MT_INFO,
+        eMoStat = MT_INFO, CPINFO = MT_INFO, CPMSG_NORMAL = MT_INFO, CPMSG_STATUS = MT_INFO, CPMT_PROGRESS = MT_INFO,
+        CP_MSG_OBJ = MT_INFO, INFORMATION = MT_INFO, INFO_MSG = MT_INFO, Info = MT_INFO, Information = MT_INFO,
+        MSG_NONE = MT_INFO, Message = MT_INFO, MsgGeneralInfo = MT_INFO, STATUS_MSG = MT_INFO, kTextMessage = MT_INFO
     }
 
     public enum InterruptAction : ushort

@@ -1,10 +1,5 @@
 namespace Agilent.MassSpectrometry.MSDChem
 {
-    /// <summary>
-    /// Raised with the variable's value as the first argument.
-    /// </summary>
-    public delegate void CPVariableChangedEventHandler(object value, CPVariableChangedEventArgs e);
-
     public delegate void CP_OLDCOMMANDHANDLER(CCpClient cpClient, string strCommandLine);		// Old style command signature 
 
     /// <summary>
