@@ -50,6 +50,10 @@ namespace Agilent.MassSpectrometry
 
 		public const string g_GenerateSpaceError = "GENERATE ERROR";
 		public const string g_ParameterSpace = "PARAMETER ";
+		// 1-relative argument positions for CP_PARAM and the error codes the plug-ins raise by name.
+		public const ushort CP_ARG_FIRST = 1, CP_ARG_SECOND = 2, CP_ARG_THIRD = 3, CP_ARG_FOURTH = 4, CP_ARG_FIFTH = 5;
+		public const string ERR_CP_ARRAY_BOUNDS = "ERR_CP_ARRAY_BOUNDS", ERR_CP_MACRO_ONLY = "ERR_CP_MACRO_ONLY";
+		public const string ERR_CP_INVALID_SQRT_FUNCTION_ARG = "ERR_CP_INVALID_SQRT_FUNCTION_ARG";
 
 		public CMacroTagCpList m_MacroList;
 		public List<OBJ_UNOPTABLEENTRY> m_unOpTable;

@@ -31,7 +31,6 @@ namespace Agilent.MassSpectrometry.MSDChemCmd
 		{
 			CommandProcessor cp = new CommandProcessor(null);
 			cp.EnableErrorBeep(false);
-			cp.MessageChanging += (sender, e) => { if (!string.IsNullOrEmpty(e.m_strMessage)) messages.WriteLine(e.m_strMessage); };
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			foreach (string name in PlugIns)
 			{
@@ -41,6 +40,7 @@ namespace Agilent.MassSpectrometry.MSDChemCmd
 					cp.PerformCmd("DLLINSTALL(\"" + path + "\")");
 				}
 			}
+			cp.MessageChanging += (sender, e) => { if (!string.IsNullOrEmpty(e.m_strMessage)) messages.WriteLine(e.m_strMessage); };
 			return cp;
 		}
 	}

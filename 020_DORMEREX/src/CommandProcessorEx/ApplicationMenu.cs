@@ -1,10 +1,9 @@
 using System.Windows.Forms;
 using System.Windows.Controls;
 using DORMEREX;
-using DORMEREX.CommandProcessorEx;
+using static DORMEREX.CommandProcessorEx;
 using System.Windows;
 using Microsoft.Win32;
-using MessageBoxProvider;
 using System.Security;
 using CommandProcessorEx.Properties;
 
@@ -18,9 +17,4 @@ namespace CommandProcessorEx
         MNU_NULL = 0, MNU_POPUP, MNU_SEPARATOR, MNU_CMDITEM,
         MNU_VARASSIGN, MNU_ABORT, MNU_MDI
     };
-
-    interface ITreeNodeCompare
-    {
-        void TreeNodeCompare(string test, out TreeDirections compareRslt);
-    }
 }

@@ -2,15 +2,6 @@ using System;
 
 namespace CommandProcessorEx
 {
-    enum MenuNodeTypes
-    {
-        MNU_SUBMENU_START,
-        MNU_SUBMENU_ENTRY,
-        MNU_SUBMENU_END,
-        MNU_MENU_ITEM,
-        MNU_SEPARATOR
-    }
-
     /// <summary>
     /// Menu entry held in a Tree; its label decides which way a path search goes next.
     /// </summary>

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Net.Sockets;
-using MessageBoxProvider;
 using CommandProcessorEx.Properties;
 
 namespace DORMEREX

@@ -12,12 +12,6 @@ namespace DORMEREX {
     using Resources = global::CommandProcessorEx.Properties.Resources;
     public partial class CommandProcessorEx : IDisposable {
 
-        private Dictionary<int, FindFirstFileCache> m_FindFirstCache;
-
-        private Dictionary<int, Remoting.CPNetRemotingServerInfo> CPNetRemotingServers;
-        private Dictionary<uint, string> m_MacroStrings;
-        [System.Runtime.InteropServices.DllImport("shell32", EntryPoint = "SHGetFileInfo", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
-        internal static extern IntPtr SHGetFileInfo(string pszPath, FileAttributes dwFileAttributes, ref SHFILEINFO sfi, int cbFileInfo, SHGFI uFlags);
         #region corecp_function_date
         public static void corecp_function_dateDolr(
                 CCpClient cpClient,

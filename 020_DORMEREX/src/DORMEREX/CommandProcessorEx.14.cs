@@ -898,7 +898,6 @@ namespace DORMEREX
         #region <delegates>
 
         public delegate bool EnumWindowsProc(int hWnd, int lParam);
-        private delegate void AdjustWindowSizeDelegate(Form form, int i32dX, int i32dY, int WndWidth, int WndHeight, int MinWidth, int MinHeight);
         private delegate void ChangeMenuItemTextDelegate(Form formParent, ToolStripMenuItem toolStripMenuSubItem, string strLabel);
         private delegate void ChangeTitleTextDelegate(Form formParent, string strNewTitle);
         private delegate void DisposeMenuStripDelegate(ToolStrip theStrip);

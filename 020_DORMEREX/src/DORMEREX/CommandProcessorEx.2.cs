@@ -3,12 +3,10 @@ namespace DORMEREX
     using System;
     using System.Collections.Generic;
     using Agilent.MassSpectrometry;
-    using Agilent.MassSpectrometry.DataAnalysis;
     using Agilent.MassSpectrometry.MSDChem;
     using System.Threading;
     using System.IO;
     using System.Windows;
-    using PM = Agilent.MassSpectrometry.ProcessManagement;
     using System.Net.Sockets;
     using DORMEREX.Remoting;
 

@@ -825,7 +825,7 @@ namespace DORMEREX
             Parse ps = new Parse(cpClient);
             string inputPrompt = string.Empty;
             ps.SetInputLine(strCommandLine);
-            // The first token is the command word itself, which is skipped. A following comma
+            // The first token is the command word itself, which is skipped. A following '#'
             // means the input comes from the file numbered by the scalar expression instead of a
             // prompt.
             ps.GetToken();
@@ -843,8 +843,8 @@ namespace DORMEREX
             }
 
             ps.GetToken();
-            // The expected form is the prompt or file number, then "=", then the variable name
-            // token.
+            // The expected form is the prompt or file number, then ",", then the variable name
+            // token (INPUT #1, line$).
             if (ps.CurrTokenType() != (int)EnumToken.toEQUAL_SIGN)
             {
                 throw new CommandProcessorException("ERR_CP_INPUT_SYNTAX",

@@ -13,7 +13,6 @@ using System.IO;
 using System.Management;
 using System.Xml.XPath;
 using Agilent.MassSpectrometry;
-using Agilent.MassSpectrometry.WinForms;
 
 using Agilent.MassSpectrometry.MSDChem;
 using CommandProcessorEx;
@@ -744,8 +743,8 @@ namespace DORMEREX
 
             Double dNumericExpression = 0;
             Boolean bExprGiven = false;
-            // A backslash starts a file-number expression, which must end with a dash, for example
-            // PRINT \1- ...; without the backslash, the line goes to the screen.
+            // A '#' starts a file-number expression, which must end with a comma, for example
+            // PRINT #1, ...; without it, the line goes to the screen.
             if (parse.CurrTokenType() == (int)ParseTokenType.PARSE_BACKSLASH)
             {
                 // Print to dest file

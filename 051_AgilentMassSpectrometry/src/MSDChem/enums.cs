@@ -66,7 +66,8 @@ namespace Agilent.MassSpectrometry.MSDChem
         Minimize,
         Maximize,
         Restore,
-        Reposition
+        Reposition,
+        CPMW_CLOSE = Close
     };
 
     public enum CPMatchCode : ushort

@@ -1,0 +1,7 @@
+namespace CommandProcessorEx
+{
+    /// <summary>The protect-macro window's data context; the window binds nothing to it.</summary>
+    public class ProtectMacroWindowViewModel
+    {
+    }
+}
