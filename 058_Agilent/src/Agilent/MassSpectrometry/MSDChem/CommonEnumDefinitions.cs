@@ -11,6 +11,19 @@ namespace Agilent.MassSpectrometry.MSDChem
         sequenceIndex, // Same as sequenceIndex in header data. Use this to get the sequence line index of the file.
         replicate,     // Same as t_SampleRepVal in header data. Use this to get replicate number of the sample.
         fileType,      // Same as DataType in header data. Use this to get the DataType of the file.
+        signalIndex,   // Nominal signal index of a GC signal file.
+        cycleTime,     // Scan cycle time of an MS file.
+        minUsedMass,   // Lowest mass used in an MS file.
+        maxUsedMass,   // Highest mass used in an MS file.
+        retentionTime, // Retention time of an MS file.
+
+        // The names the file readers use for the codes above.
+        DORMEREX_BASICINFO_ALSBOTTLE = alsBottle, VIAL_NUMBER = alsBottle, HIC_BOTTLE = alsBottle, RackPosition = alsBottle,
+        DORMEREX_BASICINFO_SEQINDEX = sequenceIndex, ACQSEQNUM = sequenceIndex, HIC_SEQINDEX = sequenceIndex,
+        DORMEREX_BASICINFO_REPLICATE = replicate, REPLICATE = replicate, HIC_REPLICATE = replicate,
+        DORMEREX_BASICINFO_FILETYPE = fileType, HIC_FILETYPE = fileType,
+        NOMINAL_SIGNAL_INDEX = signalIndex, CycleTime = cycleTime, MinUsedMass = minUsedMass,
+        MaxUsedMass = maxUsedMass, RetentionTime = retentionTime,
     }
 
     /// <summary>
@@ -32,5 +45,45 @@ namespace Agilent.MassSpectrometry.MSDChem
         dataFileName,                  // Full name of the data file name.
         dataFileShortName,             // Same as t_DataFile in header data. Use this to get data file base name.
         originalMethodPath,            // Same as _PROCESS_ in header data, split into path by removing the base name. Use this to get original data file path.
+        sampleName,                    // Sample name (or sample id) of the injection.
+        sampleAmount,                  // Sample amount.
+        hostName,                      // Name of the acquiring computer.
+        vialLocation,                  // Vial location as text.
+        instrumentMode,                // Instrument mode.
+        replicateString,               // Replicate number as text.
+        dataFileVersion,               // Version of the data file format.
+        alignId,                       // Alignment identifier.
+        noValue,                       // A header field that holds no value.
+        dataSetName,                   // AIA data set name.
+        subSystemIds,                  // AIA instrument subsystem identifiers.
+        softwareRevision,              // Acquiring software revision.
+        userSpec1,                     // First user-specified string.
+        userSpec2,                     // Second user-specified string.
+        sampleNameRackPos,             // Sample name with its rack position.
+
+        // The names the file readers use for the codes above.
+        HSC_BARCODE1 = expectedBarCode,
+        HSC_DATANAME = dataName, DataName = dataName, SAMPLEI = dataName,
+        DORMEREX_BASICINFO_MISCINFO = miscellaneousInformation, headerstringMiscInfo = miscellaneousInformation,
+        HSC_INFO1 = miscellaneousInformation, MiscInfo = miscellaneousInformation, COMMENT = miscellaneousInformation,
+        DORMEREX_BASICINFO_INSTMODELNAME = instrumentName, INSTNAME = instrumentName, headerstringInstName = instrumentName,
+        HSC_INSTMODEL = instrumentName, InstModel = instrumentName, InstrumentName = instrumentName,
+        headerstringInletString = inlet, HSC_INLET = inlet, Inlet = inlet,
+        DORMEREX_BASICINFO_OPERATORNAME = operatorString, OPERATOR = operatorString, headerstringOperatorName = operatorString,
+        HSC_OPERATOR = operatorString, Operator = operatorString, OperatorName = operatorString,
+        DORMEREX_BASICINFO_INJECTIONDATETIME = dateAcquired, TIMEDATE = dateAcquired, headerstringDateTime = dateAcquired,
+        HSC_DATETIME = dateAcquired, DateAcq = dateAcquired, InjectionDateTime = dateAcquired,
+        DORMEREX_BASICINFO_ACQMETHODSTR = originalMethod, headerstringMethodName = originalMethod,
+        HSC_METHODNAME = originalMethod, MethodName = originalMethod,
+        DORMEREX_STRING_FULL_FILENAME = dataFileName, FULL_FILEPATH = dataFileName, headerstringDataFileName = dataFileName,
+        HSC_FILEPATHNAME = dataFileName, DataFileName = dataFileName,
+        DORMEREX_STRING_DISPLAY_FILENAME = dataFileShortName, DISPLAY_FILE = dataFileShortName,
+        headerstringDispFileName = dataFileShortName, HSC_FILENAME = dataFileShortName, DisplayName = dataFileShortName,
+        DORMEREX_BASICINFO_SAMPLENAME = sampleName, SAMPLEID = sampleName, headerstringSampleName = sampleName, SampleName = sampleName,
+        DORMEREX_BASICINFO_SAMPLEAMOUNT = sampleAmount, DORMEREX_BASICINFO_HOSTNAME = hostName,
+        DORMEREX_BASICINFO_VIALLOCATION = vialLocation, VIALNUM = vialLocation, MODE = instrumentMode,
+        REPLICATE = replicateString, headerstringDataFileVersion = dataFileVersion, headerstringAignID = alignId,
+        HSC_NOVALUE = noValue, DataSetName = dataSetName, SubSystemIds = subSystemIds, SoftwareRevision = softwareRevision,
+        UserSpec1 = userSpec1, UserSpec2 = userSpec2, SampleNameRackPos = sampleNameRackPos,
     }
 }
