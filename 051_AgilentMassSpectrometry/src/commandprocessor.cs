@@ -2400,13 +2400,16 @@ namespace Agilent.MassSpectrometry
                 {
                     strResult = ClientMainWindow.Text;
                 }
-                else if (ClientMainWPFWindow != null)
+                else if (m_ClientMainWPFWindow != null)
                 {
+                    ReadWPFTitle(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                    void ReadWPFTitle() {
                     ClientMainWPFWindow.Dispatcher.Invoke(new Action(() =>
                         {
                             strResult = this.ClientMainWPFWindow.Title;
                         }
                         ));
+                    }
                 }
                 else
                 {
@@ -4356,8 +4359,10 @@ namespace Agilent.MassSpectrometry
             IAsyncResult result = ClientMainWindow.BeginInvoke(displayDialogDelegate, args);
             return (DialogResult)ClientMainWindow.EndInvoke(result);
         }
-        else if (ClientMainWPFWindow != null)
+        else if (m_ClientMainWPFWindow != null)
         {
+            return ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+            DialogResult ShowOnWPFWindow() {
             DialogResult dr = DialogResult.None;
             ClientMainWPFWindow.Dispatcher.Invoke(new Action(() =>
                 {
@@ -4365,6 +4370,7 @@ namespace Agilent.MassSpectrometry
                 }
                 ));
             return dr;
+            }
         }
         return DialogResult.None;
     }
@@ -4390,8 +4396,10 @@ namespace Agilent.MassSpectrometry
             IAsyncResult result = ClientMainWindow.BeginInvoke(displayDialogDelegate, args);
             return (DialogResult)ClientMainWindow.EndInvoke(result);
         }
-        else if (ClientMainWPFWindow != null)
+        else if (m_ClientMainWPFWindow != null)
         {
+            return ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+            DialogResult ShowOnWPFWindow() {
             MessageBoxResult mbr = MessageBoxResult.None;
             ClientMainWPFWindow.Dispatcher.Invoke(new Action(() =>
             {
@@ -4400,6 +4408,7 @@ namespace Agilent.MassSpectrometry
             ));
 
             return ToWPFResult(mbr);
+            }
         }
         return DialogResult.None;
     }

@@ -52,6 +52,7 @@ namespace Agilent.MassSpectrometry.MSDChemCmd
 			CommandProcessor cp = new CommandProcessor(null);
 			cp.EnableErrorBeep(false);
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			cp.SetString("_EXEPATH$", dir);
 			foreach (string name in PlugIns)
 			{
 				string path = Path.Combine(dir, name + ".dll");

@@ -917,6 +917,8 @@ namespace DORMEREX
                 }
                 else
                 {
+                    ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                    void ShowOnWPFWindow() {
                     cp.ClientMainWPFWindow.Dispatcher.Invoke((Action)delegate
                     {
                         var window = new WindowProtectMacro(cp.ClientMainWPFWindow, helpPathName);
@@ -926,6 +928,7 @@ namespace DORMEREX
                             pwd = window.Password;
                         }
                     });
+                    }
                 }
             }
             else

@@ -475,6 +475,8 @@ namespace DORMEREX
                 }
                 else
                 {
+                    ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                    void ShowOnWPFWindow() {
                     cp.ClientMainWPFWindow.Dispatcher.Invoke((Action)(() =>
                     {
                         WindowUnprotectMacro WindowUnprotectMacro = new WindowUnprotectMacro(cp.ClientMainWPFWindow, strHelpPathName);
@@ -482,6 +484,7 @@ namespace DORMEREX
                         if (bRet != false)
                             Password = WindowUnprotectMacro.Password;
                     }));
+                    }
                 }
 			}
 			else
