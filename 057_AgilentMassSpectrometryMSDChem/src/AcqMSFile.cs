@@ -191,7 +191,7 @@ namespace Agilent.MassSpectrometry.MSDChem
         private readonly double HI_DWELL = 500;
 
         /// <summary>
-        /// Access the DLL defined in Kernel32.dll
+        /// Reads the INI file (managed PrivateProfile)
         /// </summary>
         /// <param name="lpAppName">
         /// Pointer Long
@@ -235,17 +235,16 @@ namespace Agilent.MassSpectrometry.MSDChem
         /// The return value is the number of characters copied to the buffer, not including the
         /// terminating null character.
         /// </para></returns>
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileStringA", CharSet = CharSet.Ansi)]
-        internal static extern uint GetPrivateProfileString(
+        internal static uint GetPrivateProfileString(
             string lpAppName,
             string lpKeyName,
             string lpDefault,
             StringBuilder lpReturnedString,
             int nSize,
-            string lpFileName);
+            string lpFileName) => PrivateProfile.GetString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
 
         /// <summary>
-        /// Access the DLL defined in Kernel32.dll
+        /// Reads the INI file (managed PrivateProfile)
         /// </summary>
         /// <param name="lpAppName">
         /// Name of the section containing the key name.
@@ -262,12 +261,11 @@ namespace Agilent.MassSpectrometry.MSDChem
         /// <returns>
         /// The integer equivalent of the string following the key name, or the default value.
         /// </returns>
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileIntA", CharSet = CharSet.Ansi)]
-        internal static extern uint GetPrivateProfileInt(
+        internal static uint GetPrivateProfileInt(
             string lpAppName,
             string lpKeyName,
             int lpDefault,
-            string lpFileName);
+            string lpFileName) => PrivateProfile.GetInt(lpAppName, lpKeyName, lpDefault, lpFileName);
 
         /// <summary>
         /// Test for if we were able to translate the ASCII to a floating point number

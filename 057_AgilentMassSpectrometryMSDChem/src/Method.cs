@@ -12,39 +12,34 @@ namespace Agilent.MassSpectrometry.MSDChem
 	/// </summary>
 	public class Method
     {
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileIntA", CharSet = CharSet.Ansi)]
-        public static extern uint GetPrivateProfileInt(string lpAppName,
+        // The profile calls, done by the managed PrivateProfile reader and writer.
+        public static uint GetPrivateProfileInt(string lpAppName,
                                                        string lpKeyName,
                                                        int lpDefault,
-                                                       string lpFileName);
+                                                       string lpFileName) => PrivateProfile.GetInt(lpAppName, lpKeyName, lpDefault, lpFileName);
 
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileStringA", CharSet = CharSet.Ansi)]
-        public static extern uint GetPrivateProfileString(string lpAppName,
+        public static uint GetPrivateProfileString(string lpAppName,
                                                           string lpKeyName,
                                                           string lpDefault,
                                                           StringBuilder lpReturnedString,
                                                           int nSize,
-                                                          string lpFileName);
+                                                          string lpFileName) => PrivateProfile.GetString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
 
-        [DllImport("KERNEL32.DLL", EntryPoint = "WritePrivateProfileStringA", CharSet = CharSet.Ansi)]
-        public static extern uint WritePrivateProfileString(string lpApplicationName,
+        public static uint WritePrivateProfileString(string lpApplicationName,
                                                             string lpKeyName,
                                                             string lpString,
-                                                            string lpFileName);
+                                                            string lpFileName) => PrivateProfile.WriteString(lpApplicationName, lpKeyName, lpString, lpFileName);
 
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileStringA", CharSet = CharSet.Ansi)]
-        public static extern uint GetPrivateProfileString(string lpAppName,
+        public static uint GetPrivateProfileString(string lpAppName,
                                                           string lpKeyName,
                                                           string lpDefault,
                                                           [In, Out] char[] lpReturnedString,
                                                           uint nSize,
-                                                          string lpFileName);
+                                                          string lpFileName) => PrivateProfile.GetString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
 
-        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileSection")]
-        private static extern bool WritePrivateProfileSection(string lpAppName, string lpString, string lpFileName);
+        private static bool WritePrivateProfileSection(string lpAppName, string lpString, string lpFileName) => PrivateProfile.WriteSection(lpAppName, lpString, lpFileName);
 
-        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileSection")]
-        private static extern uint GetPrivateProfileSection(string lpAppName, IntPtr lpReturnedString, uint nSize, string lpFileName);
+        private static uint GetPrivateProfileSection(string lpAppName, IntPtr lpReturnedString, uint nSize, string lpFileName) => PrivateProfile.GetSection(lpAppName, lpReturnedString, nSize, lpFileName);
         #region Acq.* helper functions
 
         #region Method.MSDChem.ini functions
