@@ -2764,7 +2764,7 @@ namespace Agilent.MassSpectrometry.MSDChem
         {
             // When OpenRead returns false nothing is written; the finally block still closes
             // whatever OpenRead opened, also when it throws.
-            string dataMSFilename = Path.Combine(dotDFolderName, "data.ms");
+            string dataMSFilename = Path.Combine(dotDFolderName, File.Exists(Path.Combine(dotDFolderName, "DATA.MS")) ? "DATA.MS" : "data.ms"); // either case on a case-sensitive file system
 
             MSDChemDataMSFile dataMSFile = new MSDChemDataMSFile();
             try
