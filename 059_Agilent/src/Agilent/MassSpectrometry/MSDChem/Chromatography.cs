@@ -28,8 +28,8 @@ namespace Agilent.MassSpectrometry.MSDChem
         {
             // Header fields are kept in file byte order, so each value is byte-swapped when it is
             // set and written out as it stands.
-            Version = ByteDanceUtils.Swab32(5);
-            Detector = ByteDanceUtils.Swab16(2);
+            Version = ByteDanceUtils.Swab32(5u);
+            Detector = ByteDanceUtils.Swab16((ushort)2);
         }
         /// <summary>
         /// Writes the fields in declaration order with no padding; the reader in GC7890DataFile
@@ -179,9 +179,9 @@ namespace Agilent.MassSpectrometry.MSDChem
         public FileCheckStructU7890[] m_check;
         public SignalHeader7890U()
         {
-            HeaderVersion = ByteDanceUtils.Swab32(1);
+            HeaderVersion = ByteDanceUtils.Swab32(1u);
             const int HEADERLEN = 2048;
-            HeaderSize = ByteDanceUtils.Swab32(HEADERLEN);
+            HeaderSize = ByteDanceUtils.Swab32((uint)HEADERLEN);
             // Two signal slots are written, but only the first is marked present.
             m_signal = new SignalInfoStruct7890[2];
             for (int i = 0; i < m_signal.Length; i++)

@@ -131,21 +131,21 @@ namespace Agilent.MassSpectrometry.MSDChem
         public DataFileHeader7890U()
         {
             // These values are stored pre-swapped so that Write emits them big-endian.
-            this.HeaderVersion = ByteDanceUtils.Swab32(1);
-            this.HeaderSize = ByteDanceUtils.Swab32(4096);
-            this.MinZ = ByteDanceUtils.Swab32(0);
-            this.MaxZ = ByteDanceUtils.Swab32(0);
-            this.Mode = ByteDanceUtils.Swab32(1);
+            this.HeaderVersion = ByteDanceUtils.Swab32(1u);
+            this.HeaderSize = ByteDanceUtils.Swab32(4096u);
+            this.MinZ = ByteDanceUtils.Swab32(0u);
+            this.MaxZ = ByteDanceUtils.Swab32(0u);
+            this.Mode = ByteDanceUtils.Swab32(1u);
             FileNumStrLen = 3;
             FileNumStr = "179";
-            DataOffset = ByteDanceUtils.Swab32(9);
+            DataOffset = ByteDanceUtils.Swab32(9u);
 
             FileNumUStrLen = 3;
             FileNumUStr = "179";
 
             FileUStrLen = 12;
             FileUStr = "GC DATA FILE";
-            FileType = ByteDanceUtils.Swab32(179);
+            FileType = ByteDanceUtils.Swab32(179u);
 
             MustangStampLen = 19;
             MustangStamp = "Mustang ChemStation";
