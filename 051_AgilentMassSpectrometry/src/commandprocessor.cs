@@ -50,6 +50,10 @@ namespace Agilent.MassSpectrometry
 
 		public const string g_GenerateSpaceError = "GENERATE ERROR";
 		public const string g_ParameterSpace = "PARAMETER ";
+		// 1-relative argument positions for CP_PARAM and the error codes the plug-ins raise by name.
+		public const ushort CP_ARG_FIRST = 1, CP_ARG_SECOND = 2, CP_ARG_THIRD = 3, CP_ARG_FOURTH = 4, CP_ARG_FIFTH = 5;
+		public const string ERR_CP_ARRAY_BOUNDS = "ERR_CP_ARRAY_BOUNDS", ERR_CP_MACRO_ONLY = "ERR_CP_MACRO_ONLY";
+		public const string ERR_CP_INVALID_SQRT_FUNCTION_ARG = "ERR_CP_INVALID_SQRT_FUNCTION_ARG";
 
 		public CMacroTagCpList m_MacroList;
 		public List<OBJ_UNOPTABLEENTRY> m_unOpTable;
@@ -1065,6 +1069,7 @@ namespace Agilent.MassSpectrometry
             while (L1 < L4)
             {
 				markL2 = L2;
+				bool bNewlineConsumed = false;
 				bool bCommentLine = false;
 				bool bTextFound = false;
 
@@ -1167,6 +1172,7 @@ namespace Agilent.MassSpectrometry
                     }
 
                     bool bEndOfLine = false;
+                    bNewlineConsumed = false;
                     while (L1 < L4 && !bEndOfLine && macroLoadTimeError == MacroLoadTimeErrors.NoError)
                     {
                         theMacroText[L2] = theMacroText[L1++];
@@ -1229,6 +1235,7 @@ namespace Agilent.MassSpectrometry
                                 }
                                 else
                                 {
+                                    bNewlineConsumed = theMacroText[L2] == '\n'; // a LF-only line end is already passed
                                     /* skip this char if the prev char already a space on output */
                                     if (theMacroText[L2 - 1] == ' ')
                                     {
@@ -1297,12 +1304,12 @@ namespace Agilent.MassSpectrometry
                 }
 
                 /* scan to end of line */
-				while (L1 < L4 && theMacroText[L1] != '\n')
+				while (L1 < L4 && !bNewlineConsumed && theMacroText[L1] != '\n')
                 {
                     L1++;
                 }
                 /* step over the eol */
-                L1++;
+                if (!bNewlineConsumed) L1++;
 
                 /* there can be \r or \n at end of line */
                 if (L1 < L4)
@@ -2380,7 +2387,9 @@ namespace Agilent.MassSpectrometry
 
 		public Form ClientMainWindow { get; private set; }
 
-		public Window ClientMainWPFWindow { get; private set; }
+		// Held as object: a field of a WPF type keeps the whole class from loading where WPF is absent.
+		private object m_ClientMainWPFWindow;
+		public Window ClientMainWPFWindow { get { return (Window)m_ClientMainWPFWindow; } private set { m_ClientMainWPFWindow = value; } }
 
         public string MainWindowText
         {
@@ -2391,13 +2400,16 @@ namespace Agilent.MassSpectrometry
                 {
                     strResult = ClientMainWindow.Text;
                 }
-                else if (ClientMainWPFWindow != null)
+                else if (m_ClientMainWPFWindow != null)
                 {
+                    ReadWPFTitle(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                    void ReadWPFTitle() {
                     ClientMainWPFWindow.Dispatcher.Invoke(new Action(() =>
                         {
                             strResult = this.ClientMainWPFWindow.Title;
                         }
                         ));
+                    }
                 }
                 else
                 {
@@ -4347,8 +4359,10 @@ namespace Agilent.MassSpectrometry
             IAsyncResult result = ClientMainWindow.BeginInvoke(displayDialogDelegate, args);
             return (DialogResult)ClientMainWindow.EndInvoke(result);
         }
-        else if (ClientMainWPFWindow != null)
+        else if (m_ClientMainWPFWindow != null)
         {
+            return ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+            DialogResult ShowOnWPFWindow() {
             DialogResult dr = DialogResult.None;
             ClientMainWPFWindow.Dispatcher.Invoke(new Action(() =>
                 {
@@ -4356,6 +4370,7 @@ namespace Agilent.MassSpectrometry
                 }
                 ));
             return dr;
+            }
         }
         return DialogResult.None;
     }
@@ -4381,8 +4396,10 @@ namespace Agilent.MassSpectrometry
             IAsyncResult result = ClientMainWindow.BeginInvoke(displayDialogDelegate, args);
             return (DialogResult)ClientMainWindow.EndInvoke(result);
         }
-        else if (ClientMainWPFWindow != null)
+        else if (m_ClientMainWPFWindow != null)
         {
+            return ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+            DialogResult ShowOnWPFWindow() {
             MessageBoxResult mbr = MessageBoxResult.None;
             ClientMainWPFWindow.Dispatcher.Invoke(new Action(() =>
             {
@@ -4391,6 +4408,7 @@ namespace Agilent.MassSpectrometry
             ));
 
             return ToWPFResult(mbr);
+            }
         }
         return DialogResult.None;
     }

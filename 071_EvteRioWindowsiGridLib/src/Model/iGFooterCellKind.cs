@@ -1,0 +1,13 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	[Flags]
+	public enum iGFooterCellKind {
+		Extra = 0x1,
+		RowHdr = 0x2,
+		Normal = 0x4,
+	}
+}
