@@ -124,6 +124,8 @@ namespace CyvaVikTranslator
                 // olRsltFolder becomes null and the next call fails into the catch below.
                 if (olRsltFolder.EndsWith(".olax", true, CultureInfo.InvariantCulture))
                 {
+                    // The .D folders go beside the archive, into a folder named as it without ".olax".
+                    outputDirectory = GetOutputDir(new[] { olRsltFolder }, olRsltFolder);
                     OlaxArchive.Unpackage(olRsltFolder, olaxTempDirectory);
                     olRsltFolder = Directory.GetDirectories(olaxTempDirectory, "*.*rslt").FirstOrDefault();
                 }
@@ -182,7 +184,7 @@ namespace CyvaVikTranslator
                 if (Directory.Exists(msdDirectory))
                 {
                     string msg = Path.GetFileName(msdDirectory) + " already exists, but missing AcqData\\MSScan.bin: Please check and delete.";
-                    if (!File.Exists(Path.Combine(msdDirectory, @"AcqData\MSScan.bin")))
+                    if (!File.Exists(Path.Combine(msdDirectory, "AcqData", "MSScan.bin")))
                     {
                         errorMessages.Add(msg);
                     }
@@ -289,7 +291,7 @@ namespace CyvaVikTranslator
         /// </summary>
         private static void ReadSampleInfoFromContentXml(string acqDataFolder, SampleInfo sampleInfo)
         {
-            var contentsFile = Path.GetFullPath(Path.Combine(acqDataFolder, "contents.xml"));
+            var contentsFile = Path.GetFullPath(Path.Combine(acqDataFolder, "Contents.xml"));
             try
             {
                 if (File.Exists(contentsFile))
