@@ -927,7 +927,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 analysisFolder = Path.Combine(m_DataFilePath, "AcqData");
                 sampleInfoFile = Path.Combine(analysisFolder, "sample_info.xml");
                 string xmlString = null;
-                sampleInfoWriter.LoadSampleInfoXMLStringIntoCache(sampleInfoFile, ref xmlString);
+                sampleInfoWriter.LoadSampleInfoXMLStringIntoCache(sampleInfoFile, out xmlString);
                 this.AppendNonCustomAttribsAsCustomAttribs(sampleInfo, sampleInfoWriter);
 
                 // Append the custom attributes

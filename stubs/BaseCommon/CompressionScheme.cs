@@ -1,0 +1,16 @@
+// Stands in for the data-system enum of spectrum compression schemes (shared BaseCommon assembly).
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    public enum CompressionScheme
+    {
+        None = 0,
+        ZlibMinSpeed = 1,
+        ZlibMidSpeed = 2,
+        ZlibMaxSpeed = 3,
+        ZlibMemOptimized = 4,
+        Delta = 5,
+        OneDataRange = 6,
+        RlzByte = 7,
+        Lzf = 8,
+    }
+}

@@ -1,0 +1,21 @@
+// Stands in for the data-system base enum MSStorageMode (shared BaseCommon assembly); members are those the
+// callers name and those the Qual core resources give display texts for.
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
+    public enum MSStorageMode
+    {
+        [DisplayTextResource("MSStorageMode_Unspecified")]
+        Unspecified,
+        [DisplayTextResource("MSStorageMode_Mixed")]
+        Mixed,
+        [DisplayTextResource("MSStorageMode_PeakDetectedSpectrum")]
+        PeakDetectedSpectrum,
+        [DisplayTextResource("MSStorageMode_ProfileSpectrum")]
+        ProfileSpectrum,
+        Undefined,
+        PeakData = PeakDetectedSpectrum,
+        PeakDetectedData = PeakDetectedSpectrum,
+        ProfileData = ProfileSpectrum,
+    }
+}
