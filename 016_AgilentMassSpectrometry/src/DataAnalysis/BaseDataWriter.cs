@@ -2921,45 +2921,45 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         {
                             if (node.NodeType == XmlNodeType.Element)
                             {
-                                if (node.Name.ToUpperInvariant() == "Name")
+                                if (node.Name.ToUpperInvariant() == "NAME")
                                 {
                                     node.InnerText = devices[i].DeviceName.ToString();
                                 }
-                                else if (node.Name.ToUpperInvariant() == "ModelNumber")
+                                else if (node.Name.ToUpperInvariant() == "MODELNUMBER")
                                 {
                                     node.InnerText = devices[i].ModelName.ToString();
                                 }
-                                else if (node.Name.ToUpperInvariant() == "OrdinalNumber")
+                                else if (node.Name.ToUpperInvariant() == "ORDINALNUMBER")
                                 {
                                     node.InnerText = devices[i].OrdinalNumber.ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (node.Name.ToUpperInvariant() == "SerialNumber")
+                                else if (node.Name.ToUpperInvariant() == "SERIALNUMBER")
                                 {
                                     node.InnerText = devices[i].SerialNumber.ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (node.Name.ToUpperInvariant() == "Type")
+                                else if (node.Name.ToUpperInvariant() == "TYPE")
                                 {
                                     node.InnerText = Convert.ToInt32(devices[i].DeviceType, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (node.Name.ToUpperInvariant() == "StoredDataType")
+                                else if (node.Name.ToUpperInvariant() == "STOREDDATATYPE")
                                 {
                                     node.InnerText = Convert.ToInt32(devices[i].StoredDataType, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (node.Name.ToUpperInvariant() == "Delay")
+                                else if (node.Name.ToUpperInvariant() == "DELAY")
                                 {
                                     node.InnerText = devices[i].Delay.ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (node.Name.ToUpperInvariant() == "Vendor")
+                                else if (node.Name.ToUpperInvariant() == "VENDOR")
                                 {
                                     node.InnerText = Convert.ToInt32(devices[i].DeviceVendor, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (node.Name.ToUpperInvariant() == "DriverVersion")
+                                else if (node.Name.ToUpperInvariant() == "DRIVERVERSION")
                                 {
                                     node.InnerText = devices[i].DriverVersion.ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (node.Name.ToUpperInvariant() == "FirmwareVersion")
+                                else if (node.Name.ToUpperInvariant() == "FIRMWAREVERSION")
                                 {
-                                    node.InnerText = devices[i].DriverVersion.ToString(CultureInfo.InvariantCulture);
+                                    node.InnerText = devices[i].FirmwareVersion.ToString(CultureInfo.InvariantCulture);
                                 }
                             }
                         }
