@@ -8,7 +8,7 @@ namespace Agilent.CyvaVik.RawData
     /// <summary>
     /// MS Data writer Wrapper interface for MsDataWriterWrapper and MsDataWriterArcherFormatWrapper classes
     /// </summary>
-    internal interface IMsDataWriterWrapper : IBaseDataWriter
+    internal interface IMsDataWriterWrapper : IBaseDataWriter, IDisposable
     {
 
         /// <summary>

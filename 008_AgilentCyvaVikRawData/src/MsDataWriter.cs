@@ -22,11 +22,11 @@ namespace Agilent.CyvaVik.RawData
     {
         const string CLASSNAME = "MsDataWriter";
         const string SCHEMA_FILENAME = "MSScan.xsd";
-        const string TEMP_DIR = @"C:\temp";
+        static readonly string TEMP_DIR = Path.GetTempPath().TrimEnd(Path.DirectorySeparatorChar);
 
         #region Data Members
         
-        private MsArcherDataWriterWrapper m_MsArcherWriter = null;
+        private IMsDataWriterWrapper m_MsArcherWriter = null;
         
         private string m_SchemaPath = null;
         private string m_ArcherDataPath = null;

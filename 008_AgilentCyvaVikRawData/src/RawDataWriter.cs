@@ -7,11 +7,6 @@ namespace Agilent.CyvaVik.RawData
     using System.IO;
     using System.Globalization;
     using System.Collections.Generic;
-    using BaseCommon.DataFormatDescription;
-    using BaseTof.ImsDataAccess.OpenMs;
-    using BaseTof.ImsDataAccess.OpenMs.Raw.MsMetadata;
-    using BaseTof.ImsDataAccess.OpenMs.Raw.MsData;
-    using BaseTof.DataWriter.RecordWriting;
 
     #region Public Methods
 #pragma warning disable 1591

@@ -7,5 +7,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Acquiring = 1,
         Completed = 2,
         AcquisitionCompleted = Completed,
+        Interrupted = 3,
     }
 }

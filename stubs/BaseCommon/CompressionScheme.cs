@@ -12,5 +12,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         OneDataRange = 6,
         RlzByte = 7,
         Lzf = 8,
+        Zlib = 9,
+        GZip = 10,
     }
 }

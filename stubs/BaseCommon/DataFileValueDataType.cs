@@ -20,5 +20,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         TYPE_SIZE_INT = 4,
         TYPE_SIZE_FLOAT = 4,
         TYPE_SIZE_DOUBLE = 8,
+        Double = DFVT_DOUBLE,
+        DoubleType = DFVT_DOUBLE,
+        doublePrecision = DFVT_DOUBLE,
+        Float = DFVT_SINGLE,
+        FloatType = DFVT_SINGLE,
+        singlePrecisionFloat = DFVT_SINGLE,
+        Int16 = DFVT_INT16,
+        int16 = DFVT_INT16,
+        Int32 = DFVT_INT32,
+        int32 = DFVT_INT32,
+        Int64 = DFVT_INT64,
+        int64 = DFVT_INT64,
     }
 }

@@ -15,5 +15,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         D = MSScan,
         ProfileData = MSProfile,
         PeakData = MSPeak,
+        RawMSMassCal = MSMassCal,
+        RawMSProfile = MSProfile,
+        RawMSPeak = MSPeak,
+        PeriodicActual = MSPeriodicActuals,
+        MassSpecProfileBin = MSProfile,
+        MassSpecPeakBin = MSPeak,
+        MassSpecCalibrationBin = MSMassCal,
     }
 }

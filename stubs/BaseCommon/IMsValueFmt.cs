@@ -8,5 +8,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         double ScaleFactor { get; }
         DataFileValueDataType DataType { get; }
         PointValueStorageScheme StorageScheme { get; }
+        /// <summary>The same as DataType.</summary>
+        DataFileValueDataType FileValueDataType { get; }
     }
 }

@@ -7,5 +7,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         SomeIonsMissed = 1,
         AllIonsMissed = 2,
         IRMUndefined = 3,
+        Uninitialized = IRMUndefined,
     }
 }

@@ -17,5 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakData = PeakDetectedSpectrum,
         PeakDetectedData = PeakDetectedSpectrum,
         ProfileData = ProfileSpectrum,
+        PeakOnly = PeakDetectedSpectrum,
+        ProfileOnly = ProfileSpectrum,
     }
 }

@@ -1,7 +1,8 @@
 // Stands in for the data-system reader of MSScan.xsd (shared BaseCommon assembly). The field list starts with
 // SPECTRUM_HDR (the scan record), then the elements of ScanRecordType in order; an element of a complex type
 // (SpectrumParamValues, DDItems, XSpecificParamValues) adds its section marker followed by that type's elements,
-// and Padding adds PADDING. The schema's version attribute is the MSScan.bin file version.
+// and Padding adds PADDING. The schema's version attribute is the MSScan.bin file version. ReadSchema takes a
+// file path or the schema text.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -51,11 +52,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public void ReadSchema(string schemaFile)
         {
-            m_fields.Clear();
-            m_types.Clear();
-            m_complex.Clear();
+            Clear();
             XmlSchema schema;
-            using (XmlTextReader reader = new XmlTextReader(schemaFile) { XmlResolver = null })
+            // The argument is a schema file path, or the schema text itself.
+            using (XmlTextReader reader = schemaFile.TrimStart().StartsWith("<", StringComparison.Ordinal)
+                ? new XmlTextReader(new System.IO.StringReader(schemaFile)) { XmlResolver = null }
+                : new XmlTextReader(schemaFile) { XmlResolver = null })
                 schema = XmlSchema.Read(reader, null);
             int.TryParse(schema.Version, NumberStyles.Integer, CultureInfo.InvariantCulture, out m_version);
             Dictionary<string, XmlSchemaComplexType> types = new Dictionary<string, XmlSchemaComplexType>();
@@ -70,6 +72,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 throw new XmlSchemaException("ScanRecordType is not defined in " + schemaFile);
             Add(MsScanHdrField.SPECTRUM_HDR, DataFileValueDataType.Unspecified);
             AddSequence(record, types);
+        }
+
+        public void Clear()
+        {
+            m_fields.Clear();
+            m_types.Clear();
+            m_complex.Clear();
+            m_version = 0;
         }
 
         private void AddSequence(XmlSchemaComplexType type, Dictionary<string, XmlSchemaComplexType> types)

@@ -15,5 +15,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public double ScaleFactor { get; set; }
         public DataFileValueDataType DataType { get; set; }
         public PointValueStorageScheme StorageScheme { get; set; }
+        public DataFileValueDataType FileValueDataType { get { return DataType; } }
     }
 }

@@ -147,5 +147,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// are having different information, then it is an error.
         ///</summary>
         ERR_FRAMEHEADER,
+        [MessageType(UserMessageType.Error)]
+        ///<summary>
+        /// SpectrumFormatNotSupported - The storage mode of a spectrum format cannot be written
+        ///</summary>
+        SpectrumFormatNotSupported,
+        [MessageType(UserMessageType.Error)]
+        ///<summary>
+        /// ExceptionMsg - Prefix of a logged exception
+        ///</summary>
+        ExceptionMsg,
     }
 }
