@@ -5,5 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
     public enum FragmentationMode
     {
+        Unspecified,
+        FixedEnergy,
     }
 }
