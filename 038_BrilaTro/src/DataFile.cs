@@ -19,7 +19,7 @@ namespace BrilaTro
             this.FileName = Path.GetFileName(fullPath);
             this.FolderName = Path.GetFileName(Path.GetDirectoryName(fullPath));
             // By default the sibling names only swap the extension of the given path.
-            this.FullDotDFileName = Path.ChangeExtension(fullPath, DotDFileExtension);
+            this.FullDotDFileName = Path.GetExtension(fullPath).ToLower() == DotDFileExtension ? fullPath : Path.ChangeExtension(fullPath, DotDFileExtension); // keeps X.D as it is named (Linux is case-sensitive)
             this.FullDxFileName = Path.ChangeExtension(fullPath, DxFileExtension);
             // A .sirslt path is searched as a folder: its first top-level .dx file is used and the
             // .D name comes from that file. The test is case-insensitive.

@@ -1,42 +1,86 @@
 using System;
 using System.Linq;
-using BrilaTro;
 using Xunit;
 
 namespace BrilaTro.Tests
 {
     public class IntegratorTests
     {
-        // Two Gaussian peaks (apex 2.0 and 4.0 min, sigma 0.03 min, heights 10000 and 5000) on a
-        // flat baseline of 100 counts, sampled every 0.005 min (12 Hz) from 0 to 6 min.
-        static ChromatogramPoints TwoPeaks(double baseline = 100)
+        const double Sigma = 0.03; // min
+
+        // Two Gaussian peaks (apex 2.0 and 4.0 min, heights 10000 and 5000) on a baseline,
+        // sampled every 0.005 min from 0 to 6 min.
+        static ChromatogramPoints TwoPeaks(double baseline = 100, double height2 = 5000)
         {
             var xs = Enumerable.Range(0, 1201).Select(i => i * 0.005).ToArray();
-            double G(double x, double apex, double h) => h * Math.Exp(-(x - apex) * (x - apex) / (2 * 0.03 * 0.03));
-            var ys = xs.Select(x => baseline + G(x, 2.0, 10000) + G(x, 4.0, 5000)).ToArray();
+            double G(double x, double apex, double h) => h * Math.Exp(-(x - apex) * (x - apex) / (2 * Sigma * Sigma));
+            var ys = xs.Select(x => baseline + G(x, 2.0, 10000) + G(x, 4.0, height2)).ToArray();
             return new ChromatogramPoints(xs, ys, "TIC");
         }
 
-        // Area of a Gaussian in count*s: h * sigma * sqrt(2 pi) * 60.
-        static double Area(double h) => h * 0.03 * Math.Sqrt(2 * Math.PI) * 60;
+        // Peak area in counts * seconds.
+        static double Area(double h) => h * Sigma * Math.Sqrt(2 * Math.PI) * 60;
 
-        static PeakValues[] Integrate(ChromatogramPoints points, bool followBaseline, int threshold = 8, double areaReject = 1000)
+        // As the analysis (013) runs the "Genie" algorithm with an integrator definition.
+        static PeakValues[] Integrate(ChromatogramPoints points, IntegratorDefinition d) =>
+            new Integrator.Integrator().Integrate(points, d.Threshold, d.PeakWidth, d.AreaReject, d.BeginTime, d.EndTime,
+                d.EnableFollowBaseline, d.EnableMergeAdjacentPeak, d.MergeAdjacentPeakValleyPercent,
+                d.NegativeWeight, d.NoiseWeight, d.GaussianShape, d.FilterWidth, d.FilterCycles).OrderBy(p => p.Rt).ToArray();
+
+        static IntegratorDefinition Default()
         {
-            // The parameters as IntegratorDefinition holds them by default (as 013 passes them on).
-            return new Integrator.Integrator().Integrate(points, threshold, 0.07, areaReject, 0, 1000,
-                followBaseline, true, 1, 2, 2, 2, 50, 8).OrderBy(p => p.Rt).ToArray();
+            var definition = new IntegratorDefinitionList().AddDefaultItem();
+            definition.Algorithm = IntegratorAlgorithm.Genie;
+            return definition;
         }
 
         [Fact]
         public void FindsTwoGaussianPeaksWithTheirApexAndArea()
         {
-            var peaks = Integrate(TwoPeaks(), false);
+            var peaks = Integrate(TwoPeaks(), Default());
 
             Assert.Equal(2, peaks.Length);
             Assert.Equal(2.0, peaks[0].Rt, 2);
             Assert.Equal(4.0, peaks[1].Rt, 2);
-            Assert.InRange(peaks[0].Area, Area(10000) * 0.9, Area(10000) * 1.1);
-            Assert.InRange(peaks[1].Area, Area(5000) * 0.9, Area(5000) * 1.1);
+            Assert.InRange(peaks[0].Area, Area(10000) * 0.98, Area(10000) * 1.02);
+            Assert.InRange(peaks[1].Area, Area(5000) * 0.98, Area(5000) * 1.02);
+            Assert.InRange(peaks[0].Height, 9900, 10100);
+            Assert.InRange(peaks[0].BeginBl, 99, 101);
+        }
+
+        [Fact]
+        public void WithoutFollowingTheBaselineThePeaksKeepTheIntegratorBaseline()
+        {
+            var definition = Default();
+            definition.EnableFollowBaseline = false;
+            var peaks = Integrate(TwoPeaks(baseline: 300), definition);
+
+            Assert.Equal(new[] { 2.0, 4.0 }, peaks.Select(p => Math.Round(p.Rt, 2)));
+            Assert.All(peaks, p => Assert.Equal(300, p.BeginBl, 0));
+            Assert.Equal(2.0, peaks[0].Area / peaks[1].Area, 2);
+        }
+
+        [Fact]
+        public void AreaRejectAndWindowDropPeaks()
+        {
+            var definition = Default();
+            definition.AreaReject = Area(1000); // the second peak is smaller
+            var peaks = Integrate(TwoPeaks(height2: 500), definition);
+            Assert.Equal(2.0, Assert.Single(peaks).Rt, 2);
+
+            definition = Default();
+            definition.BeginTime = 3;
+            Assert.Equal(4.0, Assert.Single(Integrate(TwoPeaks(), definition)).Rt, 2);
+        }
+
+        [Fact]
+        public void AHighThresholdMissesASmallPeak()
+        {
+            var definition = Default();
+            definition.AreaReject = 0;
+            Assert.Equal(2, Integrate(TwoPeaks(height2: 200), definition).Length);
+            definition.Threshold = 12;
+            Assert.Equal(2.0, Assert.Single(Integrate(TwoPeaks(height2: 200), definition)).Rt, 2);
         }
     }
 }
