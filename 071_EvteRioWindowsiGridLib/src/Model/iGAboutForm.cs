@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGAboutForm : Form {
-		internal void ShowDialog(iGrid p0) { throw new NotImplementedException(); }
+		public void ShowDialog(iGrid p0) { throw new NotImplementedException(); }
 	}
 }

@@ -24,5 +24,7 @@ namespace EvteRio.Windows.iGridLib {
 		DeselectAllRows = 0x8000,
 		ExpandAll = 0x10000,
 		CollapseAll = 0x20000,
+		SelectColAll,
+		CleanupSelections,
 	}
 }

@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGAdjustTreeButtonLocationEventArgs : EventArgs {
 		public iGAdjustTreeButtonLocationEventArgs(int buttonY, int buttonHeight, int placeY, int placeHeight) { }
-		internal int ButtonY;
+		public int ButtonY;
 	}
 }

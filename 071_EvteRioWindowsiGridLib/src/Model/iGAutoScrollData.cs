@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGAutoScrollData {
 		public iGAutoScrollData(iGAutoScrollDirections scrollDirections, int p1, int p2) { }
-		internal int DX;
-		internal int DY;
-		internal iGAutoScrollDirections Direction;
+		public int DX;
+		public int DY;
+		public iGAutoScrollDirections Direction;
 	}
 }

@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGBeforeRowStateChangedEventArgs : EventArgs {
 		public iGBeforeRowStateChangedEventArgs(int rowIndex, bool expanded) { }
-		internal bool DoDefault;
+		public bool DoDefault;
 	}
 }

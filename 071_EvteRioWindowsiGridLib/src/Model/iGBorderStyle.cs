@@ -9,5 +9,6 @@ namespace EvteRio.Windows.iGridLib {
 		System = 0x1,
 		Standard = 0x2,
 		Flat = 0x4,
+		Etched,
 	}
 }

@@ -1,10 +1,32 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Drawing;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGCellCollection {
-		public iGCellCollection(iGrid p0) { }
+	/// <summary>The cells of an iGrid (Cells), addressed by row and column index or key.</summary>
+	public class iGCellCollection : IEnumerable<iGCell> {
+		private readonly iGrid fGrid;
+		public iGCellCollection(iGrid grid) { fGrid = grid; }
+
+		public iGrid Grid { get { return fGrid; } }
+
+		public iGCell this[int rowIndex, int colIndex] { get { fGrid.CheckRowIndex(rowIndex); fGrid.CheckColIndex(colIndex); return new iGCell(fGrid, rowIndex, colIndex); } }
+		public iGCell this[int rowIndex, string colKey] { get { return this[rowIndex, fGrid.ColIndexFromKeyChecked(colKey)]; } }
+		public iGCell this[string rowKey, int colIndex] { get { return this[fGrid.RowIndexFromKeyChecked(rowKey), colIndex]; } }
+		public iGCell this[string rowKey, string colKey] { get { return this[fGrid.RowIndexFromKeyChecked(rowKey), fGrid.ColIndexFromKeyChecked(colKey)]; } }
+
+		/// <summary>The cell at the point in client coordinates, or null.</summary>
+		public iGCell FromPoint(int x, int y) {
+			int rowIndex, colIndex;
+			Rectangle bounds;
+			return fGrid.GetCellFromPoint(x, y, true, out rowIndex, out colIndex, out bounds) ? new iGCell(fGrid, rowIndex, colIndex) : null;
+		}
+
+		public IEnumerator<iGCell> GetEnumerator() {
+			for (int r = 0; r < fGrid.fRowCount; r++)
+				for (int c = 0; c < fGrid.fColCount; c++)
+					yield return new iGCell(fGrid, r, c);
+		}
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
 }

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGCellData {
-		internal iGCellStyle Style;
-		internal object Value;
-		internal object AuxValue;
-		internal int ImageIndex;
-		internal int SpanCols;
-		internal int SpanRows;
+		public iGCellStyle Style;
+		public object Value;
+		public object AuxValue;
+		public int ImageIndex;
+		public int SpanCols;
+		public int SpanRows;
 	}
 }

@@ -6,8 +6,10 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellDynamicContentsEventArgs : EventArgs {
 		public iGCellDynamicContentsEventArgs(int rowIndex, int p1, string text, int imageIndex, System.Windows.Forms.CheckState checkState) { }
-		internal string Text;
-		internal int ImageIndex;
-		internal System.Windows.Forms.CheckState CheckState;
+		public string Text;
+		public int ImageIndex;
+		public System.Windows.Forms.CheckState CheckState;
+		public object ColIndex;
+		public int RowIndex;
 	}
 }

@@ -5,20 +5,20 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellEditorBase {
-		internal System.Windows.Forms.Control EditControl;
-		internal bool PassValueAsText;
-		internal int MaxInputLength;
-		internal System.Windows.Forms.HorizontalAlignment TextAlign;
-		internal System.Drawing.StringAlignment LineAlign;
-		internal bool WordWrap;
-		internal bool Multiline;
-		internal char PasswordChar;
-		internal System.Windows.Forms.RightToLeft RightToLeft;
-		internal void SetTextRenderingHint(System.Drawing.Text.TextRenderingHint textRenderingHint) { throw new NotImplementedException(); }
-		internal void SetBounds(System.Drawing.Rectangle editBounds, System.Drawing.Rectangle r) { throw new NotImplementedException(); }
-		internal object Value;
-		internal int SelectionStart;
-		internal int SelectionLength;
-		internal string SelectedText;
+		public System.Windows.Forms.Control EditControl;
+		public bool PassValueAsText;
+		public int MaxInputLength;
+		public System.Windows.Forms.HorizontalAlignment TextAlign;
+		public System.Drawing.StringAlignment LineAlign;
+		public bool WordWrap;
+		public bool Multiline;
+		public char PasswordChar;
+		public System.Windows.Forms.RightToLeft RightToLeft;
+		public void SetTextRenderingHint(System.Drawing.Text.TextRenderingHint textRenderingHint) { throw new NotImplementedException(); }
+		public void SetBounds(System.Drawing.Rectangle editBounds, System.Drawing.Rectangle r) { throw new NotImplementedException(); }
+		public object Value;
+		public int SelectionStart;
+		public int SelectionLength;
+		public string SelectedText;
 	}
 }

@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellPattern {
-		internal iGCellData fData;
+		public iGCellData fData;
 	}
 }

@@ -5,17 +5,21 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellStyle : iGStyleBase {
-		public iGCellStyle(bool p0) { }
-		internal iGCellStyle Clone() { throw new NotImplementedException(); }
-		internal System.Type ValueType;
-		internal iGEmptyStringAs EmptyStringAs;
-		internal iGCellEditorBase CustomEditor;
-		internal int MaxInputLength;
-		internal iGCellFitContentsInViewport FitContentsInViewport;
-		internal iGBool Enabled;
-		internal iGBool ReadOnly;
-		internal iGBool SingleClickEdit;
-		internal iGBool Selectable;
-		internal iGCellType Type;
+		public iGCellStyle() { }
+		/// <summary>designTime: the style is created by the designer (same settings).</summary>
+		public iGCellStyle(bool designTime) { }
+		public iGCellStyle Clone() { return (iGCellStyle)MemberwiseClone(); }
+		public System.Type ValueType;
+		public iGEmptyStringAs EmptyStringAs;
+		public iGCellEditorBase CustomEditor;
+		public int MaxInputLength;
+		public iGCellFitContentsInViewport FitContentsInViewport;
+		public iGBool Enabled;
+		public iGBool ReadOnly;
+		public iGBool SingleClickEdit;
+		public iGBool Selectable;
+		public iGCellType Type;
+		public object DropDownControl;
+		public object TypeFlags;
 	}
 }

@@ -1,11 +1,8 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>How a cell shows and edits its value; NotSet takes the type from the next style.</summary>
 	public enum iGCellType {
-		Check = 0x1,
+		NotSet = 0,
+		Text,
+		Check,
 	}
 }

@@ -5,20 +5,21 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGColData {
-		internal bool IncludeInSelect;
-		internal iGCellStyle CellStyle;
-		internal bool Visible;
-		internal bool ShowWhenGrouped;
-		internal int Width;
-		internal iGSummaryType GroupSummaryType;
-		internal int MinWidth;
-		internal int MaxWidth;
-		internal iGColHdrStyle ColHdrStyle;
-		internal object Key;
-		internal bool AllowSizing;
-		internal bool AllowMoving;
-		internal bool AllowGrouping;
-		internal iGSortType SortType;
-		internal iGSortOrder SortOrder;
+		public bool IncludeInSelect;
+		public iGCellStyle CellStyle;
+		public bool Visible;
+		public bool ShowWhenGrouped;
+		public int Width;
+		public iGSummaryType GroupSummaryType;
+		public int MinWidth;
+		public int MaxWidth;
+		public iGColHdrStyle ColHdrStyle;
+		public object Key;
+		public bool AllowSizing;
+		public bool AllowMoving;
+		public bool AllowGrouping;
+		public iGSortType SortType;
+		public iGSortOrder SortOrder;
+		public object Tag;
 	}
 }

@@ -5,12 +5,12 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGColHdrData {
-		internal object AuxValue;
-		internal object Value;
-		internal iGColHdrStyle Style;
-		internal int ImageIndex;
+		public object AuxValue;
+		public object Value;
+		public iGColHdrStyle Style;
+		public int ImageIndex;
 		public iGColHdrData(object p0, int p1) { }
-		internal int SpanCols;
-		internal int SpanRows;
+		public int SpanCols;
+		public int SpanRows;
 	}
 }

@@ -6,5 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrDoubleClickEventArgs : EventArgs {
 		public iGColHdrDoubleClickEventArgs(object rowIndex, int p1, iGColHdrKind p2, object cellBounds) { }
+		public object ColIndex;
 	}
 }

@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrDynamicFormattingEventArgs : EventArgs {
 		public iGColHdrDynamicFormattingEventArgs(int rowIndex, int p1, iGControlState state, bool adjustDrawingForPrinter, System.Drawing.Color backColor, System.Drawing.Color oreColor, System.Drawing.Font ont) { }
-		internal System.Drawing.Color BackColor;
-		internal System.Drawing.Color ForeColor;
-		internal System.Drawing.Font Font;
+		public System.Drawing.Color BackColor;
+		public System.Drawing.Color ForeColor;
+		public System.Drawing.Font Font;
 	}
 }

@@ -6,6 +6,9 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrMouseDownEventArgs : EventArgs {
 		public iGColHdrMouseDownEventArgs(object rowIndex, int p1, iGColHdrKind p2, System.Windows.Forms.MouseButtons button, object cellBounds, object mousePos, System.Windows.Forms.Keys modifierKeys, object elemControl) { }
-		internal bool DoDefault;
+		public bool DoDefault;
+		public System.Windows.Forms.MouseButtons Button;
+		public int ColIndex;
+		public System.Drawing.Point MousePos;
 	}
 }

@@ -3,11 +3,11 @@ using System.Drawing;
 namespace EvteRio.Windows.iGridLib {
 	/// <summary>A column header cell (header row index, column index) with its bounds; Empty has index -1.</summary>
 	public struct iGColHdrNavigator {
-		internal static readonly iGColHdrNavigator Empty = new iGColHdrNavigator(-1, -1, Rectangle.Empty);
-		internal int RowIndex;
-		internal int ColIndex;
-		internal Rectangle Bounds;
+		public static readonly iGColHdrNavigator Empty = new iGColHdrNavigator(-1, -1, Rectangle.Empty);
+		public int RowIndex;
+		public int ColIndex;
+		public Rectangle Bounds;
 		public iGColHdrNavigator(int rowIndex, int colIndex, Rectangle bounds) { RowIndex = rowIndex; ColIndex = colIndex; Bounds = bounds; }
-		internal bool IsEmpty { get { return RowIndex < 0 || ColIndex < 0; } }
+		public bool IsEmpty { get { return RowIndex < 0 || ColIndex < 0; } }
 	}
 }

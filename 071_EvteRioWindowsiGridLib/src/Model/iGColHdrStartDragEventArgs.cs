@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrStartDragEventArgs : EventArgs {
 		public iGColHdrStartDragEventArgs(object rowIndex, object p1) { }
-		internal bool DoDefault;
+		public bool DoDefault;
 	}
 }

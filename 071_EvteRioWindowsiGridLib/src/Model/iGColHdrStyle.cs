@@ -5,8 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrStyle : iGStyleBase {
-		public iGColHdrStyle(bool p0) { }
-		internal iGBool SortInfoVisible;
-		internal iGColHdrStyle Clone() { throw new NotImplementedException(); }
+		public iGColHdrStyle() { }
+		/// <summary>designTime: the style is created by the designer (same settings).</summary>
+		public iGColHdrStyle(bool designTime) { }
+		public iGBool SortInfoVisible;
+		public iGColHdrStyle Clone() { return (iGColHdrStyle)MemberwiseClone(); }
 	}
 }

@@ -7,13 +7,17 @@ namespace EvteRio.Windows.iGridLib {
 	public class iGColPattern {
 		public iGColPattern() { }
 		public iGColPattern(iGrid grid) { }
-		internal string Key;
-		internal iGColData fColData;
-		internal int Width;
-		internal iGColData ColData;
-		internal iGCellData DefaultCell;
-		internal iGColHdrStyle ColHdrStyle;
-		internal iGColHdrData ColHdr;
-		internal iGCellStyle CellStyle;
+		public string Key;
+		public iGColData fColData;
+		public int Width;
+		public iGColData ColData;
+		public iGCellData DefaultCell;
+		public iGColHdrStyle ColHdrStyle;
+		public iGColHdrData ColHdr;
+		public iGCellStyle CellStyle;
+		public iGSortOrder SortOrder;
+		public iGSortType SortType;
+		public string Text;
+		public int MinWidth;
 	}
 }

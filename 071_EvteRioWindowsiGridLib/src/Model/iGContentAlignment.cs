@@ -1,14 +1,15 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>Where contents stand in a cell; NotSet takes the value from the next style.</summary>
 	public enum iGContentAlignment {
-		MiddleLeft = 0x1,
-		MiddleCenter = 0x2,
-		MiddleRight = 0x4,
 		NotSet = 0,
+		TopLeft = 1,
+		TopCenter = 2,
+		TopRight = 4,
+		MiddleLeft = 16,
+		MiddleCenter = 32,
+		MiddleRight = 64,
+		BottomLeft = 256,
+		BottomCenter = 512,
+		BottomRight = 1024,
 	}
 }

@@ -7,5 +7,7 @@ namespace EvteRio.Windows.iGridLib {
 	[Flags]
 	public enum iGControlPaintAppearance {
 		Style3D = 0x1,
+		Office2010,
+		Office2K3,
 	}
 }

@@ -1,19 +1,21 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGControlPaintStyle {
-		internal static System.Drawing.Color cDefaultControlsForeColor;
-		internal static System.Drawing.Color cDefaultControlsBackColor;
-		internal static System.Drawing.Color cDefaultHeadersBackColor;
-		internal System.Drawing.Color ControlsBackColor;
-		internal void Dispose() { throw new NotImplementedException(); }
-		internal bool RenderWithXPStyles;
-		internal IiGControlPaint ControlPaint;
-		internal System.Drawing.Color ControlsForeColor;
-		internal iGControlPaintAppearance Appearance;
-		internal bool UseXPStyles;
+	/// <summary>The look of the cell or header controls (check boxes, buttons ...) and the painter that draws them.</summary>
+	public class iGControlPaintStyle : IDisposable {
+		public static readonly Color cDefaultControlsForeColor = SystemColors.ControlText;
+		public static readonly Color cDefaultControlsBackColor = SystemColors.Window;
+		public static readonly Color cDefaultHeadersBackColor = SystemColors.Control;
+		public Color ControlsBackColor = cDefaultControlsBackColor;
+		public Color ControlsForeColor = cDefaultControlsForeColor;
+		public iGControlPaintAppearance Appearance;
+		public bool UseXPStyles;
+		/// <summary>Visual styles are not rendered here: the flat painter draws.</summary>
+		public bool RenderWithXPStyles { get { return false; } }
+		public IiGControlPaint ControlPaint = new iGControlPaintFlat();
+		public void Dispose() { }
 	}
 }

@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCurCellChangeRequestEventArgs : EventArgs {
 		public iGCurCellChangeRequestEventArgs(int rowIndex, int p1, bool p2) { }
-		internal bool DoDefault;
+		public bool DoDefault;
 	}
 }

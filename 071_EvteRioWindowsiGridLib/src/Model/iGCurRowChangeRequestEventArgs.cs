@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCurRowChangeRequestEventArgs : EventArgs {
 		public iGCurRowChangeRequestEventArgs(int rowIndex, bool p1) { }
-		internal bool DoDefault;
+		public bool DoDefault;
 	}
 }

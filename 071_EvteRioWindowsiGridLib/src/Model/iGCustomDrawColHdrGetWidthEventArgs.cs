@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawColHdrGetWidthEventArgs : EventArgs {
 		public iGCustomDrawColHdrGetWidthEventArgs(int rowIndex, int jColIndex, int availHeight) { }
-		internal int Width;
+		public int Width;
 	}
 }

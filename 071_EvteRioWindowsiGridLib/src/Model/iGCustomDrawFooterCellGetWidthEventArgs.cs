@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawFooterCellGetWidthEventArgs : EventArgs {
 		public iGCustomDrawFooterCellGetWidthEventArgs(int rowIndex, int jColIndex, int availHeight) { }
-		internal int Width;
+		public int Width;
 	}
 }

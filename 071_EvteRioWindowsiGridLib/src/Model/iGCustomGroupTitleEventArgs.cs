@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomGroupTitleEventArgs : EventArgs {
 		public iGCustomGroupTitleEventArgs(int rowIndex, int p1, string colTitle, iGGroupInfo groupInfo, string groupTitle) { }
-		internal object GroupTitle;
+		public object GroupTitle;
 	}
 }

@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomGroupValueTextEventArgs : EventArgs {
 		public iGCustomGroupValueTextEventArgs(int i, int p1, object groupValue, string p3) { }
-		internal string Text;
+		public string Text;
 	}
 }

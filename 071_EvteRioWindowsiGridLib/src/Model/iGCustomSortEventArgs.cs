@@ -5,5 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomSortEventArgs : EventArgs {
+		public int RowIndex1;
+		public int ColIndex;
+		public int RowIndex2;
+		public int Result;
 	}
 }

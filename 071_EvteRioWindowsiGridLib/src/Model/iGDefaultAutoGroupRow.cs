@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGDefaultAutoGroupRow {
-		internal int Height;
+		public int Height;
 		public iGDefaultAutoGroupRow(iGrid p0) { }
-		internal bool Expanded;
-		internal iGTreeButtonState TreeButton;
+		public bool Expanded;
+		public iGTreeButtonState TreeButton;
 	}
 }

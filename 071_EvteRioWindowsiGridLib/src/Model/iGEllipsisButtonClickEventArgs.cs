@@ -6,5 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGEllipsisButtonClickEventArgs : EventArgs {
 		public iGEllipsisButtonClickEventArgs(object rowIndex, object p1) { }
+		public int RowIndex;
 	}
 }

@@ -5,15 +5,15 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFillWithDataOptions {
-		internal int DataRowCount;
-		internal bool CloseDataReader;
-		internal bool UseCurColSet;
-		internal int DataStartRow;
-		internal string RowKeyCol;
-		internal string RowLevelCol;
-		internal bool AddRowKeyCol;
-		internal bool AddRowLevelCol;
-		internal bool AddTreeButtons;
-		internal bool AppendRows;
+		public int DataRowCount;
+		public bool CloseDataReader;
+		public bool UseCurColSet;
+		public int DataStartRow;
+		public string RowKeyCol;
+		public string RowLevelCol;
+		public bool AddRowKeyCol;
+		public bool AddRowLevelCol;
+		public bool AddTreeButtons;
+		public bool AppendRows;
 	}
 }

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellData {
-		internal iGFooterCellStyle Style;
-		internal iGSummaryType SummaryType;
-		internal object Total;
-		internal object Value;
-		internal object AuxValue;
-		internal int ImageIndex;
+		public iGFooterCellStyle Style;
+		public iGSummaryType SummaryType;
+		public object Total;
+		public object Value;
+		public object AuxValue;
+		public int ImageIndex;
 	}
 }

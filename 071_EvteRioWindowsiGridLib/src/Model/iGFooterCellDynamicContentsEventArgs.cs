@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellDynamicContentsEventArgs : EventArgs {
 		public iGFooterCellDynamicContentsEventArgs(int rowIndex, int p1, object total, string text, int imageIndex) { }
-		internal string Text;
-		internal int ImageIndex;
+		public string Text;
+		public int ImageIndex;
 	}
 }

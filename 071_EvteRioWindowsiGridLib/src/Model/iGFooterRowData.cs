@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterRowData {
-		internal bool Visible;
-		internal int Height;
+		public bool Visible;
+		public int Height;
 	}
 }

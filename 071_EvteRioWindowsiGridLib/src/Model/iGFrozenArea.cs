@@ -6,5 +6,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGFrozenArea {
 		public iGFrozenArea(iGrid p0) { }
+		public int ColCount;
+		public object RowCount;
 	}
 }

@@ -1,12 +1,14 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>The grid line settings of an iGrid (GridLines).</summary>
 	public class iGGridLines {
-		internal static iGPenStyle cDefaultGridLineStyle;
-		internal static iGPenStyle cDefaultFrozenAreaGridLineStyle;
-		public iGGridLines(iGrid p0) { }
+		public static readonly iGPenStyle cDefaultGridLineStyle = new iGPenStyle(SystemColors.Control, 1, DashStyle.Solid);
+		public static readonly iGPenStyle cDefaultFrozenAreaGridLineStyle = new iGPenStyle(SystemColors.ControlDark, 1, DashStyle.Solid);
+		private readonly iGrid fGrid;
+		public iGGridLines(iGrid grid) { fGrid = grid; }
 	}
 }

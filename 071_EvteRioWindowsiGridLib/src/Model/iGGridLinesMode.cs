@@ -1,13 +1,14 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	[Flags]
 	public enum iGGridLinesMode {
-		Both = 0x1,
-		Vertical = 0x2,
-		Horizontal = 0x4,
+		None = 0,
+		Vertical = 0x1,
+		Horizontal = 0x2,
+		Both = Vertical | Horizontal,
 	}
 }

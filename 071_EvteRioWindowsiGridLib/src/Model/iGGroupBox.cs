@@ -1,13 +1,14 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>The default colors of the group box.</summary>
 	public class iGGroupBox {
-		internal static System.Drawing.Color cDefaultHintForeColor;
-		internal static System.Drawing.Color cDefaultHintBackColor;
-		internal static System.Drawing.Color cDefaultBackColor;
-		internal static System.Drawing.Color cDefaultColHdrBorderColor;
+		public static readonly Color cDefaultHintForeColor = SystemColors.ControlDark;
+		public static readonly Color cDefaultHintBackColor = SystemColors.ControlDark;
+		public static readonly Color cDefaultBackColor = SystemColors.ControlDark;
+		public static readonly Color cDefaultColHdrBorderColor = SystemColors.ControlDarkDark;
 	}
 }

@@ -5,9 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGGroupInfo {
-		internal object fItemCount;
-		internal string fGroupValueText;
-		internal System.Collections.Specialized.OrderedDictionary fSummaryValues;
+		public int fItemCount;
+		public string fGroupValueText;
+		public object fGroupValue;
+		public System.Collections.Specialized.OrderedDictionary fSummaryValues;
 		public System.Collections.Specialized.OrderedDictionary SummaryValues { get { return fSummaryValues; } }
 	}
 }

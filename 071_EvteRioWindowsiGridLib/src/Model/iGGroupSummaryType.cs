@@ -1,10 +1,11 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGGroupSummaryType {
-		internal static iGSummaryType None;
+	/// <summary>The group summary of a column; None is no summary.</summary>
+	public static class iGGroupSummaryType {
+		public const iGSummaryType None = iGSummaryType.None;
 	}
 }

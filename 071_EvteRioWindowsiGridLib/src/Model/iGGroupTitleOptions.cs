@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGGroupTitleOptions {
-		internal string ItemCountFormatString;
-		internal bool AddColTitlePrefix;
+		public string ItemCountFormatString;
+		public bool AddColTitlePrefix;
 	}
 }

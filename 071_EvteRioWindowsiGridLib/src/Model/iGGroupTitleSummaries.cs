@@ -5,12 +5,12 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGGroupTitleSummaries {
-		internal void OnGridAddColRange(int colBeforeIndex, int count) { throw new NotImplementedException(); }
-		internal void OnGridRemoveColRange(int colIndex, int count) { throw new NotImplementedException(); }
-		internal string JoinValuesDelimiter;
-		internal string JoinValuesPrefix;
-		internal object JoinValuesSuffix;
-		internal System.Collections.Generic.IEnumerable<iGSummaryDef> fItems;
-		internal void Clear() { throw new NotImplementedException(); }
+		public void OnGridAddColRange(int colBeforeIndex, int count) { throw new NotImplementedException(); }
+		public void OnGridRemoveColRange(int colIndex, int count) { throw new NotImplementedException(); }
+		public string JoinValuesDelimiter;
+		public string JoinValuesPrefix;
+		public object JoinValuesSuffix;
+		public System.Collections.Generic.IEnumerable<iGSummaryDef> fItems;
+		public void Clear() { throw new NotImplementedException(); }
 	}
 }

@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGHdrRowData {
-		internal bool Visible;
-		internal int Height;
+		public bool Visible;
+		public int Height;
 		public iGHdrRowData(int p0, bool p1) { }
 	}
 }

@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGHdrRowPattern {
-		internal iGHdrRowData fData;
+		public iGHdrRowData fData;
 	}
 }

@@ -1,12 +1,9 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>A parent row in a hierarchical sort: its map item, its index before the sort and its child count.</summary>
 	public class iGHierarchicalRowNavigator {
-		public iGHierarchicalRowNavigator(iGRowNavigatorMapItem p0, int irstNodeRowIndex, int p2) { }
-		internal int RowIndexBefore;
-		internal int Count;
+		public iGRowNavigatorMapItem Item;
+		public int RowIndexBefore;
+		public int Count;
+		public iGHierarchicalRowNavigator(iGRowNavigatorMapItem item, int rowIndexBefore, int count) { Item = item; RowIndexBefore = rowIndexBefore; Count = count; }
 	}
 }

@@ -1,11 +1,10 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>Orders parent rows by their own cells, with the row comparer.</summary>
 	public class iGHierarchicalRowNavigatorComparer : IComparer<iGHierarchicalRowNavigator> {
-		public int Compare(iGHierarchicalRowNavigator x, iGHierarchicalRowNavigator y) { throw new NotImplementedException(); }
-		public iGHierarchicalRowNavigatorComparer(iGRowNavigatorMapComparer rowMapComparer) { }
+		private readonly iGRowNavigatorMapComparer fRowMapComparer;
+		public iGHierarchicalRowNavigatorComparer(iGRowNavigatorMapComparer rowMapComparer) { fRowMapComparer = rowMapComparer; }
+		public int Compare(iGHierarchicalRowNavigator x, iGHierarchicalRowNavigator y) { return fRowMapComparer.Compare(x.Item, y.Item); }
 	}
 }

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGIndent {
-		internal int fLeft;
-		internal int fRight;
-		internal int fTop;
-		internal int fBottom;
-		internal static readonly iGIndent fNotSetIndent = new iGIndent(-1, -1, -1, -1);
+		public int fLeft;
+		public int fRight;
+		public int fTop;
+		public int fBottom;
+		public static readonly iGIndent fNotSetIndent = new iGIndent(-1, -1, -1, -1);
 		public static readonly iGIndent NotSet = fNotSetIndent;
 		public static readonly iGIndent Zero = new iGIndent(0, 0, 0, 0);
 		public iGIndent(int left, int top, int right, int bottom) { fLeft = left; fTop = top; fRight = right; fBottom = bottom; }

@@ -1,10 +1,11 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGMouseState {
-		internal static iGControlState MouseDown;
+	/// <summary>The mouse-button state of the grid's mouse data.</summary>
+	public static class iGMouseState {
+		public const iGControlState MouseDown = iGControlState.Pressed;
 	}
 }

@@ -1,11 +1,12 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
-	public class iGOSThemeManager {
-		internal static System.Drawing.Pen BorderPenOuter;
-		internal static System.Drawing.Pen BorderPenInner;
+	/// <summary>The pens of the themed border.</summary>
+	public static class iGOSThemeManager {
+		public static readonly Pen BorderPenOuter = new Pen(SystemColors.ControlDark);
+		public static readonly Pen BorderPenInner = new Pen(SystemColors.Window);
 	}
 }

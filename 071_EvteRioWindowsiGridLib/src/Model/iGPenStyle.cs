@@ -1,13 +1,16 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>The color, width and dash style of a grid line; width 0 hides it.</summary>
 	public class iGPenStyle {
-		internal int Width;
-		internal System.Drawing.Color Color;
-		internal System.Drawing.Drawing2D.DashStyle DashStyle;
-		internal iGPenStyle Clone() { throw new NotImplementedException(); }
+		public Color Color;
+		public int Width;
+		public DashStyle DashStyle;
+		public iGPenStyle() { }
+		public iGPenStyle(Color color, int width, DashStyle dashStyle) { Color = color; Width = width; DashStyle = dashStyle; }
+		public iGPenStyle Clone() { return (iGPenStyle)MemberwiseClone(); }
 	}
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestCellToolTipTextEventArgs : EventArgs {
 		public iGRequestCellToolTipTextEventArgs(int rowIndex, int p1, string text, int autoPopDelay) { }
-		internal string Text;
-		internal int AutoPopDelay;
+		public string Text;
+		public int AutoPopDelay;
 	}
 }

@@ -6,7 +6,9 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestEditEventArgs : EventArgs {
 		public iGRequestEditEventArgs(int rowIndex, int p1, char keyChar, string text, bool doDefault) { }
-		internal string Text;
-		internal bool DoDefault;
+		public string Text;
+		public bool DoDefault;
+		public int RowIndex;
+		public int ColIndex;
 	}
 }

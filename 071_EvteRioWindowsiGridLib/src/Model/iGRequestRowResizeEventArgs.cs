@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestRowResizeEventArgs : EventArgs {
 		public iGRequestRowResizeEventArgs(int rowIndex) { }
-		internal int MinHeight;
-		internal int MaxHeight;
-		internal bool AllowResizing;
+		public int MinHeight;
+		public int MaxHeight;
+		public bool AllowResizing;
 	}
 }

@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestSearchAsTypeMatchRuleEventArgs : EventArgs {
 		public iGRequestSearchAsTypeMatchRuleEventArgs(int p0, iGMatchRule matchRule) { }
-		internal iGMatchRule MatchRule;
+		public iGMatchRule MatchRule;
 	}
 }

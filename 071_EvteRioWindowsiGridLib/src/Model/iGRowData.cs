@@ -5,19 +5,20 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGRowData {
-		internal iGCellStyle CellStyle;
-		internal iGRowType Type;
-		internal int Level;
-		internal bool Visible;
-		internal bool VisibleParentExpanded;
-		internal bool VisibleFiltered;
-		internal iGTreeButtonState TreeButton;
-		internal bool Expanded;
-		internal int Height;
-		internal int NormalCellHeight;
-		internal bool Selectable;
-		internal string Key;
-		internal bool Sortable;
-		internal iGGroupInfo GroupInfo;
+		public iGCellStyle CellStyle;
+		public iGRowType Type;
+		public int Level;
+		public bool Visible;
+		public bool VisibleParentExpanded;
+		public bool VisibleFiltered;
+		public iGTreeButtonState TreeButton;
+		public bool Expanded;
+		public int Height;
+		public int NormalCellHeight;
+		public bool Selectable;
+		public string Key;
+		public bool Sortable;
+		public iGGroupInfo GroupInfo;
+		public object Tag;
 	}
 }

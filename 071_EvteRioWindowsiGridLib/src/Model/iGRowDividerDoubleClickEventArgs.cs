@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowDividerDoubleClickEventArgs : EventArgs {
 		public iGRowDividerDoubleClickEventArgs(object rowIndex) { }
-		internal bool DoDefault;
+		public bool DoDefault;
 	}
 }

@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowHdrDynamicColorEventArgs : EventArgs {
 		public iGRowHdrDynamicColorEventArgs(int rowIndex, iGControlState state, bool selected, System.Drawing.Color color) { }
-		internal Color Color;
+		public Color Color;
 	}
 }

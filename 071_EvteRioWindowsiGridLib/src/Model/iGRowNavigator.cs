@@ -1,12 +1,8 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	public class iGRowNavigator {
-		internal int PageIndex;
-		internal int RowIndex;
-		public iGRowNavigator(int i2, int p1) { }
+	/// <summary>Where a grid row is stored: the page and the row index inside that page.</summary>
+	public struct iGRowNavigator {
+		public int PageIndex;
+		public int RowIndex;
+		public iGRowNavigator(int pageIndex, int rowIndex) { PageIndex = pageIndex; RowIndex = rowIndex; }
 	}
 }

@@ -7,9 +7,9 @@ namespace EvteRio.Windows.iGridLib {
 	public class iGRowPattern {
 		public iGRowPattern() { }
 		public iGRowPattern(iGrid grid) { }
-		internal int Height;
-		internal int NormalCellHeight;
-		internal iGRowData fRowData;
-		internal iGCellStyle CellStyle;
+		public int Height;
+		public int NormalCellHeight;
+		public iGRowData fRowData;
+		public iGCellStyle CellStyle;
 	}
 }

@@ -16,33 +16,33 @@ namespace EvteRio.Windows.iGridLib {
 	/// </summary>
 	public class iGScrollBarControl : Control {
 		public iGScrollBarControl(bool p0, bool p1, bool p2) { }
-		internal int Value;
-		internal bool HotTracking;
-		internal bool MouseDownLocked;
-		internal int Maximum;
-		internal int LargeChange;
-		internal int fLargeChange;
-		internal bool Locked;
-		internal bool SuppressOnPaint;
-		internal List<iGScrollBarCustomButton> CustomButtons = new List<iGScrollBarCustomButton>();
-		internal IiGControlPaint CustomControlPaint;
-		internal IiGControlPaint fCustomControlPaint;
-		internal iGControlPaintStyle fControlPaintStyle;
-		internal int SmallChange;
-		internal bool fSomePressed;
-		internal bool DoNotFocusOnMouseDown;
-		internal event iGScrollBarValueChangingEventHandler ValueChanging;
-		internal event EventHandler ValueChanged;
-		internal event iGScrollEventHandler Scroll;
-		internal event EventHandler ThicknessChanged;
-		internal event iGScrollBarCustomButtonClickEventHandler CustomButtonClick;
-		internal event iGScrollBarCustomButtonDrawEventHandler CustomButtonDrawBackground;
-		internal event iGScrollBarCustomButtonDrawEventHandler CustomButtonDrawForeground;
-		internal event iGScrollBarCustomButtonMouseDownUpEventHandler CustomButtonMouseDown;
-		internal event iGScrollBarCustomButtonMouseDownUpEventHandler CustomButtonMouseUp;
-		internal event iGScrollBarCustomButtonMouseEnterLeaveEventHandler CustomButtonMouseEnter;
-		internal event iGScrollBarCustomButtonMouseEnterLeaveEventHandler CustomButtonMouseLeave;
-		internal event iGScrollBarCustomButtonMouseMoveEventHandler CustomButtonMouseMove;
-		internal void PaintTo(Graphics g, int x, int y) { throw new NotImplementedException(); }
+		public int Value;
+		public bool HotTracking;
+		public bool MouseDownLocked;
+		public int Maximum;
+		public int LargeChange;
+		public int fLargeChange;
+		public bool Locked;
+		public bool SuppressOnPaint;
+		public List<iGScrollBarCustomButton> CustomButtons = new List<iGScrollBarCustomButton>();
+		public IiGControlPaint CustomControlPaint;
+		public IiGControlPaint fCustomControlPaint;
+		public iGControlPaintStyle fControlPaintStyle;
+		public int SmallChange;
+		public bool fSomePressed;
+		public bool DoNotFocusOnMouseDown;
+		public event iGScrollBarValueChangingEventHandler ValueChanging;
+		public event EventHandler ValueChanged;
+		public event iGScrollEventHandler Scroll;
+		public event EventHandler ThicknessChanged;
+		public event iGScrollBarCustomButtonClickEventHandler CustomButtonClick;
+		public event iGScrollBarCustomButtonDrawEventHandler CustomButtonDrawBackground;
+		public event iGScrollBarCustomButtonDrawEventHandler CustomButtonDrawForeground;
+		public event iGScrollBarCustomButtonMouseDownUpEventHandler CustomButtonMouseDown;
+		public event iGScrollBarCustomButtonMouseDownUpEventHandler CustomButtonMouseUp;
+		public event iGScrollBarCustomButtonMouseEnterLeaveEventHandler CustomButtonMouseEnter;
+		public event iGScrollBarCustomButtonMouseEnterLeaveEventHandler CustomButtonMouseLeave;
+		public event iGScrollBarCustomButtonMouseMoveEventHandler CustomButtonMouseMove;
+		public void PaintTo(Graphics g, int x, int y) { throw new NotImplementedException(); }
 	}
 }

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGScrollBarCustomButtonDrawEventArgs : EventArgs {
-		internal bool Handled;
-		internal int Index;
-		internal System.Drawing.Graphics Graphics;
-		internal System.Drawing.Rectangle Bounds;
-		internal iGControlState State;
+		public bool Handled;
+		public int Index;
+		public System.Drawing.Graphics Graphics;
+		public System.Drawing.Rectangle Bounds;
+		public iGControlState State;
 	}
 }

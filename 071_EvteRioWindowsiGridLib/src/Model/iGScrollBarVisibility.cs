@@ -8,5 +8,7 @@ namespace EvteRio.Windows.iGridLib {
 	public enum iGScrollBarVisibility {
 		Always = 0x1,
 		Hide = 0x2,
+		Never,
+		Auto,
 	}
 }

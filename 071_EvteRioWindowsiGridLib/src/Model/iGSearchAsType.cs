@@ -6,11 +6,11 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGSearchAsType {
 		public iGSearchAsType(iGrid p0) { }
-		internal void Dispose() { throw new NotImplementedException(); }
-		internal iGSearchAsTypeManager fManager;
-		internal bool IsActive;
-		internal void Cancel(bool p0) { throw new NotImplementedException(); }
-		internal iGSearchAsTypeMode Mode;
-		internal void AdjustManager() { throw new NotImplementedException(); }
+		public void Dispose() { throw new NotImplementedException(); }
+		public iGSearchAsTypeManager fManager;
+		public bool IsActive;
+		public void Cancel(bool p0) { throw new NotImplementedException(); }
+		public iGSearchAsTypeMode Mode;
+		public void AdjustManager() { throw new NotImplementedException(); }
 	}
 }

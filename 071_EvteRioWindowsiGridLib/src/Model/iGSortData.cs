@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGSortData {
-		internal int ColIndex;
-		internal object[] CustomGroupValues;
-		internal iGSortType Type;
-		internal iGSortOrder Order;
+		public int ColIndex;
+		public object[] CustomGroupValues;
+		public iGSortType Type;
+		public iGSortOrder Order;
 	}
 }

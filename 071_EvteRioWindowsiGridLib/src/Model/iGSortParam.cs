@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGSortParam {
-		internal int SortIndex;
-		internal iGSortOrder SortOrder;
-		internal iGSortType SortType;
+		public int SortIndex;
+		public iGSortOrder SortOrder;
+		public iGSortType SortType;
 	}
 }

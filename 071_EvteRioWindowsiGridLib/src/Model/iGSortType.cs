@@ -25,5 +25,6 @@ namespace EvteRio.Windows.iGridLib {
 		ByBackColor = 0x8000,
 		ByFont = 0x10000,
 		BySelected = 0x20000,
+		DateTime,
 	}
 }

@@ -4,28 +4,32 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>
+	/// The settings shared by cell, header and footer styles. Every setting starts not set (NotSet, Empty,
+	/// null), so the grid takes it from the next style (cell, row, column) or its own default.
+	/// </summary>
 	public class iGStyleBase {
-		internal bool fNotSetTextAlignment;
-		internal System.Drawing.StringAlignment fTextHAlign;
-		internal System.Drawing.StringAlignment fTextVAlign;
-		internal iGStringFormatFlags TextFormatFlags;
-		internal iGStringTrimming TextTrimming;
-		internal Color BackColor;
-		internal Color ForeColor;
-		internal System.Drawing.Font Font;
-		internal string FormatString;
-		internal System.IFormatProvider FormatProvider;
-		internal iGContentAlignment TextAlign;
-		internal iGIndent ContentIndent;
-		internal static iGIndent cSuperIndent;
-		internal iGTextPosToImage TextPosToImage;
-		internal iGContentAlignment ImageAlign;
-		internal iGCellDrawType DrawType;
-		internal iGCustomDrawFlags CustomDrawFlags;
-		internal iGCellDrawTypeFlags DrawTypeFlags;
-		internal iGCellDrawFlags DrawFlags;
-		internal IiGDropDownControl fDropDownControl;
-		internal System.Windows.Forms.ImageList ImageList;
-		internal System.Windows.Forms.ImageList fImageList;
+		public bool fNotSetTextAlignment;
+		public System.Drawing.StringAlignment fTextHAlign;
+		public System.Drawing.StringAlignment fTextVAlign;
+		public iGStringFormatFlags TextFormatFlags;
+		public iGStringTrimming TextTrimming;
+		public Color BackColor;
+		public Color ForeColor;
+		public System.Drawing.Font Font;
+		public string FormatString;
+		public System.IFormatProvider FormatProvider;
+		public iGContentAlignment TextAlign;
+		public iGIndent ContentIndent = iGIndent.NotSet;
+		public static readonly iGIndent cSuperIndent = new iGIndent(2, 1, 2, 1);
+		public iGTextPosToImage TextPosToImage;
+		public iGContentAlignment ImageAlign;
+		public iGCellDrawType DrawType;
+		public iGCustomDrawFlags CustomDrawFlags;
+		public iGCellDrawTypeFlags DrawTypeFlags;
+		public iGCellDrawFlags DrawFlags;
+		public IiGDropDownControl fDropDownControl;
+		public System.Windows.Forms.ImageList ImageList;
+		public System.Windows.Forms.ImageList fImageList;
 	}
 }

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGSummaryDef {
-		internal int ColIndex;
-		internal iGSummaryType SummaryType;
-		internal string Key;
-		internal string DisplayFormat;
+		public int ColIndex;
+		public iGSummaryType SummaryType;
+		public string Key;
+		public string DisplayFormat;
 	}
 }

@@ -6,6 +6,6 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGTextBoxFilterCharEventArgs : EventArgs {
 		public iGTextBoxFilterCharEventArgs(int rowIndex, int p1, char p2) { }
-		internal char Char;
+		public char Char;
 	}
 }

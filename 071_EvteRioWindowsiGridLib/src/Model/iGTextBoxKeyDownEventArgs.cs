@@ -5,8 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGTextBoxKeyDownEventArgs : EventArgs {
-		internal bool SuppressKeyPress;
-		internal bool DoDefault;
+		public bool SuppressKeyPress;
+		public bool DoDefault;
 		public iGTextBoxKeyDownEventArgs(object rowIndex, object p1, System.Windows.Forms.Keys keyData) { }
+		public System.Windows.Forms.Keys KeyValue;
+		public bool Shift;
 	}
 }

@@ -1,11 +1,13 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>The tree line settings of an iGrid (TreeLines).</summary>
 	public class iGTreeLines {
-		internal static System.Drawing.Color cDefaultColor;
-		public iGTreeLines(iGrid p0) { }
+		public static readonly Color cDefaultColor = SystemColors.ControlDark;
+		private readonly iGrid fGrid;
+		public iGTreeLines(iGrid grid) { fGrid = grid; }
 	}
 }

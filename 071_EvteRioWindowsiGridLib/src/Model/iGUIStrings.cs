@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGUIStrings {
 		public iGUIStrings(iGrid p0) { }
-		internal string fGroupValueTextSelected;
-		internal string fGroupValueTextNotSelected;
-		internal string fGroupBoxHintText;
+		public string fGroupValueTextSelected;
+		public string fGroupValueTextNotSelected;
+		public string fGroupBoxHintText;
 	}
 }

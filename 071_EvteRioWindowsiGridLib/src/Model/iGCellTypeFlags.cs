@@ -1,0 +1,12 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public enum iGCellTypeFlags {
+		DropDownControlEditOnly,
+		FitStyle,
+		ShowEllipsis,
+	}
+}

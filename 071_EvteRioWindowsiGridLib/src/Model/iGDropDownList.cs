@@ -1,0 +1,10 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGDropDownList {
+		public object Items;
+	}
+}
