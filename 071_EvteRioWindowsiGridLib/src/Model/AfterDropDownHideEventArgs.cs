@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class AfterDropDownHideEventArgs : EventArgs {
-		public bool Cancel;
+		public bool Cancel { get; set; }
 	}
 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGAfterRowStateChangedEventArgs : EventArgs {
-		public iGAfterRowStateChangedEventArgs(int rowIndex, bool expanded) { }
+		public iGAfterRowStateChangedEventArgs(int rowIndex, bool colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		public int RowIndex { get; set; }
+		public bool ColIndex { get; set; }
 	}
 }

@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGAutoCompleteControlValueSelectedEventArgs : EventArgs {
-		public object Value;
+		public object Value { get; set; }
 	}
 }

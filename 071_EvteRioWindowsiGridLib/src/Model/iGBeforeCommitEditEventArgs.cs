@@ -5,12 +5,18 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGBeforeCommitEditEventArgs : EventArgs {
-		public iGBeforeCommitEditEventArgs(int rowIndex, int p1, string oldText, object oldValue, int oldImageIndex, object oldDropDownControlItem, string newText, object newValue, int newImageIndex, object newDropDownControlItem, System.Exception exception) { }
-		public object NewValue;
-		public int NewImageIndex;
-		public object NewDropDownControlItem;
-		public iGEditResult Result;
-		public int RowIndex;
-		public int ColIndex;
+		public iGBeforeCommitEditEventArgs(int rowIndex, int colIndex, string oldText, object oldValue, int oldImageIndex, object oldDropDownControlItem, string newText, object newValue, int newImageIndex, object newDropDownControlItem, Exception exception) { RowIndex = rowIndex; ColIndex = colIndex; OldText = oldText; OldValue = oldValue; OldImageIndex = oldImageIndex; OldDropDownControlItem = oldDropDownControlItem; NewText = newText; NewValue = newValue; NewImageIndex = newImageIndex; NewDropDownControlItem = newDropDownControlItem; Exception = exception; }
+		public object NewValue { get; set; }
+		public int NewImageIndex { get; set; }
+		public object NewDropDownControlItem { get; set; }
+		public iGEditResult Result { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public string OldText { get; set; }
+		public object OldValue { get; set; }
+		public int OldImageIndex { get; set; }
+		public object OldDropDownControlItem { get; set; }
+		public string NewText { get; set; }
+		public Exception Exception { get; set; }
 	}
 }

@@ -5,11 +5,14 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellMouseDownEventArgs : EventArgs {
-		public iGCellMouseDownEventArgs(object rowIndex, object p1, System.Windows.Forms.MouseButtons buttons, object cellBounds, object mousePos, System.Windows.Forms.Keys modifierKeys, object elemControl) { }
-		public bool DoDefault;
-		public System.Windows.Forms.MouseButtons Button;
-		public object RowIndex;
-		public object ColIndex;
-		public System.Drawing.Point MousePos;
+		public iGCellMouseDownEventArgs(int rowIndex, int colIndex, MouseButtons buttons, Rectangle cellBounds, System.Drawing.Point mousePos, Keys modifierKeys, iGElemControl elemControl) { RowIndex = rowIndex; ColIndex = colIndex; Button = buttons; CellBounds = cellBounds; MousePos = mousePos; ModifierKeys = modifierKeys; ElemControl = elemControl; }
+		public bool DoDefault { get; set; } = true;
+		public System.Windows.Forms.MouseButtons Button { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public System.Drawing.Point MousePos { get; set; }
+		public Rectangle CellBounds { get; set; }
+		public Keys ModifierKeys { get; set; }
+		public iGElemControl ElemControl { get; set; }
 	}
 }

@@ -5,6 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellMouseEnterLeaveEventArgs : EventArgs {
-		public iGCellMouseEnterLeaveEventArgs(object rowIndex, object p1, object cellBounds) { }
+		public iGCellMouseEnterLeaveEventArgs(int rowIndex, int colIndex, Rectangle cellBounds) { RowIndex = rowIndex; ColIndex = colIndex; CellBounds = cellBounds; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public Rectangle CellBounds { get; set; }
 	}
 }

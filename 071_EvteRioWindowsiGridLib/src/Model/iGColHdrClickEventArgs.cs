@@ -5,8 +5,13 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrClickEventArgs : EventArgs {
-		public iGColHdrClickEventArgs(object rowIndex, int p1, iGColHdrKind p2, object cellBounds, System.Windows.Forms.Keys mofifierKeys, iGElemControl elemControl) { }
-		public bool DoDefault;
-		public int ColIndex;
+		public iGColHdrClickEventArgs(int rowIndex, int colIndex, iGColHdrKind kind, Rectangle cellBounds, Keys modifierKeys, iGElemControl elemControl) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; CellBounds = cellBounds; ModifierKeys = modifierKeys; ElemControl = elemControl; }
+		public bool DoDefault { get; set; } = true;
+		public int ColIndex { get; set; }
+		public int RowIndex { get; set; }
+		public iGColHdrKind Kind { get; set; }
+		public Rectangle CellBounds { get; set; }
+		public Keys ModifierKeys { get; set; }
+		public iGElemControl ElemControl { get; set; }
 	}
 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrComboAfterCommitEventArgs : EventArgs {
-		public iGColHdrComboAfterCommitEventArgs(int rowIndex, int p1) { }
+		public iGColHdrComboAfterCommitEventArgs(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

@@ -9,7 +9,7 @@ namespace EvteRio.Windows.iGridLib {
 		public object Value;
 		public iGColHdrStyle Style;
 		public int ImageIndex;
-		public iGColHdrData(object p0, int p1) { }
+		public iGColHdrData(object value, int imageIndex) { Value = value; AuxValue = null; Style = null; ImageIndex = imageIndex; SpanCols = 1; SpanRows = 1; }
 		public int SpanCols;
 		public int SpanRows;
 	}

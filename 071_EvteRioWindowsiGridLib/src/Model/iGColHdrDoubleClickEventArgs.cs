@@ -5,7 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrDoubleClickEventArgs : EventArgs {
-		public iGColHdrDoubleClickEventArgs(object rowIndex, int p1, iGColHdrKind p2, object cellBounds) { }
-		public object ColIndex;
+		public iGColHdrDoubleClickEventArgs(int rowIndex, int colIndex, iGColHdrKind kind, Rectangle cellBounds) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; CellBounds = cellBounds; }
+		public int ColIndex { get; set; }
+		public int RowIndex { get; set; }
+		public iGColHdrKind Kind { get; set; }
+		public Rectangle CellBounds { get; set; }
 	}
 }

@@ -5,7 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrEndDragEventArgs : EventArgs {
-		public iGColHdrEndDragEventArgs(object rowIndex, object p1, int p2, bool toGroupBox) { }
-		public bool DoDefault;
+		public iGColHdrEndDragEventArgs(int rowIndex, int colIndex, int newOrder, bool toGroupBox) { RowIndex = rowIndex; ColIndex = colIndex; NewOrder = newOrder; ToGroupBox = toGroupBox; }
+		public bool DoDefault { get; set; } = true;
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public int NewOrder { get; set; }
+		public bool ToGroupBox { get; set; }
 	}
 }

@@ -5,6 +5,14 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrMouseMoveEventArgs : EventArgs {
-		public iGColHdrMouseMoveEventArgs(object rowIndex, int p1, iGColHdrKind p2, System.Windows.Forms.MouseButtons button, object cellBounds, object mousePos, System.Windows.Forms.Keys modifierKeys, object elemControl) { }
+		public iGColHdrMouseMoveEventArgs(int rowIndex, int colIndex, iGColHdrKind kind, MouseButtons button, Rectangle cellBounds, Point mousePos, Keys modifierKeys, iGElemControl elemControl) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; Button = button; CellBounds = cellBounds; MousePos = mousePos; ModifierKeys = modifierKeys; ElemControl = elemControl; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public iGColHdrKind Kind { get; set; }
+		public MouseButtons Button { get; set; }
+		public Rectangle CellBounds { get; set; }
+		public Point MousePos { get; set; }
+		public Keys ModifierKeys { get; set; }
+		public iGElemControl ElemControl { get; set; }
 	}
 }

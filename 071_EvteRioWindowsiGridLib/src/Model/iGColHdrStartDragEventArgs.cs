@@ -5,7 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColHdrStartDragEventArgs : EventArgs {
-		public iGColHdrStartDragEventArgs(object rowIndex, object p1) { }
-		public bool DoDefault;
+		public iGColHdrStartDragEventArgs(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		public bool DoDefault { get; set; } = true;
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

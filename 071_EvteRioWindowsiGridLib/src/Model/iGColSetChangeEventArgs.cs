@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGColSetChangeEventArgs : EventArgs {
-		public iGColSetChangeEventArgs(int p0, int count) { }
+		public iGColSetChangeEventArgs(int colBeforeIndex, int count) { ColBeforeIndex = colBeforeIndex; Count = count; }
+		public int ColBeforeIndex { get; set; }
+		public int Count { get; set; }
 	}
 }

@@ -5,7 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCurCellChangeRequestEventArgs : EventArgs {
-		public iGCurCellChangeRequestEventArgs(int rowIndex, int p1, bool p2) { }
-		public bool DoDefault;
+		public iGCurCellChangeRequestEventArgs(int rowIndex, int colIndex, bool doDefault) { RowIndex = rowIndex; ColIndex = colIndex; DoDefault = doDefault; }
+		public bool DoDefault { get; set; } = true;
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCurColChangeRequestEventArgs : EventArgs {
-		public iGCurColChangeRequestEventArgs(int p0, bool p1) { }
-		public bool DoDefault;
+		public iGCurColChangeRequestEventArgs(int colIndex, bool doDefault) { ColIndex = colIndex; DoDefault = doDefault; }
+		public bool DoDefault { get; set; } = true;
+		public int ColIndex { get; set; }
 	}
 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCurRowChangedEventArgs : EventArgs {
-		public iGCurRowChangedEventArgs(int? prevRow, int? curRow) { }
+		public iGCurRowChangedEventArgs(int? prevRow, int? curRow) { PrevRow = prevRow; CurRow = curRow; }
+		public int? PrevRow { get; set; }
+		public int? CurRow { get; set; }
 	}
 }

@@ -5,7 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawCellGetWidthEventArgs : EventArgs {
-		public iGCustomDrawCellGetWidthEventArgs(int rowIndex, int jColIndex, int availHeight) { }
-		public int Width;
+		public iGCustomDrawCellGetWidthEventArgs(int rowIndex, int colIndex, int availHeight) { RowIndex = rowIndex; ColIndex = colIndex; AvailHeight = availHeight; }
+		public int Width { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public int AvailHeight { get; set; }
 	}
 }

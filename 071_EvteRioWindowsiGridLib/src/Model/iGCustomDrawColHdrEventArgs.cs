@@ -5,6 +5,12 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawColHdrEventArgs : EventArgs {
-		public iGCustomDrawColHdrEventArgs(int rowIndex, int p1, System.Drawing.Graphics g, System.Drawing.Rectangle cellRect, iGControlState cellState, bool adjustDrawingForPrinter) { }
+		public iGCustomDrawColHdrEventArgs(int rowIndex, int colIndex, Graphics g, Rectangle cellRect, iGControlState cellState, bool adjustDrawingForPrinter) { RowIndex = rowIndex; ColIndex = colIndex; G = g; CellRect = cellRect; CellState = cellState; AdjustDrawingForPrinter = adjustDrawingForPrinter; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public Graphics G { get; set; }
+		public Rectangle CellRect { get; set; }
+		public iGControlState CellState { get; set; }
+		public bool AdjustDrawingForPrinter { get; set; }
 	}
 }

@@ -5,7 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawColHdrGetWidthEventArgs : EventArgs {
-		public iGCustomDrawColHdrGetWidthEventArgs(int rowIndex, int jColIndex, int availHeight) { }
-		public int Width;
+		public iGCustomDrawColHdrGetWidthEventArgs(int rowIndex, int colIndex, int availHeight) { RowIndex = rowIndex; ColIndex = colIndex; AvailHeight = availHeight; }
+		public int Width { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public int AvailHeight { get; set; }
 	}
 }

@@ -5,6 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawControlEventArgs : EventArgs {
-		public iGCustomDrawControlEventArgs(System.Drawing.Graphics graphics, System.Drawing.Rectangle clientRectangle, System.Drawing.Rectangle clipRectangle) { }
+		public iGCustomDrawControlEventArgs(Graphics graphics, Rectangle clientRectangle, Rectangle clipRectangle) { Graphics = graphics; ClientRectangle = clientRectangle; ClipRectangle = clipRectangle; }
+		public Graphics Graphics { get; set; }
+		public Rectangle ClientRectangle { get; set; }
+		public Rectangle ClipRectangle { get; set; }
 	}
 }

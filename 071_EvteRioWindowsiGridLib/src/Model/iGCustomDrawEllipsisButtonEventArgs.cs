@@ -5,7 +5,13 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawEllipsisButtonEventArgs : EventArgs {
-		public iGCustomDrawEllipsisButtonEventArgs(int rowIndex, int p1, System.Drawing.Graphics g, System.Drawing.Rectangle buttonBounds, iGControlState ellipsisState, bool adjustDrawingForPrinter) { }
-		public bool DoDefault;
+		public iGCustomDrawEllipsisButtonEventArgs(int rowIndex, int colIndex, Graphics g, Rectangle buttonBounds, iGControlState ellipsisState, bool adjustDrawingForPrinter) { RowIndex = rowIndex; ColIndex = colIndex; G = g; ButtonBounds = buttonBounds; EllipsisState = ellipsisState; AdjustDrawingForPrinter = adjustDrawingForPrinter; }
+		public bool DoDefault { get; set; } = true;
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public Graphics G { get; set; }
+		public Rectangle ButtonBounds { get; set; }
+		public iGControlState EllipsisState { get; set; }
+		public bool AdjustDrawingForPrinter { get; set; }
 	}
 }

@@ -5,7 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawFooterCellGetHeightEventArgs : EventArgs {
-		public iGCustomDrawFooterCellGetHeightEventArgs(int rowIndex, int jColIndex, int availableWidth) { }
-		public sbyte Height;
+		public iGCustomDrawFooterCellGetHeightEventArgs(int rowIndex, int colIndex, int availableWidth) { RowIndex = rowIndex; ColIndex = colIndex; AvailableWidth = availableWidth; }
+		public sbyte Height { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public int AvailableWidth { get; set; }
 	}
 }

@@ -5,6 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawFooterRowHdrEventArgs : EventArgs {
-		public iGCustomDrawFooterRowHdrEventArgs(System.Drawing.Graphics g, System.Drawing.Rectangle bounds, bool adjustForPrinter) { }
+		public iGCustomDrawFooterRowHdrEventArgs(Graphics g, Rectangle bounds, bool adjustForPrinter) { G = g; Bounds = bounds; AdjustForPrinter = adjustForPrinter; }
+		public Graphics G { get; set; }
+		public Rectangle Bounds { get; set; }
+		public bool AdjustForPrinter { get; set; }
 	}
 }

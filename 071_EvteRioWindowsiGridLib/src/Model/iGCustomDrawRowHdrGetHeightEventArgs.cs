@@ -5,9 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawRowHdrGetHeightEventArgs : EventArgs {
-		public iGCustomDrawRowHdrGetHeightEventArgs(int rowIndex, System.Drawing.Graphics g, int glyphAreaHeight) { }
-		public int GlyphAreaHeight;
-		public int CustomAreaHeight;
-		public bool IncludeIndents;
+		public iGCustomDrawRowHdrGetHeightEventArgs(int rowIndex, Graphics colIndex, int glyphAreaHeight) { RowIndex = rowIndex; ColIndex = colIndex; GlyphAreaHeight = glyphAreaHeight; }
+		public int GlyphAreaHeight { get; set; }
+		public int CustomAreaHeight { get; set; }
+		public bool IncludeIndents { get; set; }
+		public int RowIndex { get; set; }
+		public Graphics ColIndex { get; set; }
 	}
 }

@@ -5,9 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomDrawRowHdrGetWidthEventArgs : EventArgs {
-		public iGCustomDrawRowHdrGetWidthEventArgs(int rowIndex, System.Drawing.Graphics g, int glyphAreaWidth) { }
-		public int GlyphAreaWidth;
-		public int CustomAreaWidth;
-		public bool IncludeIndents;
+		public iGCustomDrawRowHdrGetWidthEventArgs(int rowIndex, Graphics colIndex, int glyphAreaWidth) { RowIndex = rowIndex; ColIndex = colIndex; GlyphAreaWidth = glyphAreaWidth; }
+		public int GlyphAreaWidth { get; set; }
+		public int CustomAreaWidth { get; set; }
+		public bool IncludeIndents { get; set; }
+		public int RowIndex { get; set; }
+		public Graphics ColIndex { get; set; }
 	}
 }

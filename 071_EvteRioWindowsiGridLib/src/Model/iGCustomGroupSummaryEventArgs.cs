@@ -5,7 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomGroupSummaryEventArgs : EventArgs {
-		public iGCustomGroupSummaryEventArgs(int rowIndex, int p1, string key) { }
-		public object Value;
+		public iGCustomGroupSummaryEventArgs(int rowIndex, int colIndex, string key) { RowIndex = rowIndex; ColIndex = colIndex; Key = key; }
+		public object Value { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public string Key { get; set; }
 	}
 }

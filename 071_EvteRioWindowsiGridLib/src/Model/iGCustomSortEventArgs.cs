@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCustomSortEventArgs : EventArgs {
-		public int RowIndex1;
-		public int ColIndex;
-		public int RowIndex2;
-		public int Result;
+		public int RowIndex1 { get; set; }
+		public int ColIndex { get; set; }
+		public int RowIndex2 { get; set; }
+		public int Result { get; set; }
 	}
 }

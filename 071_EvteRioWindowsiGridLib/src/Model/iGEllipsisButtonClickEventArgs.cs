@@ -5,7 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGEllipsisButtonClickEventArgs : EventArgs {
-		public iGEllipsisButtonClickEventArgs(object rowIndex, object p1) { }
-		public int RowIndex;
+		public iGEllipsisButtonClickEventArgs(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

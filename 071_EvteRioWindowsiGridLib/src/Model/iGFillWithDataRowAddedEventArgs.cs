@@ -1,13 +1,12 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
+using System.Data;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>Raised by FillWithData after a row is filled: the grid row and its data row or reader.</summary>
 	public class iGFillWithDataRowAddedEventArgs : EventArgs {
-		public iGFillWithDataRowAddedEventArgs(int iGridRowIndex, System.Data.DataRow dataRow, System.Data.IDataReader dataReader) { RowIndex = iGridRowIndex; DataRow = dataRow; DataReader = dataReader; }
+		public iGFillWithDataRowAddedEventArgs(int rowIndex, DataRow dataRow, IDataReader dataReader) { RowIndex = rowIndex; DataRow = dataRow; DataReader = dataReader; }
 		public int RowIndex { get; }
-		public System.Data.DataRow DataRow { get; }
-		public System.Data.IDataReader DataReader { get; }
+		public DataRow DataRow { get; }
+		public IDataReader DataReader { get; }
 	}
 }

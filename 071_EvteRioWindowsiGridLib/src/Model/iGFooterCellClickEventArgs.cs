@@ -5,6 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellClickEventArgs : EventArgs {
-		public iGFooterCellClickEventArgs(object rowIndex, int p1, iGFooterCellKind p2, object cellBounds, System.Windows.Forms.Keys modifierKeys) { }
+		public iGFooterCellClickEventArgs(int rowIndex, int colIndex, iGFooterCellKind kind, Rectangle cellBounds, Keys modifierKeys) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; CellBounds = cellBounds; ModifierKeys = modifierKeys; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public iGFooterCellKind Kind { get; set; }
+		public Rectangle CellBounds { get; set; }
+		public Keys ModifierKeys { get; set; }
 	}
 }

@@ -5,6 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellDoubleClickEventArgs : EventArgs {
-		public iGFooterCellDoubleClickEventArgs(object rowIndex, int p1, iGFooterCellKind p2, object cellBounds) { }
+		public iGFooterCellDoubleClickEventArgs(int rowIndex, int colIndex, iGFooterCellKind kind, Rectangle cellBounds) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; CellBounds = cellBounds; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public iGFooterCellKind Kind { get; set; }
+		public Rectangle CellBounds { get; set; }
 	}
 }

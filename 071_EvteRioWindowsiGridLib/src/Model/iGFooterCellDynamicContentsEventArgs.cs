@@ -5,8 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellDynamicContentsEventArgs : EventArgs {
-		public iGFooterCellDynamicContentsEventArgs(int rowIndex, int p1, object total, string text, int imageIndex) { }
-		public string Text;
-		public int ImageIndex;
+		public iGFooterCellDynamicContentsEventArgs(int rowIndex, int colIndex, object total, string text, int imageIndex) { RowIndex = rowIndex; ColIndex = colIndex; Total = total; Text = text; ImageIndex = imageIndex; }
+		public string Text { get; set; }
+		public int ImageIndex { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public object Total { get; set; }
 	}
 }

@@ -5,6 +5,13 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellMouseDownEventArgs : EventArgs {
-		public iGFooterCellMouseDownEventArgs(object rowIndex, int p1, iGFooterCellKind p2, object mouseButton, object cellBounds, object mousePos, System.Windows.Forms.Keys modifierKeys) { }
+		public iGFooterCellMouseDownEventArgs(int rowIndex, int colIndex, iGFooterCellKind kind, MouseButtons mouseButton, Rectangle cellBounds, Point mousePos, Keys modifierKeys) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; MouseButton = mouseButton; CellBounds = cellBounds; MousePos = mousePos; ModifierKeys = modifierKeys; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public iGFooterCellKind Kind { get; set; }
+		public MouseButtons MouseButton { get; set; }
+		public Rectangle CellBounds { get; set; }
+		public Point MousePos { get; set; }
+		public Keys ModifierKeys { get; set; }
 	}
 }

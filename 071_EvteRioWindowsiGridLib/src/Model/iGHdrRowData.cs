@@ -7,6 +7,6 @@ namespace EvteRio.Windows.iGridLib {
 	public struct iGHdrRowData {
 		public bool Visible;
 		public int Height;
-		public iGHdrRowData(int p0, bool p1) { }
+		public iGHdrRowData(int height, bool visible) { Height = height; Visible = visible; }
 	}
 }

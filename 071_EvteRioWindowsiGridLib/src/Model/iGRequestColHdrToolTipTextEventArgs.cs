@@ -5,9 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestColHdrToolTipTextEventArgs : EventArgs {
-		public iGRequestColHdrToolTipTextEventArgs(int rowIndex, int p1, iGColHdrKind kind, string text, int autoPopDelay) { }
-		public string Text;
-		public int AutoPopDelay;
-		public int ColIndex;
+		public iGRequestColHdrToolTipTextEventArgs(int rowIndex, int colIndex, iGColHdrKind kind, string text, int autoPopDelay) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; Text = text; AutoPopDelay = autoPopDelay; }
+		public string Text { get; set; }
+		public int AutoPopDelay { get; set; }
+		public int ColIndex { get; set; }
+		public int RowIndex { get; set; }
+		public iGColHdrKind Kind { get; set; }
 	}
 }

@@ -5,8 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestElemControlToolTipTextEventArgs : EventArgs {
-		public iGRequestElemControlToolTipTextEventArgs(int rowIndex, int p1, iGElemControl elemControl, string text, int autoPopDelay) { }
-		public string Text;
-		public int AutoPopDelay;
+		public iGRequestElemControlToolTipTextEventArgs(int rowIndex, int colIndex, iGElemControl elemControl, string text, int autoPopDelay) { RowIndex = rowIndex; ColIndex = colIndex; ElemControl = elemControl; Text = text; AutoPopDelay = autoPopDelay; }
+		public string Text { get; set; }
+		public int AutoPopDelay { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public iGElemControl ElemControl { get; set; }
 	}
 }

@@ -5,9 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestRowResizeEventArgs : EventArgs {
-		public iGRequestRowResizeEventArgs(int rowIndex) { }
-		public int MinHeight;
-		public int MaxHeight;
-		public bool AllowResizing;
+		public iGRequestRowResizeEventArgs(int rowIndex) { RowIndex = rowIndex; }
+		public int MinHeight { get; set; }
+		public int MaxHeight { get; set; }
+		public bool AllowResizing { get; set; }
+		public int RowIndex { get; set; }
 	}
 }

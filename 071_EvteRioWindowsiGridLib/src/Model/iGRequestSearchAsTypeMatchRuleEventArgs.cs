@@ -5,7 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRequestSearchAsTypeMatchRuleEventArgs : EventArgs {
-		public iGRequestSearchAsTypeMatchRuleEventArgs(int p0, iGMatchRule matchRule) { }
-		public iGMatchRule MatchRule;
+		public iGRequestSearchAsTypeMatchRuleEventArgs(int colIndex, iGMatchRule matchRule) { ColIndex = colIndex; MatchRule = matchRule; }
+		public iGMatchRule MatchRule { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

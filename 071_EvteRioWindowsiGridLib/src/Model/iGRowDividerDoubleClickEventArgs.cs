@@ -5,7 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowDividerDoubleClickEventArgs : EventArgs {
-		public iGRowDividerDoubleClickEventArgs(object rowIndex) { }
-		public bool DoDefault;
+		public iGRowDividerDoubleClickEventArgs(int rowIndex) { RowIndex = rowIndex; }
+		public bool DoDefault { get; set; } = true;
+		public int RowIndex { get; set; }
 	}
 }

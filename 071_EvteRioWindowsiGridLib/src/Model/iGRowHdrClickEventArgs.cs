@@ -5,6 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowHdrClickEventArgs : EventArgs {
-		public iGRowHdrClickEventArgs(object rowIndex, object cellBounds, System.Windows.Forms.Keys modifierKeys) { }
+		public iGRowHdrClickEventArgs(int rowIndex, Rectangle colIndex, Keys modifierKeys) { RowIndex = rowIndex; ColIndex = colIndex; ModifierKeys = modifierKeys; }
+		public int RowIndex { get; set; }
+		public Rectangle ColIndex { get; set; }
+		public Keys ModifierKeys { get; set; }
 	}
 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowHdrMouseEnterLeaveEventArgs : EventArgs {
-		public iGRowHdrMouseEnterLeaveEventArgs(object rowIndex, object cellBounds) { }
+		public iGRowHdrMouseEnterLeaveEventArgs(int rowIndex, Rectangle colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		public int RowIndex { get; set; }
+		public Rectangle ColIndex { get; set; }
 	}
 }

@@ -5,7 +5,12 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowHdrMouseUpEventArgs : EventArgs {
-		public iGRowHdrMouseUpEventArgs(object rowIndex, System.Windows.Forms.MouseButtons button, object cellBounds, object mousePos, System.Windows.Forms.Keys modifierKeys) { }
-		public bool DoDefault;
+		public iGRowHdrMouseUpEventArgs(int rowIndex, MouseButtons colIndex, Rectangle cellBounds, Point mousePos, Keys modifierKeys) { RowIndex = rowIndex; ColIndex = colIndex; CellBounds = cellBounds; MousePos = mousePos; ModifierKeys = modifierKeys; }
+		public bool DoDefault { get; set; } = true;
+		public int RowIndex { get; set; }
+		public MouseButtons ColIndex { get; set; }
+		public Rectangle CellBounds { get; set; }
+		public Point MousePos { get; set; }
+		public Keys ModifierKeys { get; set; }
 	}
 }

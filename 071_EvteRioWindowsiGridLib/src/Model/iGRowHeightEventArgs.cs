@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowHeightEventArgs : EventArgs {
-		public iGRowHeightEventArgs(object rowIndex, int height) { }
+		public iGRowHeightEventArgs(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGRowSetChangeEventArgs : EventArgs {
-		public iGRowSetChangeEventArgs(int rowBefore, int count) { }
+		public iGRowSetChangeEventArgs(int rowBefore, int count) { RowBefore = rowBefore; Count = count; }
+		public int RowBefore { get; set; }
+		public int Count { get; set; }
 	}
 }

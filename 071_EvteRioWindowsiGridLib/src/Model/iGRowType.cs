@@ -1,14 +1,9 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>A normal (data) row, or a group row made by Group() or by code.</summary>
 	public enum iGRowType {
-		AutoGroupRow = 0x1,
-		ManualGroupRow = 0x2,
-		Normal = 0x4,
-		Data = 0x8,
+		Normal = 0,
+		Data = Normal,
+		AutoGroupRow = 1,
+		ManualGroupRow = 2,
 	}
 }

@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGScrollBarCustomButtonClickEventArgs : EventArgs {
-		public int Index;
+		public int Index { get; set; }
 	}
 }

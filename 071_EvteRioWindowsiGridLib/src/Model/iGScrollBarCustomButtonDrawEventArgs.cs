@@ -5,10 +5,10 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGScrollBarCustomButtonDrawEventArgs : EventArgs {
-		public bool Handled;
-		public int Index;
-		public System.Drawing.Graphics Graphics;
-		public System.Drawing.Rectangle Bounds;
-		public iGControlState State;
+		public bool Handled { get; set; }
+		public int Index { get; set; }
+		public System.Drawing.Graphics Graphics { get; set; }
+		public System.Drawing.Rectangle Bounds { get; set; }
+		public iGControlState State { get; set; }
 	}
 }

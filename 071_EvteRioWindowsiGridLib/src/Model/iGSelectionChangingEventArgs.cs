@@ -5,10 +5,13 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGSelectionChangingEventArgs : EventArgs {
-		public iGSelectionChangingEventArgs(object rowIndex, object p1, object endRowIndex, object p3) { }
-		public object ColIndex1;
-		public object ColIndex2;
-		public sbyte RowIndex1;
-		public sbyte RowIndex2;
+		public iGSelectionChangingEventArgs(int rowIndex, int colIndex, int endRowIndex, int colIndex1) { RowIndex = rowIndex; ColIndex = colIndex; EndRowIndex = endRowIndex; ColIndex1 = colIndex1; }
+		public int ColIndex1 { get; set; }
+		public object ColIndex2 { get; set; }
+		public sbyte RowIndex1 { get; set; }
+		public sbyte RowIndex2 { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public int EndRowIndex { get; set; }
 	}
 }

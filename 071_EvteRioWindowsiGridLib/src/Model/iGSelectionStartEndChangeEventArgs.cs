@@ -5,8 +5,11 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGSelectionStartEndChangeEventArgs : EventArgs {
-		public iGSelectionStartEndChangeEventArgs(int startRowIndex, int p1, int endRowIndex, int p3) { }
-		public bool DoDefault;
-		public iGSelectionStartEndChangeEventArgs(object rowIndex, object p1, object endRowIndex, object p3) { }
+		public iGSelectionStartEndChangeEventArgs(int startRowIndex, int startColIndex, int endRowIndex, int endColIndex) { StartRowIndex = startRowIndex; StartColIndex = startColIndex; EndRowIndex = endRowIndex; EndColIndex = endColIndex; }
+		public bool DoDefault { get; set; } = true;
+		public int StartRowIndex { get; set; }
+		public int StartColIndex { get; set; }
+		public int EndRowIndex { get; set; }
+		public int EndColIndex { get; set; }
 	}
 }

@@ -1,11 +1,14 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>
+	/// What a column is sorted by. The Cell* members are the cell properties a sort reads; each ByX
+	/// sort type is the flag of the property it reads, so a changed property can be tested against a
+	/// column's sort type with a mask.
+	/// </summary>
 	[Flags]
 	public enum iGSortType {
+		None = 0,
 		Custom = 0x1,
 		CellFont = 0x2,
 		CellBackColor = 0x4,
@@ -15,16 +18,16 @@ namespace EvteRio.Windows.iGridLib {
 		CellText = 0x40,
 		CellValue = 0x80,
 		CellAuxValue = 0x100,
-		None = 0,
-		ByValue = 0x200,
-		ByText = 0x400,
-		ByAuxValue = 0x800,
-		ByImageIndex = 0x1000,
-		ByTextNoCase = 0x2000,
-		ByForeColor = 0x4000,
-		ByBackColor = 0x8000,
-		ByFont = 0x10000,
-		BySelected = 0x20000,
-		DateTime,
+		CellSelected = 0x200,
+		ByValue = CellValue,
+		ByText = CellTextCaseSensitive,
+		ByTextNoCase = CellText,
+		ByAuxValue = CellAuxValue,
+		ByImageIndex = CellImageIndex,
+		ByForeColor = CellForeColor,
+		ByBackColor = CellBackColor,
+		ByFont = CellFont,
+		BySelected = CellSelected,
+		DateTime = CellValue,
 	}
 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGTextBoxEventArgs : EventArgs {
-		public iGTextBoxEventArgs(object rowIndex, object p1) { }
+		public iGTextBoxEventArgs(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

@@ -5,7 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGTextBoxFilterCharEventArgs : EventArgs {
-		public iGTextBoxFilterCharEventArgs(int rowIndex, int p1, char p2) { }
-		public char Char;
+		public iGTextBoxFilterCharEventArgs(int rowIndex, int colIndex, char @char) { RowIndex = rowIndex; ColIndex = colIndex; Char = @char; }
+		public char Char { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
 	}
 }

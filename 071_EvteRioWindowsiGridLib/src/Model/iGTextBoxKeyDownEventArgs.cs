@@ -5,10 +5,13 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGTextBoxKeyDownEventArgs : EventArgs {
-		public bool SuppressKeyPress;
-		public bool DoDefault;
-		public iGTextBoxKeyDownEventArgs(object rowIndex, object p1, System.Windows.Forms.Keys keyData) { }
-		public System.Windows.Forms.Keys KeyValue;
-		public bool Shift;
+		public iGTextBoxKeyDownEventArgs(int rowIndex, int colIndex, Keys keyData) { RowIndex = rowIndex; ColIndex = colIndex; KeyData = keyData; }
+		public bool SuppressKeyPress { get; set; }
+		public bool DoDefault { get; set; } = true;
+		public System.Windows.Forms.Keys KeyValue { get; set; }
+		public bool Shift { get; set; }
+		public int RowIndex { get; set; }
+		public int ColIndex { get; set; }
+		public Keys KeyData { get; set; }
 	}
 }

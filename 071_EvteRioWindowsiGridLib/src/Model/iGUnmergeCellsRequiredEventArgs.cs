@@ -5,7 +5,9 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGUnmergeCellsRequiredEventArgs : EventArgs {
-		public iGUnmergeCellsRequiredEventArgs(bool p0, iGUnmergeCellsRequiredReason reason, int colIndex) { }
-		public bool CellsUnmerged;
+		public iGUnmergeCellsRequiredEventArgs(bool cellsUnmerged, iGUnmergeCellsRequiredReason reason, int colIndex) { CellsUnmerged = cellsUnmerged; Reason = reason; ColIndex = colIndex; }
+		public bool CellsUnmerged { get; set; }
+		public iGUnmergeCellsRequiredReason Reason { get; set; }
+		public int ColIndex { get; set; }
 	}
 }
