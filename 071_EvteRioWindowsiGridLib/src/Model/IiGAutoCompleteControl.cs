@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public interface IiGAutoCompleteControl {
 		public event iGAutoCompleteControlValueSelectedEventHandler ValueSelected;
-		object GetDropDownControl(iGrid p0, System.Drawing.Font ont, System.Type p2);
+		Control GetDropDownControl(iGrid grid, System.Drawing.Font font, System.Type interfaceType);
 		bool OnCellTextChange(string textBoxText);
 		void ProcessKeyDown(System.Windows.Forms.KeyEventArgs e);
 		void ProcessKeyPress(System.Windows.Forms.KeyPressEventArgs e);

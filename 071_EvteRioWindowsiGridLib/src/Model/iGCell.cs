@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 
 namespace EvteRio.Windows.iGridLib {
-	/// <summary>A cell of an iGrid: a view on the grid's cell data at one row and column index.</summary>
+	/// <summary>A cell of an iGrid: a view on the grid's cell data at one row and (internal) column index.</summary>
 	public class iGCell {
 		internal readonly iGrid fGrid;
 		private readonly int fRowIndex;
@@ -12,7 +12,7 @@ namespace EvteRio.Windows.iGridLib {
 
 		public iGrid Grid { get { return fGrid; } }
 		public int RowIndex { get { return fRowIndex; } }
-		public int ColIndex { get { return fColIndex; } }
+		public int ColIndex { get { return fColIndex - 1; } }
 		public iGRow Row { get { return new iGRow(fGrid, fRowIndex); } }
 		public iGCol Col { get { return new iGCol(fGrid, fColIndex); } }
 		public string RowKey { get { return Row.Key; } }

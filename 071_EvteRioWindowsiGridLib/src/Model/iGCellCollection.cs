@@ -10,10 +10,10 @@ namespace EvteRio.Windows.iGridLib {
 
 		public iGrid Grid { get { return fGrid; } }
 
-		public iGCell this[int rowIndex, int colIndex] { get { fGrid.CheckRowIndex(rowIndex); fGrid.CheckColIndex(colIndex); return new iGCell(fGrid, rowIndex, colIndex); } }
-		public iGCell this[int rowIndex, string colKey] { get { return this[rowIndex, fGrid.ColIndexFromKeyChecked(colKey)]; } }
+		public iGCell this[int rowIndex, int colIndex] { get { fGrid.CheckRowIndex(rowIndex); fGrid.CheckColIndex(colIndex + 1); return new iGCell(fGrid, rowIndex, colIndex + 1); } }
+		public iGCell this[int rowIndex, string colKey] { get { return this[rowIndex, fGrid.ColIndexFromKeyChecked(colKey) - 1]; } }
 		public iGCell this[string rowKey, int colIndex] { get { return this[fGrid.RowIndexFromKeyChecked(rowKey), colIndex]; } }
-		public iGCell this[string rowKey, string colKey] { get { return this[fGrid.RowIndexFromKeyChecked(rowKey), fGrid.ColIndexFromKeyChecked(colKey)]; } }
+		public iGCell this[string rowKey, string colKey] { get { return this[fGrid.RowIndexFromKeyChecked(rowKey), fGrid.ColIndexFromKeyChecked(colKey) - 1]; } }
 
 		/// <summary>The cell at the point in client coordinates, or null.</summary>
 		public iGCell FromPoint(int x, int y) {
@@ -24,7 +24,7 @@ namespace EvteRio.Windows.iGridLib {
 
 		public IEnumerator<iGCell> GetEnumerator() {
 			for (int r = 0; r < fGrid.fRowCount; r++)
-				for (int c = 0; c < fGrid.fColCount; c++)
+				for (int c = 1; c < fGrid.fColCount; c++)
 					yield return new iGCell(fGrid, r, c);
 		}
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }

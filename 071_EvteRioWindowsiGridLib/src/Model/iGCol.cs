@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace EvteRio.Windows.iGridLib {
-	/// <summary>A column of an iGrid: a view on the grid's column data at one index.</summary>
+	/// <summary>
+	/// A column of an iGrid: a view on the grid's column data at one index. Internal index 0 is the
+	/// grid's row text column, so the public Index is the internal index minus one.
+	/// </summary>
 	public class iGCol {
 		internal readonly iGrid fGrid;
 		public int fIndex;
@@ -11,8 +14,8 @@ namespace EvteRio.Windows.iGridLib {
 		public iGCol(iGrid grid, int index) { fGrid = grid; fIndex = index; }
 
 		public iGrid Grid { get { return fGrid; } }
-		public int Index { get { return fIndex; } }
-		public int Order { get { return fGrid.GetColOrder(fIndex); } set { fGrid.MoveCols(fGrid.GetColOrder(fIndex), value, 1); } }
+		public int Index { get { return fIndex - 1; } }
+		public int Order { get { return fGrid.GetColOrder(fIndex) - 1; } set { fGrid.MoveCols(fGrid.GetColOrder(fIndex), value + 1, 1); } }
 
 		private iGColData Data { get { return fGrid.GetColData(fIndex); } }
 		private void Change(Func<iGColData, iGColData> change) { fGrid.SetColData(fIndex, change(fGrid.GetColData(fIndex))); fGrid.Invalidate(); }
@@ -89,7 +92,7 @@ namespace EvteRio.Windows.iGridLib {
 		private readonly int fColIndex;
 		internal iGColCellCollection(iGrid grid, int colIndex) { fGrid = grid; fColIndex = colIndex; }
 		public int Count { get { return fGrid.fRowCount; } }
-		public iGCell this[int rowIndex] { get { return new iGCell(fGrid, rowIndex, fColIndex); } }
+		public iGCell this[int rowIndex] { get { fGrid.CheckRowIndex(rowIndex); return new iGCell(fGrid, rowIndex, fColIndex); } }
 		public iGCell this[string rowKey] { get { return new iGCell(fGrid, fGrid.RowIndexFromKeyChecked(rowKey), fColIndex); } }
 		public IEnumerator<iGCell> GetEnumerator() { for (int r = 0; r < fGrid.fRowCount; r++) yield return new iGCell(fGrid, r, fColIndex); }
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }

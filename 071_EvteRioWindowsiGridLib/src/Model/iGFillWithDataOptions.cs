@@ -1,19 +1,18 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>
+	/// How FillWithData fills the grid: which data rows (all by default), whether the
+	/// current columns are kept, the key/level columns and whether rows are appended.
+	/// </summary>
 	public class iGFillWithDataOptions {
-		public int DataRowCount;
-		public bool CloseDataReader;
-		public bool UseCurColSet;
-		public int DataStartRow;
-		public string RowKeyCol;
-		public string RowLevelCol;
-		public bool AddRowKeyCol;
-		public bool AddRowLevelCol;
-		public bool AddTreeButtons;
-		public bool AppendRows;
+		public int DataStartRow { get; set; }
+		public int DataRowCount { get; set; } = int.MaxValue;
+		public bool CloseDataReader { get; set; } = true;
+		public bool UseCurColSet { get; set; }
+		public string RowKeyCol { get; set; }
+		public string RowLevelCol { get; set; }
+		public bool AddRowKeyCol { get; set; }
+		public bool AddRowLevelCol { get; set; }
+		public bool AddTreeButtons { get; set; }
+		public bool AppendRows { get; set; }
 	}
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGGroupTitleOptions {
-		public string ItemCountFormatString;
-		public bool AddColTitlePrefix;
+		public string ItemCountFormatString { get; set; } = " ({0})";
+		public bool AddColTitlePrefix { get; set; } = true;
 	}
 }

@@ -47,10 +47,10 @@ namespace EvteRio.Windows.iGridLib {
 		private readonly iGrid fGrid;
 		private readonly int fRowIndex;
 		internal iGRowCellCollection(iGrid grid, int rowIndex) { fGrid = grid; fRowIndex = rowIndex; }
-		public int Count { get { return fGrid.fColCount; } }
-		public iGCell this[int colIndex] { get { return new iGCell(fGrid, fRowIndex, colIndex); } }
+		public int Count { get { return fGrid.fColCount - 1; } }
+		public iGCell this[int colIndex] { get { fGrid.CheckColIndex(colIndex + 1); return new iGCell(fGrid, fRowIndex, colIndex + 1); } }
 		public iGCell this[string colKey] { get { return new iGCell(fGrid, fRowIndex, fGrid.ColIndexFromKeyChecked(colKey)); } }
-		public IEnumerator<iGCell> GetEnumerator() { for (int c = 0; c < fGrid.fColCount; c++) yield return new iGCell(fGrid, fRowIndex, c); }
+		public IEnumerator<iGCell> GetEnumerator() { for (int c = 1; c < fGrid.fColCount; c++) yield return new iGCell(fGrid, fRowIndex, c); }
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
 }

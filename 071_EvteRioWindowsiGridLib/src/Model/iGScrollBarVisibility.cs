@@ -1,14 +1,9 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>When a grid scroll bar shows: when needed (Auto), always, or never (Hide/Never).</summary>
 	public enum iGScrollBarVisibility {
-		Always = 0x1,
-		Hide = 0x2,
+		Auto = 0,
+		Always,
+		Hide,
 		Never,
-		Auto,
 	}
 }

@@ -1,12 +1,8 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>What typing in the grid does: nothing, move to the matching row, or show only matching rows.</summary>
 	public enum iGSearchAsTypeMode {
-		Filter = 0x1,
 		None = 0,
+		Seek,
+		Filter,
 	}
 }

@@ -1,11 +1,7 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>A column's place in a sort (-1: not sorted), its order and sort type.</summary>
 	public class iGSortParam {
-		public int SortIndex;
+		public int SortIndex = -1;
 		public iGSortOrder SortOrder;
 		public iGSortType SortType;
 	}
