@@ -5,12 +5,12 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGColHdrData {
-		internal object AuxValue;
-		internal object Value;
-		internal iGColHdrStyle Style;
-		internal int ImageIndex;
-		public iGColHdrData(object p0, int p1) { }
-		internal int SpanCols;
-		internal int SpanRows;
+		public object AuxValue;
+		public object Value;
+		public iGColHdrStyle Style;
+		public int ImageIndex;
+		public iGColHdrData(object value, int imageIndex) { Value = value; AuxValue = null; Style = null; ImageIndex = imageIndex; SpanCols = 1; SpanRows = 1; }
+		public int SpanCols;
+		public int SpanRows;
 	}
 }

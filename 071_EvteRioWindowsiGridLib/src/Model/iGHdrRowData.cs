@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public struct iGHdrRowData {
-		internal bool Visible;
-		internal int Height;
-		public iGHdrRowData(int p0, bool p1) { }
+		public bool Visible;
+		public int Height;
+		public iGHdrRowData(int height, bool visible) { Height = height; Visible = visible; }
 	}
 }
