@@ -97,7 +97,7 @@ namespace Agilent.MassSpectrometry.MSDChem
     public enum InletGCIdentifier : int
     {
         // GC_ID
-        None = 3, 
+        None = 3, NONE = None,
         /// <summary>
         /// The underscore prefix is needed because an identifier cannot begin with a digit; the
         /// numeric values are codes rather than model order.
