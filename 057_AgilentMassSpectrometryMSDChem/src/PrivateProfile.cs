@@ -60,7 +60,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                     text.Append(entry.Key).Append('=').Append(entry.Value).Append("\r\n");
                 }
             }
-            File.WriteAllText(fileName, text.ToString(), Encoding.Default);
+            File.WriteAllBytes(fileName, Encoding.Default.GetBytes(text.ToString()));
         }
 
         private static Section Find(List<Section> sections, string name)

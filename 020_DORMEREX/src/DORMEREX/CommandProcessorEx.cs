@@ -90,17 +90,14 @@ namespace DORMEREX
         [DllImport("kernel32.dll", EntryPoint = "GetDiskFreeSpaceEx", CharSet = CharSet.Auto)]
         private static extern bool GetDiskFreeSpaceEx([MarshalAs(UnmanagedType.LPTStr)] string lpDirectoryName, ref long lpFreeBytesAvailable, ref long lpTotalNumberOfBytes, ref long lpTotalNumberOfFreeBytes);
 
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileIntA", CharSet = CharSet.Ansi)]
-        private static extern uint GetPrivateProfileInt(string lpAppName, string lpKeyName, int lpDefault, string lpFileName);
+        // The INI profile calls, done by the managed reader and writer of MSDChemAcqMethod.
+        private static uint GetPrivateProfileInt(string lpAppName, string lpKeyName, int lpDefault, string lpFileName) => Method.GetPrivateProfileInt(lpAppName, lpKeyName, lpDefault, lpFileName);
 
-        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString")]
-        private static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, [In] [Out] char[] lpReturnedString, uint nSize, string lpFileName);
+        private static uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, [In] [Out] char[] lpReturnedString, uint nSize, string lpFileName) => Method.GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
 
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileStringA", CharSet = CharSet.Ansi)]
-        private static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, int nSize, string lpFileName);
+        private static uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, int nSize, string lpFileName) => Method.GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
 
-        [DllImport("KERNEL32.DLL", EntryPoint = "WritePrivateProfileStringA", CharSet = CharSet.Ansi)]
-        private static extern uint WritePrivateProfileString(string lpApplicationName, string lpKeyName, string lpString, string lpFileName);
+        private static uint WritePrivateProfileString(string lpApplicationName, string lpKeyName, string lpString, string lpFileName) => Method.WritePrivateProfileString(lpApplicationName, lpKeyName, lpString, lpFileName);
 
         public static void corecp_command_alert(CCpClient cpClient, OBJ_BASECLASS[] args)
         {
