@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Agilent.MassSpectrometry.MSDChem;
+using Xunit;
+
+namespace MSDChem.Tests
+{
+    /// <summary>The acquisition-method INI and the DATA.MS and .CH data files as their callers use them.</summary>
+    public class DataFileTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "msdchem-files-" + Guid.NewGuid().ToString("N"));
+
+        public DataFileTests()
+        {
+            Directory.CreateDirectory(m_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_dir, true);
+        }
+
+        [Fact]
+        public void AcquisitionMethodItemsAreWrittenReadAndRemoved()
+        {
+            string method = Path.Combine(m_dir, "TEST.M");
+            Directory.CreateDirectory(method);
+            File.WriteAllText(Path.Combine(method, "acq.ms"), "[General]\r\nRun Duration=12.5\r\nSolvent Delay=3\r\nTune File=atune.u\r\n");
+
+            Assert.True(Method.SetString(method, "acq.ms/General/Acq Mode", "1"));
+            string mode;
+            Assert.True(Method.GetString(method, "acq.ms/General/Acq Mode", out mode));
+            Assert.Equal("1", mode);
+
+            AcqMSFile acqMS = new AcqMSFile(Path.Combine(method, "acq.ms"));
+            acqMS.OpenRead();
+            Assert.Equal(12.5, acqMS.RunDuration);
+            Assert.Equal(3, acqMS.SolventDelay);
+            Assert.Equal("atune.u", acqMS.TuneFileName);
+            Assert.Equal(AcqMSFile.AcquisitionMode.SIM, acqMS.Mode);
+
+            Assert.True(Method.RemoveItem(method, "acq.ms/General/Tune File"));
+            string tune;
+            Method.GetString(method, "acq.ms/General/Tune File", out tune);
+            Assert.True(string.IsNullOrEmpty(tune));
+        }
+
+        [Fact]
+        public void DataMSWrittenIsReadBackAndConvertedToAChromatogramSignal()
+        {
+            string dotD = Path.Combine(m_dir, "RUN.D");
+            Directory.CreateDirectory(dotD);
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            Assert.True(writer.OpenWrite(Path.Combine(dotD, "DATA.MS")));
+            for (int i = 0; i < 5; i++)
+            {
+                writer.AppendSpectrum(new double[] { 50, 69, 131 }, new double[] { 100 * (i + 1), 200, 300 }, 1.0 + i * 0.5);
+            }
+            writer.Close(true);
+
+            MSDChemDataMSFile reader = new MSDChemDataMSFile();
+            Assert.True(reader.OpenRead(Path.Combine(dotD, "DATA.MS")));
+            Assert.Equal(5, reader.NumberOfSpectra);
+            List<double> times, tic;
+            reader.GetTotalIonByTime(1.9, 2.1, out times, out tic);
+            Assert.Equal(new[] { 2.0 }, times);
+            Assert.Equal(new[] { 300.0 + 200 + 300 }, tic);
+            double rt;
+            ushort status, type;
+            float[] spectrum = reader.GetSpectrumByIndex1Based(3, out rt, out status, out type);
+            Assert.Equal(2.0, rt, 3);
+            Assert.Contains(300f, spectrum);
+            reader.Close();
+
+            MSDChemDataMSFile.ToCHFile(dotD);
+            string ch = Directory.GetFiles(dotD, "*.ch").Single();
+            Assert.Equal(7890, MSDChemUtil.ChromatographFileType(ch));
+            GC7890DataFile signal = new GC7890DataFile();
+            Assert.True(signal.OpenRead(ch));
+            Assert.Equal(new[] { 600.0, 700, 800, 900, 1000 }, signal.GetYArray());
+        }
+    }
+}
