@@ -924,15 +924,15 @@ namespace Gcf_aia
         }
 
         /// <summary>
-        /// This returns the text after the last backslash, or the whole string if there is none.
-        /// Forward slashes are not treated as separators.
+        /// This returns the text after the last backslash (or system separator), or the whole
+        /// string if there is none.
         /// </summary>
         static private void GetChannelInfo(String strToAnalyze, out String strEnd)
         {
             int nEnd = strToAnalyze.Length - 1;
             for (; nEnd >= 0; nEnd--)
             {
-                if ('\\' == strToAnalyze[nEnd])
+                if ('\\' == strToAnalyze[nEnd] || System.IO.Path.DirectorySeparatorChar == strToAnalyze[nEnd])
                 {
                     ++nEnd;
                     break;

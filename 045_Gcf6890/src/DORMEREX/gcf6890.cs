@@ -46,7 +46,7 @@ namespace DORMEREX
             // OVERLOADED COMMAND: TIC
 			// 1> Command Processor base-class generic overload
 			cp.AddCommandEx("TIC", new CP_COMMANDHANDLER(gcf6890_command_tic), 3, 3,
-                new System.Type[] { typeof(CommandProcessorEx.OBJ_RANGE), typeof(OBJ_VARNAMECLASS), typeof(OBJ_GC6890FILE) }, "_", cpClient);
+                new System.Type[] { typeof(global::CommandProcessorEx.OBJ_RANGE), typeof(OBJ_VARNAMECLASS), typeof(OBJ_GC6890FILE) }, "_", cpClient);
 
 		}
 
@@ -137,13 +137,13 @@ namespace DORMEREX
 		
 		static int GetChannelId(string strFileName, out string strEndOfFileName)
 		{
-			// Only '\\' counts as a separator; with none, i ends at -1 and the whole string is
-			// scanned.
+			// '\\' and the system's separator count; with none, i ends at -1 and the whole string
+			// is scanned.
 			int nLen = strFileName.Length;
 			int i;
 
 			for (i = nLen - 1; i >= 0; i--) {
-				if (strFileName[i] == '\\') {
+				if (strFileName[i] == '\\' || strFileName[i] == System.IO.Path.DirectorySeparatorChar) {
 					break;
 				}
 			}

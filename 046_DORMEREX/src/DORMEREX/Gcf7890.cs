@@ -120,7 +120,7 @@ namespace DORMEREX
             int i = fileName.Length - 1;
             for (; i >= 0; i--)
             {
-                if (fileName[i] == '\\')
+                if (fileName[i] == '\\' || fileName[i] == System.IO.Path.DirectorySeparatorChar)
                 {
                     break;
                 }

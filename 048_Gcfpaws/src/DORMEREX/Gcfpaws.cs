@@ -54,7 +54,7 @@ namespace DORMEREX
 											out OBJ_GC5890FILE gc6890FD)
 		{
 			CommandProcessor cp = cpClient.CP;
-			CModuleClient moduleClient = cpClient.DORMEREXModule;
+			object moduleClient = cpClient.DORMEREXModule;
 
 			OBJ_GC5890FILE.OBJOP_CREATE(strDataFileName, out gc6890FD);
             gc6890FD.GetSignalInfo();
@@ -86,13 +86,13 @@ namespace DORMEREX
 		// strEndOfDataFileName is going to be used as hgname or in another completely different code path as an out parameter containing "Data"
 		private static int GetChannelId(string strDataFileName, out string strEndOfDataFileName)
 		{
-			// Scans back to the last backslash; i is -1 when there is none, and Substring(-1) then
-			// throws.
+			// Scans back to the last backslash (or system separator); i is -1 when there is none,
+			// and Substring(-1) then throws.
 			int i = strDataFileName.Length - 1; // From right
 
 			for (; i >= 0; i--)
 			{
-				if (strDataFileName[i] == '\\')
+				if (strDataFileName[i] == '\\' || strDataFileName[i] == System.IO.Path.DirectorySeparatorChar)
 				{
 					break;
 				}
@@ -160,7 +160,7 @@ namespace DORMEREX
 
 			cp.AddCommand("GC5890FILE",
 				new CP_COMMANDHANDLER(gcf5890_command_gc5890file),
-				CommandProcessor.PARAMS(typeof(OBJ_STRING)) ,
+				CommandProcessor.PARAMS(typeof(OBJ_STRING), null, null, null) ,
 				cpClient,
 				CPCommandStyle.CP_HIDDEN);
 
@@ -170,7 +170,7 @@ namespace DORMEREX
 				(ushort)CPCommandType.TIC_EXTENDED_VER_SUBCMDS,
 				new Type[]
 				{
-					typeof(CommandProcessorEx.OBJ_RANGE),
+					typeof(global::CommandProcessorEx.OBJ_RANGE),
 					typeof(OBJ_VARNAMECLASS),
 					typeof(global::Gcfpaws.OBJ_GC5890FILE)
 				},

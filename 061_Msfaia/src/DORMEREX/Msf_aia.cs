@@ -98,7 +98,7 @@ namespace DORMEREX
 			int iSlashOffset = strToAnalyze.Length - 1;
 			for (; iSlashOffset >= 0; iSlashOffset--)
 			{
-				if (strToAnalyze[iSlashOffset] == '\\')
+				if (strToAnalyze[iSlashOffset] == '\\' || strToAnalyze[iSlashOffset] == System.IO.Path.DirectorySeparatorChar)
 				{
 					break;
 				}

@@ -1890,7 +1890,7 @@ namespace Msf_aia
             int i;
             for (i = str.Length - 1; i >= 0; i--)
             {
-                if (str[i] == '\\')
+                if (str[i] == '\\' || str[i] == System.IO.Path.DirectorySeparatorChar)
                 {
                     i++;
                     break;
