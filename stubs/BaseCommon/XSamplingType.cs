@@ -25,5 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Uniform,
         None,
         CompressedZlib,
+        YValue,
+        Edge,
     }
 }

@@ -1,0 +1,12 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	[Flags]
+	public enum iGRowVisibleProp {
+		Visible = 0x1,
+		VisibleFiltered = 0x2,
+	}
+}
