@@ -59,5 +59,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         WellPlateSampler,
         None,
         FluorescenceDetector,
+        Chromatographic,
     }
 }

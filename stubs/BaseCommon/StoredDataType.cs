@@ -6,5 +6,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public enum StoredDataType
     {
         SpectralData,
+        AllNonMS,
     }
 }

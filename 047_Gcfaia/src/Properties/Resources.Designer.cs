@@ -61,5 +61,11 @@ namespace Gcf_aia.Properties {
                 return ResourceManager.GetString("IDS_MS_TIC_DESCRIPTION", resourceCulture);
             }
         }
+
+        internal static string ERR_CP_NULL_PARAM {
+            get {
+                return ResourceManager.GetString("ERR_CP_NULL_PARAM", resourceCulture);
+            }
+        }
     }
 }

@@ -2,10 +2,6 @@ using System;
 using System.Diagnostics;
 using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry;
-using Agilent.MassSpectrometry.BaseCommon;
-using Agilent.MassSpectrometry.BaseDataAccess;
-using Agilent.MassSpectrometry.BaseDataWriter;
-using Agilent.MassSpectrometry.MSDChem.GCMSAIALib;
 using System.Runtime.InteropServices;
 using CommandProcessorEx;
 using Msf_aia;
@@ -18,8 +14,8 @@ namespace DORMEREX
     /// </summary>
     public class Msf_aia
     {
-        [DllImport("MSAIA_LIB.DLL", CharSet=CharSet.Ansi, CallingConvention=CallingConvention.Cdecl)]
-        static extern int ms_get_cdffile_type(string cdffile);
+        // The file type comes from the managed AIA reader (GCMSAIA) instead of the native library.
+        static int ms_get_cdffile_type(string cdffile) => new Agilent.MassSpectrometry.GCMSAIA().ms_get_cdffile_type(cdffile);
 
 		/// <summary>
 		/// Both string parameters are required; a null parameter raises ERR_CP_NULL_PARAM carrying
@@ -338,7 +334,7 @@ namespace DORMEREX
 		private void RegisterFunctionts(CCpClient cpClient)
 		{
             // CDFFILETYPE takes one string argument and returns the file type reported by the
-            // native library.
+            // AIA reader.
             cpClient.CP.AddFunction("CDFFILETYPE", msfaia_command_cdffiletype,
 				new Type[] { typeof(OBJ_STRING) }, cpClient);
 		}
@@ -348,21 +344,21 @@ namespace DORMEREX
 			CommandProcessor cp = cpClient.CP;
 
             cp.AddCommand("AIATOARCHER", msfaia_aiatoarcher,
-				CommandProcessor.PARAMS(typeof(OBJ_STRING),typeof(OBJ_STRING)), cpClient, CPCommandStyle.WHEN);
+				CommandProcessor.PARAMS(typeof(OBJ_STRING),typeof(OBJ_STRING), null, null), cpClient, CPCommandStyle.WHEN);
 
             // Command-style registrations fix the exact argument count, with minimum and maximum
             // both set, and list the expected type of each argument in order.
             cp.AddCommandEx("AVERAGE", msfaia_AVER, 3, 3,
 				new Type[] 
                 { 
-                    typeof(CommandProcessorEx.OBJ_RANGE), 
+                    typeof(global::CommandProcessorEx.OBJ_RANGE), 
                     typeof(OBJ_VARNAMECLASS), 
                     typeof(OBJ_MSAIAFILE) 
                 },
                 "_", cpClient);
 
             cp.AddCommand("CDFFILE", msfaia_File,
-                CommandProcessor.PARAMS(typeof(OBJ_STRING)),
+                CommandProcessor.PARAMS(typeof(OBJ_STRING), null, null, null),
 				cpClient, CPCommandStyle.WHEN);
 
 			// EIC takes five arguments: range, scalar, result variable name, scalar array and the
@@ -370,16 +366,16 @@ namespace DORMEREX
 			cp.AddCommandEx("EIC", msfaia_EIC, 5, 5,
 				new Type[] 
                 {   
-                    typeof(CommandProcessorEx.OBJ_RANGE), 
+                    typeof(global::CommandProcessorEx.OBJ_RANGE), 
                     typeof(OBJ_SCALAR), 
                     typeof(OBJ_VARNAMECLASS), 
-                    typeof(CommandProcessorEx.OBJ_SCALARARRAY), 
+                    typeof(global::CommandProcessorEx.OBJ_SCALARARRAY), 
                     typeof(OBJ_MSAIAFILE)
                 },
                 "_", cpClient);
 
 			cp.AddCommand("HGXLATE", msfaia_xlate,
-				CommandProcessor.PARAMS(typeof(OBJ_STRING),typeof(OBJ_STRING)), cpClient, CPCommandStyle.WHEN);
+				CommandProcessor.PARAMS(typeof(OBJ_STRING),typeof(OBJ_STRING), null, null), cpClient, CPCommandStyle.WHEN);
 
 			cp.AddCommandEx("SCAN", msfaia_SCAN, 3, 3,
 				new Type[]
@@ -402,7 +398,7 @@ namespace DORMEREX
 			cp.AddCommandEx("TIC", msfaia_TIC, 3, 3,
                 new Type[] 
                 { 
-                    typeof(CommandProcessorEx.OBJ_RANGE), 
+                    typeof(global::CommandProcessorEx.OBJ_RANGE), 
                     typeof(OBJ_VARNAMECLASS), 
                     typeof(OBJ_MSAIAFILE)
                 },

@@ -1,8 +1,5 @@
 using System;
 
-using Agilent.MassSpectrometry.BaseCommon;
-using Agilent.MassSpectrometry.BaseDataAccess;
-using Agilent.MassSpectrometry.MSDChem.GCMSAIALib;
 
 namespace Msf_aia
 {

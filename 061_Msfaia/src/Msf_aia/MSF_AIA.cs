@@ -6,7 +6,6 @@ namespace Msf_aia
     using Agilent.MassSpectrometry;
     using Agilent.MassSpectrometry.DataAnalysis;
     using Agilent.MassSpectrometry.MSDChem;
-    using Agilent.MassSpectrometry.MSDChem.DataFile;
     using System.Text;
     using System.Reflection;
 
