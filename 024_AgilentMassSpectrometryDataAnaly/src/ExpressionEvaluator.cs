@@ -12,22 +12,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// </summary>
     public class ExpressionEvaluator
     {
-        /// <summary>One operand or operator of a postfix expression.</summary>
+        /// <summary>
+        /// One operand or operator of a postfix expression. An operand has its name as Value; an operator has
+        /// no Value (null) and its symbol as Operator.
+        /// </summary>
         public class AtomicExpression
         {
             public AtomicExpression(string value, bool isOperator)
             {
-                Value = value;
-                IsOperator = isOperator;
+                if (isOperator)
+                    Operator = value;
+                else
+                    Value = value;
             }
 
             public string Value { get; private set; }
 
-            public bool IsOperator { get; private set; }
+            public string Operator { get; private set; }
+
+            public bool IsOperator
+            {
+                get { return Operator != null; }
+            }
 
             public override string ToString()
             {
-                return Value;
+                return Value ?? Operator;
             }
         }
 
@@ -106,7 +116,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     throw new ArgumentException("Malformed postfix expression.");
                 bool right = values.Pop();
                 bool left = values.Pop();
-                values.Push(atom.Value == And ? left && right : left || right);
+                values.Push(atom.Operator == And ? left && right : left || right);
             }
             if (values.Count > 1)
                 throw new ArgumentException("Malformed postfix expression.");

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using Agilent.CyvaVik.SharedServices;
+using Agilent.MassSpectrometry.DataAnalysis;
+using Xunit;
+
+namespace QualCore.Tests
+{
+    /// <summary>
+    /// J024.4 and J024.3: feature switches, permissions and customer-home paths. They share the
+    /// process-wide feature configuration, so they stay in one class (run one after the other).
+    /// </summary>
+    public class AppFeatureConfigTests
+    {
+        [Fact]
+        public void KeyExpressions_CombineKeysWithAndOrNotAndParentheses()
+        {
+            AppFeatureConfig.Clear();
+            IAppFeatureConfig config = AppFeatureConfig.Configuration;
+            config.SetKeyState(AppFeatureConfig.Key_GcSep, true);
+            config.SetKeyState(AppFeatureConfig.Key_LcSep, false);
+            config.SetKeyState(AppFeatureConfig.Key_UvData, false);
+
+            Assert.True(config.IsApplicable("GcSep & !LcSep"));
+            Assert.False(config.IsApplicable("LcSep | UvData"));
+            Assert.True(config.IsApplicable("LcSep | UvData | GcSep"));
+            Assert.False(config.IsApplicable("(LcSep | GcSep) & !GcSep"));
+            Assert.True(config.IsApplicable(""));
+            Assert.Equal("!lcsep & gcsep", config.KeyString(config.KeyCode("GcSep & !LcSep")));
+            Assert.Throws<ArgumentException>(() => config.IsApplicable("GcSep &"));
+        }
+
+        [Fact]
+        public void Permissions_AreOpenOutsideComplianceAndAskTheRepositoryInside()
+        {
+            AppFeatureConfig.Clear();
+            AppFeatureConfig.Configuration.SetKeyState(AppFeatureConfig.Key_BioConfirmApp, true);
+            var connection = new Connection();
+
+            Assert.False(AppFeatureConfig.IsCompliant());
+            Assert.True(ProjectPermissions.Allowed(connection, "SaveMethod"));
+
+            AppFeatureConfig.Configuration.SetKeyState(AppFeatureConfig.Key_Compliant, true);
+            ProjectPermissions.Instance.Update(connection, connection.Projects.Root);
+            // The repository stand-in grants nothing, so a defined key is refused and an undefined one is an error.
+            Assert.False(ProjectPermissions.Instance.Allowed("SaveMethod"));
+            Assert.False(ProjectPermissions.Instance.Allowed("EditSequence"));
+            Assert.Throws<ApplicationException>(() => ProjectPermissions.Instance.Allowed("NoSuchKey"));
+            Assert.Equal("BioConfirm", ProjectPermissions.ApplicationName);
+            AppFeatureConfig.Clear();
+        }
+
+        [Fact]
+        public void CustomerHome_WithoutRegistry_IsTheProgramFolder_AndGenericPathsRoundTrip()
+        {
+            AppFeatureConfig.Clear();
+            string home = CoreUtilities.GetCustomerHomePath();
+            Assert.True(Directory.Exists(home), home);
+
+            string absolute = CoreUtilities.ConvertGenericPathToAbsolutePath(@"#CUSTOMERHOME#\Data\run1.d");
+            Assert.StartsWith(home, absolute);
+            Assert.Equal(@"#CUSTOMERHOME#" + absolute.Substring(home.Length), CoreUtilities.ConvertAbsolutePathToGenericPath(absolute));
+        }
+    }
+}
