@@ -3,6 +3,8 @@ using System.IO;
 using Agilent.MassSpectrometry.DataAnalysis.CommonAlgorithm;
 
 
+using BUF = Agilent.MassSpectrometry.DataAnalysis.DataAccess.BDADbgUtilityFunctions;
+
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     /// <summary>

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using Agilent.MassSpectrometry.DataAnalysis.DataAccess;
 using Agilent.MassSpectrometry.DataAnalysis.Database;
 
-using CGC = Agilent.MassSpectrometry.DataAnalysis.GlobalConnections;
+using CGC = Agilent.MassSpectrometry.DataAnalysis.CGC;
 using BUF = Agilent.MassSpectrometry.DataAnalysis.DataAccess.BDADbgUtilityFunctions;
 using Agilent.MassSpectrometry.DataAnalysis.DataAccess.SharedUtils;
 using Agilent.MassSpectrometry.UnitManagement;
@@ -15,7 +15,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     class ChromatogramInfo : DisposableBase
     {
         
-        private DataAccess m_ParentRef;
+        private DataAccess.DataAccess m_ParentRef;
 
         
         private IBDADataAccess m_BaseDataAccessRef;
@@ -40,7 +40,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         
 
-        public ChromatogramInfo(DataAccess parent, IBDADataAccess baseDataAccess, UnitConverterMgr unitConverterMgrRef)
+        public ChromatogramInfo(DataAccess.DataAccess parent, IBDADataAccess baseDataAccess, UnitConverterMgr unitConverterMgrRef)
         {
             m_ParentRef = parent;
             m_BDAEventSinkRef = m_ParentRef.BDAEventSink;

@@ -9,6 +9,8 @@ using Agilent.MassSpectrometry.DataAnalysis.DA;
 using Agilent.MassSpectrometry.DataAnalysis.Configuration;
 using Agilent.MassSpectrometry.DataAnalysis.Utilities;
 
+using BUF = Agilent.MassSpectrometry.DataAnalysis.DataAccess.BDADbgUtilityFunctions;
+
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     /// <summary>

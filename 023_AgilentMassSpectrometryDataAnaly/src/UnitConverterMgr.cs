@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Text;
 
+using BUF = Agilent.MassSpectrometry.DataAnalysis.DataAccess.BDADbgUtilityFunctions;
+
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     /// <summary>

@@ -1,0 +1,30 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.DataAccess
+{
+    /// <summary>
+    /// Debug helpers of the data-access layer: exceptions written to the trace (with or without their stack)
+    /// when the CoreDataAccess trace switch lets errors through, and message texts from the resources.
+    /// </summary>
+    internal static class BDADbgUtilityFunctions
+    {
+        public static void DumpTrace(Exception ex)
+        {
+            Trace.WriteLineIf(CGC.TS.TraceError, ex.GetType().Name + ": " + ex.Message);
+        }
+
+        public static void DumpTraceWithStack(Exception ex)
+        {
+            Trace.WriteLineIf(CGC.TS.TraceError, ex.GetType().Name + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
+        }
+
+        /// <summary>The resource text of the key, formatted with the arguments (none when null); the key when it has no text.</summary>
+        public static string FormatMessageString(string key, object[] args)
+        {
+            string text = Resources.ResourceManager.GetString(key, Resources.Culture) ?? key;
+            return args == null || args.Length == 0 ? text : string.Format(CultureInfo.CurrentCulture, text, args);
+        }
+    }
+}
