@@ -61,5 +61,15 @@ namespace QualCore.Tests
             Assert.StartsWith(home, absolute);
             Assert.Equal(@"#CUSTOMERHOME#" + absolute.Substring(home.Length), CoreUtilities.ConvertAbsolutePathToGenericPath(absolute));
         }
+
+        [Fact]
+        public void MethodPaths_InsideADataFolderAreDataMethods()
+        {
+            Assert.True(CoreUtilities.IsDataDirMethod(@"D:\Data\run1.d\DA Method\Qual.m"));
+            Assert.True(CoreUtilities.IsDataDirMethod("/data/run1.D/DaMethod/Qual.m/"));
+            Assert.False(CoreUtilities.IsDataDirMethod(@"D:\Methods\Qual.m"));
+            var ex = Assert.Throws<ArgumentException>(() => CoreUtilities.IsDataDirMethod(@"D:\Methods\Qual"));
+            Assert.Equal("Invalid method path format", ex.Message);
+        }
     }
 }
