@@ -4,7 +4,10 @@ namespace Agilent.MassSpectrometry
 	public interface ITofCal
 	{
 		int StepCount();
-		object GetStep(int index);
+		Agilent.MassSpectrometry.DataAnalysis.ITofCalStep GetStep(int index);
 		bool ApexCalibration();
+		void AppendStep(Agilent.MassSpectrometry.DataAnalysis.ITofCalStep step);
+		/// <summary>The mass for a flight time, through all steps in order.</summary>
+		double TimeToMass(double flightTime);
 	}
 }

@@ -5,5 +5,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
     public enum IonDetectorMode
     {
+        NotSpecified,
     }
 }

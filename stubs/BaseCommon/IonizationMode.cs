@@ -26,5 +26,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResource("IonizationMode_NanoEsi")]
         NanoEsi,
         NotSpecified,
+        None,
     }
 }

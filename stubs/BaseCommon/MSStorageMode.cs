@@ -14,5 +14,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResource("MSStorageMode_ProfileSpectrum")]
         ProfileSpectrum,
         Undefined,
+        PeakData = PeakDetectedSpectrum,
+        PeakDetectedData = PeakDetectedSpectrum,
+        ProfileData = ProfileSpectrum,
+        PeakOnly = PeakDetectedSpectrum,
+        ProfileOnly = ProfileSpectrum,
     }
 }
