@@ -520,7 +520,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		[DisplayTextResourceAttribute("Pharmacopoeia_EP")]
 		EP,
 		[DisplayTextResourceAttribute("Pharmacopoeia_JP")]
-		JP
+		JP,
+		// Names the Quant peak utilities (069) use for the same pharmacopoeias, and two more methods.
+		UnitedStatesPharmacopoeia = USP,
+		BritishPharmacopoeia = BP,
+		GermanDIN = DAB,
+		EuropeanPharmacopoeia = EP,
+		JapanMOH = JP,
+		EPFR,
+		MicromolarUS
 	}
 
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
