@@ -1,0 +1,13 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	[Flags]
+	public enum iGCellDrawType {
+		Check = 0x1,
+		Text = 0x2,
+		NotSet = 0,
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	[Flags]
+	public enum iGCellFitContentsInViewport {
+		Horizontally = 0x1,
+		Vertically = 0x2,
+		NotSet = 0,
+		None = 0,
+	}
+}
