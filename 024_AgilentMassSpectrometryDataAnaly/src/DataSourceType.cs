@@ -22,6 +22,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// DataSourceType_Reference
         /// </summary>
         [DisplayTextResource("DataSourceType_Reference")]
-        Reference, //AMDIS, Library Search.
+        Reference, //AMDIS, Library Search.,
+        // Names the .d reader (065) uses for data read from an acquisition file.
+        Acquisition = Acquired,
+        BdFile = Acquired,
     }
 }

@@ -409,6 +409,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		Inclusive,
 		[DisplayTextResourceAttribute("LimitType_Exclusive")]
 		Exclusive,
+		ABSOLUTE = Inclusive,
 	}
 
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]

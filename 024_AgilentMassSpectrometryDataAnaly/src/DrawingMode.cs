@@ -21,5 +21,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         [DisplayTextResource("DrawingMode_Connected")]
         Connected = 2,
+        // Names the .d reader (065) uses.
+        Discrete = Point,
+        Continuous = Line,
+        Centroid = 3,
     }
 }

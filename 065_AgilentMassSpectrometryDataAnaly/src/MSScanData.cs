@@ -638,7 +638,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             IonPolarity assessedPolarity = IonPolarity.Null;
             foreach (ScanRecord scanRecord in this.scanRecords)
             {
-                assessedPolarity = ScanFileInfo.CombinePolarity(assessedPolarity, scanRecord.IonPolarity);
+                assessedPolarity = ScanFileInfo.CombinePolarity(assessedPolarity, (IonPolarity)scanRecord.IonPolarity);
                 if (assessedPolarity == IonPolarity.Both)
                 {
                     return true;

@@ -387,7 +387,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             get
             {
-                return specDesc;
+                return (IDescription)specDesc;
             }
         }
 

@@ -32,5 +32,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         TimeSegment,
         UnKnown,
         WavelengthRange,
+        // Names the .d reader (065) uses.
+        TIC = TotalIon,
+        TotalIonCurrent = TotalIon,
+        EIC = ExtractedIon,
+        EIC_SIC = 100,
+        Spectrum = 101,
     }
 }

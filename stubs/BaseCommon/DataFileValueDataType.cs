@@ -17,6 +17,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         INT64 = DFVT_INT64,
         SINGLE = DFVT_SINGLE,
         DOUBLE = DFVT_DOUBLE,
+        // Names the .d reader (065) uses for the same binary types.
+        Int = DFVT_INT32,
+        Integer32 = DFVT_INT32,
+        DoubleFloat = DFVT_SINGLE,
+        DoubleDouble = DFVT_DOUBLE,
+        Float64 = DFVT_DOUBLE,
         TYPE_SIZE_INT = 4,
         TYPE_SIZE_FLOAT = 4,
         TYPE_SIZE_DOUBLE = 8,

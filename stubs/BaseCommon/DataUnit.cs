@@ -60,5 +60,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Torr,
         Unknown,
         Volt,
+        // Names the .d reader (065) uses.
+        UnspecifiedYType = Unspecified,
+        Mz = MZ,
+        MassToChargeRatio = MassToCharge,
+        IonAbundance = Abundance,
     }
 }

@@ -79,5 +79,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Description = Unspecified,
         TOF_DOUBLE_FLIGHT_TIME,
         Y_VALUE,
+        // Names the .d reader (065) uses.
+        Float = 1000,
+        Single = Float,
+        PositionFlag = 1001,
+        ArrayXValues = 1002,
+        ArrayYValues = 1003,
+        TimeOfFlight = FlightTime,
     }
 }

@@ -59,5 +59,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         WellPlateSampler,
         None,
         FluorescenceDetector,
+        // Device names the .d reader (065) maps from Devices.xml.
+        ElectronCaptureDetector = 1017,
+        EvaporativeLightScatteringDetector = 1019,
+        GCDetector = 1050,
+        Fpd = 1052,
+        PumpValveCluster = 1080,
+        GcGcDetector = 1100,
+        Gc33 = 1101,
+        Gc35 = 1102,
     }
 }

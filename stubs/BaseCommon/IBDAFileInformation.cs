@@ -7,5 +7,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IBDAFileInformation
     {
+        System.DateTime AcquisitionTime { get; }
+        string DataFileName { get; }
+        IBDAMSScanFileInformation MSScanFileInformation { get; }
+        SeparationTechnique SeparationTechnique { get; }
+        MeasurementType MeasurementType { get; }
+        IRMStatus IRMStatus { get; }
+        IBDAFileInformation Clone();
+        bool IsMSDataPresent();
+        bool IsNonMSDataPresent();
+        bool IsUVSpectralDataPresent();
+        string GetDeviceName(DeviceType deviceType);
     }
 }

@@ -14,5 +14,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResource("MSStorageMode_ProfileSpectrum")]
         ProfileSpectrum,
         Undefined,
+        // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.
+        ProfileSpectra = ProfileSpectrum,
+        ProfileData = ProfileSpectrum,
+        PeakSpectra = PeakDetectedSpectrum,
+        ProfilePeakData = PeakDetectedSpectrum,
+        StorageBin = ProfileSpectrum,
+        CentroidBin = PeakDetectedSpectrum,
     }
 }

@@ -10,6 +10,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PSS_ArrayOfXyValues = 1,
         /// <summary>First value and the step per point; the values are computed.</summary>
         PSS_XStartXPerPoint = 2,
+        StorageMethodByVariableDifferenceScheme = 3,
         SERIES = PSS_ArrayOfXyValues,
         START_DELTA = PSS_XStartXPerPoint,
     }

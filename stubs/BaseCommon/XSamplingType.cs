@@ -27,5 +27,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         CompressedZlib,
         YValue,
         Edge,
+        // Names the .d reader (065) uses.
+        FirstXFixed = 100,
+        XSamplingTypeArbitrary = 101,
+        Supersampled = 102,
+        Quadratic = 103,
     }
 }
