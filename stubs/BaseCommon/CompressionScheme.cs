@@ -14,5 +14,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Lzf = 8,
         Zlib = 9,
         GZip = 10,
+        // Names the .d reader (065) uses: profile spectra in MSProfile.bin are deflate-, LZF- or
+        // RLZ-compressed; centroid and bzip2 data have their own codes.
+        CompressionNone = None,
+        DEFLATE = ZlibMinSpeed,
+        ProfileNormal = ZlibMinSpeed,
+        LZF = Lzf,
+        ProfileUC1 = Lzf,
+        RLZ = RlzByte,
+        ProfileUC1UA = RlzByte,
+        ZDelta = Delta,
+        Centroid = 9,
+        Bzip2 = 10,
     }
 }

@@ -81,5 +81,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Y_VALUE,
         XValues,
         ExtAbundance,
+        // Names the .d reader (065) uses.
+        Float = 1000,
+        Single = Float,
+        PositionFlag = 1001,
+        ArrayXValues = 1002,
+        ArrayYValues = 1003,
+        TimeOfFlight = FlightTime,
     }
 }

@@ -19,5 +19,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ProfileData = ProfileSpectrum,
         PeakOnly = PeakDetectedSpectrum,
         ProfileOnly = ProfileSpectrum,
+        // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.
+        ProfileSpectra = ProfileSpectrum,
+        PeakSpectra = PeakDetectedSpectrum,
+        ProfilePeakData = PeakDetectedSpectrum,
+        StorageBin = ProfileSpectrum,
+        CentroidBin = PeakDetectedSpectrum,
     }
 }
