@@ -619,7 +619,7 @@ namespace EvteRio.Windows.iGridLib {
 			} else {
 				// Printer output uses GDI+. Screen output draws through the native image list on
 				// the HDC.
-				if (fAdjustDrawingForPrinter) {
+				if (fAdjustDrawingForPrinter || !iGNativeMethods.IsAvailable) {
 					g.DrawImage(imageList.Images[imageIndex], new Rectangle(imageX, imageY, imageSize.Width, imageSize.Height));
 				} else {
 					var imldp = new iGNativeMethods.IMAGELISTDRAWPARAMS();

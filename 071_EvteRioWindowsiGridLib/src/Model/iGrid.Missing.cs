@@ -287,7 +287,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal void OnCustomDrawFooterCellForeground(iGCustomDrawFooterCellEventArgs e) { CustomDrawFooterCellForeground?.Invoke(this, e); }
 		internal int fRedrawOffHScrollBarMaxValue;
 		internal bool fAreCellsSrollableHorz;
-		internal bool fProhibitNativeScrollWindow;
+		internal bool fProhibitNativeScrollWindow = !iGNativeMethods.IsAvailable;
 		internal int fOldVScrollValue;
 		internal bool fScrollWindowVert;
 		internal int fOldHScrollValue;
