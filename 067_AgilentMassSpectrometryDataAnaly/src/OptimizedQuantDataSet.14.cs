@@ -1,5 +1,4 @@
 using System.Data;
-using QuantUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using System.Xml.Schema;
 

@@ -6,6 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// Bundles the per-sample data sets and the full result store so both can be passed as one
         /// state object.
         /// </summary>
+#if false // one copy: ParallelCopyArgs is built from OptimizedQuantDataSet.cs
         private class ParallelCopyArgs
         {
             internal System.Collections.Generic.List<OptimizedQuantDataSet> _sampleDataSets;
@@ -17,6 +18,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 _dataSet = dataSet;
             }
         }
+#endif
 
 #region BatchChildrenTables
 

@@ -2,12 +2,8 @@ using System.Data.Common;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 
-using Agilent.MassSpectrometry.GeneralCalculations.Statistics;
-using Agilent.MassSpectrometry.ExceptionManagement;
-using Agilent.MassSpectrometry.GeneralCalculations.Rules;
 
 // Utilities
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Utilities;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

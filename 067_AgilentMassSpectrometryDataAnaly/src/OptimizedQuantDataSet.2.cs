@@ -187,7 +187,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             /// <summary>
             /// Has no setter, so the owning table cannot be replaced through this property.
             /// </summary>
-            internal BatchRowTable Batch { get => _table; }
 
             public short BatchID
             {

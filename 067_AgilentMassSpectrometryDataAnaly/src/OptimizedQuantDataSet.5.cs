@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Collections.Generic;
-using Agilent.MassSpectrometry.QuantUtils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

@@ -33,7 +33,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             /// A get-only auto property, so only a constructor can assign it. Until one does, it is
             /// null.
             /// </summary>
-            internal OptimizedQuantDataSet.TargetCompoundRowTable TargetCompound { get; }
 
             /// <summary>
             /// Every column follows one pattern: a backing value plus a _HasValue flag. The getter

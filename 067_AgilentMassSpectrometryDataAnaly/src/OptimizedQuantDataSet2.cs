@@ -1,11 +1,9 @@
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantDataSetEx2;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Windows;
 using System.Xml.Serialization;
-using QuantUtils;
 using System.Linq;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {

@@ -6,18 +6,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("QuantitationDataSet")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     public partial class QuantitationDataSet : global::System.Data.DataSet, IQuantDataSet {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class BatchDataTable : global::System.Data.TypedTableBase<BatchRow>, IBatchTable {
             public event global::System.Data.DataColumnChangeEventHandler PlatePositionChanged {
                 add {

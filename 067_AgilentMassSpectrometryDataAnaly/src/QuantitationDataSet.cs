@@ -1,7 +1,5 @@
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
     public partial class QuantitationDataSet : System.Data.DataSet, IQuantDataSet {
-        [System.Serializable()]
-        [System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class TargetCompoundDataTable : System.Data.TypedTableBase<TargetCompoundRow> {
             /// <summary>
             /// Per-column handlers for the before-change stage, keyed by a string. Every value has
