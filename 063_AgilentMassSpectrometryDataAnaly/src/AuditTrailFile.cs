@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Globalization;
 using Microsoft.Win32;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Hash;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.AuditTrailService
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.XPath;
 
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Hash;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.AuditTrailService
 {

@@ -4,12 +4,29 @@ using System;
 namespace Agilent.MassSpectrometry.Compliance
 {
     [Serializable]
-    public class AuditTrailEntry
+    public class AuditTrailEntry : IAuditTrailEntry
     {
         public AuditTrailEntry()
         {
             TimeStamp = DateTime.Now;
             Reason = string.Empty;
+        }
+
+        /// <summary>Copies every value of an existing entry.</summary>
+        public AuditTrailEntry(AuditTrailEntry entry)
+        {
+            TimeStamp = entry.TimeStamp;
+            EntryType = entry.EntryType;
+            UserName = entry.UserName;
+            FullName = entry.FullName;
+            HostName = entry.HostName;
+            SwName = entry.SwName;
+            SwVersion = entry.SwVersion;
+            Category = entry.Category;
+            CommandName = entry.CommandName;
+            EntityName = entry.EntityName;
+            Description = entry.Description;
+            Reason = entry.Reason;
         }
 
         public DateTime TimeStamp { get; set; }
@@ -27,6 +44,8 @@ namespace Agilent.MassSpectrometry.Compliance
         public string SwVersion { get; set; }
 
         public string Category { get; set; }
+
+        public string CommandName { get; set; }
 
         public string EntityName { get; set; }
 
