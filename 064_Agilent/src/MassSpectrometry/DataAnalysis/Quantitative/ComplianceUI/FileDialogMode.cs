@@ -17,5 +17,29 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceUI
     /// Save as
     /// </summary>
     SaveAs,
+    /// <summary>
+    /// Save an existing file
+    /// </summary>
+    Save,
+    /// <summary>
+    /// Read a file without changing it
+    /// </summary>
+    Read,
+    /// <summary>
+    /// Open an analysis file
+    /// </summary>
+    OpenAnalysis,
+    /// <summary>
+    /// Save an analysis file
+    /// </summary>
+    SaveAnalysis,
+    /// <summary>
+    /// Save a batch
+    /// </summary>
+    SaveBatch,
+    /// <summary>
+    /// Save a file
+    /// </summary>
+    FileSave,
   }
 }

@@ -1,0 +1,32 @@
+// Stands in for the quantitative compliance assembly's provider contract, written from its local implementer (ComplianceLocal): identity, logon and connection of the provider.
+using System;
+using System.Globalization;
+using System.Security;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
+{
+    public interface ICompliance
+    {
+        string Name { get; }
+        string DisplayName { get; }
+        string Version { get; }
+        bool IsConnected { get; }
+        bool IsActive { get; }
+        string UserName { get; }
+        string UserFullName { get; }
+        string ClientHostName { get; }
+        string LogonInfo { get; }
+        string ApplicationName { get; set; }
+        string Server { get; }
+        CultureInfo ServerCulture { get; }
+        bool LogonRequired { get; }
+        void LogonXml(string xml);
+        void ValidateUser(string username, SecureString password);
+        void Logon(string user, string domain, SecureString password);
+        T GetUI<T>() where T : class;
+        T GetService<T>() where T : class;
+        void CheckConnection();
+        string GetToken();
+        void Connect(string token);
+    }
+}
