@@ -70,7 +70,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
 
     public void _AddEntry( IComplianceCommand command, Exception exception )
     {
-      Trace.WriteLineIf(ts.TraceVerbose, "_AddEntery - " + command.Name, CatVerbose);
+      Trace.WriteLineIf(TraceLevels.TraceVerbose, "_AddEntery - " + command.Name, CatVerbose);
 
       try
       {
@@ -97,7 +97,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
         // exception.
         if ("CmdNameSaveBatchTable" == command.Name || "CmdNameSaveBatchTableAs" == command.Name)
         {
-          Trace.WriteLineIf(ts.TraceVerbose, "Skip adding entry: " + command.Name, CatVerbose);
+          Trace.WriteLineIf(TraceLevels.TraceVerbose, "Skip adding entry: " + command.Name, CatVerbose);
           return;
         }
       }
@@ -136,7 +136,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
 
     public AuditTrailDataSet LockAuditTrail()
     {
-      Trace.WriteLineIf(ts.TraceVerbose, "LockAuditTrail", CatVerbose);
+      Trace.WriteLineIf(TraceLevels.TraceVerbose, "LockAuditTrail", CatVerbose);
 
       if( this.m_auditTrail == null ) return null;
       return this.m_auditTrail.Lock();
@@ -160,14 +160,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
         }
         catch( IOException ex )
         {
-          Trace.WriteLineIf(ts.TraceError, ex, CatError);
+          Trace.WriteLineIf(TraceLevels.TraceError, ex, CatError);
         }
       }
     }
 
     public void UnlockAuditTrail()
     {
-      Trace.WriteLineIf(ts.TraceVerbose, "UnlockAuditTrail", CatVerbose);
+      Trace.WriteLineIf(TraceLevels.TraceVerbose, "UnlockAuditTrail", CatVerbose);
 
       if( this.m_auditTrail != null )
       {
