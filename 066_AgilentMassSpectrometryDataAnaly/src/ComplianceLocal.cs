@@ -11,7 +11,6 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal.UI;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceUI;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ECMHelper;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
 {
