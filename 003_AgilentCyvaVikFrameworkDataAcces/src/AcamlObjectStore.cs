@@ -296,6 +296,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
         {
           AcamlDocumentIndex acamlDocumentIndex;
           DocumentIndices.TryRemove(docId, out acamlDocumentIndex);
+          AcamlFullTextIndex.Instance.RemoveFromIndex(docId);
 
           bool isInitialized;
           IsInitializedLookup.TryRemove(docId, out isInitialized);
@@ -406,6 +407,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
       // Raised outside the lock so that event handlers can call back into the store without a
       // deadlock.
       NotificationService.Instance.RaiseEvent<ReadyForDataModificationsEvent, ReadyForDataModificationsEventArgs>(new ReadyForDataModificationsEventArgs(docId));
+
+      // The full-text index of the document is built once its providers are ready.
+      AcamlFullTextIndex.Instance.Generate(acaml, cancellationToken);
+      AcamlFullTextIndex.Instance.WaitForAll();
+      NotificationService.Instance.RaiseEvent<AsyncFulltextIndexCompletedEvent, AsyncFulltextIndexCompletedEventArgs>(new AsyncFulltextIndexCompletedEventArgs(docId));
     }
 
     #endregion

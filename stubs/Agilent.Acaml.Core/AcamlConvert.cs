@@ -1,6 +1,8 @@
 // Stand-in for the ACAML pipeline AcamlConvert: reads (older namespaces migrated to acaml21, gzip unpacked) and writes
 // ACAML documents, with the optional checksum and schema checks.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -8,7 +10,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Agilent.Acaml21.Utilities;
-using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel.Utilities;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel;
 
 namespace Agilent.Acaml.Core
 {
@@ -22,8 +24,9 @@ namespace Agilent.Acaml.Core
 			if (output == null)
 				throw new ArgumentNullException("output");
 			XDocument document;
-			using (var reader = new AcamlNamespaceMigrationReader(Unpack(input, true)))
-				document = XDocument.Load(reader);
+			using (var unpacked = Unpack(input, true))
+				document = XDocument.Load(unpacked);
+			Migrate(document);
 			if (verifyChecksum)
 				AcamlChecksum.Verify(document);
 			if (validateSchema)
@@ -51,6 +54,28 @@ namespace Agilent.Acaml.Core
 				Validate(document);
 			Save(document, output);
 			output.SetLength(output.Position);
+		}
+
+		/// <summary>Moves elements and attributes of the older ACAML namespaces (acaml11 ... acaml20) into acaml21.</summary>
+		private static void Migrate(XDocument document)
+		{
+			var obsolete = new HashSet<string>(AcamlVersions.ObsoleteNamespaceStrings.Select(AcamlVersions.GetFullNamespace));
+			XNamespace current = AcamlVersions.CurrentNamespace;
+			foreach (var element in document.Descendants().ToList())
+			{
+				if (obsolete.Contains(element.Name.NamespaceName))
+					element.Name = current + element.Name.LocalName;
+				foreach (var attribute in element.Attributes().ToList())
+				{
+					if (attribute.IsNamespaceDeclaration && obsolete.Contains(attribute.Value))
+						attribute.Value = AcamlVersions.CurrentNamespace;
+					else if (obsolete.Contains(attribute.Name.NamespaceName))
+					{
+						attribute.Remove();
+						element.SetAttributeValue(current + attribute.Name.LocalName, attribute.Value);
+					}
+				}
+			}
 		}
 
 		internal static Stream Unpack(Stream input, bool leaveOpen)

@@ -361,7 +361,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
       var keywordsFound = new List<string>();
 
       // Ignored types are compared by exact runtime type, so subclasses are still scanned.
-      if (objectToIndex == null || this.ignoreTypes.Contains(objectToIndex.GetType()))
+      // A value's DeclaringType (System.Type) leads into reflection objects that refer to each other without end.
+      if (objectToIndex == null || this.ignoreTypes.Contains(objectToIndex.GetType()) || objectToIndex is MemberInfo)
         return keywordsFound;
 
       var objectProperties = objectToIndex.GetType().GetProperties().Where(pi => pi.CanRead);
@@ -520,7 +521,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
     /// <summary>
     /// Waits for background task completion.
     /// </summary>
-    private void WaitForAll()
+    internal void WaitForAll()
     {
       try
       {

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel;
+using Agilent.CyvaVik.Framework.Infrastructure.DefaultServices;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CyvaVik.Tests
+{
+	public class AcamlTests : IDisposable
+	{
+		private readonly string root = Path.Combine(Path.GetTempPath(), "cyvavik_acaml_" + Guid.NewGuid().ToString("N"));
+		private readonly LocalFsStorageProvider storage = new LocalFsStorageProvider();
+
+		public AcamlTests()
+		{
+			Directory.CreateDirectory(root);
+		}
+
+		public void Dispose()
+		{
+			AcamlReaderWriter.UnloadAll();
+			Directory.Delete(root, true);
+		}
+
+		private string Save(AcamlReaderWriter readerWriter, IACAML acaml, string name)
+		{
+			var path = Path.Combine(root, name);
+			var writer = readerWriter.CreateWriter(storage, acaml, path, false);
+			storage.SaveFile(path, writer.SequenceAcamlStream);
+			AcamlReaderWriter.UnloadAll();
+			return path;
+		}
+
+		private IACAML Load(AcamlReaderWriter readerWriter, string path)
+		{
+			var reader = readerWriter.CreateReader();
+			using (var stream = File.OpenRead(path))
+				reader.LoadSequenceAcaml(stream);
+			var acaml = reader.GetFinalizedAcaml(storage, path);
+			AcamlReaderWriter.UnloadAll();
+			return acaml;
+		}
+
+		[Fact]
+		public void LoadAcamlMetadata_GivesSampleNameVialBarcodeAndRawFilePerInjection()
+		{
+			var path = Path.Combine(root, "sequence.acaml");
+			ResultSetBuilder.WriteAcaml(ResultSetBuilder.CreateAcaml(), path);
+
+			var metadata = new AcamlReaderWriter().LoadAcamlMetadata(storage, path, true).OrderBy(m => m.RawDataFileName).ToList();
+
+			Assert.Equal(new[] { "inj1.dx", "inj2.dx" }, metadata.Select(m => m.RawDataFileName));
+			Assert.Equal(new[] { "Sample 1", "Sample 2" }, metadata.Select(m => m.SampleName));
+			Assert.Equal(new[] { "P1-A1", "P1-A2" }, metadata.Select(m => m.VialNumber));
+			Assert.Equal(new[] { "BC-1", "BC-2" }, metadata.Select(m => m.Barcode));
+		}
+
+		[Fact]
+		public void LoadAcamlMetadata_MissingFile_Throws()
+		{
+			Assert.ThrowsAny<Exception>(() => new AcamlReaderWriter().LoadAcamlMetadata(storage, Path.Combine(root, "none.acaml"), true).ToList());
+		}
+
+		[Fact]
+		public void WriterAndReader_RoundTripTheSequenceAcaml()
+		{
+			var readerWriter = new AcamlReaderWriter();
+			var path = Save(readerWriter, ResultSetBuilder.CreateAcaml(), "roundtrip.acaml");
+
+			var loaded = Load(readerWriter, path);
+
+			Assert.Equal(new[] { "Sample 1", "Sample 2" }, loaded.Doc.Content.Samples.MeasData.Select(m => m.IdentParam.Name));
+			Assert.Equal(path, loaded.DocumentStoragePath);
+		}
+
+		[Fact]
+		public void Checksum_WrittenWhenOn_TamperedDocumentRefusedOnlyWhenChecked()
+		{
+			var path = Save(new AcamlReaderWriter(true, true), ResultSetBuilder.CreateAcaml(), "signed.acaml");
+			Assert.Contains("<Checksum", File.ReadAllText(path));
+			Assert.NotNull(Load(new AcamlReaderWriter(true, true), path));
+
+			File.WriteAllText(path, File.ReadAllText(path).Replace("BC-1", "BC-9"), new UTF8Encoding(false));
+
+			Assert.ThrowsAny<Exception>(() => Load(new AcamlReaderWriter(true, false), path));
+			Assert.Equal("BC-9", Load(new AcamlReaderWriter(), path).Doc.Content.Samples.MeasData[0].IdentParam.Barcode);
+		}
+
+		[Fact]
+		public void Validate_InvalidDocument_WritesInvalidBackupBesideIt()
+		{
+			var acaml = ResultSetBuilder.CreateAcaml();
+			acaml.DocumentStoragePath = Path.Combine(root, "doc.acaml");
+			Assert.True(AcamlReaderWriter.Validate(acaml));
+
+			acaml.Checksum = new DocChecksumType { Algorithm = DocChecksumAlgorithmEnum.SHA1 };
+
+			Assert.False(AcamlReaderWriter.Validate(acaml));
+			Assert.Single(Directory.GetFiles(root, "INVALID_*.bak"));
+		}
+
+		[Fact]
+		public void OldNamespaceDocument_IsReadAsAcaml21()
+		{
+			var path = Path.Combine(root, "old.acaml");
+			ResultSetBuilder.WriteAcaml(ResultSetBuilder.CreateAcaml(), path);
+			File.WriteAllText(path, File.ReadAllText(path).Replace("urn:schemas-agilent-com:acaml21", "urn:schemas-agilent-com:acaml20"));
+
+			var loaded = Load(new AcamlReaderWriter(), path);
+
+			Assert.Equal("BC-2", loaded.Doc.Content.Samples.MeasData[1].IdentParam.Barcode);
+		}
+
+		[Fact]
+		public void RegisteredDocument_ProvidersQueryAndFulltextSearchFindInjection()
+		{
+			var acaml = ResultSetBuilder.CreateAcaml();
+			var indexed = new ManualResetEventSlim();
+			Action<AsyncFulltextIndexCompletedEventArgs> onIndexed = e => { if (e.DocId == acaml.Doc.GetGuid()) indexed.Set(); };
+			NotificationService.Instance.Subscribe<AsyncFulltextIndexCompletedEvent, AsyncFulltextIndexCompletedEventArgs>(onIndexed);
+			try
+			{
+				DataProviderFactory.Instance.RegisterAcaml(acaml, true);
+				Assert.True(indexed.Wait(TimeSpan.FromSeconds(30)));
+
+				var injections = DataProviderFactory.Instance.GetProvider<IInjectionsProvider>(acaml).Injections.ToList();
+				var found = DataProviderFactory.Instance.GetProvider<IGlobalDataProvider>(acaml).PerformExactFulltextSearch("bc-2").ToList();
+
+				Assert.Equal(2, injections.Count);
+				Assert.Single(found);
+				Assert.Contains(injections, i => i.InjectionMeasData.GetGuid() == found[0].InjectionId || i.GetGuid() == found[0].InjectionId);
+			}
+			finally
+			{
+				NotificationService.Instance.Unsubscribe<AsyncFulltextIndexCompletedEvent, AsyncFulltextIndexCompletedEventArgs>(onIndexed);
+				AcamlReaderWriter.UnloadAcaml(acaml.Doc.GetGuid());
+			}
+		}
+
+		[Fact]
+		public void LoadChromatogram_WithoutReaderPlugin_GivesNoSignals()
+		{
+			var rawFile = Path.Combine(root, "signal.ch");
+			File.WriteAllText(rawFile, "raw");
+
+			Assert.Empty(AcamlSignalLoader.LoadChromatogram(storage, "test", rawFile));
+		}
+	}
+}
