@@ -1,0 +1,15 @@
+// Stand-in for the data analysis shared services contract AuthenticationCheckResult (members as the default services implement them).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace Agilent.Chromatography.DataAnalysis.SharedServices
+{
+	public enum AuthenticationCheckResult
+	{
+		Success,
+		IncorrectUsernameOrPassword,
+		AccountLocked,
+		AccountExpired
+	}
+}

@@ -1,0 +1,14 @@
+// Stand-in for the data analysis shared services contract EventLevel (members as the default services implement them).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace Agilent.Chromatography.DataAnalysis.SharedServices
+{
+	public enum EventLevel
+	{
+		Information,
+		Warning,
+		Error
+	}
+}

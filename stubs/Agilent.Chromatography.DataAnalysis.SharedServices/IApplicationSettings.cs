@@ -1,0 +1,11 @@
+// Stand-in for the data analysis shared services contract IApplicationSettings (members as the default services implement them).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace Agilent.Chromatography.DataAnalysis.SharedServices
+{
+	public interface IApplicationSettings : ISettings
+	{
+	}
+}
