@@ -109,11 +109,20 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
             if (!IsEnabled)
             {
                 if (failSilent) return;
-                throw new System.Diagnostics.Eventing.Reader.EventLogException(Errors.EventSourveNotAvailable);
+                ThrowEventSourceNotAvailable();
             }
 
             // The event id is always 1000, so entries are told apart only by type and text.
             System.Diagnostics.EventLog.WriteEntry(EventSource, CreateMessage(message, details), Translate(level), 1000);
+        }
+
+        /// <summary>
+        /// Kept out of LogMessage: Mono has no EventLogException and refuses to compile a method that names it.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ThrowEventSourceNotAvailable()
+        {
+            throw new System.Diagnostics.Eventing.Reader.EventLogException(Errors.EventSourveNotAvailable);
         }
 
         #endregion

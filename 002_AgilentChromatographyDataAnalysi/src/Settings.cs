@@ -122,7 +122,8 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
             if(mustResetSettings)
                 File.Delete(configuration.FilePath);
             else
-                configuration.Save();
+                // Full: a second Modified save (both settings sections share this file) drops the sections saved before it on Mono.
+                configuration.Save(ConfigurationSaveMode.Full);
         }
 
         private void EnsureSection()

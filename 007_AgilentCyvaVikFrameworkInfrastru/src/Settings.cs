@@ -144,7 +144,8 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
          }
          else
          {
-            this.configuration.Save();
+            // Full: a second Modified save (both settings sections share this file) drops the sections saved before it on Mono.
+            this.configuration.Save(ConfigurationSaveMode.Full);
          }
       }
 
