@@ -57,6 +57,25 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void OlaxArchive_PartEscapingTheArchive_IsNotWritten()
+		{
+			var olax = Path.Combine(root, "EVIL.olax");
+			using (var package = System.IO.Packaging.Package.Open(olax, FileMode.Create))
+			{
+				var uri = System.IO.Packaging.PackUriHelper.CreatePartUri(new Uri("RUN.rslt/%2E%2E%2F%2E%2E%2F%2E%2E%2Fescaped.txt", UriKind.Relative));
+				using (var writer = new StreamWriter(package.CreatePart(uri, "text/plain").GetStream()))
+					writer.Write("outside");
+				package.CreateRelationship(uri, System.IO.Packaging.TargetMode.Internal, "urn:schemas-agilent-com:CyvaVikArchive");
+			}
+
+			CyvaVikMsTranslator.TranslateData(olax);
+
+			Assert.False(File.Exists(Path.GetFullPath(Path.Combine(Path.GetTempPath(), "..", "escaped.txt"))));
+			Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "escaped.txt"));
+			Assert.Empty(Directory.GetFiles(root, "escaped.txt", SearchOption.AllDirectories));
+		}
+
+		[Fact]
 		public void OlaxArchive_GivesTheSameResultBesideTheArchive()
 		{
 			var source = Path.Combine(root, "src");
