@@ -71,7 +71,7 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
-		public void WriterAndReader_RoundTripTheSequenceAcaml()
+		public void WriterAndReader_RoundTripTheSequenceAcamlWithFixesApplied()
 		{
 			var readerWriter = new AcamlReaderWriter();
 			var path = Save(readerWriter, ResultSetBuilder.CreateAcaml(), "roundtrip.acaml");
@@ -80,6 +80,8 @@ namespace CyvaVik.Tests
 
 			Assert.Equal(new[] { "Sample 1", "Sample 2" }, loaded.Doc.Content.Samples.MeasData.Select(m => m.IdentParam.Name));
 			Assert.Equal(path, loaded.DocumentStoragePath);
+			// the legacy fixes ran on load: the document is stamped as written by this application
+			Assert.Equal(AgilentApplicationEnum.CyvaVik, ((AgilentAppType)loaded.Doc.DocInfo.CreatedByApplication.Item).Name);
 		}
 
 		[Fact]
