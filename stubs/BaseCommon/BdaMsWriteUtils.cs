@@ -2,7 +2,8 @@
 // Spectra: each point value array is written in its point value format; a START_DELTA value is written as its
 // first value and the step, a SERIES value as all its values, each in the format's data type and divided by the
 // scale factor. Only uncompressed spectra are written.
-// Devices.xml, MSTS.xml and DefaultMassCal.xml are written in the layout the data-system readers read.
+// Devices.xml, MSTS.xml and DefaultMassCal.xml are written in the layouts the repo writes and reads them in
+// (041 DevicesManager, 008 MsTimeSegmentWriter, 065 DefaultMassCal).
 using System;
 using System.Globalization;
 using System.IO;
@@ -58,22 +59,35 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
             XmlElement root = doc.CreateElement("TimeSegments");
             doc.AppendChild(root);
-            Append(doc, root, "IRMStatus", ((int)timeSegments.IrmStatus).ToString(CultureInfo.InvariantCulture));
+            Append(doc, root, "Version", "3");
             foreach (IBdaTimeSegment ts in timeSegments.TimeSegments)
             {
                 XmlElement e = doc.CreateElement("TimeSegment");
                 e.SetAttribute("TimeSegmentID", ts.ID.ToString(CultureInfo.InvariantCulture));
                 root.AppendChild(e);
-                Append(doc, e, "StartTime", ts.StartTime.ToString("R", CultureInfo.InvariantCulture));
-                Append(doc, e, "EndTime", ts.EndTime.ToString("R", CultureInfo.InvariantCulture));
+                Append(doc, e, "StartTime", ts.StartTime.ToString(CultureInfo.InvariantCulture));
+                Append(doc, e, "EndTime", ts.EndTime.ToString(CultureInfo.InvariantCulture));
                 Append(doc, e, "NumOfScans", ts.NumberOfScans.ToString(CultureInfo.InvariantCulture));
                 Append(doc, e, "FixedCycleLength", ts.FixedCycleLength ? "1" : "0");
-                Append(doc, e, "MsAbsPfThreshold", ts.MsAbsPfThreshold.ToString("R", CultureInfo.InvariantCulture));
-                Append(doc, e, "MsRelPfThreshold", ts.MsRelPfThreshold.ToString("R", CultureInfo.InvariantCulture));
-                Append(doc, e, "MsMsAbsPfThreshold", ts.MsMsAbsPfThreshold.ToString("R", CultureInfo.InvariantCulture));
-                Append(doc, e, "MsMsRelPfThreshold", ts.MsMsRelPfThreshold.ToString("R", CultureInfo.InvariantCulture));
+                AppendThresholds(doc, e, "MsCentroid", ts.MsAbsPfThreshold, ts.MsRelPfThreshold);
+                AppendThresholds(doc, e, "MsMsCentroid", ts.MsMsAbsPfThreshold, ts.MsMsRelPfThreshold);
             }
+            if (timeSegments.IrmStatus != IRMStatus.IRMUndefined)
+                Append(doc, root, "IRMStatus", ((int)timeSegments.IrmStatus).ToString(CultureInfo.InvariantCulture));
             doc.Save(Path.Combine(Path.Combine(dataFilePath, AcqDataFolder), "MSTS.xml"));
+        }
+
+        /// <summary>A threshold element with the thresholds that are set (NaN means unset), none if both are unset.</summary>
+        private static void AppendThresholds(XmlDocument doc, XmlElement parent, string name, double abs, double rel)
+        {
+            if (double.IsNaN(abs) && double.IsNaN(rel))
+                return;
+            XmlElement e = doc.CreateElement(name);
+            if (!double.IsNaN(abs))
+                e.SetAttribute("AbsThresh", abs.ToString(CultureInfo.InvariantCulture));
+            if (!double.IsNaN(rel))
+                e.SetAttribute("RelThresh", rel.ToString(CultureInfo.InvariantCulture));
+            parent.AppendChild(e);
         }
 
         /// <summary>
