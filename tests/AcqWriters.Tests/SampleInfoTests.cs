@@ -24,6 +24,10 @@ namespace AcqWriters.Tests
                 Assert.Equal(values, v);
                 Assert.Equal(types, ty);
                 Assert.Equal("x", u[1]);
+
+                ((Agilent.MSAcquisition.SampleInfoRW.IDataStorageAwareSampleInfoXmlReader)new TallalorSampleInfo()).GetSampleInfo(
+                    new Agilent.Shared.DataStorage.Services.LocalDataStorage(), new Agilent.Shared.DataStorage.Services.LocalVirtualPath(d), "AcqData", out n, out dn, out v, out ty, out u);
+                Assert.Equal(values, v);
             }
         }
 
