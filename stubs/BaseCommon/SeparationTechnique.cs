@@ -8,5 +8,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         GC = 2,
         LC = 3,
         CE = 4,
+        GasChromatography = GC,
+        LiquidChromatography = LC,
+        CapillaryElectrophoresis = CE,
+        Unknown = Unspecified,
     }
 }

@@ -25,5 +25,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Uniform,
         None,
         CompressedZlib,
+        YValue,
+        Edge,
+        // Names the .d reader (065) uses.
+        FirstXFixed = 100,
+        XSamplingTypeArbitrary = 101,
+        Supersampled = 102,
+        Quadratic = 103,
     }
 }

@@ -6,7 +6,6 @@ namespace Msf_aia
     using Agilent.MassSpectrometry;
     using Agilent.MassSpectrometry.DataAnalysis;
     using Agilent.MassSpectrometry.MSDChem;
-    using Agilent.MassSpectrometry.MSDChem.DataFile;
     using System.Text;
     using System.Reflection;
 
@@ -1890,7 +1889,7 @@ namespace Msf_aia
             int i;
             for (i = str.Length - 1; i >= 0; i--)
             {
-                if (str[i] == '\\')
+                if (str[i] == '\\' || str[i] == System.IO.Path.DirectorySeparatorChar)
                 {
                     i++;
                     break;
