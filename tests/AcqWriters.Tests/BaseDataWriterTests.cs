@@ -78,7 +78,12 @@ namespace AcqWriters.Tests
                 string acq = Path.Combine(d, "AcqData");
                 Assert.Empty(Array.FindAll(new[] { "Contents.xml", "MSScan.bin", "MSScan.xsd", "MSPeak.bin", "MSTS.xml", "Devices.xml", "sample_info.xml", "DefaultMassCal.xml" },
                     f => !File.Exists(Path.Combine(acq, f))));
-                Assert.True(((Agilent.MSAcquisition.HashSignature.IHashComponent)new Agilent.MSAcquisition.HashSignature.CHashComponent()).VerifyHash(d, null));
+                var hash = (Agilent.MSAcquisition.HashSignature.IHashComponent)new Agilent.MSAcquisition.HashSignature.CHashComponent();
+                Assert.True(hash.VerifyHash(d, null));
+                File.AppendAllText(Path.Combine(acq, "MSTS.xml"), " ");
+                Assert.False(hash.VerifyHash(d, null));
+                w.RegenerateChecksum();
+                Assert.True(hash.VerifyHash(d, null));
 
                 var contents = new XmlDocument();
                 contents.Load(Path.Combine(acq, "Contents.xml"));
