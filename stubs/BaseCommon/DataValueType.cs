@@ -75,8 +75,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Timeout,
         UnattendedSetupStepsScores,
         Unknown,
-        /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
-        Description = Unspecified,
         TOF_DOUBLE_FLIGHT_TIME,
         Y_VALUE,
         XValues,
@@ -88,5 +86,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ArrayXValues = 1002,
         ArrayYValues = 1003,
         TimeOfFlight = FlightTime,
+        /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
+        Description = Unspecified,
     }
 }
