@@ -70,5 +70,18 @@ namespace AcqWriters.Tests
                 }
             }
         }
+
+        [Fact]
+        public void UnknownTraceAndSecondMethodPartAreRefused()
+        {
+            Assert.Throws<ArgumentException>(() => new RawDataWriter(null, Injection()));
+            using (var ms = new MemoryStream())
+            {
+                RawDataWriter w = new RawDataWriter(ms, Injection());
+                Assert.False(w.AddTo2DSignal("NOPE", 0f, 1f, new[] { 1.0 }));
+                Assert.True(w.AddAcquisitionMethod(new MemoryStream(new byte[] { 1 })));
+                Assert.ThrowsAny<InvalidOperationException>(() => w.AddAcquisitionMethod(new MemoryStream(new byte[] { 2 })));
+            }
+        }
     }
 }
