@@ -5,5 +5,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     [DisplayTextResourceAssembly("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
     public enum DesiredMSStorageType
     {
+        ProfileOnly,
+        PeakOnly,
+        ProfileElsePeak,
+        PeakElseProfile,
+        AnyCentroid,
     }
 }
