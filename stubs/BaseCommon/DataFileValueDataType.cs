@@ -20,5 +20,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         TYPE_SIZE_INT = 4,
         TYPE_SIZE_FLOAT = 4,
         TYPE_SIZE_DOUBLE = 8,
+        Double = DFVT_DOUBLE,
     }
 }

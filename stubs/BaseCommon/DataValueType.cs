@@ -79,5 +79,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Description = Unspecified,
         TOF_DOUBLE_FLIGHT_TIME,
         Y_VALUE,
+        X_Axis = MassToCharge,
+        Y_Axis = IonAbundance,
     }
 }

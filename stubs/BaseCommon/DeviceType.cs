@@ -60,5 +60,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         None,
         FluorescenceDetector,
         Chromatographic,
+        Acquisition,
     }
 }

@@ -50,5 +50,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         OTF_MSMS_SCAN_RECORD = PrecursorIon,
         OTF_SIMPLE_SCAN_RECORD = NeutralLoss,
         OTF_HDMS_SCAN_RECORD = NeutralGain,
+        Single = Scan,
     }
 }

@@ -17,5 +17,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakData = PeakDetectedSpectrum,
         PeakDetectedData = PeakDetectedSpectrum,
         ProfileData = ProfileSpectrum,
+        SpectrumAndPeaks = Mixed,
     }
 }

@@ -7,5 +7,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Chromatographic = 1,
         Infusion = 2,
         FlowInjectionAnalysis = 3,
+        MassSpectrometry = Chromatographic,
     }
 }

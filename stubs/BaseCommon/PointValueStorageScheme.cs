@@ -12,5 +12,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PSS_XStartXPerPoint = 2,
         SERIES = PSS_ArrayOfXyValues,
         START_DELTA = PSS_XStartXPerPoint,
+        AxisValues = PSS_ArrayOfXyValues,
     }
 }

@@ -7,5 +7,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         SpectralData,
         AllNonMS,
+        MassSpectralData = SpectralData,
     }
 }

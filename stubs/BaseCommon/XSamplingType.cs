@@ -27,5 +27,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         CompressedZlib,
         YValue,
         Edge,
+        UnEvenlySampled = Irregular,
     }
 }
