@@ -2390,6 +2390,8 @@ namespace Agilent.MassSpectrometry
 		// Held as object: a field of a WPF type keeps the whole class from loading where WPF is absent.
 		private object m_ClientMainWPFWindow;
 		public Window ClientMainWPFWindow { get { return (Window)m_ClientMainWPFWindow; } private set { m_ClientMainWPFWindow = value; } }
+		/// <summary>The WPF main window untyped, for callers that must run where WPF is absent.</summary>
+		public object ClientMainWPFWindowObject { get { return m_ClientMainWPFWindow; } }
 
         public string MainWindowText
         {

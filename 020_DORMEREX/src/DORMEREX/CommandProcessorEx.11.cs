@@ -1155,9 +1155,12 @@ namespace DORMEREX
             {
                 strTitle = RetrieveCaptionBarText(cp.ClientMainWindow);
             }
-            else if(cp.ClientMainWPFWindow != null)
+            else if(cp.ClientMainWPFWindowObject != null)
             {
+                ReadWPFTitle(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                void ReadWPFTitle() {
                 strTitle = RetrieveCaptionBarText(cp.ClientMainWPFWindow);
+                }
             }
 
             OBJ_STRING result;

@@ -296,9 +296,12 @@ namespace DORMEREX
             {
                 UpdateTitleText(cp.ClientMainWindow, strTitle);
             }
-            else if (cp.ClientMainWPFWindow != null)
+            else if (cp.ClientMainWPFWindowObject != null)
             {
+                UpdateWPFTitle(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                void UpdateWPFTitle() {
                 UpdateTitleText(cp.ClientMainWPFWindow, strTitle);
+                }
             }
         }
 

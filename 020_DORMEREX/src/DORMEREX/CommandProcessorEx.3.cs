@@ -812,7 +812,10 @@ namespace DORMEREX
             }
             catch (System.ComponentModel.Win32Exception e)
             {
+                ShowOnWPF(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                void ShowOnWPF() {
                 System.Windows.MessageBox.Show(strHtmlramp, e.Message);
+                }
             }
         }
 

@@ -245,9 +245,12 @@ namespace DORMEREX
         {
             ////////////////
             /// For WPF
-            if (cp.ClientMainWPFWindow != null)
+            if (cp.ClientMainWPFWindowObject != null)
             {
+                ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                void ShowOnWPFWindow() {
                 (cp as CommandProcessor).DisplayCPMessageBox(strAlertMsg, "WPF", MessageBoxButton.OK, MessageBoxImage.Information);
+                }
 
                 return (0); // return 0 for "WPF"
             }
