@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Agilent.MassSpectrometry.MSDChem;
+using Agilent.MassSpectrometry.MSDChem.QDB;
 using Xunit;
 
 namespace MSDChem.Tests
@@ -80,6 +81,30 @@ namespace MSDChem.Tests
             GC7890DataFile signal = new GC7890DataFile();
             Assert.True(signal.OpenRead(ch));
             Assert.Equal(new[] { 600.0, 700, 800, 900, 1000 }, signal.GetYArray());
+        }
+
+        [Fact]
+        public void QuantResultsAreSavedAndLoadedBack()
+        {
+            string path = Path.Combine(m_dir, "RSLT.RES");
+            QUANT_RSLTFILE_MEMMAP results = new QUANT_RSLTFILE_MEMMAP(path);
+            QUANT_RSLT_FILE_REC record = new QUANT_RSLT_FILE_REC();
+            record.dbEntry.compoundName = "Toluene";
+            record.dbEntry.expectedRetTime = 123456;
+            record.rslt.AdjustedExpectedRetentionTime = 123500;
+            record.rslt.primaryHit.response = 4711.5;
+            results.mainResults.Add(record);
+            results.header.env.title = "Calibration run";
+            results.Save();
+
+            QUANT_RSLTFILE_MEMMAP loaded = new QUANT_RSLTFILE_MEMMAP(path);
+            loaded.Load();
+            QUANT_RSLT_FILE_REC read = loaded.mainResults.Single();
+            Assert.Equal("Toluene", read.dbEntry.compoundName);
+            Assert.Equal(123456u, read.dbEntry.expectedRetTime);
+            Assert.Equal(123500u, read.rslt.AdjustedExpectedRetentionTime);
+            Assert.Equal(4711.5, read.rslt.primaryHit.response);
+            Assert.Equal("Calibration run", loaded.header.env.title);
         }
     }
 }
