@@ -160,5 +160,19 @@ namespace MSDChem.Tests
             Assert.Contains("y = 7", text);
             Assert.Contains("Undefined symbol: nosuch", text);
         }
+
+        [Fact]
+        public void CommandsRunOnTheProcessorThreadAndReportWhenDone()
+        {
+            Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.CPThread thread = new Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.CPThread(m_cp, "en-US");
+            using (System.Threading.AutoResetEvent done = new System.Threading.AutoResetEvent(false))
+            {
+                Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.ExecuteCPCommand("first = 1", thread, (sender, e) => done.Set());
+                Assert.True(done.WaitOne(10000));
+                Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.ExecuteCPCommand("second = first + 1", thread, (sender, e) => done.Set());
+                Assert.True(done.WaitOne(10000));
+            }
+            Assert.Equal(2, Scalar("second"));
+        }
     }
 }
