@@ -112,10 +112,13 @@ namespace MSDChem.Tests
         {
             string path = Path.Combine(m_dir, "out.txt");
             Run("OPEN \"" + path + "\" FOR OUTPUT AS #1", "PRINT #1, \"line one\"", "PRINT #1, \"value\", 5", "CLOSE #1",
-                "OPEN \"" + path + "\" FOR INPUT AS #2", "INPUT #2, l1$", "INPUT #2, l2$", "atend = EOF(2)", "CLOSE #2");
+                "OPEN \"" + path + "\" FOR INPUT AS #2", "INPUT #2, l1$", "INPUT #2, l2$", "atend = EOF(2)", "CLOSE #2",
+                "st = FILESTAT(\"" + path + "\")", "exists = st[7]", "size = st[6]");
             Assert.Equal("line one", Text("l1$"));
             Assert.Equal("value 5", Text("l2$"));
             Assert.Equal(1, Scalar("atend"));
+            Assert.Equal(1, Scalar("exists"));
+            Assert.Equal(new FileInfo(path).Length, Scalar("size"));
         }
 
         [Fact]

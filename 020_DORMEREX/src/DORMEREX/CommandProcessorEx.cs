@@ -84,11 +84,51 @@ namespace DORMEREX
         [DllImport("kernel32.dll", EntryPoint = "WideCharToMultiByte")]
         private static extern int WideCharToMultiByte(uint CodePage, uint dwFlags, [MarshalAs(UnmanagedType.LPWStr)] string lpWideCharStr, int cchWideChar, [MarshalAs(UnmanagedType.LPArray)] byte[] lpMultiByteStr, int cbMultiByte, IntPtr lpDefaultChar, out bool lpUsedDefaultChar);
 
-        [DllImport("shell32", EntryPoint = "SHGetFileInfo", CharSet = CharSet.Auto, SetLastError = true)]
-        internal static extern IntPtr SHGetFileInfo(string pszPath, FileAttributes dwFileAttributes, ref SHFILEINFO sfi, int cbFileInfo, SHGFI uFlags);
+        // The executable type (SHGFI.EXETYPE) of the shell call, read from the file's own header:
+        // low word 'MZ' or 'PE', high word the subsystem version of a windowed PE program.
+        internal static IntPtr SHGetFileInfo(string pszPath, FileAttributes dwFileAttributes, ref SHFILEINFO sfi, int cbFileInfo, SHGFI uFlags)
+        {
+            byte[] header = new byte[1024];
+            int read;
+            using (FileStream stream = File.OpenRead(pszPath))
+            {
+                read = stream.Read(header, 0, header.Length);
+            }
+            if (read < 64 || header[0] != 'M' || header[1] != 'Z')
+            {
+                return IntPtr.Zero;
+            }
+            int pe = BitConverter.ToInt32(header, 0x3C);
+            if (pe < 0 || pe + 24 + 70 > read || header[pe] != 'P' || header[pe + 1] != 'E' || header[pe + 2] != 0 || header[pe + 3] != 0)
+            {
+                return (IntPtr)('Z' << 8 | 'M');
+            }
+            int optionalHeader = pe + 24;
+            bool windowed = BitConverter.ToUInt16(header, optionalHeader + 68) == 2;
+            int version = windowed ? (header[optionalHeader + 48] << 8 | header[optionalHeader + 50]) : 0;
+            return (IntPtr)(version << 16 | 'E' << 8 | 'P');
+        }
 
-        [DllImport("kernel32.dll", EntryPoint = "GetDiskFreeSpaceEx", CharSet = CharSet.Auto)]
-        private static extern bool GetDiskFreeSpaceEx([MarshalAs(UnmanagedType.LPTStr)] string lpDirectoryName, ref long lpFreeBytesAvailable, ref long lpTotalNumberOfBytes, ref long lpTotalNumberOfFreeBytes);
+        // The free space of the file system holding the directory (managed DriveInfo).
+        private static bool GetDiskFreeSpaceEx(string lpDirectoryName, ref long lpFreeBytesAvailable, ref long lpTotalNumberOfBytes, ref long lpTotalNumberOfFreeBytes)
+        {
+            try
+            {
+                DriveInfo drive = new DriveInfo(Path.GetFullPath(lpDirectoryName));
+                if (!drive.IsReady)
+                {
+                    return false;
+                }
+                lpFreeBytesAvailable = drive.AvailableFreeSpace;
+                lpTotalNumberOfBytes = drive.TotalSize;
+                lpTotalNumberOfFreeBytes = drive.TotalFreeSpace;
+                return true;
+            }
+            catch (Exception e) when (e is ArgumentException || e is IOException || e is UnauthorizedAccessException)
+            {
+                return false;
+            }
+        }
 
         // The INI profile calls, done by the managed reader and writer of MSDChemAcqMethod.
         private static uint GetPrivateProfileInt(string lpAppName, string lpKeyName, int lpDefault, string lpFileName) => Method.GetPrivateProfileInt(lpAppName, lpKeyName, lpDefault, lpFileName);
