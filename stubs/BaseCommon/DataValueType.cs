@@ -88,5 +88,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         TimeOfFlight = FlightTime,
         /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
         Description = Unspecified,
+        X_Axis = MassToCharge,
+        Y_Axis = IonAbundance,
     }
 }

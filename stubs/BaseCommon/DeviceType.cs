@@ -69,5 +69,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         GcGcDetector = 1100,
         Gc33 = 1101,
         Gc35 = 1102,
+        Acquisition,
     }
 }

@@ -25,5 +25,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ProfilePeakData = PeakDetectedSpectrum,
         StorageBin = ProfileSpectrum,
         CentroidBin = PeakDetectedSpectrum,
+        SpectrumAndPeaks = Mixed,
     }
 }

@@ -14,5 +14,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         SERIES = PSS_ArrayOfXyValues,
         START_DELTA = PSS_XStartXPerPoint,
         StartAndDelta = PSS_XStartXPerPoint,
+        AxisValues = PSS_ArrayOfXyValues,
     }
 }

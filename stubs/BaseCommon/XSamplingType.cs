@@ -32,5 +32,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         XSamplingTypeArbitrary = 101,
         Supersampled = 102,
         Quadratic = 103,
+        UnEvenlySampled = Irregular,
     }
 }
