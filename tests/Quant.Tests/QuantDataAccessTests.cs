@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using Agilent.MassSpectrometry.DataAnalysis;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Xunit;
+
+namespace Quant.Tests
+{
+    public class QuantDataAccessTests
+    {
+        internal class Formats : INumericFormat
+        {
+            public bool Contains(string column) { return false; }
+            public INumericCustomFormat GetFormat(string column) { return null; }
+        }
+
+        internal static string Sample
+        {
+            get { return Path.Combine(new Uri(typeof(QuantDataAccessTests).Assembly.CodeBase).LocalPath + "/../Data/std1.d"); }
+        }
+
+        private static QuantDataAccess Open()
+        {
+            var da = new QuantDataAccess(new Formats());
+            Assert.True(da.OpenDataFile(Sample));
+            return da;
+        }
+
+        [Fact]
+        public void TicAndEic_FromDataWrittenByTheWriter()
+        {
+            QuantDataAccess da = Open();
+            var tic = new PSetExtractChrom { ChromatogramType = ChromType.TotalIon, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed, ScanRange = new MinMaxRange(0.0, 10.0) };
+            IChromatogram[] tics = da.ReadChromatogram(tic);
+            Assert.Single(tics);
+            Assert.Equal(5, tics[0].Count);
+            Assert.Equal(5f + 100f + 2f, tics[0].XYStore.GetY(2), 3);
+
+            var eic = new PSetExtractChrom { ChromatogramType = ChromType.ExtractedIon, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed, ScanRange = new MinMaxRange(0.0, 10.0) };
+            eic.IncludeMassRanges.Add(new MinMaxRange(200.0, 201.0));
+            IChromatogram[] eics = da.ReadChromatogram(eic);
+            Assert.Equal(new[] { 10.0, 40.0, 100.0, 40.0, 10.0 }, new[] { 0, 1, 2, 3, 4 }.Select(i => eics[0].XYStore.GetY(i)).ToArray());
+        }
+
+        [Fact]
+        public void Spectrum_SingleScanAndAveragedOverRange()
+        {
+            QuantDataAccess da = Open();
+            var one = new PSetExtractSpectrum { SpectrumType = SpecType.MZ_PROFILE, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed };
+            one.ScanRange.Add(new MinMaxRange(0.3, 0.3));
+            ISpectrum s1 = da.ReadSpectrum(one)[0];
+            Assert.Equal(100.0, s1.XYStore.GetY(s1.XYStore.IndexAtX(200.5, ClosestType.Closest)), 3);
+
+            var avg = new PSetExtractSpectrum { SpectrumType = SpecType.MZ_PROFILE, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed };
+            avg.ScanRange.Add(new MinMaxRange(0.15, 0.45));
+            ISpectrum s3 = da.ReadSpectrum(avg)[0];
+            Assert.Equal((40.0 + 100.0 + 40.0) / 3.0, s3.XYStore.GetY(s3.XYStore.IndexAtX(200.5, ClosestType.Closest)), 3);
+        }
+
+        [Fact]
+        public void FileInformation_ReportsScanTypesAndPolarity()
+        {
+            QuantDataAccess da = Open();
+            IBDAMSScanFileInformation ms = da.FileInformation.MSScanFileInformation;
+            Assert.Equal(MSScanType.Scan, ms.ScanTypes);
+            Assert.Equal(IonPolarity.Positive, ms.IonPolarity);
+            Assert.Equal(5, ms.TotalScansPresent);
+            Assert.True(da.FileInformation.IsMSDataPresent());
+        }
+
+        [Fact]
+        public void DetectorSignal_AndUVSpectrum_FromTheDeviceFiles()
+        {
+            var cd = new SignalCDFileReader(Sample, "DAD1");
+            Assert.True(cd.Read());
+            Assert.Equal(new[] { "DAD1 A" }, cd.GetSignalList());
+            double[] x; float[] y;
+            using (var cg = new SignalCGFileReader(Sample, "DAD1"))
+                cg.ReadSignalChromatogram(cd.GetSignalByName("DAD1 A"), out x, out y);
+            Assert.Equal(new[] { 1f, 4f, 9f, 4f, 1f }, y);
+            Assert.Equal(0.04, x[4], 9);
+
+            var sd = new SpectrumDirFileReader(Sample, "DAD1");
+            Assert.True(sd.Read());
+            Assert.Equal(2, sd.SpectrumRecords.Length);
+            using (var sp = new SpectrumFileReader(Sample, "DAD1"))
+                sp.ReadSpectrum(sd.Header, sd.SpectrumRecords[1], out x, out y);
+            Assert.Equal(new[] { 200.0, 201.0, 202.0, 203.0 }, x);
+            Assert.Equal(3.2f, y[2], 4);
+        }
+
+        [Fact]
+        public void OpenDataFile_WithoutMSScanBin_Throws()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".d");
+            Directory.CreateDirectory(Path.Combine(dir, "AcqData"));
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => new QuantDataAccess(new Formats()).OpenDataFile(dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
