@@ -79,6 +79,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Description = Unspecified,
         TOF_DOUBLE_FLIGHT_TIME,
         Y_VALUE,
+        XValues,
+        ExtAbundance,
         // Names the .d reader (065) uses.
         Float = 1000,
         Single = Float,

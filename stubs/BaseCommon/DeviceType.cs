@@ -59,6 +59,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         WellPlateSampler,
         None,
         FluorescenceDetector,
+        Chromatographic,
         // Device names the .d reader (065) maps from Devices.xml.
         ElectronCaptureDetector = 1017,
         EvaporativeLightScatteringDetector = 1019,

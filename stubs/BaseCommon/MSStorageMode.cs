@@ -14,9 +14,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResource("MSStorageMode_ProfileSpectrum")]
         ProfileSpectrum,
         Undefined,
+        PeakData = PeakDetectedSpectrum,
+        PeakDetectedData = PeakDetectedSpectrum,
+        ProfileData = ProfileSpectrum,
+        PeakOnly = PeakDetectedSpectrum,
+        ProfileOnly = ProfileSpectrum,
         // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.
         ProfileSpectra = ProfileSpectrum,
-        ProfileData = ProfileSpectrum,
         PeakSpectra = PeakDetectedSpectrum,
         ProfilePeakData = PeakDetectedSpectrum,
         StorageBin = ProfileSpectrum,

@@ -13,5 +13,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         StorageMethodByVariableDifferenceScheme = 3,
         SERIES = PSS_ArrayOfXyValues,
         START_DELTA = PSS_XStartXPerPoint,
+        StartAndDelta = PSS_XStartXPerPoint,
     }
 }
