@@ -88,5 +88,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ArrayXValues = 1002,
         ArrayYValues = 1003,
         TimeOfFlight = FlightTime,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        XArray = ArrayXValues,
+        YArray = ArrayYValues,
     }
 }

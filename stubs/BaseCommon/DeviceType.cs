@@ -69,5 +69,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         GcGcDetector = 1100,
         Gc33 = 1101,
         Gc35 = 1102,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        MassSpectrometer = Quadrupole,
     }
 }

@@ -27,5 +27,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         NanoEsi,
         NotSpecified,
         None,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        Unknown = Unspecified,
     }
 }

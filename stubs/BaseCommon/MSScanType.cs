@@ -50,5 +50,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         OTF_MSMS_SCAN_RECORD = PrecursorIon,
         OTF_SIMPLE_SCAN_RECORD = NeutralLoss,
         OTF_HDMS_SCAN_RECORD = NeutralGain,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        MSScanTypeFullScan = Scan,
+        MSScanTypeSIM = SelectedIon,
+        MSScanTypeUnAssigned = Unspecified,
+        MSScanTypeNonSpectral = 0x10000,
     }
 }

@@ -25,5 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ProfilePeakData = PeakDetectedSpectrum,
         StorageBin = ProfileSpectrum,
         CentroidBin = PeakDetectedSpectrum,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        PeakSpectrum = PeakDetectedSpectrum,
     }
 }

@@ -14,5 +14,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         SERIES = PSS_ArrayOfXyValues,
         START_DELTA = PSS_XStartXPerPoint,
         StartAndDelta = PSS_XStartXPerPoint,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        ArrayStorage = PSS_ArrayOfXyValues,
     }
 }

@@ -7,5 +7,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         SpectralData,
         AllNonMS,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        RawScanData = SpectralData,
     }
 }

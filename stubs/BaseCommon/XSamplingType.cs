@@ -32,5 +32,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         XSamplingTypeArbitrary = 101,
         Supersampled = 102,
         Quadratic = 103,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        XsamplingRegular = Regular,
     }
 }

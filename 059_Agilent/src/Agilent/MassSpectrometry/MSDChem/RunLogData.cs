@@ -43,7 +43,18 @@ namespace Agilent.MassSpectrometry.MSDChem
     /// <summary>
     /// smoother SIM traces, need all together for GetMassSpectrum() to work
     /// </summary>
-    SIMPlusScan_SIM = (515)
+    SIMPlusScan_SIM = (515),
+    // Record kinds the MSDChem-to-data-system translator (056) names; the first two are the scan and
+    // profile records above, the others are kinds this file version does not store.
+    PeakSpectrum = NormalScanSpectrum,
+    ProfileSpectrum = ProfileScanSpectrum,
+    ProfileSpectrum_PeakCalculated = 1001,
+    PeakSpectrum_ProfileCalculated = 1002,
+    MergedPeakSpectrum = 1003,
+    MergedProfileSpectrum = 1004,
+    MergedPeakSpectrumForPositiveSIM = 1005,
+    MergedPeakSpectrumForNegativeSIM = 1006,
+    NonSpectralData = 1007,
   }
 
   public interface IChemStationDataFile
