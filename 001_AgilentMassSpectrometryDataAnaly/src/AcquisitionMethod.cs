@@ -231,6 +231,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <param name="acqSampleDirPath">Path to the acquisition sample directory.</param>
         /// <exception cref="ApplicationException">Throws exception if the specified sample directory location 
         /// or acquisition method file based on the naming convention is not found.</exception>
+        public static string GetAcquisitionMethodFilePath(IStreamProvider streamProvider, string acqSampleDirPath)
+        {
+            return GetAcquisitionMethodFilePath(acqSampleDirPath);
+        }
+
         public static string GetAcquisitionMethodFilePath(string acqSampleDirPath)
         {
             string acqMethodParentDir = acqSampleDirPath + "/" + AcqDataDirName;

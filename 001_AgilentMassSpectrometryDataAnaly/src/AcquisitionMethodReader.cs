@@ -83,6 +83,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// This method reads an AcquisitionMethod given a data file path.
         /// </summary>
         /// <param name="acqSampleDirPath">The complete reference which points to the sample directory for a viewer instance</param>
+        public void ReadFromSample(IStreamProvider streamProvider, String acqSampleDirPath)
+        {
+            ReadFromSample(acqSampleDirPath);
+        }
+
         public void ReadFromSample(String acqSampleDirPath)
         {
             string method = AcquisitionMethod.GetAcquisitionMethodFilePath(acqSampleDirPath);

@@ -150,6 +150,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         /// <param name="sampleDirPath">The sample directory.</param>
         /// <returns>A QRAI_BandInfo containing a list of Q-RAI bands and collision energies, or null if the sample has no band file.</returns>
+        public static QRAI_BandInfo Read(IStreamProvider streamProvider, string sampleDirPath)
+        {
+            return Read(sampleDirPath);
+        }
+
         public static QRAI_BandInfo Read(string sampleDirPath)
         {
             // Get band file path.

@@ -125,6 +125,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// throws on the duplicate key. Any parse error, missing file or duplicate key is wrapped
         /// in an ApplicationException.
         /// </summary>
+        public void Read(IStreamProvider streamProvider)
+        {
+            Read();
+        }
+
         public void Read()
         {
             m_nonMsSignalsPresent = false;

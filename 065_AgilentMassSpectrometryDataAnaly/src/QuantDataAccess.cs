@@ -315,6 +315,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             return true;
         }
 
+        public bool OpenDataFile(string dataDir, IStreamProvider streamProvider)
+        {
+            return OpenDataFile(dataDir);
+        }
+
         public bool OpenDataFile(string dataDir, bool bOptimizeFileHandling)
         {
             // The optimize flag is ignored; this behaves exactly like the single-argument

@@ -138,6 +138,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       }
     }
 
+    public static SeparationTechnique GetSeparationTechnique(IStreamProvider streamProvider, string dataFileName)
+    {
+      return GetSeparationTechnique(dataFileName);
+    }
+
     public static SeparationTechnique GetSeparationTechnique(string dataFileName)
     {
       // Chromatography types other than LC, CE and GC map to Unknown.

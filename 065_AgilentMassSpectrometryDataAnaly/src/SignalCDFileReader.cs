@@ -20,6 +20,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         Dictionary<string, SignalInfo> m_signalTable;
 
 
+        public SignalCDFileReader(IStreamProvider streamProvider, string sampleDirPath, string deviceKey)
+            : this(sampleDirPath, deviceKey)
+        {
+        }
+
         public SignalCDFileReader(string sampleDirPath, string deviceKey)
         {
             m_deviceKey = deviceKey;

@@ -15,6 +15,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         string m_deviceFile;
         BinaryReader m_br;
 
+        public SignalCGFileReader(IStreamProvider streamProvider, string sampleDirPath, string deviceKey)
+            : this(sampleDirPath, deviceKey)
+        {
+        }
+
         public SignalCGFileReader(string sampleDirPath, string deviceKey)
         {
             m_deviceKey = deviceKey;
@@ -26,7 +31,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// Only irregularly sampled signals with exactly two point formats, X then Y, are
         /// supported. All failures are wrapped with the file path.
         /// </summary>
-        public void ReadSignalChromatogram(SignalInfo signalInfo, out double[] xArray, out float[] yArray)
+        public void ReadSignalChromatogram(SignalInfo signalInfo, ref double[] xArray, ref float[] yArray)
         {
             try
             {

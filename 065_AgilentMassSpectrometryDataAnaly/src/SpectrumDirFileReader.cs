@@ -18,6 +18,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         SpectrumHeader m_header;
         List<SpectrumRecord> m_spectrumRecords;
 
+        public SpectrumDirFileReader(IStreamProvider streamProvider, string sampleDirPath, string deviceKey)
+            : this(sampleDirPath, deviceKey)
+        {
+        }
+
         public SpectrumDirFileReader(string sampleDirPath, string deviceKey)
         {
             m_deviceKey = deviceKey;

@@ -13,6 +13,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         string m_deviceFile;
         BinaryReader m_br;
 
+        public SpectrumFileReader(IStreamProvider streamProvider, string sampleDirPath, string deviceKey)
+            : this(sampleDirPath, deviceKey)
+        {
+        }
+
         public SpectrumFileReader(string sampleDirPath, string deviceKey)
         {
             m_deviceKey = deviceKey;
@@ -24,7 +29,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// Seeks to the record's offset, then reads all X values followed by all Y values, using
         /// the formats in the header.
         /// </summary>
-        public void ReadSpectrum(SpectrumHeader header, SpectrumRecord spectrumRecord, out double[] xArray, out float[] yArray)
+        public void ReadSpectrum(SpectrumHeader header, SpectrumRecord spectrumRecord, ref double[] xArray, ref float[] yArray)
         {
             try
             {

@@ -12,5 +12,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         LiquidChromatography = LC,
         CapillaryElectrophoresis = CE,
         Unknown = Unspecified,
+        // Any chromatographic separation, as the indexed-data converter (052) names it.
+        Chromatography = 5,
     }
 }

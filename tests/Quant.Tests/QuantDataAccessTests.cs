@@ -75,9 +75,9 @@ namespace Quant.Tests
             var cd = new SignalCDFileReader(Sample, "DAD1");
             Assert.True(cd.Read());
             Assert.Equal(new[] { "DAD1 A" }, cd.GetSignalList());
-            double[] x; float[] y;
+            double[] x = null; float[] y = null;
             using (var cg = new SignalCGFileReader(Sample, "DAD1"))
-                cg.ReadSignalChromatogram(cd.GetSignalByName("DAD1 A"), out x, out y);
+                cg.ReadSignalChromatogram(cd.GetSignalByName("DAD1 A"), ref x, ref y);
             Assert.Equal(new[] { 1f, 4f, 9f, 4f, 1f }, y);
             Assert.Equal(0.04, x[4], 9);
 
@@ -85,7 +85,7 @@ namespace Quant.Tests
             Assert.True(sd.Read());
             Assert.Equal(2, sd.SpectrumRecords.Length);
             using (var sp = new SpectrumFileReader(Sample, "DAD1"))
-                sp.ReadSpectrum(sd.Header, sd.SpectrumRecords[1], out x, out y);
+                sp.ReadSpectrum(sd.Header, sd.SpectrumRecords[1], ref x, ref y);
             Assert.Equal(new[] { 200.0, 201.0, 202.0, 203.0 }, x);
             Assert.Equal(3.2f, y[2], 4);
         }
