@@ -1,0 +1,41 @@
+// Stands in for the data-system data-access parameter set PSetSystemSuitability (BaseDataAccess): implements IPSetSystemSuitability with plain
+// properties; members the callers do not reach throw NotSupportedException.
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    [Serializable]
+    public class PSetSystemSuitability : IPSetSystemSuitability, ICloneable
+    {
+        public Pharmacopoeia PharmacopoeiaType { get; set; }
+        public double ColumnVoidTime { get; set; }
+        public double ColumnLength { get; set; }
+        public int Count { get; set; }
+        public IParameter this[string key] { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
+        public event ParameterChangedEventHandler ParameterChangedEvent;
+        public bool ContainsKey(string key) { throw new NotSupportedException(); }
+        public IParameter GetParameter(string internalKey) { throw new NotSupportedException(); }
+        public bool Equals(IParameterSet other) { throw new NotSupportedException(); }
+        public bool ValueEquals(IParameter other) { throw new NotSupportedException(); }
+        public bool ConvertUnits(IPSetUnits units, IUnitsConverter converter) { throw new NotSupportedException(); }
+        public bool UpdatePrecision() { throw new NotSupportedException(); }
+        public bool UpdateForAppFeatureConfigChanges() { throw new NotSupportedException(); }
+        public string UsageKey { get; set; }
+        public string DisplayName { get; set; }
+        public bool Applicable { get; set; }
+        public ConversionSupport ConversionSupport { get; set; }
+        public event ValueChangeEventHandler ValueChangedEvent;
+        public bool Validate() { throw new NotSupportedException(); }
+        public void SetToDefault() { throw new NotSupportedException(); }
+        public void CopyFrom(IParameter source) { throw new NotSupportedException(); }
+        public bool Equals(IParameter other) { throw new NotSupportedException(); }
+        public IParameter Clone() { return (IParameter)MemberwiseClone(); }
+        public void ReadXml(XmlReader reader) { throw new NotSupportedException(); }
+        public void WriteXml(XmlWriter writer) { throw new NotSupportedException(); }
+        public bool IsCollectionElementValid() { throw new NotSupportedException(); }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return new object[0].GetEnumerator(); }
+        object ICloneable.Clone() { return MemberwiseClone(); }
+    }
+}
