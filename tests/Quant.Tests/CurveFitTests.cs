@@ -61,5 +61,26 @@ namespace Quant.Tests
             Assert.True(CurveFit.IsValidFit(CurveFitType.fitLinear, CurveFitWeighting.weightEqual, CurveFitOrigin.originForce));
             Assert.False(CurveFit.IsValidFit(CurveFitType.fitFirstOrderLog, CurveFitWeighting.weightEqual, CurveFitOrigin.originForce));
         }
+
+        [Fact]
+        public void OriginAndWeighting_ChangeTheFit()
+        {
+            double[] y = Y(x => 2.0 * x + 5.0);
+            var ignore = new CurveFit();
+            ignore.Fit(X, y, CurveFitType.fitLinear, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
+            var include = new CurveFit();
+            include.Fit(X, y, CurveFitType.fitLinear, CurveFitWeighting.weightEqual, CurveFitOrigin.originInclude);
+            Assert.Equal(5.0, ignore.B, 9);
+            Assert.InRange(include.B, 0.0, 4.99);
+
+            // A curved response: 1/x^2 weighting follows the low standards, equal weighting the high ones.
+            double[] curved = Y(x => 10.0 * Math.Sqrt(x));
+            var equal = new CurveFit();
+            equal.Fit(X, curved, CurveFitType.fitLinear, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
+            var inverse = new CurveFit();
+            inverse.Fit(X, curved, CurveFitType.fitLinear, CurveFitWeighting.weightOneOverXSquared, CurveFitOrigin.originIgnore);
+            Assert.True(Math.Abs(inverse.Response(1.0) - curved[0]) < Math.Abs(equal.Response(1.0) - curved[0]));
+            Assert.True(Math.Abs(equal.Response(50.0) - curved[5]) < Math.Abs(inverse.Response(50.0) - curved[5]));
+        }
     }
 }
