@@ -90,5 +90,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Description = Unspecified,
         X_Axis = MassToCharge,
         Y_Axis = IonAbundance,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        XArray = ArrayXValues,
+        YArray = ArrayYValues,
     }
 }

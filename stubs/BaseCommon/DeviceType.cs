@@ -70,5 +70,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Gc33 = 1101,
         Gc35 = 1102,
         Acquisition,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        MassSpectrometer = Quadrupole,
     }
 }

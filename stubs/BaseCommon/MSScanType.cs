@@ -51,5 +51,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         OTF_SIMPLE_SCAN_RECORD = NeutralLoss,
         OTF_HDMS_SCAN_RECORD = NeutralGain,
         Single = Scan,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        MSScanTypeFullScan = Scan,
+        MSScanTypeSIM = SelectedIon,
+        MSScanTypeUnAssigned = Unspecified,
+        MSScanTypeNonSpectral = 0x10000,
     }
 }

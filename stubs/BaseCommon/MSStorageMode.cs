@@ -26,5 +26,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         StorageBin = ProfileSpectrum,
         CentroidBin = PeakDetectedSpectrum,
         SpectrumAndPeaks = Mixed,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        PeakSpectrum = PeakDetectedSpectrum,
     }
 }

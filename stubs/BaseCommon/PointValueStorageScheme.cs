@@ -15,5 +15,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         START_DELTA = PSS_XStartXPerPoint,
         StartAndDelta = PSS_XStartXPerPoint,
         AxisValues = PSS_ArrayOfXyValues,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        ArrayStorage = PSS_ArrayOfXyValues,
     }
 }

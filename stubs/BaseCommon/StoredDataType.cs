@@ -8,5 +8,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         SpectralData,
         AllNonMS,
         MassSpectralData = SpectralData,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        RawScanData = SpectralData,
     }
 }

@@ -33,5 +33,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Supersampled = 102,
         Quadratic = 103,
         UnEvenlySampled = Irregular,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        XsamplingRegular = Regular,
     }
 }
