@@ -32,12 +32,17 @@ namespace EvteRio.Windows.iGridLib {
 
 		public bool Selected { get { return fGrid.GetCellSelected(fRowIndex, fColIndex); } set { fGrid.SetCellSelectedAndInvalidateGrid(fRowIndex, fColIndex, value); } }
 
-		/// <summary>Whether the cell is read-only, from the cell, row and column styles (the first that sets it).</summary>
-		public bool ReadOnly {
+		/// <summary>Whether the cell is read-only, from the cell, row and column styles (the first that sets it); setting it sets the cell's own style.</summary>
+		public iGBool ReadOnly {
 			get {
 				foreach (iGCellStyle s in new[] { Data.Style, fGrid.GetRowData(fRowIndex).CellStyle, fGrid.GetColData(fColIndex).CellStyle })
-					if (s != null && s.ReadOnly != iGBool.NotSet) return s.ReadOnly == iGBool.True;
-				return fGrid.ReadOnly;
+					if (s != null && s.ReadOnly != iGBool.NotSet) return s.ReadOnly;
+				return fGrid.ReadOnly ? iGBool.True : iGBool.False;
+			}
+			set {
+				iGCellStyle style = Data.Style == null ? new iGCellStyle() : Data.Style.Clone();
+				style.ReadOnly = value;
+				Style = style;
 			}
 		}
 

@@ -31,6 +31,14 @@ namespace EvteRio.Windows.iGridLib {
 			return cols;
 		}
 
+		public iGCol[] AddRange(iGColPattern[] patterns) {
+			int first = Count;
+			fGrid.AddColRange(fGrid.fColCount, patterns, patterns.Length);
+			iGCol[] cols = new iGCol[patterns.Length];
+			for (int i = 0; i < cols.Length; i++) cols[i] = this[first + i];
+			return cols;
+		}
+
 		public void RemoveAt(int index) { fGrid.RemoveColRange(index + 1, 1); }
 		public void RemoveAt(string key) { fGrid.RemoveColRange(fGrid.ColIndexFromKeyChecked(key), 1); }
 		public void Remove(iGCol col) { RemoveAt(col.Index); }

@@ -1,10 +1,6 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	public class iGColHdrStyleDesign {
-		public iGContentAlignment TextAlign;
+	/// <summary>The iGColHdrStyle the designer creates and serializes (same settings).</summary>
+	public class iGColHdrStyleDesign : iGColHdrStyle {
+		public iGColHdrStyleDesign() : base(true) { }
 	}
 }

@@ -9,6 +9,6 @@ namespace EvteRio.Windows.iGridLib {
 		Background = 0x1,
 		Foreground = 0x2,
 		NotSet = 0,
-		None = 0,
+		None = 0x4,
 	}
 }
