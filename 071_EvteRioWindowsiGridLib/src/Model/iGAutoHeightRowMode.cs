@@ -1,13 +1,10 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	[Flags]
 	public enum iGAutoHeightRowMode {
-		RowHdrAndCells = 0x1,
+		RowHdr = 0x1,
 		Cells = 0x2,
-		RowHdr = 0x4,
+		RowHdrAndCells = RowHdr | Cells,
 	}
 }

@@ -1,13 +1,10 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	[Flags]
 	public enum iGAutoWidthColMode {
-		HeaderAndCells = 0x1,
+		Header = 0x1,
 		Cells = 0x2,
-		Header = 0x4,
+		HeaderAndCells = Header | Cells,
 	}
 }

@@ -1,13 +1,8 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>How a cell is drawn (the style's Type as the drawing code reads it); same values as iGCellType.</summary>
 	public enum iGCellDrawType {
-		Check = 0x1,
-		Text = 0x2,
-		NotSet = 0,
+		NotSet = iGCellType.NotSet,
+		Text = iGCellType.Text,
+		Check = iGCellType.Check,
 	}
 }

@@ -18,7 +18,8 @@ namespace EvteRio.Windows.iGridLib {
 		public iGBool ReadOnly;
 		public iGBool SingleClickEdit;
 		public iGBool Selectable;
-		public iGCellType Type;
+		/// <summary>The cell type (text or check box); the drawing code reads it as DrawType.</summary>
+		public iGCellType Type { get { return (iGCellType)DrawType; } set { DrawType = (iGCellDrawType)value; } }
 		public object DropDownControl;
 		public object TypeFlags;
 	}

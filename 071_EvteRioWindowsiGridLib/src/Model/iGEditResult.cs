@@ -1,13 +1,8 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>What happens to an edit being committed: commit it (the default), stay in edit, or cancel it.</summary>
 	public enum iGEditResult {
-		Commit = 0x1,
-		Proceed = 0x2,
-		Cancel = 0x4,
+		Commit = 0,
+		Proceed,
+		Cancel,
 	}
 }

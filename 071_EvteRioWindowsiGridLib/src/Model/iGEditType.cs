@@ -1,17 +1,13 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
-	[Flags]
+	/// <summary>The kind of the running edit: text box (TextEdit, also named Text/TextBox), check box or drop-down.</summary>
 	public enum iGEditType {
-		DropDownEdit = 0x1,
-		CheckEdit = 0x2,
-		TextEdit = 0x4,
-		TextBox = 0x8,
-		Text = 0x10,
-		Default = 0x20,
-		Custom = 0x40,
+		None = 0,
+		TextEdit = 1,
+		Text = TextEdit,
+		TextBox = TextEdit,
+		CheckEdit = 2,
+		DropDownEdit = 3,
+		Default = 4,
+		Custom = 5,
 	}
 }

@@ -1,12 +1,9 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
-
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>The frozen (non-scrolling) leading columns and rows of an iGrid (FrozenArea).</summary>
 	public class iGFrozenArea {
-		public iGFrozenArea(iGrid p0) { }
-		public int ColCount;
-		public object RowCount;
+		private readonly iGrid fGrid;
+		public iGFrozenArea(iGrid grid) { fGrid = grid; }
+		public int ColCount { get { return fGrid.FrozenColCount; } set { fGrid.FrozenColCount = value; } }
+		public int RowCount { get { return fGrid.FrozenRowCount; } set { fGrid.FrozenRowCount = value; } }
 	}
 }

@@ -1,13 +1,10 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	[Flags]
 	public enum iGRowTextKinds {
-		All = 0x1,
-		GroupRow = 0x2,
-		RowTextCell = 0x4,
+		GroupRow = 0x1,
+		RowTextCell = 0x2,
+		All = GroupRow | RowTextCell,
 	}
 }
