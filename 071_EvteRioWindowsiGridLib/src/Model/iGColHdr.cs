@@ -1,11 +1,19 @@
-using System;
 using System.Drawing;
-using System.Windows.Forms;
-using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
+	/// <summary>A column header cell: header row index and (internal) column index.</summary>
 	public class iGColHdr {
-		public iGColHdr(iGrid grid, int rowIndex, int colIndex) { }
-		public iGColHdr(iGrid p0, object rowIndex, object colIndex) { }
+		private readonly iGrid fGrid;
+		private readonly int fRowIndex;
+		private readonly int fColIndex;
+
+		public iGColHdr(iGrid grid, int rowIndex, int colIndex) { fGrid = grid; fRowIndex = rowIndex; fColIndex = colIndex; }
+
+		public int RowIndex { get { return fRowIndex; } }
+		public int ColIndex { get { return fColIndex - 1; } }
+		public iGCol Col { get { return new iGCol(fGrid, fColIndex); } }
+		public object Value { get { return fGrid.GetColHdrData(fRowIndex, fColIndex).Value; } set { fGrid.SetColHdrValueAndInvalidateGrid(fRowIndex, fColIndex, value); } }
+		public string Text { get { object v = Value; return v == null ? null : v.ToString(); } set { Value = value; } }
+		public Rectangle Bounds { get { return fGrid.GetColHdrBounds(fRowIndex, fGrid.GetColOrder(fColIndex)); } }
 	}
 }
