@@ -1,0 +1,23 @@
+// Stand-ins for the native globals and functions that this part of the BaseTof fragment (its own
+// Module1 class) reaches; the peak-finder settings are kept as plain fields, the calls go to the
+// stand-ins of the global Module1.
+namespace BaseTof
+{
+    unsafe partial class Module1
+    {
+        internal static double m_HeightRejectAbs;
+        internal static double m_HeightRejectPct;
+        internal static double m_dRequiredValley;
+        internal static int m_maxPkCount;
+
+        internal static void* @new(ulong size) { return global::Module1.@new(size); }
+        internal static void delete(void* ptr) { global::Module1.delete(ptr); }
+        internal static void delete(void* ptr, void* place) { global::Module1.delete(ptr, place); }
+        internal static void hue() { global::Module1.hue(); }
+        internal static void htz(std._Container_base12* self) { global::Module1.htz(self); }
+        internal static void hua(std._Container_base12* self) { global::Module1.hua(self); }
+        internal static void gqo(std.my* ptr, std.my* val) { global::Module1.gqo(ptr, val); }
+        internal static IsotopeGrouper2005.IsotopeCluster* gtk(std.mw* self) { return global::Module1.gtk(self); }
+        internal static std.ni* gwq(std.nf* self, void* a, void* b) { return global::Module1.gwq(self, a, b); }
+    }
+}
