@@ -75,5 +75,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Timeout,
         UnattendedSetupStepsScores,
         Unknown,
+        TOF_DOUBLE_FLIGHT_TIME,
+        Y_VALUE,
+        XValues,
+        ExtAbundance,
+        // Names the .d reader (065) uses.
+        Float = 1000,
+        Single = Float,
+        PositionFlag = 1001,
+        ArrayXValues = 1002,
+        ArrayYValues = 1003,
+        TimeOfFlight = FlightTime,
+        /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
+        Description = Unspecified,
     }
 }

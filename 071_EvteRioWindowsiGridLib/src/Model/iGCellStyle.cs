@@ -1,0 +1,25 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGCellStyle : iGStyleBase {
+		public iGCellStyle() { }
+		/// <summary>designTime: the style is created by the designer (same settings).</summary>
+		public iGCellStyle(bool designTime) { }
+		public iGCellStyle Clone() { return (iGCellStyle)MemberwiseClone(); }
+		public System.Type ValueType;
+		public iGEmptyStringAs EmptyStringAs;
+		public iGCellEditorBase CustomEditor;
+		public int MaxInputLength;
+		public iGCellFitContentsInViewport FitContentsInViewport;
+		public iGBool Enabled;
+		public iGBool ReadOnly;
+		public iGBool SingleClickEdit;
+		public iGBool Selectable;
+		public iGCellType Type;
+		public object DropDownControl;
+		public object TypeFlags;
+	}
+}

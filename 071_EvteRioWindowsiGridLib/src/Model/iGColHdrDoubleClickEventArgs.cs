@@ -1,0 +1,14 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace EvteRio.Windows.iGridLib {
+	public class iGColHdrDoubleClickEventArgs : EventArgs {
+		public iGColHdrDoubleClickEventArgs(int rowIndex, int colIndex, iGColHdrKind kind, Rectangle cellBounds) { RowIndex = rowIndex; ColIndex = colIndex; Kind = kind; CellBounds = cellBounds; }
+		public int ColIndex { get; set; }
+		public int RowIndex { get; set; }
+		public iGColHdrKind Kind { get; set; }
+		public Rectangle CellBounds { get; set; }
+	}
+}
