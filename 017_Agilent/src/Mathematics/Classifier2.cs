@@ -8,7 +8,7 @@ namespace Mathematics
     /// Base for a binary classifier: vectors are added by ID with label +1 or -1, and Train must
     /// fill m_aTrainingScores.
     /// </summary>
-    abstract class Classifier2
+    public abstract class Classifier2
     {
         public abstract bool Train(List<double> lstUserParameter);
         public abstract float Test(Vector v);

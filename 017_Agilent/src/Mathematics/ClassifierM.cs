@@ -6,7 +6,7 @@ namespace Mathematics
     /// One-vs-rest classifier built from one binary engine per class, each a clone of the given
     /// prototype. With two classes only engine 0 is trained, and class 1 scores are its negation.
     /// </summary>
-    internal class ClassifierM
+    public class ClassifierM
     {
         public class TrainingVector
         {

@@ -1,6 +1,6 @@
 namespace Mathematics
 {
-    interface ISVMKernelProvider
+    public interface ISVMKernelProvider
     {
         /// <summary>
         /// It is crucial that aVectors has more than 2 entries (i.e. the provided

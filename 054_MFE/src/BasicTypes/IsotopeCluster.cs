@@ -6,7 +6,7 @@ using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
 using BasicTypes.Definitions;
 using Biochemistry;
 using Mfe;
-using MfeCompound;
+using static BasicTypes.MfeCompound;
 using Mathematics;
 
 namespace BasicTypes

@@ -25,7 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     using BasicTypes;
     using Mathematics;
     using Mathematics.Interpolation;
-    using Mathematics.Statistics;
+    using static Mathematics.Statistics;
 
     /// <summary>
     /// Wraps IsotopePatternMatcher and builds its m/z accuracy function from plain polynomial
@@ -103,7 +103,7 @@ namespace CommonAlgorithms
     using BasicTypes;
     using Mathematics;
     using Mathematics.Interpolation;
-    using Mathematics.Statistics;
+    using static Mathematics.Statistics;
     /// <summary>
     /// Scores an observed isotope pattern against a synthetic one. The result is the product of an
     /// intensity score, a spacing score and, optionally, an averaged m/z score.

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
 using BasicTypes;
-using BasicTypes.ChromMetadata;
+using static BasicTypes.ChromMetadata;
 using Biochemistry;
 using Mathematics;
 using Mfe;

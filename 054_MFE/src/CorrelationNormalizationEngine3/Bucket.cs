@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.CnEngine;
+using static Agilent.MassSpectrometry.DataAnalysis.CnEngine;
 
 namespace CorrelationNormalizationEngine3
 {

@@ -438,6 +438,9 @@ namespace Mfe
 
 
         #region IChemicalAndIonizationParameters (attributes inherited from interface of MH BP)
+        byte IChemicalAndIonizationParameters.MinChargeCountToReport { get; set; } = 1;
+        bool IChemicalAndIonizationParameters.AssignSingletZ1 { get; set; }
+
         IsotopeCharacteristics IChemicalAndIonizationParameters.IsotopeCharacteristics
         {
             get

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CnEngine;
+using static CorrelationNormalizationEngine3.OldEngineParameters;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -1,0 +1,6 @@
+namespace CompoundFilters
+{
+	public interface IGenericCompoundFilterParameters
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace BasicTypes
+{
+	public interface IIntensity2D
+	{
+	}
+}

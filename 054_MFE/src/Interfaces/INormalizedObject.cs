@@ -1,0 +1,6 @@
+namespace MFE.CorrelationNormalizationEngine
+{
+	public interface INormalizedObject
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Mfe
+{
+	public interface IProteinFormationParameters
+	{
+	}
+}

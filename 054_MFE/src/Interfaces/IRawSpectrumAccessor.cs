@@ -1,0 +1,6 @@
+namespace Agilent.MassSpectrometry.DataAnalysis.MassHunter
+{
+	public interface IRawSpectrumAccessor
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Mfe
+{
+	public class PeakAdapter
+	{
+	}
+}

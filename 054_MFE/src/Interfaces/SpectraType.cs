@@ -1,0 +1,6 @@
+namespace CommonAlgorithms
+{
+	public enum SpectraType
+	{
+	}
+}
