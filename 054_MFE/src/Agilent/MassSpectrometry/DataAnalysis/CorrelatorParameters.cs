@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using static CorrelationNormalizationEngine3.OldEngineParameters;
+using static Agilent.MassSpectrometry.DataAnalysis.CnEngine;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
