@@ -1,6 +1,7 @@
 // Stand-in for the native BaseTof charge-state assignment (isotope grouper). A plain managed grouper:
 // from each free peak it follows the chain of peaks spaced 1.003355/z apart (within the tolerance)
-// for every z from maxZ down to minZ and keeps the longest chain; with the averagine model a chain
+// for every z from maxZ down to minZ and keeps the longest chain (when deisotoping, the peaks after the
+// first get the negated charge, marking them for removal); with the averagine model a chain
 // stops where the heights rise again after falling.
 using System;
 using Agilent.MassSpectrometry.BaseTOFClasses;
@@ -15,6 +16,7 @@ namespace Agilent.MassSpectrometry.RandomReadWrappers
 		private short m_maxZ = 1;
 		private double m_spacingTolerance = 0.002;
 		private double m_ppmTolerance = 5e-6;
+		private bool m_deisotope;
 
 		public void SetParameters(IsotopeModel model, short minZ, short maxZ, bool deisotope, double spacingTolerance, double ppmTolerance)
 		{
@@ -23,6 +25,7 @@ namespace Agilent.MassSpectrometry.RandomReadWrappers
 			m_maxZ = maxZ;
 			m_spacingTolerance = spacingTolerance;
 			m_ppmTolerance = ppmTolerance;
+			m_deisotope = deisotope;
 		}
 
 		public int AssignChargeStates(int[] ids, double[] mz, double[] heights, int[] changedStates, int[] clusterIds)
@@ -55,7 +58,7 @@ namespace Agilent.MassSpectrometry.RandomReadWrappers
 				for (int k = 0; k < best.Length; k++)
 				{
 					taken[best[k]] = true;
-					changedStates[best[k]] = k == 0 ? bestZ : -bestZ;
+					changedStates[best[k]] = k == 0 || !m_deisotope ? bestZ : -bestZ;
 					clusterIds[best[k]] = cluster;
 				}
 			}
