@@ -5,7 +5,11 @@ namespace CompoundFilters
 	/// </summary>
 	public interface IFilterable
 	{
+		double Mass { get; }
+		double RetentionTime { get; }
 		double RetentionTimePeakWidth { get; }
+		double Height { get; }
+		double Abundance { get; }
 		float QualityScore { get; }
 	}
 }

@@ -119,12 +119,12 @@ namespace MhdFile
             int scanMax = scanRange.Max;
             int scanCount = info.Metadata.CurrentScanCount;
             int calibCount = info.CalibCoeffCount;
-            List<MhdFile.BasicTypes.PeakList> result =
-                new List<MhdFile.BasicTypes.PeakList>(scanCount);
+            List<BasicTypes.PeakList> result =
+                new List<BasicTypes.PeakList>(scanCount);
 
             float t;
             int peakCount;
-            MhdFile.BasicTypes.PeakList peaks;
+            BasicTypes.PeakList peaks;
             int count = 0;
             // The loop starts at scan 0 even when scanMin is higher, because records have variable
             // length and the earlier scans must be read to reach later ones. Scans below scanMin
@@ -137,13 +137,13 @@ namespace MhdFile
                 // Each peak takes at least 12 bytes (8-byte double and 4-byte float), which is the
                 // minimum size ReadCount checks against.
                 peakCount = ReadCount(reader, 12);
-                peaks = new MhdFile.BasicTypes.PeakList(peakCount, t);
+                peaks = new BasicTypes.PeakList(peakCount, t);
 
                 double[] calibCoeff = new double[calibCount];
                 for (int cc = 0; cc < calibCount; cc++)
                     calibCoeff[cc] = reader.ReadDouble();
                 if (calibCount > 0)
-                    peaks.Calib = new MhdFile.BasicTypes.TOFCalib(calibCoeff,
+                    peaks.Calib = new BasicTypes.TOFCalib(calibCoeff,
                         rtRange.Min, rtRange.Max);
                 else
                     peaks.Calib = null;
@@ -173,15 +173,15 @@ namespace MhdFile
                         minPeak = minPeak <= v1 ? minPeak : v1;
                         maxPeak = maxPeak >= v1 ? maxPeak : v1;
 
-                        MhdFile.BasicTypes.Peak.Tag qc =
-                            (MhdFile.BasicTypes.Peak.Tag)tag;
+                        BasicTypes.Peak.Tag qc =
+                            (BasicTypes.Peak.Tag)tag;
                         // The Forbiden tag value is never passed on; it is replaced with
                         // StatisticsOnConstituentNeeded.
-                        if (qc == MhdFile.BasicTypes.Peak.Tag.Forbiden)
-                            qc = MhdFile.BasicTypes.Peak.Tag.StatisticsOnConstituentNeeded;
+                        if (qc == BasicTypes.Peak.Tag.Forbiden)
+                            qc = BasicTypes.Peak.Tag.StatisticsOnConstituentNeeded;
 
                         peaks.Add(
-                            new MhdFile.BasicTypes.Peak2D(v1, v1, v2, qc));
+                            new BasicTypes.Peak2D(v1, v1, v2, qc));
                         #endregion
                     }
                 }
@@ -241,7 +241,7 @@ namespace MhdFile
             int unzeroLists = 0;
             float t;
             int peakCount;
-            MhdFile.BasicTypes.PeakList peaks;
+            BasicTypes.PeakList peaks;
             // This follows the same sequential layout as the list-returning overload: scans before
             // scanMin still have to be read to keep the stream position right.
             for (int i = 0; i <= scanMax; i++)
@@ -250,13 +250,13 @@ namespace MhdFile
 
                 t = info.Metadata.ScanTimes[i];
                 peakCount = ReadCount(reader, 12);
-                peaks = new MhdFile.BasicTypes.PeakList(peakCount, t);
+                peaks = new BasicTypes.PeakList(peakCount, t);
 
                 double[] calibCoeff = new double[calibCount];
                 for (int cc = 0; cc < calibCount; cc++)
                     calibCoeff[cc] = reader.ReadDouble();
                 if (calibCount > 0)
-                    peaks.Calib = new MhdFile.BasicTypes.TOFCalib(calibCoeff,
+                    peaks.Calib = new BasicTypes.TOFCalib(calibCoeff,
                         rtRange.Min, rtRange.Max);
                 else
                     peaks.Calib = null;
@@ -276,12 +276,12 @@ namespace MhdFile
 
                     if (v1 >= min && v1 <= max)
                     {
-                        MhdFile.BasicTypes.Peak.Tag qc =
-                            (MhdFile.BasicTypes.Peak.Tag)tag;
-                       if (qc == MhdFile.BasicTypes.Peak.Tag.Forbiden)
-                           qc = MhdFile.BasicTypes.Peak.Tag.StatisticsOnConstituentNeeded;
+                        BasicTypes.Peak.Tag qc =
+                            (BasicTypes.Peak.Tag)tag;
+                       if (qc == BasicTypes.Peak.Tag.Forbiden)
+                           qc = BasicTypes.Peak.Tag.StatisticsOnConstituentNeeded;
                        peaks.Add(
-                         new MhdFile.BasicTypes.Peak2D(v1,v1 ,v2,qc));
+                         new BasicTypes.Peak2D(v1,v1 ,v2,qc));
                     }
                 }
                 #endregion
@@ -319,15 +319,15 @@ namespace MhdFile
             RangeInt scanRange = fileInfo.Metadata.GetScanRange(rtRange);
             RangeDouble mzRange;
 
-            List<MhdFile.BasicTypes.PeakList> peakList = 
+            List<BasicTypes.PeakList> peakList = 
                 ReadSpectralPeaks(filePath, fileInfo,scanRange,out mzRange);
             // The metadata is cloned so that setting the m/z range of the loaded peaks leaves
             // fileInfo.Metadata unchanged.
             BasicTypes.ChromMetadata metadata = fileInfo.Metadata.Clone();
             metadata.CurrentSpectralXRange = mzRange;
-            BasicTypes.XYCollectionLine result = new MhdFile.BasicTypes.XYCollectionLine(
+            BasicTypes.XYCollectionLine result = new BasicTypes.XYCollectionLine(
                 metadata);
-            foreach (MhdFile.BasicTypes.PeakList peakL in peakList)
+            foreach (BasicTypes.PeakList peakL in peakList)
             {
                 result.Add(peakL);
             }
@@ -603,14 +603,14 @@ namespace MhdFile
                     }
                     #endregion
 
-                    BasicTypes.IonSpecies ionSpecies = new MhdFile.BasicTypes.IonSpecies(
+                    BasicTypes.IonSpecies ionSpecies = new BasicTypes.IonSpecies(
                         bcol, aCC);
 
                     #region read and record cluster
 
                     int peakNumber = ReadCount(reader, 24);
                     BasicTypes.PeakList peakList =
-                        new MhdFile.BasicTypes.PeakList(peakNumber, ourT);
+                        new BasicTypes.PeakList(peakNumber, ourT);
 
                     for (int pk = 0; pk < peakNumber; pk++)
                     {
@@ -639,13 +639,13 @@ namespace MhdFile
                             if (compoundFormatVersion > 0)
                                 tag = reader.ReadByte();
                             BasicTypes.Peak.Tag qc = (BasicTypes.Peak.Tag)tag;
-                            if (qc == MhdFile.BasicTypes.Peak.Tag.Forbiden)
-                                qc = MhdFile.BasicTypes.Peak.Tag.StatisticsOnConstituentNeeded;
+                            if (qc == BasicTypes.Peak.Tag.Forbiden)
+                                qc = BasicTypes.Peak.Tag.StatisticsOnConstituentNeeded;
                             // The saturated flag is kept across all signals of the peak, so a
                             // single saturated signal marks the whole peak.
                             isSaturated = isSaturated || 
                                 (byte)(qc & BasicTypes.Peak.Tag.Saturated) != 0;
-                            components[s] = new MhdFile.BasicTypes.Signal3D(
+                            components[s] = new BasicTypes.Signal3D(
                                 width, x, y, hgId, qc);
                             // The running maximum is taken over the signal width field, not the y
                             // value, and at lower info levels it becomes the peak height.
@@ -671,8 +671,8 @@ namespace MhdFile
                     Mfe.IsotopeCharacter isoTopeChar = 
                         (Mfe.IsotopeCharacter)
                         (useAveragine? 0 : 1);
-                    MhdFile.BasicTypes.IsotopeCluster cluster =
-                        new MhdFile.BasicTypes.IsotopeCluster(
+                    BasicTypes.IsotopeCluster cluster =
+                        new BasicTypes.IsotopeCluster(
                         peakList, lowestMass, ionSpecies,
                         maxHeight,
                         isoTopeChar);

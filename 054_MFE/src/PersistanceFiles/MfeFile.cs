@@ -9,7 +9,6 @@ namespace PersistanceFiles
     using Mathematics;
     using Mfe;
 
-    using MhdFile = Agilent.MassSpectrometry.DataAnalysis.MassHunter;
 
     public class MfeFile
     {
