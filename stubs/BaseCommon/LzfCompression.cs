@@ -66,5 +66,40 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (lit > 0) output[op - lit - 1] = (byte)(lit - 1); else op--;
             return op;
         }
+
+        /// <summary>
+        /// Decompresses input[0..length) into output; returns the number of bytes written. Throws
+        /// when the data is corrupt or output is too small.
+        /// </summary>
+        public int DecompressToBuffer(byte[] input, int length, byte[] output)
+        {
+            int ip = 0, op = 0;
+            while (ip < length)
+            {
+                int ctrl = input[ip++];
+                if (ctrl < MaxLiteral)
+                {
+                    int run = ctrl + 1;
+                    if (op + run > output.Length || ip + run > length)
+                        throw new System.IO.InvalidDataException("LZF literal run past the end");
+                    System.Buffer.BlockCopy(input, ip, output, op, run);
+                    ip += run;
+                    op += run;
+                }
+                else
+                {
+                    int len = ctrl >> 5;
+                    if (len == 7)
+                        len += input[ip++];
+                    len += 2;
+                    int reference = op - ((ctrl & 0x1f) << 8) - input[ip++] - 1;
+                    if (reference < 0 || op + len > output.Length)
+                        throw new System.IO.InvalidDataException("LZF back reference out of range");
+                    for (int k = 0; k < len; k++)
+                        output[op++] = output[reference++];
+                }
+            }
+            return op;
+        }
     }
 }

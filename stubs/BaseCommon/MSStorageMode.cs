@@ -18,5 +18,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakDetectedData = PeakDetectedSpectrum,
         ProfileData = ProfileSpectrum,
         SpectrumAndPeaks = Mixed,
+        PeakOnly = PeakDetectedSpectrum,
+        ProfileOnly = ProfileSpectrum,
+        // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.
+        ProfileSpectra = ProfileSpectrum,
+        PeakSpectra = PeakDetectedSpectrum,
+        ProfilePeakData = PeakDetectedSpectrum,
+        StorageBin = ProfileSpectrum,
+        CentroidBin = PeakDetectedSpectrum,
     }
 }

@@ -31,5 +31,28 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             }
             return metrics;
         }
+
+        /// <summary>
+        /// Expands a compressed spectrum record back to its Int32 abundance array, returned as
+        /// bytes. blockSizeKB is the expected size of the expanded data, used as a capacity hint.
+        /// </summary>
+        public byte[] DecompressSpecRecord(byte[] compressed, int blockSizeKB)
+        {
+            System.Collections.Generic.List<int> values = new System.Collections.Generic.List<int>(blockSizeKB * 256);
+            using (MemoryStream ms = new MemoryStream(compressed))
+            using (BinaryReader r = new BinaryReader(ms))
+            {
+                while (ms.Length - ms.Position >= 8)
+                {
+                    int zeros = r.ReadInt32();
+                    int count = r.ReadInt32();
+                    for (int k = 0; k < zeros; k++) values.Add(0);
+                    for (int k = 0; k < count; k++) values.Add(r.ReadInt32());
+                }
+            }
+            byte[] bytes = new byte[values.Count * 4];
+            System.Buffer.BlockCopy(values.ToArray(), 0, bytes, 0, bytes.Length);
+            return bytes;
+        }
     }
 }

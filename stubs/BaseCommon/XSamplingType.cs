@@ -28,5 +28,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         YValue,
         Edge,
         UnEvenlySampled = Irregular,
+        // Names the .d reader (065) uses.
+        FirstXFixed = 100,
+        XSamplingTypeArbitrary = 101,
+        Supersampled = 102,
+        Quadratic = 103,
     }
 }
