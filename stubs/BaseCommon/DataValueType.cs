@@ -77,6 +77,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Unknown,
         TOF_DOUBLE_FLIGHT_TIME,
         Y_VALUE,
+        X_Axis = MassToCharge,
+        Y_Axis = IonAbundance,
         XValues,
         ExtAbundance,
         // Names the .d reader (065) uses.

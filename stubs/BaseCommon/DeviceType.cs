@@ -60,6 +60,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         None,
         FluorescenceDetector,
         Chromatographic,
+        Acquisition,
         // Device names the .d reader (065) maps from Devices.xml.
         ElectronCaptureDetector = 1017,
         EvaporativeLightScatteringDetector = 1019,

@@ -27,6 +27,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         CompressedZlib,
         YValue,
         Edge,
+        UnEvenlySampled = Irregular,
         // Names the .d reader (065) uses.
         FirstXFixed = 100,
         XSamplingTypeArbitrary = 101,
