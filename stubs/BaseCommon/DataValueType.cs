@@ -90,8 +90,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         TimeOfFlight = FlightTime,
         /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
         Description = Unspecified,
-        X_Axis = MassToCharge,
-        Y_Axis = IonAbundance,
         // Names the MSDChem-to-data-system translator (056) uses.
         XArray = ArrayXValues,
         YArray = ArrayYValues,

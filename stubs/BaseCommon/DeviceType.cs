@@ -70,7 +70,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         GcGcDetector = 1100,
         Gc33 = 1101,
         Gc35 = 1102,
-        Acquisition,
         // Names the MSDChem-to-data-system translator (056) uses.
         MassSpectrometer = Quadrupole,
     }

@@ -26,7 +26,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ProfilePeakData = PeakDetectedSpectrum,
         StorageBin = ProfileSpectrum,
         CentroidBin = PeakDetectedSpectrum,
-        SpectrumAndPeaks = Mixed,
         // Names the MSDChem-to-data-system translator (056) uses.
         PeakSpectrum = PeakDetectedSpectrum,
     }

@@ -9,7 +9,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         FlowInjectionAnalysis = 3,
         ValueMeasurement = 4,
         MassSpectrometry = Chromatographic,
-        MassSpectrometry = Chromatographic,
-        ValueMeasurement = 4,
     }
 }

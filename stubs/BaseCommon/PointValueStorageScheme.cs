@@ -17,7 +17,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         AxisValues = PSS_ArrayOfXyValues,
         // Names the MSDChem-to-data-system translator (056) uses.
         ArrayStorage = PSS_ArrayOfXyValues,
-        AxisValues = PSS_ArrayOfXyValues,
-        StartAndDelta = PSS_XStartXPerPoint,
     }
 }

@@ -33,7 +33,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         XSamplingTypeArbitrary = 101,
         Supersampled = 102,
         Quadratic = 103,
-        UnEvenlySampled = Irregular,
         // Names the MSDChem-to-data-system translator (056) uses.
         XsamplingRegular = Regular,
     }
