@@ -280,6 +280,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
 		/// </summary>
 		[DisplayTextResourceAttribute("SingleMzExpansionMode_AsymmetricMz")]
 		AsymmetricMz,
+		// Names the Quant MS data access (027) uses.
+		FixedPoint = SymmetricMz,
 	}
 
 	/// <summary>

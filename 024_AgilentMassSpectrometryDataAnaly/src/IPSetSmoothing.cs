@@ -6,5 +6,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IPSetSmoothing
     {
+        SmoothingFunctionType SmoothingFunction { get; set; }
+        int FunctionWidth { get; set; }
+        double GaussianWidth { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IReadChromatogram
     {
+        IChromatogram[] ReadChromatogram(IPSetExtractChrom extractParamSet);
+        IChromatogram[] ReadChromatogram(IPSetExtractChrom extractParamSet, IPSetExcludeMass excludeParamSet);
     }
 }

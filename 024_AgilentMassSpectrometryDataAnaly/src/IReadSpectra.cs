@@ -6,5 +6,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IReadSpectra
     {
+        ISpectrum[] ReadSpectrum(IPSetExtractSpectrum spectrumRequest);
     }
 }

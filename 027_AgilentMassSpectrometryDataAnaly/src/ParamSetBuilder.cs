@@ -541,7 +541,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
         }
 
-        protected IRange GetSelectedMZRange(ITargetCompoundRow compoundRow)
+        protected static IRange GetSelectedMZRange(ITargetCompoundRow compoundRow)
         {
             double left = compoundRow.IsMZExtractionWindowFilterLeftNull() ? MethodSetupConfig.MzExtractionWindowLeft : compoundRow.MZExtractionWindowFilterLeft;
             double right = compoundRow.IsMZExtractionWindowFilterRightNull() ? MethodSetupConfig.MzExtractionWindowRight : compoundRow.MZExtractionWindowFilterRight;
@@ -549,7 +549,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             return CreateMZRange(compoundRow.SelectedMZ, left, right, mzExtractionWindowUnits);
         }
 
-        protected IRange GetSelectedMZRange(ITargetQualifierRow qualifierRow)
+        protected static IRange GetSelectedMZRange(ITargetQualifierRow qualifierRow)
         {
             double left = qualifierRow.IsMZExtractionWindowFilterLeftNull() ? MethodSetupConfig.MzExtractionWindowLeft : qualifierRow.MZExtractionWindowFilterLeft;
             double right = qualifierRow.IsMZExtractionWindowFilterRightNull() ? MethodSetupConfig.MzExtractionWindowRight : qualifierRow.MZExtractionWindowFilterRight;

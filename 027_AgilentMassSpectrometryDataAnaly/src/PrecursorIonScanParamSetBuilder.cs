@@ -82,7 +82,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         private void AddSummedQualifiers(ITargetCompoundRow compoundRow, IPSetExtractSpectrum paramSet)
         {
-            TargetQualifierRow[] qualifierRows = compoundRow.GetQualifierRows();
+            ITargetQualifierRow[] qualifierRows = compoundRow.GetQualifierRows();
             foreach (ITargetQualifierRow qualifier in qualifierRows)
             {
                 if (!qualifier.IsAreaSumNull() && qualifier.AreaSum && !qualifier.IsMZNull())

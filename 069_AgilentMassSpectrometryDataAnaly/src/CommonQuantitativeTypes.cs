@@ -97,7 +97,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         [DisplayTextResource("ChromatographyType_GC")]
         GC,
         [DisplayTextResource("ChromatographyType_CE")]
-        CE
+        CE,
+        // Names the Quant MS data access (027) uses.
+        Unknown = None,
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources")]
@@ -235,7 +237,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         [DisplayTextResource("RTRecognitionWindowUnits_Minutes")]
         Minutes,
         [DisplayTextResource("RTRecognitionWindowUnits_Percent")]
-        Percent
+        Percent,
+        // Names the Quant MS data access (027) uses.
+        Min = Minutes,
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources")]

@@ -68,5 +68,95 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             return (scanType == ScanType.Ms1Scan || scanType == ScanType.Ms1SIM) ? MSLevel.MS : MSLevel.MSMS;
         }
+
+        // Names of the Quant enum values as they are stored in the method and batch tables.
+        public static readonly string ScanType_MRM = ScanType.MRM.ToString();
+        public static readonly string ScanType_Ms1Scan = ScanType.Ms1Scan.ToString();
+        public static readonly string ScanType_Ms2Scan = ScanType.Ms2Scan.ToString();
+        public static readonly string ScanType_Ms1SIM = ScanType.Ms1SIM.ToString();
+        public static readonly string ScanType_Ms2SIM = ScanType.Ms2SIM.ToString();
+        public static readonly string ScanType_NeutralLoss = ScanType.NeutralLoss.ToString();
+        public static readonly string ScanType_NeutralGain = ScanType.NeutralGain.ToString();
+        public static readonly string ScanType_ProductIon = ScanType.ProductIon.ToString();
+        public static readonly string ScanType_PrecursorIon = ScanType.PrecursorIon.ToString();
+        public static readonly string SmoothingType_None = SmoothingType.None.ToString();
+        public static readonly string MZDeltaUnits_PPM = MZDeltaUnits.PPM.ToString();
+        public static readonly string MZDeltaUnits_Percent = MZDeltaUnits.Percent.ToString();
+        public static readonly string SpectrumScanInclusion_Average = SpectrumScanInclusion.Average.ToString();
+
+        public static string GetScanTypeString(ScanType scanType)
+        {
+            return scanType.ToString();
+        }
+
+        /// <summary>The scan type stored under this name (case ignored); Ms1Scan for an empty or unknown name.</summary>
+        public static ScanType ParseScanType(string scanType)
+        {
+            ScanType result;
+            return !string.IsNullOrEmpty(scanType) && Enum.TryParse(scanType, true, out result) ? result : ScanType.Ms1Scan;
+        }
+
+        /// <summary>The data-system scan type a Quant scan type is acquired as.</summary>
+        public static MSScanType ToMSScanType(ScanType scanType)
+        {
+            switch (scanType)
+            {
+                case ScanType.MRM:
+                    return MSScanType.MultipleReaction;
+                case ScanType.Ms1SIM:
+                case ScanType.Ms2SIM:
+                    return MSScanType.SelectedIon;
+                case ScanType.NeutralLoss:
+                    return MSScanType.NeutralLoss;
+                case ScanType.NeutralGain:
+                    return MSScanType.NeutralGain;
+                case ScanType.ProductIon:
+                    return MSScanType.ProductIon;
+                case ScanType.PrecursorIon:
+                    return MSScanType.PrecursorIon;
+                default:
+                    return MSScanType.Scan;
+            }
+        }
+
+        /// <summary>The smoothing stored under this name (case ignored); an unknown name throws.</summary>
+        public static SmoothingType ParseSmoothingType(string smoothingType)
+        {
+            return (SmoothingType)Enum.Parse(typeof(SmoothingType), smoothingType, true);
+        }
+
+        public static SmoothingFunctionType ToSmoothingFunctionType(SmoothingType smoothingType)
+        {
+            switch (smoothingType)
+            {
+                case SmoothingType.SavitzkyGolay23:
+                    return SmoothingFunctionType.Sav_Gol_Quadratic_Cubic;
+                case SmoothingType.SavitzkyGolay45:
+                    return SmoothingFunctionType.Sav_Gol_Quartic_Quintic;
+                default:
+                    return SmoothingFunctionType.Gaussian;
+            }
+        }
+
+        /// <summary>The units stored under this name (case ignored); defaultUnits for an empty or unknown name.</summary>
+        public static RTRecognitionWindowUnits ParseRTRecognitionWindowUnits(string units, RTRecognitionWindowUnits defaultUnits)
+        {
+            RTRecognitionWindowUnits result;
+            return !string.IsNullOrEmpty(units) && Enum.TryParse(units, true, out result) ? result : defaultUnits;
+        }
+
+        /// <summary>The integrators made for MS/MS (MRM) data: the Agile ones.</summary>
+        public static bool IsMsMsIntegrator(string integrator)
+        {
+            IntegratorType type;
+            return Enum.TryParse(integrator, true, out type) && (type == IntegratorType.Agile || type == IntegratorType.Agile2);
+        }
+
+        /// <summary>The other known integrators, used on MS (scan and SIM) data.</summary>
+        public static bool IsMsIntegrator(string integrator)
+        {
+            IntegratorType type;
+            return Enum.TryParse(integrator, true, out type) && !IsMsMsIntegrator(integrator);
+        }
     }
 }

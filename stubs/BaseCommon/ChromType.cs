@@ -38,5 +38,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         EIC = ExtractedIon,
         EIC_SIC = 100,
         Spectrum = 101,
+        // Names the Quant MS data access (027) uses.
+        TotalMassChromatogram = 102,
+        MzRange = 103,
+        MultipleReactionMode = 104,
     }
 }

@@ -65,5 +65,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Mz = MZ,
         MassToChargeRatio = MassToCharge,
         IonAbundance = Abundance,
+        // Names the Quant MS data access (027) uses.
+        Mass = Daltons,
+        Da = Daltons,
+        Wavelength = Nanometers,
     }
 }

@@ -91,5 +91,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         // Names the MSDChem-to-data-system translator (056) uses.
         XArray = ArrayXValues,
         YArray = ArrayYValues,
+        // Names the Quant MS data access (027) uses.
+        LowPrecisionValues = 1004,
+        Int = 1005,
     }
 }

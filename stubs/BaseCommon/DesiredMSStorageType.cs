@@ -10,5 +10,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ProfileElsePeak,
         PeakElseProfile,
         AnyCentroid,
+        // Names the Quant MS data access (027) uses.
+        Any = ProfileElsePeak,
+        Profile = ProfileOnly,
     }
 }

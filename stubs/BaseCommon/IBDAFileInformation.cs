@@ -18,5 +18,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         bool IsNonMSDataPresent();
         bool IsUVSpectralDataPresent();
         string GetDeviceName(DeviceType deviceType);
+        System.Data.DataTable GetDeviceTable(StoredDataType desiredType);
+        System.Data.DataTable GetSignalTable(string deviceNameOrdinalNumber, StoredDataType desiredType);
     }
 }

@@ -9,5 +9,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         AllNonMS,
         // Names the MSDChem-to-data-system translator (056) uses.
         RawScanData = SpectralData,
+        // Names the Quant MS data access (027) uses.
+        InstrumentCurves = 2,
     }
 }

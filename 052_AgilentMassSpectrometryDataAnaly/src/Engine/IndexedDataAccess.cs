@@ -4,9 +4,73 @@ using System;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 {
-    public static class IndexedDataAccess
+    /// <summary>
+    /// Reader of a converted sample. The index is derived from the sample's own scan and device
+    /// files, so reading hands on to the .d reader (065) over the same sample; the device signal
+    /// lists come from its device files.
+    /// </summary>
+    public class IndexedDataAccess : QuantDataAccess
     {
         public const string IndexedFileName = "MSTree.bin";
+
+        private readonly string sampleDataPath;
+
+        public IndexedDataAccess(string sampleDataPath, bool accurateMass, INumericFormat numberFormat)
+            : base(numberFormat)
+        {
+            this.sampleDataPath = sampleDataPath;
+        }
+
+        /// <summary>True when the sample has been converted (its index file exists).</summary>
+        public static bool GotIndexedData(string sampleDataPath, bool tof)
+        {
+            return System.IO.File.Exists(GetIndexedFileName(new DefaultStreamProvider(), sampleDataPath, tof));
+        }
+
+        /// <summary>The signal names of one detector device (device name plus ordinal, e.g. DAD1).</summary>
+        public System.Collections.Generic.List<string> GetSignals(string deviceName)
+        {
+            var names = new System.Collections.Generic.List<string>();
+            foreach (NonMSDataPoint p in GetDeviceSignalInfo())
+            {
+                if (p.DeviceName + p.OrdinalNumber == deviceName || p.DeviceName == deviceName)
+                    names.Add(p.SignalName);
+            }
+            return names;
+        }
+
+        /// <summary>One entry per detector signal of the sample.</summary>
+        public System.Collections.Generic.List<NonMSDataPoint> GetDeviceSignalInfo()
+        {
+            var points = new System.Collections.Generic.List<NonMSDataPoint>();
+            var devices = new DevicesXmlReader(sampleDataPath);
+            devices.Read();
+            foreach (string key in devices.GetDetectorDeviceList())
+            {
+                DeviceInfo device = devices.GetDeviceByNameAndOrdinalNumber(key);
+                using (var cd = new SignalCDFileReader(sampleDataPath, key))
+                {
+                    if (!cd.Read())
+                        continue;
+                    foreach (string signal in cd.GetSignalList())
+                    {
+                        var p = new NonMSDataPoint(device.DeviceName, device.OrdinalNumber);
+                        p.SignalName = signal;
+                        p.SignalDescription = cd.GetSignalByName(signal).Description;
+                        points.Add(p);
+                    }
+                }
+            }
+            return points;
+        }
+
+        /// <summary>
+        /// Background subtraction over the indexed scans needs the indexed-data engine, which is not
+        /// in the repository; the sample's data stay as they are.
+        /// </summary>
+        public void SubtractBackground(IFindPeaks findPeaksMS, IFindPeaks findPeaksBPC)
+        {
+        }
 
         public static string GetIndexedFileName(IStreamProvider streamProvider, string sampleDataPath)
         {

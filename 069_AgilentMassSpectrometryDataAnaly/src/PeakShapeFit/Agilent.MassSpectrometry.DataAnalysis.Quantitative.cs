@@ -152,7 +152,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		[DisplayTextResourceAttribute("SpectrumExtractionOverride_AverageScan")]
 		AverageScan,
 		[DisplayTextResourceAttribute("SpectrumExtractionOverride_DeconvolutedScan")]
-		DeconvolutedScan
+		DeconvolutedScan,
+		// Names the Quant MS data access (027) uses.
+		None = Default,
+		FullScanForMs2 = 4,
+		DIAProduct = 5,
 	}
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources")]
 	public enum SampleType
@@ -200,7 +204,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		[DisplayTextResourceAttribute("ScanType_Ms1SIM")]
 		Ms1SIM,
 		[DisplayTextResourceAttribute("ScanType_Ms2SIM")]
-		Ms2SIM
+		Ms2SIM,
+		// Names the Quant MS data access (027) uses.
+		MS = Ms1Scan,
 	}
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources")]
 	public enum VerifiedIonType
