@@ -97,7 +97,7 @@ namespace Quant.Tests
             Directory.CreateDirectory(Path.Combine(dir, "AcqData"));
             try
             {
-                Assert.ThrowsAny<Exception>(() => new QuantDataAccess(new Formats()).OpenDataFile(dir));
+                Assert.ThrowsAny<IOException>(() => new QuantDataAccess(new Formats()).OpenDataFile(dir));
             }
             finally
             {
