@@ -1,6 +1,5 @@
 // Anchors for namespaces of the MFE code that its files import (using) but from which no type is
 // used; each holds one empty internal class so that the namespace exists.
-namespace CCodeWrappers { internal static class NamespaceAnchor { } }
 namespace CKernel { internal static class NamespaceAnchor { } }
 namespace Chromatography { internal static class NamespaceAnchor { } }
 namespace Mfe2 { internal static class NamespaceAnchor { } }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
+using Peak = CCodeWrappers.Peak;
 
 namespace Mfe
 {

@@ -1,6 +1,0 @@
-namespace Mfe
-{
-	public class PeakAdapter
-	{
-	}
-}
