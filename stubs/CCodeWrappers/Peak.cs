@@ -4,9 +4,9 @@ namespace CCodeWrappers
 {
 	public static class Peak
 	{
-		public const short OrdinaryPeak = 0;
-		public const short SaturatedPeak = 1;
-		public const short ShouldersMerged = 2;
-		public const short ElectronicSpike = 4;
+		public const byte OrdinaryPeak = 0;
+		public const byte SaturatedPeak = 1;
+		public const byte ShouldersMerged = 2;
+		public const byte ElectronicSpike = 4;
 	}
 }

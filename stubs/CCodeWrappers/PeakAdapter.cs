@@ -28,5 +28,5 @@ public class PeakAdapter
 	public double CenterX { get; private set; }
 	public double Width { get; private set; }
 	public double Resolution { get; private set; }
-	public short Suspect { get; private set; }
+	public short Suspect { get; set; }
 }

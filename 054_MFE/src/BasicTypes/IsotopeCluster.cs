@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
-using BasicTypes.Definitions;
+using Definitions;
 using Biochemistry;
 using Mfe;
 using static BasicTypes.MfeCompound;

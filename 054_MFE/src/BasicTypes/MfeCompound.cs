@@ -643,7 +643,7 @@ namespace BasicTypes
         public double Intensity { get { return Volume; } }
 
         public enum SortingType { ByRT, ByVolume, ByMass };
-        public enum InfoLevel { MostDetailed, WithoutIonRTProfiles, WithoutIsotopeClusterInfo }
+        public enum InfoLevel { MostDetailed, WithoutIonRTProfiles, WithoutIsotopeClusterInfo, WithSpectralPeakInfo }
         private float _QScore = 1;
 
 

@@ -54,6 +54,11 @@ namespace BasicTypes
 			Saturated = 0x01,
 			MzOverlapping = 0x02,
 			PotentialDetectorRing = 0x4,
+			Reserved = 0x08,
+			Fitted = 0x10,
+			ConstituentsChanged = 0x20,
+			Saturation = Saturated,
+			InterferencedByOverlappingIsobarics = MzOverlapping,
 			/// <summary>
 			/// Forbiden has every bit set, so removing it clears all flags and any flag test on it
 			/// returns true.

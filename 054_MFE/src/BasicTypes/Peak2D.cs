@@ -14,7 +14,7 @@ namespace BasicTypes
         /// <summary>
         /// Area is not set here and stays 0 until assigned.
         /// </summary>
-        public Peak2D(double loc, double alternativeLocation, float height, Peak.Tag errorCode) : base(loc, height, errorCode) 
+        public Peak2D(double loc, double alternativeLocation, float height, Peak.Tag errorCode = Peak.Tag.Normal) : base(loc, height, errorCode) 
         {
             this.m_alternativeLocation = alternativeLocation;
         }

@@ -1,3 +1,4 @@
+extern alias msutils;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -177,6 +178,19 @@ namespace BasicTypes
         #endregion
 
         #region Construction
+
+        /// <summary>
+        /// The base library's peak list (as its isotope pattern calculators hand it out) as a peak list of the MFE.
+        /// </summary>
+        public static implicit operator PeakList(msutils::BasicTypes.PeakList other)
+        {
+            PeakList result = new PeakList();
+            foreach (msutils::BasicTypes.Peak p in other)
+            {
+                result.Add(new Peak2D(p.Location, p.Location, p.Height, (Peak.Tag)(byte)p.QualityCode));
+            }
+            return result;
+        }
 
         public PeakList()
         {

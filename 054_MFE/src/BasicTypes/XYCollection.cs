@@ -386,12 +386,14 @@ namespace BasicTypes
             /// Gaussian are included regardless of whether the fill limit has been satisfied.  
             /// (Version 4.0) 
             /// </summary>
-            FillWhenCentroidCovered  
+            FillWhenCentroidCovered,
+
+            NoFilter = NoBinning
         }
 
         /// <summary>
         /// Sum type: averaged vs. summed
         /// </summary>
-        public enum SpectrumType { Averaged, Summed }
+        public enum SpectrumType { Averaged, Summed, Average = Averaged }
     }
 }

@@ -59,7 +59,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 spacingCoefficients[i] = CommonAlgorithms.MassErrorToSpacingErroConvertor.Factor * massAccuracyCoefficients[i];
             }
             m_engine = new CommonAlgorithms.IsotopePatternMatcher(
-                new Mathematics.Interpolation.FunctionPolynomial(spacingCoefficients), relativeIntensityAccuracy,
+                new FunctionPolynomial(spacingCoefficients), relativeIntensityAccuracy,
                 scoreSinglePeak, useProductScoring);
         }
         public float CalculateMatchingScore(IList<SpectralPeak> synPeaks,

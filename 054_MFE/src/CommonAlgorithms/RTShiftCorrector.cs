@@ -85,9 +85,9 @@ namespace CommonAlgorithms
             // or an adjacent cell, e.g. a shift of 0.5 gives cells 1.0 wide.
             Location2DGrid.GridSize gridSize = new Location2DGrid.GridSize(maxRtShift*2, 1);
             this._grid = new CorrelatorProvider(
-                    objects: referenceObjects,
-                    xAxisRange: rtRange,
-                    yAxisRange: new RangeDouble(minMass, maxMass), 
+                    intensity2Ds: referenceObjects,
+                    xRange: rtRange,
+                    yRange: new RangeDouble(minMass, maxMass), 
                     gridSize: gridSize);
 
             //----------------------------------------------------------------------------------------------------------

@@ -4,8 +4,13 @@ using Agilent.MassSpectrometry.DataAnalysis;
 
 namespace CompositionCalculatorEngine
 {
-    internal class B02Limits : IChemicalElementLimits
+    internal class B0201Limits : IChemicalElementLimits
     {
+        public B0201Limits(MassIsotopeChoice massChoice)
+        {
+            m_istotopeChoice = massChoice;
+        }
+
         private const double SufficientLarge = 200.0;
         private const double ExtremeLarge = 600.0;
 

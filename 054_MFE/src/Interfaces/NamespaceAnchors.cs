@@ -9,5 +9,4 @@ namespace BaseCommon { internal static class NamespaceAnchor { } }
 namespace ChemStation.Engine.Core { internal static class NamespaceAnchor { } }
 namespace Agilent.MassSpectrometry.DataAnalysis.Base { internal static class NamespaceAnchor { } }
 namespace Agilent.MassSpectrometry.DataAnalysis.Interfaces { internal static class NamespaceAnchor { } }
-namespace BasicTypes.Definitions { internal static class NamespaceAnchor { } }
 namespace Mathematics.Interpolation { internal static class NamespaceAnchor { } }

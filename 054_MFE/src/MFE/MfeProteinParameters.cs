@@ -21,7 +21,7 @@ namespace Mfe
 
             // An absolute threshold makes 200 below a raw height cutoff, not a signal-to-noise
             // ratio as in the spectral finder's own default. The value setter throws on negatives.
-            sp.HeightThresholdType = Agilent.MassSpectrometry.DataAnalysis.MassHunter.SpectralPeakThresholdType.Absolute;
+            sp.HeightThresholdType = Agilent.MassSpectrometry.DataAnalysis.SpectralPeakThresholdType.Absolute;
             sp.HeightThresholdValue = 200.0f;
 
             sp.Algorithm = Agilent.MassSpectrometry.DataAnalysis.PeakFinderAlgorithmName.PeakExtractor;

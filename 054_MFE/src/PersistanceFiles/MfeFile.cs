@@ -24,14 +24,17 @@ namespace PersistanceFiles
         public enum Peak3DInfoLevel
         {
             Peak3DAttributesOnly,
-            MostDetailed
+            MostDetailed,
+            UpToPeakAttributes
         }
 
         public enum FeatureInfoLevel
         {
             FeatureAttributesOnly,
             UpToPeak3DAttributes,
-            MostDetailed
+            MostDetailed,
+            Brief,
+            ProteinMass
         }
 
         public class BlockInfo
@@ -609,17 +612,17 @@ namespace PersistanceFiles
         private static IList<ChargeUnit> ReadAdductListsFromOldMhd(string filePath)
         {
             MhdFile.P3DFile.FileInfo fileInfo = MhdFile.P3DFile.ReadHeaders(filePath);
-            MhdFile.SpectrumSetMetadata.MSPolarity polarity = fileInfo.Metadata.Ionization.ThePolarity;
+            Agilent.MassSpectrometry.DataAnalysis.MassHunter.SpectrumSetMetadata.MSPolarity polarity = fileInfo.Metadata.Ionization.ThePolarity;
             List<ChargeUnit> results = fileInfo.HunterParameters.SampleChemistryInfo.GetAdductsForPolarity(polarity);
             // Only Positive and Negative polarity add a single proton gain or proton loss. Any
             // other polarity adds nothing.
             switch (polarity)
             {
-                case MhdFile.SpectrumSetMetadata.MSPolarity.Positive:
+                case Agilent.MassSpectrometry.DataAnalysis.MassHunter.SpectrumSetMetadata.MSPolarity.Positive:
                     results.Add(ChargeUnit.ProtonGain1);
                     break;
 
-                case MhdFile.SpectrumSetMetadata.MSPolarity.Negative:
+                case Agilent.MassSpectrometry.DataAnalysis.MassHunter.SpectrumSetMetadata.MSPolarity.Negative:
                     results.Add(ChargeUnit.ProtonLoss1);
                     break;
             }

@@ -52,7 +52,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <param name="formula">formula</param>
         /// <param name="molecule">OUT param - the parsed molecule</param>
         /// <returns>true of false depending if formula was valid or not</returns>
-        internal static bool Parse(string formula, out Molecule molecule)
+        public static bool Parse(string formula, out Molecule molecule)
         {
             molecule = new Molecule();
             // A null formula gives an empty molecule and counts as a successful parse, the same as
