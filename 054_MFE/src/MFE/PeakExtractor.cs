@@ -1043,10 +1043,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public class ParallelMachine<T>
     {
         /// <summary>
-        /// NUMBER_OF_PROCESSORS must exist and be an integer, otherwise the type initializer
-        /// throws.
+        /// Taken from NUMBER_OF_PROCESSORS, or from the processor count where that variable is not
+        /// set (outside Windows); a value that is not an integer makes the type initializer throw.
         /// </summary>
-        private static readonly int CpuCount = int.Parse(Environment.GetEnvironmentVariable("NUMBER_OF_PROCESSORS"));
+        private static readonly int CpuCount = int.Parse(Environment.GetEnvironmentVariable("NUMBER_OF_PROCESSORS") ?? Environment.ProcessorCount.ToString());
         //Minor notes: By default use the # of processors to do the auto-iterating computing. 
         public static bool TurnOff = false;
         public interface ITask

@@ -1,0 +1,86 @@
+extern alias msutils;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BasicTypes;
+using CommonAlgorithms;
+using Xunit;
+using A = msutils::Agilent.MassSpectrometry.DataAnalysis;
+using D = Agilent.MassSpectrometry.DataAnalysis;
+
+namespace MFE.Tests
+{
+	public class FeatureExtractionTests
+	{
+		private const double Proton = 1.00727646;
+
+		/// <summary>Profile spectrum (0.001 m/z steps, resolution 25000, noise 20..30) of glucose [M+H]+ and a 2+ peptide.</summary>
+		private static void SyntheticProfile(out double[] mz, out double[] y)
+		{
+			List<A.SpectralPeak> ions = new List<A.SpectralPeak>();
+			ions.AddRange(A.MSCalculator.CalculateIsotopePattern("C6H12O6", new A.IonSpeciesDetails(1, 1, -1, "", true), null).Peaks
+				.Select(p => new A.SpectralPeak(p.CentroidMZ, p.Height * 50000f)));
+			ions.AddRange(A.MSCalculator.CalculateIsotopePattern("C50H80N14O12", new A.IonSpeciesDetails(1, 2, -2, "", true), null).Peaks
+				.Select(p => new A.SpectralPeak(p.CentroidMZ, p.Height * 80000f)));
+			List<double> xs = new List<double>(), ys = new List<double>();
+			Random random = new Random(1);
+			for (double m = 170; m < 545; m += 0.001)
+			{
+				double v = 20 + random.NextDouble() * 10;
+				foreach (A.SpectralPeak p in ions)
+				{
+					double d = (m - p.CentroidMZ) / (p.CentroidMZ * 2e-5);
+					if (Math.Abs(d) < 6)
+						v += p.Height * Math.Exp(-d * d);
+				}
+				xs.Add(m);
+				ys.Add(v);
+			}
+			mz = xs.ToArray();
+			y = ys.ToArray();
+		}
+
+		private static IsotopeGrouper1 Grouper()
+		{
+			return new IsotopeGrouper1(new ChromMetadata.MZError(new[] { 0.002, 5e-6 }, new[] { 0.004, 1e-5 }),
+				msutils::Mfe.IsotopeCharacter.CommonSmallMolecule, 3, 0);
+		}
+
+		[Fact]
+		public void FeaturesOfTwoCompoundsWithTheirMassesAndCharges()
+		{
+			double[] mz, y;
+			SyntheticProfile(out mz, out y);
+			D.SpectralPeakFinder finder = new D.SpectralPeakFinder(new D.SpectralPeakFinderParameters(), new A.FunctionLinear(new double[] { 0, 4e-5 }));
+			PeakList peaks = new PeakList();
+			foreach (D.SpectralPeakFinder.Peak p in finder.FindPeaks(mz, y, 1e7f).Where(p => p.Height > 300))
+				peaks.Add(new Peak2D(p.MZ, p.MZ, p.Height));
+			peaks.Sort(PeakList.SortingType.ByLocation);
+
+			List<IsotopeCluster> features = Grouper().Run(peaks, 3).OrderBy(c => c.LowestIsotopeMZ).ToList();
+
+			Assert.Equal(2, features.Count);
+			Assert.Equal(1, features[0].ChargeCount);
+			Assert.Equal(180.06339, (features[0].LowestIsotopeMZ - Proton) * 1, 3);
+			Assert.Equal(2, features[1].ChargeCount);
+			// C50H80N14O12 = 1068.6080
+			Assert.Equal(1068.6080, (features[1].LowestIsotopeMZ - Proton) * 2, 2);
+			Assert.True(features[1].Length >= 4);
+		}
+
+		[Fact]
+		public void NoPeaksGiveNoFeatures()
+		{
+			Assert.Empty(Grouper().Run(new PeakList(), 3));
+		}
+
+		[Fact]
+		public void FlatSpectrumGivesNoPeaks()
+		{
+			double[] mz = Enumerable.Range(0, 2000).Select(i => 200 + i * 0.001).ToArray();
+			double[] y = Enumerable.Repeat(25.0, 2000).ToArray();
+			D.SpectralPeakFinder finder = new D.SpectralPeakFinder(new D.SpectralPeakFinderParameters(), new A.FunctionLinear(new double[] { 0, 4e-5 }));
+			Assert.Empty(finder.FindPeaks(mz, y, 1e7f));
+		}
+	}
+}
