@@ -60,6 +60,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         None,
         FluorescenceDetector,
         Chromatographic,
+        Acquisition,
         // Device names the .d reader (065) maps from Devices.xml.
         ElectronCaptureDetector = 1017,
         EvaporativeLightScatteringDetector = 1019,
@@ -69,5 +70,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         GcGcDetector = 1100,
         Gc33 = 1101,
         Gc35 = 1102,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        MassSpectrometer = Quadrupole,
     }
 }

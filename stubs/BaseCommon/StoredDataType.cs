@@ -7,5 +7,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         SpectralData,
         AllNonMS,
+        MassSpectralData = SpectralData,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        RawScanData = SpectralData,
     }
 }

@@ -27,10 +27,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         CompressedZlib,
         YValue,
         Edge,
+        UnEvenlySampled = Irregular,
         // Names the .d reader (065) uses.
         FirstXFixed = 100,
         XSamplingTypeArbitrary = 101,
         Supersampled = 102,
         Quadratic = 103,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        XsamplingRegular = Regular,
     }
 }
