@@ -111,10 +111,10 @@ namespace BrilaTro
             // ".d" entries are folders and ".dx" entries are files. A ".d" folder is dropped when
             // a ".dx" file or ".sirslt" folder with the same base name exists. For example, Run1.d
             // together with Run1.dx lists only Run1.dx.
-            var dFiles = Directory.GetDirectories(DataPath, "*.d").ToList();
-            var dxFiles = Directory.GetFiles(DataPath, "*.dx").ToList();
+            var dFiles = Directory.GetDirectories(DataPath).Where(d => d.EndsWith(".d", StringComparison.OrdinalIgnoreCase)).ToList(); // by name, not "*.d": Linux globs are case-sensitive and data folders are named X.D
+            var dxFiles = Directory.GetFiles(DataPath).Where(d => d.EndsWith(".dx", StringComparison.OrdinalIgnoreCase)).ToList();
             dFiles.RemoveAll(d => dxFiles.Any(dx => string.Equals(Path.GetFileNameWithoutExtension(dx), Path.GetFileNameWithoutExtension(d), StringComparison.OrdinalIgnoreCase)));
-            var sirsltFile = Directory.GetDirectories(DataPath, "*.sirslt").ToList();
+            var sirsltFile = Directory.GetDirectories(DataPath).Where(d => d.EndsWith(".sirslt", StringComparison.OrdinalIgnoreCase)).ToList();
             dFiles.RemoveAll(d => sirsltFile.Any(rs => string.Equals(Path.GetFileNameWithoutExtension(rs), Path.GetFileNameWithoutExtension(d), StringComparison.OrdinalIgnoreCase)));
             var allFiles = dxFiles.Union(dFiles).Union(sirsltFile).ToList();
 
@@ -133,7 +133,7 @@ namespace BrilaTro
 
                     // Devices.xml is tried before runstart.txt, and the first one found gives the
                     // acquisition time.
-                    var subAcqFiles = new[] {"AcqData\\Devices.xml", "runstart.txt"};
+                    var subAcqFiles = new[] {Path.Combine("AcqData", "Devices.xml"), "runstart.txt"};
                     foreach (var f in subAcqFiles)
                     {
                         var df = new FileInfo(Path.Combine(dataFileInfo.DataFile.FullDotDFileName, f));
