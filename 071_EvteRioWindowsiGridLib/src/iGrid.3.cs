@@ -459,11 +459,11 @@ namespace EvteRio.Windows.iGridLib {
 			}
 
 			fRowCount += count;
-			// countToAdd2 is rowBefore+count after filling, so for the single keyed row this index
-			// is past it. fRowKeys.BeforeAddItems has already shifted indexes, and the key is
+			// A key is only allowed for a single row, which stands at rowBefore.
+			// fRowKeys.BeforeAddItems has already shifted indexes, and the key is
 			// registered here only after fRowCount covers the new range.
 			if (iGKeyManager.IsKeySpecified(rowData.Key)) {
-				fRowKeys.SetItemKey(countToAdd2, rowData.Key, null, fRowCount);
+				fRowKeys.SetItemKey(rowBefore, rowData.Key, null, fRowCount);
 			}
 
 			Boolean visible = IsRowVisibleInternal(rowData.Visible, 

@@ -17,7 +17,7 @@ namespace EvteRio.Windows.iGridLib {
 			switch (sd.Type) {
 				case iGSortType.ByText:
 				case iGSortType.ByTextNoCase:
-					result = string.Compare(grid.GetCellTextInternal(rowIndex1, colIndex), grid.GetCellTextInternal(rowIndex2, colIndex),
+					result = string.Compare(Text(grid, cellData1, rowStyle1, colIndex), Text(grid, cellData2, rowStyle2, colIndex),
 						sd.Type == iGSortType.ByTextNoCase ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture);
 					break;
 				case iGSortType.ByAuxValue:
@@ -48,6 +48,16 @@ namespace EvteRio.Windows.iGridLib {
 					break;
 			}
 			return applyOrder && sd.Order == iGSortOrder.Descending ? -result : result;
+		}
+
+		/// <summary>The cell's value as text, formatted by the first style (cell, row, column) with a format string.</summary>
+		private static string Text(iGrid grid, iGCellData cellData, iGCellStyle rowStyle, int colIndex) {
+			object v = cellData.Value;
+			if (v == null || v is DBNull) return "";
+			foreach (iGCellStyle s in new[] { cellData.Style, rowStyle, grid.fColDatas[colIndex].CellStyle })
+				if (s != null && !string.IsNullOrEmpty(s.FormatString))
+					return v is IFormattable ? ((IFormattable)v).ToString(s.FormatString, s.FormatProvider) : string.Format(s.FormatProvider, s.FormatString, v);
+			return Convert.ToString(v);
 		}
 
 		internal static int CompareValues(object a, object b) {
