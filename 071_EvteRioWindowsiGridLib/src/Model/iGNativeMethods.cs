@@ -63,7 +63,8 @@ namespace EvteRio.Windows.iGridLib {
 	
 		internal static bool DeleteObject(IntPtr hObject) { return IsAvailable ? NativeDeleteObject(hObject) : true; }
 	
-		internal static bool GetUpdateRect(IntPtr hWnd, IntPtr lpRect, bool erase) { return IsAvailable ? NativeGetUpdateRect(hWnd, lpRect, erase) : false; }
+		// Without the native call the window counts as having an update region, so the grid repaints instead of scrolling pixels.
+		internal static bool GetUpdateRect(IntPtr hWnd, IntPtr lpRect, bool erase) { return IsAvailable ? NativeGetUpdateRect(hWnd, lpRect, erase) : true; }
 	
 		internal static IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam) { return IsAvailable ? NativeSendMessage(hWnd, msg, wParam, lParam) : msg == EM_GETPASSWORDCHAR ? (IntPtr)'*' : IntPtr.Zero; }
 	}
