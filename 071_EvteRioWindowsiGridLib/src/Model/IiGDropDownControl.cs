@@ -5,15 +5,15 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public interface IiGDropDownControl {
-		bool AutoSubstitution { get; set; }
+		bool AutoSubstitution { get; }
 		object GetItemByText(string newText);
-		object GetItemByValue(object newCtrlItem, bool p1);
+		object GetItemByValue(object value, bool firstByText);
 		int GetItemImageIndex(object item);
 		object GetItemValue(object item);
 		ImageList ImageList { get; }
 		Control GetDropDownControl(iGrid grid, System.Drawing.Font font, System.Type interfaceType);
-		object CommitOnHide { get; set; }
+		bool CommitOnHide { get; }
 		object SelectedItem { get; set; }
-		bool HideColHdrDropDown { get; set; }
+		bool HideColHdrDropDown { get; }
 	}
 }

@@ -10,7 +10,7 @@ namespace EvteRio.Windows.iGridLib {
 		MultilineEdit = 0x2,
 		Password = 0x4,
 		ComboPreferValue = 0x8,
-		None = 0,
+		None = 0x8000,
 		NoTextEdit = 0x10,
 		NotSet = 0,
 		HasEllipsisButton = 0x20,

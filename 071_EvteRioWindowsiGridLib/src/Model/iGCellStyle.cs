@@ -20,7 +20,9 @@ namespace EvteRio.Windows.iGridLib {
 		public iGBool Selectable;
 		/// <summary>The cell type (text or check box); the drawing code reads it as DrawType.</summary>
 		public iGCellType Type { get { return (iGCellType)DrawType; } set { DrawType = (iGCellDrawType)value; } }
-		public object DropDownControl;
-		public object TypeFlags;
+		/// <summary>The drop-down list (or other drop-down control) of combo cells.</summary>
+		public IiGDropDownControl DropDownControl { get { return fDropDownControl; } set { fDropDownControl = value; } }
+		/// <summary>Cell options; the drawing code reads them as DrawTypeFlags.</summary>
+		public iGCellTypeFlags TypeFlags { get { return (iGCellTypeFlags)DrawTypeFlags; } set { DrawTypeFlags = (iGCellDrawTypeFlags)value; } }
 	}
 }

@@ -29,7 +29,7 @@ namespace EvteRio.Windows.iGridLib {
 		public iGCellDrawTypeFlags DrawTypeFlags;
 		public iGCellDrawFlags DrawFlags;
 		public IiGDropDownControl fDropDownControl;
-		public System.Windows.Forms.ImageList ImageList;
+		public System.Windows.Forms.ImageList ImageList { get { return fImageList; } set { fImageList = value; } }
 		public System.Windows.Forms.ImageList fImageList;
 	}
 }
