@@ -3,12 +3,10 @@ namespace DORMEREX
     using System;
     using System.Collections.Generic;
     using Agilent.MassSpectrometry;
-    using Agilent.MassSpectrometry.DataAnalysis;
     using Agilent.MassSpectrometry.MSDChem;
     using System.Threading;
     using System.IO;
     using System.Windows;
-    using PM = Agilent.MassSpectrometry.ProcessManagement;
     using System.Net.Sockets;
     using DORMEREX.Remoting;
 
@@ -298,9 +296,12 @@ namespace DORMEREX
             {
                 UpdateTitleText(cp.ClientMainWindow, strTitle);
             }
-            else if (cp.ClientMainWPFWindow != null)
+            else if (cp.ClientMainWPFWindowObject != null)
             {
+                UpdateWPFTitle(); // WPF calls sit in their own method, so this one runs where WPF is absent
+                void UpdateWPFTitle() {
                 UpdateTitleText(cp.ClientMainWPFWindow, strTitle);
+                }
             }
         }
 

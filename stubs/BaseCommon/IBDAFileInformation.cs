@@ -1,0 +1,22 @@
+// Stands in for the BaseDataAccess raw-data reader type IBDAFileInformation (shared BaseCommon assembly); members are those the callers use.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    public interface IBDAFileInformation
+    {
+        System.DateTime AcquisitionTime { get; }
+        string DataFileName { get; }
+        IBDAMSScanFileInformation MSScanFileInformation { get; }
+        SeparationTechnique SeparationTechnique { get; }
+        MeasurementType MeasurementType { get; }
+        IRMStatus IRMStatus { get; }
+        IBDAFileInformation Clone();
+        bool IsMSDataPresent();
+        bool IsNonMSDataPresent();
+        bool IsUVSpectralDataPresent();
+        string GetDeviceName(DeviceType deviceType);
+    }
+}
