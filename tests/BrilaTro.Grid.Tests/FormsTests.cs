@@ -68,19 +68,20 @@ namespace BrilaTro.Grid.Tests
                 var button = new PressedRepeatButton();
                 form.Controls.Add(button);
                 form.Show();
-                int count = 0;
-                button.Depressed += (s, e) => count++;
+                var watch = new Stopwatch();
+                var times = new System.Collections.Generic.List<long>();
+                button.Depressed += (s, e) => times.Add(watch.ElapsedMilliseconds);
 
+                watch.Start();
                 button.Press();
-                Pump(200);
-                Assert.Equal(0, count); // the first repeat comes after 250 ms
-                Pump(700);
+                Pump(1000);
                 button.Release();
-                int held = count;
+                int held = times.Count;
                 Pump(400);
 
-                Assert.InRange(held, 2, 4);
-                Assert.Equal(held, count);
+                Assert.InRange(held, 2, 4);         // one repeat each 250 ms while held
+                Assert.True(times[0] >= 240);       // the first only after the delay
+                Assert.Equal(held, times.Count);    // none after release
             }
         }
 

@@ -7,7 +7,7 @@ namespace EvteRio.Windows.iGridLib {
 	public class iGSelectionChangingEventArgs : EventArgs {
 		public iGSelectionChangingEventArgs(int rowIndex, int colIndex, int endRowIndex, int colIndex1) { RowIndex = rowIndex; ColIndex = colIndex; EndRowIndex = endRowIndex; ColIndex1 = colIndex1; }
 		public int ColIndex1 { get; set; }
-		public object ColIndex2 { get; set; }
+		public int ColIndex2 { get; set; }
 		public sbyte RowIndex1 { get; set; }
 		public sbyte RowIndex2 { get; set; }
 		public int RowIndex { get; set; }
