@@ -23,5 +23,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         [DisplayTextResource("DetectionFilteringType_NinePoint")] 
         NinePoint = 2,
+        // Names the data-analysis module uses: the moving-average widths of its RTE dialog and its INI codes.
+        NoMoving = FivePoint, SevenPointMoving = SevenPoint, NinePointMoving = NinePoint,
+        MSD_NONE = FivePoint, MSD_ALL_SLOPE = SevenPoint, MSD_SIGNAL_SLOPE = NinePoint,
     }
 }

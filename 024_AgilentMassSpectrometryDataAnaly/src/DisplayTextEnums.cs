@@ -651,6 +651,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		PeakAreaAbsThreshold = 0x20,
 		[DisplayTextResourceAttribute("PeakFilterType_PeakAreaPctThreshold")]
 		PeakAreaPctThreshold = 0x40,
+		// Names the data-analysis module uses for the area thresholds.
+		Absolute = PeakAreaAbsThreshold, Relative = PeakAreaPctThreshold, PFTArea = PeakAreaAbsThreshold,
+		PEAK_AREA_ABSTHRESH = PeakAreaAbsThreshold, PEAK_AREA_PCTTHRESH = PeakAreaPctThreshold,
 	}
 
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
@@ -703,6 +706,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		Top = 0,
 		[DisplayTextResourceAttribute("PeakLocationType_Centroid")]
 		Centroid = 1,
+		// Names the data-analysis module uses.
+		PLTApex = Top, MSD_PEAK_APEX = Top, MSD_APEX_RETTIME = Centroid,
 	}
 
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]

@@ -246,7 +246,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResourceAttribute("BaselinePreferenceType_Tangent")]
         Tangent = 1,
         [DisplayTextResourceAttribute("BaselinePreferenceType_BaselineDrop")]
-        BaselineDrop = 0
+        BaselineDrop = 0,
+        // Names the data-analysis module uses (its INI codes: 0 back to the baseline, 1 down by tangent).
+        TangentLine = Tangent, BLINE_BACK = BaselineDrop, BLINE_DOWN = Tangent
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]

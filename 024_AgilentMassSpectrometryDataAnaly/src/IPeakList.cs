@@ -16,5 +16,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         int IndexFromID(int id);
 
         IPeakList Clone();
+
+        void Add(IPeak peak);
+
+        void Clear();
+
+        /// <summary>The index of the peak whose attribute value is nearest the value, or -1.</summary>
+        int NearestPeak(ResultAttribute attribute, double value, ClosestType closest);
     }
 }

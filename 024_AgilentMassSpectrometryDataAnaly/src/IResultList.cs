@@ -9,5 +9,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         /// <summary>The first result that is of the given type, or null.</summary>
         IResult ResultOfType(Type resultType);
+
+        void Clear();
     }
 }

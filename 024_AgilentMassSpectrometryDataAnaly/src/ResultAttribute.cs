@@ -811,6 +811,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         [DisplayTextResourceAttribute("ResultAttribute_SequenceCoverage")]
         SequenceCoverage,
+        // The name the data-analysis module uses for the retention time.
+        RT = RetentionTime,
 
     }
 }

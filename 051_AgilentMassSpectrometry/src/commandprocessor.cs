@@ -3756,7 +3756,7 @@ namespace Agilent.MassSpectrometry
 			return m_OpCallTbl.ContainsKey(classType);
 		}
 
-		public void AddCommand(string pCommandName, CP_COMMANDHANDLER pCommandRoutine, Type[] lUpToFourCmdParams, CCpClient pSrvPasskey, CPCommandStyle style)
+		public void AddCommand(string pCommandName, CP_COMMANDHANDLER pCommandRoutine, Type[] lUpToFourCmdParams, CCpClient pSrvPasskey, CPCommandStyle style = CPCommandStyle.CP_NEWSTYLEPARAMS)
 		{
 			_AddCommand(pCommandName, pCommandRoutine, null, lUpToFourCmdParams, pSrvPasskey, style);
 		}

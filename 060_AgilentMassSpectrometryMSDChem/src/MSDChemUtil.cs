@@ -12,7 +12,7 @@ namespace Agilent.MassSpectrometry.MSDChem
     /// calls of MSDChemAcqMethod), window-layout documents, date stamps, help pages, report
     /// templates and the kind of a GC signal file.
     /// </summary>
-    public static class MSDChemUtil
+    public static partial class MSDChemUtil
     {
         public static string GetExecutablesPath()
         {

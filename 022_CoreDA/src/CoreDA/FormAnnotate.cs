@@ -3,7 +3,7 @@ using System.Drawing;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
 using System.Windows.Forms;
-using DORMEREX.CoreDA;
+using static DORMEREX.CoreDA;
 
 namespace CoreDA
 {
@@ -76,7 +76,7 @@ namespace CoreDA
 			{
 				// Every record is tested, so when the click falls inside several boxes of the same
 				// object, the last match in list order wins.
-				if ((pRec.ObjectNumber == ObjectNumber) && GraphicalRect.InRectI(pRec.boundary, X, Y))
+				if ((pRec.ObjectNumber == ObjectNumber) && DORMEREX.CoreDA.InRectI(pRec.boundary, X, Y))
 					annotationToDelete = pRec.Annotation;
 			}
 		}
@@ -119,7 +119,7 @@ namespace CoreDA
 			int iWeight, iOrientation, iPointSize;
 			// A return of 1 means a stored "FONTANN" setting exists. Otherwise the 8-point,
 			// regular, horizontal defaults stay and the face comes from the UI locale.
-			if (1 == MSDChemCPUtil.GetUserFontInfo(cp, "FONTANN", out strFontFaceName, out iWeight, out iPointSize,out iOrientation))
+			if (1 == Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetUserFontInfo(cp, "FONTANN", out strFontFaceName, out iWeight, out iPointSize,out iOrientation))
 			{
 				textBoxFontSize.Text = iPointSize.ToString();
 				if (string.IsNullOrEmpty(strFontFaceName))

@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
-using DORMEREX.CoreDA;
+using static DORMEREX.CoreDA;
 using Agilent.MassSpectrometry.MSDChem;
+using QDB = Agilent.MassSpectrometry.MSDChem.QDB;
 
 namespace CoreDA
 {
@@ -88,11 +89,11 @@ namespace CoreDA
 				string pCpndName = cpnd.CompoundName;
 				string pMinuteString;
 				uint lTargetRTMsec = cpnd.TargetRTMsec;
-				QuantUtils.qutil_MsecToMin(lTargetRTMsec, out pMinuteString);
+				DORMEREX.CoreDA.qutil_MsecToMin(lTargetRTMsec, out pMinuteString);
 
 				string pBuffer2;
-				ushort wAMU = cpnd.TargetMz20ths;
-				QuantUtils.qutil_20amuToAmu(wAMU, out pBuffer2);
+				ushort wAMU = (ushort)cpnd.TargetMz20ths;
+				DORMEREX.CoreDA.qutil_20amuToAmu((short)wAMU, out pBuffer2);
 
 				//mark internal standards
 				string pBuffer3;

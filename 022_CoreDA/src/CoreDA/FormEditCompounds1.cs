@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Agilent.MassSpectrometry.MSDChem.QDB;
+using static DORMEREX.CoreDA;
 
 namespace CoreDA
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.MSDChem.QDB;
-using DORMEREX.CoreDA;
+using static DORMEREX.CoreDA;
 
 namespace CoreDA
 {
@@ -62,7 +62,7 @@ namespace CoreDA
                 ushort entryNo = (m_info.operation == 1 ?
                                     (ushort)0xffff :
                                     m_info.entryNo);
-                CoreQuantMsdDb.qdbms_EditCompound(m_info, entryNo, out m_info.hCpnd);
+                DORMEREX.CoreDA.qdbms_EditCompound(m_info, entryNo, out m_info.hCpnd);
             }
 
             SetCpndPage2();
@@ -427,7 +427,7 @@ namespace CoreDA
 
             bool changed = false;
 
-            CoreDaEditCompound.edcpd_HandleUpdateFromPanel(this, m_info, out changed);
+            DORMEREX.CoreDA.edcpd_HandleUpdateFromPanel(this, m_info, out changed);
 
             // On this path the dialog stays open and the pending and page-change flags keep their
             // values.
@@ -442,7 +442,7 @@ namespace CoreDA
             }
             else
             {
-                CoreDaEditCompound.edcpd_HandleNextOrPrev(buttonPrevious, buttonNext, buttonOK, button, m_info);
+                DORMEREX.CoreDA.edcpd_HandleNextOrPrev(buttonPrevious, buttonNext, buttonOK, button, m_info);
 
                 // Refills the boxes and the title for the compound reached by Previous or Next.
                 SetCpndPage2();

@@ -6,7 +6,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.GUI.Plot;
-using DORMEREX.CoreDA;
+using static DORMEREX.CoreDA;
 
 namespace CoreDA
 {

@@ -16,7 +16,7 @@ using Agilent.QuantTools.WorkingCurveInspector;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Win7RenderImp;
-using DORMEREX.CoreDA;
+using static DORMEREX.CoreDA;
 using System;
 using System.Windows.Forms;
 using DORMEREX.UIA;
@@ -34,17 +34,6 @@ namespace CoreDA
 		private bool m_bUserDefinedInfoPageChanged;
 
 		private QUANT_CPNDENTRY m_pCurrentCompound;
-		internal bool IsCalibPageCalibrationDirty
-		{
-			get
-			{
-				if (null != m_CalibrationPage)
-				{
-					return m_CalibrationPage.IsDirty;
-				}
-				return false;
-			}
-		}
 		private bool m_bCalibPageChanged;
 		private bool m_bIdentPageChange;
 		private bool m_bAdvancedIdentPageChanged;

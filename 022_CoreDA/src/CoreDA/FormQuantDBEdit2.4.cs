@@ -10,6 +10,7 @@ using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry.MSDChem.QDB;
 using MSDCHEMFILELib;
 using MSChemCmdLib;
+using static DORMEREX.CoreDA;
 
 
 

@@ -145,10 +145,10 @@ namespace CoreDA
             // A group count of zero or less leaves the sheet empty.
             if (d > 0)
             {
-                CommandProcessorEx.OBJ_SCALARARRAY scalarArray;
-                CommandProcessorEx.OBJ_STRINGARRAY stringArray;
-                CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrix1;
-                CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrix2;
+                global::CommandProcessorEx.OBJ_SCALARARRAY scalarArray;
+                global::CommandProcessorEx.OBJ_STRINGARRAY stringArray;
+                global::CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrix1;
+                global::CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrix2;
                 double def_dwell = 0;
                 int r;
                 double t;
@@ -159,14 +159,14 @@ namespace CoreDA
                 // filled so far.
                 if (! cp.GetObject("starttime", out obj))
                     return;
-                if (!(obj is CommandProcessorEx.OBJ_SCALARARRAY))
+                if (!(obj is global::CommandProcessorEx.OBJ_SCALARARRAY))
                     return;
-                scalarArray = (CommandProcessorEx.OBJ_SCALARARRAY)obj;
+                scalarArray = (global::CommandProcessorEx.OBJ_SCALARARRAY)obj;
                 if (! cp.GetObject("groupname$", out obj))
                     return;
-                if (!(obj is CommandProcessorEx.OBJ_STRINGARRAY))
+                if (!(obj is global::CommandProcessorEx.OBJ_STRINGARRAY))
                     return;
-                stringArray = (CommandProcessorEx.OBJ_STRINGARRAY)obj;
+                stringArray = (global::CommandProcessorEx.OBJ_STRINGARRAY)obj;
                 // Sheet row r maps to array index r-1.
                 for (r=1; r<=(int)d; r++)
                 {
@@ -176,19 +176,19 @@ namespace CoreDA
                 }
                 if (!cp.GetObject("ions", out obj))
                     return;
-                if (!(obj is CommandProcessorEx.OBJ_SCALARMATRIX))
+                if (!(obj is global::CommandProcessorEx.OBJ_SCALARMATRIX))
                     return;
-                scalarMatrix1 = (CommandProcessorEx.OBJ_SCALARMATRIX)obj;
+                scalarMatrix1 = (global::CommandProcessorEx.OBJ_SCALARMATRIX)obj;
                 if (!cp.GetObject("dwells",  out obj))
                     return;
-                if (!(obj is CommandProcessorEx.OBJ_SCALARMATRIX))
+                if (!(obj is global::CommandProcessorEx.OBJ_SCALARMATRIX))
                     return;
-                scalarMatrix2 = (CommandProcessorEx.OBJ_SCALARMATRIX)obj;
+                scalarMatrix2 = (global::CommandProcessorEx.OBJ_SCALARMATRIX)obj;
                 if (! cp.GetObject("actual_nions", out obj))
                     return;
-                if (!(obj is CommandProcessorEx.OBJ_SCALARARRAY))
+                if (!(obj is global::CommandProcessorEx.OBJ_SCALARARRAY))
                     return;
-                scalarArray = (CommandProcessorEx.OBJ_SCALARARRAY)obj;
+                scalarArray = (global::CommandProcessorEx.OBJ_SCALARARRAY)obj;
                 for (r=1; r<=(int)d; r++)
                 {
                     start_time = scalarArray[r-1];
@@ -557,10 +557,10 @@ namespace CoreDA
         }
         private void SaveTableToCPVars()
         {
-            CommandProcessorEx.OBJ_SCALARARRAY scalarArray;
-            CommandProcessorEx.OBJ_STRINGARRAY stringArray;
-            CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrixT;
-            CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrixD;
+            global::CommandProcessorEx.OBJ_SCALARARRAY scalarArray;
+            global::CommandProcessorEx.OBJ_STRINGARRAY stringArray;
+            global::CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrixT;
+            global::CommandProcessorEx.OBJ_SCALARMATRIX scalarMatrixD;
             double startTime;
             double dwell = 0;
             int r;
@@ -573,14 +573,14 @@ namespace CoreDA
 
             if (! cp.GetObject("starttime", out obj))
                 return;
-            if (!(obj is CommandProcessorEx.OBJ_SCALARARRAY))
+            if (!(obj is global::CommandProcessorEx.OBJ_SCALARARRAY))
                 return;
-            scalarArray = (CommandProcessorEx.OBJ_SCALARARRAY)obj;
+            scalarArray = (global::CommandProcessorEx.OBJ_SCALARARRAY)obj;
             if (! cp.GetObject("groupname$", out obj))
                 return;
-            if (!(obj is CommandProcessorEx.OBJ_STRINGARRAY))
+            if (!(obj is global::CommandProcessorEx.OBJ_STRINGARRAY))
                 return;
-            stringArray = (CommandProcessorEx.OBJ_STRINGARRAY)obj;
+            stringArray = (global::CommandProcessorEx.OBJ_STRINGARRAY)obj;
             r = 1;
             // totalRows starts at 1, so totalRows - 1 is the number of rows with a start time.
             totalRows = 1;
@@ -605,19 +605,19 @@ namespace CoreDA
             cp.SetScalar("actual_groups", totalRows-1);
             if (!cp.GetObject("ions", out obj))
                 return;
-            if (!(obj is CommandProcessorEx.OBJ_SCALARMATRIX))
+            if (!(obj is global::CommandProcessorEx.OBJ_SCALARMATRIX))
                 return;
-            scalarMatrixT = (CommandProcessorEx.OBJ_SCALARMATRIX)obj;
+            scalarMatrixT = (global::CommandProcessorEx.OBJ_SCALARMATRIX)obj;
             if (!cp.GetObject("dwells", out obj))
                 return;
-            if (!(obj is CommandProcessorEx.OBJ_SCALARMATRIX))
+            if (!(obj is global::CommandProcessorEx.OBJ_SCALARMATRIX))
                 return;
-            scalarMatrixD = (CommandProcessorEx.OBJ_SCALARMATRIX)obj;
+            scalarMatrixD = (global::CommandProcessorEx.OBJ_SCALARMATRIX)obj;
             if (! cp.GetObject("actual_nions", out obj))
                 return;
-            if (!(obj is CommandProcessorEx.OBJ_SCALARARRAY))
+            if (!(obj is global::CommandProcessorEx.OBJ_SCALARARRAY))
                 return;
-            scalarArray = (CommandProcessorEx.OBJ_SCALARARRAY)obj;
+            scalarArray = (global::CommandProcessorEx.OBJ_SCALARARRAY)obj;
             r = 1;
             for (int i=1; i<= MAX_ROWS; i++)
             {

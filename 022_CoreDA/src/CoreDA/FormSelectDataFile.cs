@@ -147,7 +147,7 @@ namespace CoreDA
                 if (array.Length != 0)
                 {
                     strPathName = Path.Combine(strDataDir, array[0]);
-                    uint ut = MSDChemUtil.ChromatographFileType(strPathName);
+                    uint ut = (uint)MSDChemUtil.ChromatographFileType(strPathName);
                     // The chromatograph file type picks the client. Any other value leaves client
                     // null, so the run is reported as having no data.
                     switch (ut)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using static DORMEREX.CoreDA;
 
 namespace CoreDA
 {

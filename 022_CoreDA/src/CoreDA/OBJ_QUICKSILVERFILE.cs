@@ -406,10 +406,10 @@ namespace CoreDA
 
             if (msdChemDataMSFile.UsesExtendedHeaderFormat)
             {
-                CommandProcessorEx.OBJ_SCALARARRAY pSA;
+                global::CommandProcessorEx.OBJ_SCALARARRAY pSA;
                 // Nine slots: year, month, day of week (Sunday = 0), day, hour, minute, second,
                 // millisecond and a trailing 0.
-                CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(9, out pSA);
+                global::CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(9, out pSA);
                 pSA[0] = standardDateTime.Year;
                 pSA[1] = standardDateTime.Month;
                 pSA[2] = (int)standardDateTime.DayOfWeek;

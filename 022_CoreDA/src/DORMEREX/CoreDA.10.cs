@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
-using Agilent.MassSpectrometry.MSDChem.Agilent.MassHunter.Quantitative.DataAnalysis.Integration;
 using Agilent.MassSpectrometry.MSDChem.ECS_TYPES;
 using Agilent.MassSpectrometry.MSDChem.MSDChemConstants;
 using Agilent.MassSpectrometry.MSDChem.QDB;
@@ -36,7 +35,7 @@ namespace DORMEREX
             global::CoreDA.PCNTRPT_OPTIONS m_bPeakReportOptions = new global::CoreDA.PCNTRPT_OPTIONS();
             // Current stored values are loaded first, so options left unspecified keep their
             // existing values when the others are written back.
-            this.ReadPCTOPTVars(cp, m_bPeakReportOptions);
+            ReadPCTOPTVars(cp, m_bPeakReportOptions);
             if (!bP1Null)
             {
                 bNullParam = false;
@@ -130,13 +129,13 @@ namespace DORMEREX
 
                 string methodPath = GetMethodPath(cp);
 
-                string helpFilePath = MSDChemCPUtil.GetHelpPathName(cp);
+                string helpFilePath = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp);
 
                 // Each stored option is read within 0..1 and falls back to 0.
-                int Type = MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Type, 0, 1, (int)0);
-                bool GenerateToScreen = MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Screen, 0, 1, (int)0) != 0 ? true : false;
-                bool GenerateToPrinter = MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Printer, 0, 1, (int)0) != 0 ? true : false;
-                bool GenerateToFile = MSDChemCPUtil.GetLongFromCP(cp, g_Percent_ToFile, 0, 1, (int)0) != 0 ? true : false;
+                int Type = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Type, 0, 1, (int)0);
+                bool GenerateToScreen = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Screen, 0, 1, (int)0) != 0 ? true : false;
+                bool GenerateToPrinter = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Printer, 0, 1, (int)0) != 0 ? true : false;
+                bool GenerateToFile = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_ToFile, 0, 1, (int)0) != 0 ? true : false;
 
                 String FileNameForSave;
                 cp.TryGetString(g_Percent_FileDollar, out FileNameForSave);

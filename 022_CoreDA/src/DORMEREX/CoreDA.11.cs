@@ -6,7 +6,6 @@ using Agilent.MassSpectrometry.DataFiles.ChemInterfaces;
 using Agilent.MassSpectrometry.ATL.IntRecog;
 using Agilent.MassSpectrometry.DataFiles;
 using QuantIntegrator;
-using MSDChemCmd;
 using Agilent.MassSpectrometry.CommandProcessorEx;
 using CommandProcessorEx;
 

@@ -537,7 +537,7 @@ namespace DORMEREX
 			// as 1 and cancel as 0.
 			string sLibPath;
 			cp.TryGetString("_LIBPATH$", out sLibPath);
-			string sHelpPathName = MSDChemCPUtil.GetHelpPathName(cp);
+			string sHelpPathName = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp);
 			using (global::CoreDA.FormQualParams dlg = new global::CoreDA.FormQualParams(sLibPath, sHelpPathName, p1, p2, p3, p4d, p5d))
 			{
 				DialogResult result = cp.DisplayCPDialog(dlg, true);
@@ -548,7 +548,7 @@ namespace DORMEREX
 					cp.SetString(CoreDA.g_Qual_Lib3Dollar, dlg.Library3);
 					cp.SetScalar(CoreDA.g_Qual_Hit1, dlg.QualityLimit1);
 					cp.SetScalar(CoreDA.g_Qual_Hit2, dlg.QualityLimit2);
-					MSDChemCPUtil.MethodChanged(cp);
+					Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.MethodChanged(cp);
 					cp.SetScalar(CoreDA.g_Button, 1);
 				}
 				else
@@ -682,7 +682,7 @@ namespace DORMEREX
 		{
 			string sTmp;
 			cp.TryGetString("_METHPATH$", out sTmp);
-			string sHelpPathName = MSDChemCPUtil.GetHelpPathName(cp);
+			string sHelpPathName = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp);
 			using (global::CoreDA.FormQualRptOpt dlg = new global::CoreDA.FormQualRptOpt(detail, file, screen, printer, filestr, intParamFile, apex, time, bUseRTEINT, sTmp, sHelpPathName))
 			{
 				DialogResult result = cp.DisplayCPDialog(dlg, true);

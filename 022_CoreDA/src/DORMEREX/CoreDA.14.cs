@@ -6,6 +6,7 @@ using Agilent.MassSpectrometry.MSDChem;
 using CommandProcessorEx;
 using CoreDA;
 using GenieIntegrator;
+using MassSpectrum = Agilent.MassSpectrometry.MSDChem.MassSpectrum;
 
 namespace DORMEREX {
     public partial class CoreDA {
@@ -518,7 +519,7 @@ namespace DORMEREX {
         private void DisplayMsintDlg(CommandProcessor cp, bool bModeless) {
             FormSetRTEINTParameters formSetRTEParms;
 
-            string strHelpFilepath = MSDChemCPUtil.GetHelpPathName(cp);
+            string strHelpFilepath = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp);
             if (!bModeless) {
                 formSetRTEParms = NewRTEIntParamsDialog( strHelpFilepath );
             }

@@ -392,13 +392,13 @@ namespace DORMEREX
       // ArgumentNullException.
       String fullyQualifiedMethodFileName = Path.Combine(methodPath, methodFile);
 
-      using (FormQuantGlobals dlg = new FormQuantGlobals(MSDChemCPUtil.GetHelpPathName(cp), fullyQualifiedMethodFileName,
+      using (FormQuantGlobals dlg = new FormQuantGlobals(Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp), fullyQualifiedMethodFileName,
         m_Qdb.GetQuantDB, dblSpecialCpnds != 0))
       {
         DialogResult dlgRet = cp.DisplayCPDialog(dlg, true);
         if (dlgRet == DialogResult.OK)
         {
-          MSDChemCPUtil.MethodChanged(cp);
+          Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.MethodChanged(cp);
           UpdateQuantGlobals(cp, dlg);
           cp.SetScalar("_BUTTON", 1);
         }

@@ -188,8 +188,8 @@ namespace DORMEREX
 
             OBJ_MS mass_spec = OBJ_BASECLASS.CP_PARAM(args, (ushort)3) as OBJ_MS;
             bool lo_hi_mass_opt = (OBJ_BASECLASS.CP_PARAM(args, (ushort)4) == null);
-            double lo_mass = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, (ushort)4, 0d);
-            double hi_mass = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, (ushort)4, 0d);
+            double lo_mass = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, (ushort)4, 0d);
+            double hi_mass = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, (ushort)4, 0d);
 
             bool threshold_opt = (OBJ_BASECLASS.CP_PARAM(args, (ushort)5) == null);
             double threshold = OBJ_SCALAR.CP_SCALARPARAMDEFAULT(args, (ushort)5, 0d);

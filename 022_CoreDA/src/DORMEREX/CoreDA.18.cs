@@ -700,7 +700,7 @@ namespace DORMEREX {
             // The data file path is built from the _DATAPATH$ and _DATAFILE$ variables.
             string fileName = System.IO.Path.Combine(dataPath, dataFile);
 
-            string helpPath = MSDChemCPUtil.GetHelpPathName(cp);
+            string helpPath = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp);
 
             {
                 using (global::CoreDA.FormUpdateCalibration form = new global::CoreDA.FormUpdateCalibration(fileName, quantDatabase, m_RecalibParms, helpPath))

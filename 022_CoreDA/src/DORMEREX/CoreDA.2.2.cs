@@ -1,6 +1,7 @@
 using System;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
+using Properties = CoreDA.Properties;
 
 namespace DORMEREX
 {

@@ -15,6 +15,7 @@ namespace DORMEREX
 	using global::CoreDA;
 	using global::CoreDA.Properties;
 	using GenieIntegrator;
+	using MassSpectrum = Agilent.MassSpectrometry.MSDChem.MassSpectrum;
 
 
 	public partial class CoreDA: DORMEREXModule

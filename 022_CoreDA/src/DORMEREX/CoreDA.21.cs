@@ -11,6 +11,8 @@ using Agilent.MassSpectrometry.DORMEREXClass;
 using Agilent.MassSpectrometry.HIACPModule;
 using Agilent.MassSpectrometry.DataFile;
 using Agilent.MassSpectrometry.PBMSearch;
+using MSDChem = Agilent.MassSpectrometry.MSDChem;
+using PBMSearch = Agilent.MassSpectrometry.PBMSearch;
 
 
 
@@ -49,10 +51,10 @@ namespace DORMEREX
             // When the second argument is omitted, the variable named "X" is drawn.
             string strNameOfObject = null == MSDChem.OBJ_BASECLASS.CP_PARAM(args, (ushort)2)
                 ? "X" : MSDChem.OBJ_STRING.CP_STRINGPARAM(args, (ushort)2);
-            double x0 = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, (ushort)3, 0.0);
-            double x1 = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, (ushort)3, 0.0);
-            int y0 = (int)Math.Round(CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, (ushort)4, 0.0));
-            int y1 = (int)Math.Round(CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, (ushort)4, 0.0));
+            double x0 = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, (ushort)3, 0.0);
+            double x1 = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, (ushort)3, 0.0);
+            int y0 = (int)Math.Round(global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, (ushort)4, 0.0));
+            int y1 = (int)Math.Round(global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, (ushort)4, 0.0));
 
             ad.da_command_draw(cp, iWindow, strNameOfObject, x0, x1, y0, y1);
         }
@@ -512,10 +514,10 @@ namespace DORMEREX
 
             // Positions are fractions of the main window client size. For example, xmin 0.25 with
             // a client right edge of 800 gives x 200.
-            int g_iX = this.Truncate(localContainer.winAttribs.position.xmin * winSize.X);
-            int g_iW = this.Truncate(localContainer.winAttribs.position.xlen * winSize.X);
-            int g_iY = this.Truncate(localContainer.winAttribs.position.ymin * winSize.Y);
-            int g_iH = this.Truncate(localContainer.winAttribs.position.ylen * winSize.Y);
+            int g_iX = Truncate(localContainer.winAttribs.position.xmin * winSize.X);
+            int g_iW = Truncate(localContainer.winAttribs.position.xlen * winSize.X);
+            int g_iY = Truncate(localContainer.winAttribs.position.ymin * winSize.Y);
+            int g_iH = Truncate(localContainer.winAttribs.position.ylen * winSize.Y);
 
             formInstrumentDataPlot.UpdateBounds(
                 new Rectangle(g_iX, g_iY, g_iW, g_iH));

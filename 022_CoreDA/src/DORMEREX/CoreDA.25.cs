@@ -7,7 +7,6 @@ using CoreDA;
 using System;
 using Microsoft.Win32;
 
-using MSDChemUtil;
 using MSDChemDataFile;
 
 namespace DORMEREX
@@ -37,7 +36,7 @@ namespace DORMEREX
 				typeof(OBJ_MS),
 				typeof(OBJ_SCALAR),
 				typeof(OBJ_SCALAR),
-				typeof(CommandProcessorEx.OBJ_RANGE)
+				typeof(global::CommandProcessorEx.OBJ_RANGE)
 			}, "X", cpClient);
 
             // Second form of _GET. It differs from the first form only in the second parameter,
@@ -50,7 +49,7 @@ namespace DORMEREX
 				typeof(OBJ_CHROMATOGRAM),
 				typeof(OBJ_SCALAR),
 				typeof(OBJ_SCALAR),
-				typeof(CommandProcessorEx.OBJ_RANGE)
+				typeof(global::CommandProcessorEx.OBJ_RANGE)
 			}, cpClient);
 
             // _NML is first registered for chromatograms and then overloaded for spectra below.
@@ -77,7 +76,7 @@ namespace DORMEREX
 				typeof(OBJ_VARNAMECLASS),
 				typeof(OBJ_STRING),
 				typeof(OBJ_MS),
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_SCALAR)
 			}, null, cpClient);
 
@@ -88,7 +87,7 @@ namespace DORMEREX
 				typeof(OBJ_VARNAMECLASS),
 				typeof(OBJ_STRING),
 				typeof(OBJ_CHROMATOGRAM),
-				typeof(CommandProcessorEx.OBJ_RANGE)
+				typeof(global::CommandProcessorEx.OBJ_RANGE)
 			}, cpClient);
 
             // AddCommand takes its types through CommandProcessor.PARAMS, which is always given
@@ -101,8 +100,8 @@ namespace DORMEREX
             // count runs from three to four.
             cpCore002591.AddCommandEx("_XFM", new CP_COMMANDHANDLER(da_command__xfm_MS), 3, 4, new Type[]
 			{
-				typeof(CommandProcessorEx.OBJ_RANGE),
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_MS),
 				typeof(OBJ_VARNAMECLASS)
 			}, null, cpClient);
@@ -111,8 +110,8 @@ namespace DORMEREX
             // spectrum form.
             cpCore002591.AddOverloadedCommandInstance("_XFM", new CP_COMMANDHANDLER(da_command__xfm_CGRAM), 4, new Type[]
 			{
-				typeof(CommandProcessorEx.OBJ_RANGE),
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_CHROMATOGRAM),
 				typeof(OBJ_VARNAMECLASS)
 			}, cpClient);
@@ -158,7 +157,7 @@ namespace DORMEREX
             // first.
             cpCore002591.AddCommandEx("AVERAGE", new CP_COMMANDHANDLER(da_command_average_quicksilver), 3, 3, new Type[]
 			{
-								typeof(CommandProcessorEx.OBJ_RANGE),
+								typeof(global::CommandProcessorEx.OBJ_RANGE),
 								typeof(OBJ_VARNAMECLASS),
 								typeof(OBJ_QUICKSILVERFILE)
             }, "_", cpClient);
@@ -172,7 +171,7 @@ namespace DORMEREX
             // BSB needs all six arguments; its minimum and maximum are both 6.
             cpCore002591.AddCommandEx("BSB", new CP_COMMANDHANDLER(da_command_bsb_quicksilver), 6, 6, new Type[]
 			{
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_VARNAMECLASS),
 				typeof(OBJ_STRING),
 				typeof(OBJ_VARNAMECLASS),
@@ -229,7 +228,7 @@ namespace DORMEREX
             cpCore002591.AddCommandEx("CSCHRO", new CP_COMMANDHANDLER(da_command_cschro_quicksilver), 1, 4, new Type[]
 			{
 				typeof(OBJ_QUICKSILVERFILE),
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_VARNAMECLASS),
 				typeof(OBJ_VARNAMECLASS)
             }, "_", cpClient);
@@ -248,7 +247,7 @@ namespace DORMEREX
 				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), null, null, null), cpClient);
 
             cpCore002591.AddCommand("DRAW", new CP_COMMANDHANDLER(DORMEREX.CoreDA.da_command_draw),
-				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), typeof(OBJ_VARNAMECLASS), typeof(CommandProcessorEx.OBJ_RANGE), typeof(CommandProcessorEx.OBJ_RANGE)),
+				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), typeof(OBJ_VARNAMECLASS), typeof(global::CommandProcessorEx.OBJ_RANGE), typeof(global::CommandProcessorEx.OBJ_RANGE)),
 				cpClient);
 
             cpCore002591.AddCommand("EDITCPNDS", new CP_COMMANDHANDLER(DORMEREX.CoreDA.da_command_editcpnds),
@@ -295,10 +294,10 @@ namespace DORMEREX
             // EIC and FLTR use here.
             cpCore002591.AddCommandEx("EIC", new CP_COMMANDHANDLER(da_command_eic_quicksilver), 5, 5, new Type[]
 			{
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_SCALAR),
 				typeof(OBJ_VARNAMECLASS),
-				typeof(CommandProcessorEx.OBJ_SCALARARRAY),
+				typeof(global::CommandProcessorEx.OBJ_SCALARARRAY),
 				typeof(OBJ_QUICKSILVERFILE)
             }, "_", cpClient);
 
@@ -317,8 +316,8 @@ namespace DORMEREX
 			{
 				typeof(OBJ_QUICKSILVERFILE),
 				typeof(OBJ_STRING),
-				typeof(CommandProcessorEx.OBJ_SCALARARRAY),
-				typeof(CommandProcessorEx.OBJ_SCALARARRAY),
+				typeof(global::CommandProcessorEx.OBJ_SCALARARRAY),
+				typeof(global::CommandProcessorEx.OBJ_SCALARARRAY),
 				typeof(OBJ_SCALAR)
             }, "_", cpClient);
 
@@ -391,7 +390,7 @@ namespace DORMEREX
             cpCore002591.AddCommandEx("INTEGRATE", new CP_COMMANDHANDLER(DORMEREX.CoreDA.da_command_integrate_CGRAM), 1, 3, new Type[]
 			{
 				typeof(OBJ_CHROMATOGRAM),
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_SCALAR)
 			}, "X", cpClient);
 
@@ -434,7 +433,7 @@ namespace DORMEREX
 			}, null, cpClient);
 
             cpCore002591.AddCommand("MSCLIP", new CP_COMMANDHANDLER(da_command_msclip),
-				CommandProcessor.PARAMS(typeof(OBJ_VARNAMECLASS), typeof(CommandProcessorEx.OBJ_RANGE), null, null), cpClient);
+				CommandProcessor.PARAMS(typeof(OBJ_VARNAMECLASS), typeof(global::CommandProcessorEx.OBJ_RANGE), null, null), cpClient);
 
             cpCore002591.AddCommand("MSTRUNC", new CP_COMMANDHANDLER(da_command_mstrunc),
 				CommandProcessor.PARAMS(typeof(OBJ_VARNAMECLASS), typeof(OBJ_SCALAR), null, null), cpClient);
@@ -728,7 +727,7 @@ namespace DORMEREX
             // TIC needs all three arguments, with the file last.
             cpCore002591.AddCommandEx("TIC", new CP_COMMANDHANDLER(da_command_tic_quicksilver), 3, 3, new Type[]
 			{
-				typeof(CommandProcessorEx.OBJ_RANGE),
+				typeof(global::CommandProcessorEx.OBJ_RANGE),
 				typeof(OBJ_VARNAMECLASS),
 				typeof(OBJ_QUICKSILVERFILE)
             }, "_", cpClient);
@@ -771,7 +770,7 @@ namespace DORMEREX
 				CommandProcessor.PARAMS(typeof(OBJ_MS), typeof(OBJ_SCALAR), null, null), cpClient);
 
             cpCore002591.AddCommand("WINDOW", new CP_COMMANDHANDLER(DORMEREX.CoreDA.da_command_window),
-				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), typeof(CommandProcessorEx.OBJ_RANGE), typeof(CommandProcessorEx.OBJ_RANGE), typeof(OBJ_SCALAR)), cpClient);
+				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), typeof(global::CommandProcessorEx.OBJ_RANGE), typeof(global::CommandProcessorEx.OBJ_RANGE), typeof(OBJ_SCALAR)), cpClient);
 
             // WINPOSITION takes a scalar followed by four variable names, all optional.
             cpCore002591.AddCommandEx("WINPOSITION", new CP_COMMANDHANDLER(DORMEREX.CoreDA.da_command_winposition), 0, 5, new Type[]
@@ -796,7 +795,7 @@ namespace DORMEREX
 
             // ZOOM takes a scalar and two ranges; the fourth slot is unused.
             cpCore002591.AddCommand("ZOOM", new CP_COMMANDHANDLER(DORMEREX.CoreDA.da_command_zoom),
-				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), typeof(CommandProcessorEx.OBJ_RANGE), typeof(CommandProcessorEx.OBJ_RANGE), null), cpClient);
+				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), typeof(global::CommandProcessorEx.OBJ_RANGE), typeof(global::CommandProcessorEx.OBJ_RANGE), null), cpClient);
 
             cpCore002591.AddCommand("ZOOMOUT", new CP_COMMANDHANDLER(DORMEREX.CoreDA.da_command_zoomout),
 				CommandProcessor.PARAMS(typeof(OBJ_SCALAR), null, null, null), cpClient);

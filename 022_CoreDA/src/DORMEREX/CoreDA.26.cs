@@ -19,15 +19,8 @@ namespace DORMEREX
 	using QID_BBCPVT= System.UInt64;
 	using QID_2PKCPVT = System.UInt64;
 
-	using TCIQ_PEAK = Agilent.MassSpectrometry.MSDChem.CROMWindow.CROMWIN_PICK_PEAK;
-	using HITCIQ_PEAK = Agilent.MassSpectrometry.MSDChem.CROMWindow.CROMWIN_PICK_PEAK;
 
-	using TCIQ_PBS_HITRPT = Agilent.MassSpectrometry.MSDChem.PBMSearch.PBM_LIB_HITRPT;
-	using TCIQ_PBS_COMPDATA = Agilent.MassSpectrometry.MSDChem.PBMSearch.PBM_ENTRY;
 
-	using TCIQ_GETANDSET = GenieIntegrator.GenieGetAndSet;
-	using TCIQ_QUANT_ARRAY = Agilent.MassSpectrometry.MSDChem.QUANT_GENERIC_ARRAY;
-	using HERR = Agilent.MassSpectrometry.MSDChem.CROMErrorCode;
 
 	using bool_cp = System.UInt32;
 	using uint_cp = System.UInt32;
@@ -664,10 +657,10 @@ namespace DORMEREX
 				varName = string.Format("Q{0}_SUM", i + 1);
 				cp.SetScalar(varName, compound.GetQualifierAreaSummed(i) ? 1.0 : 0.0);
 			} 
-			CommandProcessorEx.OBJ_SCALARARRAY inOutObject;
+			global::CommandProcessorEx.OBJ_SCALARARRAY inOutObject;
 			// Each array is created anew before it is filled, so CCONC, CRESP and CAVG each
 			// receive their own object of RETRV_MAX entries.
-			CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(RETRV_MAX, out inOutObject);
+			global::CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(RETRV_MAX, out inOutObject);
 			for (ushort i = 0; i < RETRV_MAX; i++)
 			{
 				double concentration = compound.GetLevelConcentration(i);
@@ -675,7 +668,7 @@ namespace DORMEREX
 			}
 			cp.SetObject("CCONC", inOutObject);
 			
-			CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(RETRV_MAX, out inOutObject);
+			global::CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(RETRV_MAX, out inOutObject);
 			for (ushort i = 0; i < RETRV_MAX; i++)
 			{
 				double response = compound.GetLevelResponse(i);
@@ -683,7 +676,7 @@ namespace DORMEREX
 			}
 			cp.SetObject("CRESP", inOutObject);
 			
-			CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(RETRV_MAX, out inOutObject);
+			global::CommandProcessorEx.OBJ_SCALARARRAY.OBJOP_CREATE(RETRV_MAX, out inOutObject);
 			for (ushort i = 0; i < RETRV_MAX; i++)
 			{
 				ushort averageCount = compound.GetLevelAverageCount(i);

@@ -777,7 +777,7 @@ namespace DORMEREX
             if (numPoints >= 2)
             {
                 double sumOfRespF = 0.0, sumOfRespF2 = 0.0;
-                ushort N = (ushort)Math.Min(numPoints, RETRV_MAX);
+                ushort N = (ushort)Math.Min((int)numPoints, RETRV_MAX);
                 for (ushort i = 0; i < N; i++)
                 {
                     if (x[i] <= 0.0)

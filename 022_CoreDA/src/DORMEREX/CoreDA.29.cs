@@ -880,14 +880,6 @@ namespace DORMEREX
 			}
 		}
 
-		internal class PBM_DB_SELECT_INFO
-		{
-			internal string strTitle         = string.Empty;
-			internal string strPath          = string.Empty;
-			internal string strName          = string.Empty;
-			internal string strOutputPath    = string.Empty;
-			internal string pstrDefPath      = string.Empty;
-		}
 
 		/// <summary>
 		/// Keeps the most recent 7 point arrays, addressed by a 1-based scan number. While fewer
@@ -1126,6 +1118,9 @@ namespace DORMEREX
 			internal QUANT_CPNDENTRY hIstd;
 			internal short    usIstdLoc0Based;
 			internal QUANT_CALIB_PLOT_DATA calibPlotData = new QUANT_CALIB_PLOT_DATA();
+
+			/// <summary>quant_SetCPStateVars groups: the calibration levels are the CAL files group.</summary>
+			internal static class TypeECodes { internal const int TYPE_CALLEVELS = (int)QUANTITATE_SV_FLAG.QUANT_CALFILES; }
 		}
 
 		internal class QUANT_GROUPED_PEAK : ICloneable
@@ -1183,6 +1178,7 @@ namespace DORMEREX
 
 		};
 
+#if COREDA_OWN_QUANT_RECORDS // See CoreDataAccess.cs.
 		internal partial class QUANT_SINGLE_HIT : IComparer<QUANT_SINGLE_HIT>
 		{
 			internal ushort identified;
@@ -1203,5 +1199,6 @@ namespace DORMEREX
 			internal ushort groupIndex;
 			internal ushort qValueComputed;
 		}
+#endif
 	}
 }

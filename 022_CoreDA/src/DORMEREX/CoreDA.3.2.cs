@@ -2,6 +2,7 @@ using System;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry.MSDChem.QDB;
+using Properties = CoreDA.Properties;
 
 namespace DORMEREX
 {

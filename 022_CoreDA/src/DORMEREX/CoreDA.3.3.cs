@@ -58,7 +58,7 @@ namespace DORMEREX
 				// is rejected.
 				uiVals.ui_refWinType = (ushort)d[1];
 
-				ushort refWinVal;
+				uint refWinVal;
 				switch (uiVals.ui_refWinType)
 				{
 					case (ushort)QUANT_REF_WIN.MINUTES:
@@ -66,7 +66,7 @@ namespace DORMEREX
 						uiVals.ui_refWin = refWinVal;
 						break;
 					case (ushort)QUANT_REF_WIN.PERCENT:
-						qutil_FloatPctToPP10000(out refWinVal, d[0]);
+						qutil_FloatPctToPP10000(out ushort pctVal0, d[0]); refWinVal = pctVal0;
 						uiVals.ui_refWin = refWinVal;
 						break;
 					default:
@@ -83,7 +83,7 @@ namespace DORMEREX
 						uiVals.ui_nonRefWin = refWinVal;
 						break;
 					case (ushort)QUANT_REF_WIN.PERCENT:
-						qutil_FloatPctToPP10000(out refWinVal, d[2]);
+						qutil_FloatPctToPP10000(out ushort pctVal2, d[2]); refWinVal = pctVal2;
 						uiVals.ui_nonRefWin = refWinVal;
 						break;
 					default:

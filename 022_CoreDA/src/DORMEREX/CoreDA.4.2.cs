@@ -3,6 +3,7 @@ using System.IO;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry.PBMSearch;
+using Properties = CoreDA.Properties;
 
 namespace DORMEREX
 {

@@ -181,7 +181,7 @@ namespace DORMEREX
 
 		private DialogResult DisplayRptParmsScrn(CommandProcessor cp)
 		{
-			using (FormQuantRptOpt dlg = new FormQuantRptOpt(MSDChemCPUtil.GetHelpPathName(cp), m_Qdb.GetQuantDB))
+			using (FormQuantRptOpt dlg = new FormQuantRptOpt(Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp), m_Qdb.GetQuantDB))
 			{
 				return cp.DisplayCPDialog(dlg, true);
 			}

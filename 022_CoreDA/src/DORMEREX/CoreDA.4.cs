@@ -10,6 +10,7 @@ using CommandProcessorEx;
 using CoreDA;
 using CoreDA.Properties;
 using FarPoint.Win.Spread;
+using Agilent.MassSpectrometry;
 
 namespace DORMEREX
 {
@@ -65,7 +66,7 @@ namespace DORMEREX
             // the export.
             if (cp.GetObject("CRrow15", out objBaseClassCRrow15))
             {
-                if (!(objBaseClassCRrow15 is CommandProcessorEx.OBJ_STRINGARRAY))
+                if (!(objBaseClassCRrow15 is global::CommandProcessorEx.OBJ_STRINGARRAY))
                 {
                     throw new CommandProcessorException("ERR_NOT_STRINGARRAY", Resources.ERR_NOT_STRINGARRAY);
                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry.MSDChem.QDB;
+using Properties = CoreDA.Properties;
 
 namespace DORMEREX
 {

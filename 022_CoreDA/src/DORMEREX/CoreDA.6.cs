@@ -3,6 +3,8 @@ using System.IO;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry.MSDChem.QDB;
+using Properties = CoreDA.Properties;
+using OBJ_QUICKSILVERFILE = CoreDA.OBJ_QUICKSILVERFILE;
 
 namespace DORMEREX
 {

@@ -14,6 +14,7 @@ using OBJ_SIZE_T = System.UInt32;
 using MSDA_EXTREMA_RECORD = CoreDA.MSDA_EXTREMA_RECORD;
 using OBJ_QUICKSILVERFILE = CoreDA.OBJ_QUICKSILVERFILE;
 using Properties = CoreDA.Properties;
+using MassSpectrum = Agilent.MassSpectrometry.MSDChem.MassSpectrum;
 
 namespace DORMEREX
 {
@@ -73,8 +74,8 @@ namespace DORMEREX
 
                         // If argument 5 is absent, the whole-spectrum bounds just read serve as
                         // defaults.
-                        double dLoLeft = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, 5, gs.xlow);
-                        double dHiLeft = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, 5, gs.xhigh);
+                        double dLoLeft = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, 5, gs.xlow);
+                        double dHiLeft = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, 5, gs.xhigh);
 
                         // Negative lower bounds are rejected, and so are zero-width ranges. The
                         // range check must come after GetMsBoundaryVals, because the defaults come
@@ -556,8 +557,8 @@ namespace DORMEREX
                 case 2:  /* RANGE */
 
                     GetChromatogramBoundaryVals(gs, pActiveChrom);
-                    double dLoLeft = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, 5, gs.xlow);
-                    double dHiLeft = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, 5, gs.xhigh);
+                    double dLoLeft = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAMDEFAULT(args, 5, gs.xlow);
+                    double dHiLeft = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAMDEFAULT(args, 5, gs.xhigh);
 
                     // The same bound rules as for spectra apply. A negative start or a zero-width
                     // range is rejected.

@@ -9,6 +9,7 @@ using Agilent.MassSpectrometry.PBMSearch;
 using CommandProcessorEx;
 using CoreDA;
 using Properties = CoreDA.Properties;
+using MassSpectrum = Agilent.MassSpectrometry.MSDChem.MassSpectrum;
 namespace DORMEREX
 
 {
@@ -456,7 +457,7 @@ namespace DORMEREX
                     m_formLibRslt.Close();
                     m_formLibRslt = null;
                 }
-                pDialog = new FormLibRslt(cp, this, MSDChemCPUtil.GetHelpPathName(cp), objMS, pCAObjName);
+                pDialog = new FormLibRslt(cp, this, Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp), objMS, pCAObjName);
                 m_bNeedNewLibRsltDlg = false;
             }
             else

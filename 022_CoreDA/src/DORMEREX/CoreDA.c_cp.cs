@@ -329,8 +329,8 @@ namespace DORMEREX {
                     string.Format(global::CoreDA.Properties.Resources.IDS_APLIC_PARAM_MUST_BE_RANGE, 1)
                 );
             }
-            double range1Low = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
-            double range1High = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
+            double range1Low = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
+            double range1High = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
             // Equal ends are rejected because range1High - range1Low is the divisor of the slope
             // below. Range 2 may be empty, which gives slope 0.
             if (range1Low == range1High) {
@@ -351,8 +351,8 @@ namespace DORMEREX {
                     string.Format(global::CoreDA.Properties.Resources.IDS_APLIC_PARAM_MUST_BE_RANGE, 2)
                 );
             }
-            double range2Low = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2);
-            double range2High = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2);
+            double range2Low = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2);
+            double range2High = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2);
             RestrictXfmVal(ref range2Low);
             RestrictXfmVal(ref range2High);
 
@@ -422,8 +422,8 @@ namespace DORMEREX {
                     string.Format(global::CoreDA.Properties.Resources.IDS_APLIC_PARAM_MUST_BE_RANGE, 1)
                 );
             }
-            double range1Low = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
-            double range1High = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
+            double range1Low = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
+            double range1High = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
             if (range1Low == range1High) {
                 throw new CommandProcessorException(
                     "IDS_APLIC_INVALID_RANGE",
@@ -440,8 +440,8 @@ namespace DORMEREX {
             }
             RestrictXfmVal(ref range1Low);
             RestrictXfmVal(ref range1High);
-            double range2Low = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2);
-            double range2High = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2);
+            double range2Low = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2);
+            double range2High = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2);
             RestrictXfmVal(ref range2Low);
             RestrictXfmVal(ref range2High);
 
@@ -503,10 +503,10 @@ namespace DORMEREX {
                 );
             }
 
-            double dp2Lo = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2);
-            double dp2Hi = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2);
-            double dp3Lo = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 3);
-            double dp3Hi = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 3);
+            double dp2Lo = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2);
+            double dp2Hi = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2);
+            double dp3Lo = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 3);
+            double dp3Hi = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 3);
             da.da_command_zoom(cp, win, dp2Lo, dp2Hi, dp3Lo, dp3Hi);
         }
 

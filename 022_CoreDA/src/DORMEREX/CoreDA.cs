@@ -5,7 +5,6 @@ using FarPoint.Win.Spread;
 using Resources = CoreDA.Properties.Resources;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
-using Agilent.MassSpectrometry.MSDChem.File;
 using Agilent.MassSpectrometry.MSDChem.Utility;
 using Agilent.MassSpectrometry.MSDChem.QDB;
 using Agilent.MassSpectrometry.MSDChem.PBMSearch;

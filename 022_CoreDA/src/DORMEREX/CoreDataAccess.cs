@@ -14,6 +14,7 @@ namespace DORMEREX
 {
      public partial class CoreDA
     {
+#if COREDA_OWN_QUANT_RECORDS // The result records stand in MSDChemDataFile (QDB.QUANT_RESULTS, QDB.QUANT_SINGLE_HIT); this copy stays out of the build.
         #region QUANT_SINGLE_HIT
         internal partial class QUANT_SINGLE_HIT : IComparer<QUANT_SINGLE_HIT>
         {
@@ -282,6 +283,7 @@ namespace DORMEREX
             }
         }
         #endregion
+#endif
 
         #region WINATTRIBS
         internal class WINATTRIBS : ICloneable
@@ -355,7 +357,9 @@ namespace DORMEREX
         internal enum PeakSortMethod
         {
             Compare1Rt2Sig,
-            Compare1Sig2Rt
+            Compare1Sig2Rt,
+            // The names the peak sorting and SORTPEAKS use: by retention time then signal, or the reverse.
+            SortByRtThenSignal = Compare1Rt2Sig, sort = Compare1Rt2Sig, select = Compare1Sig2Rt
         }
 
         #region TCIQStatistics

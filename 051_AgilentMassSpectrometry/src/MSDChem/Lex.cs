@@ -38,6 +38,12 @@ namespace Agilent.MassSpectrometry.MSDChem
         public const short TOK_EOI = 23;
         public const short TOK_INVALID = -1;
 
+        /// <summary>
+        /// Token kinds as plug-ins name them: STRING is a word (an identifier). This lexer has no
+        /// device keywords, so CONSOLE and PRINTER are kinds no token has.
+        /// </summary>
+        public enum Type : short { STRING = TOK_IDENT, CONSOLE = -2, PRINTER = -3 }
+
         protected double m_dValue;
         protected string m_sValue;
 

@@ -745,7 +745,7 @@ namespace Agilent.MassSpectrometry.MSDChem
         // ************** UNARY OP EVALUATOR *******************************************
         public void obj_UnOp(short opCode, OBJ_BASECLASS cpOperand, out OBJ_BASECLASS cpResult)
         {
-            Type classOperand = cpOperand.GetType();
+            System.Type classOperand = cpOperand.GetType();
             OBJ_UNOPLISTENTRY unOpHandler = null;
             bool haveAMatch = false;
 
@@ -758,7 +758,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                 }
                 else
                 {
-                    Dictionary<Type, OBJ_UNOPLISTENTRY> unOps = m_CPClient.CP.m_unOpTable[opCode].unaryOperationInstances;
+                    Dictionary<System.Type, OBJ_UNOPLISTENTRY> unOps = m_CPClient.CP.m_unOpTable[opCode].unaryOperationInstances;
                     if (unOps != null)
                         haveAMatch = unOps.TryGetValue(classOperand, out unOpHandler);
 
@@ -775,7 +775,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
         }
 
-        private string GetCPObjectClassFriendlyName(Type cpClassId)
+        private string GetCPObjectClassFriendlyName(System.Type cpClassId)
         {
             // Calls a static OBJOP_GETCLASS without arguments. Errors thrown inside it fall back
             // to the type's full name.
@@ -794,8 +794,8 @@ namespace Agilent.MassSpectrometry.MSDChem
         // ************** BINARY OP EVALUATOR ******************************************
         public void obj_BinOp(short opCode, OBJ_BASECLASS leftBinaryOperand, OBJ_BASECLASS rightBinaryOperand, out OBJ_BASECLASS cpResult)
         {
-            Type leftOp = leftBinaryOperand.GetType();
-            Type rightOp = rightBinaryOperand.GetType();
+            System.Type leftOp = leftBinaryOperand.GetType();
+            System.Type rightOp = rightBinaryOperand.GetType();
             OBJ_BINOPLISTENTRY binOpHandler = null;
 
             {

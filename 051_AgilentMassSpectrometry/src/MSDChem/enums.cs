@@ -57,7 +57,11 @@ namespace Agilent.MassSpectrometry.MSDChem
         FindID,
         CreateHidden,
         Show,
-        Hide
+        Hide,
+        Maximize,
+        // The names the data-analysis module uses.
+        CPMDIChildCreate = Create, CPMDIChildMove = Reposition, CPMDIChildUpdate = Show,
+        CP_MDICHILD_MINIMIZE = Minimize, CP_MDICHILD_RESTORE = Restore, CP_MDICHILD_MAXIMIZE = Maximize
     };
 
     public enum CPMainWindowOpCodes : int

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using Agilent.MassSpectrometry.CommandProcessorEx;
 using System.IO;
+using CommandProcessorEx;
 
 namespace Agilent.MassSpectrometry.MSDChem
 {
@@ -211,8 +212,8 @@ namespace Agilent.MassSpectrometry.MSDChem
 			}
 			else
 			{
-				dRetTimeRangeLow = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
-				dRetTimeRangeHigh = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1); 
+				dRetTimeRangeLow = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
+				dRetTimeRangeHigh = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1); 
 			}
 			if (OBJ_BASECLASS.CP_PARAM(args, 2) == null)
 				strDestName = string.Empty;
@@ -533,8 +534,8 @@ namespace Agilent.MassSpectrometry.MSDChem
 			}
 			else
 			{
-				dRetTimeRangeLow = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
-				dRetTimeRangeHigh = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
+				dRetTimeRangeLow = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
+				dRetTimeRangeHigh = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
 			}
 			if (OBJ_BASECLASS.CP_PARAM(args, 2) == null)
 				strDestName = string.Empty;
@@ -791,8 +792,8 @@ namespace Agilent.MassSpectrometry.MSDChem
 			}
 			else
 			{
-				dRetTimeRangeMin0 = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
-				dRetTimeRangeMin1 = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
+				dRetTimeRangeMin0 = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
+				dRetTimeRangeMin1 = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
 			}
 			// Read mz range or mz list if present.
 			if (OBJ_BASECLASS.CP_PARAM(args, 2) != null)
@@ -808,7 +809,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 			else
 				strDestName = OBJ_STRING.CP_STRINGPARAM(args, 3);
 			// An array in argument 4 replaces the single m/z from argument 2.
-			CommandProcessorEx.OBJ_SCALARARRAY mzArray = (CommandProcessorEx.OBJ_SCALARARRAY)OBJ_BASECLASS.CP_PARAM(args, 4);
+			global::CommandProcessorEx.OBJ_SCALARARRAY mzArray = (global::CommandProcessorEx.OBJ_SCALARARRAY)OBJ_BASECLASS.CP_PARAM(args, 4);
 			if (mzArray != null)
 			{
 				// Begin converting mass array
@@ -898,7 +899,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 
 			// Call the new Extract Chromatogram interface.
 			using (CoreDA.FormEIC dlg = new CoreDA.FormEIC(
-				MSDChemCPU.MSDChemCPUtil.GetHelpPathName(cp), 
+				MSDChemCPUtil.GetHelpPathName(cp), 
 				mzhiArray,  // Scan or SIR values (alternate between Hi and Lo)
 				0,			// Not used, this is supposed to be MzStep.
 				0,			// Not used here, mass window for individual data points.
@@ -945,7 +946,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 			cp.GetObject("MZRANGE", out posOCX);
 			// Without an MZRANGE range variable the window is -0.3/+0.7 around each mass.
 			// Otherwise its left and right bounds are used directly as the offsets.
-			if (posOCX == null || !(posOCX is CommandProcessorEx.OBJ_RANGE))
+			if (posOCX == null || !(posOCX is global::CommandProcessorEx.OBJ_RANGE))
 			{
 				loOffset = -0.3;
 				hiOffset = 0.7;
@@ -1096,8 +1097,8 @@ namespace Agilent.MassSpectrometry.MSDChem
 			}
 			else
 			{
-				dRetTimeRangeMin[0] = CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
-				dRetTimeRangeMin[1] = CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
+				dRetTimeRangeMin[0] = global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 1);
+				dRetTimeRangeMin[1] = global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 1);
 			}
 			// With no name given, the background spectrum is taken from X.
 			if (OBJ_BASECLASS.CP_PARAM(args, 2) == null)
@@ -1136,8 +1137,8 @@ namespace Agilent.MassSpectrometry.MSDChem
 			}
 			else
 			{
-				u32StartScan = (uint)Math.Round (CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2));
-				u32EndScan = (uint)Math.Round (CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2));
+				u32StartScan = (uint)Math.Round (global::CommandProcessorEx.OBJ_RANGE.CP_LORANGEPARAM(args, 2));
+				u32EndScan = (uint)Math.Round (global::CommandProcessorEx.OBJ_RANGE.CP_HIRANGEPARAM(args, 2));
 			}
 			if (OBJ_BASECLASS.CP_PARAM(args, 3) == null)
 			{

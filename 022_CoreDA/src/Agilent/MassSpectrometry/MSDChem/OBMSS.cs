@@ -641,6 +641,11 @@ namespace Agilent.MassSpectrometry.MSDChem
 		}
 
 		#region internal methods for MassSpectrum
+		internal void SetScanNumber( uint ulScanNum )
+		{
+			m_primary.ulScanNumber = ulScanNum ;
+		}
+
 		internal void GetScanNumber( out uint ulScanNum )
 		{
 			if ( m_primary.usOriginType == ObjMassSpectrumSubtype.OBJ_MS_EXPERIMENTAL )
@@ -887,6 +892,10 @@ namespace Agilent.MassSpectrometry.MSDChem
 		public static void OBJOP_CREATE( ushort iNumSpectra, out OBJ_MS objMS )
 		{
 			objMS = new OBJ_MS( iNumSpectra ) ;
+		}
+
+		internal OBJ_MS() : this( (ushort)0 )
+		{
 		}
 
 		private OBJ_MS( ushort iNumSpectra )

@@ -24,6 +24,9 @@ namespace Agilent.MassSpectrometry.MSDChem
         DORMEREX_BASICINFO_FILETYPE = fileType, HIC_FILETYPE = fileType,
         NOMINAL_SIGNAL_INDEX = signalIndex, CycleTime = cycleTime, MinUsedMass = minUsedMass,
         MaxUsedMass = maxUsedMass, RetentionTime = retentionTime,
+        // The names the data-analysis module uses.
+        SampleNum = alsBottle, Vial = sequenceIndex, Replicate = replicate, Reserved1 = fileType,
+        msVialNumber = alsBottle, DACOR_HIC_GC_MS_SAMPLE_NUM = alsBottle,
     }
 
     /// <summary>
@@ -85,5 +88,13 @@ namespace Agilent.MassSpectrometry.MSDChem
         REPLICATE = replicateString, headerstringDataFileVersion = dataFileVersion, headerstringAignID = alignId,
         HSC_NOVALUE = noValue, DataSetName = dataSetName, SubSystemIds = subSystemIds, SoftwareRevision = softwareRevision,
         UserSpec1 = userSpec1, UserSpec2 = userSpec2, SampleNameRackPos = sampleNameRackPos,
+        // The names the data-analysis module uses.
+        ActualBarcode = actualBarCode, ExpectedBarcode = expectedBarCode, DataFile = dataFileName, ShortDataFile = dataFileShortName,
+        DateTime = dateAcquired, Instrument = instrumentName, Misc = miscellaneousInformation, AcquisitionMethodPath = originalMethodPath,
+        kDataFileNameCode = dataFileName, kSampleNameCode = sampleName, kSampleIdCode = dataName,
+        msOperatorName = operatorString, msMiscInfo = miscellaneousInformation, msSampleName = sampleName,
+        DACOR_HSC_CREATE_DATE = dateAcquired, DACOR_HSC_DATA_FILE_NAME = dataFileName, DACOR_HSC_INSTRUMENT_TYPE = instrumentName,
+        DACOR_HSC_METHOD_FILE_NAME = originalMethod, DACOR_HSC_OPERATOR_NAME = operatorString, DACOR_HSC_SAMPLE_NAME = sampleName,
+        DACOR_HSC_SAMPLING_MISC_INFO = miscellaneousInformation,
     }
 }

@@ -73,5 +73,10 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
     /// need 0 to make default initialization of compounds into semi-quant
     /// </summary>
     QUANT_ROLE_SEMIQUANT = 0,
+
+    // Names the data-analysis module uses: by database role and by the edit dialog's choices
+    // (unknown with ISTD, semi-quant, ISTD calibration).
+    QDB_ROLE_NONISTD = QUANT_ROLE_TARGET_COMPOUND, QDB_ROLE_SEMIQUANT = QUANT_ROLE_SEMIQUANT, QDB_ROLE_ISTD = QUANT_ROLE_ISTD,
+    NONE = QUANT_ROLE_TARGET_COMPOUND, IST = QUANT_ROLE_SEMIQUANT, ISTD_CALIB = QUANT_ROLE_ISTD,
   }
 }

@@ -9,7 +9,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
     /// three qualifiers, 20 calibration levels and the reporting fields, stored in that order.
     /// Text is a QDB C-string in the current layout and a fixed-width field in the older ones.
     /// </summary>
-    public class QUANT_CPNDENTRY
+    public partial class QUANT_CPNDENTRY
     {
         /// <summary>Marks a calibration concentration or response that has no value.</summary>
         public const double QUANT_NULL_CONC = -1.0E+32;
@@ -20,13 +20,13 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         public uint expectedRetTime;
         public QUANT_TARGET_SIGNAL target_signal = new QUANT_TARGET_SIGNAL();
         public QUANT_QUALIFIER_ION[] qualifier_ion = new QUANT_QUALIFIER_ION[QUANT_NUM_QUALIFIERS];
-        public QUANT_TARGET_ADDITIONAL_INFO target_info = new QUANT_TARGET_ADDITIONAL_INFO();
-        public QUANT_QUALIFIER_ADDITIONAL_INFO[] qualifier_info = new QUANT_QUALIFIER_ADDITIONAL_INFO[QUANT_NUM_QUALIFIERS];
+        public QUANT_TARGET_ADDITIONAL_INFO tgt_addl_info = new QUANT_TARGET_ADDITIONAL_INFO();
+        public QUANT_QUALIFIER_ADDITIONAL_INFO[] qual_addl_info = new QUANT_QUALIFIER_ADDITIONAL_INFO[QUANT_NUM_QUALIFIERS];
         public QUANT_CALIB_LEVEL_INFO[] calib_level_info = new QUANT_CALIB_LEVEL_INFO[QUANT_NUM_CALIB_LEVELS];
-        public short curveFitType;
+        public ushort curvefit_type;
         public double istdConc;
         public string unitsStr = string.Empty;
-        public QUANT_AUX_REPORTING_INFO auxInfo = new QUANT_AUX_REPORTING_INFO();
+        public QUANT_AUX_REPORTING_INFO aux = new QUANT_AUX_REPORTING_INFO();
 
         public QUANT_CPNDENTRY()
         {
@@ -39,7 +39,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
             {
                 return QUANT_TARGET_ADDITIONAL_INFO.Size + 4 + QUANT_TARGET_SIGNAL.Size + QUANT_NUM_QUALIFIERS * QUANT_QUALIFIER_ION.Size
                     + QUANT_TARGET_ADDITIONAL_INFO.Size + QUANT_NUM_QUALIFIERS * QUANT_QUALIFIER_ADDITIONAL_INFO.Size
-                    + QUANT_NUM_CALIB_LEVELS * QUANT_CALIB_LEVEL_INFO.Size + 2 + 8 + QUANT_TARGET_ADDITIONAL_INFO.Size + QUANT_AUX_REPORTING_INFO.Size;
+                    + QUANT_NUM_CALIB_LEVELS * QUANT_CALIB_LEVEL_INFO.Size + 2 + 8 + QUANT_TARGET_ADDITIONAL_INFO.Size + QUANT_AUX_REPORTING_INFO.Size + ExtraSize;
             }
         }
 
@@ -49,19 +49,21 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
             if (bw == null)
             {
                 Read((BinaryReader)archive, QDB.ReadCStringW, nVersion);
+                ReadExtra((BinaryReader)archive);
                 return;
             }
             QDB.WriteCStringW(bw, compoundName);
             bw.Write(expectedRetTime);
             target_signal.Serialize(bw, nVersion);
             Array.ForEach(qualifier_ion, q => q.Serialize(bw, nVersion));
-            target_info.Serialize(bw, nVersion);
-            Array.ForEach(qualifier_info, q => q.Serialize(bw, nVersion));
+            tgt_addl_info.Serialize(bw, nVersion);
+            Array.ForEach(qual_addl_info, q => q.Serialize(bw, nVersion));
             Array.ForEach(calib_level_info, c => c.Serialize(bw, nVersion));
-            bw.Write(curveFitType);
+            bw.Write(curvefit_type);
             bw.Write(istdConc);
             QDB.WriteCStringW(bw, unitsStr);
-            auxInfo.Serialize(bw, nVersion);
+            aux.Serialize(bw, nVersion);
+            SerializeExtra(bw);
         }
 
         /// <summary>Reads the fields in Serialize order, the text fields through readText.</summary>
@@ -71,13 +73,13 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
             expectedRetTime = br.ReadUInt32();
             target_signal.Serialize(br, nVersion);
             Array.ForEach(qualifier_ion, q => q.Serialize(br, nVersion));
-            target_info.Serialize(br, nVersion);
-            Array.ForEach(qualifier_info, q => q.Serialize(br, nVersion));
+            tgt_addl_info.Serialize(br, nVersion);
+            Array.ForEach(qual_addl_info, q => q.Serialize(br, nVersion));
             Array.ForEach(calib_level_info, c => c.Serialize(br, nVersion));
-            curveFitType = br.ReadInt16();
+            curvefit_type = br.ReadUInt16();
             istdConc = br.ReadDouble();
             unitsStr = readText(br);
-            auxInfo.Serialize(br, nVersion);
+            aux.Serialize(br, nVersion);
         }
 
         /// <summary>A fixed-width ANSI text field of the layout before D_00_00.</summary>
@@ -127,18 +129,19 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
             for (int i = 0; i < QUANT_NUM_QUALIFIERS; i++)
             {
                 qualifier_ion[i] = new QUANT_QUALIFIER_ION();
-                qualifier_info[i] = new QUANT_QUALIFIER_ADDITIONAL_INFO();
+                qual_addl_info[i] = new QUANT_QUALIFIER_ADDITIONAL_INFO();
             }
             for (int i = 0; i < QUANT_NUM_CALIB_LEVELS; i++)
             {
                 calib_level_info[i] = new QUANT_CALIB_LEVEL_INFO();
             }
-            target_info = new QUANT_TARGET_ADDITIONAL_INFO();
-            curveFitType = 0;
+            tgt_addl_info = new QUANT_TARGET_ADDITIONAL_INFO();
+            curvefit_type = 0;
             istdConc = 0;
             unitsStr = string.Empty;
-            auxInfo = new QUANT_AUX_REPORTING_INFO();
-            auxInfo.MakeNull();
+            aux = new QUANT_AUX_REPORTING_INFO();
+            aux.MakeNull();
+            MakeNullExtra();
         }
     }
 }

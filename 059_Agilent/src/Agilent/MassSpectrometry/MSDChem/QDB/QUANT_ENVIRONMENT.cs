@@ -31,9 +31,11 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         public string title = string.Empty;
         public string db_timestamp = string.Empty;
         public string defUnitsStr = string.Empty;
-        public short defCurveFit;
+        public ushort defCurveFit;
         public string[] calStdFileName = new string[QUANT_NUM_CALIB_LEVELS];
         public ushort rteint;
+        /// <summary>True when the database integrates with the RTE integrator.</summary>
+        public bool UseRTEINT { get { return rteint != 0; } set { rteint = (ushort)(value ? 1 : 0); } }
         public uint rt_radius;
         public string paramFile = string.Empty;
         public double defIstdConc;
@@ -79,7 +81,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
             }
             quantByHeight = br.ReadInt16();
             title = QDB.ReadCStringW(br); db_timestamp = QDB.ReadCStringW(br); defUnitsStr = QDB.ReadCStringW(br);
-            defCurveFit = br.ReadInt16();
+            defCurveFit = br.ReadUInt16();
             for (int i = 0; i < calStdFileName.Length; i++)
             {
                 calStdFileName[i] = QDB.ReadCStringW(br);
@@ -118,7 +120,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
                 unusedLvlConc[i] = old.unusedLvlConc[i];
             }
             quantByHeight = old.quantByHeight; title = Text(old.title); db_timestamp = Text(old.db_timestamp); defUnitsStr = Text(old.defUnitsStr);
-            defCurveFit = old.defCurveFit; rteint = old.rteint; rt_radius = old.rt_radius; paramFile = Text(old.paramFile);
+            defCurveFit = (ushort)old.defCurveFit; rteint = old.rteint; rt_radius = old.rt_radius; paramFile = Text(old.paramFile);
             defIstdConc = old.defIstdConc; calStdDirName = Text(old.calStdDirName);
         }
 
@@ -136,7 +138,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
                 unusedLvlConc[i] = old.unusedLvlConc[i];
             }
             quantByHeight = old.quantByHeight; title = Text(old.title); db_timestamp = Text(old.db_timestamp); defUnitsStr = Text(old.defUnitsStr);
-            defCurveFit = old.defCurveFit; rteint = old.rteint; rt_radius = old.rt_radius; paramFile = Text(old.paramFile);
+            defCurveFit = (ushort)old.defCurveFit; rteint = old.rteint; rt_radius = old.rt_radius; paramFile = Text(old.paramFile);
             defIstdConc = old.defIstdConc; calStdDirName = Text(old.calStdDirName);
         }
     }

@@ -15,7 +15,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
     /// <summary>
     /// compound was modified
     /// </summary>
-    public short modified;
+    public ushort modified;
     
     /// <summary>
     /// lower bound for retention time search
@@ -275,7 +275,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
       else
       {
         BinaryReader ar = archive as System.IO.BinaryReader;
-        modified = ar.ReadInt16();
+        modified = ar.ReadUInt16();
         cpnd_rt_range_lo = ar.ReadUInt32();
         cpnd_rt_range_hi = ar.ReadUInt32();
         for (int i=0; i<qual_ratio_lo.Length; i++)
@@ -303,7 +303,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
     /// </summary>
     internal void Read2002Format(System.IO.BinaryReader file)
     {
-      modified = file.ReadInt16();
+      modified = file.ReadUInt16();
       cpnd_rt_range_lo = file.ReadUInt32();
       cpnd_rt_range_hi = file.ReadUInt32();
       for (int i=0; i<qual_ratio_lo.Length; i++)
@@ -329,7 +329,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
     /// </summary>
     internal void ReadD_00_00_Format(System.IO.BinaryReader file)
     {
-      modified = file.ReadInt16();
+      modified = file.ReadUInt16();
       cpnd_rt_range_lo = file.ReadUInt32();
       cpnd_rt_range_hi = file.ReadUInt32();
       for (int i=0; i<qual_ratio_lo.Length; i++)
@@ -355,7 +355,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
     /// </summary>
     internal void ReadPre_D_00_00_Format(System.IO.BinaryReader file)
     {
-      modified = file.ReadInt16();
+      modified = file.ReadUInt16();
       cpnd_rt_range_lo = file.ReadUInt32();
       cpnd_rt_range_hi = file.ReadUInt32();
       for (int i=0; i<qual_ratio_lo.Length; i++)

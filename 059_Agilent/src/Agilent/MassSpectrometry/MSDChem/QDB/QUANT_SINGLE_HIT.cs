@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.IO;
 
@@ -7,7 +8,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
     /// One quantitation hit of a compound. The layout before D_00_00 ends after qValueComputed; later
     /// layouts add the qualifier baseline and time arrays.
     /// </summary>
-    public class QUANT_SINGLE_HIT
+    public class QUANT_SINGLE_HIT : IComparer<QUANT_SINGLE_HIT>, IComparable<QUANT_SINGLE_HIT>
     {
         public ushort identified;
         public ushort qdel;
@@ -20,7 +21,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         public double amtRatio;
         public double respRatio;
         public uint starting_time;
-        public int ending_time;
+        public uint ending_time;
         public double starting_baseline;
         public double ending_baseline;
         public ushort qValueKey;
@@ -68,7 +69,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
             response = br.ReadDouble(); determined_amt = br.ReadDouble();
             for (int i = 0; i < 3; i++) qualifier_resp[i] = br.ReadDouble();
             for (int i = 0; i < 3; i++) qualifier_rt[i] = br.ReadUInt32();
-            amtRatio = br.ReadDouble(); respRatio = br.ReadDouble(); starting_time = br.ReadUInt32(); ending_time = br.ReadInt32();
+            amtRatio = br.ReadDouble(); respRatio = br.ReadDouble(); starting_time = br.ReadUInt32(); ending_time = br.ReadUInt32();
             starting_baseline = br.ReadDouble(); ending_baseline = br.ReadDouble(); qValueKey = br.ReadUInt16(); rtDiffKey = br.ReadUInt32();
             areaCorrResp = br.ReadDouble(); groupIndex = br.ReadUInt16(); qValueComputed = br.ReadUInt16();
             for (int i = 0; bQualifierPeaks && i < 3; i++) qualifier_st_bl[i] = br.ReadDouble();
@@ -90,6 +91,24 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         internal void MakeNull()
         {
             Copy(new QUANT_SINGLE_HIT());
+        }
+
+        /// <summary>
+        /// Sorts best hit first: higher qValueKey wins, then smaller rtDiffKey, then larger
+        /// response, then higher groupIndex. Returns 0 only when all four keys tie.
+        /// </summary>
+        public int Compare(QUANT_SINGLE_HIT key, QUANT_SINGLE_HIT test)
+        {
+            if (key.qValueKey != test.qValueKey) return key.qValueKey > test.qValueKey ? -1 : 1;
+            if (key.rtDiffKey != test.rtDiffKey) return key.rtDiffKey < test.rtDiffKey ? -1 : 1;
+            if (key.response != test.response) return key.response > test.response ? -1 : 1;
+            if (key.groupIndex != test.groupIndex) return key.groupIndex > test.groupIndex ? -1 : 1;
+            return 0;
+        }
+
+        public int CompareTo(QUANT_SINGLE_HIT other)
+        {
+            return Compare(this, other);
         }
     }
 }

@@ -1,0 +1,73 @@
+// Stands in for the data-system plot control: a control holding a grid of panes (one by default),
+// each drawn by Pane.Draw; PrintPage draws them into a printer page.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Agilent.MassSpectrometry.GUI.Plot
+{
+    public class PlotControl : Control
+    {
+        private Pane[,] panes;
+        private int rows = 1, columns = 1;
+
+        public PlotControl()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            BackColor = Color.White;
+            panes = new Pane[,] { { new Pane(this) } };
+        }
+
+        public Pane[,] Panes { get { return panes; } }
+
+        public int NumRowsPerPage { get { return rows; } set { rows = value < 1 ? 1 : value; Rebuild(); } }
+
+        public int NumColumnsPerPage { get { return columns; } set { columns = value < 1 ? 1 : value; Rebuild(); } }
+
+        private void Rebuild()
+        {
+            Pane[,] old = panes;
+            panes = new Pane[rows, columns];
+            for (int r = 0; r < rows; r++)
+                for (int c = 0; c < columns; c++)
+                    panes[r, c] = r < old.GetLength(0) && c < old.GetLength(1) ? old[r, c] : new Pane(this);
+            Invalidate();
+        }
+
+        public void PrintPage(Graphics g, Rectangle bounds, int row, int column)
+        {
+            DrawPanes(g, bounds);
+        }
+
+        private void DrawPanes(Graphics g, Rectangle bounds)
+        {
+            int w = bounds.Width / columns, h = bounds.Height / rows;
+            for (int r = 0; r < rows; r++)
+                for (int c = 0; c < columns; c++)
+                    panes[r, c].Draw(g, new Rectangle(bounds.Left + c * w, bounds.Top + r * h, w, h), Font);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            DrawPanes(e.Graphics, ClientRectangle);
+        }
+    }
+
+    /// <summary>Copies a pane's drawing to the clipboard as a bitmap.</summary>
+    public static class PaneDataObject
+    {
+        public static void PutPaneImageOnClipboard(Pane pane)
+        {
+            Size size = pane.PlotControl != null ? pane.PlotControl.Size : new Size(400, 300);
+            using (Bitmap bmp = new Bitmap(System.Math.Max(size.Width, 1), System.Math.Max(size.Height, 1)))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    pane.Draw(g, new Rectangle(Point.Empty, bmp.Size), SystemFonts.DefaultFont);
+                }
+                Clipboard.SetImage(bmp);
+            }
+        }
+    }
+}

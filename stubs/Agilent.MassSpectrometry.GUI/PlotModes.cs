@@ -1,0 +1,11 @@
+// Stands in for the plot control's series drawing modes.
+namespace Agilent.MassSpectrometry.GUI.Plot
+{
+    public enum PlotModes
+    {
+        Line,
+        XY,
+        Stick,
+        BarChart
+    }
+}
