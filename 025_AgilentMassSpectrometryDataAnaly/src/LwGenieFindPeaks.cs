@@ -56,9 +56,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 {
                     var pset_te = pset.TimedEvents[i];
                     var genie_te = new GenieIntegrator.TimedEvent();
-                    // The enum code is assigned directly to the integrator event, so the enum
-                    // numbering must match the integrator's event codes.
-                    genie_te.event_code = pset_te.Code;
+                    // The code is handed on by its name: the integrator numbers its codes
+                    // differently (it also has ECOFFSET).
+                    genie_te.event_code = (GenieIntegrator.TimedEventCode)Enum.Parse(
+                        typeof(GenieIntegrator.TimedEventCode), pset_te.Code.ToString());
                     genie_te.time = pset_te.Time;
                     genie_te.value = pset_te.Value;
                     integrator.m_TimedEventList.Add(genie_te);
@@ -238,7 +239,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     lwPeakList.Add(lwPeak);
 
                     // Filter on peak count.
-                    if ((filter.PeakFilter & PeakFilterType.PeakCount) > 0)
+                    if ((filter.PeakFilter & PeakFilterType.MaximumCount) > 0)
                     {
                         long maxPeakCount = filter.MaximumPeakCount;
                         // The cap is checked after every add, so the list never grows past

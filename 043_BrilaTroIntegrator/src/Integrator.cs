@@ -13,12 +13,12 @@ namespace BrilaTro.Integrator
         /// </summary>
         private const double dTimeResolutionInMinutes = 60000d;
 
-        private readonly GetAndSet Parameters;
+        protected readonly GetAndSet Parameters;
         private int CurrentEventIndex = 0;
         private int SCpRecSize = 0;
         private int SNextCardPtRec = 0;
         private readonly ArrayList CardinalPointFile;
-        private readonly List<TimedEvent> TimedEventList;
+        protected readonly List<TimedEvent> TimedEventList;
 
         private const int NULL_SET = 0;
         private const int distorted = 8;

@@ -55,5 +55,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public string ValueString(ResultAttribute attribute) { throw new NotSupportedException(); }
         public object RoundedValue(ResultAttribute attribute) { throw new NotSupportedException(); }
         object ICloneable.Clone() { return MemberwiseClone(); }
+        /// <summary>The light-weight copy of this peak: apex, start and end points and area.</summary>
+        public ILwChromPeak MakeLwPeak()
+        {
+            return new LwChromPeak
+            {
+                CenterX = CenterX, ApexY = Height, StartX = StartX, StartY = StartY, StartIndex = StartIndex,
+                EndX = EndX, EndY = EndY, EndIndex = EndIndex, Area = Area
+            };
+        }
     }
 }

@@ -1,0 +1,43 @@
+// Stands in for the Genie integrator's timed event codes; the numbers are those of the 043 port (BrilaTro.Integrator.TimedEventCode).
+namespace GenieIntegrator
+{
+	public enum TimedEventCode
+	{
+		MECSP = 1,
+		MECFRONT = 2,
+		MECARM = 3,
+		MECWIDTH = 4,
+		MECREJECT = 5,
+		MECTHRESHOLD = 6,
+		MECSHOULDERS = 7,
+		MECBACKWARD = 8,
+		MECNEGATIVE = 9,
+		MECSLICES = 10,
+		MECAREAS = 11,
+		MECEND = 12,
+		MECHOLD = 13,
+		MECDISABLE = 14,
+		MECTANGENT = 15,
+		MECALLVALLEYS = 16,
+		MECBASELINE = 17,
+		ECOFFSET = 18,
+		ECIMMEDIATE = 19,
+		ECBASELINE = 20,
+		ECALLVALLEYS = 21,
+		ECTANGENT = 22,
+		ECDISABLE = 23,
+		ECHOLD = 24,
+		ECEND = 25,
+		ECAREAS = 26,
+		ECSLICES = 27,
+		ECNEGATIVE = 28,
+		ECBACKWARD = 29,
+		ECSHOULDERS = 30,
+		ECTHRESHOLD = 31,
+		ECREJECT = 32,
+		ECWIDTH = 33,
+		ECARM = 34,
+		ECFRONT = 35,
+		ECSP = 36,
+	}
+}
