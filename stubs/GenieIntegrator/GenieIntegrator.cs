@@ -1,61 +1,74 @@
-// Stands in for the Genie chromatogram integrator engine: integrates each signal with the
-// initial parameters (threshold, expected peak width, area reject) through the 043 integrator and
-// drops peaks whose apex falls where a timed INTEGRATOR_OFF event has switched integration off.
-// The other timed events are kept in the table but not applied.
+// Stands in for the Genie chromatogram integrator engine. It hands each chromatogram, with its settings and
+// timed events, on to 043 (BrilaTro.Integrator.Integrator, the C# port of the Genie core) and returns the
+// peaks it finds as Qual chromatogram peaks.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Agilent.MassSpectrometry.DataAnalysis;
 
 namespace GenieIntegrator
 {
-	public class GenieIntegrator
+	public class GenieIntegrator : BrilaTro.Integrator.Integrator
 	{
 		public GetAndSet m_pGenieGetAndSet = new GetAndSet();
 		public List<TimedEvent> m_TimedEventList = new List<TimedEvent>();
 
-		/// <summary>Integrates the signals (all, or only whichSignal when it is 1 or more) within the time range.</summary>
-		public void da_command_integrate_CGRAM(IFXData[] signals, out IPeakList[] peakLists, IRange range, int whichSignal)
+		/// <summary>Integrates each chromatogram; peaks receives one peak list per chromatogram.</summary>
+		public void da_command_integrate_CGRAM(IFXData[] chromatograms, out IPeakList[] peaks,
+			IRange dataExclusionRange, int flags)
 		{
-			peakLists = new IPeakList[signals.Length];
-			IMinMaxRange minMax = range as IMinMaxRange;
-			double t0 = minMax != null ? Math.Min(minMax.Min, minMax.Max) : double.MinValue;
-			double t1 = minMax != null ? Math.Max(minMax.Min, minMax.Max) : double.MaxValue;
-			if (t0 == t1)
-			{
-				t0 = double.MinValue;
-				t1 = double.MaxValue;
-			}
-			for (int i = 0; i < signals.Length; i++)
-			{
-				ChromPeakList list = new ChromPeakList();
-				if (signals[i] != null && (whichSignal < 1 || whichSignal - 1 == i))
-				{
-					ChromPeakList found = ChromatogramIntegration.FindPeaks(signals[i], m_pGenieGetAndSet.detect_threshold,
-						m_pGenieGetAndSet.exp_pk_width, t0, t1, m_pGenieGetAndSet.area_reject);
-					for (int k = 0; k < found.Count; k++)
-					{
-						if (IntegratorOnAt(found[k].CenterX))
-						{
-							ChromPeak peak = (ChromPeak)found[k];
-							peak.ID = list.Count + 1;
-							list.Add(peak);
-						}
-					}
-				}
-				peakLists[i] = list;
-			}
+			peaks = new IPeakList[chromatograms.Length];
+			for (int k = 0; k < chromatograms.Length; k++)
+				peaks[k] = Integrate(chromatograms[k]);
 		}
 
-		private bool IntegratorOnAt(double time)
+		private IPeakList Integrate(IFXData chromatogram)
 		{
-			bool on = true;
-			foreach (TimedEvent e in m_TimedEventList.Where(e => e.time <= time).OrderBy(e => e.time))
+			IFXStore store = chromatogram.XYStore;
+			int n = chromatogram.Limits.Count;
+			double[] xs = new double[n];
+			double[] ys = new double[n];
+			for (int i = 0; i < n; i++)
 			{
-				if (e.event_code == TimedEventCode.INTEGRATOR_ON) on = true;
-				else if (e.event_code == TimedEventCode.INTEGRATOR_OFF) on = false;
+				xs[i] = store.GetX(i);
+				ys[i] = store.GetY(i);
 			}
-			return on;
+
+			Parameters.shoulders_enabled = m_pGenieGetAndSet.shoulders_enabled;
+			TimedEventList.Clear();
+			foreach (TimedEvent te in m_TimedEventList)
+			{
+				TimedEventList.Add(new BrilaTro.Integrator.TimedEvent
+				{
+					time = te.time,
+					event_code = (int)te.event_code,
+					value = te.value
+				});
+			}
+
+			ChromPeakList peakList = new ChromPeakList();
+			List<BrilaTro.PeakValues> found = Integrate(new BrilaTro.ChromatogramPoints(xs, ys),
+				(int)Math.Round(m_pGenieGetAndSet.detect_threshold), m_pGenieGetAndSet.exp_pk_width,
+				m_pGenieGetAndSet.area_reject, double.MinValue, double.MaxValue, false, false, 0, 0, 0, 0, 0, 0);
+			found.Sort((a, b) => a.Rt.CompareTo(b.Rt));
+			foreach (BrilaTro.PeakValues p in found)
+			{
+				peakList.Add(new ChromPeak
+				{
+					ID = peakList.Count + 1,
+					CenterX = p.Rt,
+					Area = p.Area,
+					Height = p.Height,
+					Width = p.Width,
+					StartX = p.BeginX,
+					EndX = p.EndX,
+					StartY = p.BeginY,
+					EndY = p.EndY,
+					StartBaselineY = p.BeginBl,
+					EndBaselineY = p.EndBl,
+					BaselineIsLinear = true
+				});
+			}
+			return peakList;
 		}
 	}
 }
