@@ -24,6 +24,16 @@ namespace EvteRio.Windows.iGridLib {
 				if (drawSystemBackground || back != SystemColors.Control)
 					using (SolidBrush b = new SolidBrush(back)) g.FillRectangle(b, r);
 			}
+			if (part == iGHeaderPart.SortAsc || part == iGHeaderPart.SortDesc) {
+				// The sort icon: a triangle pointing up (ascending) or down (descending).
+				using (SolidBrush b = new SolidBrush(foreColor.IsEmpty ? SystemColors.ControlDark : foreColor)) {
+					Point[] pts = part == iGHeaderPart.SortAsc
+						? new[] { new Point(x, y + height - 1), new Point(x + width - 1, y + height - 1), new Point(x + width / 2, y) }
+						: new[] { new Point(x, y), new Point(x + width - 1, y), new Point(x + width / 2, y + height - 1) };
+					g.FillPolygon(b, pts);
+				}
+				return;
+			}
 			if (part == iGHeaderPart.XButton) {
 				using (Pen p = new Pen(foreColor.IsEmpty ? ControlsForeColor : foreColor)) {
 					g.DrawLine(p, x + 3, y + 3, x + width - 4, y + height - 4);

@@ -274,7 +274,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal iGSortObject fLastGroupObject;
 		internal int[] fGroupBoxColHdrWidths;
 		internal int GetGroupBoxColHdrHeight() { return fHeaderRows != null && fHeaderRows.Length > 0 ? fHeaderRows[fHeaderRows.Length - 1].Height : 19; }
-		/// <summary>The column's place among the sort columns that are not grouped, or -1 (also -1 when only one column is sorted).</summary>
+		/// <summary>The column's sort index as its header shows it (see GetColHdrSortInfoForDrawing).</summary>
 		internal int GetColHdrSortIndexForDrawing(int rowIndex, int colIndex, bool forPrinting, int sortedNotGroupedColCount = -1) {
 			iGSortOrder order; int index;
 			GetColHdrSortInfoForDrawing(rowIndex, colIndex, forPrinting, sortedNotGroupedColCount < 0 ? GetSortedNotGroupedColCount() : sortedNotGroupedColCount, out order, out index);
@@ -412,7 +412,10 @@ namespace EvteRio.Windows.iGridLib {
 			for (int i = 0; i < fSortObject.Count; i++) if (!IsColGrouped(fSortObject.GetColIndexFromSortIndex(i))) n++;
 			return n;
 		}
-		/// <summary>The sort order a header shows and its place among several sort columns (-1 when it shows no number).</summary>
+		/// <summary>
+		/// The sort order a header shows and its sort index: -1 when the column is not sorted, 0 when it
+		/// is the only sorted column (no number is drawn), else its 1-based place among the sort columns.
+		/// </summary>
 		internal void GetColHdrSortInfoForDrawing(int rowIndex, int colIndex, bool forPrinting, int sortedNotGroupedColCount, out iGSortOrder sortOrder, out int sortIndex) {
 			sortOrder = iGSortOrder.None;
 			sortIndex = -1;
@@ -420,11 +423,12 @@ namespace EvteRio.Windows.iGridLib {
 			int index = fSortObject.IndexOfInternal(colIndex);
 			if (index < 0) return;
 			sortOrder = fSortObject.fParams[colIndex].SortOrder;
+			sortIndex = 0;
 			if (sortedNotGroupedColCount > 1) {
-				sortIndex = 0;
-				for (int i = 0; i < index; i++) if (!IsColGrouped(fSortObject.GetColIndexFromSortIndex(i))) sortIndex++;
+				for (int i = 0; i <= index; i++) if (!IsColGrouped(fSortObject.GetColIndexFromSortIndex(i))) sortIndex++;
 			}
 		}
+
 		internal void GetColHdrSortInfoForDrawing(int rowIndex, int colIndex, bool forPrinting, out iGSortOrder sortOrder, out int sortIndex) { GetColHdrSortInfoForDrawing(rowIndex, colIndex, forPrinting, GetSortedNotGroupedColCount(), out sortOrder, out sortIndex); }
 		internal bool fFooterVisible;
 		public event EventHandler<iGCustomDrawFooterRowHdrEventArgs> CustomDrawFooterRowHdr;
