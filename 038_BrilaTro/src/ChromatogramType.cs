@@ -13,10 +13,10 @@ namespace BrilaTro
         [GridEnumColor("Black")]
         TIC,
         // The other spellings the callers use; equal names share one value.
-        [GridEnumColor("Blue")] Fid = FID, [GridEnumColor("Blue")] FlameIonizationDetector = FID, [GridEnumColor("Blue")] FidChromatogram = FID, [GridEnumColor("Blue")] CHROMATOGRAM_FID = FID,
-        [GridEnumColor("Blue")] XIC = FID, // the integrator definitions' other signal beside TIC
-        [GridEnumColor("Black")] Tic = TIC, [GridEnumColor("Black")] TotalIonCurrent = TIC, [GridEnumColor("Black")] TicChromatogram = TIC, [GridEnumColor("Black")] CHROMATOGRAM_TIC = TIC,
-        [GridEnumColor("Black")] Ms = TIC, [GridEnumColor("Black")] MassSpec = TIC, [GridEnumColor("Black")] CHROMATOGRAM_MS = TIC,
+        [GridEnumColor("Blue")] [GridEnumFriendlyName("FID")] Fid = FID, [GridEnumColor("Blue")] [GridEnumFriendlyName("FID")] FlameIonizationDetector = FID, [GridEnumColor("Blue")] [GridEnumFriendlyName("FID")] FidChromatogram = FID, [GridEnumColor("Blue")] [GridEnumFriendlyName("FID")] CHROMATOGRAM_FID = FID,
+        [GridEnumColor("Blue")] [GridEnumFriendlyName("FID")] XIC = FID, // the integrator definitions' other signal beside TIC
+        [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] Tic = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] TotalIonCurrent = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] TicChromatogram = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] CHROMATOGRAM_TIC = TIC,
+        [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] Ms = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] MassSpec = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] CHROMATOGRAM_MS = TIC,
         Sample,
         Ist,
         Average_PDA_Spectra_Ordinate_Spectrum

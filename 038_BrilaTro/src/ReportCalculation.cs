@@ -14,6 +14,7 @@ namespace BrilaTro
         [GridEnumColor("Lime")]
         Report,
         [GridEnumColor("Lime")]
+        [GridEnumFriendlyName("Report")]
         Include = Report,
         [GridEnumColor("DarkGreen")]
         Highlight

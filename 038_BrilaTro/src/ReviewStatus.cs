@@ -18,6 +18,6 @@ namespace BrilaTro
         [GridEnumColor("Green")]
         FullyApproved,
         // The other spellings the callers use; equal names share one value.
-        [GridEnumColor("White")] NotReviewed = None, [GridEnumColor("Red")] NotFound = Unknown, [GridEnumColor("Lime")] Verified = Approved
+        [GridEnumColor("White")] [GridEnumFriendlyName("None")] NotReviewed = None, [GridEnumColor("Red")] [GridEnumFriendlyName("Unknown")] NotFound = Unknown, [GridEnumColor("Lime")] [GridEnumFriendlyName("Approved")] Verified = Approved
     }
 }

@@ -26,6 +26,7 @@ namespace BrilaTro
         [GridEnumColor("Orange")]
         Alkane,
         [GridEnumColor("Yellow")]
+        [GridEnumFriendlyName("Undefined")]
         Unknown = Undefined
     }
 }

@@ -2329,7 +2329,7 @@ namespace BrilaTro.Grid
                 // value with its color and friendly name.
                 col.CellStyle.TypeFlags = iGCellTypeFlags.DropDownControlEditOnly;
 
-                foreach (object o in Enum.GetValues(type2))
+                foreach (object o in Enum.GetValues(type2).Cast<object>().Distinct()) // each value once: aliases share a value
                 {
                     MemberInfo member = (type2.GetMember(string.Format("{0}", o))).First();
 
