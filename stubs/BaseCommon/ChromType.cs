@@ -40,7 +40,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Spectrum = 101,
         // Names the Quant MS data access (027) uses.
         TotalMassChromatogram = 102,
-        MzRange = 103,
-        MultipleReactionMode = 104,
+        MzRange = ExtractedIon,
+        MultipleReactionMode = EIC_SIC,
     }
 }

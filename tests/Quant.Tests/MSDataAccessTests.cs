@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using Agilent.MassSpectrometry.DataAnalysis;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Xunit;
+
+namespace Quant.Tests
+{
+    public class MSDataAccessTests
+    {
+        // The application's batch data set (014) supplies the number formats; this one gives none.
+        private class BatchDataSet : QuantitationDataSet
+        {
+            public override INumericFormat NumberFormat
+            {
+                get { return new QuantDataAccessTests.Formats(); }
+            }
+        }
+
+        [Fact]
+        public void OpenSampleData_ReadsTheSampleThroughTheDReader()
+        {
+            var ds = new BatchDataSet();
+            var b = ds.Batch.NewBatchRow();
+            b.BatchID = 0; b.SampleID = 1; b.SampleName = "std1"; b.DataFileName = "std1.d";
+            ds.Batch.AddBatchRow(b);
+
+            IMSDataAccess da = MSDataAccess.OpenSampleData(ds, 0, 1, QuantDataAccessTests.Sample);
+            IChromatogram tic = da.GetTIC();
+            Assert.Equal(5, tic.Count);
+            Assert.Equal(5.0 + 100.0 + 2.0, tic.XYStore.GetY(2), 3);
+
+            // The same sample opened again comes from the cache.
+            bool newlyOpened;
+            Assert.Same(da, MSDataAccess.OpenSampleData(ds, 0, 1, QuantDataAccessTests.Sample, out newlyOpened));
+            Assert.False(newlyOpened);
+        }
+
+        [Fact]
+        public void CompoundChromatogram_ExtractsTheCompoundsIon()
+        {
+            var ds = new BatchDataSet();
+            var b = ds.Batch.NewBatchRow();
+            b.BatchID = 0; b.SampleID = 2; b.SampleName = "std1"; b.DataFileName = "std1.d";
+            ds.Batch.AddBatchRow(b);
+            var c = ds.TargetCompound.NewTargetCompoundRow();
+            c.BatchID = 0; c.SampleID = 2; c.CompoundID = 0; c.CompoundName = "X";
+            c.ScanType = Enums.ScanType_Ms1Scan; c.MZ = 200.5; c.SelectedMZ = 200.5; c.IonPolarity = "Positive";
+            c.MZExtractionWindowFilterLeft = 0.5; c.MZExtractionWindowFilterRight = 0.5; c.MZExtractionWindowUnits = "mz";
+            c.RetentionTime = 0.3; c.LeftRetentionTimeDelta = 1.0; c.RightRetentionTimeDelta = 1.0; c.RetentionTimeDeltaUnits = "Minutes";
+            ds.TargetCompound.AddTargetCompoundRow(c);
+
+            IMSDataAccess da = MSDataAccess.OpenSampleData(ds, 0, 2, QuantDataAccessTests.Sample);
+            IChromatogram eic = da.GetCompoundChromatogram(0);
+            Assert.Equal(new[] { 10.0, 40.0, 100.0, 40.0, 10.0 }, Enumerable.Range(0, eic.Count).Select(i => eic.XYStore.GetY(i)).ToArray());
+        }
+    }
+}
