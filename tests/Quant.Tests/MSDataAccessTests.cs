@@ -20,6 +20,7 @@ namespace Quant.Tests
         [Fact]
         public void OpenSampleData_ReadsTheSampleThroughTheDReader()
         {
+            MSDataAccess.CloseAllSamples();
             var ds = new BatchDataSet();
             var b = ds.Batch.NewBatchRow();
             b.BatchID = 0; b.SampleID = 1; b.SampleName = "std1"; b.DataFileName = "std1.d";
@@ -39,6 +40,8 @@ namespace Quant.Tests
         [Fact]
         public void CompoundChromatogram_ExtractsTheCompoundsIon()
         {
+            // One reader is kept per sample path; this test opens the sample with its own batch.
+            MSDataAccess.CloseAllSamples();
             var ds = new BatchDataSet();
             var b = ds.Batch.NewBatchRow();
             b.BatchID = 0; b.SampleID = 2; b.SampleName = "std1"; b.DataFileName = "std1.d";
