@@ -81,5 +81,27 @@ namespace Quant.Tests
                 Directory.Delete(d, true);
             }
         }
+
+        [Fact]
+        public void BandInfo_LooksUpBandsByMzAndCollisionEnergy()
+        {
+            string d = WriteSample(Method);
+            try
+            {
+                File.WriteAllText(Path.Combine(d, "AcqData", "DIA_list.csv"),
+                    "TimeSegment,Enabled,MzStart,MzWidth,CE\n# bands\n1,True,100,25,10\n1,True,120,25,20\n1,False,200,50,10\n");
+                QRAI_BandInfo bands = QRAI_BandInfo.Read(d);
+                Assert.Equal(3, bands.BandCount);
+                Assert.Equal(new[] { 10.0, 20.0 }, bands.CollisionEnergies);
+                Assert.Equal(2, bands.GetContainingBands(1, 122.0).Count);
+                Assert.Single(bands.GetContainingBands(1, 122.0, 20.0));
+                Assert.Empty(bands.GetContainingBands(2, 122.0));
+                Assert.Null(QRAI_BandInfo.Read(Path.GetTempPath()));
+            }
+            finally
+            {
+                Directory.Delete(d, true);
+            }
+        }
     }
 }
