@@ -75,10 +75,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Timeout,
         UnattendedSetupStepsScores,
         Unknown,
-        /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
-        Description = Unspecified,
         TOF_DOUBLE_FLIGHT_TIME,
         Y_VALUE,
+        X_Axis = MassToCharge,
+        Y_Axis = IonAbundance,
         XValues,
         ExtAbundance,
         // Names the .d reader (065) uses.
@@ -88,6 +88,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ArrayXValues = 1002,
         ArrayYValues = 1003,
         TimeOfFlight = FlightTime,
+        /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
+        Description = Unspecified,
         // Names the MSDChem-to-data-system translator (056) uses.
         XArray = ArrayXValues,
         YArray = ArrayYValues,

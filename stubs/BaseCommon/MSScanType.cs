@@ -50,6 +50,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         OTF_MSMS_SCAN_RECORD = PrecursorIon,
         OTF_SIMPLE_SCAN_RECORD = NeutralLoss,
         OTF_HDMS_SCAN_RECORD = NeutralGain,
+        Single = Scan,
         // Names the MSDChem-to-data-system translator (056) uses.
         MSScanTypeFullScan = Scan,
         MSScanTypeSIM = SelectedIon,

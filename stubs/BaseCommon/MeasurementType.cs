@@ -8,5 +8,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Infusion = 2,
         FlowInjectionAnalysis = 3,
         ValueMeasurement = 4,
+        MassSpectrometry = Chromatographic,
     }
 }

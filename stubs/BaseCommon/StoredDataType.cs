@@ -7,6 +7,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         SpectralData,
         AllNonMS,
+        MassSpectralData = SpectralData,
         // Names the MSDChem-to-data-system translator (056) uses.
         RawScanData = SpectralData,
         // Names the Quant MS data access (027) uses.
