@@ -77,6 +77,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Unknown,
         TOF_DOUBLE_FLIGHT_TIME,
         Y_VALUE,
+        X_Axis = MassToCharge,
+        Y_Axis = IonAbundance,
         XValues,
         ExtAbundance,
         // Names the .d reader (065) uses.
@@ -88,5 +90,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         TimeOfFlight = FlightTime,
         /// <summary>0: a value described by its own label (signal files store the label for this type).</summary>
         Description = Unspecified,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        XArray = ArrayXValues,
+        YArray = ArrayYValues,
+        // Names the Quant MS data access (027) uses.
+        LowPrecisionValues = 1004,
+        Int = 1005,
     }
 }

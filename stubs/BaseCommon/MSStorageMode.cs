@@ -17,6 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakData = PeakDetectedSpectrum,
         PeakDetectedData = PeakDetectedSpectrum,
         ProfileData = ProfileSpectrum,
+        SpectrumAndPeaks = Mixed,
         PeakOnly = PeakDetectedSpectrum,
         ProfileOnly = ProfileSpectrum,
         // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.
@@ -25,5 +26,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ProfilePeakData = PeakDetectedSpectrum,
         StorageBin = ProfileSpectrum,
         CentroidBin = PeakDetectedSpectrum,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        PeakSpectrum = PeakDetectedSpectrum,
     }
 }

@@ -7,5 +7,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         SpectralData,
         AllNonMS,
+        MassSpectralData = SpectralData,
+        // Names the MSDChem-to-data-system translator (056) uses.
+        RawScanData = SpectralData,
+        // Names the Quant MS data access (027) uses.
+        InstrumentCurves = 2,
     }
 }

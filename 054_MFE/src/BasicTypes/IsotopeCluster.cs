@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
-using BasicTypes.Definitions;
+using Definitions;
 using Biochemistry;
 using Mfe;
-using MfeCompound;
+using static BasicTypes.MfeCompound;
 using Mathematics;
 
 namespace BasicTypes
