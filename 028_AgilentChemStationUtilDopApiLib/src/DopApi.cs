@@ -8,6 +8,11 @@ namespace Agilent.ChemStation.Util.DopApiLib
     /// </summary>
     public class DopApi : MarshalByRefObject
     {
+        // Return codes the facade (DopFacade) compares the wrappers' Int16 results with.
+        public const short DOPOK = 0;
+        public const short RC_OK = 0;
+        public const short DOPERR = -1;
+        public const short NOTFOUND = (short)NdrErrorCode.NDR_NOT_FOUND;
         //
         // DAT.H
         //
@@ -161,7 +166,8 @@ namespace Agilent.ChemStation.Util.DopApiLib
         {
             NONE    =  0,
             READ    =  1,
-            WRITE   =  2
+            WRITE   =  2,
+            READWRITE = READ | WRITE
         }
         //
         public enum AccessMode
@@ -237,7 +243,17 @@ namespace Agilent.ChemStation.Util.DopApiLib
             NV_LONG          = 13,
             NV_ULONG         = 14,
             NV_TIME_T        = 15,
-            NV_DATE          = 16
+            NV_DATE          = 16,
+            // The names the facade uses for the same types.
+            TYPE_LINK        = NV_LINK,
+            TYPE_STRING      = NV_VAR_STRING,
+            TYPE_INT         = NV_INT,
+            TYPE_BOOL        = NV_BOOL,
+            TYPE_DOUBLE      = NV_DOUBLE,
+            TYPE_CHAR        = NV_CHAR,
+            TYPE_LONG        = NV_LONG,
+            TYPE_DATE        = NV_DATE,
+            TYPE_BINARY      = NV_DONT_CARE
         }
         //
         public enum NvSize : ushort

@@ -8,7 +8,6 @@ namespace Agilent.ChemStation.Util.BspProxyLib
 {
 	#region Delegates
 
-	internal delegate void BroadcastEventHandler(BspProxy sender,BspEventArgs e_);
 
 	#endregion Delegates
 

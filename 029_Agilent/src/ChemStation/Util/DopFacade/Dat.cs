@@ -15,6 +15,7 @@
 // ///////////////////////////////////////////////////////////////////
 using System;
 using Agilent.ChemStation.Util.BspProxyLib;
+using BspTypes = Agilent.ChemStation.Util.BspProxyLib.BspTypes;
 using Agilent.ChemStation.Util.DopApiLib;
 
 namespace Agilent.ChemStation.Util.DopFacade

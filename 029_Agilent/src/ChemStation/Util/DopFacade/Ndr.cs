@@ -1,6 +1,7 @@
 using System;
 using Agilent.ChemStation.Util.DopApiLib;
 using Agilent.ChemStation.Util.BspProxyLib;
+using BspTypes = Agilent.ChemStation.Util.BspProxyLib.BspTypes;
 
 namespace Agilent.ChemStation.Util.DopFacade
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Agilent.ChemStation.Util.DopApiLib;
 using Agilent.ChemStation.Util.BspProxyLib;
+using BspTypes = Agilent.ChemStation.Util.BspProxyLib.BspTypes;
 
 namespace Agilent.ChemStation.Util.DopFacade
 {

@@ -4,6 +4,7 @@ namespace Agilent.ChemStation.Util.DopFacade
 	using System.Collections;
 	using Agilent.ChemStation.Util.DopApiLib;
 	using Agilent.ChemStation.Util.BspProxyLib;
+	using BspTypes = Agilent.ChemStation.Util.BspProxyLib.BspTypes;
 	using Agilent.ChemStation.Util.WinSDKLib;
 
 	///<summary>This class represents the DOP register library
@@ -211,6 +212,14 @@ namespace Agilent.ChemStation.Util.DopFacade
 		/// is locked, already part of a reg library or could not be added.
 		///</summary>
 		///<param name="reg"> The reg object</param> 
+		///<summary>Removes the register RegName from this library and tells the
+		/// other clients that it is gone.</summary>
+		public void DeleteReg (string RegName)
+		{
+			if (DopApi._reglibRegRemoveEx (m_RegLibId, RegName, 0) == 0)
+				this.BspNotify (BspTypes.NotificationType.BSP_NOTIFY_DELETED, RegName, null);
+		}
+
 		public void Append (Reg reg)
 		{
 			short result = -1;

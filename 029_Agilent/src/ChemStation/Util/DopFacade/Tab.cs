@@ -3,6 +3,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using Agilent.ChemStation.Util.DopApiLib;
 using Agilent.ChemStation.Util.BspProxyLib;
+using BspTypes = Agilent.ChemStation.Util.BspProxyLib.BspTypes;
 
 namespace Agilent.ChemStation.Util.DopFacade
 {
@@ -676,7 +677,7 @@ namespace Agilent.ChemStation.Util.DopFacade
                 ex.Source = "Tab";
                 throw ex;
             }
-            ret = DopApi._TabAppendRow(m_TabId, (UInt32) NumOfRows);
+            ret = DopApi._TabAppendRow(m_TabId, (Int32) NumOfRows);
 
             _unlock();
 
@@ -737,7 +738,7 @@ namespace Agilent.ChemStation.Util.DopFacade
                 ex.Source = "Tab";
                 throw ex;
             }
-            ret = DopApi._TabInsertRow(m_TabId, (UInt32) StartRow, (UInt32) NumOfRows);
+            ret = DopApi._TabInsertRow(m_TabId, (Int32) StartRow, (Int32) NumOfRows);
             _unlock();
 
             if(ret != 0)
@@ -877,7 +878,7 @@ namespace Agilent.ChemStation.Util.DopFacade
             _lock(DopApi.RegLockMode.READWRITE);
             if (m_TabId != (IntPtr) 0)
             {
-                ret = DopApi._TabDeleteRow(m_TabId, (UInt32) StartRow, (UInt32) NumberOfRows);
+                ret = DopApi._TabDeleteRow(m_TabId, (Int32) StartRow, (Int32) NumberOfRows);
             }
             else
             {

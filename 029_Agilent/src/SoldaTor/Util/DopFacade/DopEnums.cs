@@ -1,6 +1,6 @@
-using Agilent.SoldaTor.Util.DopApiLib;
+using Agilent.ChemStation.Util.DopApiLib;
 
 
-namespace	Agilent.SoldaTor.Util.DopFacade
+namespace	Agilent.ChemStation.Util.DopFacade
 	{
 }

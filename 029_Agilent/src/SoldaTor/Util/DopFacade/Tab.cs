@@ -1,12 +1,13 @@
 using System;
 using System.Collections;
 
-using Agilent.SoldaTor.Util.DopApiLib;
-using Agilent.SoldaTor.Util.BspProxyLib;
-using Agilent.SoldaTor.Util.BspProxyLib.BspTypes;
+using Agilent.ChemStation.Util.DopApiLib;
+using Agilent.ChemStation.Util.BspProxyLib;
+using BspTypes = Agilent.ChemStation.Util.BspProxyLib.BspTypes;
+using Agilent.ChemStation.Util.BspProxyLib.BspTypes;
 
 
-namespace Agilent.SoldaTor.Util.DopFacade
+namespace Agilent.ChemStation.Util.DopFacade
 	{
 	/// <summary>
 	/// Enumerates either the column names or the header items of a Tab through the same name list.
@@ -467,7 +468,7 @@ namespace Agilent.SoldaTor.Util.DopFacade
 			return subject;
 			}
 
-		internal void BspNotify( Agilent.SoldaTor.Util.BspProxyLib.BspTypes.NotificationType notifyType )
+		internal void BspNotify( Agilent.ChemStation.Util.BspProxyLib.BspTypes.NotificationType notifyType )
 			{
 			if ( m_tab != null )
 				m_tab.BspNotify( notifyType, "." + m_name, null );

@@ -4,12 +4,12 @@ using System.Runtime.CompilerServices;
 using System.Diagnostics;
 using System.Collections;
 
-using Agilent.SoldaTor.Util.BspProxyLib;
-using Agilent.SoldaTor.Util.DopApiLib;
-using Agilent.SoldaTor.Util.BspProxyLib.BspTypes;
+using Agilent.ChemStation.Util.BspProxyLib;
+using Agilent.ChemStation.Util.DopApiLib;
+using Agilent.ChemStation.Util.BspProxyLib.BspTypes;
 
 
-namespace Agilent.SoldaTor.Util.DopFacade
+namespace Agilent.ChemStation.Util.DopFacade
 {
     /// <summary>
     /// A named register of objects. Without a RegLib it owns a register created in this process;
@@ -237,7 +237,7 @@ namespace Agilent.SoldaTor.Util.DopFacade
             catch
             {
             }
-            status = DopApi._RegSaveObj(ToFile, Mode, FirstObj, LastObj, m_RegId);
+            status = DopApi._RegSaveObj(ToFile, (DopApi.RegSaveMode)Mode, FirstObj, LastObj, m_RegId);
             mutex.ReleaseMutex();
             mutex.Close();
 

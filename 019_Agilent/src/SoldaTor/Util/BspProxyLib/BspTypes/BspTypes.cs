@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Agilent.SoldaTor.Util.BspProxyLib.BspTypes {
+namespace Agilent.ChemStation.Util.BspProxyLib.BspTypes {
     public enum ErrorCode : short {
         // Fields
         NO_ERROR = 0,
@@ -41,6 +41,7 @@ namespace Agilent.SoldaTor.Util.BspProxyLib.BspTypes {
         SUBJECT_OLD_DESC = 0x2a,
         SUBJECT_EXCEEDS_MAX_LEN = 0x2b,
         NO_CPHANDLE = 0x63,
+        BSPSERVER_NO_CPHANDLE = NO_CPHANDLE,
         GENERIC_ERROR = 100
     }
 
@@ -75,6 +76,18 @@ namespace Agilent.SoldaTor.Util.BspProxyLib.BspTypes {
         REMOVED_POSTED = 0x601e,
         MOVED_POSTED = 0x601f,
         EXCHANGED_POSTED = 0x6020,
+        // The names the register facade (DopFacade) notifies under.
+        BSP_NOTIFY_CREATED = NEW,
+        BSP_NOTIFY_DELETED = REMOVED,
+        BSP_NOTIFY_CHANGED = CHANGED,
+        BSP_NOTIFY_DOP_OBJ_COMPLETED = CHANGED,
+        BSP_NOTIFY_DOP_OBJ_MODIFIED = CHANGED,
+        BSP_NOTIFY_DOP_VALUE_CHANGE = CHANGED,
+        CREATED = NEW,
+        STORE = CHANGED,
+        OBJAPPEND = NEW,
+        OBJDELETE = REMOVED,
+        TABHDR = CHANGED,
     }
 
     internal enum SubjectType : uint {
@@ -97,6 +110,21 @@ namespace Agilent.SoldaTor.Util.BspProxyLib.BspTypes {
         REGOBJTABROW = 0x40008A00,
         REGOBJTABCOL = 0x40008900,
         REGOBJTABCELL = 0x40008B00,
+        // The part bits the Subject classes OR together; the sums give the values above.
+        STR_NONE = 0,
+        STR_CPVAR = CPVAR,
+        STR_CPVAR_FORM = 0x00000001,
+        STR_REG = REG,
+        STR_REG_OBJ = 0x00008000,
+        STR_REG_OBJ_FORM = 0,
+        STR_REG_OBJ_ANN = 0x00004000,
+        STR_REG_OBJ_DAT = 0x00002000,
+        STR_REG_OBJ_NDR = 0x00001000,
+        STR_REG_OBJ_TAB = 0x00000800,
+        STR_REG_OBJ_TAB_COL = 0x00000100,
+        STR_REG_OBJ_TAB_ROW = 0x00000200,
+        STR_REG_OBJ_TAB_CELL = 0x00000300,
+        STR_REG_OBJ_TAB_HDR = 0x00000400,
     }
 
     /// <summary>
