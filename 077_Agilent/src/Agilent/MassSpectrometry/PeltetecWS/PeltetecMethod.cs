@@ -158,7 +158,12 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         /// Retrieves a list of time segments read from the method section
         /// </summary>
         /// <returns></returns>
-        public abstract IPeltetecTimeSegment[] GetTimeSegments();
+        public virtual IPeltetecTimeSegment[] GetTimeSegments()
+        {
+            // The segments a data file holds are read from its acquisition section (CyleNo); a
+            // method section alone gives none.
+            return new IPeltetecTimeSegment[0];
+        }
 
         #endregion
 

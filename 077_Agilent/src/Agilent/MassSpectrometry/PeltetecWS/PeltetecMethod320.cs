@@ -235,6 +235,20 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             return charge;
         }
 
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        protected override unsafe bool ReadMethod()
+        {
+            if (mSectionHandle == null)
+            {
+                return false;
+            }
+            // The whole section is read into a buffer that FreeMethod releases.
+            int sz = (int)Module1.SizeofSection(mSectionHandle);
+            void *p = Module1.malloc((uint)sz);
+            mMethod = (EXPERIMENT *)p;
+            return p != null && Module1._sread(mSectionHandle, p, (uint)sz) > 0U;
+        }
+
         //----------------------------------
         protected override unsafe void FreeMethod()
         {
