@@ -6,5 +6,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface ISample
     {
+        System.Data.DataSet GetSampleData(SampleCategory category);
     }
 }

@@ -5,5 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         ScanActual = 0,
         PeriodicActual = 1,
+        Numeric = PeriodicActual,
+        Ion = ScanActual,
     }
 }

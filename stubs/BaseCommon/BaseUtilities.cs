@@ -45,6 +45,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// The display text of an enum value, named by its DisplayTextResource attribute in the resource table its
         /// type's DisplayTextResourceAssembly attribute names. A value without attribute gives its name.
         /// </summary>
+        /// <summary>MS/MS scan types (product, precursor, neutral loss/gain, MRM) are MSMS; the others MS.</summary>
+        public static MSLevel MapScanTypeToMSLevel(MSScanType scanType)
+        {
+            return (scanType & MSScanType.AllMSN) != 0 ? MSLevel.MSMS : MSLevel.MS;
+        }
+
         public static string GetEnumString(object enumValue, bool localize)
         {
             if (enumValue == null)

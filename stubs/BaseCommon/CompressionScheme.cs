@@ -26,5 +26,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ZDelta = Delta,
         Centroid = 9,
         Bzip2 = 10,
+        NoCompression = None,
     }
 }

@@ -38,5 +38,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         int32 = DFVT_INT32,
         Int64 = DFVT_INT64,
         int64 = DFVT_INT64,
+        FourByteFloatingPoint = DFVT_SINGLE,
+        EightByteFloatingPoint = DFVT_DOUBLE,
     }
 }

@@ -72,5 +72,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Gc35 = 1102,
         // Names the MSDChem-to-data-system translator (056) uses.
         MassSpectrometer = Quadrupole,
+        // Names the GC/MS translator (GCMSTranslator) uses.
+        Empty = None,
+        NoIdea = Unknown,
+        GCMSqMassSpec = Quadrupole,
+        GCMSTqMassSpec = TandemQuadrupole,
+        GCMSTOFMassSpec = TimeOfFlight,
+        GCMSQTOFMassSpec = QuadrupoleTimeOfFlight,
+        QuaternalPump = QuaternaryPump,
+        GradientPump = BinaryPump,
+        Sampler = ALS,
+        VarWaveLengthDetector = VariableWavelengthDetector,
+        MultiWaveLengthDetector = MultiWavelengthDetector,
+        sMicroWellPlateSampler = MicroWellPlateSampler,
+        ChipCubeAutoSampler = ChipCube,
+        CanController = CANValves,
+        CTCPAL = CTC,
+        ELSD = EvaporativeLightScatteringDetector,
     }
 }

@@ -17,5 +17,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         None,
         Scientific,
         Unspecified,
+        TotalDigits = SignificantDigits,
     }
 }

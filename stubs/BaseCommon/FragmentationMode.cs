@@ -7,5 +7,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         Unspecified,
         FixedEnergy,
+        CID = FixedEnergy,
     }
 }

@@ -29,5 +29,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         None,
         // Names the MSDChem-to-data-system translator (056) uses.
         Unknown = Unspecified,
+        // Names the GC/MS translator (GCMSTranslator) uses.
+        Undefined = Unspecified,
+        ESI = Esi,
+        APCI = Apci,
+        APPI = Appi,
+        NanoSpray = NanoEsi,
+        ChipCube = MsChip,
+        ESIMultiSpray = Esi,
+        MUX = Mixed,
     }
 }

@@ -17,5 +17,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         AxisValues = PSS_ArrayOfXyValues,
         // Names the MSDChem-to-data-system translator (056) uses.
         ArrayStorage = PSS_ArrayOfXyValues,
+        Sparse = PSS_ArrayOfXyValues,
     }
 }

@@ -7,5 +7,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         UserEditable = 1,
         Hidden = 2,
         ReadOnly = 3,
+        SampleInfo = All,
     }
 }

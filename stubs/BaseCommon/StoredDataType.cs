@@ -12,5 +12,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         RawScanData = SpectralData,
         // Names the Quant MS data access (027) uses.
         InstrumentCurves = 2,
+        // Names the GC/MS translator (GCMSTranslator) uses.
+        None = 3,
+        NoIdea = None,
+        MassSpectra = SpectralData,
+        Spectra = SpectralData,
+        Run = AllNonMS,
+        Export = AllNonMS,
     }
 }

@@ -35,5 +35,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Quadratic = 103,
         // Names the MSDChem-to-data-system translator (056) uses.
         XsamplingRegular = Regular,
+        Implicit = Regular,
+        Explicit = Irregular,
     }
 }

@@ -76,7 +76,7 @@ namespace GCMSTranslator
         /// A processor message marks the current file as failed, but it does not stop the loop. The
         /// same file can therefore get both a failed and a succeeded event.
         /// </summary>
-        private void cpReportedErrorMessage(Agilent.MassSpectrometry.CommandProcessor sender, Agilent.MassSpectrometry.MSDChem.MessageChangeEventArgs e)
+        private void cpReportedErrorMessage(Agilent.MassSpectrometry.CommandProcessor sender, Agilent.MassSpectrometry.MessageChangeEventArgs e)
         {
             TranslationFailed(m_i32TranslationFileSequenceNumber, e.m_strMessage);
         }

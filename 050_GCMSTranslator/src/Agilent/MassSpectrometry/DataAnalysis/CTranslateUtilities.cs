@@ -10,8 +10,6 @@ using System.Xml;
 using System.IO;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataFileLib;
-using Agilent.MassSpectrometry.GCMS;
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     // Translation-specific Utilities

@@ -18,6 +18,12 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         Calibration,
         Analysis,
         Verification,
+        // The names the translator (GCMSTranslator) uses.
+        VSAMPLE_TYPE_UNKNOWN = Unspecified,
+        VSAMPLE_TYPE_BLANK = Baseline,
+        VSAMPLE_TYPE_CALIBRATION = Calibration,
+        VSAMPLE_TYPE_ANALYSIS = Analysis,
+        VSAMPLE_TYPE_QC_SAMPLE = Verification,
     }
 
     /// <summary>    
@@ -34,6 +40,8 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         /// </summary>
         Positive, 
         Negative, 
+        VPOLARITY_POSITIVE = Positive,
+        VPOLARITY_NEGATIVE = Negative,
     }
 
     /// <summary>    
@@ -100,6 +108,14 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         FAB,
         VortexESI,
         APIAux,
+        VIONIZATION_MODE_EI = EI,
+        VIONIZATION_MODE_CI = CI,
+        VIONIZATION_MODE_ESI = ESI,
+        VIONIZATION_MODE_APCI = APCI,
+        VIONIZATION_MODE_APPI = APPI,
+        VIONIZATION_MODE_NANOESI = NanoSpray,
+        VIONIZATION_MODE_MALDI = MALDI,
+        VIONIZATION_MODE_ESCI = VortexESI,
     }
 
     /// <summary> 
@@ -112,7 +128,20 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         /// </summary>
         Unspecified = 0,        
         /// <summary>
-        /// Implicit numbering runs from FullScan as 1 to Q3SIM as 16. Add new scan types only after
+        /// Implicit numbering runs from FullScan as 1 to Q3SIM
+        ,
+        VSCAN_TYPE_FULL_SCAN_MS1 = FullScan,
+        VSCAN_TYPE_SELECTED_ION_MONITORING = SelectedIonStorage,
+        VSCAN_TYPE_PRODUCT_ION_SCAN_MS2 = ProductScanning,
+        VSCAN_TYPE_MRM_MS2 = MultipleReactionMonitoring,
+        VSCAN_TYPE_MRM_MS3 = MSn,
+        VSCAN_TYPE_MRM_OF_MS2 = MSMS,
+        VSCAN_TYPE_MRM_MS4 = AutomatedMethodDevelopment,
+        VSCAN_TYPE_MRM_MS5 = HighResolution,
+        VSCAN_TYPE_FULL_SCAN_MS1_OF_MS2 = Q1Scan,
+        VSCAN_TYPE_SELECTED_ION_MONITORING_MS2 = MicroSelectedIonStorage,
+        VSCAN_TYPE_PARENT_ION_SCAN_MS2 = PrecursorScanning,
+        VSCAN_TYPE_CONSTANT_NEUTRAL_LOSS_MS2 = NeutralLossScanning, as 16. Add new scan types only after
         /// Q3SIM so the existing numbers stay the same.
         /// </summary>
         FullScan,

@@ -34,6 +34,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         public short defCurveFit;
         public string[] calStdFileName = new string[QUANT_NUM_CALIB_LEVELS];
         public ushort rteint;
+        public bool UseRTEINT { get { return rteint != 0; } }
         public uint rt_radius;
         public string paramFile = string.Empty;
         public double defIstdConc;
