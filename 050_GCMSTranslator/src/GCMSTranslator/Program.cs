@@ -534,8 +534,8 @@ namespace GCMSTranslator
             string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             StringBuilder cmd = new StringBuilder();
             cmd.Append("dllinstall (\"");
-            cmd.Append(dir);
-            cmd.Append(string.Format("\\{0}\")", dormerexModule));
+            cmd.Append(Path.Combine(dir, dormerexModule));
+            cmd.Append("\")");
 
             return cmd.ToString();
         }

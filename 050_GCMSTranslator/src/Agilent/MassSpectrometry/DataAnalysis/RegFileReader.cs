@@ -624,7 +624,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                                         actual.DataType = DataFileValueDataType.Double;
                                         actual.DisplayDigits = 2;
                                         actual.DisplayEffects = DisplayEffectType.None;
-                                        actual.DisplayFormat = DisplayPrecisionType.TotalDigits;
+                                        actual.DisplayFormat = (int)DisplayPrecisionType.TotalDigits;
                                         actual.DisplayName = "Drying Gas";
                                         actual.Unit = "l/min";                                        
                            

@@ -128,20 +128,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         /// </summary>
         Unspecified = 0,        
         /// <summary>
-        /// Implicit numbering runs from FullScan as 1 to Q3SIM
-        ,
-        VSCAN_TYPE_FULL_SCAN_MS1 = FullScan,
-        VSCAN_TYPE_SELECTED_ION_MONITORING = SelectedIonStorage,
-        VSCAN_TYPE_PRODUCT_ION_SCAN_MS2 = ProductScanning,
-        VSCAN_TYPE_MRM_MS2 = MultipleReactionMonitoring,
-        VSCAN_TYPE_MRM_MS3 = MSn,
-        VSCAN_TYPE_MRM_OF_MS2 = MSMS,
-        VSCAN_TYPE_MRM_MS4 = AutomatedMethodDevelopment,
-        VSCAN_TYPE_MRM_MS5 = HighResolution,
-        VSCAN_TYPE_FULL_SCAN_MS1_OF_MS2 = Q1Scan,
-        VSCAN_TYPE_SELECTED_ION_MONITORING_MS2 = MicroSelectedIonStorage,
-        VSCAN_TYPE_PARENT_ION_SCAN_MS2 = PrecursorScanning,
-        VSCAN_TYPE_CONSTANT_NEUTRAL_LOSS_MS2 = NeutralLossScanning, as 16. Add new scan types only after
+        /// Implicit numbering runs from FullScan as 1 to Q3SIM as 16. Add new scan types only after
         /// Q3SIM so the existing numbers stay the same.
         /// </summary>
         FullScan,
@@ -159,6 +146,19 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         Q3Scan,
         ProductScanning,
         Q1SIM,
-        Q3SIM
+        Q3SIM,
+        // The names the translator (GCMSTranslator) uses.
+        VSCAN_TYPE_FULL_SCAN_MS1 = FullScan,
+        VSCAN_TYPE_SELECTED_ION_MONITORING = SelectedIonStorage,
+        VSCAN_TYPE_PRODUCT_ION_SCAN_MS2 = ProductScanning,
+        VSCAN_TYPE_MRM_MS2 = MultipleReactionMonitoring,
+        VSCAN_TYPE_MRM_MS3 = MSn,
+        VSCAN_TYPE_MRM_OF_MS2 = MSMS,
+        VSCAN_TYPE_MRM_MS4 = AutomatedMethodDevelopment,
+        VSCAN_TYPE_MRM_MS5 = HighResolution,
+        VSCAN_TYPE_FULL_SCAN_MS1_OF_MS2 = Q1Scan,
+        VSCAN_TYPE_SELECTED_ION_MONITORING_MS2 = MicroSelectedIonStorage,
+        VSCAN_TYPE_PARENT_ION_SCAN_MS2 = PrecursorScanning,
+        VSCAN_TYPE_CONSTANT_NEUTRAL_LOSS_MS2 = NeutralLossScanning,
     }
 }
