@@ -28,28 +28,6 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         public string unitsStr = string.Empty;
         public QUANT_AUX_REPORTING_INFO aux = new QUANT_AUX_REPORTING_INFO();
 
-        // The names the translator (GCMSTranslator) reads the entry by.
-        public string CompoundName { get { return compoundName; } }
-        public short curvefit_type { get { return curveFitType; } }
-        public double SampleIstdConc { get { return istdConc; } }
-        public string ConcentrationUnitsName { get { return unitsStr; } }
-        public QUANT_AUX_REPORTING_INFO aux { get { return auxInfo; } }
-        public QUANT_TARGET_ADDITIONAL_INFO tgt_addl_info { get { return target_info; } }
-        public QUANT_QUALIFIER_ADDITIONAL_INFO[] qual_addl_info { get { return qualifier_info; } }
-        public string CASid { get { return auxInfo.casNo; } }
-        // Settings of the full compound record that this record layout does not carry; they keep
-        // the record's defaults (no ISTD peak, no window deltas, first signal, one hit).
-        public short istd_peak_ = -1;
-        public uint rt_d_left;
-        public uint rt_d_right;
-        public short GCSignalNumber;
-        public uint MaxHitsToReport = 1;
-        public bool IsTimeReference;
-        public bool QuantitatedByHeight;
-        public short QualifierUncertaintyType;
-        public short PeakSelectCriterion;
-        public short ExtractWindowType;
-
         public QUANT_CPNDENTRY()
         {
             MakeNull();
