@@ -35,6 +35,12 @@ namespace BrilaTro
         /// <summary>The rectangle with X1 &lt;= X2 and Y1 &lt;= Y2.</summary>
         public DataRect Normalized => new DataRect(Left, Bottom, Right, Top);
 
+        /// <summary>The rectangle with X1 &lt;= X2; the y values stay as they are.</summary>
+        public DataRect NormalizedX => new DataRect(Left, Y1, Right, Y2);
+
+        /// <summary>The x span (e.g. the time range a selection covers).</summary>
+        public DataRange XRange => new DataRange(Left, Right);
+
         public bool Contains(double x, double y) => x >= Left && x <= Right && y >= Bottom && y <= Top;
 
         public override string ToString() => $"{X1};{Y1};{X2};{Y2}";
