@@ -69,12 +69,20 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator {
         Explicit m_YValues;
         
         public RawData() {
-            m_XValues = new DataStructures.Explicit();
-            m_YValues = new DataStructures.Explicit();
+            m_XValues = new Explicit();
+            m_YValues = new Explicit();
         }
 
         public int Count {
             get { return m_YValues.Count; }
+        }
+
+        /// <summary>Copies count times and signal values into the point stores.</summary>
+        public unsafe void CreateExplicitData(double[] time, double[] signal, int count) {
+            fixed (double* x = time, y = signal) {
+                m_XValues.SetValues(x, (uint)count);
+                m_YValues.SetValues(y, (uint)count);
+            }
         }
 
         public int GetPositionForX(double xPoint) {

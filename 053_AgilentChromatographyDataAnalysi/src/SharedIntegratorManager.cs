@@ -6,6 +6,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
     using System.Text;
     using System.Runtime.InteropServices;
     using System.Runtime.ExceptionServices;
+    using Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructures;
 
     /// <summary>
     /// Connects the stored parameters, raw data and peak list to the native engine through the
@@ -75,6 +76,66 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
 
         }
 
+
+        /// <summary>Adds a peak the integrator found to the peak collection.</summary>
+        public override int StorePeak(PEAK_INFO* peakInformation)
+        {
+            Peak peak = new Peak();
+            peak.StartTime = peakInformation->start_time;
+            peak.RetentionTime = peakInformation->ret_time;
+            peak.EndTime = peakInformation->end_time;
+            peak.StartHeight = peakInformation->start_height;
+            peak.RetentionHeight = peakInformation->ret_height;
+            peak.EndHeight = peakInformation->end_height;
+            peak.StartBase = peakInformation->start_base;
+            peak.RetentionBase = peakInformation->ret_base;
+            peak.EndBase = peakInformation->end_base;
+            peak.Area = peakInformation->area;
+            peak.Width = peakInformation->width;
+            peak.Symmetrie = peakInformation->symmetry;
+            peak.PeakFlags = peakInformation->peak_flag;
+            peak.PeakType = ConvertPeakType(peakInformation->peak_type);
+            peak.PeakCode = ConvertPeakCode(peakInformation->start_code, peakInformation->end_code,
+                                            peakInformation->peak_flag, peakInformation->peak_type);
+            peak.Name = (++m_PeakId).ToString();
+            m_PeakCollection.Add(peak);
+            return 0;
+        }
+
+        /// <summary>
+        /// Hands the integrator the points from startTime on: at most *numberOfPoints of them are copied;
+        /// *numberOfPoints receives the number copied and *lastColumn is 1 when the data ends with them.
+        /// </summary>
+        public override int GetThisDataBlock(double startTime, double* time, double* value, int* numberOfPoints, int* lastColumn)
+        {
+            double* x;
+            double* y;
+            int count = m_rawData.GetValues(&x, &y, startTime, *numberOfPoints);
+            if (count < 0)
+            {
+                *numberOfPoints = 0;
+                *lastColumn = 1;
+                return -1;
+            }
+            for (int i = 0; i < count; i++)
+            {
+                time[i] = x[i];
+                value[i] = y[i];
+            }
+            *numberOfPoints = count;
+            *lastColumn = m_rawData.GetPositionForX(startTime) + count >= m_rawData.Count ? 1 : 0;
+            return 0;
+        }
+
+        /// <summary>Hands the integrator the next timed event (the one CheckTimedEvent announced).</summary>
+        public override void GetTimedEvent(TIMED_EVENT* timedEvent)
+        {
+            TimedEvent evt = m_TwelveToneParameter.GetTimedEventByPos(m_EventCount);
+            timedEvent->time = evt.Time;
+            timedEvent->value = evt.Value;
+            timedEvent->event_code = m_TwelveToneParameter.ConvertTimedEventType(evt.EventCode);
+            m_EventCount++;
+        }
 
         private PeakTypeEnum ConvertPeakType(char type)
         {

@@ -422,7 +422,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
                     {
                         case ShouldersModeType.Yes:
                         case ShouldersModeType.No:
-                        case ShouldersModeType.Off:
+                        case ShouldersModeType.TreatAllShoulders:
                             m_ShouldersMode = value;
                             break;
                         default:

@@ -16,6 +16,11 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 		private double m_xMin;
 		private double m_xStep;
 
+		/// <summary>An empty signal, as ReadFromXml fills it.</summary>
+		public EquidistantSignalData()
+		{
+		}
+
 		public EquidistantSignalData(double xStart, double xStep, double[] signal)
 		{
 			Initialize(xStart, xStep, signal);
@@ -49,6 +54,18 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 				return XMin + XStep * index;
 			}
 			throw new IndexOutOfRangeException();
+		}
+
+		/// <summary>The signal at a time, interpolated between the two samples around it.</summary>
+		public virtual double GetSignalValue(double signalValue)
+		{
+			int index = GetLeftIndex(signalValue);
+			if (index >= Count - 1)
+			{
+				return SignalValues[Count - 1];
+			}
+			double fraction = (signalValue - GetXValue(index)) / XStep;
+			return SignalValues[index] + fraction * (SignalValues[index + 1] - SignalValues[index]);
 		}
 
 		public virtual int GetLeftIndex(double leftIndex)
@@ -175,6 +192,15 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 					}
 				}
 				return values;
+			}
+			// The times written by WriteToXml give back the start and the step.
+			set
+			{
+				if (value != null && value.Length > 1)
+				{
+					m_xMin = value[0];
+					m_xStep = value[1] - value[0];
+				}
 			}
 		}
 

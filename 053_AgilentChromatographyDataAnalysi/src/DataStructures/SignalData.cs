@@ -130,6 +130,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 		public virtual double[] XValues
 		{
 			get { return new double[0]; }
+			set { }
 		}
 
 		/// <summary>

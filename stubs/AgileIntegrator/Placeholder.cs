@@ -1,0 +1,1 @@
+namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator { }
