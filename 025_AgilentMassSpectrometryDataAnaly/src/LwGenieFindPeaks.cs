@@ -83,8 +83,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             dataExclusionRange.DataUnit = DataUnit.None;
             dataExclusionRange.DataValueType = DataValueType.LongInt;
 
-            // peaks is filled by reference. It may stay null, which the check below handles.
-            integrator.da_command_integrate_CGRAM(new IFXData[] { fxData }, ref peaks,
+            // peaks is filled by the integrator. It may stay null, which the check below handles.
+            integrator.da_command_integrate_CGRAM(new IFXData[] { fxData }, out peaks,
                 dataExclusionRange, 0);
 
             // The above calls Integrator with 2 arrays, but we only need the 1st.

@@ -91,8 +91,8 @@ namespace Integrators.Tests
             ILwChromPeakList list = null;
             Assert.Throws<NotSupportedException>(() => integrator.ManualPeak(Chromatograms.TwoPeaks(), Parameters(), 1, 3, 0, 0, ref list));
             Assert.Throws<ArgumentException>(() => integrator.FindChromPeaks(new Mock<IFindPeaksParameters>().Object, Chromatograms.TwoPeaks()));
-            // The integrator needs more than three points.
-            Assert.ThrowsAny<Exception>(() => integrator.FindChromPeaks(Parameters(), new BDAChromData()));
+            // An empty chromatogram gives an empty list, never null.
+            Assert.Equal(0, integrator.FindChromPeaks(Parameters(), new BDAChromData()).Count);
         }
     }
 }
