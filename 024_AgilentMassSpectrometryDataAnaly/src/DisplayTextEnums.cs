@@ -778,6 +778,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		/// </summary>
 		[DisplayTextResourceAttribute("PeakErrorFlags_SeriousProblem")]
 		SeriousProblem = 0x400,
+		// The integrator adapters' (021) names for the integration errors.
+		NoError = NoProblem,
+		BaselineProblem = 0x800,
+		NotFound = 0x1000,
+		IgnoredMinimums = 0x2000,
+		PredictionError = 0x4000,
+		OverlappingPeaks = 0x8000,
+		PostProcessFiltered = 0x10000,
+		OutsideBaseline = 0x20000,
+		Unintegrated = 0x40000,
+		StartEqualsEnd = 0x80000,
+		NotIntegrated = 0x100000,
+		BaselineOverlap = 0x200000,
+		HasSaturation = 0x400000,
 	}
 
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]

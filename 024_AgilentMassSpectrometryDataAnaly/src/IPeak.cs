@@ -17,5 +17,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         int StartIndex { get; set; }
 
         int EndIndex { get; set; }
+
+        /// <summary>False when a peak filter hides the peak.</summary>
+        bool Visible { get; set; }
     }
 }

@@ -5,9 +5,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// <summary>
     /// The peaks found in one data object, addressed by position or by peak ID.
     /// </summary>
-    public interface IPeakList
+    public interface IPeakList : System.Collections.IEnumerable
     {
         int Count { get; }
+
+        void RemoveAt(int index);
+
+        bool Contains(IPeak peak);
+
+        /// <summary>Removes the peaks that overlap the peak; returns their IDs.</summary>
+        System.Collections.Generic.List<int> RemoveOverlappingPeaks(IPeak peak);
 
         IPeak this[int index] { get; }
 

@@ -1513,6 +1513,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         DoubleParameterLimit Limits { get; }
 
+        new ConversionSupport ConversionSupport { get; set; }
+
         /// <summary>
         /// Equals comparison.
         /// </summary>

@@ -26,6 +26,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         int MergedPeakCount { get; set; }
         int MfApexIndex { get; set; }
+        double MaxY { get; set; }
         PeakErrorFlags PeakError { get; set; }
         PeakStatus PeakStatus { get; set; }
     }

@@ -42,6 +42,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             set { m_applicable = value; }
         }
 
+        /// <summary>Whether reports show the parameter.</summary>
+        public bool IsReportable { get; set; }
+
         public virtual ConversionSupport ConversionSupport
         {
             get { return ConversionSupport.None; }

@@ -811,6 +811,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         [DisplayTextResourceAttribute("ResultAttribute_SequenceCoverage")]
         SequenceCoverage,
+        // The peak width at half height, in minutes, as the Agile integrator adapters (021) read it.
+        MinWidthAtHalfHeightInMinutes,
         // The name the data-analysis module uses for the retention time.
         RT = RetentionTime,
 

@@ -28,9 +28,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// A key found nowhere is returned as it is.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetResourceString(string key)
+        {
+            return GetResourceString(Assembly.GetCallingAssembly(), key, true);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetResourceString(string key, bool localize)
         {
-            Assembly caller = Assembly.GetCallingAssembly();
+            return GetResourceString(Assembly.GetCallingAssembly(), key, localize);
+        }
+
+        private static string GetResourceString(Assembly caller, string key, bool localize)
+        {
             CultureInfo culture = localize ? CultureInfo.CurrentUICulture : CultureInfo.InvariantCulture;
             foreach (ResourceManager rm in CandidateManagers(caller, null))
             {

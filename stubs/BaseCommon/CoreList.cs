@@ -15,5 +15,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             : base(items)
         {
         }
+
+        public ICoreList<T> Clone()
+        {
+            return new CoreList<T>(this);
+        }
     }
 }

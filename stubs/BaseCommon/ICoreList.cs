@@ -5,5 +5,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface ICoreList<T> : IList<T>
     {
+        ICoreList<T> Clone();
     }
 }

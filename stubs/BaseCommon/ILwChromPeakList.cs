@@ -8,5 +8,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		void Sort(LwPeakAttribute attribute, SortDirection direction);
 		/// <summary>Keeps the first count peaks.</summary>
 		void Truncate(int count);
+		/// <summary>Removes the peaks whose start-end span overlaps the peak's.</summary>
+		void RemoveOverlappingPeak(ILwChromPeak peak);
 	}
 }

@@ -21,7 +21,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
 		public void Sort(LwPeakAttribute attribute, SortDirection direction)
 		{
-			int sign = direction == SortDirection.Descending ? -1 : 1;
+			bool descending = direction == SortDirection.Descending || direction == SortDirection.DESCENDING || direction == SortDirection.Descend;
+			int sign = descending ? -1 : 1;
 			m_peaks.Sort((a, b) => sign * Key(a, attribute).CompareTo(Key(b, attribute)));
 		}
 
@@ -29,6 +30,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		{
 			if (count < m_peaks.Count)
 				m_peaks.RemoveRange(count, m_peaks.Count - count);
+		}
+
+		public void RemoveOverlappingPeak(ILwChromPeak peak)
+		{
+			m_peaks.RemoveAll(p => p != peak && p.StartX < peak.EndX && peak.StartX < p.EndX);
 		}
 
 		private static double Key(ILwChromPeak peak, LwPeakAttribute attribute)

@@ -50,7 +50,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public double Height { get; set; }
         public int StartIndex { get; set; }
         public int EndIndex { get; set; }
-        public bool HasValue(ResultAttribute attribute) { throw new NotSupportedException(); }
+        public double InitialWidthInMinutes { get; set; }
+        public double MaxY { get; set; }
+        public bool SaturationWarning { get; set; }
+        public bool Visible { get; set; } = true;
+        /// <summary>The peak holds no values beyond its properties.</summary>
+        public bool HasValue(ResultAttribute attribute) { return false; }
         public object Value(ResultAttribute attribute) { throw new NotSupportedException(); }
         public string ValueString(ResultAttribute attribute) { throw new NotSupportedException(); }
         public object RoundedValue(ResultAttribute attribute) { throw new NotSupportedException(); }

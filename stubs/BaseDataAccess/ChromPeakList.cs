@@ -14,6 +14,28 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         private readonly List<IPeak> peaks = new List<IPeak>();
 
         public void Add(IPeak peak) { peaks.Add(peak); }
+        public void RemoveAt(int index) { peaks.RemoveAt(index); }
+        public bool Contains(IPeak peak) { return peaks.Contains(peak); }
+        public System.Collections.IEnumerator GetEnumerator() { return peaks.GetEnumerator(); }
+
+        /// <summary>Removes the chromatogram peaks whose start-end span overlaps the peak's; returns their IDs.</summary>
+        public List<int> RemoveOverlappingPeaks(IPeak peak)
+        {
+            List<int> removed = new List<int>();
+            IChromPeak chromPeak = peak as IChromPeak;
+            if (chromPeak == null)
+                return removed;
+            for (int i = peaks.Count - 1; i >= 0; i--)
+            {
+                IChromPeak other = peaks[i] as IChromPeak;
+                if (other != null && other != peak && other.StartX < chromPeak.EndX && chromPeak.StartX < other.EndX)
+                {
+                    removed.Insert(0, other.ID);
+                    peaks.RemoveAt(i);
+                }
+            }
+            return removed;
+        }
         public int Count { get { return peaks.Count; } }
         public IPeak this[int index] { get { return peaks[index]; } }
         public int IDFromIndex(int index) { return peaks[index].ID; }

@@ -38,6 +38,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             Limits = limits;
         }
         public double[] XArray { get; set; }
+        public double[] GetXArray() { return XArray; }
+        public float[] GetYArray() { return YArray; }
         public float[] YArray { get; set; }
         public IFXLimits Limits { get; set; }
         public float DefaultYValue { get; set; }

@@ -11,5 +11,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         double[] XArray { get; }
         float[] YArray { get; }
+        double[] GetXArray();
+        float[] GetYArray();
     }
 }

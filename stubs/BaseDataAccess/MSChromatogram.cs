@@ -12,7 +12,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public IMSChromDescription Description { get; set; }
         public IMSChromatogram Clone() { return (IMSChromatogram)MemberwiseClone(); }
         public RangeCollection TimeSegments { get; set; }
-        public double GetBasePeakMass(int indexPoint) { throw new NotSupportedException(); }
+        /// <summary>The stand-in holds no base-peak masses: 0 (no mass) for every point.</summary>
+        public double GetBasePeakMass(int indexPoint) { return 0.0; }
         IChromDescription IChromatogram.Description { get { return (IChromDescription)Description; } }
         IChromatogram IChromatogram.Clone() { return Clone(); }
         IFXData IFXData.Clone() { return Clone(); }

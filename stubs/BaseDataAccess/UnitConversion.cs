@@ -3,7 +3,7 @@ using System;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-    internal static class UnitConversion
+    public static class UnitConversion
     {
         private static double Seconds(DataUnit unit)
         {

@@ -216,7 +216,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                                                                           new PeakListProvider(), peakList);
 
             // for now we keep all manual peaks. CDS users will be able to decide to hide/delete these as needed
-            newPeak.PeakType = PeakFlags.ManualIntegrate;
+            newPeak.PeakType = PeakFlags.Manual;
 
             // The overlapping peaks are removed before the new peak is added, so the new peak
             // cannot remove itself. The returned keys are handed back to the caller as the array
@@ -313,7 +313,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                                                               integrator,
                                                               new PeakListProvider(), peakList);
             // we keep the manual peaks, user can decide whether to show/save/delete them later
-            newPeak.PeakType = PeakFlags.ManualIntegrate;
+            newPeak.PeakType = PeakFlags.Manual;
 
             peakList.RemoveOverlappingPeaks(newPeak);
 
@@ -507,12 +507,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
             if (peakStatus == AgileIntegrator.AgilePeakStatus.AgilePeak_OK)
             {
-                chromPeak.PeakStatus = PeakStatus.OK;
+                chromPeak.PeakStatus = PeakStatus.Accepted;
                 return;
             }
             else
             {
-                chromPeak.PeakStatus = PeakStatus.Error;
+                chromPeak.PeakStatus = PeakStatus.Inspect;
 
                 if ((peakStatus & AgileIntegrator.AgilePeakStatus.AgilePeak_EdgeIsSignal) > 0)
                 {

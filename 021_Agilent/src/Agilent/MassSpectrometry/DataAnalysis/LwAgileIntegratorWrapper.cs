@@ -207,7 +207,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             IMsMsChromPeak newPeak = Peak.DoManualIntegration(xArray, yArray, base1X, base2X, base1Y, base2Y, integrator,
                                                              new PeakListProvider(), peaks);
             // The peak is marked Integrated so it can be told apart from detected peaks.
-            newPeak.PeakType = PeakFlags.Integrated;
+            newPeak.PeakType = PeakFlags.Normal;
             ILwChromPeak newLWPeak = ((ChromPeak)newPeak).MakeLwPeak();
 
             // A null peakList is allowed; the new peak is still returned but stored nowhere.
@@ -232,10 +232,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             double minHeight = 0;
             double minArea = 0;
             bool updateOnHeight = filterPset.FilterOnHeight;
-            bool isAbsHeightSet = (filterPset.PeakFilter & PeakFilteringFlags.MinimumPeakHeightAbsolute) > 0;
-            bool isPctHeightSet = (filterPset.PeakFilter & PeakFilteringFlags.MinimumPeakHeightPct) > 0;
-            bool isAbsAreaSet = (filterPset.PeakFilter & PeakFilteringFlags.MinimumPeakAreaAbsolute) > 0;
-            bool isPctAreaSet = (filterPset.PeakFilter & PeakFilteringFlags.MinimumPeakAreaPct) > 0;
+            bool isAbsHeightSet = (filterPset.PeakFilter & PeakFilterType.PeakHeightAbsThreshold) > 0;
+            bool isPctHeightSet = (filterPset.PeakFilter & PeakFilterType.PeakHeightPctThreshold) > 0;
+            bool isAbsAreaSet = (filterPset.PeakFilter & PeakFilterType.PeakAreaAbsThreshold) > 0;
+            bool isPctAreaSet = (filterPset.PeakFilter & PeakFilterType.PeakAreaPctThreshold) > 0;
             // Starting at MinValue keeps any real height or area as the maximum; with an empty
             // list the percent thresholds come out negative and so never win over zero.
             double maxHeight = double.MinValue;
@@ -350,7 +350,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 peaks.Add(lwPeak);
             }
 
-            if ((filterPset.PeakFilter & PeakFilteringFlags.MaxPeakCount) > 0)
+            if ((filterPset.PeakFilter & PeakFilterType.MaximumCount) > 0)
             {
                 long numToUse = filterPset.MaximumPeakCount;
                 if (peaks.Count > numToUse)
@@ -423,7 +423,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 Peak.DoManualIntegration(xArray, yArray, manualPeakParameters.Baseline1X, manualPeakParameters.Baseline2X,
                     manualPeakParameters.Baseline1Y, manualPeakParameters.Baseline2Y, integrator,
                     new PeakListProvider(), peakList);
-            newPeak.PeakType = PeakFlags.Integrated;
+            newPeak.PeakType = PeakFlags.Normal;
 
             if (peakList != null)
             {
@@ -589,12 +589,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             chromPeak.PeakError = PeakErrorFlags.NoError;
             if (peakStatus == AgilePeakStatus.Ok)
             {
-                chromPeak.PeakStatus = PeakStatus.Ok;
+                chromPeak.PeakStatus = PeakStatus.Accepted;
                 return;
             }
             // Any status other than Ok is NotOkay; each engine bit is then mapped to its own error
             // flag, and several can be set together.
-            chromPeak.PeakStatus = PeakStatus.NotOkay;
+            chromPeak.PeakStatus = PeakStatus.Inspect;
             if ((peakStatus & AgilePeakStatus.OutsideBaseline) > 0)
             {
                 chromPeak.PeakError |= PeakErrorFlags.OutsideBaseline;

@@ -120,8 +120,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         private void UpdateReportableFlags()
         {
-            this[KeyTimeSegments].IsReportable = true;
-            this[KeySmoothFunctionWidth].IsReportable = true;
+            ((Parameter)this[KeyTimeSegments]).IsReportable = true;
+            ((Parameter)this[KeySmoothFunctionWidth]).IsReportable = true;
         }
     }
 }

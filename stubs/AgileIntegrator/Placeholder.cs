@@ -1,1 +1,0 @@
-namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator { }
