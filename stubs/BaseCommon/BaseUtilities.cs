@@ -120,7 +120,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             }
             foreach (string res in assembly.GetManifestResourceNames())
             {
-                if (res.EndsWith(".Properties.Resources.resources", StringComparison.Ordinal))
+                if (res.EndsWith(".Properties.Resources.resources", StringComparison.Ordinal) || res.EndsWith(".Properties.Resource.resources", StringComparison.Ordinal))
                 {
                     ResourceManager own = Manager(assembly, res.Substring(0, res.Length - ".resources".Length));
                     if (own != null)
