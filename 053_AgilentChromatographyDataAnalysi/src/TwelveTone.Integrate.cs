@@ -24,16 +24,12 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
                 double[] signal = new double[n];
                 if (n > 0)
                 {
-                    double startTime;
-                    fixed (double* t = time)
-                    {
-                        startTime = t[0];
-                    }
+                    // The block starts at the first time of the data.
                     int count = n, last = 0;
                     double* first;
                     double* ignored;
                     rawData.GetValues(&first, &ignored, double.MinValue, 1);
-                    startTime = *first;
+                    double startTime = *first;
                     fixed (double* t = time, y = signal)
                     {
                         manager.GetThisDataBlock(startTime, t, y, &count, &last);

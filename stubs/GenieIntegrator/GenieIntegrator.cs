@@ -101,7 +101,8 @@ namespace GenieIntegrator
 					{
 						ID = peakList.Count + 1,
 						CenterX = p.Rt,
-						Area = p.Area,
+						// The port's areas carry its data scale factor; the other path's are plain counts * seconds.
+						Area = p.Area / Parameters.data_scale_factor,
 						Height = p.Height,
 						Width = p.Width,
 						StartX = p.BeginX,

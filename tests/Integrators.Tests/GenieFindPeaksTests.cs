@@ -43,8 +43,6 @@ namespace Integrators.Tests
         {
             // Baseline reset at 3 min (between the peaks) changes nothing for clean peaks.
             var parameters = Parameters(new GenieTimedEvent(GenieTimedEventCode.ECBASELINE, 3.0, 0));
-            // Without the data scale factor the areas are the plain counts * seconds.
-            parameters.Parameters.UseDataScaleFactor = false;
             var peaks = FindPeaks(parameters, Chromatograms.TwoPeaks());
 
             Assert.Equal(2, peaks.Length);
