@@ -83,7 +83,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             dataExclusionRange.DataUnit = DataUnit.None;
             dataExclusionRange.DataValueType = DataValueType.LongInt;
 
-            // peaks is filled by the integrator. It may stay null, which the check below handles.
+            // peaks is filled by the integrator.
             integrator.da_command_integrate_CGRAM(new IFXData[] { fxData }, out peaks,
                 dataExclusionRange, 0);
 

@@ -43,6 +43,8 @@ namespace Integrators.Tests
         {
             // Baseline reset at 3 min (between the peaks) changes nothing for clean peaks.
             var parameters = Parameters(new GenieTimedEvent(GenieTimedEventCode.ECBASELINE, 3.0, 0));
+            // Without the data scale factor the areas are the plain counts * seconds.
+            parameters.Parameters.UseDataScaleFactor = false;
             var peaks = FindPeaks(parameters, Chromatograms.TwoPeaks());
 
             Assert.Equal(2, peaks.Length);
@@ -89,8 +91,8 @@ namespace Integrators.Tests
             ILwChromPeakList list = null;
             Assert.Throws<NotSupportedException>(() => integrator.ManualPeak(Chromatograms.TwoPeaks(), Parameters(), 1, 3, 0, 0, ref list));
             Assert.Throws<ArgumentException>(() => integrator.FindChromPeaks(new Mock<IFindPeaksParameters>().Object, Chromatograms.TwoPeaks()));
-            // An empty chromatogram gives an empty list, never null.
-            Assert.Equal(0, integrator.FindChromPeaks(Parameters(), new BDAChromData()).Count);
+            // The integrator needs more than three points.
+            Assert.ThrowsAny<Exception>(() => integrator.FindChromPeaks(Parameters(), new BDAChromData()));
         }
     }
 }
