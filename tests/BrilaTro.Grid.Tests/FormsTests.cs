@@ -85,7 +85,7 @@ namespace BrilaTro.Grid.Tests
             }
         }
 
-        [Fact(Skip = "iGrid (issue 17): painting a grid with both scroll bars throws in DrawSizeBox")]
+        [Fact]
         public void LoggingControlShowsTheNewestEntriesFirst()
         {
             Logging.Logging.Info("first entry");
@@ -112,7 +112,7 @@ namespace BrilaTro.Grid.Tests
             return path;
         }
 
-        [Fact(Skip = "iGrid (issue 17): EndInit of a designer grid without DefaultCol.CellStyle throws in GetPropFromStyles_ForeColor")]
+        [Fact]
         public void BatchPickerListsTheSavedBatches()
         {
             var data = NewFolder();
@@ -133,7 +133,7 @@ namespace BrilaTro.Grid.Tests
                     form.Show();
                     picker.DataPath = data;
                     picker.FileName = "Tuesday";
-                    var grid = picker.Controls.OfType<Grid>().Single();
+                    var grid = picker.Controls.Find("grid", true).OfType<Grid>().Single();   // inside the picker's main panel
                     Pump(5000, () => grid.Rows.Count == 2 && picker.RefreshTask != null && picker.RefreshTask.IsCompleted);
                     Pump(300);
 
@@ -147,7 +147,7 @@ namespace BrilaTro.Grid.Tests
             finally { Directory.Delete(data, true); }
         }
 
-        [Fact(Skip = "iGrid (issue 17): EndInit of a designer grid without DefaultCol.CellStyle throws in GetPropFromStyles_ForeColor")]
+        [Fact]
         public void DataFilePickerListsTheDataFolders()
         {
             var data = NewFolder();
@@ -173,7 +173,7 @@ namespace BrilaTro.Grid.Tests
                     Assert.False(files[0].ContainsTic);
                     Assert.True(files[1].ContainsTic);
                     Assert.True(files[1].InBatch);
-                    Assert.Equal(new[] { "Run1" }, picker.SelectedDataFiles.Select(f => f.FileNameWithoutExtension));
+                    Assert.Equal(new[] { "Run1", "Run2" }, picker.SelectedDataFiles.Select(f => f.FileNameWithoutExtension).OrderBy(n => n));   // nothing was selected before: the first listing selects all
                 }
             }
             finally { Directory.Delete(data, true); }

@@ -3,7 +3,8 @@ using System;
 namespace EvteRio.Windows.iGridLib {
 	/// <summary>
 	/// The settings of a column to add: its column data, its default cell and its header. A new
-	/// pattern holds the grid's defaults (visible, 100 pixels wide, sizable, movable, sorted by text).
+	/// pattern holds the grid's defaults (visible, 100 pixels wide, sizable, movable, sorted by text);
+	/// the grid's own default column also has a cell style, which the style lookups fall back to.
 	/// </summary>
 	public class iGColPattern {
 		public const int cDefaultWidth = 100;
@@ -26,7 +27,7 @@ namespace EvteRio.Windows.iGridLib {
 			ColHdr = new iGColHdrData { ImageIndex = -1, SpanCols = 1, SpanRows = 1 };
 		}
 
-		public iGColPattern(iGrid grid) : this() { }
+		public iGColPattern(iGrid grid) : this() { fColData.CellStyle = new iGCellStyle(); }
 
 		public iGColData ColData { get { return fColData; } set { fColData = value; } }
 		public string Key { get { return fColData.Key as string; } set { fColData.Key = value; } }

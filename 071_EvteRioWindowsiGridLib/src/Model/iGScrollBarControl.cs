@@ -40,9 +40,9 @@ namespace EvteRio.Windows.iGridLib {
 		internal bool fSomePressed;
 		internal int fLargeChange;
 		internal List<iGScrollBarCustomButton> CustomButtons = new List<iGScrollBarCustomButton>();
-		internal IiGControlPaint CustomControlPaint;
+		internal IiGControlPaint CustomControlPaint { get { return fCustomControlPaint; } set { fCustomControlPaint = value; } }
 		internal IiGControlPaint fCustomControlPaint;
-		internal iGControlPaintStyle fControlPaintStyle;
+		internal iGControlPaintStyle fControlPaintStyle = new iGControlPaintStyle();
 
 		internal int Maximum { get { return fBar.Maximum; } set { fBar.Maximum = Math.Max(value, 0); Value = fValue; } }
 		internal int LargeChange { get { return fBar.LargeChange; } set { fLargeChange = value; fBar.LargeChange = Math.Max(value, 0); Value = fValue; } }
