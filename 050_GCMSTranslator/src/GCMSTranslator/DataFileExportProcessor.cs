@@ -193,7 +193,7 @@ namespace GCMSTranslator
 					string strFileNameMSSIM;
 					List<string> strFileNamesOtherMSSignals;
 					List<string> strFileNamesGCSignals;
-					int iSignalFileCount = GetAllSignalFileNames(thisDotDUpper, out strFileNameMSScan, out strFileNameMSSIM, out strFileNamesOtherMSSignals, out strFileNamesGCSignals);
+					int iSignalFileCount = GetAllSignalFileNames(thisDotD, out strFileNameMSScan, out strFileNameMSSIM, out strFileNamesOtherMSSignals, out strFileNamesGCSignals);
 					if(0 == iSignalFileCount)
 					{
 						continue; // Nothing to translate here.
@@ -202,9 +202,9 @@ namespace GCMSTranslator
 					// TranslationSucceeded is only reached if GenerateArcherDataFile returns
 					// normally. An exception there leaves this rank started but never finished,
 					// and it also stops the remaining folders.
-					int iTranslationRank = reportProgress.TranslationStarted(thisDotDUpper);
+					int iTranslationRank = reportProgress.TranslationStarted(thisDotD);
 					string strTranslationActivityComment;
-					GenerateArcherDataFile(thisDotDUpper, strFileNameMSScan, strFileNameMSSIM,
+					GenerateArcherDataFile(thisDotD, strFileNameMSScan, strFileNameMSSIM,
 									strFileNamesOtherMSSignals, strFileNamesGCSignals,
 									out strTranslationActivityComment);
 					reportProgress.TranslationSucceeded(iTranslationRank, strTranslationActivityComment);
@@ -350,10 +350,9 @@ namespace GCMSTranslator
 
 			foreach(string strMyFileInDotDUpper in strOtherSignalFileNames)
 			{
-				// The upper-casing also changes the file name stored in GCFileListMember and
-				// passed to DecodeGCFileName. It does not change the files that are opened, since
-				// Windows paths ignore case.
-				string newPath				= strMyFileInDotDUpper.ToUpper();
+				// The name keeps its case: it is the file that is opened (file names are case
+				// sensitive on Linux).
+				string newPath				= strMyFileInDotDUpper;
 				string strMyDotDRelativeFile= newPath;
 				int i32FileSubType;
 				// The type is null when the file cannot be opened or its first four bytes match no
@@ -616,7 +615,7 @@ namespace GCMSTranslator
 			// The text is cut to 254 characters plus a terminator. A longer ini value comes back
 			// shortened without any error.
 			StringBuilder sbIniText = new StringBuilder(255);
-			GetPrivateProfileString(sectionName, keyName, defaultValue, sbIniText, 255, iniFileName);
+			ReadPrivateProfileString(sectionName, keyName, defaultValue, sbIniText, 255, iniFileName);
 			return sbIniText.ToString();
 		}
 
@@ -774,15 +773,15 @@ namespace GCMSTranslator
 					// becomes the scan file.
 					if(0 == string.Compare(strMyDotDRelativeFile, "data.ms", true))
 					{
-						strFileNameMSScan		= "data.ms";
+						strFileNameMSScan		= strMyDotDRelativeFile;
 					}
 					else if(0 == string.Compare(strMyDotDRelativeFile, "datasim.ms", true))
 					{
-						strFileNameMSSIM		= "datasim.ms";
+						strFileNameMSSIM		= strMyDotDRelativeFile;
 					}
 					else if(0 == string.Compare(strMyDotDRelativeFile, "msd1.ms", true)) // SIM data file, masquerading as a MS Scan file.
 					{
-						strFileNameMSScan = "msd1.ms";
+						strFileNameMSScan = strMyDotDRelativeFile;
 					}
 					else
 					{

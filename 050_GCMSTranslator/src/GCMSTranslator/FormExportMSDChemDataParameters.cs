@@ -295,16 +295,15 @@ namespace GCMSTranslator
             // Caption the button as Close for rest of session
             buttonClose.Text = Properties.Resources.IDS_CLOSE_BUTTON_CAPTION;
 
+            // Create a log file to report success or failure of each file. It is written from the
+            // dialog's controls, so before a requested close disposes them.
+            GenerateTranslationLogFile();
+
             // Close the form if requested
             if (bAutoCloseWhenDone)
             {
-                // This only requests the close. The rest of the method still runs and writes the
-                // log from the dialog's controls.
                 this.Close();
             }
-
-            // Create a log file to report success or failure of each file.
-            GenerateTranslationLogFile();
 
             // Reset buttons so we can run another set of files
             buttonOK.Enabled = true;

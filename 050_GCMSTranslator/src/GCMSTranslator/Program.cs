@@ -72,6 +72,8 @@ namespace GCMSTranslator
             try
             {
                 ProcessCommandLine(args, out strXMLOutputFile, out strArcherMethSchema, out strOutputDir, out bKeepXMLOutputFile, out bMZDataFileOnly, out strFolders, out bAIAExport, out bQuantDBTranslation, out bAIACreate, out bQuantResTranslation, out bPeltetecMSDataTranslation, out bPeltetecMethodTranslation, out bCompoundExchangeFormatTranslation, out bDataMSTranslation, out bAutoCloseWhenDone, out bDataMStoSignalCH);
+                // The data schema, or the one /MZDataSchema= names.
+                strArcherDataSchema = strArcherMethSchema;
             }
             catch (ApplicationException)
             {
@@ -282,7 +284,8 @@ namespace GCMSTranslator
             // collected as input folders, in the order given.
             while (i < args.Length)
             {
-                if (args[i].StartsWith(@"/"))
+                // An existing absolute path (it starts with "/" on Linux) is a folder, not a switch.
+                if (args[i].StartsWith(@"/") && !Directory.Exists(args[i]) && !File.Exists(args[i]))
                 {
                     // A switch that is not recognised shows the usage box and throws from inside
                     // GetSwitchValue, so the default case is never reached.

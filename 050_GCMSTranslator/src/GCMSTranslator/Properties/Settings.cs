@@ -1,3 +1,5 @@
+using System;
+
 namespace GCMSTranslator.Properties
 {
     /// <summary>The user settings the translator keeps between runs (user.config).</summary>
@@ -30,7 +32,12 @@ namespace GCMSTranslator.Properties
         [System.Configuration.DefaultSettingValue("False")]
         public bool MSDChemDataInPlaceTranslation
         {
-            get { return (bool)this["MSDChemDataInPlaceTranslation"]; }
+            get
+            {
+                // A value stored empty reads as the default (false).
+                try { return (bool)this["MSDChemDataInPlaceTranslation"]; }
+                catch (FormatException) { return false; }
+            }
             set { this["MSDChemDataInPlaceTranslation"] = value; }
         }
 

@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.MSDChem;
+using Xunit;
+
+namespace GCMSTranslator.Tests
+{
+    /// <summary>Runs GCMSTranslator.exe by its start command on MSDChem data written here.</summary>
+    public class TranslatorTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "gcmstr-" + Guid.NewGuid().ToString("N"));
+        private static readonly string Exe = Path.Combine(Path.GetDirectoryName(typeof(TranslatorTests).Assembly.Location), "GCMSTranslator.exe");
+
+        public TranslatorTests()
+        {
+            Directory.CreateDirectory(m_dir);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(m_dir, true); } catch { }
+        }
+
+        /// <summary>An MSDChem run: DATA.MS with five scans and the .CH signal made from it.</summary>
+        internal static string MakeMSDChemRun(string parent, string name, bool withDataMS)
+        {
+            string dotD = Path.Combine(parent, name);
+            Directory.CreateDirectory(dotD);
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            writer.OpenWrite(Path.Combine(dotD, "DATA.MS"));
+            for (int i = 0; i < 5; i++)
+                writer.AppendSpectrum(new double[] { 50, 69, 131 }, new double[] { 100 * (i + 1), 200, 300 }, 1.0 + i * 0.5);
+            writer.Close(true);
+            MSDChemDataMSFile.ToCHFile(dotD);
+            if (!withDataMS)
+                File.Delete(Path.Combine(dotD, "DATA.MS"));
+            return dotD;
+        }
+
+        internal static int Run(params string[] args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")));
+            psi.UseShellExecute = false;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(psi))
+            {
+                if (!p.WaitForExit(120000))
+                {
+                    p.Kill();
+                    throw new TimeoutException("GCMSTranslator did not finish");
+                }
+                return p.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void DefaultBatchTranslationWritesADotDThatTheReaderOpensAndALog()
+        {
+            string input = MakeMSDChemRun(m_dir, "RUN1.D", true);
+            string output = Path.Combine(m_dir, "out");
+            Directory.CreateDirectory(output);
+
+            Run(input, "/outputdir=" + output);
+
+            string translated = Path.Combine(output, "RUN1.D");
+            Assert.True(File.Exists(Path.Combine(translated, "AcqData", "Contents.xml")));
+            QuantDataAccess reader = new QuantDataAccess(null);
+            Assert.True(reader.OpenDataFile(translated));
+            reader.CloseDataFile();
+            Assert.True(File.Exists(Path.Combine(input, "GCMS Data File Translation Log.txt")));
+        }
+    }
+}
