@@ -12,7 +12,7 @@ namespace GCMSTranslator.Tests
     public class TranslatorTests : IDisposable
     {
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "gcmstr-" + Guid.NewGuid().ToString("N"));
-        private static readonly string Exe = Path.Combine(Path.GetDirectoryName(typeof(TranslatorTests).Assembly.Location), "GCMSTranslator.exe");
+        private static readonly string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(TranslatorTests).Assembly.CodeBase).LocalPath), "GCMSTranslator.exe");
 
         public TranslatorTests()
         {
@@ -30,6 +30,7 @@ namespace GCMSTranslator.Tests
             string dotD = Path.Combine(parent, name);
             Directory.CreateDirectory(dotD);
             MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            writer.AcqDateTime = new DateTime(2026, 12, 1, 10, 0, 0);
             writer.OpenWrite(Path.Combine(dotD, "DATA.MS"));
             for (int i = 0; i < 5; i++)
                 writer.AppendSpectrum(new double[] { 50, 69, 131 }, new double[] { 100 * (i + 1), 200, 300 }, 1.0 + i * 0.5);
