@@ -73,5 +73,44 @@ namespace GCMSTranslator.Tests
             reader.CloseDataFile();
             Assert.True(File.Exists(Path.Combine(input, "GCMS Data File Translation Log.txt")));
         }
+
+        [Fact]
+        public void ARunWithoutDataMSTranslatesItsGCSignalOnly()
+        {
+            string input = MakeMSDChemRun(m_dir, "GCONLY.D", false);
+            string output = Path.Combine(m_dir, "out");
+            Directory.CreateDirectory(output);
+
+            Run(input, "/outputdir=" + output);
+
+            string acqData = Path.Combine(output, "GCONLY.D", "AcqData");
+            Assert.True(File.Exists(Path.Combine(acqData, "GC1.cd")));
+            Assert.False(File.Exists(Path.Combine(acqData, "MSScan.bin")));
+        }
+
+        [Fact]
+        public void DataMStoSignalCHWritesTheSignalBesideDataMS()
+        {
+            string input = MakeMSDChemRun(m_dir, "TOCH.D", true);
+            foreach (string ch in Directory.GetFiles(input, "*.ch"))
+                File.Delete(ch);
+
+            Run("/DataMStoSignalCH", input);
+
+            Assert.Single(Directory.GetFiles(input, "*.ch"));
+        }
+
+        [Fact]
+        public void AnUnreadableWorkstationDataFileIsNotTranslated()
+        {
+            string sms = Path.Combine(m_dir, "S1.SMS");
+            File.WriteAllText(sms, "not a workstation data file");
+            string output = Path.Combine(m_dir, "out");
+            Directory.CreateDirectory(output);
+
+            Run("/MSWSData", sms, "/outputdir=" + output);
+
+            Assert.False(File.Exists(Path.Combine(output, "S1.SMS.D", "AcqData", "MSScan.bin")));
+        }
     }
 }

@@ -299,10 +299,11 @@ namespace GCMSTranslator
             // dialog's controls, so before a requested close disposes them.
             GenerateTranslationLogFile();
 
-            // Close the form if requested
+            // Close the form if requested; posted, so a session that ends while Load still runs
+            // closes the form once it is shown.
             if (bAutoCloseWhenDone)
             {
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
 
             // Reset buttons so we can run another set of files
