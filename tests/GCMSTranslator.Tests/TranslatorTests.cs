@@ -112,5 +112,33 @@ namespace GCMSTranslator.Tests
 
             Assert.False(File.Exists(Path.Combine(output, "S1.SMS.D", "AcqData", "MSScan.bin")));
         }
+
+        [Fact]
+        public void QuantResultsAreTranslatedToAQuantitationDataSet()
+        {
+            string res = Path.Combine(m_dir, "RSLT.RES");
+            Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLTFILE_MEMMAP results = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLTFILE_MEMMAP(res);
+            Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLT_FILE_REC record = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLT_FILE_REC();
+            record.dbEntry.compoundName = "Toluene";
+            record.dbEntry.expectedRetTime = 123456;
+            results.mainResults.Add(record);
+            results.Save();
+            string xml = Path.Combine(m_dir, "quant.xml");
+
+            // The form's Translate button, as the user presses it after typing both paths.
+            Type formType = Type.GetType("GCMSTranslator.FormExportQuantResults, GCMSTranslator");
+            using (System.Windows.Forms.Form form = (System.Windows.Forms.Form)Activator.CreateInstance(formType))
+            {
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                ((System.Windows.Forms.TextBox)formType.GetField("textBoxInputFilePathName", flags).GetValue(form)).Text = res;
+                ((System.Windows.Forms.TextBox)formType.GetField("textBoxOutputFilePathName", flags).GetValue(form)).Text = xml;
+                formType.GetMethod("buttonTranslate_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            QuantitationDataSet qds = new QuantitationDataSet();
+            qds.EnforceConstraints = false;
+            qds.ReadXml(xml);
+            Assert.Equal("Toluene", qds.TargetCompound.Single().CompoundName);
+        }
     }
 }
