@@ -173,9 +173,10 @@ namespace GCMSTranslator
             buttonOK.Enabled = true;
             toolStripStatusLabelMessage.Text = Properties.Resources.IDS_TRANSLATION_SESSION_COMPLETE;
 
+            // Posted, so a session that ends while Load still runs closes the form once it is shown.
             if (mAutoCloseWhenDone)
             {
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
         }
 
