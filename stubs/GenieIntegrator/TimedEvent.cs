@@ -42,7 +42,10 @@ namespace GenieIntegrator
 		public TimedEventCode event_code;
 	}
 
-	/// <summary>Initial integration parameters: threshold, expected peak width (min), area reject, shoulders, solvent limits.</summary>
+	/// <summary>
+	/// Initial integration parameters: threshold, expected peak width (min), area reject, shoulders,
+	/// solvent limits (the data-analysis module sets its own defaults at start).
+	/// </summary>
 	public class GetAndSet
 	{
 		public bool shoulders_enabled;

@@ -549,7 +549,7 @@ namespace DORMEREX
 
         static void ReportStartOfSearch(CommandProcessor cp, string pbmDbName)
         {
-            cp.PutMsg(CPMessageType.MSG_NONE, string.Format(Properties.Resources.IDS_MS_DB_PBM_FORMAT, pbmDbName));
+            cp.PutMsg(CPMessageType.MSG_NONE, string.Format(Properties.Resources.IDS_MS_DB_PBM_FORMAT, pbmDbName, string.Empty));
         }
 
         static void ReportEndOfSearch(CommandProcessor cp, short numHits)
