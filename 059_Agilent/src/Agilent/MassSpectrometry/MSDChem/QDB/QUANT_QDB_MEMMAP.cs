@@ -121,12 +121,13 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         }
 
         /// <summary>
-        /// Moves current to the next compound of the kind (0 any, 1 time reference, 2 ISTD);
-        /// current becomes count when there is none.
+        /// Moves current to the first compound of the kind (0 any, 1 time reference, 2 ISTD) at or
+        /// after it (callers keep current one past the compound last got); current becomes count
+        /// when there is none.
         /// </summary>
         public void GetNextCpnd(short count, short kind, ref short current)
         {
-            for (int i = current + 1; i < Math.Min((int)count, dbRec.Count); i++)
+            for (int i = Math.Max((int)current, 0); i < Math.Min((int)count, dbRec.Count); i++)
             {
                 QUANT_CPNDENTRY c = dbRec[i];
                 if (kind == 0 || (kind == 1 && c.IsTimeReference) || (kind == 2 && c.istd_peak_ != -1 && c.istd_peak_ != 0))

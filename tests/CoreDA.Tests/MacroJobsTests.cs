@@ -1,0 +1,182 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Agilent.MassSpectrometry;
+using Agilent.MassSpectrometry.MSDChem;
+using Agilent.MassSpectrometry.MSDChem.QDB;
+using Agilent.MassSpectrometry.PBMSearch;
+using Xunit;
+using Program = Agilent.MassSpectrometry.MSDChemCmd.Program;
+
+namespace CoreDA.Tests
+{
+    /// <summary>The data-analysis macro commands as the macro start runs them, on a DATA.MS written by MSDChemDataFile.</summary>
+    public class MacroJobsTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "coreda-" + Guid.NewGuid().ToString("N"));
+        private readonly StringWriter m_messages = new StringWriter();
+        private readonly CommandProcessor m_cp;
+
+        public MacroJobsTests()
+        {
+            Directory.CreateDirectory(m_dir);
+            m_cp = Program.CreateCommandProcessor(m_messages);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_dir, true);
+        }
+
+        /// <summary>A run with compound A (m/z 65, 91, 92) at 2.0 min and compound B (77, 91, 106) at 3.0 min.</summary>
+        private string WriteRun(string name, double scale)
+        {
+            string dotD = Path.Combine(m_dir, name + ".D");
+            Directory.CreateDirectory(dotD);
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            Assert.True(writer.OpenWrite(Path.Combine(dotD, "DATA.MS")));
+            writer.AcqDateTime = new DateTime(2026, 12, 13, 9, 30, 0);
+            writer.DataName = name;
+            for (int i = 0; i <= 500; i++)
+            {
+                double t = i * 0.01;
+                double a = 100 * scale * Math.Exp(-Math.Pow(t - 2.0, 2) / 0.0008), b = 100 * scale * Math.Exp(-Math.Pow(t - 3.0, 2) / 0.0008);
+                writer.AppendSpectrum(new double[] { 50, 65, 77, 91, 92, 106 },
+                    new double[] { 50, 5000 * a + 10, 3000 * b + 10, 10000 * a + 6000 * b + 10, 6000 * a + 10, 8000 * b + 10 }, t);
+            }
+            writer.Close(true);
+            return Path.Combine(dotD, "DATA.MS");
+        }
+
+        private void Run(params string[] commands)
+        {
+            foreach (string command in commands)
+            {
+                m_cp.PerformCmd(command);
+            }
+        }
+
+        private double Scalar(string name)
+        {
+            double value;
+            Assert.True(m_cp.TryGetScalar(name, out value), name);
+            return value;
+        }
+
+        private string String(string name)
+        {
+            string value;
+            Assert.True(m_cp.TryGetString(name, out value), name);
+            return value;
+        }
+
+        private string Text(string file)
+        {
+            return File.ReadAllText(Path.Combine(m_dir, file));
+        }
+
+        [Fact]
+        public void TicEicAndSpectrumOfADataFileAreTabulated()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "TIC , T", "EIC , 106, E", "SPECTRUM 3.0, S",
+                "_TAB , \"" + m_dir + "/tic.txt\", T", "_TAB , \"" + m_dir + "/eic.txt\", E", "_TAB , \"" + m_dir + "/spec.txt\", S");
+
+            Assert.Equal("STD1.D", String("_DATAFILE$"));
+            Assert.Contains("Total Ion Chromatogram", Text("tic.txt"));
+            Assert.Contains("106.00", Text("eic.txt"));
+            string spectrum = Text("spec.txt");
+            Assert.Contains("Scan 301 3.000", spectrum);
+            Assert.Matches(@"106\.00\s+800\d\d\d\s", spectrum);
+        }
+
+        [Fact]
+        public void TheTicIsIntegratedIntoItsTwoPeaks()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "TIC , T", "INTEGRATE T", "_TAB RESULTS, \"" + m_dir + "/peaks.txt\", T");
+
+            Assert.Equal(2, Scalar("NPEAKS"));
+            string[] peaks = Text("peaks.txt").Split('\n').Where(l => l.Trim().StartsWith("1 ") || l.Trim().StartsWith("2 ")).ToArray();
+            Assert.Equal(2, peaks.Length);
+            Assert.Contains(" 2.0", peaks[0]);
+            Assert.Contains(" 3.0", peaks[1]);
+        }
+
+        [Fact]
+        public void ASpectrumIsSearchedInALibraryThroughTheSearchStandIn()
+        {
+            string library = Path.Combine(m_dir, "TEST.L");
+            CPbmMsDb db = new CPbmMsDb();
+            db.Create(library);
+            db.OpenLibrary(library, (short)PBM_LIBMODE.PBM_OPEN_READWRITE);
+            foreach (var entry in new[] { Tuple.Create("Compound A", new double[] { 65, 91, 92 }, new double[] { 5000, 10000, 6000 }),
+                                          Tuple.Create("Compound B", new double[] { 77, 91, 106 }, new double[] { 3000, 6000, 8000 }) })
+            {
+                PbmHeaderWriteRecord header = new PbmHeaderWriteRecord();
+                header.PutName(entry.Item1);
+                db.AddEntry(header, new PBMDF_CONDENSEDSPECTRUM(), 3, entry.Item2, entry.Item3, false);
+            }
+            db.CloseLibrary();
+
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "SPECTRUM 3.0, S", "PBMSEARCH \"" + library + "\", S",
+                "_TAB RESULTS, \"" + m_dir + "/hits.txt\", S");
+
+            string hits = Text("hits.txt");
+            Assert.True(hits.IndexOf("Compound B", StringComparison.Ordinal) < hits.IndexOf("Compound A", StringComparison.Ordinal), hits);
+        }
+
+        [Fact]
+        public void AQuantDatabaseIsSavedReadBackAndASampleQuantitatedAgainstIt()
+        {
+            string method = Path.Combine(m_dir, "Q.M");
+            Directory.CreateDirectory(method);
+            string sample = WriteRun("SAMPLE", 0.5);
+            string results = Path.Combine(m_dir, "SAMPLE.D", "QUANT.RES");
+            File.WriteAllText(Path.Combine(m_dir, "quant.mac"), string.Join("\r\n",
+                "NAME makeqdb",
+                "PEAK_NAME$ = \"Compound A\"", "EXP_RT = 2.0", "SIG_NUM = 91", "T0 = 1.5", "T1 = 2.5", "PUTCOMPOUND 1, INSERT",
+                "PEAK_NAME$ = \"Compound B\"", "EXP_RT = 3.0", "SIG_NUM = 106", "T0 = 2.5", "T1 = 3.5", "PUTCOMPOUND 2, INSERT",
+                "QUANTSAVE \"" + method + "\", \"TWO.QDB\"",
+                "RETURN",
+                "NAME qrun",
+                "HGFILE \"" + sample + "\"",
+                "STARTANALYSIS \"" + results + "\"",
+                "GETCOMPOUND ALL",
+                "WHILE LCV = 1",
+                "  STARTSET", "  EIC T0:T1, SIG_NUM, E", "  INTEGRATE E", "  ADDPEAKS E", "  ENDSET", "  CPDANALYZE",
+                "  GETCOMPOUND ALL",
+                "ENDWHILE",
+                "RETURN") + "\r\n");
+
+            Run("MACRO \"" + Path.Combine(m_dir, "quant.mac") + "\"", "makeqdb", "PEAK_NAME$ = \"\"",
+                "LOADQUANTMETH \"" + method + "\", \"TWO.QDB\"", "GETCOMPOUND SELECT, 2");
+            Assert.Equal("Compound B", String("PEAK_NAME$"));
+            Assert.Equal(3.0, Scalar("EXP_RT"), 3);
+            Assert.Equal(106, Scalar("SIG_NUM"), 3);
+
+            Run("qrun");
+            QUANT_RSLTFILE_MEMMAP written = new QUANT_RSLTFILE_MEMMAP(results);
+            written.Load();
+            Assert.Equal(new[] { "Compound A", "Compound B" }, written.mainResults.Select(r => r.dbEntry.compoundName));
+        }
+
+        [Fact]
+        public void AMissingDataFileAnEmptyQuantDatabaseAndAnUnknownCompoundAreReported()
+        {
+            Run("HGFILE \"" + Path.Combine(m_dir, "NONE.D", "DATA.MS") + "\"");
+            Assert.Contains("cannot open file", m_messages.ToString());
+            string dataFile;
+            Assert.False(m_cp.TryGetString("_DATAFILE$", out dataFile) && dataFile == "NONE.D");
+
+            m_messages.GetStringBuilder().Clear();
+            Run("GETCOMPOUND SELECT, 1");
+            Assert.Contains("empty", m_messages.ToString(), StringComparison.OrdinalIgnoreCase);
+
+            Run("PEAK_NAME$ = \"Compound A\"", "EXP_RT = 2.0", "SIG_NUM = 91", "PUTCOMPOUND 1, INSERT");
+            m_messages.GetStringBuilder().Clear();
+            Run("GETCOMPOUND SELECT, 5");
+            Assert.Contains("Select Failed", m_messages.ToString());
+            Assert.Equal("Compound A", String("PEAK_NAME$"));
+        }
+    }
+}
