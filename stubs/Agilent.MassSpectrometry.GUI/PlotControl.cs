@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Agilent.MassSpectrometry.GUI.Plot
 {
-    public class PlotControl : Control
+    public class PlotControl : Control, System.ComponentModel.ISupportInitialize
     {
         private Pane[,] panes;
         private int rows = 1, columns = 1;
@@ -18,6 +18,10 @@ namespace Agilent.MassSpectrometry.GUI.Plot
         }
 
         public Pane[,] Panes { get { return panes; } }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         public int NumRowsPerPage { get { return rows; } set { rows = value < 1 ? 1 : value; Rebuild(); } }
 

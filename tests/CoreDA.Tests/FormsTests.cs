@@ -1,0 +1,93 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Agilent.MassSpectrometry;
+using Agilent.MassSpectrometry.MSDChem;
+using Agilent.MassSpectrometry.MSDChem.QDB;
+using Xunit;
+using Program = Agilent.MassSpectrometry.MSDChemCmd.Program;
+
+namespace CoreDA.Tests
+{
+    /// <summary>The data-analysis dialogs whose layout comes from their form resources, made as their commands make them.</summary>
+    public class FormsTests
+    {
+        private static readonly Assembly CoreDAAssembly = typeof(DORMEREX.CoreDA).Assembly;
+
+        private static object Make(string typeName, params object[] args)
+        {
+            Type type = CoreDAAssembly.GetType(typeName, true);
+            return Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args, null);
+        }
+
+        private static object EditInfo(CommandProcessor cp)
+        {
+            QUANT_QDB_MEMMAP qdb = new QUANT_QDB_MEMMAP();
+            QUANT_CPNDENTRY compound;
+            QUANT_CPNDENTRY.NewCompound(out compound, qdb.env);
+            compound.CompoundName = "Compound A";
+            qdb.InsertEntry(compound, 0);
+            object info = Make("DORMEREX.CoreDA+QUANT_EDITCPND_INFO");
+            foreach (var field in new[] { Tuple.Create("quantDatabase", (object)qdb), Tuple.Create("hCpnd", (object)compound), Tuple.Create("cp", (object)cp) })
+            {
+                info.GetType().GetField(field.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(info, field.Item2);
+            }
+            return info;
+        }
+
+        /// <summary>Every control lies inside its parent with a size; the form is drawn (to a PNG when CODA_FORMS_PNG names a folder).</summary>
+        private static void AssertLaidOut(Form form)
+        {
+            using (form)
+            {
+                Assert.False(string.IsNullOrEmpty(form.Text));
+                foreach (Control control in All(form).Where(c => c.Parent != null && !(c is TabPage)))
+                {
+                    // A tab page gets its size from its tab control when shown.
+                    Rectangle area = control.Parent is TabPage ? control.Parent.Parent.DisplayRectangle : control.Parent.ClientRectangle;
+                    Assert.True(control.Width > 0 && control.Height > 0, form.Name + "." + control.Name);
+                    Assert.True(control.Right <= area.Width + 1 && control.Bottom <= area.Height + 1 && control.Left >= 0 && control.Top >= 0,
+                        form.GetType().Name + "." + control.Name + " " + control.Bounds + " outside " + area);
+                }
+                using (Bitmap bitmap = new Bitmap(form.Width, form.Height))
+                {
+                    form.DrawToBitmap(bitmap, new Rectangle(Point.Empty, form.Size));
+                    string folder = Environment.GetEnvironmentVariable("CODA_FORMS_PNG");
+                    if (!string.IsNullOrEmpty(folder))
+                    {
+                        bitmap.Save(Path.Combine(folder, form.GetType().Name + ".png"), ImageFormat.Png);
+                    }
+                }
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        [Fact]
+        public void TheEightDialogsWithFormResourcesOpenLaidOut()
+        {
+            CommandProcessor cp = Program.CreateCommandProcessor(TextWriter.Null);
+            AssertLaidOut((Form)Make("CoreDA.FormQuantDBEdit2"));
+            AssertLaidOut((Form)Make("CoreDA.FormEditCompounds1", EditInfo(cp), string.Empty));
+            AssertLaidOut((Form)Make("CoreDA.FormEditCompounds2", EditInfo(cp), string.Empty));
+            AssertLaidOut((Form)Make("CoreDA.FormEditCompounds3", EditInfo(cp), string.Empty));
+            AssertLaidOut((Form)Make("CoreDA.FormCompoundList", EditInfo(cp), string.Empty));
+            AssertLaidOut((Form)Make("CoreDA.FormPlotCalibrationCurve"));
+            OBJ_CHROMATOGRAM chromatogram;
+            OBJ_CHROMATOGRAM.OBJOP_CREATE(1, out chromatogram);
+            AssertLaidOut((Form)Make("CoreDA.FormAnnotate", cp, Make("DORMEREX.CoreDA+CONTAINER", chromatogram), 0, 0, "peak", 1, 10, 10, string.Empty));
+            AssertLaidOut((Form)Make("CoreDA.FormInstrumentDataPlot", 1, "Window 1", chromatogram, cp));
+        }
+    }
+}
