@@ -39,7 +39,7 @@ namespace CoreDA.Tests
             return info;
         }
 
-        /// <summary>Every control lies inside its parent with a size; the form is drawn (to a PNG when CODA_FORMS_PNG names a folder).</summary>
+        /// <summary>Every control lies inside its parent with a size; the shown form is captured to a PNG when CODA_FORMS_PNG names a folder.</summary>
         private static void AssertLaidOut(Form form)
         {
             using (form)
@@ -53,13 +53,26 @@ namespace CoreDA.Tests
                     Assert.True(control.Right <= area.Width + 1 && control.Bottom <= area.Height + 1 && control.Left >= 0 && control.Top >= 0,
                         form.GetType().Name + "." + control.Name + " " + control.Bounds + " outside " + area);
                 }
-                using (Bitmap bitmap = new Bitmap(form.Width, form.Height))
+                form.StartPosition = FormStartPosition.Manual;
+                form.Location = Point.Empty;
+                form.Show();
+                Application.DoEvents();
+                string folder = Environment.GetEnvironmentVariable("CODA_FORMS_PNG");
+                if (!string.IsNullOrEmpty(folder))
                 {
-                    form.DrawToBitmap(bitmap, new Rectangle(Point.Empty, form.Size));
-                    string folder = Environment.GetEnvironmentVariable("CODA_FORMS_PNG");
-                    if (!string.IsNullOrEmpty(folder))
+                    // A screenshot of the X display the form is shown on.
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                    string file = Path.Combine(folder, form.GetType().Name + ".png");
+                    using (Bitmap bitmap = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
                     {
-                        bitmap.Save(Path.Combine(folder, form.GetType().Name + ".png"), ImageFormat.Png);
+                        // Each control draws itself at its place in the client area (the form alone draws no children here).
+                        form.DrawToBitmap(bitmap, new Rectangle(Point.Empty, form.ClientSize));
+                        foreach (Control c in All(form).Where(c => c.Visible && (c.Parent == form || c.Parent.Visible)))
+                        {
+                            Point at = form.PointToClient(c.PointToScreen(Point.Empty));
+                            c.DrawToBitmap(bitmap, new Rectangle(at, c.Size));
+                        }
+                        bitmap.Save(file, ImageFormat.Png);
                     }
                 }
             }
