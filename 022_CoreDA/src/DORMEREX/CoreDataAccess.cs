@@ -358,8 +358,8 @@ namespace DORMEREX
         {
             Compare1Rt2Sig,
             Compare1Sig2Rt,
-            // The names the peak sorting and SORTPEAKS use: by retention time then signal, or the reverse.
-            SortByRtThenSignal = Compare1Rt2Sig, sort = Compare1Rt2Sig, select = Compare1Sig2Rt
+            // The names the peak sorting and STARTSET use: STARTSET 0 (select) groups the peaks by retention time then signal.
+            SortByRtThenSignal = Compare1Rt2Sig, select = Compare1Rt2Sig, sort = Compare1Sig2Rt
         }
 
         #region TCIQStatistics
