@@ -44,25 +44,29 @@ namespace BrilaTro
 
         private bool _useBatchMatchColor;
 
+#if QUANT
         public Dictionary<string, QuantBatch> QuantBatches;
+#endif
 
         public Batch()
         {
+#if QUANT
             QuantBatches = new Dictionary<string, QuantBatch>();
+#endif
 
             RawSpectrumList = new RawSpectrumList(this);
 
             MasterLists = new List<IItemList>
             {
-                SampleList = new SampleList(this),
-                ChromatogramList = new ChromatogramList(this),
-                PeakList = new PeakList(this),
-                HitList = new HitList(this),
-                LibEntryList = new LibEntryList(this),
-                SpectrumList = new SpectrumList(this),
-                CorrelateList = new CorrelateList(this),
-                LineupList = new LineupList(this),
-                LogList = new LogList(this)
+                (SampleList = new SampleList(this)),
+                (ChromatogramList = new ChromatogramList(this)),
+                (PeakList = new PeakList(this)),
+                (HitList = new HitList(this)),
+                (LibEntryList = new LibEntryList(this)),
+                (SpectrumList = new SpectrumList(this)),
+                (CorrelateList = new CorrelateList(this)),
+                (LineupList = new LineupList(this)),
+                (LogList = new LogList(this))
             };
         }
 
@@ -326,6 +330,7 @@ namespace BrilaTro
         /// </summary>
         public void QuantBatchForceReload()
         {
+#if QUANT
             foreach (var path in SampleList.Select(s => s.DataPath).Distinct())
             {
                 if (QuantBatches.ContainsKey(path))
@@ -338,18 +343,21 @@ namespace BrilaTro
                     QuantBatches[path].ImportMostRecent();
                 }
             }
+#endif
         }
         /// <summary>
         /// Drops quant batches whose data path no sample uses any longer, then refreshes the rest.
         /// </summary>
         public void QuantBatchImportMostRecent()
         {
+#if QUANT
             foreach (var path in QuantBatches.Keys.Except(SampleList.Select(s => s.DataPath).Distinct()).ToArray())
             {
                 QuantBatches.Remove(path);
             }
 
             QuantBatches.Values.ForEach(b => b.ImportMostRecent());
+#endif
         }
 
         public void CalculateNameCount()

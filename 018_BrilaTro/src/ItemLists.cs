@@ -6,7 +6,6 @@ using EvteRio.Windows.iGridLib;
 using System.Windows.Forms;
 
 using AppSettings;
-using AppCommandContext;
 using DataTypes;
 using EventArgs = System.EventArgs;
 

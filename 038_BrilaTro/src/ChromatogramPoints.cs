@@ -37,7 +37,7 @@ namespace BrilaTro
         public static ChromatogramPoints CreateChromatogramPoints(string base64) =>
             string.IsNullOrWhiteSpace(base64) ? null : new ChromatogramPoints(base64);
 
-        public bool HasData => Xs.Length > 0;
+        public bool HasData() => Xs.Length > 0;
 
         public DataPoint[] DataPoints => Xs.Zip(Ys, (x, y) => new DataPoint(x, y)).ToArray();
 
@@ -61,7 +61,7 @@ namespace BrilaTro
 
         public void UpdateMinMax()
         {
-            if (!HasData)
+            if (!HasData())
             {
                 MinMax = DataRect.Empty;
                 return;
@@ -73,7 +73,7 @@ namespace BrilaTro
         /// <summary>Index of the point whose time is nearest to x (-1 without data).</summary>
         public int NearestIndexBy(double x)
         {
-            if (!HasData) return -1;
+            if (!HasData()) return -1;
             int i = Array.BinarySearch(Xs, x);
             if (i >= 0) return i;
             i = ~i;
@@ -85,7 +85,7 @@ namespace BrilaTro
         /// <summary>The intensity at time x, linear between the two neighbouring points; the end values outside.</summary>
         public double InterpolatedY(double x)
         {
-            if (!HasData) return 0;
+            if (!HasData()) return 0;
             int i = Array.BinarySearch(Xs, x);
             if (i >= 0) return Ys[i];
             i = ~i;
@@ -101,6 +101,19 @@ namespace BrilaTro
             for (int i = 0; i < Xs.Length; i++)
                 if (Xs[i] >= x1 && Xs[i] <= x2) sum += Ys[i];
             return sum;
+        }
+
+        /// <summary>
+        /// Joins several traces into one: the union of their times, the intensities at a shared
+        /// time added (null traces are skipped).
+        /// </summary>
+        public static ChromatogramPoints Sum(params ChromatogramPoints[] traces)
+        {
+            var sums = new System.Collections.Generic.SortedDictionary<double, double>();
+            foreach (var trace in traces.Where(t => t != null))
+                for (int i = 0; i < trace.Xs.Length; i++)
+                    sums[trace.Xs[i]] = (sums.TryGetValue(trace.Xs[i], out var y) ? y : 0) + trace.Ys[i];
+            return new ChromatogramPoints(sums.Keys.ToArray(), sums.Values.ToArray());
         }
 
         /// <summary>Keeps every factor-th point (a factor below 2 keeps all).</summary>
@@ -123,7 +136,7 @@ namespace BrilaTro
         /// <summary>Shifts the trace down so its lowest intensity is zero.</summary>
         public void SetBaselineToZero()
         {
-            if (!HasData) return;
+            if (!HasData()) return;
             double min = Ys.Min();
             for (int i = 0; i < Ys.Length; i++)
                 Ys[i] -= min;

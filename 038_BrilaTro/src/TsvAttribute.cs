@@ -26,5 +26,9 @@ namespace BrilaTro
             PropertyEnum = propertyEnum;
             IsCached = isCached;
         }
+
+        public TsvAttribute(bool isCached) : this(null, isCached: isCached)
+        {
+        }
     }
 }

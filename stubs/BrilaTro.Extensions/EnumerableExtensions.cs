@@ -17,5 +17,14 @@ namespace BrilaTro.Extensions
             var keys = new HashSet<TKey>(second.Select(secondKeySelector), keyComparer ?? EqualityComparer<TKey>.Default);
             return first.Where(f => !keys.Contains(firstKeySelector(f)));
         }
+
+        /// <summary>The population standard deviation (divided by n); 0 for an empty sequence.</summary>
+        public static double StandardDeviationPopulation(this IEnumerable<double> values)
+        {
+            var list = values.ToList();
+            if (list.Count == 0) return 0;
+            var mean = list.Average();
+            return Math.Sqrt(list.Sum(v => (v - mean) * (v - mean)) / list.Count);
+        }
     }
 }
