@@ -348,7 +348,7 @@ namespace BrilaTro
                     string.Equals(Path.GetExtension(Path.GetDirectoryName(batchPath)), ".sirslt", StringComparison.OrdinalIgnoreCase) &&
                     s.RelativePath == "..") s.RelativePath = @"..\..";
                 // A null RelativePath means the sample data sits in the batch folder itself.
-                s.DataPath = s.RelativePath == null ? batch.BatchPath : Path.Combine(batch.BatchPath, s.RelativePath);
+                s.DataPath = s.RelativePath == null ? batch.BatchPath : Path.Combine(batch.BatchPath, s.RelativePath.Replace('\\', Path.DirectorySeparatorChar));
             });
             // Cross-references are resolved only after every list is loaded, since they can point
             // into other lists.

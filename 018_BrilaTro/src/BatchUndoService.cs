@@ -137,7 +137,7 @@ namespace BrilaTro
             Logging.Logging.Debug($@"Batch loaded from undo list in {stopwatch.ElapsedMilliseconds}ms", "ReadFromUndo");
             stopwatch.Restart();
             // Unlike the file load, this assumes every sample has a RelativePath.
-            batch.SampleList.ForEach(s => s.DataPath = Path.Combine(batch.BatchPath, s.RelativePath));
+            batch.SampleList.ForEach(s => s.DataPath = Path.Combine(batch.BatchPath, s.RelativePath.Replace('\\', Path.DirectorySeparatorChar)));
             masterLists.ForEach(b => b.ReReference());
             batch.ReferenceSample = batch.SampleList.FirstOrDefault(s => s.ReferenceSampleFromTsv);
             batch.PeakList

@@ -202,7 +202,7 @@ namespace BrilaTro
                 // every read. A batch folder that has moved therefore still resolves its data.
                 // With no stored path or relative path, the batch folder itself is used.
                 if (_dataPath != null && RelativePath != null )
-                    _dataPath = Path.GetFullPath(Path.Combine(Batch.BatchPath, RelativePath));
+                    _dataPath = Path.GetFullPath(Path.Combine(Batch.BatchPath, RelativePath.Replace('\\', Path.DirectorySeparatorChar)));
                 else
                     _dataPath = Batch.BatchPath;
 
@@ -213,9 +213,9 @@ namespace BrilaTro
             set
             {
                 _dataPath = value;
-                // The trailing backslash is trimmed so that the relative path stored in the TSV
+                // The trailing separator is trimmed so that the relative path stored in the TSV
                 // has one form whether or not the caller ended the folder with a separator.
-                RelativePath = PathExtensions.MakeRelativePath(Batch.BatchPath, _dataPath).TrimEnd('\\');
+                RelativePath = PathExtensions.MakeRelativePath(Batch.BatchPath, _dataPath).TrimEnd('\\', Path.DirectorySeparatorChar);
                 SetDataFile();
             }
         }

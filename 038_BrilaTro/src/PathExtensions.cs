@@ -6,13 +6,13 @@ namespace BrilaTro
     public static class PathExtensions
     {
         /// <summary>
-        /// Returns toPath relative to the fromPath folder, written with backslashes.
+        /// Returns toPath relative to the fromPath folder, written with the platform's separators.
         /// </summary>
         public static string MakeRelativePath(string fromPath, string toPath)
         {
-            // A trailing backslash makes Uri treat fromPath as a folder, so its last segment stays
+            // A trailing separator makes Uri treat fromPath as a folder, so its last segment stays
             // in the base. A null fromPath throws here before the checks below.
-            fromPath = fromPath.TrimEnd('\\') + '\\';
+            fromPath = fromPath.TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
             if (string.IsNullOrEmpty(fromPath))
             {
@@ -46,7 +46,7 @@ namespace BrilaTro
 
             // A step up and back into the same folder name is shortened to ".", e.g. "..\Data\x"
             // becomes ".\x" when fromPath ends in "Data".
-            var parentPath = @"..\" + Path.GetFileName(fromPath.TrimEnd('\\', '/'));
+            var parentPath = ".." + Path.DirectorySeparatorChar + Path.GetFileName(fromPath.TrimEnd('\\', '/'));
             relativePath = relativePath.Replace(parentPath, ".");
             return relativePath;
         }

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace BrilaTro.Analysis.Tests
+{
+    public class BatchTests
+    {
+        // A Gaussian peak of height h at rt on a flat baseline, one point a second (x in minutes).
+        internal static ChromatogramPoints Trace(params (double rt, double h)[] peaks)
+        {
+            var xs = Enumerable.Range(0, 600).Select(i => i / 60.0).ToArray();
+            var ys = xs.Select(x => 100 + peaks.Sum(p => p.h * Math.Exp(-Math.Pow((x - p.rt) / 0.03, 2)))).ToArray();
+            return new ChromatogramPoints(xs, ys, "TIC");
+        }
+
+        internal static Batch TwoSamples(string dataPath)
+        {
+            var batch = new Batch { BatchPath = dataPath };
+            foreach (var name in new[] { "s1", "s2" })
+            {
+                var sample = batch.SampleList.NewSample();
+                sample.SampleName = name;
+                sample.FileNameWithoutExtension = name;
+                sample.DataPath = dataPath;
+                var tic = sample.NewChromatogram(ChromatogramType.Tic);
+                tic.ChromatogramPoints = Trace((3, 5000), (6, 2000));
+                tic.RiCalPoints = new RiCalPoints { new RiCalPoint(800, 2), new RiCalPoint(1000, 4), new RiCalPoint(1200, 8) };
+                tic.RiCalPoints.Update();
+            }
+            return batch;
+        }
+
+        [Fact]
+        public void ManualIntegrationGivesTheTrapezoidAreaAboveTheBaselineAndAnRi()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = TwoSamples(folder.Path);
+                var tic = batch.SampleList[0].Tic;
+
+                var peak = tic.ManualIntegrate(2.8, 100, 3.2, 100);
+
+                // 5000 * 0.03 * sqrt(pi) in minutes, times 60: the area in counts x seconds.
+                Assert.Equal(5000 * 0.03 * Math.Sqrt(Math.PI) * 60, peak.Area, 0);
+                Assert.Equal(3, peak.Rt, 2);
+                Assert.Equal(5000, peak.Height, 0);
+                Assert.Equal(900, peak.Ri, 0);
+                Assert.Same(peak, batch.PeakList.Single());
+            }
+        }
+
+        [Fact]
+        public void ABatchIsSavedAndReadBackEqualAndUndoRestoresTheLastSnapshot()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = TwoSamples(folder.Path);
+                batch.SampleList.ForEach(s => { s.Tic.ManualIntegrate(2.8, 100, 3.2, 100); s.Tic.ManualIntegrate(5.8, 100, 6.2, 100); });
+                var log = batch.NewLog(); // the save dialog's comment
+                log.Comment = "two samples";
+                BatchPersisterService.WriteToFile(batch, folder.Path, "two");
+                Assert.True(File.Exists(Path.Combine(folder.Path, "BrilaTro", "two.upb")));
+                Assert.True(File.Exists(Path.Combine(folder.Path, "BrilaTro", "two.upi")));
+
+                var read = new Batch();
+                BatchPersisterService.ReadFromFile(read, folder.Path, "two");
+
+                Assert.Equal(new[] { "s1", "s2" }, read.SampleList.Select(s => s.SampleName));
+                Assert.Equal(batch.PeakList.Select(p => Math.Round(p.Area, 6)), read.PeakList.Select(p => Math.Round(p.Area, 6))); // the TSV keeps 15 digits
+                Assert.Equal(batch.PeakList.Select(p => p.Ri), read.PeakList.Select(p => p.Ri));
+                Assert.Equal(batch.SampleList[1].Tic.ChromatogramPoints.Ys, read.SampleList[1].Tic.ChromatogramPoints.Ys);
+                Assert.Equal(Path.GetFullPath(folder.Path).TrimEnd('/'), Path.GetFullPath(read.SampleList[0].DataPath).TrimEnd('/'));
+
+                // Reading left the loaded state as the first undo snapshot.
+                read.SampleList[0].Tic.Peaks.First().Delete();
+                BatchUndoService.WriteToUndo(read); // as each edit is followed by a snapshot
+                Assert.Equal(3, read.PeakList.Count);
+                Assert.True(BatchUndoService.CanUndo());
+                BatchUndoService.ReadFromUndo(read);
+                Assert.Equal(4, read.PeakList.Count);
+            }
+        }
+
+        [Fact]
+        public void WellKnownCompoundsAreWrittenToTheMethodAndReadBack()
+        {
+            var list = WellKnownCompoundList.FromFile();
+            var compound = list.AddNewItem();
+            compound.Name = "test compound " + Guid.NewGuid().ToString("N");
+            compound.Cas = "50-00-0";
+            list.WriteToFile();
+
+            var read = WellKnownCompoundList.FromFile();
+            Assert.Contains(read, c => c.Name == compound.Name && c.Cas == "50-00-0");
+            Assert.Null(CasUtil.Normalize("0-00-0"));
+        }
+    }
+}
