@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using Xunit;
 
@@ -95,6 +96,40 @@ namespace BrilaTro.Analysis.Tests
             var read = WellKnownCompoundList.FromFile();
             Assert.Contains(read, c => c.Name == compound.Name && c.Cas == "50-00-0");
             Assert.Null(CasUtil.Normalize("0-00-0"));
+        }
+
+        [Fact]
+        public void ABatchWrittenOnWindowsWithoutALogListIsReadWithItsDataFolder()
+        {
+            using (var folder = new TempFolder())
+            {
+                var data = Directory.CreateDirectory(folder.File("data")).FullName;
+                var batch = TwoSamples(data);
+                batch.BatchPath = folder.File("batches");
+                batch.SampleList.ForEach(s => { s.DataPath = data; s.Tic.ManualIntegrate(2.8, 100, 3.2, 100); });
+                batch.NewLog().Comment = "old";
+                BatchPersisterService.WriteToFile(batch, batch.BatchPath, "old");
+
+                // An older file: backslash relative paths and no LogList table.
+                var upb = Path.Combine(batch.BatchPath, "BrilaTro", "old.upb");
+                using (var archive = ZipFile.Open(upb, ZipArchiveMode.Update))
+                {
+                    archive.GetEntry("LogList.tsv").Delete();
+                    var entry = archive.GetEntry("SampleList.tsv");
+                    string text;
+                    using (var reader = new StreamReader(entry.Open())) text = reader.ReadToEnd();
+                    Assert.Contains("../data", text);
+                    entry.Delete();
+                    using (var writer = new StreamWriter(archive.CreateEntry("SampleList.tsv").Open())) writer.Write(text.Replace("../data", "..\\data"));
+                }
+
+                var read = new Batch();
+                BatchPersisterService.ReadFromFile(read, batch.BatchPath, "old");
+
+                Assert.Equal(2, read.PeakList.Count);
+                Assert.Empty(read.LogList);
+                Assert.All(read.SampleList, s => Assert.Equal(data, Path.GetFullPath(s.DataPath).TrimEnd('/')));
+            }
         }
     }
 }
