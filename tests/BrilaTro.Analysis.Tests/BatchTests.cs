@@ -64,6 +64,11 @@ namespace BrilaTro.Analysis.Tests
                 BatchPersisterService.WriteToFile(batch, folder.Path, "two");
                 Assert.True(File.Exists(Path.Combine(folder.Path, "BrilaTro", "two.upb")));
                 Assert.True(File.Exists(Path.Combine(folder.Path, "BrilaTro", "two.upi")));
+                BatchPersisterService.WriteToFile(batch.SampleList[1]); // the sample's own result in its .d
+                var result = new Batch();
+                BatchPersisterService.ReadFromFile(result, Path.Combine(folder.Path, "s2.d"), "Result");
+                Assert.Equal("s2", result.SampleList.Single().SampleName);
+                Assert.Equal(2, result.PeakList.Count);
 
                 var read = new Batch();
                 BatchPersisterService.ReadFromFile(read, folder.Path, "two");
