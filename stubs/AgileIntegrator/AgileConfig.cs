@@ -15,6 +15,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
 			PeakShape = peakShape;
 		}
 
+		/// <summary>Version 2 with the peak shape; the last two settings have no counterpart in the stand-in.</summary>
+		public AgileConfig(double[] timeSegments, int smoothFunctionWidth, AgilePeakShape peakShape, int reserved, bool flag)
+			: this(timeSegments, smoothFunctionWidth, peakShape)
+		{
+		}
+
 		public double[] TimeSegments { get; private set; }
 		public int SmoothFunctionWidth { get; private set; }
 		public AgilePeakShape PeakShape { get; private set; }

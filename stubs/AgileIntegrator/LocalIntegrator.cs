@@ -55,6 +55,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
 			return list;
 		}
 
+		/// <summary>Version 2: the peaks themselves (found and measured as above).</summary>
+		public List<Peak> FindPeaks(double[] x, float[] y, AgileConfig config)
+		{
+			var peaks = new List<Peak>();
+			if (x == null || y == null || x.Length < 5)
+				return peaks;
+			double[] ys = y.Select(v => (double)v).ToArray();
+			foreach (BrilaTro.PeakValues p in new BrilaTro.Integrator.Integrator().Integrate(
+				new BrilaTro.ChromatogramPoints(x, ys), 1, 0.02, 0.0, double.MinValue, double.MaxValue,
+				false, false, 0, 0, 0, 0, 0, 0).OrderBy(p => p.Rt))
+			{
+				int start = IndexAtX(x, p.BeginX), end = IndexAtX(x, p.EndX);
+				peaks.Add(Measure(x, y, start, end, x[start], p.BeginBl, x[end], p.EndBl));
+			}
+			return peaks;
+		}
+
 		internal static int IndexAtX(double[] x, double value)
 		{
 			int i = Array.BinarySearch(x, value);

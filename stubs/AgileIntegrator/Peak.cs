@@ -20,6 +20,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
 		public double FullWidthHalfMaximum { get; set; }
 		public double StartBaselineY { get; set; }
 		public double BaselineSlope { get; set; }
+		public double EndBaselineY => StartBaselineY + BaselineSlope * (EndX - StartX);
 		public double Base1Start { get; set; }
 		public double Base1End { get; set; }
 		public double Base2Start { get; set; }
