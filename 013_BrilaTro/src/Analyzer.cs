@@ -1029,8 +1029,8 @@ namespace BrilaTro
             // TIC peaks are split into MaxDegreeOfParallelism lists, and the progress bar counts
             // lists, not peaks.
             var actionPeakLists =
-                peaks.Where(p => p.ChromatogramType == ChromatogramType.TotalIonCurrent).ToList()
-                    .SplitList(AppSettings.Instance.Common.ComputingSettings.ParallelOptions.MaxDegreeOfParallelism)
+                Liner.SplitList(peaks.Where(p => p.ChromatogramType == ChromatogramType.TotalIonCurrent).ToList(),
+                    AppSettings.Instance.Common.ComputingSettings.ParallelOptions.MaxDegreeOfParallelism)
                     .ToList();
             progress.Value = 0;
             progress.Maximum = actionPeakLists.Count;

@@ -218,7 +218,7 @@ namespace BrilaTro
 
             var g2 = ll.ToArray();
             tasks.Add(() => { Execute(g2, validRi, param); });
-            Parallel.Invoke(AppSettings.AppSettings.Instance.Common.ComputingSettings.ParallelOptions, tasks.ToArray());
+            Parallel.Invoke(AppSettings.Instance.Common.ComputingSettings.ParallelOptions, tasks.ToArray());
 
             ll = new List<Lineup>();
             tasks = new List<Action>();
@@ -236,7 +236,7 @@ namespace BrilaTro
 
             var g3 = ll.ToArray();
             tasks.Add(() => { Execute(g3, validRi, param); });
-            Parallel.Invoke(AppSettings.AppSettings.Instance.Common.ComputingSettings.ParallelOptions, tasks.ToArray());
+            Parallel.Invoke(AppSettings.Instance.Common.ComputingSettings.ParallelOptions, tasks.ToArray());
 
             // This drops null entries from _lineups. Merged lineups are removed elsewhere through
             // Delete.

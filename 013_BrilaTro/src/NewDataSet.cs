@@ -26,9 +26,9 @@ namespace BrilaTro
         public CompoundDataTable Compound { get; }
         public SpectrumDataTable Spectrum { get; }
 
-        public abstract class TypedTable<TRow> : DataTable where TRow : DataRow
+        public abstract class TypedTable<TRow> : TypedTableBase<TRow> where TRow : DataRow
         {
-            protected TypedTable(string name) : base(name) { }
+            protected TypedTable(string name) { TableName = name; }
 
             protected DataColumn Column(string name, Type type, bool autoIncrement = false)
             {
@@ -142,6 +142,7 @@ namespace BrilaTro
             public LibraryRow(DataRowBuilder builder) : base(builder) { }
 
             public int LibraryID => (int)this["LibraryID"];
+            public DateTime LastEditDateTime { get => (DateTime)this["LastEditDateTime"]; set => this["LastEditDateTime"] = value; }
         }
 
         public class CompoundRow : DataRow
