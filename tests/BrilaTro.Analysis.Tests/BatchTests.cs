@@ -136,5 +136,29 @@ namespace BrilaTro.Analysis.Tests
                 Assert.All(read.SampleList, s => Assert.Equal(data, Path.GetFullPath(s.DataPath).TrimEnd('/')));
             }
         }
+
+        [Fact]
+        public void TicPeaksAreCorrelatedWithTheFidPeakAtTheSameRetentionIndex()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = TwoSamples(folder.Path);
+                var sample = batch.SampleList[0];
+                var fid = sample.NewChromatogram(ChromatogramType.Fid);
+                fid.ChromatogramPoints = Trace((3, 800), (6, 300));
+                fid.RiCalPoints = sample.Tic.RiCalPoints;
+                var tic3 = sample.Tic.ManualIntegrate(2.8, 100, 3.2, 100);
+                var tic6 = sample.Tic.ManualIntegrate(5.8, 100, 6.2, 100);
+                var fid3 = fid.ManualIntegrate(2.8, 100, 3.2, 100);
+
+                sample.CorrelatePeaks();
+
+                Assert.Same(fid3.Correlate, tic3.Correlate);
+                Assert.NotSame(fid3.Correlate, tic6.Correlate); // no FID peak near 6 min
+                sample.FindReportCalculationPeaks();
+                sample.CalculateTotalResponse();
+                Assert.Equal(tic3.MultipliedArea + tic6.MultipliedArea, sample.TotalAreaTic.Value, 6);
+            }
+        }
     }
 }
