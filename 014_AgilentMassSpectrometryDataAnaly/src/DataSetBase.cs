@@ -5,6 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
   using System.Data;
   using System.Diagnostics;
   using System.IO;
+  using Agilent.MassSpectrometry.CommandModel;
 
   /// <summary>
   /// Guards the data set so that edits made directly to bound tables are turned into undoable

@@ -1265,7 +1265,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         public Quantitative.QuantitationDataSet.TargetQualifierRow AddQualifierFromTriggereMRM(
-            TargetQualifierRowId rowId, string compoundPolarity, Agilent.MassSpectrometry.DataAnalysis.MRMScanElement triggeredMRM,
+            TargetQualifierRowId rowId, string compoundPolarity, Agilent.MassSpectrometry.DataAnalysis.Quantitative.MRMScanElement triggeredMRM,
             double responseRatio)
         {
             Quantitative.QuantitationDataSet.TargetQualifierRow row;

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using CommandType = Agilent.MassSpectrometry.CommandModel.Model.CommandType;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
