@@ -213,6 +213,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Runs this command through its context, as a command the user invoked: the permission check, the undo
+        /// history and the audit trail all apply. The data sets use it for edits made directly on their rows.
+        /// </summary>
+        public object Execute()
+        {
+            return Context.Invoke(this);
+        }
+
         #region IComplianceLightCommand
         /// <summary>
         /// Get the name of current class

@@ -901,7 +901,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             this.stream.Position = 0;
 
             // Returns true when the header identifies a binary batch.
-            bool binaryBatch = ComplianceUtils.ReadBatchHeader(stream, out schemaVersion, out hashCode, out isAuditTrail, out attrs);
+            bool binaryBatch = Compliance.ComplianceUtils.ReadBatchHeader(stream, out schemaVersion, out hashCode, out isAuditTrail, out attrs);
 
             // Restore original position
             this.stream.Position = oldPosition;

@@ -7,6 +7,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     using Agilent.MassSpectrometry.CommandModel.Model;
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Temporal;
+    using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Businesses;
 
     /// <summary>
     /// A command to set an attribute of a target qualifier in the method dataset.

@@ -3220,7 +3220,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             if (!streamProvider.FolderExists(destination))
                 streamProvider.CreateFolder(destination);
 
-            string[] folders = streamProvider.GetFolders(source);
+            string[] folders = streamProvider.GetFolders(source, "*");
             if (folders != null)
             {
                 for (int i = 0; i < folders.Length; i++)
@@ -3233,7 +3233,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
             }
 
-            string[] files = streamProvider.GetFiles(source);
+            string[] files = streamProvider.GetFiles(source, "*");
             if (files != null)
             {
                 for (int i = 0; i < files.Length; i++)

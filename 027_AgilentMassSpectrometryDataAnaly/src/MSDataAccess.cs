@@ -78,6 +78,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <summary>
         /// Opens the sample data, reusing the cached data access instance for the sample data path when possible.
         /// </summary>
+        /// <summary>
+        /// The form the application logic (014 DataItemNavigator) calls. These readers open the sample folder by
+        /// path, so the sample's stream provider is not needed; needScanIndex is true when the data was opened anew.
+        /// </summary>
+        public static IMSDataAccess OpenSampleData(QuantitationDataSet dataSet, ISampleStreamProvider sampleStreamProvider, short batchId, short sampleId, string sampleDataPath, out bool needScanIndex)
+        {
+            return OpenSampleData(dataSet, batchId, sampleId, sampleDataPath, out needScanIndex);
+        }
+
         public static IMSDataAccess OpenSampleData(QuantitationDataSet dataSet, short batchId, short sampleId, string sampleDataPath, out bool newlyOpened)
         {
             IMSDataAccess instanceOpened = null;

@@ -84,7 +84,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         [DisplayTextResource("CalibrationType_CC")]
         CC,
         [DisplayTextResource("CalibrationType_ZeroStandard")]
-        ZeroStandard
+        ZeroStandard,
+        // A calibration standard point (014 CalibrationLevel), as against a QC point.
+        Standard = Calibration
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources")]

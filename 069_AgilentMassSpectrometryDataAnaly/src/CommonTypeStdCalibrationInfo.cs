@@ -5,7 +5,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         Initial,
         Processed,
         ResultsCleaned,
-        ResultsDirty
+        ResultsDirty,
+        // Names the batch file code (014) uses.
+        Cleared = ResultsCleaned,
+        Dirty = ResultsDirty,
+        NeedToSave,
+        Stopped
     }
 
     /// <summary>
@@ -19,6 +24,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         CompoundsDefined = 1 << 0,
         ISTDsDefined = 1 << 1,
         QualifiersDefined = 1 << 2,
-        CalibrationDefined = 1 << 3
+        CalibrationDefined = 1 << 3,
+        // Names the method data set (014) uses.
+        None = CreatedEmpty,
+        TargetCompounds = CompoundsDefined,
+        QualifierCompounds = QualifiersDefined,
+        CalibrationLevels = CalibrationDefined,
+        TargetHasNulls = 1 << 4,
+        TargetHasISTDIds = 1 << 5,
+        QualifierHasNulls = 1 << 6,
+        CalibrationHasNulls = 1 << 7
     }
 }

@@ -158,5 +158,63 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             IntegratorType type;
             return Enum.TryParse(integrator, true, out type) && !IsMsMsIntegrator(integrator);
         }
+
+        // The names and conversions the Quant application logic (014) uses: each string is the enum value's name,
+        // as stored in the QuantitationDataSet columns.
+        public static readonly string SampleType_Sample = SampleType.Sample.ToString();
+        public static readonly string SampleType_Blank = SampleType.Blank.ToString();
+        public static readonly string SampleType_Calibration = SampleType.Calibration.ToString();
+        public static readonly string SampleType_QC = SampleType.QC.ToString();
+        public static readonly string SampleType_CC = SampleType.CC.ToString();
+        public static readonly string SampleType_DoubleBlank = SampleType.DoubleBlank.ToString();
+        public static readonly string SampleType_Matrix = SampleType.Matrix.ToString();
+        public static readonly string SampleType_MatrixDup = SampleType.MatrixDup.ToString();
+        public static readonly string SampleType_MatrixBlank = SampleType.MatrixBlank.ToString();
+        public static readonly string SampleType_TuneCheck = SampleType.TuneCheck.ToString();
+        public static readonly string SampleType_ResponseCheck = SampleType.ResponseCheck.ToString();
+        public static readonly string CalibrationType_Calibration = CalibrationType.Calibration.ToString();
+        public static readonly string CalibrationType_QC = CalibrationType.QC.ToString();
+        public static readonly string CalibrationType_CC = CalibrationType.CC.ToString();
+        public static readonly string CalibrationType_ZeroStandard = CalibrationType.ZeroStandard.ToString();
+        public static readonly string CompoundType_Target = CompoundType.Target.ToString();
+        public static readonly string CompoundType_ISTD = CompoundType.ISTD.ToString();
+        public static readonly string MZDeltaUnits_Thomsons = MZDeltaUnits.Thomsons.ToString();
+        public static readonly string RTRecognitionWindowUnits_Minutes = RTRecognitionWindowUnits.Minutes.ToString();
+        public static readonly string UncertaintyMode_Absolute = UncertaintyMode.Absolute.ToString();
+        public static readonly string SpectrumExtractionOverride_Default = SpectrumExtractionOverride.Default.ToString();
+        public static readonly string Polarity_Positive = IonPolarity.Positive.ToString();
+
+        public static string GetSampleTypeString(SampleType sampleType) { return sampleType.ToString(); }
+        public static string GetCalibrationTypeString(CalibrationType calibrationType) { return calibrationType.ToString(); }
+        public static string GetIntegratorTypeString(IntegratorType integratorType) { return integratorType.ToString(); }
+        public static string GetIonPolarityString(IonPolarity polarity) { return polarity.ToString(); }
+
+        /// <summary>The integrator of this name (case ignored); throws for an unknown name.</summary>
+        public static IntegratorType ParseIntegratorType(string integrator)
+        {
+            return (IntegratorType)Enum.Parse(typeof(IntegratorType), integrator, true);
+        }
+
+        /// <summary>The spectral summer sums the signal over the window and takes no integration parameters.</summary>
+        public static bool IsParameterFreeIntegrator(string integrator)
+        {
+            IntegratorType type;
+            return Enum.TryParse(integrator, true, out type) && type == IntegratorType.SpectralSummer;
+        }
+
+        public static RTRecognitionWindowUnits ParseRTRecognitionWindowUnits(string units)
+        {
+            return ParseRTRecognitionWindowUnits(units, RTRecognitionWindowUnits.Minutes);
+        }
+
+        public static bool IsCalibrationOrQCSample(string sampleType)
+        {
+            return sampleType == SampleType_Calibration || sampleType == SampleType_QC;
+        }
+
+        public static bool IsCalibrationOrQCOrCCSample(string sampleType)
+        {
+            return IsCalibrationOrQCSample(sampleType) || sampleType == SampleType_CC;
+        }
     }
 }

@@ -12,6 +12,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// The value in the custom format (its format string and provider); with no format, the
         /// general format of the given culture.
         /// </summary>
+        public static string ToString(double value, INumericCustomFormat format)
+        {
+            return ToString(value, format, System.Globalization.CultureInfo.CurrentCulture);
+        }
+
         public static string ToString(double value, INumericCustomFormat format, IFormatProvider provider)
         {
             if (format == null)

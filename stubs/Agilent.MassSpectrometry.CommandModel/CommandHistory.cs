@@ -7,7 +7,7 @@ namespace Agilent.MassSpectrometry.CommandModel
     using System.Collections.Generic;
     using Agilent.MassSpectrometry.CommandModel.Model;
 
-    public class CommandHistory : ICommandHistory
+    public class CommandHistory : ICommandHistory, IDisposable
     {
         public delegate object InvokeCommand(ICommand cmd);
 
@@ -93,6 +93,11 @@ namespace Agilent.MassSpectrometry.CommandModel
                     c.Dispose();
                 m_undo.Clear();
             }
+        }
+
+        public void Dispose()
+        {
+            Clear();
         }
 
         public void RegisterLogListener(ILogListener listener)

@@ -1,12 +1,22 @@
-// Stands in for the quantitative compliance assembly's provider contract, written from its local implementer (ComplianceLocal): identity, logon and connection of the provider.
+// Stands in for the quantitative compliance assembly's provider contract, written from its local implementer (ComplianceLocal): identity, logon and connection of the provider, its services and command hooks.
 using System;
 using System.Globalization;
 using System.Security;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
 {
-    public interface ICompliance
+    public interface ICompliance : IDisposable
     {
+        IDataStorage DataStorage { get; }
+        IBatchFileService BatchFileService { get; }
+        IUnknownsFileService UnknownsFileService { get; }
+        IReportFileService ReportFileService { get; }
+        ILibraryFileService LibraryFileService { get; }
+        IQualAnalysisFileService QualAnalysisFileService { get; }
+        ICommandPermission CommandPermission { get; }
+        IImpersonationContext Impersonate();
+        void CommandStart(IComplianceCommand command);
+        void CommandEnd(IComplianceCommand command);
         string Name { get; }
         string DisplayName { get; }
         string Version { get; }

@@ -12,6 +12,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
     public interface IDataStorage
     {
         bool IsOLSSForECM3x { get; }
+        bool IsLocalFileStorage { get; }
         Boolean SupportsCheckout { get; }
         Boolean SupportsFileVersions { get; }
         Boolean IsChecksumEnabled { get; }

@@ -9,7 +9,7 @@ using System.Xml;
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
 {
     /// <summary>Scope of an impersonated user; Dispose ends it.</summary>
-    public interface IImpersonationContext
+    public interface IImpersonationContext : System.IDisposable
     {
 
     }

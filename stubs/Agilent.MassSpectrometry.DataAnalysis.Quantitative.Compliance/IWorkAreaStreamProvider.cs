@@ -3,5 +3,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
 {
     public interface IWorkAreaStreamProvider : Agilent.MassSpectrometry.DataAnalysis.Quantitative.IStreamProvider
     {
+        ISampleStreamProvider OpenSampleStreamProvider(string path);
     }
 }

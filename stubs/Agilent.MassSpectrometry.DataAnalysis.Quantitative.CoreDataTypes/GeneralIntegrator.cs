@@ -71,7 +71,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Businesses
         }
 
         /// <summary>Each parameter whose value differs: name -> { old value, new value } (null where absent).</summary>
-        public static IDictionary<string, object[]> GetParameterDiffs(string integrator, string oldXml, string newXml)
+        public static Dictionary<string, object[]> GetParameterDiffs(string integrator, string oldXml, string newXml)
         {
             string root;
             var oldValues = Parse(oldXml, out root) ?? new SortedDictionary<string, string>();

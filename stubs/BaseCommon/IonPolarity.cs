@@ -13,7 +13,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Unassigned = 2,
         [DisplayTextResource("IonPolarity_Mixed")]
         Mixed = 3,
-        // Both, Any and Ambiguous name the same "either polarity" value that the filters and
+        // Both, Any, Ambiguous and Agnostic name the same "either polarity" value that the filters and
         // CombinePolarity use; Unspecified and Null the same "no polarity" value as Unassigned.
         Both = Mixed,
         NotDefined = 5,
@@ -22,5 +22,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Null = Unassigned,
         Any = Mixed,
         Ambiguous = Mixed,
+        Agnostic = Mixed,
     }
 }

@@ -161,6 +161,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources")]
 	public enum SampleType
 	{
+		// No sample type recognised (014 Worklist).
+		Unknown = -1,
 		[DisplayTextResourceAttribute("SampleType_Sample")]
 		Sample,
 		[DisplayTextResourceAttribute("SampleType_Blank")]

@@ -69,5 +69,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.Properti
                 return ResourceManager.GetString("Prompt_CloseApplication", resourceCulture);
             }
         }
+    
+        /// <summary>
+        ///   Looks up a localized string similar to Quantitative Analysis.
+        /// </summary>
+        public static string Compliance_AppName_Quant {
+            get {
+                return ResourceManager.GetString("Compliance_AppName_Quant", resourceCulture);
+            }
+        }
     }
 }

@@ -127,6 +127,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
       return CalculateIsotopePattern(neutralMoleculeFormula, ionSpecies, peakWidthModel);
     }
 
+    public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, ISpeciesDefinition species) {
+      return CalculateIsotopePattern(neutralMoleculeFormula, species, null);
+    }
+
+    public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, ISpeciesDefinition species, IFunction peakWidthModel) {
+      SpeciesDefinition definition = species as SpeciesDefinition;
+      return CalculateIsotopePattern(neutralMoleculeFormula, definition == null ? null : definition.ModificationSpecies, peakWidthModel);
+    }
+
     public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, IModificationSpecies ionSpecies, IFunction peakWidthModel) {
       Molecule molecule = ModificationUtils.GetModifiedMolecule(Molecule.Parse(neutralMoleculeFormula), ionSpecies);
       IsotopePatternCalculatorParameters parms = new IsotopePatternCalculatorParameters();
