@@ -3,7 +3,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
 {
     using System;
 
-    public static class AuditTrail
+    public class AuditTrail
     {
         /// <summary>The path without the first of the extensions it ends with (case ignored); unchanged when none fits.</summary>
         public static string RemoveExtension(string path, params string[] extensions)
