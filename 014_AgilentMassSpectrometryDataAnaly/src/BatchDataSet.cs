@@ -1317,12 +1317,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // 6) The constraint are clean up in this fix and that lead to no exception, no crash and good data (by off-line verified, gotten every PeakRow, ...).
                 // Observed psuedo deadlock as well. 
 
-                foreach (DataRow row in this.Peak.Rows)
+                foreach (DataRow row in new System.Collections.ArrayList(this.Peak.Rows))
                 {
-                    // Rows are removed from the same collection that foreach is walking.
                     this.Peak.Rows.Remove(row);
                 }
-                foreach (DataRow row in this.PeakQualifier.Rows)
+                foreach (DataRow row in new System.Collections.ArrayList(this.PeakQualifier.Rows))
                 {
                     this.PeakQualifier.Rows.Remove(row);
                 }

@@ -23,9 +23,16 @@ namespace QuantApp.Tests
             try { Directory.Delete(m_dir, true); } catch (IOException) { }
         }
 
+        /// <summary>The host hands the context its column number formats (the Quant UI's NumericFormat); none here.</summary>
+        private sealed class NoFormats : INumericFormat
+        {
+            public bool Contains(string columnName) { return false; }
+            public INumericCustomFormat GetFormat(string columnName) { return null; }
+        }
+
         private AppCommandContext NewContext()
         {
-            return new AppCommandContext(m_compliance.Compliance);
+            return new AppCommandContext(m_compliance.Compliance) { NumberFormat = new NoFormats() };
         }
 
         private static short AddSample(AppCommandContext ctx, short batchId, string name)
@@ -98,6 +105,66 @@ namespace QuantApp.Tests
             Assert.Throws<CommandPermissionException>(() => AddSample(ctx, batchId, "std1"));
             Assert.Empty(ctx.BatchDataSet.Batch.Where(r => r.BatchID == batchId));
             Assert.False(ctx.CanUndo);
+        }
+    
+        [Fact]
+        public void ScriptOfTwoCommandsRunsThroughTheScriptEngine()
+        {
+            var ctx = NewContext();
+            short batchId = ctx.BatchDataSet.NewBatchTable(m_dir, "s.batch.bin", "1.0", false);
+            string script =
+                "Context.Invoke(new CmdAddSample(Context, " + batchId + ", new NameValue[] { new NameValue(\"SampleName\", \"s1\") }));\n" +
+                "Context.Invoke(new CmdAddSample(Context, " + batchId + ", new NameValue[] { new NameValue(\"SampleName\", \"s2\") }));\n";
+
+            IAsyncResult run = ctx.BeginScript(new[] { "AppCommandContext" }, null,
+                new[] { "Agilent.MassSpectrometry.DataAnalysis.Quantitative", "Agilent.MassSpectrometry.CommandModel" },
+                false, "C#", new StringReader(script), null, null, null);
+            ctx.EndScript(run);
+
+            var names = ctx.BatchDataSet.Batch.Where(r => r.BatchID == batchId).Select(r => r.SampleName).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "s1", "s2" }, names);
+        }
+
+        [Fact]
+        public void ReadOnlyBatchCannotBeSaved()
+        {
+            var ctx = NewContext();
+            NewBatchWithTwoSamples(ctx, "ro.batch.bin");
+            short batchId = ctx.BatchDataSet.OpenBatchTable(m_dir, "ro.batch.bin", true, null, "1.0");
+
+            var ex = Assert.ThrowsAny<Exception>(() => ctx.BatchDataSet.SaveBatchTable(batchId, null, "1.0"));
+            Assert.Contains("read-only", ex.Message);
+        }
+    
+        [Fact]
+        public void MethodWithQualifierAndLevelsIsSavedReopenedAndApplied()
+        {
+            var ctx = NewContext();
+            short batchId = ctx.BatchDataSet.NewBatchTable(m_dir, "m.batch.bin", "1.0", false);
+            AddSample(ctx, batchId, "std1");
+            AddSample(ctx, batchId, "std2");
+
+            ctx.StartMethodEditing(true);
+            ctx.Invoke(new CmdAddMethodTargetCompound(ctx, 1, new[] {
+                new NameValue("CompoundName", "caffeine"), new NameValue("MZ", 195.0877), new NameValue("RetentionTime", 2.5) }));
+            ctx.Invoke(new CmdAddMethodTargetQualifier(ctx, 1, 1, new[] {
+                new NameValue("MZ", 138.0662), new NameValue("RelativeResponse", 35.0) }));
+            ctx.Invoke(new CmdAddMethodCalibration(ctx, 1, 1, new[] { new NameValue("LevelName", "L1"), new NameValue("LevelConcentration", 1.0) }));
+            ctx.Invoke(new CmdAddMethodCalibration(ctx, 1, 2, new[] { new NameValue("LevelName", "L2"), new NameValue("LevelConcentration", 10.0) }));
+            string methodPath = Path.Combine(m_dir, "caffeine.m");
+            ctx.MethodDataSet.SaveAs(methodPath, null, null);
+            ctx.EndMethodEditing(true);
+
+            ctx.StartMethodEditing(true);
+            string methodFile = Directory.GetFiles(methodPath, "*.xml", SearchOption.AllDirectories).First();
+            ctx.MethodDataSet.ImportFromFile(methodFile, null, "1.0");
+            Assert.Equal("caffeine", ctx.MethodDataSet.TargetCompound.Single().CompoundName);
+            Assert.Single(ctx.MethodDataSet.TargetQualifier);
+            Assert.Equal(2, ctx.MethodDataSet.Calibration.Count);
+
+            ctx.BatchDataSet.ApplyMethodToAllSamples(ctx, batchId);
+            Assert.Equal(2, ctx.BatchDataSet.TargetCompound.Count(r => r.BatchID == batchId && r.CompoundName == "caffeine"));
+            Assert.Equal(2, ctx.BatchDataSet.TargetQualifier.Count(r => r.BatchID == batchId));
         }
     }
 }

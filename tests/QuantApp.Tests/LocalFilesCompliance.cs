@@ -68,7 +68,8 @@ namespace QuantApp.Tests
                 case "TranslateToLocalPath": return a[0];
                 case "BatchFileExists": return File.Exists(Path.Combine((string)a[0], (string)a[1]));
                 case "GetBatchFilePath": return Path.Combine((string)a[0], (string)a[1]);
-                case "TranslateBatchToLocalPath": return a[0];
+                case "TranslateBatchToLocalPath": case "TranslateMethodToLocalPath": return a[0];
+                case "MethodExists": return Directory.Exists((string)a[0]) || File.Exists((string)a[0]);
                 case "CheckPreCommandCondition":
                     var cmd = a[0] as IComplianceCommand;
                     if (cmd != null && Refused.Contains(cmd.Name))
