@@ -388,7 +388,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 var batch = this.BatchFiles[batchId];
                 batch.SetDirty(dirty);
-                batch.SetBatchState(BatchState.Dirty);
+                batch.SetBatchState(BatchState.ResultsDirty);
             }
         }
 
@@ -402,7 +402,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 var batch = this.BatchFiles[batchId];
                 batch.SetDirty(true);
-                batch.SetBatchState(BatchState.Cleared);
+                batch.SetBatchState(BatchState.ResultsCleaned);
             }
         }
 

@@ -297,7 +297,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
                 // A blank-response origin fits through the blank offset, zero when no offset is
                 // stored.
-                if (CurveFitOrigin.BlankResponseOffset == fitOrigin)
+                if (CurveFitOrigin.originBlankOffset == fitOrigin)
                 {
                     // get the offset from the current Blank Response
                     double offsetResponse = (m_compoundRow.IsBlankResponseOffsetNull()) ? 0.0
@@ -479,8 +479,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 // Needs a linear, non-forced fit with more than one point and a nonzero slope,
                 // since the concentration divides by the slope.
-                return (m_curveFit.CurveFitOrigin == CurveFitOrigin.None &&
-                    m_curveFit.CurveFitType == CurveFitType.Linear &&
+                return (m_curveFit.CurveFitOrigin == CurveFitOrigin.originIgnore &&
+                    m_curveFit.CurveFitType == CurveFitType.fitLinear &&
                     m_points.Length > 1 &&
                     m_curveFit.A != 0.0);
             }

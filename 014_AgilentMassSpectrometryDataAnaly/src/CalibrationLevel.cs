@@ -76,7 +76,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             }
                             else
                             {
-                                calPtType[index] = CalibrationType.Standard;
+                                calPtType[index] = CalibrationType.Calibration;
                                 m_enabledReplicateCount++;
 
                             }
@@ -97,11 +97,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
 
                 // compute means and std deviations over all relavent replicates
-                m_averageResponse = ComputeLevelAverageResponse(levelResponse, calPtType, CalibrationType.Standard);
+                m_averageResponse = ComputeLevelAverageResponse(levelResponse, calPtType, CalibrationType.Calibration);
                 // Standard deviation needs at least two replicates; otherwise it stays 0.
                 if (1 < this.m_enabledReplicateCount)
                 {
-                    m_responseStandardDeviation = ComputeLevelStandardDeviation(levelResponse, calPtType, CalibrationType.Standard, m_averageResponse);
+                    m_responseStandardDeviation = ComputeLevelStandardDeviation(levelResponse, calPtType, CalibrationType.Calibration, m_averageResponse);
                 }
                
                 m_averageQCResponse = ComputeLevelAverageResponse(levelResponse, calPtType, CalibrationType.QC);

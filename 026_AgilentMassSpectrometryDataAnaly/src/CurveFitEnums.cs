@@ -26,8 +26,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         fitSecondOrderLog = 4,
         [DisplayTextResourceAttribute("fitAverageOfResponseFactors")]
         fitAverageOfResponseFactors = 5,
-        // Name 014 uses.
-        Linear = fitLinear,
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.CurveFitStrings")]
@@ -45,9 +43,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         originForce = 2,
         [DisplayTextResourceAttribute("originBlankOffset")]
         originBlankOffset = 3,
-        // Names 014 uses.
-        None = originIgnore,
-        BlankResponseOffset = originBlankOffset,
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.CurveFitStrings")]

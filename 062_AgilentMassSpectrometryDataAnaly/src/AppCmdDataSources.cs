@@ -12,6 +12,7 @@ using Agilent.MassSpectrometry.CommandModel.Model;
 using Agilent.MassSpectrometry.Utility;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis;
 using System.Data;
+using CommandType = Agilent.MassSpectrometry.CommandModel.Model.CommandType;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using CommandType = Agilent.MassSpectrometry.CommandModel.Model.CommandType;
 using System.Globalization;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;

@@ -84,9 +84,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         [DisplayTextResource("CalibrationType_CC")]
         CC,
         [DisplayTextResource("CalibrationType_ZeroStandard")]
-        ZeroStandard,
-        // A calibration standard point (014 CalibrationLevel), as against a QC point.
-        Standard = Calibration
+        ZeroStandard
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources")]

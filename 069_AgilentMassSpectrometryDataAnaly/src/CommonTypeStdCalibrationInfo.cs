@@ -6,9 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         Processed,
         ResultsCleaned,
         ResultsDirty,
-        // Names the batch file code (014) uses.
-        Cleared = ResultsCleaned,
-        Dirty = ResultsDirty,
+        // States the batch file code (014) also sets.
         NeedToSave,
         Stopped
     }
