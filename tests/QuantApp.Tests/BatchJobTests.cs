@@ -166,5 +166,32 @@ namespace QuantApp.Tests
             Assert.Equal(2, ctx.BatchDataSet.TargetCompound.Count(r => r.BatchID == batchId && r.CompoundName == "caffeine"));
             Assert.Equal(2, ctx.BatchDataSet.TargetQualifier.Count(r => r.BatchID == batchId));
         }
+    
+        private static void CopyFolder(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from))
+                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(from))
+                CopyFolder(d, Path.Combine(to, Path.GetFileName(d)));
+        }
+
+        [Fact]
+        public void SamplesAreImportedWithTheirSampleInfo()
+        {
+            string std1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "std1.d");
+            string[] samples = { Path.Combine(m_dir, "std1.d"), Path.Combine(m_dir, "std2.d") };
+            CopyFolder(std1, samples[0]);
+            CopyFolder(std1, samples[1]);
+            string info2 = Path.Combine(samples[1], "AcqData", "sample_info.xml");
+            File.WriteAllText(info2, File.ReadAllText(info2).Replace("<Value>std1</Value>", "<Value>std2</Value>"));
+
+            var ctx = NewContext();
+            short batchId = ctx.BatchDataSet.NewBatchTable(m_dir, "i.batch.bin", "1.0", false);
+            var rows = ctx.BatchDataSet.ImportSamplesUsingWorklistData(samples, batchId);
+
+            Assert.Equal(new[] { "std1", "std2" }, rows.Select(r => r.SampleName).OrderBy(n => n).ToArray());
+            Assert.Equal(new[] { "std1.d", "std2.d" }, rows.Select(r => r.DataFileName).OrderBy(n => n).ToArray());
+        }
     }
 }
