@@ -193,5 +193,22 @@ namespace QuantApp.Tests
             Assert.Equal(new[] { "std1", "std2" }, rows.Select(r => r.SampleName).OrderBy(n => n).ToArray());
             Assert.Equal(new[] { "std1.d", "std2.d" }, rows.Select(r => r.DataFileName).OrderBy(n => n).ToArray());
         }
+    
+        [Fact]
+        public void LinearCalibrationCurveIsFittedFromTheLevels()
+        {
+            var ctx = NewContext();
+            ctx.StartMethodEditing(true);
+            ctx.Invoke(new CmdAddMethodTargetCompound(ctx, 1, new[] { new NameValue("CompoundName", "caffeine"),
+                new NameValue("CurveFit", "fitLinear"), new NameValue("CurveFitWeight", "weightEqual"), new NameValue("CurveFitOrigin", "originIgnore") }));
+            ctx.Invoke(new CmdAddMethodCalibration(ctx, 1, 1, new[] { new NameValue("LevelConcentration", 1.0), new NameValue("LevelResponse", 120.0),
+                new NameValue("CalibrationType", "Calibration"), new NameValue("LevelEnable", true) }));
+            ctx.Invoke(new CmdAddMethodCalibration(ctx, 1, 2, new[] { new NameValue("LevelConcentration", 10.0), new NameValue("LevelResponse", 1020.0),
+                new NameValue("CalibrationType", "Calibration"), new NameValue("LevelEnable", true) }));
+
+            var fit = new CalibrationCurveFit(ctx.MethodDataSet.TargetCompound.Single(), false);
+            fit.DoFit();
+            Assert.Equal(5.0, fit.GetCurveFitXValue(520.0), 6);
+        }
     }
 }
