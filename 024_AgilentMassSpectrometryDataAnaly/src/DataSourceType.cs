@@ -26,5 +26,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         // Names the .d reader (065) uses for data read from an acquisition file.
         Acquisition = Acquired,
         BdFile = Acquired,
+        // Names the Qual data-access fragment (023) uses: read from the acquisition file, or live from the instrument.
+        [DisplayTextResource("DataSourceType_Acquired")]
+        AcqFile = Acquired,
+        [DisplayTextResource("DataSourceType_Online")]
+        Online = 3,
     }
 }

@@ -25,5 +25,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Discrete = Point,
         Continuous = Line,
         Centroid = 3,
+        // Names the Qual data-access fragment (023) uses.
+        [DisplayTextResource("DrawingMode_Point")]
+        Points = Point,
+        Stick = Centroid,
     }
 }

@@ -219,7 +219,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakStartAndEnd,
 
         [DisplayTextResourceAttribute("BackgroundSourceType_DesignatedTimeRange")]
-        DesignatedTimeRange
+        DesignatedTimeRange,
+
+        // Names the Qual data-access fragment (023) uses for the peak-spectrum background.
+        [DisplayTextResourceAttribute("BackgroundSourceType_PreviousPeakDropToGeneralLocalMinimum")]
+        PreviousPeakDropToGeneralLocalMinimum,
+
+        [DisplayTextResourceAttribute("BackgroundSourceType_NextPeakDropToGeneralLocalMinimum")]
+        NextPeakDropToGeneralLocalMinimum,
+
+        [DisplayTextResourceAttribute("BackgroundSourceType_DesignatedBackgroundSpectrum")]
+        DesignatedSpectrum = DesignatedBackgroundSpectrum,
+
+        [DisplayTextResourceAttribute("BackgroundSourceType_DesignatedTimeRange")]
+        DesignatedMinMaxTimeRange = DesignatedTimeRange,
+
+        [DisplayTextResourceAttribute("BackgroundSourceType_PeakStartAndEnd")]
+        AroundPeak = PeakStartAndEnd
     }
 
     [DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]
