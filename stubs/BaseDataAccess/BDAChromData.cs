@@ -31,5 +31,28 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public IBDAChromFilter ChromFilter { get; set; }
         public MSOverallScanRecordInfo MSOverallScanRecordInformation { get; set; }
         public bool IsChromatogram { get { return true; } }
+        public int DeviceIDInfo { get; set; }
+        public BDARangeCollection MeasuredMassRangeInfo { get; set; }
+        public XSpecificData XSpecificData { get; set; }
+        public DataUnit XUnit { get; set; } = DataUnit.Unknown;
+        public DataValueType XValueType { get; set; } = DataValueType.Unknown;
+        public DataUnit YUnit { get; set; } = DataUnit.Unknown;
+        public DataValueType YValueType { get; set; } = DataValueType.Unknown;
+        public string YDescriptionLabel { get; set; }
+
+        /// <summary>Hands out the X axis as the file holds it (Unknown when it does not say).</summary>
+        public void GetXAxisInfo(ref DataUnit unit, ref DataValueType valueType)
+        {
+            unit = XUnit;
+            valueType = XValueType;
+        }
+
+        /// <summary>Hands out the Y axis and its label; an unknown unit or type leaves the caller's.</summary>
+        public void GetYAxisInfo(ref DataUnit unit, ref DataValueType valueType, ref string label)
+        {
+            if (YUnit != DataUnit.Unknown) unit = YUnit;
+            if (YValueType != DataValueType.Unknown) valueType = YValueType;
+            if (YDescriptionLabel != null) label = YDescriptionLabel;
+        }
     }
 }
