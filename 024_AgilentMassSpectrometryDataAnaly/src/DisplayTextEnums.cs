@@ -445,6 +445,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		SpecificRange,
 		[DisplayTextResourceAttribute("MzOperatingRange_ChromatogramRange")]
 		ChromatogramRange,
+		// Names the Qual data-access fragment (023) uses for the TOF saturation ranges.
+		[DisplayTextResourceAttribute("MzOperatingRange_SpecificRange")]
+		TofSaturationMzRange = SpecificRange,
+		[DisplayTextResourceAttribute("MzOperatingRange_ChromatogramRange")]
+		TicSignalMzRange = ChromatogramRange,
 	}
 
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]

@@ -815,6 +815,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         MinWidthAtHalfHeightInMinutes,
         // The name the data-analysis module uses for the retention time.
         RT = RetentionTime,
+        // The peak times and the original width that the Qual data-access fragment (023) reads to place the
+        // background of a peak spectrum.
+        PeakBaselineStartTime,
+        PeakBaselineEndTime,
+        PeakExtendedStartTime,
+        PeakExtendedEndTime,
+        OriginalPeakWidth,
 
     }
 }
