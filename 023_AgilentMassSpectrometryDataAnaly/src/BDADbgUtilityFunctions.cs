@@ -20,6 +20,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.DataAccess
             Trace.WriteLineIf(CGC.TS.TraceError, ex.GetType().Name + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
         }
 
+        /// <summary>Raises the data-access user message with its arguments (joined into the detail text).</summary>
+        public static void ThrowUserMessageError(BaseDataAccessMessages message, object[] args)
+        {
+            string detail = args == null ? string.Empty : string.Join(", ", Array.ConvertAll(args, a => Convert.ToString(a, CultureInfo.CurrentCulture)));
+            MSDAApplicationException ex = new MSDAApplicationException(new UserMessage(0, detail, ProgramModule.BaseDataAccess, message));
+            DumpTrace(ex);
+            throw ex;
+        }
+
         /// <summary>The resource text of the key, formatted with the arguments (none when null); the key when it has no text.</summary>
         public static string FormatMessageString(string key, object[] args)
         {

@@ -10,6 +10,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
     public interface IIcpMsPeak : IMsPeak
     {
+        string Label { get; set; }
+        double MaxY { get; set; }
+
         double AccumulationTime { get; set; }
         IonDetectorMode IonDetectorMode { get; set; }
         /// <summary>

@@ -6,5 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IPSetTofCalibration
     {
+        IonPolarity IonPolarity { get; set; }
+
     }
 }

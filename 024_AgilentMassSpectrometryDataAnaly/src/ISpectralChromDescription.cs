@@ -6,5 +6,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface ISpectralChromDescription
     {
+        RangeCollection SignalRanges { get; set; }
+        IRange ReferenceRange { get; set; }
+
     }
 }

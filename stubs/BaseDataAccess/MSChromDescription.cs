@@ -9,6 +9,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     [Serializable]
     public class MSChromDescription : IMSChromDescription, ICloneable
     {
+        public RangeCollection SignalRanges { get; set; }
+        public IRange ReferenceRange { get; set; }
         public IRange DriftTimeRange { get; set; }
         public FrameRegionShape FrameRegionShape { get; set; }
         public IMSDetails MSDetails { get; set; }
