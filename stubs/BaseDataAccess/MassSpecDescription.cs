@@ -26,6 +26,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public bool UpdatePrecision() { throw new NotSupportedException(); }
         public SpecType SpecType { get; set; }
         public IRange OverallAcqTimeRange { get; set; }
+        public RangeCollection BackgroundTimeRanges { get; set; }
+        public int ScanMethodNumber { get; set; }
+        public SpecSubType SpecSubType { get; set; }
         object ICloneable.Clone() { return MemberwiseClone(); }
     }
 }
