@@ -10,6 +10,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// that was in effect when the times were set.
         /// </summary>
         void AdjustPeakDelay(double oldDelay, double newDelay);
+        /// <summary>The unit and precision the peak's values of this type are held in.</summary>
+        IUnitsAndPrecision UnitsAndPrecision(DataValueType dvType);
         double Area { get; set; }
         double AreaPercent { get; set; }
         double AreaSumPercent { get; set; }

@@ -5,6 +5,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// </summary>
     public interface IPSetUnits : IParameterSet
     {
+        /// <summary>Hides the base Clone to return this type.</summary>
+        new IPSetUnits Clone();
+
         DataUnit GetUnits(DataValueType valueType);
 
         DataUnit ChromXValueUnitType { get; set; }

@@ -7,6 +7,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public class ObjMath2D : IObjectMath2D
     {
+        /// <summary>Whether point spacing follows the instrument's resolution when two objects are combined.</summary>
+        public bool UseInstrumentDependentMinPointSpacing { get; set; }
         public IFXData Add(IFXData operand1, IFXData operand2) { throw new NotSupportedException(); }
         public IFXData Subtract(IFXData operand1, IFXData operand2) { throw new NotSupportedException(); }
         public IFXData Subtract(IFXData operand1, IFXData operand2, bool supressNegativeY) { throw new NotSupportedException(); }

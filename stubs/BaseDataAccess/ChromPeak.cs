@@ -10,6 +10,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public class ChromPeak : IChromPeak, ICloneable
     {
         public void AdjustPeakDelay(double oldDelay, double newDelay) { throw new NotSupportedException(); }
+        private readonly Dictionary<DataValueType, IUnitsAndPrecision> m_unitsAndPrecision = new Dictionary<DataValueType, IUnitsAndPrecision>();
+
+        /// <summary>The unit of the peak's values of the type; times are in minutes unless set otherwise.</summary>
+        public IUnitsAndPrecision UnitsAndPrecision(DataValueType dvType)
+        {
+            IUnitsAndPrecision up;
+            if (!m_unitsAndPrecision.TryGetValue(dvType, out up))
+            {
+                up = new UnitsAndPrecision(dvType, dvType == DataValueType.Time ? DataUnit.Minutes : DataUnit.Unknown);
+                m_unitsAndPrecision[dvType] = up;
+            }
+            return up;
+        }
         public double Area { get; set; }
         public double AreaPercent { get; set; }
         public double AreaSumPercent { get; set; }

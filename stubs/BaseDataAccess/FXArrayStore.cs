@@ -37,6 +37,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             limits.MeasuredXMax = limits.XMax;
             Limits = limits;
         }
+        public void SetData(double xStart, double xStep, float[] y, IMinMaxRange xRange)
+        {
+            double[] x = new double[y.Length];
+            for (int i = 0; i < x.Length; i++)
+                x[i] = xStart + i * xStep;
+            SetData(x, y, y.Length, xRange);
+        }
+
         public double[] XArray { get; set; }
         public double[] GetXArray() { return XArray; }
         public float[] GetYArray() { return YArray; }

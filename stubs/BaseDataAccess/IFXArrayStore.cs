@@ -8,6 +8,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// X range they span.
         /// </summary>
         void SetData(double[] x, float[] y, int count, IMinMaxRange xRange);
+        /// <summary>Evenly spaced X values: xStart, xStart + xStep, ... one for each Y value.</summary>
+        void SetData(double xStart, double xStep, float[] y, IMinMaxRange xRange);
 
         double[] XArray { get; }
         float[] YArray { get; }

@@ -7,8 +7,49 @@ using System.Xml;
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     [Serializable]
-    public class MassSpectrum : ISpectrum, ICloneable
+    public class MassSpectrum : IMassSpectrum, ICloneable
     {
+        IMassSpecDescription IMassSpectrum.Description { get { return Description as IMassSpecDescription; } }
+        IMassSpectrum IMassSpectrum.Clone() { return (IMassSpectrum)MemberwiseClone(); }
+        public bool IsProfile { get { IMSDetails d = MSDetailsOf(this); return d != null && d.MSStorageMode == MSStorageMode.ProfileSpectrum; } }
+        public IMSActualsInfo MSActualsInfo { get; set; }
+        public double Threshold { get; set; }
+        public List<double> SelectionIons { get; set; }
+
+        /// <summary>The first candidate taken with the same MS stage, scan type and ion polarity.</summary>
+        public IMassSpectrum CompatibleSpectrum(IMassSpectrum[] candidates)
+        {
+            if (candidates == null)
+                return null;
+            foreach (IMassSpectrum candidate in candidates)
+            {
+                if (candidate != null && IsCompatible(candidate))
+                    return candidate;
+            }
+            return null;
+        }
+
+        public void AssertIsCompatible(IMassSpectrum candidate)
+        {
+            if (candidate == null || !IsCompatible(candidate))
+                throw new ArgumentException("The spectrum is not compatible with this spectrum.");
+        }
+
+        private bool IsCompatible(IMassSpectrum candidate)
+        {
+            IMSDetails mine = MSDetailsOf(this);
+            IMSDetails other = MSDetailsOf(candidate);
+            if (mine == null || other == null)
+                return true;
+            return mine.MSStage == other.MSStage && mine.MSScanType == other.MSScanType && mine.IonPolarity == other.IonPolarity;
+        }
+
+        private static IMSDetails MSDetailsOf(ISpectrum spectrum)
+        {
+            IMassSpecDescription description = spectrum.Description as IMassSpecDescription;
+            return description == null ? null : description.MSDetails;
+        }
+
         public ISpecDescription Description { get; set; }
         public ISpectrum Clone() { return (ISpectrum)MemberwiseClone(); }
         public Int32 PeakId { get; set; }

@@ -9,6 +9,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     [Serializable]
     public class PSetExtractSpectrum : IPSetExtractSpectrum, ICloneable
     {
+        public const string KeyCompensationField = "CompensationField";
+        public const string KeyDispersionField = "DispersionField";
+        /// <summary>Set once the request's ranges are in the standard units at zero delay.</summary>
+        public bool ConvertedToStdUnits { get; set; }
         public bool AverageSpectrum { get; set; }
         public List<Int32> ScanIds { get; set; }
         public bool ExtractByCycle { get; set; }

@@ -31,7 +31,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public void SetToDefault() { throw new NotSupportedException(); }
         public void CopyFrom(IParameter source) { throw new NotSupportedException(); }
         public bool Equals(IParameter other) { throw new NotSupportedException(); }
-        public IParameter Clone() { return (IParameter)MemberwiseClone(); }
+        public IPSetUnits Clone() { return (IPSetUnits)MemberwiseClone(); }
+        IParameter IParameter.Clone() { return Clone(); }
         public void ReadXml(XmlReader reader) { throw new NotSupportedException(); }
         public void WriteXml(XmlWriter writer) { throw new NotSupportedException(); }
         public bool IsCollectionElementValid() { throw new NotSupportedException(); }

@@ -26,6 +26,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             resultObject.XYProcessingHistory = new XYProcessingHistory(algorithmInfo, first, second, resultObject.Description);
         }
 
+        /// <summary>Records on resultObject that the algorithm made it (read from a file) with the given description.</summary>
+        public static void CreateAndFillProcessingHistory(IAlgorithmInfo algorithmInfo, IDescription description, IFXData resultObject)
+        {
+            CreateAndFillProcessingHistory(algorithmInfo, description, null, resultObject);
+        }
+
+        /// <summary>Records on resultObject that the algorithm made it from parentData, with the given description.</summary>
+        public static void CreateAndFillProcessingHistory(IAlgorithmInfo algorithmInfo, IDescription description, List<IFXData> parentData, IFXData resultObject)
+        {
+            IXYProcessingHistory first = parentData != null && parentData.Count > 0 && parentData[0] != null ? parentData[0].XYProcessingHistory : null;
+            IXYProcessingHistory second = parentData != null && parentData.Count > 1 && parentData[1] != null ? parentData[1].XYProcessingHistory : null;
+            resultObject.XYProcessingHistory = new XYProcessingHistory(algorithmInfo, first, second, description);
+        }
+
         public IDescription Description { get; private set; }
         public IAlgorithmInfo AlgorithmInfo { get; private set; }
         public string UserName { get; private set; }
