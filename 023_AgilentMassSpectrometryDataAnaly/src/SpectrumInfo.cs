@@ -1136,6 +1136,38 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             return specObjList.ToArray();
         }
 
+        /// <summary>
+        /// The spectrum object of one read: the data object with its description, moved to the current
+        /// delay when a delay is in use. ICP data is known by its X-specific arrays. An empty spectrum
+        /// gives null when skipEmptySpectra is set.
+        /// </summary>
+        private ISpectrum GetFinalSpectrumObject(IBDASpecData specData, bool skipEmptySpectra)
+        {
+            if (specData == null)
+            {
+                return null;
+            }
+
+            BDASpecData specDataClass = specData as BDASpecData;
+            bool isICPDataFile = (specDataClass != null) && (specDataClass.XSpecificData != null);
+
+            int totalDataPoints;
+            ISpectrum specObject = CreateSpectrumObject(isICPDataFile, specData, out totalDataPoints);
+            if ((totalDataPoints == 0) && skipEmptySpectra)
+            {
+                return null;
+            }
+
+            FillSpectrumDescription(specData, ref specObject);
+
+            IDelayTimeContainer delayContainer = specObject as IDelayTimeContainer;
+            if (m_bDelayUsed && (delayContainer != null))
+            {
+                delayContainer.AdjustToDelay(m_CurrentDelay);
+            }
+            return specObject;
+        }
+
 		private ISpectrum CreateSpectrumObject(bool isICPDataFile, IBDASpecData specData, out int totalDataPoints)
 		{
 			Trace.WriteLineIf(CGC.TS.TraceVerbose, Tm.Start);
