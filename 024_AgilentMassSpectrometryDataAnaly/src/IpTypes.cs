@@ -1690,6 +1690,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// </summary>
     public interface IFXData : IXYData,
                                IConvertibleValueContainer,
+                               IUnitsAndPrecisionAware,
                                IUnitsConverter
     {
         new IFXData Clone();
