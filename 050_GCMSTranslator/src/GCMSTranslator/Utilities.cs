@@ -15,7 +15,7 @@ namespace GCMSTranslator
         /// the other integrator AUTOINT1.E for an MS signal (m/z above zero) and AUTOINTn.E for GC
         /// signal n (n from 1).
         /// </summary>
-        internal static string GetDefaultIntegrationParameterFileName(string folder, bool useRTEIntegrator, short targetMZ, short gcSignalNumber)
+        internal static string GetDefaultIntegrationParameterFileName(string folder, bool useRTEIntegrator, short targetMZ, ushort gcSignalNumber)
         {
             string name = useRTEIntegrator ? "RTEINT.P" : "AUTOINT" + (targetMZ > 0 ? 1 : gcSignalNumber + 1) + ".E";
             return Path.Combine(folder ?? string.Empty, name);
