@@ -654,6 +654,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		// Names the data-analysis module uses for the area thresholds.
 		Absolute = PeakAreaAbsThreshold, Relative = PeakAreaPctThreshold, PFTArea = PeakAreaAbsThreshold,
 		PEAK_AREA_ABSTHRESH = PeakAreaAbsThreshold, PEAK_AREA_PCTTHRESH = PeakAreaPctThreshold,
+		// The sharpness (quality factor) filter the sample analysis (013) sets.
+		PeakFilter_SharpnessQualityFactor = 0x80,
 	}
 
 	[DisplayTextResourceAssemblyAttribute("Agilent.MassSpectrometry.DataAnalysis.Properties.Resources")]

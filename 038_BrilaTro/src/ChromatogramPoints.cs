@@ -9,8 +9,8 @@ namespace BrilaTro
     /// </summary>
     public class ChromatogramPoints : ICloneable
     {
-        public double[] Xs { get; private set; } = new double[0];
-        public double[] Ys { get; private set; } = new double[0];
+        public double[] Xs { get; set; } = new double[0];
+        public double[] Ys { get; set; } = new double[0];
 
         public string Description { get; set; }
 
@@ -27,6 +27,11 @@ namespace BrilaTro
             Ys = ys ?? new double[0];
             Description = description;
             UpdateMinMax();
+        }
+
+        public ChromatogramPoints(double[] xs, float[] ys, string description = null)
+            : this(xs, ys?.Select(y => (double) y).ToArray(), description)
+        {
         }
 
         public ChromatogramPoints(string base64)
@@ -130,6 +135,21 @@ namespace BrilaTro
         {
             for (int i = 0; i < Ys.Length; i++)
                 if (Ys[i] < 0) Ys[i] = 0;
+            UpdateMinMax();
+        }
+
+        /// <summary>
+        /// Zeroes the trace outside x1..x2 and, inside, takes away the baseline from (x1, y1) to
+        /// (x2, y2) (negative rests become zero), so only the peak above its baseline is left.
+        /// </summary>
+        public void DropToZero(double x1, double x2, double y1, double y2)
+        {
+            for (int i = 0; i < Ys.Length; i++)
+            {
+                if (Xs[i] < x1 || Xs[i] > x2) { Ys[i] = 0; continue; }
+                double bl = x2 > x1 ? y1 + (y2 - y1) * (Xs[i] - x1) / (x2 - x1) : y1;
+                Ys[i] = Math.Max(0, Ys[i] - bl);
+            }
             UpdateMinMax();
         }
 

@@ -1,3 +1,5 @@
+using System;
+
 namespace BrilaTro
 {
     /// <summary>
@@ -30,6 +32,16 @@ namespace BrilaTro
         public double? AmountLevel2 { get; set; }
 
         public string SpectrumBase64 { get; set; }
+
+        /// <summary>
+        /// Sets PriSpecRiMatch: priority + spectrum match + retention index match (100 at equal RI,
+        /// falling to 0 at 10 units apart, as Hit.RiMatch; 0 while either RI is unknown).
+        /// </summary>
+        public void CalculateMatch(double rt, double ri)
+        {
+            double riMatch = LibRi < 1.1 || ri < 1.1 ? 0 : (int) ((10 - Math.Min(10, Math.Abs(LibRi - ri))) / 10 * 100 + 0.5);
+            PriSpecRiMatch = Priority + Match + (int) riMatch;
+        }
 
         public override string ToString() => $"{CompoundName} ({Cas}) match {Match}";
     }

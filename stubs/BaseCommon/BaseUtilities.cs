@@ -292,5 +292,59 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 return defaultValue;
             }
         }
+
+        /// <summary>MS chromatograms: built from the mass spectra of a data file.</summary>
+        public static bool IsMSChromType(ChromType chromType)
+        {
+            switch (chromType)
+            {
+                case ChromType.TotalIon:
+                case ChromType.BasePeak:
+                case ChromType.ExtractedIon:
+                case ChromType.ExtractedCompound:
+                case ChromType.NeutralLoss:
+                case ChromType.MeasuredMassRange:
+                case ChromType.ScanSegment:
+                case ChromType.TimeSegment:
+                case ChromType.EIC_SIC:
+                case ChromType.TotalMassChromatogram:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>Chromatograms of a wavelength (UV) spectral device.</summary>
+        private static bool IsSpectralChromType(ChromType chromType)
+        {
+            return chromType == ChromType.ExtractedWavelength || chromType == ChromType.TotalWavelength
+                || chromType == ChromType.WavelengthRange;
+        }
+
+        /// <summary>Chromatograms summed from spectra (mass or wavelength), as opposed to a device signal.</summary>
+        public static bool IsSpectrumBasedChromType(ChromType chromType)
+        {
+            return IsMSChromType(chromType) || IsSpectralChromType(chromType);
+        }
+
+        public static void GetChromTypeFlags(ChromType chromType, ref bool isMSChrom, ref bool isNonMSChrom, ref bool isSpectralChrom)
+        {
+            isMSChrom = IsMSChromType(chromType);
+            isSpectralChrom = IsSpectralChromType(chromType);
+            isNonMSChrom = !isMSChrom && !isSpectralChrom;
+        }
+
+        /// <summary>Devices that record wavelength (UV) spectra.</summary>
+        public static bool DoesDeviceStoreUVSpectra(DeviceType deviceType)
+        {
+            return deviceType == DeviceType.DiodeArrayDetector || deviceType == DeviceType.MultiWavelengthDetector
+                || deviceType == DeviceType.FluorescenceDetector;
+        }
+
+        /// <summary>Scan types with a fragmentation stage.</summary>
+        public static bool IsScanTypeMSMS(MSScanType scanType)
+        {
+            return scanType != MSScanType.Unspecified && (scanType & MSScanType.AllMSN) == scanType;
+        }
     }
 }

@@ -69,5 +69,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Mass = Daltons,
         Da = Daltons,
         Wavelength = Nanometers,
+        // Names the sample analysis (013) uses.
+        Mass_in_m_z = MassToCharge,
+        Time_in_Minutes = Minutes,
     }
 }

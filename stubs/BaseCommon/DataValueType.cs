@@ -96,5 +96,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         // Names the Quant MS data access (027) uses.
         LowPrecisionValues = 1004,
         Int = 1005,
+        // Names the sample analysis (013) uses: single m/z values and a time span.
+        DiscreteValue = 1006,
+        ContinuousValue = 1007,
     }
 }

@@ -7,5 +7,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IBDAPeakSpectrumParameters
     {
+        ILwChromPeak ChromPeak { get; set; }
+        ILwChromPeak NextChromPeak { get; set; }
+        ILwChromPeak PrevChromPeak { get; set; }
+        int PeakIndex { get; set; }
+        IBDAPeakSpecFilter PeakSpecFilter { get; set; }
+        IBDASpecFilter SpecFilter { get; set; }
+        void SetChromXYData(double[] xArray, float[] yArray);
     }
 }

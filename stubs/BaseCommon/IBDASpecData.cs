@@ -7,5 +7,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IBDASpecData
     {
+        double AbundanceLimit { get; }
+        string DeviceName { get; }
+        DeviceType DeviceType { get; }
+        IRange MeasuredMassRange { get; }
+        int OrdinalNumber { get; }
+        IBDASpecFilter SpecFilter { get; }
+        Agilent.MassSpectrometry.ITofCal TofCalibration { get; }
+        int TotalDataPoints { get; }
+        double[] XArray { get; }
+        float[] YArray { get; }
+        /// <summary>The acquisition time span(s) the spectrum was taken over, in minutes.</summary>
+        IRange[] AcquiredTimeRange { get; }
     }
 }

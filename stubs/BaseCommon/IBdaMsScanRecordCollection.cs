@@ -7,5 +7,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IBdaMsScanRecordCollection
     {
+        /// <summary>The number of scan records.</summary>
+        int Count { get; }
     }
 }

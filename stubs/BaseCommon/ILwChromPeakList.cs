@@ -4,6 +4,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 	public interface ILwChromPeakList
 	{
 		int Count { get; }
+		ILwChromPeak this[int index] { get; }
 		void Add(ILwChromPeak peak);
 		void Sort(LwPeakAttribute attribute, SortDirection direction);
 		/// <summary>Keeps the first count peaks.</summary>

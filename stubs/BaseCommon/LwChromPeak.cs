@@ -1,7 +1,7 @@
 // Stands in for the data-system light-weight chromatogram peak: the apex, start and end points and the area.
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-	public class LwChromPeak : ILwChromPeak
+	public class LwChromPeak : ILwChromPeak, IBDAPeak
 	{
 		public double CenterX { get; set; }
 		public double ApexY { get; set; }

@@ -11,5 +11,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		MfeBase,
 		MassAnalyzer1,
 		ComparativeProfileAnalysis,
+		BaseDataAccess,
 	}
 }

@@ -15,5 +15,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Profile,
         SingleMSMeasured,
         UVSpectrum,
+        // Name the sample analysis (013) uses.
+        MassSpectrum = Mass,
     }
 }

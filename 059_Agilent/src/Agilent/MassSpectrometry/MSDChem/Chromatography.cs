@@ -240,8 +240,14 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
 
             m_strFileName = filename;
+            return OpenRead(m_fileStream);
+        }
 
-            using (BinaryReader br = new BinaryReader(m_fileStream))
+        /// <summary>Reads the header and the points from an open stream (a trace inside a .dx archive); the stream is closed after.</summary>
+        public bool OpenRead(Stream stream)
+        {
+            Byte[] nameBytes;
+            using (BinaryReader br = new BinaryReader(stream))
             {
                 m_FH.Read(br);
 
@@ -355,6 +361,12 @@ namespace Agilent.MassSpectrometry.MSDChem
         public double[] GetYArray()
         {
             return listY.ToArray();
+        }
+
+        /// <summary>The times of the points, in minutes.</summary>
+        public double[] GetXArray()
+        {
+            return listX.ToArray();
         }
 
         public double this[int iTimeOrAbundance, int jPointNumber]
