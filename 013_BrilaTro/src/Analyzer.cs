@@ -200,9 +200,9 @@ namespace BrilaTro
                                         try
                                         {
                                             autoDataTranslator.StartTranslation();
-                                            // Waits at most 60000 ms. A translator exception is
+                                            // Waits at most 60 s. A translator exception is
                                             // only logged, and sample info is still re-read below.
-                                            autoDataTranslator.WaitForTranslationFinished(60000, false);
+                                            autoDataTranslator.WaitForTranslationFinished(60, false);
                                             autoDataTranslator.Dispose();
                                         }
                                         catch (Exception ex)

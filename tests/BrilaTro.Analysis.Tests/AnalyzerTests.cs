@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace BrilaTro.Analysis.Tests
+{
+    public class AnalyzerTests
+    {
+        sealed class Progress : IProgress
+        {
+            public CancellationTokenSource CancellationTokenSource { get; set; } = new CancellationTokenSource();
+            public bool Cancelled { get; set; }
+            public int Value { get; set; }
+            public bool IsDisposing => false;
+            public string Description { set { } }
+            public void Close() { }
+        }
+
+        static Logging.Log[] LogOf(string sampleName) =>
+            Logging.Logging.Items.Where(l => l != null && (l.Message ?? "").Contains(sampleName)).ToArray();
+
+        // A sample whose .d folder holds a data.ms, analysed up to the traces, with the grace time
+        // of the installation long over and no licence file.
+        static Sample AnalyzeUnlicensed(TempFolder folder, DateTime acquired)
+        {
+            AppSettings.Instance.Common.LicenseFolder = Directory.CreateDirectory(folder.File("licence")).FullName;
+            AppSettings.Instance.Common.FirstUseDate = DateTime.Now.AddDays(-100);
+            var batch = new Batch { BatchPath = folder.Path };
+            var sample = batch.SampleList.NewSample();
+            sample.FileNameWithoutExtension = "S" + Guid.NewGuid().ToString("N");
+            sample.DataPath = folder.Path;
+            Directory.CreateDirectory(sample.FullFileName);
+            File.WriteAllBytes(Path.Combine(sample.FullFileName, "data.ms"), new byte[0]);
+            sample.AcqDateTime = acquired;
+
+            new Analyzer(sample, new Progress()).Analyze(AnalysisAction.OnlyTICandFID, Data.TicPeakFinder.Integration, false);
+            return sample;
+        }
+
+        [Fact]
+        public void WithoutALicenceNoTraceIsLoadedAndOldDataPassesTheGate()
+        {
+            using (var folder = new TempFolder())
+            {
+                var refused = AnalyzeUnlicensed(folder, DateTime.Now);
+                var log = LogOf(refused.FileNameWithoutExtension);
+                Assert.Contains(log, l => l.Severity == Logging.Severity.Critical && l.Message.Contains("missing license"));
+                Assert.Null(refused.Tic);
+
+                // Data older than 30 days needs no licence: the load goes on to the translation
+                // step (no translator on this machine) and the raw-data reader.
+                var old = AnalyzeUnlicensed(folder, DateTime.Now.AddDays(-60));
+                log = LogOf(old.FileNameWithoutExtension);
+                Assert.DoesNotContain(log, l => l.Severity == Logging.Severity.Critical);
+                Assert.Contains(log, l => l.Message.StartsWith("Translation required"));
+                Assert.False(string.IsNullOrEmpty(old.InstrumentSerialNumber));
+            }
+        }
+    }
+}
