@@ -21,7 +21,7 @@ namespace BrilaTro.Analysis.Tests
         static Logging.Log[] LogOf(string sampleName) =>
             Logging.Logging.Items.Where(l => l != null && (l.Message ?? "").Contains(sampleName)).ToArray();
 
-        // A sample whose .d folder holds a data.ms, analysed up to the traces, with the grace time
+        // A sample whose .d folder holds a DATA.MS of five scans, analysed up to the traces, with the grace time
         // of the installation long over and no licence file.
         static Sample AnalyzeUnlicensed(TempFolder folder, DateTime acquired)
         {
@@ -32,7 +32,11 @@ namespace BrilaTro.Analysis.Tests
             sample.FileNameWithoutExtension = "S" + Guid.NewGuid().ToString("N");
             sample.DataPath = folder.Path;
             Directory.CreateDirectory(sample.FullFileName);
-            File.WriteAllBytes(Path.Combine(sample.FullFileName, "data.ms"), new byte[0]);
+            var writer = new Agilent.MassSpectrometry.MSDChem.MSDChemDataMSFile(true);
+            Assert.True(writer.OpenWrite(Path.Combine(sample.FullFileName, "DATA.MS")));
+            for (int i = 0; i < 5; i++)
+                writer.AppendSpectrum(new double[] { 50, 69, 131 }, new double[] { 100 * (i + 1), 200, 300 }, 1.0 + i * 0.5);
+            writer.Close(true);
             sample.AcqDateTime = acquired;
 
             new Analyzer(sample, new Progress()).Analyze(AnalysisAction.OnlyTICandFID, Data.TicPeakFinder.Integration, false);
@@ -49,13 +53,14 @@ namespace BrilaTro.Analysis.Tests
                 Assert.Contains(log, l => l.Severity == Logging.Severity.Critical && l.Message.Contains("missing license"));
                 Assert.Null(refused.Tic);
 
-                // Data older than 30 days needs no licence: the load goes on to the translation
-                // step (no translator on this machine) and the raw-data reader.
+                // Data older than 30 days needs no licence: past the translation step (no
+                // translator on this machine) the TIC is read from DATA.MS.
                 var old = AnalyzeUnlicensed(folder, DateTime.Now.AddDays(-60));
                 log = LogOf(old.FileNameWithoutExtension);
                 Assert.DoesNotContain(log, l => l.Severity == Logging.Severity.Critical);
                 Assert.Contains(log, l => l.Message.StartsWith("Translation required"));
-                Assert.False(string.IsNullOrEmpty(old.InstrumentSerialNumber));
+                Assert.Equal(new[] { 1.0, 1.5, 2.0, 2.5, 3.0 }, old.Tic.ChromatogramPoints.Xs);
+                Assert.Equal(new[] { 600.0, 700, 800, 900, 1000 }, old.Tic.ChromatogramPoints.Ys);
             }
         }
     }
