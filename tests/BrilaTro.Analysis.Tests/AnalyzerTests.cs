@@ -63,5 +63,26 @@ namespace BrilaTro.Analysis.Tests
                 Assert.Equal(new[] { 600.0, 700, 800, 900, 1000 }, old.Tic.ChromatogramPoints.Ys);
             }
         }
+    
+        [Fact]
+        public void IntegrationFindsThePeaksOfATicWhereTheDataSystemIsInstalled()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = BatchTests.TwoSamples(folder.Path);
+                var tic = batch.SampleList[0].Tic;
+                AppSettings.IsMassHunterWorkstationInstalled = true;
+                try
+                {
+                    var peaks = new Analyzer(batch.SampleList[0]).Integrate(tic, double.MinValue, double.MaxValue);
+                    Assert.Equal(new[] { 3.0, 6.0 }, peaks.Select(p => Math.Round(p.Rt, 1)));
+                    Assert.True(peaks[0].Area > peaks[1].Area);
+                }
+                finally
+                {
+                    AppSettings.IsMassHunterWorkstationInstalled = false;
+                }
+            }
+        }
     }
 }
