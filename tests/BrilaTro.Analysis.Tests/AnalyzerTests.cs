@@ -84,5 +84,21 @@ namespace BrilaTro.Analysis.Tests
                 }
             }
         }
+    
+        [Fact]
+        public void TheQuietestNoiseRangesAreFoundAwayFromPeaksAndBusyStretches()
+        {
+            // One point a second: +-1 noise in the first two minutes, +-20 after, a peak at 3 min.
+            var xs = Enumerable.Range(0, 600).Select(i => i / 60.0).ToArray();
+            var ys = xs.Select((x, i) => 100 + (i % 2 == 0 ? 1 : -1) * (x < 2 ? 1 : 20)
+                                         + 5000 * Math.Exp(-Math.Pow((x - 3) / 0.03, 2))).ToArray();
+
+            var ranges = new SignalNoiseCalculator(new ChromatogramPoints(xs, ys), 20, 60).GetOptimalRanges(new DataRange(0, 10));
+
+            Assert.Equal(2, ranges[0].Noise, 6);
+            Assert.True(ranges[0].MinX >= 0 && ranges[0].MaxX < 2);
+            Assert.True(ranges.Sum(r => r.Length) >= 60);
+            Assert.DoesNotContain(ranges, r => r.MinX <= 3 && r.MaxX >= 3);
+        }
     }
 }
