@@ -1265,7 +1265,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         public Quantitative.QuantitationDataSet.TargetQualifierRow AddQualifierFromTriggereMRM(
-            TargetQualifierRowId rowId, string compoundPolarity, Agilent.MassSpectrometry.DataAnalysis.MRMScanElement triggeredMRM,
+            TargetQualifierRowId rowId, string compoundPolarity, Agilent.MassSpectrometry.DataAnalysis.Quantitative.MRMScanElement triggeredMRM,
             double responseRatio)
         {
             Quantitative.QuantitationDataSet.TargetQualifierRow row;
@@ -3220,7 +3220,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             if (!streamProvider.FolderExists(destination))
                 streamProvider.CreateFolder(destination);
 
-            string[] folders = streamProvider.GetFolders(source);
+            string[] folders = streamProvider.GetFolders(source, "*");
             if (folders != null)
             {
                 for (int i = 0; i < folders.Length; i++)
@@ -3233,7 +3233,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
             }
 
-            string[] files = streamProvider.GetFiles(source);
+            string[] files = streamProvider.GetFiles(source, "*");
             if (files != null)
             {
                 for (int i = 0; i < files.Length; i++)
