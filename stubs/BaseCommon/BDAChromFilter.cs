@@ -20,12 +20,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public IRange SignalWavelength { get; set; }
         public bool UseReference { get; set; }
         public bool YValueInCounts { get; set; }
-<<<<<<< HEAD
         public string DeviceName { get; set; }
         public int OrdinalNumber { get; set; }
         public string SignalName { get; set; }
-=======
->>>>>>> main
         /// <summary>Whether the chromatogram read with this filter was smoothed.</summary>
         public bool Smoothed { get; set; }
 

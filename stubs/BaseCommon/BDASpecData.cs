@@ -31,10 +31,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public int TotalDataPoints { get { return YArray == null ? 0 : YArray.Length; } }
         public double[] XArray { get; set; }
         public float[] YArray { get; set; }
-<<<<<<< HEAD
         public IRange[] AcquiredTimeRange { get; set; }
-=======
->>>>>>> main
         /// <summary>The stored X values before any expansion (UV wavelengths).</summary>
         public double[] XArrayNotExpanded { get; set; }
         public int NominalMassResolution { get; set; }

@@ -17,13 +17,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         IRange SignalWavelength { get; set; }
         bool UseReference { get; set; }
         bool YValueInCounts { get; set; }
-<<<<<<< HEAD
         /// <summary>For a signal chromatogram: the device, its ordinal and the signal name (e.g. "GC", 1, "A").</summary>
         string DeviceName { get; set; }
         int OrdinalNumber { get; set; }
         string SignalName { get; set; }
-=======
->>>>>>> main
         IBDAChromFilter Clone();
     }
 }
