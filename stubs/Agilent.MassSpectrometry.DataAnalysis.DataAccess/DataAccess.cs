@@ -1,7 +1,8 @@
 // Stands in for the data-system raw-data reader class DataAccess: the repo's own .d reader (065
 // QuantDataAccess, scan data of AcqData) under the name and constructor the sample analysis calls.
 // A .d folder that holds a DATA.MS (and no AcqData) is read through 059's MSDChemDataMSFile: its
-// total ion chromatogram; it reports no MS scan information, so extracted ions are not offered.
+// total ion chromatogram and, as its base reader, the scans (times and spectra); it reports no MS
+// scan information, so extracted ions are not offered.
 using System.IO;
 using System.Linq;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
@@ -28,6 +29,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             return _dataMs.OpenRead(dataMs);
         }
 
+        public new IBDADataAccess BaseDataAccess => _dataMs != null ? new DataMsScans(_dataMs) : base.BaseDataAccess;
+
         public new IBDAFileInformation FileInformation =>
             _dataMs != null ? DeviceConfigInfo.GetDeviceConfigInformation() : base.FileInformation;
 
@@ -42,5 +45,47 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public new IChromatogram[] ReadChromatogram(IPSetExtractChrom extractParamSet, IPSetExcludeMass excludeParamSet) =>
             _dataMs == null ? base.ReadChromatogram(extractParamSet, excludeParamSet) : ReadChromatogram(extractParamSet);
+    }
+
+    /// <summary>The scans of a DATA.MS as the base reader hands them out (row index 0-based).</summary>
+    internal class DataMsScans : IBDADataAccess, IBdaMsScanRecordCollection
+    {
+        private readonly MSDChemDataMSFile _file;
+
+        public DataMsScans(MSDChemDataMSFile file) { _file = file; }
+
+        public int Count => _file.NumberOfSpectra;
+        public string DataFileName => null;
+        public IBDAFileInformation FileInformation => DeviceConfigInfo.GetDeviceConfigInformation();
+        public IBdaMsScanRecordCollection GetScanRecordsInfo(MSScanType scanType) => this;
+        public IMSScanRecord GetScanRecord(int rowIndex) => (Scan) ReadSpectrum(rowIndex, true);
+
+        public IBDASpecData ReadSpectrum(int rowIndex, bool massUnits)
+        {
+            double rt;
+            double[] mzs, abundances;
+            lock (_file)
+                _file.GetSpectrumByIndex1Based(rowIndex + 1, out rt, out _, out mzs, out abundances);
+            return new Scan
+            {
+                ScanTime = rt, XArray = mzs, YArray = abundances.Select(a => (float) a).ToArray(),
+                AcquiredTimeRange = new IRange[] { new MinMaxRange(rt, rt) }
+            };
+        }
+
+        public IBDASpecData ReadSpectrum(int rowIndex, bool massUnits, DesiredMSStorageType desiredStorageMode) => ReadSpectrum(rowIndex, massUnits);
+        public IBDAChromData[] GetChromatogram(IBDAChromFilter chromFilter) => new IBDAChromData[0];
+        public IBDAChromData[] GetChromatogram(IBDAChromFilter chromFilter, IRange[] excludeMassRanges) => new IBDAChromData[0];
+        public IRange[] GetTimeSegmentRanges() => throw new System.NotSupportedException();
+        public IBDASpecData[] ReadSpectrum(IBDASpecFilter specFilter) => throw new System.NotSupportedException();
+        public IBDASpecData[] ReadSpectrum(IBDASpecFilter specFilter, IBDAPeakSpecFilter peakSpecFilter) => throw new System.NotSupportedException();
+        public IBDASpecData[] ReadSpectrum(IBDASpecFilter specFilter, IRange startTimeRange, IRange endTimeRange) => throw new System.NotSupportedException();
+        public void SaveUserCalibration(Agilent.MassSpectrometry.ITofCal calibration, IBDASpecFilter[] specFilters) => throw new System.NotSupportedException();
+        public void SaveUserCalibration(Agilent.MassSpectrometry.ITofCal calibration, IonPolarity ionPolarity) => throw new System.NotSupportedException();
+
+        private class Scan : BDASpecData, IMSScanRecord
+        {
+            public double ScanTime { get; set; }
+        }
     }
 }

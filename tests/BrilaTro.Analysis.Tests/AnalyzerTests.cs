@@ -100,5 +100,22 @@ namespace BrilaTro.Analysis.Tests
             Assert.True(ranges.Sum(r => r.Length) >= 60);
             Assert.DoesNotContain(ranges, r => r.MinX <= 3 && r.MaxX >= 3);
         }
+    
+        [Fact]
+        public void AnAnalysedSampleIsExportedAsTabFilesInItsDataFolder()
+        {
+            using (var folder = new TempFolder())
+            {
+                var sample = AnalyzeUnlicensed(folder, DateTime.Now.AddDays(-60));
+
+                ExportHelper.Export(sample);
+
+                Assert.Equal(new[] { "1.000\t600", "1.500\t700", "2.000\t800", "2.500\t900", "3.000\t1000" },
+                    File.ReadAllLines(Path.Combine(sample.FullFileName, "chromatogram.tab")));
+                Assert.True(File.ReadAllLines(Path.Combine(sample.FullFileName, "data.tab")).Length >= 5);
+                foreach (var name in new[] { "peak.tab", "hit.tab", "spectra.tab", "hitspectra.tab" })
+                    Assert.True(File.Exists(Path.Combine(sample.FullFileName, name)), name);
+            }
+        }
     }
 }
