@@ -31,6 +31,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public int TotalDataPoints { get { return YArray == null ? 0 : YArray.Length; } }
         public double[] XArray { get; set; }
         public float[] YArray { get; set; }
+        public IRange[] AcquiredTimeRange { get; set; }
         /// <summary>The stored X values before any expansion (UV wavelengths).</summary>
         public double[] XArrayNotExpanded { get; set; }
         public int NominalMassResolution { get; set; }

@@ -17,5 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         int TotalDataPoints { get; }
         double[] XArray { get; }
         float[] YArray { get; }
+        /// <summary>The acquisition time span(s) the spectrum was taken over, in minutes.</summary>
+        IRange[] AcquiredTimeRange { get; }
     }
 }
