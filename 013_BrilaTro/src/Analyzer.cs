@@ -162,7 +162,7 @@ namespace BrilaTro
                     if (!File.Exists(Path.Combine(Sample.DataFile.FullDotDFileName, "AcqData", "devices.xml")))
                     {
                         string tempBaseFileName = Path.Combine(Sample.FullFileName, "TEMPBASE");
-                        string dataFileName = Path.Combine(Sample.FullFileName, "data.ms");
+                        string dataFileName = Path.Combine(Sample.FullFileName, "DATA.MS");
                         // A leftover TEMPBASE next to data.ms is deleted before translation.
                         // TEMPBASE without data.ms means the acquisition did not finish, so the
                         // sample is skipped with no trace loaded.
@@ -1747,7 +1747,7 @@ namespace BrilaTro
             rts = null;
             spectraPoints = null;
 
-            string dataMsFile = Path.Combine(Sample.FullFileName, "data.ms");
+            string dataMsFile = Path.Combine(Sample.FullFileName, "DATA.MS");
             if (!File.Exists(dataMsFile))
             {
                 return false;
