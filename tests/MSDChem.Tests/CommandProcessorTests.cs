@@ -155,6 +155,28 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void PlugInOfTheStartTellsTheAiaFileType()
+        {
+            string cdf = Path.Combine(m_dir, "signal.cdf");
+            var aia = new GCAIA();
+            var admin = new GCAIA.MS_Admin_Data();
+            var sample = new GCAIA.MS_Sample_Data();
+            var raw = new GCAIA.MS_Raw_Data_Global();
+            aia.ms_init_global(0, admin, sample, raw);
+            admin.dataset_completeness = "C1";
+            admin.ms_template_revision = "1.01";
+            admin.experiment_date_time = "20261213101500+0000";
+            raw.nscans = 2;
+            int id = aia.ms_open_write(cdf, 2, 1, true);
+            aia.ms_write_global(id, admin, sample, raw);
+            aia.ms_write_TIC(id, 2, 5f, 1f, 0f, 1f, 1f, new[] { 1f, 5f }, new[] { 0f, 1f });
+            aia.ms_close(id);
+
+            Run("t = CDFFILETYPE(\"" + cdf + "\")");
+            Assert.Equal(1.0, Scalar("t"));
+        }
+
+        [Fact]
         public void LoggingWritesCommandsAndErrorsToTheLogFile()
         {
             string log = Path.Combine(m_dir, "cp.log");
