@@ -38,7 +38,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
       {
          InitializeComponent();
          //Add a F1 button to show help
-         m_help = new ControlHtmlHelpMap(this, HelpUtils.HelpRoot, HelpUtils.GetSubFolder(), null, HelpUtils.user_validation_and_reason_dialog_box);
+         m_help = new ControlHtmlHelpMap(this, UIUtils.HelpUtils.HelpRoot, UIUtils.HelpUtils.GetSubFolder(), null, UIUtils.HelpUtils.user_validation_and_reason_dialog_box);
       }
 
       #endregion // constructor

@@ -47,6 +47,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
     }
 
     /// <summary>
+    /// Folder of the Quant help pages.
+    /// </summary>
+    public static string HelpRoot
+    {
+      get { return UIUtils2.HelpUtils.GetHelpRoot(s_isCyvaVik, "Quant"); }
+    }
+
+    /// <summary>
+    /// Language folder under HelpRoot: empty for English, else the UI culture's language name.
+    /// </summary>
+    public static string GetSubFolder()
+    {
+      string lang = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+      return lang == "en" || lang == "iv" ? string.Empty : lang;
+    }
+
+    /// <summary>
     /// Shows HTML help with specified page.
     /// </summary>
     /// <param name="topic">HTML page to show</param>
