@@ -50,5 +50,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             return ToSignificantDigits((double)value, digits, provider);
         }
+
+        /// <summary>A custom format of a .NET numeric or date-time format string in the current culture.</summary>
+        public static INumericCustomFormat FromFormatString(string format)
+        {
+            return new NumericFormat.StandardFormat(format);
+        }
+
+        public static INumericCustomFormat CreateSignificantFiguresFormat(int digits)
+        {
+            return new NumericFormat.SignificantFiguresFormat(digits);
+        }
     }
 }

@@ -1,9 +1,9 @@
-// Stands in for the quantitative compliance assembly's application kinds (which application's permissions apply).
+// Stands in for the quantitative compliance assembly: which Quant application asks for a permission.
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
 {
     public enum ApplicationType
     {
-        Quant,
+        Quantitative,
         Unknowns,
     }
 }

@@ -14,14 +14,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
         event EventHandler CommandGroupStarted;
         event EventHandler CommandGroupEnded;
         bool IsInCommandGroup { get; }
-        string CommandReason { get; }
+        string CommandReason { get; set; }
         bool CommandReasonRequired(string commandName);
         bool CommandReasonRequiredCore(string commandName);
         void DemandPermission(string commandName);
         void EndCommandGroup();
         bool HasPermission(string commandName);
         bool UserValidated { get; }
-        bool UserValidationExecuted { get; }
+        bool UserValidationExecuted { get; set; }
         bool UserValidationRequiredCore(string commandName);
         bool UserValidationRequired(string commandName);
         void ValidateUser(string user, SecureString password);

@@ -28,5 +28,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
         void CheckConnection();
         string GetToken();
         void Connect(string token);
+        IDataStorage DataStorage { get; }
+        IUnknownsFileService UnknownsFileService { get; }
+        ICommandPermission CommandPermission { get; }
     }
 }
