@@ -24,5 +24,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
             isAuditTrail = binary && ba.AuditTrail;
             return binary;
         }
+
+        /// <summary>A read-only secure copy of a typed password (the logon and validate-user dialogs).</summary>
+        public static System.Security.SecureString ToSecureString(string text)
+        {
+            var secure = new System.Security.SecureString();
+            if (text != null)
+            {
+                foreach (char ch in text)
+                {
+                    secure.AppendChar(ch);
+                }
+            }
+            secure.MakeReadOnly();
+            return secure;
+        }
     }
 }

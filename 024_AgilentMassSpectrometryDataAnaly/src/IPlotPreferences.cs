@@ -6,5 +6,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IPlotPreferences
     {
+        string XAxisLabel { get; set; }
+        string XAxisUnitLabel { get; set; }
+        string YAxisLabel { get; set; }
     }
 }

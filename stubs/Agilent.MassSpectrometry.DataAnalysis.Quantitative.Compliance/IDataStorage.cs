@@ -33,6 +33,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
         String GetNextRevisionNumber(String current);
         IEnumerable<IRevisionHistory> GetHistory(String pathName);
         void DownloadFile(String pathName, String revisionNumber);
+        void DownloadFile(String pathName);
         void UploadFile(String pathName, String revisionNumber);
         Boolean OpenFolderSupported { get; }
         void OpenFolder(String folder);

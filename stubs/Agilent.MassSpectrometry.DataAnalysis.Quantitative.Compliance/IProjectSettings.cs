@@ -5,5 +5,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
     {
         int? CurrentProjectID { get; }
         string CurrentProjectName { get; }
+        string CurrentProjectPathName { get; }
     }
 }

@@ -23,6 +23,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
         string[] GetAnalysisFiles(string folder);
         Agilent.MassSpectrometry.DataAnalysis.Quantitative.IFileInfo[] GetAnalysisFileInfos(string folder);
         void DemandPermission(string command);
+        bool HasPermission(string command);
         bool CommandReasonRequired(string command);
         bool UserValidationRequired(string command);
         void CheckPreCommandCondition(string command);

@@ -96,5 +96,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         // Names the Quant MS data access (027) uses.
         LowPrecisionValues = 1004,
         Int = 1005,
+        // The y value of a UV (DAD) chromatogram (the Quant UI axis label).
+        UVAbsorbance = 1006,
     }
 }

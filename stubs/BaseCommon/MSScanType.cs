@@ -56,5 +56,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         MSScanTypeSIM = SelectedIon,
         MSScanTypeUnAssigned = Unspecified,
         MSScanTypeNonSpectral = 0x10000,
+        // Flags of the light and shared scan records (the Quant UI leaves them out when it splits scan types).
+        Light = 65536,
+        Shared = 131072,
     }
 }

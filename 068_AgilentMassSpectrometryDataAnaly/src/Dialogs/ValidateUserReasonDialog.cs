@@ -5,6 +5,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2;
 using c = Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.ComplianceUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.AuditTrailService;
 using util = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
