@@ -99,5 +99,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         // Names the sample analysis (013) uses: single m/z values and a time span.
         DiscreteValue = 1006,
         ContinuousValue = 1007,
+        // The y value of a UV (DAD) chromatogram (the Quant UI axis label).
+        UVAbsorbance = 1006,
     }
 }

@@ -5,6 +5,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2;
 using c = Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.ComplianceUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.AuditTrailService;
 using util = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
@@ -38,7 +39,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
       {
          InitializeComponent();
          //Add a F1 button to show help
-         m_help = new ControlHtmlHelpMap(this, HelpUtils.HelpRoot, HelpUtils.GetSubFolder(), null, HelpUtils.user_validation_and_reason_dialog_box);
+         m_help = new ControlHtmlHelpMap(this, UIUtils.HelpUtils.HelpRoot, UIUtils.HelpUtils.GetSubFolder(), null, UIUtils.HelpUtils.user_validation_and_reason_dialog_box);
       }
 
       #endregion // constructor
