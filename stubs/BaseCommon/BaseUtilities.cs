@@ -94,10 +94,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             Type type = enumValue.GetType();
             if (!type.IsEnum)
                 return null;
-            FieldInfo field = type.GetField(Enum.GetName(type, enumValue) ?? string.Empty, BindingFlags.Public | BindingFlags.Static);
-            if (field == null)
-                return null;
-            DisplayTextResourceAttribute key = (DisplayTextResourceAttribute)Attribute.GetCustomAttribute(field, typeof(DisplayTextResourceAttribute));
+            // Aliases share a value: the text is the one of the name that carries the attribute.
+            DisplayTextResourceAttribute key = null;
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (key == null && Equals(field.GetValue(null), enumValue))
+                    key = (DisplayTextResourceAttribute)Attribute.GetCustomAttribute(field, typeof(DisplayTextResourceAttribute));
+            }
             if (key == null)
                 return null;
             DisplayTextResourceAssemblyAttribute table =
