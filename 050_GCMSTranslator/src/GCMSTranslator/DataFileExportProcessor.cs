@@ -615,7 +615,7 @@ namespace GCMSTranslator
 			// The text is cut to 254 characters plus a terminator. A longer ini value comes back
 			// shortened without any error.
 			StringBuilder sbIniText = new StringBuilder(255);
-			ReadPrivateProfileString(sectionName, keyName, defaultValue, sbIniText, 255, iniFileName);
+			Agilent.MassSpectrometry.MSDChem.Method.GetPrivateProfileString(sectionName, keyName, defaultValue, sbIniText, 255, iniFileName);
 			return sbIniText.ToString();
 		}
 
