@@ -1225,7 +1225,7 @@ namespace Gcf_aia
             int index = 0;
 
             // advance past leading whitespace, if any
-            for (; (' ' == strDateTime[index]) && (index < strDateTime.Length); ++index) ;
+            for (; (index < strDateTime.Length) && (' ' == strDateTime[index]); ++index) ;
 
             int num;
             if ((index != strDateTime.Length) && ((strDateTime[index] >= '0') && (strDateTime[index] <= '9')))
@@ -1236,7 +1236,7 @@ namespace Gcf_aia
                     tdt.day = num;
 
                     // advance past whitespace
-                    for (; (' ' == strDateTime[index]) && (index < strDateTime.Length); ++index) ;
+                    for (; (index < strDateTime.Length) && (' ' == strDateTime[index]); ++index) ;
 
                     num = matchmonth(strDateTime, index);
                     // A C# string has no terminating '\0'. The check only stops at a real NUL
@@ -1271,7 +1271,7 @@ namespace Gcf_aia
                                 tdt.year = num;
 
                                 // advance past whitespace
-                                for (; (' ' == strDateTime[index]) && (index < strDateTime.Length); ++index) ;
+                                for (; (index < strDateTime.Length) && (' ' == strDateTime[index]); ++index) ;
 
                                 if ((index != strDateTime.Length) && ((strDateTime[index] >= '0') && (strDateTime[index] <= '9')))
                                 {
@@ -1689,7 +1689,7 @@ namespace Gcf_aia
             int index = 0;
 
             // advance past leading whitespace, if any
-            for (; (' ' == strDate[index]) && (index < strDate.Length); ++index) ;
+            for (; (index < strDate.Length) && (' ' == strDate[index]); ++index) ;
 
             // integer month verification
             if ((index == strDate.Length) || ((strDate[index] < '0') || (strDate[index] > '9')))
@@ -1732,7 +1732,7 @@ namespace Gcf_aia
             dt.year = num;
 
             // advance past whitespace
-            for (; (' ' == strDate[index]) && (index < strDate.Length); ++index) ;
+            for (; (index < strDate.Length) && (' ' == strDate[index]); ++index) ;
 
             // integer hour verification
             if ((index == strDate.Length) || ((strDate[index] < '0') || (strDate[index] > '9')))

@@ -287,6 +287,9 @@ namespace Gcfpaws
 				var sig1Offset = HasUnicodeHeader() ? GCFHG_UNICODE_SIG1_OFFSET : GCFHG_SIG1_OFFSET;
 
 				pState.pFileBytes += sig1Offset;
+				// The sample interval is read here too, for callers that open the file without GC5890FILE (GCXLATE).
+				GetSignalInfo();
+				m_br.BaseStream.Seek(pState.pFileBytes, SeekOrigin.Begin);
 
 				pState.DataValue = 0;
 				pState.SigHdr_nPts = 0;
