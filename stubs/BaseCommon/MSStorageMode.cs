@@ -17,7 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakData = PeakDetectedSpectrum,
         PeakDetectedData = PeakDetectedSpectrum,
         ProfileData = ProfileSpectrum,
-        SpectrumAndPeaks = Mixed,
+        SpectrumAndPeaks = PeakDetectedSpectrum, // 061 writes the centroided AIA spectra under this name
         PeakOnly = PeakDetectedSpectrum,
         ProfileOnly = ProfileSpectrum,
         // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.
