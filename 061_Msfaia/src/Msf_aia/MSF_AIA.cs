@@ -1242,16 +1242,16 @@ namespace Msf_aia
             ++avgInfo.SpectrumNum; // Point to next scan
 
             uint nMasses = (uint)dMZs.Length;
-            // mhSum is reused as the input buffer for the current spectrum, so its peaks are
-            // cleared first.
-            avgInfo.mhSum.ClearPeaks();
+            // The current spectrum is loaded into the addend buffer, which msavg_Accumulate adds
+            // to the sum; its peaks are cleared first.
+            avgInfo.mhAddend.ClearPeaks();
             int num = (int)nMasses;
                 for (int i = 0; i < num; ++i)
                 {
                     // m/z is rounded to the nearest twentieth. For example, 57.04 × 20 = 1140.8,
                     // which becomes 1141.
                     long mz = (long)Math.Round(dMZs[i] * 20.0);
-                    avgInfo.mhSum.AppendPeak((uint)mz, dIntensities[i]);
+                    avgInfo.mhAddend.AppendPeak((uint)mz, dIntensities[i]);
                 }
         }
 
