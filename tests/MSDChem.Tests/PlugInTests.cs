@@ -160,6 +160,14 @@ namespace MSDChem.Tests
             Assert.Equal(SignalMinutes, xy[0], new ToleranceComparer(1e-9));
         }
 
+        [Fact]
+        public void Gc5890SignalUnderTheOldDataGcNameIsAccepted()
+        {
+            string ch = Write5890("Data.GC");
+            Run("GC5890FILE \"" + ch + "\"", "TIC 0:100, t, _");
+            Assert.Equal(Signal, Chromatogram("t")[1]);
+        }
+
         [Theory]
         [InlineData("5890")]
         [InlineData("6890")]

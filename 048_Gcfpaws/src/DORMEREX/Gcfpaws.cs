@@ -117,9 +117,8 @@ namespace DORMEREX
 
 			}
 			
-			// Path.GetFileName never returns a leading backslash, so this comparison with the
-			// constant never matches.
-			if (0 == string.Compare(Path.GetFileName(strDataFileName), OLD_CS_SIGNAL_NAME, true))
+			// The old signal name is matched on the file name, with the backslash the constant carries.
+			if (0 == string.Compare("\\" + Path.GetFileName(strDataFileName), OLD_CS_SIGNAL_NAME, true))
 			{
 				strEndOfDataFileName = OLD_CS_SIGNAL_NAME;
 				return 1;
