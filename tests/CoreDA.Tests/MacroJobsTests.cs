@@ -134,6 +134,7 @@ namespace CoreDA.Tests
             string results = Path.Combine(m_dir, "SAMPLE.D", "QUANT.RES");
             File.WriteAllText(Path.Combine(m_dir, "quant.mac"), string.Join("\r\n",
                 "NAME makeqdb",
+                "QUANTPARMS 0.5, 0, 0.5, 0, 0.05, 1, 1",
                 "PEAK_NAME$ = \"Compound A\"", "EXP_RT = 2.0", "SIG_NUM = 91", "T0 = 1.5", "T1 = 2.5", "PUTCOMPOUND 1, INSERT",
                 "PEAK_NAME$ = \"Compound B\"", "EXP_RT = 3.0", "SIG_NUM = 106", "T0 = 2.5", "T1 = 3.5", "PUTCOMPOUND 2, INSERT",
                 "QUANTSAVE \"" + method + "\", \"TWO.QDB\"",
@@ -158,6 +159,15 @@ namespace CoreDA.Tests
             QUANT_RSLTFILE_MEMMAP written = new QUANT_RSLTFILE_MEMMAP(results);
             written.Load();
             Assert.Equal(new[] { "Compound A", "Compound B" }, written.mainResults.Select(r => r.dbEntry.compoundName));
+            // Each compound's response is the area of its target ion's peak.
+            foreach (var compound in new[] { Tuple.Create(0, "1.5:2.5, 91"), Tuple.Create(1, "2.5:3.5, 106") })
+            {
+                Run("EIC " + compound.Item2 + ", E", "INTEGRATE E", "PEAKVARS 1, , E");
+                Assert.True(Scalar("PEAK_AREA") > 0);
+                Assert.Equal(Scalar("PEAK_AREA"), written.mainResults[compound.Item1].rslt.primaryHit.response, 6);
+            }
+            Run("EXPORTRSLT \"" + results + "\", \"" + m_dir + "/export.txt\"");
+            System.IO.File.WriteAllText("/tmp/qexport.txt", Text("export.txt"));
         }
 
         [Fact]

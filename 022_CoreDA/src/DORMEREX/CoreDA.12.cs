@@ -309,9 +309,9 @@ namespace DORMEREX
 			cp.TryGetScalar("RATIO_METHOD", out dTmp);
 			quantCpndEntry.QualifierRatioMethod = (ushort)System.Math.Round(dTmp);
 
-			// 9 is the intended maximum hit count when QHITS_MAX is not set.
-			dTmp = 9.0;
-			cp.TryGetScalar("QHITS_MAX", out dTmp);
+			// 9 is the maximum hit count when QHITS_MAX is not set.
+			if (!cp.TryGetScalar("QHITS_MAX", out dTmp))
+				dTmp = 9.0;
 			quantCpndEntry.MaxHitsToReport = (ushort)System.Math.Round(dTmp);
 		}
 
