@@ -31,11 +31,11 @@ namespace CoreDA.Tests
             QUANT_CPNDENTRY.NewCompound(out compound, qdb.env);
             compound.CompoundName = "Compound A";
             qdb.InsertEntry(compound, 0);
+            // As EditCompoundsController sets it up, with the compound the selection panel picks.
             object info = Make("DORMEREX.CoreDA+QUANT_EDITCPND_INFO");
-            foreach (var field in new[] { Tuple.Create("quantDatabase", (object)qdb), Tuple.Create("hCpnd", (object)compound), Tuple.Create("cp", (object)cp) })
-            {
-                info.GetType().GetField(field.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(info, field.Item2);
-            }
+            info.GetType().GetMethod("InitEditCpndInfo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(info, new object[] {
+                cp, false, (ushort)0, qdb, Make("DORMEREX.CoreDA+QUANT_STATE"), Enumerable.Repeat(Color.Black, 17).ToArray(), Enumerable.Repeat(Pens.Black, 17).ToArray() });
+            info.GetType().GetField("hCpnd", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(info, compound);
             return info;
         }
 
@@ -57,6 +57,8 @@ namespace CoreDA.Tests
                 form.Location = Point.Empty;
                 form.Show();
                 Application.DoEvents();
+                // A form whose Load handler throws is closed again.
+                Assert.True(form.Visible && !form.IsDisposed, form.GetType().Name + " did not stay open");
                 string folder = Environment.GetEnvironmentVariable("CODA_FORMS_PNG");
                 if (!string.IsNullOrEmpty(folder))
                 {
@@ -97,8 +99,19 @@ namespace CoreDA.Tests
             AssertLaidOut((Form)Make("CoreDA.FormEditCompounds3", EditInfo(cp), string.Empty));
             AssertLaidOut((Form)Make("CoreDA.FormCompoundList", EditInfo(cp), string.Empty));
             AssertLaidOut((Form)Make("CoreDA.FormPlotCalibrationCurve"));
-            OBJ_CHROMATOGRAM chromatogram;
-            OBJ_CHROMATOGRAM.OBJOP_CREATE(1, out chromatogram);
+            // The plots show the TIC of a run, as DRAW hands it on.
+            string folder = Path.Combine(Path.GetTempPath(), "coreda-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                cp.PerformCmd("HGFILE \"" + MacroJobsTests.WriteRun(folder, "STD1", 1) + "\"");
+                cp.PerformCmd("TIC , T");
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+            OBJ_BASECLASS chromatogram;
+            Assert.True(cp.GetObject("T", out chromatogram));
             AssertLaidOut((Form)Make("CoreDA.FormAnnotate", cp, Make("DORMEREX.CoreDA+CONTAINER", chromatogram), 0, 0, "peak", 1, 10, 10, string.Empty));
             AssertLaidOut((Form)Make("CoreDA.FormInstrumentDataPlot", 1, "Window 1", chromatogram, cp));
         }

@@ -32,7 +32,12 @@ namespace CoreDA.Tests
         /// <summary>A run with compound A (m/z 65, 91, 92) at 2.0 min and compound B (77, 91, 106) at 3.0 min.</summary>
         private string WriteRun(string name, double scale)
         {
-            string dotD = Path.Combine(m_dir, name + ".D");
+            return WriteRun(m_dir, name, scale);
+        }
+
+        internal static string WriteRun(string folder, string name, double scale)
+        {
+            string dotD = Path.Combine(folder, name + ".D");
             Directory.CreateDirectory(dotD);
             MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
             Assert.True(writer.OpenWrite(Path.Combine(dotD, "DATA.MS")));
@@ -159,15 +164,18 @@ namespace CoreDA.Tests
             QUANT_RSLTFILE_MEMMAP written = new QUANT_RSLTFILE_MEMMAP(results);
             written.Load();
             Assert.Equal(new[] { "Compound A", "Compound B" }, written.mainResults.Select(r => r.dbEntry.compoundName));
-            // Each compound's response is the area of its target ion's peak.
+            Run("EXPORTRSLT \"" + results + "\", \"" + m_dir + "/export.txt\"");
+            string export = Text("export.txt");
+
+            // Each compound's response is the area of its target ion's peak, in the results file and in the export.
             foreach (var compound in new[] { Tuple.Create(0, "1.5:2.5, 91"), Tuple.Create(1, "2.5:3.5, 106") })
             {
                 Run("EIC " + compound.Item2 + ", E", "INTEGRATE E", "PEAKVARS 1, , E");
-                Assert.True(Scalar("PEAK_AREA") > 0);
-                Assert.Equal(Scalar("PEAK_AREA"), written.mainResults[compound.Item1].rslt.primaryHit.response, 6);
+                double area = Scalar("PEAK_AREA");
+                Assert.True(area > 0);
+                Assert.Equal(area, written.mainResults[compound.Item1].rslt.primaryHit.response, 6);
+                Assert.Contains("\t" + area + "\t", export);
             }
-            Run("EXPORTRSLT \"" + results + "\", \"" + m_dir + "/export.txt\"");
-            System.IO.File.WriteAllText("/tmp/qexport.txt", Text("export.txt"));
         }
 
         [Fact]
