@@ -25,6 +25,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
             return binary;
         }
 
+        /// <summary>The header of the batch file at path (see the stream form).</summary>
+        public static bool ReadBatchHeader(string path, out int schemaVersion, out string hashCode, out bool isAuditTrail, out BatchAttributes attrs)
+        {
+            using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                return ReadBatchHeader(stream, out schemaVersion, out hashCode, out isAuditTrail, out attrs);
+            }
+        }
+
         /// <summary>A read-only secure copy of a typed password (the logon and validate-user dialogs).</summary>
         public static System.Security.SecureString ToSecureString(string text)
         {

@@ -154,7 +154,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
           BatchAttributes batchAttributes;
           // The batch header is read first so the trail is saved with the same file type as the
           // batch file.
-          ComplianceUtils.ReadBatchHeader( m_auditTrail.BatchFilePath, out currentVersion, out fileType, out isReadOnly, out batchAttributes );
+          Compliance.ComplianceUtils.ReadBatchHeader( m_auditTrail.BatchFilePath, out currentVersion, out fileType, out isReadOnly, out batchAttributes );
 
           this.m_auditTrail.Save( fileType );
         }

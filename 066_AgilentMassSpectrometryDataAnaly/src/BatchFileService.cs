@@ -74,7 +74,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
       {
          get
          {
-            string folder = Utilities.CustomerHome;
+            string folder = UIUtils2.Utilities.CustomerHome;
             if (!string.IsNullOrEmpty(folder))
             {
                folder = Path.Combine(folder, "Data");
@@ -243,7 +243,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
          using (Stream stream = m_compliance.DataStorage.StreamProvider.Open(batchFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
          {
             // If batch can't be read, however, it's fatal
-            if (!ComplianceUtils.ReadBatchHeader(stream, out version, out dataFolder, out isLocked, out attributes))
+            if (!Compliance.ComplianceUtils.ReadBatchHeader(stream, out version, out dataFolder, out isLocked, out attributes))
             {
                throw new ComplianceException(Properties.Resources.Exp_CannotReadBatchInformation);
             }

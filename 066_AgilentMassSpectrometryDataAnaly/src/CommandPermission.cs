@@ -144,6 +144,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
             m_reason = null;
          }
       }
+
+      /// <summary>
+      /// An audit-trail entry has taken the reason; outside a group it is not reused by the next entry.
+      /// </summary>
+      internal void AuditTrailEntryAdded()
+      {
+         if (!m_inCommandGroup)
+         {
+            m_reason = null;
+         }
+      }
       #endregion
          
       #region ICommandPermission Members
@@ -221,8 +232,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
          //[2013-10-17] After discussion full Audit Trail compliance requirement is enforced only after the file is created
          //             i.e. during CmdOpenBatchTable and CmdNewBatchTable operations reason can be omitted.
          if (m_compliance._BatchFileService.AuditTrailing
-            || typeof(CmdNewBatchTable).Name == commandName
-            || typeof(CmdOpenBatchTable).Name == commandName)
+            || "CmdNewBatchTable" == commandName
+            || "CmdOpenBatchTable" == commandName)
          {
             return required;
          }
@@ -482,8 +493,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
          //[2013-10-17] After discussion full Audit Trail compliance requirement is enforced only after the file is created
          //             i.e. during CmdOpenBatchTable and CmdNewBatchTable operations validation can be omitted.
          if (m_compliance._BatchFileService.AuditTrailing
-            || typeof(CmdNewBatchTable).Name == commandName
-            || typeof(CmdOpenBatchTable).Name == commandName)
+            || "CmdNewBatchTable" == commandName
+            || "CmdOpenBatchTable" == commandName)
          {
             return required;
          }

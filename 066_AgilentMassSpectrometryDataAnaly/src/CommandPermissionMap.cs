@@ -79,7 +79,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
 
         internal void Initialize()
         {
-            ComplianceConfiguration txt = ComplianceConfigurationFile.Load(ComplianceConfigurationFile.DefaultFilePath, true, true);
+            Compliance.ComplianceConfiguration txt = ComplianceConfigurationFile.Load(ComplianceConfigurationFile.DefaultFilePath, true, true);
             if (!String.IsNullOrEmpty(txt.Redirect))
             {
                 txt = ComplianceConfigurationFile.Load(txt.Redirect, true, true);

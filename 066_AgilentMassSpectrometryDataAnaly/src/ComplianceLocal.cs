@@ -32,6 +32,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
         LogonService m_logonService;
         AuditTrailSettings m_auditTrailSettings;
         QualAnalysisFileService m_qualAnalysisFileService;
+        AuditTrail m_auditTrail;
 
         ILicenseProvider m_licenseProvider;
         CommandPrincipalBase m_principal;
@@ -117,6 +118,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
                 {
                     m_principal.Dispose();
                     m_principal = null;
+                }
+
+                if (m_auditTrail != null)
+                {
+                    m_auditTrail.Dispose();
+                    m_auditTrail = null;
                 }
             }
         }
@@ -302,7 +309,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
                 nav = doc.CreateNavigator().SelectSingleNode("/*/Password");
                 string pwd = (nav == null) ? null : nav.Value;
 
-                Logon(user, domain, ComplianceUtils.ToSecureString(pwd));
+                Logon(user, domain, Quantitative.Compliance.ComplianceUtils.ToSecureString(pwd));
             }
         }
 
@@ -386,6 +393,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
                 return m_auditTrailSettings as T;
             }
 
+            if (typeof(T) == typeof(IAuditTrail))
+            {
+                if (m_auditTrail == null)
+                {
+                    m_auditTrail = new AuditTrail(this);
+                }
+                return m_auditTrail as T;
+            }
+
             if (typeof(T) == typeof(ILicenseProvider))
             {
                 if (m_licenseProvider == null)
@@ -428,7 +444,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
         ///</summary>
         public IFileDialog CreateFileDialog(FileDialogMode mode)
         {
-            return new FileDialog(mode);
+            return new UI.FileDialog(mode);
         }
 
         ///<summary>

@@ -91,7 +91,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
                 // IO and access errors are logged and swallowed so that a failed clean-up does not
                 // abort the close or save that triggered it. Any other exception is logged and
                 // then rethrown.
-                if (!Utilities.IsKnownException(ex, new Type[] { typeof(IOException), typeof(UnauthorizedAccessException) }))
+                if (!UIUtils.Utilities.IsKnownException(ex, new Type[] { typeof(IOException), typeof(UnauthorizedAccessException) }))
                 {
                     // A bare throw keeps the original stack trace.
                     throw;

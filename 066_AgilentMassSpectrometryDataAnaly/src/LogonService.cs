@@ -69,7 +69,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
             {
                 using (IComplianceConfigurationEdit complianceEdit = m_compliance.CreateComplianceConfigurationEdit())
                 {
-                    ComplianceConfiguration config = complianceEdit == null ? null : complianceEdit.Load();
+                    Compliance.ComplianceConfiguration config = complianceEdit == null ? null : complianceEdit.Load();
                     return config != null && config.LockApplication ? config.LockApplicationInterval : 0;
                 }
             }

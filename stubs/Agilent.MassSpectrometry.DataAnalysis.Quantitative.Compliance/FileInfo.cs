@@ -11,5 +11,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
         public DateTime? DateUploaded { get; set; }
         public DateTime DateModified { get; set; }
         public ulong Size { get; set; }
+        public long Length { get { return (long)Size; } }
     }
 }

@@ -3,9 +3,9 @@ using System;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
 {
-    public interface IFileInfo
+    public interface IFileInfo : Agilent.MassSpectrometry.DataAnalysis.Quantitative.IFileInfo
     {
-        string Name { get; }
+        new string Name { get; }
         string Path { get; }
         DateTime? DateCreated { get; }
         DateTime? DateUploaded { get; }

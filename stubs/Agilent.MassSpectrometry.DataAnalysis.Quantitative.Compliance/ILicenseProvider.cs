@@ -11,6 +11,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
     /// <summary>Licence of the compliance provider.</summary>
     public interface ILicenseProvider
     {
+        bool IsInitialized { get; }
         int CheckTrialPeriod(string feature);
         ILicense[] GetCurrentLicenses();
         void Initialize(ILogonParameters logonParameters);

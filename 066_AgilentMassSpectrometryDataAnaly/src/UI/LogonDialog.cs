@@ -1,6 +1,7 @@
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceUI;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using System;
 using System.ComponentModel;
 using System.IO;
