@@ -1,4 +1,4 @@
-// Stands in for the Quant UI helper assembly's message box helper, the customer home folder and the blur overlay window.
+// Stands in for the Quant UI helper assembly's message box helper and the blur overlay window.
 using System.Windows.Forms;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2
@@ -8,17 +8,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2
         public static DialogResult ShowMessage(IWin32Window parent, string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(parent, message, title, buttons, icon);
-        }
-
-        /// <summary>The data system's customer home folder. The installation that records it is not here: the
-        /// environment variable CustomerHome stands in for it; null when it is not set.</summary>
-        public static string CustomerHome
-        {
-            get
-            {
-                string home = System.Environment.GetEnvironmentVariable("CustomerHome");
-                return string.IsNullOrEmpty(home) ? null : home;
-            }
         }
 
         /// <summary>A borderless half-transparent WPF window over the given screen rectangle (shown by the caller).</summary>
