@@ -11,12 +11,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2
             Handle = handle;
         }
 
-        /// <summary>The native handle of a WPF window.</summary>
-        public Win32Window(System.Windows.Window window)
-            : this(new System.Windows.Interop.WindowInteropHelper(window).Handle)
-        {
-        }
-
         public IntPtr Handle { get; }
     }
 }
