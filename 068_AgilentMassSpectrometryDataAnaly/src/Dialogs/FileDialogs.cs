@@ -19,7 +19,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
         /// <summary>
         /// SaveAs
         /// </summary>
-		SaveAs
+		SaveAs,
+        /// <summary>
+        /// Save (the library and compliance file dialogs' name for SaveAs)
+        /// </summary>
+		Save = SaveAs
 	}
 
     /// <summary>

@@ -306,7 +306,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
         /// </summary>
         /// <param name="name"></param>
         /// <param name="filters"></param>
-        public void AddFilter( string name, IEnumerable<ShellFileDialogFilter> filters )
+        public void AddFilter( string name, params IEnumerable<ShellFileDialogFilter> filters )
         {
             StringBuilder sb = new StringBuilder();
 
