@@ -31,7 +31,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal.UI
                     batchMode = BatchFileDialogMode.Open;
                     break;
                 case FileDialogMode.Save:
-                    batchMode = BatchFileDialogMode.Save;
+                    batchMode = BatchFileDialogMode.SaveAs;
                     break;
             }
             m_dialog = new BatchFileDialog(batchMode);
@@ -193,7 +193,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal.UI
             // returns nothing, the dialog keeps its own default.
             if (string.IsNullOrEmpty(m_dialog.InitialDir))
             {
-                string initial = Utilities.GetFolder(Utilities.CustomerHome);
+                string initial = UIUtils2.Utilities.GetFolder(UIUtils2.Utilities.CustomerHome);
                 if (!string.IsNullOrEmpty(initial))
                 {
                     m_dialog.InitialDir = initial;
