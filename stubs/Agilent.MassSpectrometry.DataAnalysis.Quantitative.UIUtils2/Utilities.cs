@@ -13,6 +13,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2
             return MessageBox.Show(parent, message, title, buttons, icon);
         }
 
+        /// <summary>A borderless half-transparent WPF window over the given screen area, shown behind a lock dialog
+        /// (WPF does not run under Mono; compiled for its callers).</summary>
+        public static System.Windows.Window CreateBlurWindow(IntPtr parent, System.Windows.Rect area)
+        {
+            var window = new System.Windows.Window
+            {
+                WindowStyle = System.Windows.WindowStyle.None,
+                AllowsTransparency = true,
+                Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(0x80, 0x80, 0x80, 0x80)),
+                ShowInTaskbar = false,
+                Left = area.Left,
+                Top = area.Top,
+                Width = area.Width,
+                Height = area.Height,
+            };
+            new System.Windows.Interop.WindowInteropHelper(window).Owner = parent;
+            return window;
+        }
+
         /// <summary>The data-system home folder: the application setting CustomerHome, else the application's folder.</summary>
         public static string CustomerHome
         {

@@ -11,6 +11,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2
             Handle = handle;
         }
 
+        /// <summary>The owner handle of a WPF window (WPF does not run under Mono; compiled for its callers).</summary>
+        public Win32Window(System.Windows.Window window)
+        {
+            Handle = new System.Windows.Interop.WindowInteropHelper(window).Handle;
+        }
+
         public IntPtr Handle { get; }
     }
 }
