@@ -49,7 +49,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfigura
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             var close = new Button { Text = "Close", DialogResult = DialogResult.Cancel };
             var save = new Button { Text = "Save" };
-            var reset = new Button { Text = "Reset to Default" };
+            var reset = new Button { Text = "Reset to Default", AutoSize = true };
             close.Click += (s, e) => Close();
             save.Click += (s, e) => SaveConfiguration();
             reset.Click += (s, e) => Show(m_edit.ResetToDefault());
