@@ -80,15 +80,37 @@ namespace QuantData.Tests
             return ctx.Compliance.BatchFileService.GetBatchFilePath(m_dir, "b.batch.bin");
         }
 
+        /// <summary>The logon request the host program hands the logon service.</summary>
+        private sealed class LogonParameters : ILogonParameters
+        {
+            public string User { get; set; }
+            public string Domain { get; set; }
+            public SecureString Password { get; set; }
+            public string ConnectionTicket { get; set; }
+            public bool Silent { get; set; }
+            public IntPtr ParentWindow { get; set; }
+            public bool ErrorHasUserWhileNotRequired { get; set; }
+            public ILicenseRequest LicenseRequest { get; set; }
+            public ILicense License { get; set; }
+            public int ErrorCode { get; set; }
+            public string ErrorMessage { get; set; }
+            public Exception Exception { get; set; }
+        }
+
         [Fact]
         public void LogonThroughTheStandInAcceptsOnlyTheProcessAccount()
         {
             ICompliance compliance = LocalCompliance();
             Assert.True(compliance.IsActive);
-            Assert.True(compliance.LogonRequired);
-            compliance.LogonXml("<Logon><UserName>" + Environment.UserName + "</UserName><Password>x</Password></Logon>");
+            ILogonService logon = compliance.GetService<ILogonService>();
+            var refused = new LogonParameters { User = "nobody-here", Password = new SecureString(), Silent = true };
+            Assert.False(logon.Logon(refused));
+            Assert.Equal(1, refused.ErrorCode);
+            var missing = new LogonParameters { Silent = true };
+            Assert.False(logon.Logon(missing));
+            Assert.Equal(2, missing.ErrorCode);
+            Assert.True(logon.Logon(new LogonParameters { User = Environment.UserName, Password = new SecureString(), Silent = true }));
             Assert.EndsWith(Environment.UserName, compliance.UserName);
-            Assert.Throws<ComplianceException>(() => compliance.Logon("nobody-here", null, new SecureString()));
         }
 
         [Fact]
