@@ -49,6 +49,28 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void SimGroupIsSavedWithItsIonsInMassOrderAndReadBack()
+        {
+            string acq = Path.Combine(m_dir, "SIM.M", "acq.ms");
+            Directory.CreateDirectory(Path.GetDirectoryName(acq));
+            File.WriteAllText(acq, "[General]\r\nGroup Ions=1\r\n[Ions 1]\r\nGroup Name=Grp1\r\nStart Time=2.5\r\nResolution=0\r\n" +
+                "Number of Ions=2\r\nIon 1=299.00,100\r\nIon 2=69.05,50\r\nIonL1=M/Z 299\r\nIonL2=M/Z 69\r\n");
+            AcqMSFile method = new AcqMSFile(acq);
+            method.OpenRead();
+            method.OpenWrite();
+            method.Save();
+
+            AcqMSFile saved = new AcqMSFile(acq);
+            saved.OpenRead();
+            AcqMSFile.SIMTimeSegment group = saved.GetSIMGroups().Single();
+            Assert.Equal("Grp1", group.Name);
+            Assert.Equal(2.5, group.StartTime);
+            Assert.Equal(new[] { 69.05, 299.0 }, group.GetIons().Select(ion => ion.MZ));
+            Assert.Equal(new[] { "M/Z 69", "M/Z 299" }, group.GetIons().Select(ion => ion.Label));
+            Assert.Equal(150, group.GroupDwell);
+        }
+
+        [Fact]
         public void DataMSWrittenIsReadBackAndConvertedToAChromatogramSignal()
         {
             string dotD = Path.Combine(m_dir, "RUN.D");
