@@ -17,7 +17,7 @@ using Grid;
 using BrilaTro.Data;
 using BrilaTro.Logging;
 using BrilaTro.Properties;
-using FormProgress = BrilaTro.Dialogs.FormProgress;
+using FormProgress = BrilaTro.FormProgress;
 
 namespace BrilaTro {
 	public class ChromControl : UserControl {

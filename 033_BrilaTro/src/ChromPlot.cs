@@ -426,7 +426,7 @@ namespace BrilaTro {
                 if (peaks.Length < 1) continue;
                 analyzedPeaks.AddRange(peaks);
                 foreach (var peak in peaks) {
-                    var an = new Analyzer.Analyzer(chrom.Sample);
+                    var an = new Analyzer(chrom.Sample);
                     switch (pane.ActiveTool) {
                         case PeakSpectrumObj tool:
                             an.ExtractPeakSpectrum(peak, tool.DataRect.XRange);
@@ -436,7 +436,7 @@ namespace BrilaTro {
                             break;
                     }
 
-                    Analyzer.Analyzer.FindHits(peak);
+                    Analyzer.FindHits(peak);
                     peak.AcceptHit(peak.FindBestHit(), true);
                 }
 
@@ -445,7 +445,7 @@ namespace BrilaTro {
 
             // Duplicate library entries across the batch are merged before the current peak and
             // the selection are put back.
-            Analyzer.Analyzer.ReduceDuplicateLibEntries(_batch);
+            Analyzer.ReduceDuplicateLibEntries(_batch);
             _batch.PeakList.Current = curPeak;
             _batch.PeakList.SetCurrentChanged();
             _batch.PeakList.SetSelection(analyzedPeaks);
@@ -547,7 +547,7 @@ namespace BrilaTro {
 
                 if (peaks.Count < 1) return;
                 if (AppSettings.Instance.CurrentMethod.SignalNoise.PeakAutomation) {
-                    peaks.ForEach(Analyzer.Analyzer.CalculateNoiseForPeak);
+                    peaks.ForEach(Analyzer.CalculateNoiseForPeak);
                 }
 
                 var bw = new FormProgress {
@@ -555,7 +555,7 @@ namespace BrilaTro {
                     Value = 1,
                     Description = "Extracting spectra"
                 };
-                Analyzer.Analyzer.ExtractSpectraAsync(bw, peaks.ToArray());
+                Analyzer.ExtractSpectraAsync(bw, peaks.ToArray());
                 bw.ShowDialog(FindForm());
                 if (AppSettings.Instance.CurrentMethod.SpectrumExtraction.AutomaticLibrarySearch) {
                     var bw2 = new FormProgress {
@@ -564,7 +564,7 @@ namespace BrilaTro {
                         Description = "Searching libraries"
                     };
                     peaks.ForEach(p => p.Hits.ToList().ForEach(h => h.Delete()));
-                    Analyzer.Analyzer.SearchPeaksAsync(bw2, peaks.ToArray());
+                    Analyzer.SearchPeaksAsync(bw2, peaks.ToArray());
                     bw2.ShowDialog(FindForm());
                 }
 
@@ -645,7 +645,7 @@ namespace BrilaTro {
                 // only run when at least one integration was made.
                 if (peaks.Count < 1) return;
                 if (AppSettings.Instance.CurrentMethod.SignalNoise.PeakAutomation) {
-                    peaks.ForEach(Analyzer.Analyzer.CalculateNoiseForPeak);
+                    peaks.ForEach(Analyzer.CalculateNoiseForPeak);
                 }
 
                 peaks.ForEach(p => p.SetRequireLineup());
@@ -654,7 +654,7 @@ namespace BrilaTro {
                     Value = 1,
                     Description = "Extracting spectra"
                 };
-                Analyzer.Analyzer.ExtractSpectraAsync(extractSpectra, peaks.ToArray());
+                Analyzer.ExtractSpectraAsync(extractSpectra, peaks.ToArray());
                 extractSpectra.ShowDialog(FindForm());
                 if (AppSettings.Instance.CurrentMethod.SpectrumExtraction.AutomaticLibrarySearch) {
                     var bw = new FormProgress {
@@ -662,7 +662,7 @@ namespace BrilaTro {
                         Value = 1,
                         Description = "Searching libraries"
                     };
-                    Analyzer.Analyzer.SearchPeaksAsync(bw, peaks.ToArray());
+                    Analyzer.SearchPeaksAsync(bw, peaks.ToArray());
                     bw.ShowDialog(FindForm());
                 }
 
@@ -1431,7 +1431,7 @@ namespace BrilaTro {
             if (pane == null) return;
             if (pane.Chromatogram.ChromatogramType != ChromatogramType.Tic) return;
             var dataRange = pane.ActiveTool.DataRect.XRange;
-            var dataAccess = new Analyzer.Analyzer(pane.Chromatogram.Sample).GetDataAccess();
+            var dataAccess = new Analyzer(pane.Chromatogram.Sample).GetDataAccess();
             var (dragStart, _) = dataAccess.GetPreviousSpectrumIndex(dataRange.Min);
             var (dragEnd, _) = dataAccess.GetNextSpectrumIndex(dataRange.Max);
 
@@ -1449,7 +1449,7 @@ namespace BrilaTro {
             var pane = GetCurrentPane();
             if (pane == null) return;
             if (pane.Chromatogram.ChromatogramType != ChromatogramType.Tic) return;
-            var dataAccess = new Analyzer.Analyzer(pane.Chromatogram.Sample).GetDataAccess();
+            var dataAccess = new Analyzer(pane.Chromatogram.Sample).GetDataAccess();
             var dragStart = pane.SpectrumSelectedTool.DataRect.XRange.Center;
             if (keyCode is not (Keys.Left or Keys.Right)) return;
             var rt = keyCode switch {

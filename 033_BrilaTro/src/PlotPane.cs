@@ -19,7 +19,7 @@ namespace BrilaTro
 {
   public class PlotPane : GraphPane
   {
-    private readonly Font _quantNotFoundPeaksFont = new Font(DefaultFont.FontFamily, 8f);
+    private readonly Font _quantNotFoundPeaksFont = new Font(Control.DefaultFont.FontFamily, 8f);
     private readonly Brush _quantNotFoundPeaksBrush = Brushes.Blue;
     public ZoomObj ZoomTool;
     public SelectionObj SelectionTool;
@@ -116,7 +116,7 @@ namespace BrilaTro
       XAxis.Scale.FontSpec.Size = fontSize;
       Chart.Border.IsVisible = false;
       Title.IsVisible = false;
-      foreach (Axis axis in new[] { XAxis, YAxis })
+      foreach (Axis axis in new Axis[] { XAxis, YAxis })
       {
         axis.IsVisible = true;
         axis.Color = Color.DimGray;
