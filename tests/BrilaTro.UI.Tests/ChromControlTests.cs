@@ -1,0 +1,111 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BrilaTro.UI.Tests
+{
+    public class ChromControlTests
+    {
+        // A Gaussian peak of height h at rt on a flat baseline, one point a second (x in minutes).
+        internal static ChromatogramPoints Trace(params (double rt, double h)[] peaks)
+        {
+            var xs = Enumerable.Range(0, 600).Select(i => i / 60.0).ToArray();
+            var ys = xs.Select(x => 100 + peaks.Sum(p => p.h * Math.Exp(-Math.Pow((x - p.rt) / 0.03, 2)))).ToArray();
+            return new ChromatogramPoints(xs, ys, "TIC");
+        }
+
+        internal static Batch TwoSamples(string dataPath)
+        {
+            var batch = new Batch { BatchPath = dataPath };
+            foreach (var name in new[] { "s1", "s2" })
+            {
+                var sample = batch.SampleList.NewSample();
+                sample.SampleName = name;
+                sample.FileNameWithoutExtension = name;
+                sample.DataPath = dataPath;
+                var tic = sample.NewChromatogram(ChromatogramType.Tic);
+                tic.ChromatogramPoints = Trace((3, 5000), (6, 2000));
+            }
+            return batch;
+        }
+
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static void Mouse(Control c, string handler, MouseButtons button, Point at) =>
+            c.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(c, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+
+        // The mouse pressed at one data point of the pane, moved to the other and released there.
+        static void Drag(ChromPlot plot, PlotPane pane, MouseButtons button, (double x, double y) from, (double x, double y) to)
+        {
+            var p1 = Point.Round(pane.GeneralTransform(from.x, from.y, ZedGraph.CoordType.AxisXYScale));
+            var p2 = Point.Round(pane.GeneralTransform(to.x, to.y, ZedGraph.CoordType.AxisXYScale));
+            Cursor.Position = plot.PointToScreen(p1);
+            Mouse(plot, "OnMouseMove", MouseButtons.None, p1);
+            Mouse(plot, "OnMouseDown", button, p1);
+            Cursor.Position = plot.PointToScreen(p2);
+            Mouse(plot, "OnMouseMove", button, p2);
+            Mouse(plot, "OnMouseUp", button, p2);
+        }
+
+        [Fact]
+        public void TheControlShowsEachChromatogramWithItsPeaksZoomsAndScrolls()
+        {
+            using (var folder = new TempFolder())
+            using (var form = new Form { ClientSize = new Size(800, 500) })
+            {
+                var batch = TwoSamples(folder.Path);
+                batch.SampleList.ForEach(s => s.Tic.ManualIntegrate(2.8, 100, 3.2, 100));
+                var control = new ChromControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                control.Init(batch);
+                Application.DoEvents();
+                var plot = Field<ChromPlot>(control, "plot");
+
+                Assert.Equal(2, plot.VisiblePanes.Length);
+                var pane = plot.VisiblePanes[0];
+                Assert.Same(batch.SampleList[0].Tic, pane.Chromatogram);
+                Assert.Contains(pane.GetGraphObjects(PeakGraphObjectType.Shape), o => ((GraphObjectPeakTag)o.Tag).Peak == batch.PeakList[0]);
+
+                // A right-button drag from 2 to 4 minutes zooms every pane to that range.
+                Drag(plot, pane, MouseButtons.Right, (2, 4000), (4, 0));
+                Assert.Equal(2, pane.XAxis.Scale.Min, 1);
+                Assert.Equal(4, plot.VisiblePanes[1].XAxis.Scale.Max, 1);
+                control.ZoomStep(2);      // a quarter wider on each side
+                Assert.Equal(4, pane.XAxis.Scale.Max - pane.XAxis.Scale.Min, 1);
+                control.ScrollX(1);       // half a width to the right
+                Assert.Equal(3, pane.XAxis.Scale.Min, 1);
+                control.ZoomOutAll();
+                Assert.Equal(0, pane.XAxis.Scale.Min, 1);
+
+                // A left-button drag over 5.5 to 6.5 minutes selects that range; the context
+                // menu's Integrate finds the peak at 6 minutes in it.
+                Drag(plot, pane, MouseButtons.Left, (5.5, 1000), (6.5, 1000));
+                Assert.True(pane.HasSelection);
+                AppSettings.IsMassHunterWorkstationInstalled = true;
+                try
+                {
+                    plot.SelectionContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Integrate").PerformClick();
+                }
+                finally
+                {
+                    AppSettings.IsMassHunterWorkstationInstalled = false;
+                }
+                Assert.Equal(new[] { 3.0, 6.0 }, batch.SampleList[0].Tic.Peaks.Select(p => Math.Round(p.Rt, 1)).OrderBy(r => r));
+                Assert.Single(batch.SampleList[1].Tic.Peaks);
+
+                using (var bitmap = new Bitmap(plot.Width, plot.Height))
+                {
+                    plot.DrawToBitmap(bitmap, new Rectangle(Point.Empty, plot.Size));
+                    bitmap.Save(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "chromcontrol.png"));
+                }
+                form.Close();
+            }
+        }
+    }
+}
