@@ -107,5 +107,45 @@ namespace BrilaTro.UI.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void ASampleWithAnEmptyChromatogramIsShownBesideTheOthersAndZoomsWithThem()
+        {
+            using (var folder = new TempFolder())
+            using (var form = new Form { ClientSize = new Size(800, 500) })
+            {
+                var batch = TwoSamples(folder.Path);
+                batch.SampleList[1].Tic.ChromatogramPoints = new ChromatogramPoints(new double[0], new double[0], "TIC");
+                var control = new ChromControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                control.Init(batch);
+                Application.DoEvents();
+                var plot = Field<ChromPlot>(control, "plot");
+
+                Assert.Equal(2, plot.VisiblePanes.Length);
+                control.ZoomStep(-4);
+                control.ZoomOutAll();
+                Assert.Equal(10, plot.VisiblePanes[1].XAxis.Scale.Max, 0);
+
+                // Integrate on the empty pane finds nothing and leaves the other sample alone.
+                var empty = plot.VisiblePanes[1];
+                var at = Point.Round(new PointF(empty.Chart.Rect.Left + 50, empty.Chart.Rect.Top + 20));
+                Mouse(plot, "OnMouseMove", MouseButtons.None, at);
+                Mouse(plot, "OnMouseDown", MouseButtons.Right, at);
+                AppSettings.IsMassHunterWorkstationInstalled = true;
+                try
+                {
+                    plot.SelectionContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Integrate").PerformClick();
+                }
+                finally
+                {
+                    AppSettings.IsMassHunterWorkstationInstalled = false;
+                }
+                Assert.Empty(batch.SampleList[1].Tic.Peaks);
+                Assert.Empty(batch.SampleList[0].Tic.Peaks);
+                form.Close();
+            }
+        }
     }
 }
