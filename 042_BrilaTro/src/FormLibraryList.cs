@@ -421,8 +421,8 @@ namespace BrilaTro
                 return;
             }
             // The path is relative to the selected .M folder, so the method must hold a
-            // DaMethod\Qual\qualitative.xml file for its library paths to be read.
-            string qualitativeXmlFile = Path.Combine(fbdMethod.SelectedPath, "DaMethod\\Qual\\qualitative.xml");
+            // DaMethod/Qual/qualitative.xml file for its library paths to be read.
+            string qualitativeXmlFile = Path.Combine(fbdMethod.SelectedPath, "DaMethod", "Qual", "qualitative.xml");
             if (!File.Exists(qualitativeXmlFile))
             {
                 MessageBoxEx.Show(this, "Method does not contains Qual settings", AppSettingsCore.ProductNameService.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

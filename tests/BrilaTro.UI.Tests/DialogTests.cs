@@ -73,6 +73,9 @@ namespace BrilaTro.UI.Tests
                     Look(dialog, "addsamples.png");
                     Field<Button>(dialog, "btOK").PerformClick();
                     Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    // The method's RI calibration is copied into the chosen sample only.
+                    Assert.True(File.Exists(RiCal.GetDataFileName(new DataFile(Path.Combine(data, "Oil2.D")))));
+                    Assert.False(File.Exists(RiCal.GetDataFileName(new DataFile(Path.Combine(data, "Oil1.D")))));
 
                     // The host adds the chosen files to its batch.
                     var batch = new Batch { BatchPath = data };
