@@ -117,5 +117,48 @@ namespace BrilaTro.Analysis.Tests
                     Assert.True(File.Exists(Path.Combine(sample.FullFileName, name)), name);
             }
         }
+
+        [Fact]
+        public void AnOldSampleIsAnalysedToItsPeaksAndItsBatchIsSavedAndReadBack()
+        {
+            using (var folder = new TempFolder())
+            {
+                // The README example: a .d whose DATA.MS holds a peak at 2.5 minutes (one scan a second).
+                var batch = new Batch { BatchPath = folder.Path };
+                var sample = batch.SampleList.NewSample();
+                sample.FileNameWithoutExtension = "Oil3";
+                sample.SampleName = "Oil3";
+                sample.DataPath = folder.Path;
+                Directory.CreateDirectory(sample.FullFileName);
+                var writer = new Agilent.MassSpectrometry.MSDChem.MSDChemDataMSFile(true);
+                Assert.True(writer.OpenWrite(Path.Combine(sample.FullFileName, "DATA.MS")));
+                for (int i = 0; i < 300; i++)
+                {
+                    var rt = i / 60.0;
+                    var h = 10 + 5000 * Math.Exp(-Math.Pow((rt - 2.5) / 0.03, 2));
+                    writer.AppendSpectrum(new double[] { 50, 69, 131 }, new double[] { h, h / 2, h / 4 }, rt);
+                }
+                writer.Close(true);
+                sample.AcqDateTime = DateTime.Now.AddDays(-60); // older data passes the licence gate
+                AppSettings.Instance.Common.LicenseFolder = Directory.CreateDirectory(folder.File("licence")).FullName;
+                AppSettings.Instance.Common.FirstUseDate = DateTime.Now.AddDays(-100);
+                AppSettings.IsMassHunterWorkstationInstalled = true;
+                try
+                {
+                    new Analyzer(sample, new Progress()).Analyze(AnalysisAction.TICandFIDpeakFind, Data.TicPeakFinder.Integration, false);
+                }
+                finally
+                {
+                    AppSettings.IsMassHunterWorkstationInstalled = false;
+                }
+                Assert.Equal(2.5, sample.Tic.Peaks.Single().Rt, 1);
+
+                batch.NewLog().Comment = "analysed";
+                BatchPersisterService.WriteToFile(batch, batch.BatchPath, "run1");
+                var read = new Batch();
+                BatchPersisterService.ReadFromFile(read, folder.Path, "run1");
+                Assert.Equal(sample.Tic.Peaks.Single().Area, read.PeakList.Single().Area, 3);
+            }
+        }
     }
 }
