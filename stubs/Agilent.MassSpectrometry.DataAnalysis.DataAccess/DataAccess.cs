@@ -3,6 +3,9 @@
 // A .d folder that holds a DATA.MS (and no AcqData) is read through 059's MSDChemDataMSFile: its
 // total ion chromatogram and, as its base reader, the scans (times and spectra); it reports no MS
 // scan information, so extracted ions are not offered.
+// The sample information is the .d's AcqData/sample_info.xml (one row per field: InternalName,
+// DisplayName, DataValue), and the spectra by scan are 065's single-scan spectra.
+using System.Data;
 using System.IO;
 using System.Linq;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
@@ -10,12 +13,19 @@ using Agilent.MassSpectrometry.MSDChem;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-    public class DataAccess : QuantDataAccess, IDataAccess, IReadChromatogram
+    public class DataAccess : QuantDataAccess, IDataAccess, IReadChromatogram, ISample
     {
         private MSDChemDataMSFile _dataMs;
 
+        /// <summary>The reader takes no number formats, so spectrum titles use the plain number format.</summary>
+        private class PlainNumberFormat : INumericFormat
+        {
+            public bool Contains(string columnName) { return false; }
+            public INumericCustomFormat GetFormat(string columnName) { return null; }
+        }
+
         /// <param name="optimizeFileHandling">Kept for the callers; the reader has one mode.</param>
-        public DataAccess(bool optimizeFileHandling) : base(null)
+        public DataAccess(bool optimizeFileHandling) : base(new PlainNumberFormat())
         {
         }
 
@@ -45,6 +55,41 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public new IChromatogram[] ReadChromatogram(IPSetExtractChrom extractParamSet, IPSetExcludeMass excludeParamSet) =>
             _dataMs == null ? base.ReadChromatogram(extractParamSet, excludeParamSet) : ReadChromatogram(extractParamSet);
+
+        /// <summary>The fields of the open .d's sample information (every category: the file has no categories).</summary>
+        public new DataSet GetSampleData(SampleCategory category)
+        {
+            DataTable table = new DataTable("SampleInfo");
+            table.Columns.Add("InternalName");
+            table.Columns.Add("DisplayName");
+            table.Columns.Add("DataValue");
+            string file = _dataMs == null ? Path.Combine(DataFileName, "AcqData", "sample_info.xml") : null;
+            if (file != null && File.Exists(file))
+            {
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(file);
+                foreach (System.Xml.XmlNode field in doc.SelectNodes("/SampleInfo/Field"))
+                    table.Rows.Add(field["Name"]?.InnerText.Trim(), field["DisplayName"]?.InnerText.Trim(), field["Value"]?.InnerText.Trim());
+            }
+            DataSet data = new DataSet("SampleInfo");
+            data.Tables.Add(table);
+            return data;
+        }
+
+        /// <summary>One spectrum per MS scan of the open .d (all scans when scanIDArray is null), each read at its scan time.</summary>
+        public new ISpectrum[] ReadSpectrum(SpecType specType, int[] scanIDArray)
+        {
+            var spectra = new System.Collections.Generic.List<ISpectrum>();
+            for (int i = 0; i < ScanData.ScanRecordCount; i++)
+            {
+                ScanRecord scan = ScanData[i];
+                if (scanIDArray != null && !scanIDArray.Contains(scan.ScanID)) continue;
+                var request = new PSetExtractSpectrum { SpectrumType = SpecType.MZ_PROFILE, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed };
+                request.ScanRange.Add(new MinMaxRange(scan.ScanTime, scan.ScanTime));
+                spectra.Add(ReadSpectrum(request)[0]);
+            }
+            return spectra.ToArray();
+        }
     }
 
     /// <summary>The scans of a DATA.MS as the base reader hands them out (row index 0-based).</summary>

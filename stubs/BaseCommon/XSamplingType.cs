@@ -33,8 +33,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         XSamplingTypeArbitrary = 101,
         Supersampled = 102,
         Quadratic = 103,
-        // Names the MSDChem-to-data-system translator (056) uses.
-        XsamplingRegular = Regular,
+        // Names the MSDChem-to-data-system translator (056) uses: it stores an explicit m/z array
+        // for every scan, which the .d reader (065) reads for irregular sampling.
+        XsamplingRegular = Irregular,
         Implicit = Regular,
         Explicit = Irregular,
     }

@@ -13,25 +13,31 @@ namespace GCMSTranslator
         private System.Data.DataTable nonMSSpectra;
 
         /// <summary>
-        /// Reads every MS scan of the open .D; with a destination file, appends each scan to it at
-        /// its acquisition time.
+        /// Reads every MS scan of the open .D; with a destination file, appends each scan's measured
+        /// ions (the zero points the reader adds between peaks left out) at its acquisition time.
         /// </summary>
         private void GetMSSpectra(MSDChemDataMSFile dataMSFile)
         {
-            msSpectra = ((QuantDataAccess)dataAccess).ReadSpectrum(SpecType.Mass, (int[])null);
+            msSpectra = ((DataAccess)dataAccess).ReadSpectrum(SpecType.Mass, (int[])null);
             if (dataMSFile == null || msSpectra == null)
                 return;
             foreach (ISpectrum spectrum in msSpectra)
             {
                 IXYStore store = spectrum.XYStore;
                 int count = store.Limits.Count;
-                double[] mz = new double[count];
-                double[] abundance = new double[count];
+                List<double> mz = new List<double>(count);
+                List<double> abundance = new List<double>(count);
                 for (int i = 0; i < count; i++)
-                    store.GetPoint(i, out mz[i], out abundance[i]);
-                RangeCollection times = spectrum.Description.AcqTimeRanges;
-                double retentionTime = (times != null && times.Count > 0) ? ((IRange)times[0]).Start : 0.0;
-                dataMSFile.AppendSpectrum(mz, abundance, retentionTime);
+                {
+                    double x, y;
+                    store.GetPoint(i, out x, out y);
+                    if (y == 0.0)
+                        continue;
+                    mz.Add(x);
+                    abundance.Add(y);
+                }
+                IRange time = spectrum.Description.OverallAcqTimeRange;
+                dataMSFile.AppendSpectrum(mz.ToArray(), abundance.ToArray(), time != null ? time.Start : 0.0);
             }
         }
 

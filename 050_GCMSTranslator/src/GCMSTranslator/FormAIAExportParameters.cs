@@ -35,8 +35,8 @@ namespace GCMSTranslator
                     throw new FileNotFoundException(item);
             }
             Agilent.MassSpectrometry.CommandProcessor cp = new Agilent.MassSpectrometry.CommandProcessor(this, null);
-            cp.PerformCmd(Program.GetDLLInstallCommand("gcf_aia.dll"));
-            cp.PerformCmd(Program.GetDLLInstallCommand("msf_aia.dll"));
+            cp.PerformCmd(Program.GetDLLInstallCommand("Gcf_aia.dll"));
+            cp.PerformCmd(Program.GetDLLInstallCommand("Msf_aia.dll"));
             foreach (string file in files)
             {
                 string folder = string.IsNullOrEmpty(output) ? Path.GetDirectoryName(Path.GetFullPath(file)) : output;

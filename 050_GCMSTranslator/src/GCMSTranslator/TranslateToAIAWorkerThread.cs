@@ -61,9 +61,9 @@ namespace GCMSTranslator
             Agilent.MassSpectrometry.CommandProcessor cp = new Agilent.MassSpectrometry.CommandProcessor(this.mainGUI, null);
 
             // Load the data reader module into CP
-            string cmd = Program.GetDLLInstallCommand("gcf_aia.dll");
+            string cmd = Program.GetDLLInstallCommand("Gcf_aia.dll");
             DoExecuteCPCommand(cp, cmd);
-            cmd = Program.GetDLLInstallCommand("msf_aia.dll");
+            cmd = Program.GetDLLInstallCommand("Msf_aia.dll");
             DoExecuteCPCommand(cp, cmd);
 
             // Configure reporting of error messages
