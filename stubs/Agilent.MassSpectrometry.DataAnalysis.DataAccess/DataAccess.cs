@@ -4,7 +4,8 @@
 // total ion chromatogram and, as its base reader, the scans (times and spectra); it reports no MS
 // scan information, so extracted ions are not offered.
 // The sample information is the .d's AcqData/sample_info.xml (one row per field: InternalName,
-// DisplayName, DataValue), and the spectra by scan are 065's single-scan spectra.
+// DisplayName, DataValue; times in their display form), and the spectra by scan are 065's
+// single-scan spectra.
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -69,7 +70,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                 doc.Load(file);
                 foreach (System.Xml.XmlNode field in doc.SelectNodes("/SampleInfo/Field"))
-                    table.Rows.Add(field["Name"]?.InnerText.Trim(), field["DisplayName"]?.InnerText.Trim(), field["Value"]?.InnerText.Trim());
+                {
+                    // A time stored as a round-trip date is handed out in its display form (15-Jul-2008 07:42:56 PM).
+                    string value = field["Value"]?.InnerText.Trim();
+                    System.DateTimeOffset time;
+                    if (value != null && value.Length > 19 && System.DateTimeOffset.TryParseExact(value, "o", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out time))
+                        value = time.DateTime.ToString("dd-MMM-yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture);
+                    table.Rows.Add(field["Name"]?.InnerText.Trim(), field["DisplayName"]?.InnerText.Trim(), value);
+                }
             }
             DataSet data = new DataSet("SampleInfo");
             data.Tables.Add(table);

@@ -17,7 +17,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakData = PeakDetectedSpectrum,
         PeakDetectedData = PeakDetectedSpectrum,
         ProfileData = ProfileSpectrum,
-        SpectrumAndPeaks = Mixed,
+        // The AIA module (061) writes each scan's centroid m/z and abundance arrays under this name.
+        SpectrumAndPeaks = PeakDetectedSpectrum,
         PeakOnly = PeakDetectedSpectrum,
         ProfileOnly = ProfileSpectrum,
         // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.

@@ -14,13 +14,15 @@ namespace GCMSTranslator
             Build("Data-system .D to AIA", ".D folders (separated by ;)", "Output folder (empty: beside each .D)");
             textBoxInput.Text = JoinFolders(folders);
             textBoxOutput.Text = outputDir;
-            autoTranslate = folders != null && folders.Count > 0;
+            // Given folders are translated at once and the form closes when they are done.
+            autoTranslate = autoClose = folders != null && folders.Count > 0;
         }
 
         protected override void Translate(string input, string output)
         {
             TranslateToAIAWorkerThread worker = new TranslateToAIAWorkerThread(new List<string>(SplitFolders(input)), output, this);
             worker.SetCallback(ProgressCallback);
+            workerStarted = true;
             worker.Start();
         }
     }

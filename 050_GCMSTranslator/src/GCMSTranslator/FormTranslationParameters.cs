@@ -21,6 +21,8 @@ namespace GCMSTranslator
         protected Label labelOutput = new Label();
         protected bool autoTranslate;
         protected bool autoClose;
+        /// <summary>Set by a Translate that hands the work to a worker thread: the form then closes when its session ends.</summary>
+        protected bool workerStarted;
 
         internal FormTranslationParameters()
         {
@@ -48,7 +50,7 @@ namespace GCMSTranslator
                 if (!autoTranslate)
                     return;
                 RunTranslate();
-                if (autoClose)
+                if (autoClose && !workerStarted)
                     BeginInvoke(new MethodInvoker(Close));
             };
         }
@@ -109,6 +111,8 @@ namespace GCMSTranslator
                     break;
                 case FileTranslationEventType.TranslationSessionCompleted:
                     Log(Properties.Resources.IDS_TRANSLATION_SESSION_COMPLETE);
+                    if (autoClose)
+                        BeginInvoke(new MethodInvoker(Close));
                     break;
             }
         }

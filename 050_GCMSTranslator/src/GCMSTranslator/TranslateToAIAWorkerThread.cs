@@ -74,11 +74,13 @@ namespace GCMSTranslator
 
         /// <summary>
         /// A processor message marks the current file as failed, but it does not stop the loop. The
-        /// same file can therefore get both a failed and a succeeded event.
+        /// same file can therefore get both a failed and a succeeded event. The empty message that
+        /// erases the message line after each command is no error.
         /// </summary>
         private void cpReportedErrorMessage(Agilent.MassSpectrometry.CommandProcessor sender, Agilent.MassSpectrometry.MessageChangeEventArgs e)
         {
-            TranslationFailed(m_i32TranslationFileSequenceNumber, e.m_strMessage);
+            if (!string.IsNullOrEmpty(e.m_strMessage))
+                TranslationFailed(m_i32TranslationFileSequenceNumber, e.m_strMessage);
         }
 
         private void TranslateMassHunterFileToAIAFile(string inputFilePathName, string outputFilePathName)
@@ -95,7 +97,8 @@ namespace GCMSTranslator
                 if (bCapillary)
                 {
                     // Only .ch files directly in the .D folder are found, not those in subfolders.
-                    IEnumerable<string> chFiles = System.IO.Directory.EnumerateFiles(inputFilePathName, "*.ch");
+                    IEnumerable<string> chFiles = System.Linq.Enumerable.Where(System.IO.Directory.EnumerateFiles(inputFilePathName),
+                        f => f.EndsWith(".ch", StringComparison.OrdinalIgnoreCase));
                     if (null == chFiles)
                     {
                         throw new ApplicationException("no Archer data");
