@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO;
 
 namespace GCMSTranslator
 {
@@ -13,11 +15,15 @@ namespace GCMSTranslator
     class CompoundExchangeFormatFile
     {
         /// <summary>
-        /// Both values are fixed at 1 and have no setter, so every instance reports an m/z of 1 and
-        /// a relative response of 1.
+        /// A qualifier ion: its m/z and its response relative to the target ion (percent).
         /// </summary>
         internal class Qualifier
         {
+            internal Qualifier(double massToCharge, double relativeResponse)
+            {
+                this.massToCharge = massToCharge;
+                this.relativeResponse = relativeResponse;
+            }
             internal double MassToCharge
             {
                 get { return this.massToCharge; }
@@ -32,6 +38,23 @@ namespace GCMSTranslator
 
         internal class Compound
         {
+            /// <summary>The target ion is the base peak of the compound's spectrum; its other peaks are qualifiers.</summary>
+            internal Compound(ICefCompound cefCompound)
+            {
+                this.name = cefCompound.Name;
+                this.targetRetentionTimeInMinutes = cefCompound.RetentionTimeInMinutes;
+                ICefSpectrum spectrum = cefCompound.GetSpectrum();
+                if (spectrum == null || spectrum.Peaks == null || spectrum.Peaks.Count == 0)
+                    return;
+                ICefPeak basePeak = spectrum.Peaks[0];
+                foreach (ICefPeak peak in spectrum.Peaks)
+                    if (peak.Intensity > basePeak.Intensity)
+                        basePeak = peak;
+                this.targetSignalMassToCharge = basePeak.MZ;
+                foreach (ICefPeak peak in spectrum.Peaks)
+                    if (peak != basePeak && basePeak.Intensity > 0)
+                        this.qualifiers.Add(new Qualifier(peak.MZ, 100.0 * peak.Intensity / basePeak.Intensity));
+            }
             internal string Name
             {
                 get { return this.name; }
@@ -54,17 +77,30 @@ namespace GCMSTranslator
             private List<Qualifier> qualifiers = new List<Qualifier>();
         }
 
+        private ICefFile cefFile;
+
         /// <summary>
-        /// Load has an empty body and reads nothing from fileName.
+        /// Opens the compound exchange (CEF) file; its compounds are then read one by one.
         /// </summary>
         internal void Load(string fileName)
         {
+            cefFile = CefFileReader.Open(fileName);
         }
 
+        /// <summary>
+        /// The next compound of the file, or null after the last one (the file is then released).
+        /// </summary>
         internal Compound GetNextCompound()
         {
-            // Always returns null, so a caller loop that reads until null stops at once.
-            return null;
+            ICefCompound cefCompound = cefFile == null ? null : cefFile.GetNextCompound();
+            if (cefCompound == null)
+            {
+                if (cefFile != null)
+                    cefFile.Dispose();
+                cefFile = null;
+                return null;
+            }
+            return new Compound(cefCompound);
         }
 
     }
