@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.MSDChem;
 using Xunit;
@@ -139,6 +142,226 @@ namespace GCMSTranslator.Tests
             qds.EnforceConstraints = false;
             qds.ReadXml(xml);
             Assert.Equal("Toluene", qds.TargetCompound.Single().CompoundName);
+        }
+
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>A translation form as the program creates it, its paths typed in and Translate pressed.</summary>
+        private static void TranslateInForm(string formName, string input, string output)
+        {
+            Type formType = Type.GetType("GCMSTranslator." + formName + ", GCMSTranslator");
+            using (Form form = (Form)Activator.CreateInstance(formType, Members, null, new object[] { string.Empty, string.Empty }, null))
+            {
+                ((TextBox)formType.GetField("textBoxInput", Members).GetValue(form)).Text = input;
+                ((TextBox)formType.GetField("textBoxOutput", Members).GetValue(form)).Text = output;
+                try
+                {
+                    formType.GetMethod("Translate", Members).Invoke(form, new object[] { input, output });
+                }
+                catch (TargetInvocationException e)
+                {
+                    throw e.InnerException;
+                }
+            }
+        }
+
+        /// <summary>Program.ProcessCommandLine on the arguments; each dialog it opens is handed to onDialog.</summary>
+        private static object[] ProcessCommandLine(Action<Form> onDialog, params string[] args)
+        {
+            object[] parameters = new object[17];
+            parameters[0] = args;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (open.Visible)
+                    {
+                        timer.Stop();
+                        onDialog(open);
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                MethodInfo process = Type.GetType("GCMSTranslator.Program, GCMSTranslator").GetMethod("ProcessCommandLine", Members);
+                parameters[0] = process.Invoke(null, parameters);
+                return parameters;
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        private static string TranslateToDotD(string parent, string name)
+        {
+            string input = MakeMSDChemRun(parent, name, true);
+            string output = Path.Combine(parent, "out");
+            Directory.CreateDirectory(output);
+            Run(input, "/outputdir=" + output);
+            return Path.Combine(output, name);
+        }
+
+        [Fact]
+        public void AIACreateWritesTheScansOfADotDAsAnAIAFile()
+        {
+            string dotD = TranslateToDotD(m_dir, "RUN1.D");
+            string cdfFolder = Path.Combine(m_dir, "cdf");
+            Directory.CreateDirectory(cdfFolder);
+
+            Run("/AIACreate", dotD, "/outputdir=" + cdfFolder);
+
+            GCMSAIA aia = new GCMSAIA();
+            int id = aia.ms_open_read(Path.Combine(cdfFolder, "RUN1.cdf"));
+            int count;
+            double[] tic, times;
+            aia.ms_read_TIC(id, out count, out tic, out times);
+            aia.ms_close(id);
+            Assert.Equal(new double[] { 600, 700, 800, 900, 1000 }, tic.Take(count));
+            Assert.Equal(60.0, times[0], 3);
+        }
+
+        [Fact]
+        public void AIACreateOfAGCOnlyRunWritesAChromatogramPerSignal()
+        {
+            string dotD = MakeMSDChemRun(m_dir, "GCONLY.D", false);
+            Run(dotD);
+            string cdfFolder = Path.Combine(m_dir, "cdf");
+            Directory.CreateDirectory(cdfFolder);
+
+            Run("/AIACreate", dotD, "/outputdir=" + cdfFolder);
+
+            string cdf = Directory.GetFiles(cdfFolder, "GCONLY-*.cdf").Single();
+            GCAIA aia = new GCAIA();
+            int id = aia.ms_open_read(cdf);
+            int count;
+            float[] signal, times;
+            aia.ms_read_TIC(id, out count, out signal, out times);
+            aia.ms_close(id);
+            Assert.Equal(new float[] { 600, 700, 800, 900, 1000 }, signal.Take(count));
+        }
+
+        [Fact]
+        public void AIAExportTranslatesAnAIAFileIntoADotD()
+        {
+            string cdfFolder = Path.Combine(m_dir, "cdf");
+            Directory.CreateDirectory(cdfFolder);
+            Run("/AIACreate", TranslateToDotD(m_dir, "RUN1.D"), "/outputdir=" + cdfFolder);
+            string output = Path.Combine(m_dir, "fromaia");
+            Directory.CreateDirectory(output);
+
+            Run("/AIAExport", Path.Combine(cdfFolder, "RUN1.cdf"), "/outputdir=" + output);
+
+            QuantDataAccess reader = new QuantDataAccess(null);
+            Assert.True(reader.OpenDataFile(Path.Combine(output, "RUN1.D")));
+            Assert.Equal(5, reader.FileInformation.MSScanFileInformation.TotalScansPresent);
+            reader.CloseDataFile();
+        }
+
+        [Fact]
+        public void AnExistingOutputDotDIsReplacedByTheNewTranslation()
+        {
+            string output = Path.Combine(m_dir, "out");
+            Directory.CreateDirectory(Path.Combine(output, "RUN1.D", "AcqData"));
+            File.WriteAllText(Path.Combine(output, "RUN1.D", "AcqData", "MSScan.bin"), "old");
+
+            TranslateToDotD(m_dir, "RUN1.D");
+
+            QuantDataAccess reader = new QuantDataAccess(null);
+            Assert.True(reader.OpenDataFile(Path.Combine(output, "RUN1.D")));
+            Assert.Equal(5, reader.FileInformation.MSScanFileInformation.TotalScansPresent);
+            reader.CloseDataFile();
+        }
+
+        [Fact]
+        public void ACompoundExchangeFileGivesTargetIonsAndQualifiers()
+        {
+            string cef = Path.Combine(m_dir, "list.cef");
+            File.WriteAllText(cef, "<?xml version=\"1.0\"?><CEF version=\"1.0.0.0\"><CompoundList instrumentConfiguration=\"GCMS\">"
+                + "<Compound algo=\"FindByFormula\"><Location m=\"92.06\" rt=\"5.25\" y=\"12000\"/>"
+                + "<Results><Molecule name=\"Toluene\" formula=\"C7H8\"/></Results>"
+                + "<Spectrum type=\"FbF\"><MSDetails scanType=\"Scan\" p=\"+\"/><MSPeaks><p x=\"91\" y=\"1000\"/><p x=\"92\" y=\"600\"/><p x=\"65\" y=\"100\"/></MSPeaks></Spectrum></Compound>"
+                + "</CompoundList></CEF>");
+            string xml = Path.Combine(m_dir, "cef.xml");
+
+            TranslateInForm("FormExportCompoundExchangeFile", cef, xml);
+
+            QuantitationDataSet qds = new QuantitationDataSet();
+            qds.EnforceConstraints = false;
+            qds.ReadXml(xml);
+            QuantitationDataSet.TargetCompoundRow compound = qds.TargetCompound.Single();
+            Assert.Equal("Toluene", compound.CompoundName);
+            Assert.Equal(91.0, compound.MZ);
+            Assert.Equal(5.25, compound.RetentionTime);
+            Assert.Equal(new[] { 60.0, 10.0 }, qds.TargetQualifier.Select(q => q.RelativeResponse));
+        }
+
+        [Fact]
+        public void AQuantDatabaseGivesItsCompoundsWithTheirIstd()
+        {
+            Agilent.MassSpectrometry.MSDChem.QDB.QUANT_QDB_MEMMAP qdb = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_QDB_MEMMAP();
+            Agilent.MassSpectrometry.MSDChem.QDB.QUANT_CPNDENTRY istd = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_CPNDENTRY();
+            istd.CompoundName = "Toluene-d8";
+            istd.istd_peak_ = 1;
+            istd.TargetMz20ths = 98 * 20;
+            istd.TargetRTMsec = 300000;
+            qdb.InsertEntry(istd, 0);
+            Agilent.MassSpectrometry.MSDChem.QDB.QUANT_CPNDENTRY target = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_CPNDENTRY();
+            target.CompoundName = "Toluene";
+            target.istd_peak_ = -1;
+            target.TargetMz20ths = 91 * 20;
+            target.TargetRTMsec = 306000;
+            target.qualifier_ion[0] = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_QUALIFIER_ION { MZ20ths = 92 * 20 };
+            target.SetQualifierRelResp(0, 0.6);
+            qdb.InsertEntry(target, 1);
+            string file = Path.Combine(m_dir, "QUANT.QDB");
+            qdb.StoreQuantDatabase(file);
+            string xml = Path.Combine(m_dir, "qdb.xml");
+
+            TranslateInForm("FormExportQuantDatabase", file, xml);
+
+            QuantitationDataSet qds = new QuantitationDataSet();
+            qds.EnforceConstraints = false;
+            qds.ReadXml(xml);
+            QuantitationDataSet.TargetCompoundRow toluene = qds.TargetCompound.Single(c => c.CompoundName == "Toluene");
+            Assert.Equal(0, toluene.ISTDCompoundID);
+            Assert.Equal(91.0, toluene.MZ);
+            Assert.Equal(5.1, toluene.RetentionTime, 6);
+            Assert.Equal(60.0, qds.TargetQualifier.Single().RelativeResponse, 6);
+        }
+
+        [Fact]
+        public void TheMenuStartsTheChosenTranslation()
+        {
+            object[] result = ProcessCommandLine(dialog =>
+            {
+                dialog.Controls.OfType<RadioButton>().Single(r => r.Text.Contains("quantitation database")).Checked = true;
+                dialog.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+            }, "/Menu");
+
+            Assert.True((bool)result[0]);
+            Assert.True((bool)result[8]);
+            Assert.False((bool)result[14]);
+        }
+
+        [Fact]
+        public void AnUnknownSwitchShowsTheUsageAndStops()
+        {
+            string shown = null;
+            Assert.Throws<ApplicationException>(() => ProcessCommandLine(box =>
+            {
+                shown = string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
+                box.Close();
+            }, "/NoSuchSwitch", m_dir));
+
+            Assert.Contains("Usage:", shown);
         }
     }
 }

@@ -161,10 +161,11 @@ namespace GCMSTranslator
                 // last translated output folder from the settings.
                 textBoxInputFolder.Text = Properties.Settings.Default.MSDChemDataInputPath;
                 textBoxOutputFolder.Text = Properties.Settings.Default.MSDChemDataOutputPath;
-            }
 
-            // Check "in place" translation if last user checked that.
-            checkBoxInPlaceTranslation.Checked = Properties.Settings.Default.MSDChemDataInPlaceTranslation;
+                // Check "in place" translation if last user checked that (a batch run keeps the
+                // output its command line gave).
+                checkBoxInPlaceTranslation.Checked = Properties.Settings.Default.MSDChemDataInPlaceTranslation;
+            }
 
             // Version info
             this.toolStripStatusLabelExportMSDDataVersion.Text = Program.GetVersionInfo();
