@@ -23,7 +23,7 @@ namespace GCMSTranslator
         private static readonly string[] captions =
         {
             "GC/MS data (.D with DATA.MS) to data-system .D",
-            "GC/MS quantitation database to quantitation method",
+            "GC/MS quantitation database to quantitation data set",
             "AIA (.cdf) to data-system .D",
             "Data-system .D to AIA (.cdf)",
             "Compound exchange file (CEF)",
