@@ -61,9 +61,9 @@ namespace GCMSTranslator
             Agilent.MassSpectrometry.CommandProcessor cp = new Agilent.MassSpectrometry.CommandProcessor(this.mainGUI, null);
 
             // Load the data reader module into CP
-            string cmd = Program.GetDLLInstallCommand("gcf_aia.dll");
+            string cmd = Program.GetDLLInstallCommand("Gcf_aia.dll");
             DoExecuteCPCommand(cp, cmd);
-            cmd = Program.GetDLLInstallCommand("msf_aia.dll");
+            cmd = Program.GetDLLInstallCommand("Msf_aia.dll");
             DoExecuteCPCommand(cp, cmd);
 
             // Configure reporting of error messages
@@ -74,11 +74,13 @@ namespace GCMSTranslator
 
         /// <summary>
         /// A processor message marks the current file as failed, but it does not stop the loop. The
-        /// same file can therefore get both a failed and a succeeded event.
+        /// same file can therefore get both a failed and a succeeded event. The empty message that
+        /// erases the message line after each command is no error.
         /// </summary>
         private void cpReportedErrorMessage(Agilent.MassSpectrometry.CommandProcessor sender, Agilent.MassSpectrometry.MessageChangeEventArgs e)
         {
-            TranslationFailed(m_i32TranslationFileSequenceNumber, e.m_strMessage);
+            if (!string.IsNullOrEmpty(e.m_strMessage))
+                TranslationFailed(m_i32TranslationFileSequenceNumber, e.m_strMessage);
         }
 
         private void TranslateMassHunterFileToAIAFile(string inputFilePathName, string outputFilePathName)
@@ -95,7 +97,8 @@ namespace GCMSTranslator
                 if (bCapillary)
                 {
                     // Only .ch files directly in the .D folder are found, not those in subfolders.
-                    IEnumerable<string> chFiles = System.IO.Directory.EnumerateFiles(inputFilePathName, "*.ch");
+                    IEnumerable<string> chFiles = System.Linq.Enumerable.Where(System.IO.Directory.EnumerateFiles(inputFilePathName),
+                        f => f.EndsWith(".ch", StringComparison.OrdinalIgnoreCase));
                     if (null == chFiles)
                     {
                         throw new ApplicationException("no Archer data");
