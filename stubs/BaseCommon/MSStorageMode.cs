@@ -18,7 +18,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         PeakDetectedData = PeakDetectedSpectrum,
         ProfileData = ProfileSpectrum,
         SpectrumAndPeaks = PeakDetectedSpectrum, // 061 writes the centroided AIA spectra under this name
-        // The AIA module (061) writes each scan's centroid m/z and abundance arrays under this name.
         PeakOnly = PeakDetectedSpectrum,
         ProfileOnly = ProfileSpectrum,
         // Names the .d reader (065) uses for the same storage modes, and its bin-file modes.
