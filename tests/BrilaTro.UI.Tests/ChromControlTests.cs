@@ -99,6 +99,17 @@ namespace BrilaTro.UI.Tests
                 Assert.Equal(new[] { 3.0, 6.0 }, batch.SampleList[0].Tic.Peaks.Select(p => Math.Round(p.Rt, 1)).OrderBy(r => r));
                 Assert.Single(batch.SampleList[1].Tic.Peaks);
 
+                // With the manual-integration tool on (as a host's tool bar sets it), a left drag
+                // inside the selection draws a baseline under the peak at 6 minutes of sample 1.
+                var peakAt6 = batch.SampleList[0].Tic.Peaks.Single(p => Math.Round(p.Rt) == 6);
+                plot.VisiblePanes.ToList().ForEach(p => p.ActiveTool = p.ManualIntegrationTool);
+                plot.ActiveTool = pane.ManualIntegrationTool;
+                Drag(plot, pane, MouseButtons.Left, (5.8, 100), (6.2, 100));
+                var manual = batch.SampleList[0].Tic.Peaks.Single(p => Math.Round(p.Rt) == 6);
+                Assert.NotSame(peakAt6, manual);
+                // The ends are taken from mouse pixels, so the area is near the peak's (a few percent).
+                Assert.InRange(manual.Area, 0.9 * 2000 * 0.03 * Math.Sqrt(Math.PI) * 60, 1.05 * 2000 * 0.03 * Math.Sqrt(Math.PI) * 60);
+
                 using (var bitmap = new Bitmap(plot.Width, plot.Height))
                 {
                     plot.DrawToBitmap(bitmap, new Rectangle(Point.Empty, plot.Size));

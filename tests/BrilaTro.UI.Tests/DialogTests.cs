@@ -91,10 +91,13 @@ namespace BrilaTro.UI.Tests
         [Fact]
         public void ALibraryAddedInTheLibraryListIsWrittenToTheMethodByOk()
         {
-            var before = LibraryDefinitionList.FromFile().Count;
+            LibraryDefinitionList list;
+            int before;
             using (var form = new FormLibraryList())
             {
                 form.Show();
+                list = Field<LibraryDefinitionList>(form, "_list"); // read from the method's LibraryList.tsv
+                before = list.Count;
                 Field<Button>(form, "btAddRow").PerformClick();
                 Assert.True(form.Modified);
                 Look(form, "librarylist.png");
