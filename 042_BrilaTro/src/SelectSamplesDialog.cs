@@ -53,8 +53,9 @@ namespace BrilaTro
 
         private void InitializeComponent()
         {
-            var top = new Panel { Dock = DockStyle.Top, Height = 32 };
-            var bottom = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+            ClientSize = new Size(700, 420);
+            var top = new Panel { Dock = DockStyle.Top, Size = new Size(700, 32) };
+            var bottom = new Panel { Dock = DockStyle.Bottom, Size = new Size(700, 40) };
             tbDataPath.Location = new Point(8, 6);
             tbDataPath.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
             tbDataPath.Width = 600;
@@ -77,7 +78,6 @@ namespace BrilaTro
             bottom.Controls.Add(btCancel);
             dataFileControl.Dock = DockStyle.Fill;
             dataFileControl.FileDoubleClick += (s, e) => btOK.PerformClick();
-            ClientSize = new Size(700, 420);
             Controls.Add(dataFileControl);
             Controls.Add(top);
             Controls.Add(bottom);
