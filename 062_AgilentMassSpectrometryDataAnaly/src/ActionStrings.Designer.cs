@@ -209,6 +209,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
         }
         
+        internal static string CmdCleanUpCalibrationTable {
+            get {
+                return ResourceManager.GetString("CmdCleanUpCalibrationTable", resourceCulture);
+            }
+        }
+        
+        internal static string CmdCleanUpCalibrationTableUnknown {
+            get {
+                return ResourceManager.GetString("CmdCleanUpCalibrationTableUnknown", resourceCulture);
+            }
+        }
+        
         internal static string CmdClearCalibration {
             get {
                 return ResourceManager.GetString("CmdClearCalibration", resourceCulture);

@@ -4,6 +4,7 @@ using System.Globalization;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Businesses;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative

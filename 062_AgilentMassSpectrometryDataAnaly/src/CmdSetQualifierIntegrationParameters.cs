@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 
 using Agilent.MassSpectrometry.CommandModel;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Businesses;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative

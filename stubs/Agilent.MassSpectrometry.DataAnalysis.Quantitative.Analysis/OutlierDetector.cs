@@ -1,0 +1,33 @@
+// Stands in for the Quant analysis engine's outlier detector: one per data set, it only keeps whether automatic
+// outlier updates are on (the outlier checks themselves are engine work that is not here).
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
+{
+    using System;
+    using System.Runtime.CompilerServices;
+
+    public class OutlierDetector
+    {
+        private static readonly ConditionalWeakTable<QuantitationDataSet, OutlierDetector> s_instances = new ConditionalWeakTable<QuantitationDataSet, OutlierDetector>();
+
+        public static OutlierDetector GetInstance(QuantitationDataSet dataSet)
+        {
+            return s_instances.GetValue(dataSet, ds => new OutlierDetector());
+        }
+
+        public bool AutoUpdates { get; private set; }
+
+        public void EnableAutoUpdates()
+        {
+            AutoUpdates = true;
+        }
+
+        public void DisableAutoUpdates()
+        {
+            AutoUpdates = false;
+        }
+
+        public void AutoUpdateCCTime()
+        {
+        }
+    }
+}
