@@ -57,6 +57,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
                 && s.SampleRow.CalibrationReferenceSampleID == calibrationSample.SampleID).ToArray();
         }
 
+        /// <summary>
+        /// A sample with no calibration reference takes the batch's reference sample (the first calibration sample
+        /// that is its own reference, else the first calibration sample, else the first sample): the method's
+        /// calibration levels are applied to that sample and the others are calibrated by its curve.
+        /// </summary>
+        internal void SetupCalibrationReferences()
+        {
+            QuantitationDataSet.BatchRow[] rows = DataSet.Batch.Where(r => r.RowState != System.Data.DataRowState.Deleted && r.BatchID == m_batchId)
+                .OrderBy(r => r.SampleID).ToArray();
+            if (!rows.Any(r => r.IsCalibrationReferenceSampleIDNull()))
+                return;
+            Func<QuantitationDataSet.BatchRow, bool> isCalibration = r => !r.IsSampleTypeNull() && r.SampleType == Enums.SampleType_Calibration;
+            Func<QuantitationDataSet.BatchRow, bool> isReference = r => !r.IsCalibrationReferenceSampleIDNull() && r.CalibrationReferenceSampleID == r.SampleID;
+            QuantitationDataSet.BatchRow reference = rows.FirstOrDefault(r => isCalibration(r) && isReference(r)) ?? rows.FirstOrDefault(isReference)
+                ?? rows.FirstOrDefault(isCalibration) ?? rows.First();
+            foreach (QuantitationDataSet.BatchRow row in new[] { reference }.Concat(rows).Where(r => r.IsCalibrationReferenceSampleIDNull()).Distinct().ToArray())
+                DataSet.SetupCalibrationReference(row, reference);
+        }
+
         /// <summary>Refuses a sample that is not in the batch.</summary>
         public void CheckSampleTypeForAnalysis(short sampleId)
         {

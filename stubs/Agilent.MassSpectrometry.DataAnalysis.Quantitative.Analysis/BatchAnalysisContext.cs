@@ -17,6 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
         public static void OpenBatch(AppCommandContext context, short batchId)
         {
             s_current = new Batch(context, batchId);
+            s_current.SetupCalibrationReferences();
         }
 
         public static void CloseBatch()
