@@ -162,5 +162,96 @@ namespace QuantApp.Tests
             var qualifier = ds.PeakQualifier.Single(q => q.BatchID == batchId && q.SampleID == unk.SampleID);
             Assert.Equal(40.0, qualifier.QualifierResponseRatio, 1);
         }
+        [Fact]
+        public void AnalyzedBatchIsSavedClosedAndReopenedWithItsResults()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            ctx.Invoke(new CmdSaveBatchTable(ctx, batchId));
+            ctx.Invoke(new CmdCloseBatchTable(ctx, batchId));
+            Assert.Empty(ctx.BatchDataSet.Batch);
+
+            batchId = (short)ctx.Invoke(new CmdOpenBatchTable(ctx, m_dir, "a.batch.bin"));
+
+            Assert.Equal(new[] { "std1", "std10", "unk" }, ctx.BatchDataSet.Batch.Select(r => r.SampleName).OrderBy(n => n).ToArray());
+            Assert.Equal(3.0, Peak(ctx, batchId, "unk").CalculatedConcentration, 3);
+        }
+
+        [Fact]
+        public void MethodFromAcquisitionIsSavedReopenedAndApplied()
+        {
+            var ctx = NewContext();
+            short batchId = NewBatchWithTwoSamples(ctx, "m.batch.bin");
+            string acq = Path.Combine(m_dir, "std1.d", "AcqData", "qqq.m");
+            Directory.CreateDirectory(acq);
+            File.WriteAllText(Path.Combine(acq, "qqqacqmethod.xml"),
+                "<QQQAcqMethod><timeSegments><timeSegment><index>1</index><startTime>0</startTime><isDataSaved>true</isDataSaved><scanSegments>"
+                + "<scanSegment><index>1</index><scanType>MRM</scanType><ionPolarity>Positive</ionPolarity><ionMode>ESI</ionMode><scanElements>"
+                + "<scanElement><index>1</index><compoundName>Caffeine</compoundName><isISTD>false</isISTD><ms1LowMz>195.1</ms1LowMz><ms2LowMz>138.1</ms2LowMz><isPrimaryMRM>true</isPrimaryMRM></scanElement>"
+                + "<scanElement><index>2</index><compoundName>Caffeine</compoundName><isISTD>false</isISTD><ms1LowMz>195.1</ms1LowMz><ms2LowMz>110.1</ms2LowMz><isPrimaryMRM>true</isPrimaryMRM></scanElement>"
+                + "</scanElements></scanSegment></scanSegments></timeSegment></timeSegments></QQQAcqMethod>");
+
+            ctx.Invoke(new CmdStartMethodEditing(ctx, false));
+            ctx.Invoke(new CmdImportMethodFromAcquisition(ctx, Path.Combine(m_dir, "std1.d")));
+            short compoundId = ctx.MethodDataSet.TargetCompound.Single(c => c.CompoundName == "Caffeine").CompoundID;
+            ctx.Invoke(new CmdCreateSerialDilutionLevels(ctx, compoundId, 3, "L"));
+            string methodPath = Path.Combine(m_dir, "caffeine.m");
+            ctx.Invoke(new CmdSaveMethodAs(ctx, methodPath));
+            ctx.Invoke(new CmdEndMethodEditing(ctx));
+
+            ctx.Invoke(new CmdOpenAndApplyMethodFromFile(ctx, Directory.GetFiles(methodPath, "*.xml", SearchOption.AllDirectories).First()));
+
+            var ds = ctx.BatchDataSet;
+            Assert.Equal(2, ds.TargetCompound.Count(c => c.BatchID == batchId && c.CompoundName == "Caffeine"));
+            Assert.Equal(2, ds.TargetQualifier.Count(q => q.BatchID == batchId && q.MZ == 110.1));
+            Assert.Equal(new[] { "L1", "L2", "L3" }, ds.Calibration.Where(c => c.BatchID == batchId).Select(c => c.LevelName).Distinct().OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
+        public void PeakIsIntegratedManuallyAndTheManualIntegrationCleared()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            short unk = SampleId(ctx, batchId, "unk");
+            double area = Peak(ctx, batchId, "unk").Area;
+
+            ctx.Invoke(new CmdManuallyIntegratePeak(ctx, batchId, unk, 1, 0.9, 0.0, 1.1, 0.0));
+            var manual = Peak(ctx, batchId, "unk");
+            Assert.True(manual.ManuallyIntegrated);
+            Assert.Equal(0.9, manual.IntegrationStartTime, 6);
+            Assert.InRange(manual.Area, 0.1 * area, 0.9 * area);
+
+            ctx.Invoke(new CmdClearManualIntegration(ctx, batchId, new[] { unk }, new short[] { 1 }, new short?[] { null }));
+            Assert.False(Peak(ctx, batchId, "unk").ManuallyIntegrated);
+            Assert.Equal(area, Peak(ctx, batchId, "unk").Area, 6);
+        }
+
+        [Fact]
+        public void ManualIntegrationWithoutDataIsRefusedAndKeepsThePeak()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            double area = Peak(ctx, batchId, "unk").Area;
+
+            Assert.Throws<ApplicationCommandException>(() =>
+                ctx.Invoke(new CmdManuallyIntegratePeak(ctx, batchId, SampleId(ctx, batchId, "unk"), 1, 5.0, 0.0, 6.0, 0.0)));
+            Assert.Equal(area, Peak(ctx, batchId, "unk").Area, 6);
+        }
+
+        [Fact]
+        public void ClearResultsRemovesPeaksAndCalibration()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+
+            ctx.Invoke(new CmdClearResults(ctx, batchId, true));
+
+            Assert.Empty(ctx.BatchDataSet.Peak.Where(p => p.BatchID == batchId));
+            Assert.All(ctx.BatchDataSet.Calibration.Where(c => c.BatchID == batchId), c => Assert.True(c.IsLevelResponseNull()));
+        }
     }
 }
