@@ -24,11 +24,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
         /// <summary>The peaks found by the last integration.</summary>
         public IonChromatogram Chromatogram { get { return m_chromatogram; } }
 
-        /// <summary>The peaks found by the last integration, in time order (peak id = index + 1); none after the cache was dropped.</summary>
+        /// <summary>
+        /// The peaks found by the last integration, in time order (peak id = index + 1); when the ion was not
+        /// integrated since the batch was opened (or the cache was dropped), the peaks of its result rows.
+        /// </summary>
         private List<ChromPeak> FoundPeaks
         {
-            get { return m_chromatogram.PeakList ?? (m_chromatogram.PeakList = new List<ChromPeak>()); }
+            get { return m_chromatogram.PeakList ?? (m_chromatogram.PeakList = StoredPeaks().ToList()); }
             set { m_chromatogram.PeakList = value; }
+        }
+
+        /// <summary>The peaks held in the ion's result rows.</summary>
+        protected abstract IEnumerable<DataRow> StoredRows();
+
+        private IEnumerable<ChromPeak> StoredPeaks()
+        {
+            return StoredRows().Select(r => new ChromPeak
+            {
+                CenterX = (double)r["RetentionTime"], Area = (double)r["Area"], Height = (double)r["Height"],
+                StartX = (double)r["IntegrationStartTime"], EndX = (double)r["IntegrationEndTime"],
+                StartBaselineY = (double)r["BaselineStart"], EndBaselineY = (double)r["BaselineEnd"], BaselineIsLinear = true
+            });
+        }
+
+        /// <summary>Called after the chosen peak was changed by hand.</summary>
+        protected virtual void OnPeakChanged()
+        {
         }
 
         protected abstract IChromatogram ReadChromatogram();
@@ -90,6 +111,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             if (index < 0 || index >= FoundPeaks.Count)
                 throw new ApplicationCommandException("There is no peak " + peakId + ".");
             WritePeaks(FoundPeaks, index, false);
+            OnPeakChanged();
         }
 
         /// <summary>A peak under the straight baseline from (xStart, yStart) to (xEnd, yEnd) replaces the chosen peak.</summary>
@@ -109,6 +131,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
                 FoundPeaks[index] = peak;
             }
             WritePeaks(FoundPeaks, index, true);
+            OnPeakChanged();
         }
 
         private int ChosenIndex()
@@ -188,6 +211,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             row["Area"] = 0.0;
             row["Height"] = 0.0;
             row["ManuallyIntegrated"] = true;
+            OnPeakChanged();
         }
 
         /// <summary>The ion is integrated again by the integrator.</summary>
@@ -231,6 +255,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
         }
 
         protected override DataRow ResultRow { get { return PeakRow; } }
+
+        protected override IEnumerable<DataRow> StoredRows()
+        {
+            return Compound.CompoundRow.GetPeakRowsByFK_TargetCompound_Peak().OrderBy(p => p.PeakID);
+        }
+
+        /// <summary>The qualifiers are measured again under the newly chosen peak.</summary>
+        protected override void OnPeakChanged()
+        {
+            foreach (QualifierIon qualifier in Compound.GetQualifiers())
+                qualifier.Integrate();
+        }
 
         protected override double ExpectedRetentionTime
         {
@@ -300,6 +336,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
         }
 
         protected override DataRow ResultRow { get { return PeakQualifierRow; } }
+
+        protected override IEnumerable<DataRow> StoredRows()
+        {
+            DataRow row = PeakQualifierRow;
+            return row == null ? new DataRow[0] : new[] { row };
+        }
 
         protected override double ExpectedRetentionTime
         {
