@@ -189,7 +189,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
         public void RemoveCalibration(short[] compoundIds, string[] levelNames, string[] levelTypes)
         {
             foreach (QuantitationDataSet.CalibrationRow level in SelectLevels(compoundIds, levelNames, levelTypes))
-                level.Delete();
+                DataSet.Calibration.RemoveCalibrationRow(level);
         }
 
         /// <summary>Drops the peaks the engine holds; the result rows are cleared by BatchDataSet.ClearResults.</summary>

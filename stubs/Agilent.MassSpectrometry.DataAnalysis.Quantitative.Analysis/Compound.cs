@@ -70,7 +70,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <summary>
         /// Sets the primary peak's response ratio and concentrations and the qualifier ratios. The concentration comes
         /// from the compound's calibration curve (relative to its internal standard when it has one); without a
-        /// curve (fewer than two levels with responses) it stays empty.
+        /// curve (fewer than two enabled levels with responses) it stays empty.
         /// </summary>
         public void Quantitate()
         {
@@ -97,7 +97,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 peak.ResponseRatio = x;
                 istdConcentration = istd.CompoundRow.IsISTDConcentrationNull() ? 1.0 : istd.CompoundRow.ISTDConcentration;
             }
-            if (m_sample.Batch.DataSet.GetCalReferenceCompoundRow(m_row).GetCalRows().Count(l => !l.IsLevelResponseNull() && !l.IsLevelConcentrationNull()) < 2)
+            if (m_sample.Batch.DataSet.GetCalReferenceCompoundRow(m_row).GetCalRows().Count(l => !l.IsLevelEnableNull() && l.LevelEnable
+                && !l.IsLevelResponseNull() && !l.IsLevelConcentrationNull()) < 2)
             {
                 peak.SetCalculatedConcentrationNull();
                 peak.SetFinalConcentrationNull();

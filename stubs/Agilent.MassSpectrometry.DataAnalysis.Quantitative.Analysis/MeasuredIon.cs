@@ -284,9 +284,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             QuantitationDataSet.TargetCompoundRow c = Compound.CompoundRow;
             foreach (QuantitationDataSet.PeakQualifierRow q in DataSet.PeakQualifier.Where(q => q.RowState != DataRowState.Deleted
                 && q.BatchID == c.BatchID && q.SampleID == c.SampleID && q.CompoundID == c.CompoundID).ToArray())
-                q.Delete();
+                DataSet.PeakQualifier.RemovePeakQualifierRow(q);
             foreach (QuantitationDataSet.PeakRow p in c.GetPeakRowsByFK_TargetCompound_Peak())
-                p.Delete();
+                DataSet.Peak.RemovePeakRow(p);
             for (int i = 0; i < peaks.Count; i++)
             {
                 QuantitationDataSet.PeakRow row = DataSet.Peak.NewPeakRow();
@@ -362,7 +362,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             QuantitationDataSet.PeakRow peak = Compound.Quantifier.PeakRow;
             QuantitationDataSet.PeakQualifierRow row = PeakQualifierRow;
             if (row != null)
-                row.Delete();
+                DataSet.PeakQualifier.RemovePeakQualifierRow(row);
             if (peak == null || selected < 0)
                 return;
             row = DataSet.PeakQualifier.NewPeakQualifierRow();
