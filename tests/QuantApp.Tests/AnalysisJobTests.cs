@@ -13,7 +13,6 @@ namespace QuantApp.Tests
     public class AnalysisJobTests : IDisposable
     {
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "quantcmd-" + Guid.NewGuid().ToString("N"));
-        private readonly LocalFilesCompliance m_compliance = new LocalFilesCompliance();
 
         public AnalysisJobTests()
         {
@@ -32,9 +31,10 @@ namespace QuantApp.Tests
             public INumericCustomFormat GetFormat(string columnName) { return null; }
         }
 
+        /// <summary>The context as the Quant program makes it: ComplianceFactory creates 066's local provider.</summary>
         private AppCommandContext NewContext()
         {
-            return new AppCommandContext(m_compliance.Compliance) { NumberFormat = new NoFormats() };
+            return new AppCommandContext { NumberFormat = new NoFormats() };
         }
 
         private static void CopyFolder(string from, string to)
