@@ -37,15 +37,6 @@ namespace QuantApp.Tests
             return new AppCommandContext { NumberFormat = new NoFormats() };
         }
 
-        private static void CopyFolder(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from))
-                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(from))
-                CopyFolder(d, Path.Combine(to, Path.GetFileName(d)));
-        }
-
         /// <summary>
         /// A .d sample written by 016 BaseDataWriter: 41 MS1 scans over 0-2 min, a Gaussian peak at 1.0 min of
         /// m/z 200.5 (height 1000 times amount) with its qualifier m/z 150.0 (40 %), and m/z 100.0 at 10 counts throughout.
