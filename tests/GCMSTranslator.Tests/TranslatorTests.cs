@@ -245,6 +245,8 @@ namespace GCMSTranslator.Tests
             aia.ms_read_TIC(id, out count, out signal, out times);
             aia.ms_close(id);
             Assert.Equal(new float[] { 600, 700, 800, 900, 1000 }, signal.Take(count));
+            // Scans 0.5 min apart (the signal's rate is kept in whole milliseconds).
+            Assert.InRange(times[1] - times[0], 29.9f, 30.1f);
         }
 
         [Fact]

@@ -2796,8 +2796,8 @@ namespace Agilent.MassSpectrometry.MSDChem
                 // Duration (of the run in seconds) / (Number of spectra in the data): (seconds per row)
                 //
                 double dAverageTimeIntervalInSeconds;
-                // The span is divided by the sample count, e.g. spectra at 1.0, 1.5 and 2.0 min
-                // give 1.0 / 3 * 60 = 20 s; no spectra give 1 s.
+                // The span is divided by the intervals between the samples, e.g. spectra at 1.0, 1.5
+                // and 2.0 min give 1.0 / 2 * 60 = 30 s; no spectra give 1 s.
                 if (1 > totalIonTimes.Count)
                 {
                     dAverageTimeIntervalInSeconds = 1.0;
@@ -2805,7 +2805,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                 else
                 {
                     // the "times" recorded in data.ms are in minutes
-                    dAverageTimeIntervalInSeconds = (dLastTime - dStartTime) / totalIonTimes.Count * 60;
+                    dAverageTimeIntervalInSeconds = (dLastTime - dStartTime) / Math.Max(1, totalIonTimes.Count - 1) * 60;
                 }
 
                 RawdataFile7890 rdf = new RawdataFile7890();
