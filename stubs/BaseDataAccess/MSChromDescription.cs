@@ -10,10 +10,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public class MSChromDescription : IMSChromDescription, ICloneable
     {
         public RangeCollection SignalRanges { get; set; }
-        public IRange ReferenceRange { get; set; }
+        public IRange ReferenceRange { get; set; } = new MinMaxRange();
         public IRange DriftTimeRange { get; set; }
         public FrameRegionShape FrameRegionShape { get; set; }
-        public IMSDetails MSDetails { get; set; }
+        public IMSDetails MSDetails { get; set; } = new MSDetails();
         public bool MzRegionsWereExcluded { get; set; }
         public IRange ScanRange { get; set; }
         public IRange ScanSegmentNumber { get; set; }

@@ -11,9 +11,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         public IRange DriftTimeRange { get; set; }
         public FrameRegionShape FrameRegionShape { get; set; }
-        public IMSDetails MSDetails { get; set; }
+        public IMSDetails MSDetails { get; set; } = new MSDetails();
         public ICoreList<int> ScanIDs { get; set; }
-        public RangeCollection AcqTimeRanges { get; set; }
+        public RangeCollection AcqTimeRanges { get; set; } = new RangeCollection();
         public CpdMiningAlgorithm CpdMiningAlgorithm { get; set; }
         public IDataSource DataSource { get; set; }
         public IDescription Clone() { return (IDescription)MemberwiseClone(); }
@@ -25,7 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public bool ConvertUnits(IPSetUnits units, IUnitsConverter converter) { throw new NotSupportedException(); }
         public bool UpdatePrecision() { throw new NotSupportedException(); }
         public SpecType SpecType { get; set; }
-        public IRange OverallAcqTimeRange { get; set; }
+        public IRange OverallAcqTimeRange { get; set; } = new MinMaxRange();
         public RangeCollection BackgroundTimeRanges { get; set; }
         public int ScanMethodNumber { get; set; }
         public SpecSubType SpecSubType { get; set; }
