@@ -21,7 +21,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public bool OpenDataFile(string dataFileName)
         {
-            QuantDataAccess reader = new QuantDataAccess(null);
+            QuantDataAccess reader = new QuantDataAccess(new NoCustomFormats());
             reader.OpenDataFile(dataFileName);
             m_Reader = reader;
             DataFileName = dataFileName;
@@ -29,6 +29,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
 
         public IBDAFileInformation FileInformation { get { return Reader.FileInformation; } }
+
+        /// <summary>The scan times of the file.</summary>
+        public IAcqMetaData AcquisitionMetaData { get { return Reader.AcquisitionMetaData; } }
 
         public IRange[] GetTimeSegmentRanges()
         {
@@ -156,6 +159,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         private static IRange WholeRunIfEmpty(IRange range)
         {
             return (range == null || range.IsEmpty()) ? new MinMaxRange(0.0, double.MaxValue) : range;
+        }
+
+        /// <summary>The number formats of the reader's titles: no column has a custom format.</summary>
+        private class NoCustomFormats : INumericFormat
+        {
+            public bool Contains(string columnName) { return false; }
+            public INumericCustomFormat GetFormat(string columnName) { return null; }
         }
 
         private static BDARangeCollection Ranges(IRange[] ranges)

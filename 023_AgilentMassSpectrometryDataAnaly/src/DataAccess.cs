@@ -45,6 +45,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.DataAccess
             m_UnitConverterMgr = new UnitConverterMgr();
             m_ChromatogramInfo = new ChromatogramInfo(this, m_BaseDataAccess, m_UnitConverterMgr);
             m_SpectrumInfo = new SpectrumInfo(m_BaseDataAccess, m_UnitConverterMgr);
+            // The scan times of the file: the read objects carry them and the units are converted with them.
+            IAcqMetaData acqMetaData = reader.AcquisitionMetaData;
+            m_UnitConverterMgr.AcquisitionMetaData = acqMetaData;
+            m_ChromatogramInfo.AcquisitionMetaData = acqMetaData;
+            m_SpectrumInfo.AcquisitionMetaData = acqMetaData;
             return true;
         }
 

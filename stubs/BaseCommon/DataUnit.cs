@@ -44,8 +44,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         MZ,
         MassToCharge,
         MilliDalton,
-        Millisecond,
-        Minute,
         None,
         NotSpecified,
         ParticlesPerMillion,
@@ -54,7 +52,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Permille,
         Points,
         Scans,
-        Second,
         Thomsons,
         Time,
         Torr,
@@ -72,5 +69,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         // Names the sample analysis (013) uses.
         Mass_in_m_z = MassToCharge,
         Time_in_Minutes = Minutes,
+        // Singular names of the same units (the Qual data access and precision library use them).
+        Millisecond = Milliseconds,
+        Minute = Minutes,
+        Second = Seconds,
     }
 }

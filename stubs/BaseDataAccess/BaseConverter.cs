@@ -17,9 +17,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             return array;
         }
 
+        /// <summary>The reader's ranges in a collection whose units are not specified yet (the caller sets them).</summary>
         public static RangeCollection ConvertArrayToRangeCollectionNoClone(IRange[] ranges)
         {
             RangeCollection collection = new RangeCollection();
+            collection.DataUnit = DataUnit.NotSpecified;
+            collection.DataValueType = DataValueType.NotSpecified;
             if (ranges != null)
             {
                 foreach (IRange range in ranges)

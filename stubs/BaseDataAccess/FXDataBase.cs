@@ -92,7 +92,28 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public bool CheckingSuspended { get; set; }
         public bool HasChanged { get; set; }
         public void MakeConsistent() { throw new NotSupportedException(); }
-        public bool ConvertUnits(IPSetUnits units, IUnitsConverter converter) { throw new NotSupportedException(); }
+        /// <summary>
+        /// Brings the retention times of a chromatogram to the application's chromatogram X unit
+        /// (none given: left as they are). True when the values changed.
+        /// </summary>
+        public bool ConvertUnits(IPSetUnits units, IUnitsConverter converter)
+        {
+            DataUnit target = units == null ? DataUnit.Unspecified : units.ChromXValueUnitType;
+            if (!XIsTime || target == DataUnit.Unspecified || target == DataUnit.NotSpecified || target == DataUnits.XUnit)
+                return false;
+            IFXArrayStore store = XYStore as IFXArrayStore;
+            if (store != null && store.XArray != null)
+            {
+                converter.Convert(DataUnits.XUnit, target, store.XArray);
+                if (store.XArray.Length > 0)
+                {
+                    Limits.XMin = store.XArray[0];
+                    Limits.XMax = store.XArray[store.XArray.Length - 1];
+                }
+            }
+            DataUnits.XUnit = target;
+            return true;
+        }
         public bool UpdatePrecision() { throw new NotSupportedException(); }
         public double Convert(DataUnit oldUnit, DataUnit newUnit, double value) { return value * UnitConversion.Factor(oldUnit, newUnit); }
         public void Convert(DataUnit oldUnit, DataUnit newUnit, double[] values) { UnitConversion.Convert(oldUnit, newUnit, values); }

@@ -11,7 +11,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         public bool YValueInCounts { get; set; }
         public bool ExtractOneChromatogramPerScanSegment { get; set; }
-        public IRange ScanSegmentNumber { get; set; }
+        public IRange ScanSegmentNumber { get; set; } = new MinMaxRange();
         public bool DoCycleSum { get; set; }
         public string Description { get; set; }
         public ChromType ChromatogramType { get; set; }
@@ -40,9 +40,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public string DeviceName { get; set; }
         public long OrdinalNumber { get; set; }
         public string SignalName { get; set; }
-        public IRange SignalWavelength { get; set; }
+        public IRange SignalWavelength { get; set; } = new MinMaxRange();
         public bool UseReference { get; set; }
-        public IRange ReferenceWavelength { get; set; }
+        public IRange ReferenceWavelength { get; set; } = new MinMaxRange();
         public string SignalDescription { get; set; }
         public IBDAFileInformation FileInformation { get; set; }
         public IPSetExtractChrom Clone() { return (IPSetExtractChrom)MemberwiseClone(); }

@@ -14,7 +14,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <summary>Set once the request's ranges are in the standard units at zero delay.</summary>
         public bool ConvertedToStdUnits { get; set; }
         public bool AverageSpectrum { get; set; }
-        public List<Int32> ScanIds { get; set; }
+        public List<Int32> ScanIds { get; set; } = new List<Int32>();
         public bool ExtractByCycle { get; set; }
         public long ScanMethodNumber { get; set; }
         public SpecType SpectrumType { get; set; }
@@ -50,7 +50,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public bool Applicable { get; set; }
         public ConversionSupport ConversionSupport { get; set; }
         public event ValueChangeEventHandler ValueChangedEvent;
-        public bool Validate() { throw new NotSupportedException(); }
+        /// <summary>The values carry no limits of their own: valid once a time range collection is there.</summary>
+        public bool Validate() { return ScanRange != null; }
         public void SetToDefault() { throw new NotSupportedException(); }
         public void CopyFrom(IParameter source) { throw new NotSupportedException(); }
         public bool Equals(IParameter other) { throw new NotSupportedException(); }

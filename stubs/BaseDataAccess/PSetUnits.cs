@@ -9,9 +9,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     [Serializable]
     public class PSetUnits : IPSetUnits, ICloneable
     {
-        public DataUnit GetUnits(DataValueType valueType) { throw new NotSupportedException(); }
-        public DataUnit ChromXValueUnitType { get; set; }
-        public DataUnit IonAbundanceUnitType { get; set; }
+        /// <summary>The unit the settings give values of the kind: times in the chromatogram X unit,
+        /// abundances in the ion abundance unit; no unit is set for other kinds.</summary>
+        public DataUnit GetUnits(DataValueType valueType)
+        {
+            switch (valueType)
+            {
+                case DataValueType.Time:
+                case DataValueType.Actual:
+                case DataValueType.AcqTime:
+                case DataValueType.TimeInMinutes:
+                    return ChromXValueUnitType;
+                case DataValueType.Abundance:
+                    return IonAbundanceUnitType;
+                default:
+                    return DataUnit.NotSpecified;
+            }
+        }
+        /// <summary>Defaults: times in minutes, abundances in counts.</summary>
+        public DataUnit ChromXValueUnitType { get; set; } = DataUnit.Minutes;
+        public DataUnit IonAbundanceUnitType { get; set; } = DataUnit.Counts;
         public int Count { get; set; }
         public IParameter this[string key] { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
         public event ParameterChangedEventHandler ParameterChangedEvent;

@@ -10,13 +10,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             switch (unit)
             {
                 case DataUnit.Minutes:
-                case DataUnit.Minute:
                     return 60.0;
                 case DataUnit.Seconds:
-                case DataUnit.Second:
                     return 1.0;
                 case DataUnit.Milliseconds:
-                case DataUnit.Millisecond:
                     return 0.001;
                 default:
                     return double.NaN;
