@@ -7,25 +7,6 @@ using System.Threading.Tasks;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-    public class RangeParameter
-    {
-        public RangeParameter(MinMaxRange searchRange, MinMaxRange reportRange)
-        {
-            SearchRange = searchRange;
-            ReportRange = reportRange;
-        }
-
-        public MinMaxRange SearchRange { get; }
-        public MinMaxRange ReportRange { get; }
-    }
-
-    public class PSetTimeRangeCollection
-    {
-        public Dictionary<string, RangeParameter> Parameters { get; } = new Dictionary<string, RangeParameter>();
-
-        public void AddParameter(string name, RangeParameter parameter) => Parameters[name] = parameter;
-    }
-
     public class PSetMSPeakFilter
     {
         public long MaximumPeakCount { get; set; }

@@ -1,6 +1,8 @@
 // Stands in for the data-system data-access parameter set PSetTimeRangeCollection (BaseDataAccess): a collection
-// of time ranges (minutes) and whether they are used.
+// of time ranges (minutes) and whether they are used; the deconvolution (013, AMDIS stand-in) names its time
+// segments in it as range parameters.
 using System;
+using System.Collections.Generic;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
@@ -9,6 +11,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         public bool UseRanges { get; set; } = true;
         public RangeCollection Ranges { get; set; } = new RangeCollection { DataUnit = DataUnit.Minutes };
+        public Dictionary<string, RangeParameter> Parameters { get; } = new Dictionary<string, RangeParameter>();
+        public void AddParameter(string name, RangeParameter parameter) => Parameters[name] = parameter;
         protected override IParameter MakeClone()
         {
             PSetTimeRangeCollection copy = (PSetTimeRangeCollection)MemberwiseClone();

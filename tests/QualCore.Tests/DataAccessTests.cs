@@ -61,5 +61,24 @@ namespace QualCore.Tests
             Assert.Equal(3, spectrum.Description.MSDetails.NumScanForExtractSpectrum);
             Assert.Equal(0.15, spectrum.Description.OverallAcqTimeRange.Start, 6);
         }
+
+        [Fact]
+        public void ErrorPaths_NoFileMissingFileUnspecifiedScanTypeAndCancel()
+        {
+            QualDataAccess da = new QualDataAccess();
+            PSetExtractChrom tic = new PSetExtractChrom { ChromatogramType = ChromType.TotalIon, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed, ScanRange = Minutes(0.0, 10.0) };
+            Assert.Throws<InvalidOperationException>(() => da.ReadChromatogram(tic, null));
+            Assert.ThrowsAny<IOException>(() => da.OpenDataFile(Path.Combine(Path.GetTempPath(), "no-such-file.d")));
+
+            Assert.True(da.OpenDataFile(Sample));
+            PSetExtractSpectrum request = new PSetExtractSpectrum { SpectrumType = SpecType.Mass, MSScanTypeFilter = MSScanType.Unspecified, IonPolarityFilter = IonPolarity.Mixed };
+            Assert.Throws<InvalidDataException>(() => da.ReadSpectrum(request));
+
+            List<ProgressStage> stages = new List<ProgressStage>();
+            da.FunctionProgress += (stage, message, progress) => stages.Add(stage);
+            da.CancelIndicator.Cancel = true;
+            Assert.Empty(da.ReadChromatogram(tic, null));
+            Assert.Equal(ProgressStage.Completed, Assert.Single(stages));
+        }
     }
 }

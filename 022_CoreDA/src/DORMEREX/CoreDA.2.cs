@@ -16,6 +16,7 @@ namespace DORMEREX
 	using global::CoreDA.Properties;
 	using GenieIntegrator;
 	using MassSpectrum = Agilent.MassSpectrometry.MSDChem.MassSpectrum;
+	using Chromatogram = Agilent.MassSpectrometry.MSDChem.Chromatogram;
 
 
 	public partial class CoreDA: DORMEREXModule

@@ -15,6 +15,7 @@ using MSDA_EXTREMA_RECORD = CoreDA.MSDA_EXTREMA_RECORD;
 using OBJ_QUICKSILVERFILE = CoreDA.OBJ_QUICKSILVERFILE;
 using Properties = CoreDA.Properties;
 using MassSpectrum = Agilent.MassSpectrometry.MSDChem.MassSpectrum;
+using Chromatogram = Agilent.MassSpectrometry.MSDChem.Chromatogram;
 
 namespace DORMEREX
 {

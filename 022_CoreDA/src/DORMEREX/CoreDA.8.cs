@@ -10,6 +10,7 @@ using CommandProcessorEx;
 using CoreDA;
 using Properties = CoreDA.Properties;
 using MassSpectrum = Agilent.MassSpectrometry.MSDChem.MassSpectrum;
+using Chromatogram = Agilent.MassSpectrometry.MSDChem.Chromatogram;
 namespace DORMEREX
 
 {

@@ -14,6 +14,7 @@ using Agilent.MassSpectrometry.PlotControl;
 using CommandProcessorEx;
 using GenieIntegrator;
 using DORMEREX;
+using Chromatogram = Agilent.MassSpectrometry.MSDChem.Chromatogram;
 namespace DORMEREX
 {
     public partial class CoreDA
