@@ -32,9 +32,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.DataAccess
 
         public CancelIndicator CancelIndicator { get; private set; }
 
-        /// <summary>The raw-data reader of the open file (null while no file is open).</summary>
-        public IBDADataAccess BaseDataAccess { get { return m_BaseDataAccess; } }
-
         /// <summary>Opens the .d folder; a file opened before is closed first.</summary>
         public bool OpenDataFile(string dataFileName)
         {
