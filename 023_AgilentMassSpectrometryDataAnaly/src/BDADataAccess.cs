@@ -8,7 +8,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// The raw-data reader the data-access layer reads a .d folder with. It hands on to the managed .d
     /// reader (QuantDataAccess): MS chromatograms (total ion, extracted ion) and MS spectra over a time
     /// range, given back as the reader's records (BDAChromData, BDASpecData) at zero device delay.
-    /// What that reader does not read (non-MS devices, UV spectra, excluded masses, single scan rows,
+    /// What that reader does not read (other chromatogram types, UV spectra, excluded masses, single scan rows,
     /// user calibrations) is refused with NotSupportedException.
     /// </summary>
     public class BDADataAccess : IBDADataAccess
@@ -49,8 +49,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 throw new ArgumentNullException("chromFilter");
             if (excludeMassRanges != null && excludeMassRanges.Length > 0)
                 throw new NotSupportedException("Excluded mass ranges are not read.");
-            if (!BaseUtilities.IsMSChromType(chromFilter.ChromatogramType))
-                throw new NotSupportedException(chromFilter.ChromatogramType + " chromatograms are not read.");
+            ChromType type = chromFilter.ChromatogramType;
+            if (type != ChromType.TotalIon && type != ChromType.ExtractedIon && type != ChromType.EIC_SIC)
+                throw new NotSupportedException(type + " chromatograms are not read.");
 
             PSetExtractChrom request = new PSetExtractChrom();
             request.ChromatogramType = chromFilter.ChromatogramType;
