@@ -232,8 +232,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
          //[2013-10-17] After discussion full Audit Trail compliance requirement is enforced only after the file is created
          //             i.e. during CmdOpenBatchTable and CmdNewBatchTable operations reason can be omitted.
          if (m_compliance._BatchFileService.AuditTrailing
-            || "CmdNewBatchTable" == commandName
-            || "CmdOpenBatchTable" == commandName)
+            || typeof(CmdNewBatchTable).Name == commandName
+            || typeof(CmdOpenBatchTable).Name == commandName)
          {
             return required;
          }
@@ -493,8 +493,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
          //[2013-10-17] After discussion full Audit Trail compliance requirement is enforced only after the file is created
          //             i.e. during CmdOpenBatchTable and CmdNewBatchTable operations validation can be omitted.
          if (m_compliance._BatchFileService.AuditTrailing
-            || "CmdNewBatchTable" == commandName
-            || "CmdOpenBatchTable" == commandName)
+            || typeof(CmdNewBatchTable).Name == commandName
+            || typeof(CmdOpenBatchTable).Name == commandName)
          {
             return required;
          }
