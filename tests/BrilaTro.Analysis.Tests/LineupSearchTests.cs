@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace BrilaTro.Analysis.Tests
+{
+    public class LineupSearchTests
+    {
+        // Two samples, each with TIC and FID peaks at 3 and 6 minutes, correlated as the analysis leaves them,
+        // the TIC peaks with the library hit that a search gives them (lining up needs hit matches).
+        static Batch TwoCorrelatedSamples(string path)
+        {
+            var batch = BatchTests.TwoSamples(path);
+            foreach (var sample in batch.SampleList)
+            {
+                sample.ColumnPhase = ColumnPhaseType.NonPolar; // as Analyzer.ImportFileInfo sets it from the settings
+                var fid = sample.NewChromatogram(ChromatogramType.Fid);
+                fid.ChromatogramPoints = BatchTests.Trace((3, 800), (6, 300));
+                fid.RiCalPoints = sample.Tic.RiCalPoints;
+                foreach (var chromatogram in new[] { sample.Tic, fid })
+                {
+                    chromatogram.ManualIntegrate(2.8, 100, 3.2, 100);
+                    chromatogram.ManualIntegrate(5.8, 100, 6.2, 100);
+                }
+                foreach (var peak in sample.Tic.Peaks)
+                    peak.NewHit().ImportValues(new LibEntryValues { CompoundName = peak.Rt < 4 ? "alpha" : "beta", Match = 95 });
+                sample.CorrelatePeaks();
+            }
+            return batch;
+        }
+
+        static Peak PeakAt(Batch batch, int sample, ChromatogramType type, double rt) =>
+            batch.SampleList[sample].GetChromatogram(type).Peaks.Single(p => Math.Abs(p.Rt - rt) < 0.1);
+
+        [Fact]
+        public void CorrelatedPeaksOfTwoSamplesLineUpAndABrokenCorrelationTakesItsPeakOut()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = TwoCorrelatedSamples(folder.Path);
+                Assert.Equal(8, batch.LineupList.Count); // one lineup a peak before lining up
+
+                Liner.Execute(null, batch); // the modal progress form closes when the work is done
+
+                // Each lineup holds the TIC and FID peak of both samples at one time.
+                Assert.Equal(2, batch.LineupList.Count);
+                Assert.All(batch.LineupList, l => Assert.Equal(4, l.Peaks.Count));
+                var fid6 = PeakAt(batch, 1, ChromatogramType.Fid, 6);
+                Assert.Same(PeakAt(batch, 0, ChromatogramType.Tic, 6).Lineup, fid6.Lineup);
+
+                // The context menu's "break correlation" on the second sample's FID peak at 6 minutes.
+                batch.PeakList.SetSelection(fid6);
+                CorrelateService.BreakCorrelation(null, batch);
+
+                Assert.True(fid6.Correlate.IsManual);
+                Assert.Equal(new[] { fid6 }, fid6.Correlate.Peaks);
+                Assert.Equal(3, batch.LineupList.Count);
+                Assert.Equal(new[] { fid6 }, fid6.Lineup.Peaks); // its sample is already in the 6-minute lineup
+                Assert.Equal(3, PeakAt(batch, 1, ChromatogramType.Tic, 6).Lineup.Peaks.Count);
+            }
+        }
+
+        [Fact]
+        public void SelectedPeaksAreSearchedBehindTheProgressFormAndShareTheirLibraryEntries()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = BatchTests.TwoSamples(folder.Path);
+                var spectra = new[] { new SpectrumPoints(new double[] { 43, 58, 71 }, new double[] { 1000, 500, 200 }, 100),
+                                      new SpectrumPoints(new double[] { 55, 69, 83 }, new double[] { 300, 1000, 400 }, 100) };
+                foreach (var sample in batch.SampleList)
+                {
+                    sample.ColumnPhase = ColumnPhaseType.NonPolar;
+                    var peaks = new[] { sample.Tic.ManualIntegrate(2.8, 100, 3.2, 100), sample.Tic.ManualIntegrate(5.8, 100, 6.2, 100) };
+                    for (var i = 0; i < 2; i++)
+                        peaks[i].PeakSpectrum = peaks[i].NewSpectrum(SpectrumType.Peak, spectra[i]);
+                }
+                var named = batch.SampleList[0].Tic.Peaks.OrderBy(p => p.Rt).ToArray();
+                named[0].Name = "alpha";
+                named[1].Name = "beta";
+                var library = folder.File("own.mslibrary.xml");
+                AppendLibrary.Append(library, named); // the context menu's "append to library"
+                var unreadable = Directory.CreateDirectory(folder.File("vendor.L")).FullName; // a .L library is not read here
+
+                var list = LibraryDefinitionList.FromFile();
+                var saved = list.ToList();
+                list.Clear();
+                foreach (var (file, type) in new[] { (unreadable, LibraryFileType.Agilent), (library, LibraryFileType.Agile) })
+                {
+                    var definition = list.AddNewItem();
+                    definition.FileName = file;
+                    definition.LibraryFileType = type;
+                }
+                list.WriteToFile();
+                LibraryDefinitionList.RefreshCache();
+                AppSettings.IsMassHunterWorkstationInstalled = true;
+                try
+                {
+                    // As ChromControl.SearchSpectra runs it.
+                    var progress = new FormProgress { Maximum = batch.PeakList.Count + 1, Value = 1, Description = "Searching libraries" };
+                    _ = Analyzer.SearchPeaksAsync(progress, batch.PeakList.ToArray());
+                    if (!progress.IsDisposed)
+                        progress.ShowDialog(null);
+                }
+                finally
+                {
+                    AppSettings.IsMassHunterWorkstationInstalled = false;
+                    list.Clear();
+                    saved.ForEach(list.Add);
+                    list.WriteToFile();
+                    LibraryDefinitionList.RefreshCache();
+                }
+
+                var second = batch.SampleList[1].Tic.Peaks.OrderBy(p => p.Rt).ToArray();
+                Assert.Equal(new[] { "alpha", "beta" }, second.Select(p => p.Name));
+                Assert.Equal(4, batch.HitList.Count);
+                // The same compound's hits in both samples point at one library entry.
+                Assert.Equal(2, batch.LibEntryList.Count);
+                Assert.Same(named[0].AcceptedHit.LibEntry, second[0].AcceptedHit.LibEntry);
+            }
+        }
+
+        [Fact]
+        public void RetentionIndexesComeFromTheCalibrationInTheDataFolder()
+        {
+            using (var folder = new TempFolder())
+            {
+                var sample = BatchTests.TwoSamples(folder.Path).SampleList[0];
+                var fid = sample.NewChromatogram(ChromatogramType.Fid);
+                fid.ChromatogramPoints = BatchTests.Trace((3.1, 800));
+                sample.Tic.RiCalPoints = null;
+                var tic = sample.Tic.ManualIntegrate(2.8, 100, 3.2, 100);
+                var fidPeak = fid.ManualIntegrate(2.9, 100, 3.3, 100);
+                Assert.Equal(-1, tic.Ri); // no calibration yet
+                // The add-samples dialog copies the method's RiCal.csv into the .d folder.
+                new RiCal { new RiCalRow("C8", "111-65-9", 800, 2, 2.1), new RiCalRow("C10", "124-18-5", 1000, 4, 4.1) }
+                    .WriteToDataFile(sample.DataFile, true);
+
+                sample.CalculateRi();
+
+                Assert.Equal(900, tic.Ri, 6);
+                Assert.Equal(900, fidPeak.Ri, 6);
+                Assert.True(fid.RiCalValid);
+            }
+        }
+    }
+}
