@@ -17,7 +17,7 @@ namespace BrilaTro
         [GridEnumColor("Blue")] [GridEnumFriendlyName("FID")] XIC = FID, // the integrator definitions' other signal beside TIC
         [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] Tic = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] TotalIonCurrent = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] TicChromatogram = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] CHROMATOGRAM_TIC = TIC,
         [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] Ms = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] MassSpec = TIC, [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] CHROMATOGRAM_MS = TIC,
-        Sample,
+        [GridEnumColor("Black")] [GridEnumFriendlyName("TIC")] Sample = TIC, // the multiplier's deconvoluted peaks with spectra: the MS trace
         Ist,
         Average_PDA_Spectra_Ordinate_Spectrum
     }

@@ -80,6 +80,7 @@ namespace BrilaTro.Analysis.Tests
                 named[0].Name = "alpha";
                 named[1].Name = "beta";
                 var library = folder.File("own.mslibrary.xml");
+                AppendLibrary.Append(library, new Peak[0]); // the library list's "new library"
                 AppendLibrary.Append(library, named); // the context menu's "append to library"
                 var unreadable = Directory.CreateDirectory(folder.File("vendor.L")).FullName; // a .L library is not read here
 
@@ -118,6 +119,30 @@ namespace BrilaTro.Analysis.Tests
                 // The same compound's hits in both samples point at one library entry.
                 Assert.Equal(2, batch.LibEntryList.Count);
                 Assert.Same(named[0].AcceptedHit.LibEntry, second[0].AcceptedHit.LibEntry);
+            }
+        }
+
+        [Fact]
+        public void ADeconvolutedPeakLinedUpWithTheCurrentOneGetsTheMultiplierOfTheirCommonMass()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = BatchTests.TwoSamples(folder.Path);
+                var peaks = batch.SampleList.Select(s => s.Tic.ManualIntegrate(2.8, 100, 3.2, 100)).ToArray();
+                peaks[0].PeakSpectrum = peaks[0].NewSpectrum(SpectrumType.Peak, new SpectrumPoints(new double[] { 43, 58, 71 }, new double[] { 1000, 500, 200 }, 100));
+                peaks[1].PeakSpectrum = peaks[1].NewSpectrum(SpectrumType.Peak, new SpectrumPoints(new double[] { 43, 58 }, new double[] { 400, 600 }, 100));
+                foreach (var peak in peaks)
+                    peak.Deconvoluted = true;
+                peaks[0].Lineup.Merge(peaks[1].Lineup);
+                batch.PeakList.Current = peaks[0];
+                batch.PeakList.SetSelection(peaks);
+
+                // The context menu's "calculate multiplier".
+                InlineMultiplierService.CalculateMultiplier(batch.PeakList.Current, batch.PeakList.Selection.ToList());
+
+                Assert.Equal(43, peaks[1].MultiplierMass); // the largest product of both intensities
+                Assert.Equal(1700.0 / 1000 / 1000 * 400, peaks[1].Multiplier.Value, 2); // the spectra keep their intensities rounded
+                Assert.Equal(peaks[1].Area * peaks[1].Multiplier.Value, peaks[1].MultipliedArea, 6);
             }
         }
 
