@@ -1,8 +1,9 @@
 // Stands in for the data-system raw-data reader class DataAccess: the repo's own .d reader (065
 // QuantDataAccess, scan data of AcqData) under the name and constructor the sample analysis calls.
 // A .d folder that holds a DATA.MS (and no AcqData) is read through 059's MSDChemDataMSFile: its
-// total ion chromatogram and, as its base reader, the scans (times and spectra); it reports no MS
-// scan information, so extracted ions are not offered.
+// total ion chromatogram, the mean spectrum of a time range and, as its base reader, the scans (times
+// and spectra); it reports no MS scan information, so extracted ions are not offered.
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
@@ -41,6 +42,39 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             _dataMs.GetTotalIonByTime(0, 0, out var times, out var intensities);
             var store = new FXArrayStore { XArray = times.ToArray(), YArray = intensities.Select(y => (float) y).ToArray() };
             return new IChromatogram[] { new MSChromatogram { XYStore = store } };
+        }
+
+        /// <summary>
+        /// One spectrum: the mean of the DATA.MS scans inside the requested time ranges (the nearest scan
+        /// where a range holds none, as a range of one time), by nominal mass.
+        /// </summary>
+        public new ISpectrum[] ReadSpectrum(IPSetExtractSpectrum spectrumRequest)
+        {
+            if (_dataMs == null) return base.ReadSpectrum(spectrumRequest);
+            _dataMs.GetTotalIonByTime(0, 0, out var times, out _);
+            var rows = new List<int>();
+            foreach (IRange range in spectrumRequest.ScanRange)
+            {
+                var inside = Enumerable.Range(0, times.Count).Where(i => times[i] >= range.Start && times[i] <= range.End).ToList();
+                if (inside.Count == 0 && times.Count > 0)
+                    inside.Add(Enumerable.Range(0, times.Count).OrderBy(i => System.Math.Abs(times[i] - (range.Start + range.End) / 2)).First());
+                rows.AddRange(inside);
+            }
+            var sums = new SortedDictionary<int, double>();
+            var scans = new DataMsScans(_dataMs);
+            foreach (var row in rows.Distinct())
+            {
+                var scan = scans.ReadSpectrum(row, true);
+                for (var i = 0; i < scan.XArray.Length; i++)
+                {
+                    var mass = (int) System.Math.Round(scan.XArray[i]);
+                    sums[mass] = (sums.TryGetValue(mass, out var sum) ? sum : 0) + scan.YArray[i];
+                }
+            }
+            var spectrum = new MassSpectrum();
+            ((FXArrayStore) spectrum.XYStore).SetData(sums.Keys.Select(m => (double) m).ToArray(),
+                sums.Values.Select(y => (float) (y / System.Math.Max(rows.Distinct().Count(), 1))).ToArray(), -1, null);
+            return new ISpectrum[] { spectrum };
         }
 
         public new IChromatogram[] ReadChromatogram(IPSetExtractChrom extractParamSet, IPSetExcludeMass excludeParamSet) =>

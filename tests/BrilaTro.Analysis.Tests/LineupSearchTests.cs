@@ -123,6 +123,36 @@ namespace BrilaTro.Analysis.Tests
         }
 
         [Fact]
+        public void TwoSelectedPeaksAreMergedIntoOneWithItsSpectrumFromTheDataFile()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = BatchTests.TwoSamples(folder.Path);
+                var sample = batch.SampleList[0];
+                sample.Tic.ChromatogramPoints = BatchTests.Trace((3, 5000), (3.2, 3000));
+                // The .d's DATA.MS: a scan every 0.05 minutes, masses 43 and 57 rising towards 3.1 minutes.
+                Directory.CreateDirectory(sample.FullFileName);
+                var writer = new Agilent.MassSpectrometry.MSDChem.MSDChemDataMSFile(true);
+                Assert.True(writer.OpenWrite(Path.Combine(sample.FullFileName, "DATA.MS")));
+                for (var rt = 2.5; rt < 4; rt += 0.05)
+                    writer.AppendSpectrum(new double[] { 43, 57 }, new[] { 1000 - 500 * Math.Abs(rt - 3.1), 300.0 }, rt);
+                writer.Close(true);
+                var first = sample.Tic.ManualIntegrate(2.8, 100, 3.1, 100);
+                var second = sample.Tic.ManualIntegrate(3.1, 100, 3.4, 100);
+
+                // The context menu's "merge peaks".
+                PeakMergeService.MergeSelectedPeaks(null, new[] { first, second }.ToList());
+
+                var merged = sample.Tic.Peaks.Single();
+                Assert.Equal(2.8, merged.StartX, 6);
+                Assert.Equal(3.4, merged.EndX, 6);
+                Assert.Equal(first.Area + second.Area, merged.Area, 0);
+                Assert.Equal(new double[] { 43, 57 }, merged.Spectrum.SpectrumPoints.DataPoints.Select(p => p.X));
+                Assert.Same(merged, batch.PeakList.Current);
+            }
+        }
+
+        [Fact]
         public void ADeconvolutedPeakLinedUpWithTheCurrentOneGetsTheMultiplierOfTheirCommonMass()
         {
             using (var folder = new TempFolder())
