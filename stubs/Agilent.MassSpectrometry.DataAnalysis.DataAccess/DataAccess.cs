@@ -51,7 +51,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public new ISpectrum[] ReadSpectrum(IPSetExtractSpectrum spectrumRequest)
         {
             if (_dataMs == null) return base.ReadSpectrum(spectrumRequest);
-            _dataMs.GetTotalIonByTime(0, 0, out var times, out _);
+            List<double> times;
+            lock (_dataMs) // peaks are extracted in parallel through one reader
+                _dataMs.GetTotalIonByTime(0, 0, out times, out _);
             var rows = new List<int>();
             foreach (IRange range in spectrumRequest.ScanRange)
             {

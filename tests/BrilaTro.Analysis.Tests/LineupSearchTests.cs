@@ -30,6 +30,58 @@ namespace BrilaTro.Analysis.Tests
             return batch;
         }
 
+        static readonly SpectrumPoints[] Spectra =
+        {
+            new SpectrumPoints(new double[] { 43, 58, 71 }, new double[] { 1000, 500, 200 }, 100),
+            new SpectrumPoints(new double[] { 55, 69, 83 }, new double[] { 300, 1000, 400 }, 100),
+        };
+
+        // Runs the body with only the given libraries in the method's LibraryList.tsv and the data system's
+        // engines on (the host's flag), then puts the list back.
+        static void WithLibraries(Action body, params (string file, LibraryFileType type)[] libraries)
+        {
+            var list = LibraryDefinitionList.FromFile();
+            var saved = list.ToList();
+            list.Clear();
+            foreach (var (file, type) in libraries)
+            {
+                var definition = list.AddNewItem();
+                definition.FileName = file;
+                definition.LibraryFileType = type;
+            }
+            list.WriteToFile();
+            LibraryDefinitionList.RefreshCache();
+            AppSettings.IsMassHunterWorkstationInstalled = true;
+            try
+            {
+                body();
+            }
+            finally
+            {
+                AppSettings.IsMassHunterWorkstationInstalled = false;
+                list.Clear();
+                saved.ForEach(list.Add);
+                list.WriteToFile();
+                LibraryDefinitionList.RefreshCache();
+            }
+        }
+
+        // An XML library of the two compounds, appended from peaks with the spectra above.
+        static string AlphaBetaLibrary(TempFolder folder)
+        {
+            var batch = BatchTests.TwoSamples(folder.File("library"));
+            var peaks = new[] { batch.SampleList[0].Tic.ManualIntegrate(2.8, 100, 3.2, 100), batch.SampleList[0].Tic.ManualIntegrate(5.8, 100, 6.2, 100) };
+            for (var i = 0; i < 2; i++)
+            {
+                peaks[i].PeakSpectrum = peaks[i].NewSpectrum(SpectrumType.Peak, Spectra[i]);
+                peaks[i].Name = i == 0 ? "alpha" : "beta";
+            }
+            var library = folder.File("own.mslibrary.xml");
+            AppendLibrary.Append(library, new Peak[0]); // the library list's "new library"
+            AppendLibrary.Append(library, peaks); // the context menu's "append to library"
+            return library;
+        }
+
         static Peak PeakAt(Batch batch, int sample, ChromatogramType type, double rt) =>
             batch.SampleList[sample].GetChromatogram(type).Peaks.Single(p => Math.Abs(p.Rt - rt) < 0.1);
 
@@ -66,59 +118,78 @@ namespace BrilaTro.Analysis.Tests
         {
             using (var folder = new TempFolder())
             {
+                var library = AlphaBetaLibrary(folder);
                 var batch = BatchTests.TwoSamples(folder.Path);
-                var spectra = new[] { new SpectrumPoints(new double[] { 43, 58, 71 }, new double[] { 1000, 500, 200 }, 100),
-                                      new SpectrumPoints(new double[] { 55, 69, 83 }, new double[] { 300, 1000, 400 }, 100) };
                 foreach (var sample in batch.SampleList)
                 {
                     sample.ColumnPhase = ColumnPhaseType.NonPolar;
                     var peaks = new[] { sample.Tic.ManualIntegrate(2.8, 100, 3.2, 100), sample.Tic.ManualIntegrate(5.8, 100, 6.2, 100) };
                     for (var i = 0; i < 2; i++)
-                        peaks[i].PeakSpectrum = peaks[i].NewSpectrum(SpectrumType.Peak, spectra[i]);
+                        peaks[i].PeakSpectrum = peaks[i].NewSpectrum(SpectrumType.Peak, Spectra[i]);
                 }
-                var named = batch.SampleList[0].Tic.Peaks.OrderBy(p => p.Rt).ToArray();
-                named[0].Name = "alpha";
-                named[1].Name = "beta";
-                var library = folder.File("own.mslibrary.xml");
-                AppendLibrary.Append(library, new Peak[0]); // the library list's "new library"
-                AppendLibrary.Append(library, named); // the context menu's "append to library"
                 var unreadable = Directory.CreateDirectory(folder.File("vendor.L")).FullName; // a .L library is not read here
 
-                var list = LibraryDefinitionList.FromFile();
-                var saved = list.ToList();
-                list.Clear();
-                foreach (var (file, type) in new[] { (unreadable, LibraryFileType.Agilent), (library, LibraryFileType.Agile) })
-                {
-                    var definition = list.AddNewItem();
-                    definition.FileName = file;
-                    definition.LibraryFileType = type;
-                }
-                list.WriteToFile();
-                LibraryDefinitionList.RefreshCache();
-                AppSettings.IsMassHunterWorkstationInstalled = true;
-                try
+                WithLibraries(() =>
                 {
                     // As ChromControl.SearchSpectra runs it.
                     var progress = new FormProgress { Maximum = batch.PeakList.Count + 1, Value = 1, Description = "Searching libraries" };
                     _ = Analyzer.SearchPeaksAsync(progress, batch.PeakList.ToArray());
                     if (!progress.IsDisposed)
                         progress.ShowDialog(null);
-                }
-                finally
-                {
-                    AppSettings.IsMassHunterWorkstationInstalled = false;
-                    list.Clear();
-                    saved.ForEach(list.Add);
-                    list.WriteToFile();
-                    LibraryDefinitionList.RefreshCache();
-                }
+                }, (unreadable, LibraryFileType.Agilent), (library, LibraryFileType.Agile));
 
+                var first = batch.SampleList[0].Tic.Peaks.OrderBy(p => p.Rt).ToArray();
                 var second = batch.SampleList[1].Tic.Peaks.OrderBy(p => p.Rt).ToArray();
+                Assert.Equal(new[] { "alpha", "beta" }, first.Select(p => p.Name));
                 Assert.Equal(new[] { "alpha", "beta" }, second.Select(p => p.Name));
                 Assert.Equal(4, batch.HitList.Count);
                 // The same compound's hits in both samples point at one library entry.
                 Assert.Equal(2, batch.LibEntryList.Count);
-                Assert.Same(named[0].AcceptedHit.LibEntry, second[0].AcceptedHit.LibEntry);
+                Assert.Same(first[0].AcceptedHit.LibEntry, second[0].AcceptedHit.LibEntry);
+            }
+        }
+
+        [Fact]
+        public void ASampleIsAnalysedFromItsDataFileToPeaksWithSpectraAndLibraryNames()
+        {
+            using (var folder = new TempFolder())
+            {
+                var library = AlphaBetaLibrary(folder);
+                AppSettings.Instance.Common.LicenseFolder = Directory.CreateDirectory(folder.File("licence")).FullName;
+                var sample = new Batch { BatchPath = folder.Path }.SampleList.NewSample();
+                sample.FileNameWithoutExtension = "Run1";
+                sample.DataPath = folder.Path;
+                sample.AcqDateTime = DateTime.Now.AddDays(-60); // older data needs no licence
+                sample.ColumnPhase = ColumnPhaseType.NonPolar;
+                // The .d's DATA.MS: a scan a second for 10 minutes, the two compounds at 3 and 6 minutes on a
+                // background of mass 28.
+                Directory.CreateDirectory(sample.FullFileName);
+                var writer = new Agilent.MassSpectrometry.MSDChem.MSDChemDataMSFile(true);
+                Assert.True(writer.OpenWrite(Path.Combine(sample.FullFileName, "DATA.MS")));
+                for (var scan = 0; scan < 600; scan++)
+                {
+                    var rt = scan / 60.0;
+                    var h = new[] { 3.0, 6.0 }.Select(at => 10 * Math.Exp(-Math.Pow((rt - at) / 0.03, 2))).ToArray();
+                    var masses = new double[] { 28 }.Concat(Spectra[0].DataPoints.Select(p => p.X)).Concat(Spectra[1].DataPoints.Select(p => p.X)).ToArray();
+                    var abundances = new double[] { 100 }.Concat(Spectra[0].DataPoints.Select(p => p.Y * h[0])).Concat(Spectra[1].DataPoints.Select(p => p.Y * h[1])).ToArray();
+                    writer.AppendSpectrum(masses, abundances, rt);
+                }
+                writer.Close(true);
+
+                WithLibraries(() =>
+                {
+                    // As the analysis progress form hands each sample its analyzer.
+                    var progress = new FormAnalyzeProgress();
+                    progress.AddAnalyzer(sample);
+                    var analyzer = progress.Analyzers.Single();
+                    analyzer.Analyze(AnalysisAction.TICpeakFindAndSpectraExtraction, Data.TicPeakFinder.Integration, false);
+                    analyzer.SearchLibraries();
+                }, (library, LibraryFileType.Agile));
+
+                var peaks = sample.Tic.Peaks.OrderBy(p => p.Rt).ToArray();
+                Assert.Equal(new[] { 3.0, 6.0 }, peaks.Select(p => Math.Round(p.Rt, 1)));
+                Assert.All(peaks, p => Assert.True(p.HasSpectrum));
+                Assert.Equal(new[] { "alpha", "beta" }, peaks.Select(p => p.Name));
             }
         }
 
