@@ -73,6 +73,9 @@ namespace BrilaTro.UI.Tests
                     Look(dialog, "addsamples.png");
                     Field<Button>(dialog, "btOK").PerformClick();
                     Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    // The method's RI calibration is copied into the chosen sample only.
+                    Assert.True(File.Exists(RiCal.GetDataFileName(new DataFile(Path.Combine(data, "Oil2.D")))));
+                    Assert.False(File.Exists(RiCal.GetDataFileName(new DataFile(Path.Combine(data, "Oil1.D")))));
 
                     // The host adds the chosen files to its batch.
                     var batch = new Batch { BatchPath = data };
@@ -88,10 +91,13 @@ namespace BrilaTro.UI.Tests
         [Fact]
         public void ALibraryAddedInTheLibraryListIsWrittenToTheMethodByOk()
         {
-            var before = LibraryDefinitionList.FromFile().Count;
+            LibraryDefinitionList list;
+            int before;
             using (var form = new FormLibraryList())
             {
                 form.Show();
+                list = Field<LibraryDefinitionList>(form, "_list"); // read from the method's LibraryList.tsv
+                before = list.Count;
                 Field<Button>(form, "btAddRow").PerformClick();
                 Assert.True(form.Modified);
                 Look(form, "librarylist.png");
