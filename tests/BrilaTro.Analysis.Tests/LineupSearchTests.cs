@@ -114,6 +114,26 @@ namespace BrilaTro.Analysis.Tests
         }
 
         [Fact]
+        public void PeaksWithoutHitsAreLinedUpByHandAndTheLinerKeepsThatLineup()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = BatchTests.TwoSamples(folder.Path);
+                var peaks = batch.SampleList.Select(s => s.Tic.ManualIntegrate(2.8, 100, 3.2, 100)).ToArray();
+                Liner.Execute(null, batch);
+                Assert.NotSame(peaks[0].Lineup, peaks[1].Lineup); // no hits to match
+
+                // The context menu's "manual lineup" on both peaks.
+                batch.PeakList.SetSelection(peaks);
+                LineupService.ManualLineup(null, batch);
+
+                Assert.Same(peaks[0].Lineup, peaks[1].Lineup);
+                Assert.True(peaks[0].Lineup.IsManual);
+                Assert.Single(batch.LineupList);
+            }
+        }
+
+        [Fact]
         public void SelectedPeaksAreSearchedBehindTheProgressFormAndShareTheirLibraryEntries()
         {
             using (var folder = new TempFolder())
