@@ -27,6 +27,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         /// <summary>
+        /// A date/time in the custom format (e.g. a date column's "yyyy-MM-dd"); with no format, the
+        /// general format of the current culture.
+        /// </summary>
+        public static string ToString(DateTime value, INumericCustomFormat format)
+        {
+            if (format == null)
+            {
+                return value.ToString(CultureInfo.CurrentCulture);
+            }
+            return value.ToString(format.FormatString, format.FormatProvider ?? CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
         /// The value rounded to the given number of significant digits, written without exponent:
         /// 1234.5 to 3 digits gives "1230", 0.012345 gives "0.0123".
         /// </summary>

@@ -1,4 +1,7 @@
 // Stands in for the Quant UI configuration assembly's UI settings, kept in the application settings (AppLogicConfiguration).
+using System;
+using System.Collections.Generic;
+
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
 {
     public static class UIConfiguration
@@ -10,6 +13,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         public static bool LockNumberFormats
         {
             get { return AppLogicConfiguration.GetLocalValue(Group, Section, "LockNumberFormats", false); }
+        }
+
+        // User values set during this session; the settings-file writer is not rebuilt, so they are not saved to disk.
+        private static readonly Dictionary<string, object> s_userValues = new Dictionary<string, object>();
+
+        /// <summary>A user value: the one set in this session, else the user settings file's, else the default.</summary>
+        public static T GetUserValue<T>(string group, string section, string setting, T defaultValue)
+        {
+            object value;
+            lock (s_userValues)
+            {
+                if (s_userValues.TryGetValue(group + "/" + section + "/" + setting, out value))
+                {
+                    return (T)value;
+                }
+            }
+            AppConfiguration user = AppConfiguration.GetUserConfiguration();
+            return user == null ? defaultValue : user.GetValue<T>(group, section, setting, defaultValue);
+        }
+
+        public static void SetUserValue<T>(string group, string section, string setting, T value)
+        {
+            lock (s_userValues)
+            {
+                s_userValues[group + "/" + section + "/" + setting] = value;
+            }
         }
     }
 }
