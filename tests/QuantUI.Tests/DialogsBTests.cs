@@ -1,7 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
@@ -98,6 +101,59 @@ namespace QuantUI.Tests
 
                 dlg.Color = null;
                 Assert.Null(dlg.Color);
+            }
+        }
+    
+        private static ICompliance LocalCompliance(string batchFolder)
+        {
+            var storage = Fake<IDataStorage>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "IsLocalFileStorage", a => true },
+                { "FolderExists", a => Directory.Exists((string)a[0]) },
+                { "Combine", a => Path.Combine((string[])a[0]) },
+            });
+            var files = Fake<IBatchFileService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSampleFileNames", a => Directory.GetDirectories((string)a[0], "*.d").Select(Path.GetFileName).ToArray() },
+            });
+            return Fake<ICompliance>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "DataStorage", a => storage }, { "BatchFileService", a => files }, { "Name", a => "Local" },
+            });
+        }
+
+        [Fact]
+        public void SelectSampleFoldersDialog_lists_the_sample_folders_marks_new_ones_and_returns_the_selection()
+        {
+            string batch = Path.Combine(Path.GetTempPath(), "quantui-samples-" + Guid.NewGuid().ToString("N"));
+            foreach (string d in new[] { "b.d", "A.d", "notasample" })
+            {
+                Directory.CreateDirectory(Path.Combine(batch, d));
+            }
+            try
+            {
+                using (var dlg = new SelectSampleFoldersDialog(LocalCompliance(batch)))
+                {
+                    dlg.BatchFolder = batch;
+                    dlg.InitSamplesInBatch(new[] { "a.d" });
+                    dlg.Show();
+                    Application.DoEvents();
+                    Look(dlg, "SelectSampleFoldersDialog");
+
+                    var ok = (Button)dlg.Controls.Find("m_buttonOk", true)[0];
+                    Assert.Equal(new[] { "A.d", "b.d" }, dlg.BatchDataTable.Select(r => r.DataFileName).OrderBy(n => n).ToArray());
+                    Assert.Equal("* A.d", dlg.BatchDataTable.First(r => r.DataFileName == "A.d")["DisplayName"]);
+                    Assert.Empty(dlg.GetSelectedSampleFolders());
+                    Assert.False(ok.Enabled);
+
+                    dlg.SetSelectedSampleFolders(new[] { "a.D" });
+                    Assert.Equal(new[] { "A.d" }, dlg.GetSelectedSampleFolders());
+                    Assert.True(ok.Enabled);
+                }
+            }
+            finally
+            {
+                Directory.Delete(batch, true);
             }
         }
     }

@@ -14,6 +14,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2;
 using Agilent.MassHunter.Quantitative.ConvertSamples.Common;
+using Utils = Agilent.MassHunter.Quantitative.ConvertSamples.Common.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 {
@@ -598,7 +599,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
                         {
                             // show the message and stop copying
                             Trace.WriteLineIf(ts.TraceError, exception, CatError);
-                            Utilities.ShowMessage(this, exception.Message, null, MessageBoxButtons.OK,
+                            UIUtils.Utilities.ShowMessage(this, exception.Message, null, MessageBoxButtons.OK,
                                                   MessageBoxIcon.Warning);
                             // Stops at the first IOException. Folders already copied stay, and the
                             // grid is still refreshed. Other exceptions skip the refresh.

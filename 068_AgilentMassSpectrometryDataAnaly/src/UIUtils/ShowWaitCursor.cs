@@ -41,8 +41,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
         private WinCursor m_original = null;
         private WinControl m_control = null;        // we don't want to reference this object, just set the wait cursor
 
-        private WpfCursor m_wpfCursor = null;       // saved wpf cursor
-        private WpfWindow m_wpfWindow = null;       // we don't want to reference this object, just set the wait cursor
+        // WPF-typed fields make Mono refuse the class where WPF is absent: held as object behind the typed members.
+        private object m_wpfCursorObject = null;    // saved wpf cursor
+        private object m_wpfWindowObject = null;    // we don't want to reference this object, just set the wait cursor
+        private WpfCursor m_wpfCursor { get { return (WpfCursor)m_wpfCursorObject; } set { m_wpfCursorObject = value; } }
+        private WpfWindow m_wpfWindow { get { return (WpfWindow)m_wpfWindowObject; } set { m_wpfWindowObject = value; } }
+
+        /// <summary>True in a WPF application; false where WPF is not installed (the WPF calls stay in their own methods).</summary>
+        private static bool IsWpfApplication()
+        {
+            try { return HasWpfDispatcher(); }
+            catch (System.IO.FileNotFoundException) { return false; }
+            catch (TypeLoadException) { return false; }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool HasWpfDispatcher()
+        {
+            return null != WpfApplication.Current && null != WpfApplication.Current.Dispatcher;
+        }
 
         public ShowWaitCursor()
         {
@@ -64,7 +81,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
         {
             // Dispose takes the same WPF-or-WinForms decision from WpfApplication.Current, so the
             // saved state matches the branch that restores it.
-            if ( null != WpfApplication.Current && null != WpfApplication.Current.Dispatcher )
+            if ( IsWpfApplication() )
+            {
+                SetWpfCursor();
+            }
+            else
+            {
+                SetWinFormsCursor(parent);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetWpfCursor()
+        {
             {
                 // Rule B -- If we are WPF, save off Mouse.OverrideCursor and set it to Cursors.Wait.
                 // When done, restore to the saved cursor.
@@ -82,7 +111,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                 else
                     WpfApplication.Current.Dispatcher.Invoke(action);
             }
-            else
+        }
+
+        private void SetWinFormsCursor(object parent)
+        {
             {
                 // Rule C -- If we aren't WPF, save off Cursor.Current, set Cursor.Current to Cursors.WaitCursor.
                 // When done, restore to Cursor.Current.
@@ -105,7 +137,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
  
         public void Dispose()
         {
-            if ( null == WpfApplication.Current )   // check to see if this is a non-WinForm or non-WPF program
+            if ( !IsWpfApplication() )   // check to see if this is a non-WinForm or non-WPF program
             {
                 if ( null != m_original ) 
                 {
@@ -122,6 +154,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 			    WinApplication.UseWaitCursor = false;
             }
             else
+            {
+                RestoreWpfCursor();
+            }
+
+            GC.SuppressFinalize(this);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RestoreWpfCursor()
+        {
             {
                 // This case might be wrong, because even if it's a WF program, the current call stack
                 // could be coming from a WPF program, so it will be wrong to set the cursor for WinCursor.Current
@@ -144,8 +186,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                 else
                     WpfApplication.Current.Dispatcher.Invoke(action);
             }
-
-            GC.SuppressFinalize(this);
         }
     }
 }
