@@ -33,6 +33,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             return user == null ? defaultValue : user.GetValue<T>(group, section, setting, defaultValue);
         }
 
+        public static string GetUserValue(string group, string section, string setting, string defaultValue)
+        {
+            return GetUserValue<string>(group, section, setting, defaultValue);
+        }
+
         public static void SetUserValue<T>(string group, string section, string setting, T value)
         {
             lock (s_userValues)

@@ -8,6 +8,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Xunit;
 
 namespace QuantUI.Tests
@@ -154,6 +155,54 @@ namespace QuantUI.Tests
             finally
             {
                 Directory.Delete(batch, true);
+            }
+        }
+    
+        private sealed class Worktable : IWorktablePane
+        {
+            public readonly List<object[]> Calls = new List<object[]>();
+            public bool FindNext(string tableName, string columnName, FindOperatorType findOperator, object value)
+            {
+                Calls.Add(new object[] { tableName, columnName, findOperator, value });
+                return true;
+            }
+        }
+
+        [Fact]
+        public void FindDialog_searches_the_worktable_column_with_the_typed_value_and_needs_text_unless_is_empty()
+        {
+            var state = Fake<IUIState>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "EditingMethod", a => false }, { "InstrumentType", a => InstrumentType.LcMs },
+            });
+            var grid = new Worktable();
+            using (var dlg = new FindDialog())
+            {
+                dlg.Initialize(state, grid);
+                dlg.Show();
+                Application.DoEvents();
+                var table = (ComboBox)dlg.Controls.Find("m_comboBoxTable", true)[0];
+                var column = (ComboBox)dlg.Controls.Find("m_comboBoxColumn", true)[0];
+                var op = (ComboBox)dlg.Controls.Find("m_comboBoxOperator", true)[0];
+                var text = (TextBox)dlg.Controls.Find("m_textBoxValue", true)[0];
+                var find = (Button)dlg.Controls.Find("m_buttonFind", true)[0];
+
+                table.SelectedIndex = 0;
+                column.SelectedIndex = column.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("Sample Name");
+                op.SelectedValue = FindOperatorType.Equal;
+                text.Text = "";
+                Assert.False(find.Enabled);
+                text.Text = "QC 1";
+                Look(dlg, "FindDialog");
+                Assert.True(find.Enabled);
+                find.PerformClick();
+                Assert.Equal(new object[] { "Batch", "SampleName", FindOperatorType.Equal, "QC 1" }, grid.Calls[0]);
+
+                op.SelectedValue = FindOperatorType.IsEmpty;
+                Assert.Equal("", text.Text);
+                Assert.True(find.Enabled);
+                find.PerformClick();
+                Assert.Equal(new object[] { "Batch", "SampleName", FindOperatorType.IsEmpty, null }, grid.Calls[1]);
             }
         }
     }

@@ -13,6 +13,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 {
+	using Utilities = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities; // not the enclosing DataAnalysis.Utilities namespace
 	/// <summary>
 	/// Dialog that finds the next grid cell whose column value matches an operator and value. The
 	/// chosen table, column, operator and text are kept as user values under the "FindDialog"
