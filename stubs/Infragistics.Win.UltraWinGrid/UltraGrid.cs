@@ -1,0 +1,317 @@
+// Stands in for the grid control (namespace Infragistics.Win.UltraWinGrid): a DataGridView in virtual mode over the
+// bound list. Band 0 takes a column for each property of the list's items (columns added before binding keep their
+// captions and settings); rows pass the band's column filters, are sorted by its sorted columns and, for a group-by
+// sorted column, are shown under a group row that InitializeGroupByRow describes. Edits are converted to the
+// property's type, written to the item and reported by AfterCellUpdate.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public class UltraGridBase : Control, ISupportInitialize
+    {
+        private bool m_initializing;
+
+        internal bool Initializing
+        {
+            get { return m_initializing; }
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+            m_initializing = true;
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            m_initializing = false;
+            OnEndInit();
+        }
+
+        internal virtual void OnEndInit()
+        {
+        }
+    }
+
+    public class UltraGrid : UltraGridBase
+    {
+        private readonly DataGridView m_view;
+        private readonly List<UltraGridRow> m_rows = new List<UltraGridRow>();
+        private readonly List<UltraGridColumn> m_shown = new List<UltraGridColumn>();
+        private object m_dataSource;
+        private string m_dataMember;
+        private bool m_rebuilding;
+        private Font m_groupFont;
+
+        public UltraGrid()
+        {
+            DisplayLayout = new UltraGridLayout(this);
+            DisplayLayout.Override.Grid = this;
+            m_view = new DataGridView
+            {
+                Name = "m_view",
+                Dock = DockStyle.Fill,
+                VirtualMode = true,
+                AutoGenerateColumns = false,
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false,
+                RowHeadersVisible = false,
+                BackgroundColor = SystemColors.Window,
+            };
+            m_view.CellValueNeeded += OnCellValueNeeded;
+            m_view.CellValuePushed += OnCellValuePushed;
+            m_view.CellValidating += OnCellValidating;
+            m_view.CellBeginEdit += (s, e) => e.Cancel = m_rows[e.RowIndex] is UltraGridGroupByRow;
+            m_view.CellFormatting += OnCellFormatting;
+            m_view.DataError += (s, e) => e.ThrowException = false;
+            Controls.Add(m_view);
+        }
+
+        public UltraGridLayout DisplayLayout { get; }
+
+        public object DataSource
+        {
+            get { return m_dataSource; }
+            set { m_dataSource = value; Rebuild(); }
+        }
+
+        public string DataMember
+        {
+            get { return m_dataMember; }
+            set { m_dataMember = value; Rebuild(); }
+        }
+
+        /// <summary>The rows shown (group rows and data rows), in display order.</summary>
+        public IList<UltraGridRow> Rows
+        {
+            get { return m_rows.AsReadOnly(); }
+        }
+
+        public event CellEventHandler AfterCellUpdate;
+
+        public event InitializeGroupByRowEventHandler InitializeGroupByRow;
+
+        internal override void OnEndInit()
+        {
+            Rebuild();
+        }
+
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            m_view.Invalidate();
+        }
+
+        internal void AutoResize()
+        {
+            m_view.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+        }
+
+        internal void Rebuild()
+        {
+            if (Initializing || m_rebuilding)
+            {
+                return;
+            }
+            m_rebuilding = true;
+            try
+            {
+                UltraGridBand band = DisplayLayout.Bands[0];
+                IList list = m_dataSource == null ? null : ListBindingHelper.GetList(m_dataSource, m_dataMember) as IList;
+                if (list != null)
+                {
+                    if (string.IsNullOrEmpty(band.Key))
+                    {
+                        band.Key = ListBindingHelper.GetListName(m_dataSource, null);
+                    }
+                    foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(m_dataSource, m_dataMember, null))
+                    {
+                        if (!band.Columns.Exists(pd.Name))
+                        {
+                            band.Columns.Add(pd.Name);
+                        }
+                        band.Columns[pd.Name].PropertyDescriptor = pd;
+                    }
+                }
+                BuildColumns(band);
+                BuildRows(band, list);
+            }
+            finally
+            {
+                m_rebuilding = false;
+            }
+        }
+
+        private void BuildColumns(UltraGridBand band)
+        {
+            bool readOnly = DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False;
+            m_view.Columns.Clear();
+            m_shown.Clear();
+            foreach (UltraGridColumn c in band.Columns.Where(x => !x.Hidden))
+            {
+                Type type = c.PropertyDescriptor?.PropertyType;
+                DataGridViewColumn column;
+                if (c.ValueList != null)
+                {
+                    column = new DataGridViewComboBoxColumn
+                    {
+                        DataSource = c.ValueList.ValueListItems.ToList(),
+                        ValueMember = "DataValue",
+                        DisplayMember = "DisplayText",
+                        DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing,
+                    };
+                }
+                else if (c.Style == ColumnStyle.CheckBox || type == typeof(bool))
+                {
+                    column = new DataGridViewCheckBoxColumn();
+                }
+                else
+                {
+                    column = new DataGridViewTextBoxColumn { ValueType = type };
+                }
+                column.Name = c.Key;
+                column.HeaderText = c.Header.Caption ?? c.Key;
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                column.ReadOnly = readOnly || c.CellActivation != Activation.AllowEdit || c.PropertyDescriptor == null || c.PropertyDescriptor.IsReadOnly;
+                if (c.Width > 0)
+                {
+                    column.Width = c.Width;
+                }
+                if (c.Format != null)
+                {
+                    column.DefaultCellStyle.Format = c.Format;
+                }
+                m_view.Columns.Add(column);
+                m_shown.Add(c);
+            }
+        }
+
+        private void BuildRows(UltraGridBand band, IList list)
+        {
+            m_rows.Clear();
+            if (list != null)
+            {
+                List<ColumnFilter> filters = band.ColumnFilters.All.Where(f => band.Columns.Exists(f.Key) && f.FilterConditions.Count > 0).ToList();
+                List<UltraGridColumn> sorted = band.SortedColumns.Where(c => c.PropertyDescriptor != null).ToList();
+                IEnumerable<object> items = list.Cast<object>().Where(item => filters.All(f =>
+                    f.FilterConditions.All(x => x.Accepts(band.Columns[f.Key].PropertyDescriptor?.GetValue(item)))));
+                List<object> ordered = items.OrderBy(x => x, Comparer<object>.Create((a, b) =>
+                {
+                    foreach (UltraGridColumn c in sorted)
+                    {
+                        int r = Comparer.Default.Compare(c.PropertyDescriptor.GetValue(a), c.PropertyDescriptor.GetValue(b));
+                        if (r != 0)
+                        {
+                            return band.SortedColumns.Descending[c] ? -r : r;
+                        }
+                    }
+                    return 0;
+                })).ToList();
+                UltraGridColumn groupBy = sorted.FirstOrDefault(c => band.SortedColumns.GroupBy.Contains(c));
+                UltraGridGroupByRow group = null;
+                foreach (object item in ordered)
+                {
+                    if (groupBy != null)
+                    {
+                        object value = groupBy.PropertyDescriptor.GetValue(item);
+                        if (group == null || !Equals(group.Value, value))
+                        {
+                            group = new UltraGridGroupByRow(band, groupBy, value);
+                            InitializeGroupByRow?.Invoke(this, new InitializeGroupByRowEventArgs(group));
+                            m_rows.Add(group);
+                        }
+                        if (!group.Expanded)
+                        {
+                            continue;
+                        }
+                    }
+                    m_rows.Add(new UltraGridRow(band, item));
+                }
+            }
+            m_view.RowCount = 0;
+            if (m_view.Columns.Count > 0)
+            {
+                m_view.RowCount = m_rows.Count;
+            }
+            m_view.Invalidate();
+        }
+
+        private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            UltraGridRow row = m_rows[e.RowIndex];
+            var group = row as UltraGridGroupByRow;
+            if (group != null)
+            {
+                e.Value = e.ColumnIndex == 0 ? group.Description : null;
+                return;
+            }
+            PropertyDescriptor pd = m_shown[e.ColumnIndex].PropertyDescriptor;
+            e.Value = pd?.GetValue(row.ListObject);
+        }
+
+        private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (m_rows[e.RowIndex] is UltraGridGroupByRow)
+            {
+                e.CellStyle.BackColor = SystemColors.ControlLight;
+                e.CellStyle.Font = m_groupFont ?? (m_groupFont = new Font(m_view.Font, FontStyle.Bold));
+            }
+        }
+
+        /// <summary>Converts an edited value to the column's property type; false when it does not convert or is out of the column's range.</summary>
+        private static bool TryConvert(UltraGridColumn column, object value, out object result)
+        {
+            result = value is DBNull ? null : value;
+            PropertyDescriptor pd = column.PropertyDescriptor;
+            try
+            {
+                if (result is string && pd.PropertyType != typeof(string))
+                {
+                    result = ((string)result).Length == 0 && Nullable.GetUnderlyingType(pd.PropertyType) != null
+                        ? null : pd.Converter.ConvertFromString((string)result);
+                }
+            }
+            catch (Exception ex) when (ex is FormatException || ex is NotSupportedException || ex.InnerException is FormatException || ex.InnerException is OverflowException)
+            {
+                return false;
+            }
+            if (result != null && (column.Style == ColumnStyle.IntegerNonNegative || column.Style == ColumnStyle.IntegerNonNegativeWithSpin || column.Style == ColumnStyle.DoubleNonNegative || column.MaxValue != null || column.MinValue != null))
+            {
+                double number = Convert.ToDouble(result);
+                if ((column.Style != ColumnStyle.Default && column.Style != ColumnStyle.DropDownList && number < 0) ||
+                    (column.MaxValue != null && number > Convert.ToDouble(column.MaxValue)) ||
+                    (column.MinValue != null && number < Convert.ToDouble(column.MinValue)))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private void OnCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            UltraGridColumn column = m_shown[e.ColumnIndex];
+            if (m_view.IsCurrentCellInEditMode && column.ValueList == null && column.PropertyDescriptor != null)
+            {
+                e.Cancel = !TryConvert(column, e.FormattedValue, out _);
+            }
+        }
+
+        private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            UltraGridRow row = m_rows[e.RowIndex];
+            UltraGridColumn column = m_shown[e.ColumnIndex];
+            if (row is UltraGridGroupByRow || column.PropertyDescriptor == null || !TryConvert(column, e.Value, out object value))
+            {
+                return;
+            }
+            column.PropertyDescriptor.SetValue(row.ListObject, value);
+            AfterCellUpdate?.Invoke(this, new CellEventArgs(new UltraGridCell(row, column)));
+        }
+    }
+}
