@@ -32,11 +32,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         public static string ToString(DateTime value, INumericCustomFormat format)
         {
+            return ToString(value, format, CultureInfo.CurrentCulture);
+        }
+
+        public static string ToString(DateTime value, INumericCustomFormat format, IFormatProvider provider)
+        {
             if (format == null)
             {
-                return value.ToString(CultureInfo.CurrentCulture);
+                return value.ToString(provider);
             }
-            return value.ToString(format.FormatString, format.FormatProvider ?? CultureInfo.CurrentCulture);
+            return value.ToString(format.FormatString, format.FormatProvider ?? provider);
         }
 
         /// <summary>

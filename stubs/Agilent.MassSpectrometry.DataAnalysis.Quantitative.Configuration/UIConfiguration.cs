@@ -15,6 +15,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             get { return AppLogicConfiguration.GetLocalValue(Group, Section, "LockNumberFormats", false); }
         }
 
+        /// <summary>The date/time format strings offered for date columns: the setting AvailableDateTimeFormats
+        /// (separated by '|'), else the standard short and long date/time patterns.</summary>
+        public static string[] AvailableDateTimeFormats
+        {
+            get
+            {
+                string formats = AppLogicConfiguration.GetLocalValue(Group, Section, "AvailableDateTimeFormats", "g|G|d|D|f|F|yyyy-MM-dd HH:mm:ss|s|u");
+                return formats.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
         // User values set during this session; the settings-file writer is not rebuilt, so they are not saved to disk.
         private static readonly Dictionary<string, object> s_userValues = new Dictionary<string, object>();
 

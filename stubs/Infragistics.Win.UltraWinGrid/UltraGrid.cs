@@ -122,14 +122,16 @@ namespace Infragistics.Win.UltraWinGrid
             try
             {
                 UltraGridBand band = DisplayLayout.Bands[0];
-                IList list = m_dataSource == null ? null : ListBindingHelper.GetList(m_dataSource, m_dataMember) as IList;
+                IList list = GetList();
                 if (list != null)
                 {
+                    var typed = list as ITypedList;
+                    Type itemType = typed == null ? GetItemType(list) : null;
                     if (string.IsNullOrEmpty(band.Key))
                     {
-                        band.Key = ListBindingHelper.GetListName(m_dataSource, null);
+                        band.Key = typed != null ? typed.GetListName(null) : itemType.Name;
                     }
-                    foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(m_dataSource, m_dataMember, null))
+                    foreach (PropertyDescriptor pd in typed != null ? typed.GetItemProperties(null) : TypeDescriptor.GetProperties(itemType))
                     {
                         if (!band.Columns.Exists(pd.Name))
                         {
@@ -145,6 +147,29 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 m_rebuilding = false;
             }
+        }
+
+        /// <summary>The bound list: a list, a list source's list, or a data set's table named by DataMember.</summary>
+        private IList GetList()
+        {
+            var set = m_dataSource as System.Data.DataSet;
+            if (set != null && !string.IsNullOrEmpty(m_dataMember))
+            {
+                return set.Tables[m_dataMember].DefaultView;
+            }
+            var source = m_dataSource as IListSource;
+            return source != null ? source.GetList() : m_dataSource as IList;
+        }
+
+        private static Type GetItemType(IList list)
+        {
+            Type type = list.GetType();
+            Type generic = type.GetInterfaces().Concat(new[] { type }).FirstOrDefault(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IList<>));
+            if (generic != null)
+            {
+                return generic.GetGenericArguments()[0];
+            }
+            return type.IsArray ? type.GetElementType() : list.Count > 0 && list[0] != null ? list[0].GetType() : typeof(object);
         }
 
         private void BuildColumns(UltraGridBand band)

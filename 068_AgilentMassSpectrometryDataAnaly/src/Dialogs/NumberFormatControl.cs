@@ -12,6 +12,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using System.Resources;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 #endregion
 

@@ -1,0 +1,64 @@
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace QuantUI.Tests
+{
+    public class NumberFormatGridTests
+    {
+        private static NumberFormatColumn[] Columns() => new[]
+        {
+            new NumberFormatColumn("RetentionTime", "RT", "Time", NumericFormatUtils.FromFormatString("F3")),
+            new NumberFormatColumn("MZ", "m/z", "Mass", NumericFormatUtils.FromFormatString("F4")),
+            new NumberFormatColumn("AcqDateTime", "Acq. Date-Time", "DateTime", NumericFormatUtils.FromFormatString("g")),
+        };
+
+        private static void Edit(DataGridView view, int row, string column, string text)
+        {
+            view.CurrentCell = view.Rows[row].Cells[column];
+            Assert.True(view.BeginEdit(false));
+            view.EditingControl.Text = text;
+            view.EndEdit();
+        }
+
+        [Fact]
+        public void NumberFormatControl_shows_the_number_columns_by_category_and_writes_a_valid_precision_back()
+        {
+            using (var form = new Form())
+            using (var control = new NumberFormatControl { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(control);
+                var columns = Columns();
+                control.Formats = columns;
+                int changed = 0;
+                control.ValueChanged += (s, e) => changed++;
+                form.Show();
+                control.SetNumberMode(); // as NumberFormatDialog does when shown
+                control.PerformAutoResizeColumns();
+                Application.DoEvents();
+                FileDialogTests.Shot(form);
+
+                var grid = FileDialogTests.Find<UltraGrid>(control, "m_grid");
+                var view = FileDialogTests.Find<DataGridView>(control, "m_view");
+                // the date column is filtered out; a group row per category, sorted by category then name
+                Assert.Equal(new[] { "Mass", "MZ", "Time", "RetentionTime" },
+                    grid.Rows.Select(r => r is UltraGridGroupByRow g ? (string)g.Value : ((NumberFormatColumn)r.ListObject).Name));
+                Assert.Equal(new[] { "DisplayText", "FormatPattern", "Precision" }, view.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+                Assert.Equal("m/z", view.Rows[1].Cells["DisplayText"].Value);
+
+                Edit(view, 3, "Precision", "5");
+                Assert.Equal(5, columns[0].Precision);
+                Assert.Equal("F5", columns[0].Format.FormatString);
+                Assert.Equal(1, changed);
+
+                Edit(view, 3, "Precision", "21"); // above the column's maximum: refused
+                view.CancelEdit();
+                Assert.Equal(5, columns[0].Precision);
+                Assert.Equal(1, changed);
+            }
+        }
+    }
+}
