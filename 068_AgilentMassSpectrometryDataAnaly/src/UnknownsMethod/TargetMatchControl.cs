@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII.UnknownsAnalysisDataSet;
+using static Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII.UnknownsAnalysisDataSet; // the nested method tables
 using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 
