@@ -1,5 +1,9 @@
-// Stands in for the unknowns-analysis method helpers: the default settings of a method table, by column name.
+// Stands in for the unknowns-analysis method helpers: the default settings of the method tables, by column name;
+// excluded-m/z lists as text; and the TIC-analysis signal type text ("MS:<scan type>" or "<device>:<ordinal>:<signal>").
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
 {
@@ -21,6 +25,105 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
             columnDefaults["MatchCASNumber"] = false;
             columnDefaults["HitConcentrationEstimation"] = HitConcentrationEstimation.None.ToString();
             columnDefaults["ManualResponseFactor"] = 1.0;
+        }
+    
+        /// <summary>One default peak detection method: spectral deconvolution, the 10 largest peaks by area, no filters.</summary>
+        public static void GetDefaultDeconvolutionMethods(List<Dictionary<string, object>> methods)
+        {
+            methods.Add(new Dictionary<string, object>
+            {
+                { "Algorithm", PeakDetectionAlgorithm.Spectral.ToString() },
+                { "ExcludedMZs", DBNull.Value },
+                { "EICSNRThreshold", 2.0 },
+                { "LargestPeaksRankedBy", RankPeakBy.Area.ToString() },
+                { "MaxNumPeaks", 10 },
+                { "UseAreaFilterAbsolute", false },
+                { "AreaFilterAbsolute", 0.0 },
+                { "UseAreaFilterRelative", false },
+                { "AreaFilterRelative", 0.0 },
+                { "UseHeightFilterAbsolute", false },
+                { "HeightFilterAbsolute", 0.0 },
+                { "UseHeightFilterRelative", false },
+                { "HeightFilterRelative", 0.0 },
+                { "TICAnalysisSignalType", DBNull.Value },
+            });
+        }
+
+        /// <summary>Masses or ranges ("100.5", "200-210") separated by the splitter; null for an empty or unreadable list.</summary>
+        public static DoubleRangeD[] StringToDoubleRangeArray(string text, char splitter, IFormatProvider provider)
+        {
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                return null;
+            }
+            var ranges = new List<DoubleRangeD>();
+            foreach (string part in text.Split(new[] { splitter }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string item = part.Trim();
+                int dash = item.IndexOf('-', 1);
+                double min, max;
+                if (dash < 0)
+                {
+                    if (!double.TryParse(item, NumberStyles.Float, provider, out min)) return null;
+                    max = min;
+                }
+                else if (!double.TryParse(item.Substring(0, dash), NumberStyles.Float, provider, out min)
+                    || !double.TryParse(item.Substring(dash + 1), NumberStyles.Float, provider, out max))
+                {
+                    return null;
+                }
+                ranges.Add(new DoubleRangeD(Math.Min(min, max), Math.Max(min, max)));
+            }
+            return ranges.Count == 0 ? null : ranges.ToArray();
+        }
+
+        public static string DoubleRangeArrayToString(DoubleRangeD[] ranges, char splitter, IFormatProvider provider)
+        {
+            return string.Join(splitter.ToString(), ranges.Select(r => r.Min == r.Max
+                ? r.Min.ToString(provider) : r.Min.ToString(provider) + "-" + r.Max.ToString(provider)));
+        }
+
+        public static string GetTicAnalysisSignalType(MSScanType scanType)
+        {
+            // The single name of the scan type (a flags ToString may list aliases), else its number.
+            return "MS:" + (Enum.GetName(typeof(MSScanType), scanType) ?? ((int)scanType).ToString(CultureInfo.InvariantCulture));
+        }
+
+        public static string GetTicAnalysisSignalType(string deviceName, int ordinalNumber, string signalName)
+        {
+            return deviceName + ":" + ordinalNumber.ToString(CultureInfo.InvariantCulture) + ":" + signalName;
+        }
+
+        /// <summary>True when the signal type is an MS signal; gives its scan type.</summary>
+        public static bool GetTicAnalysisMS(string signalType, ref MSScanType scanType)
+        {
+            if (signalType == null || !signalType.StartsWith("MS:", StringComparison.Ordinal))
+            {
+                return false;
+            }
+            MSScanType parsed;
+            if (!Enum.TryParse(signalType.Substring(3), out parsed))
+            {
+                return false;
+            }
+            scanType = parsed;
+            return true;
+        }
+
+        /// <summary>True when the signal type names a device signal; gives device, ordinal number and signal name.</summary>
+        public static bool GetTicAnalysisSignal(string signalType, out string deviceName, out int ordinalNumber, out string signalName)
+        {
+            deviceName = signalName = null;
+            ordinalNumber = 0;
+            string[] parts = signalType == null ? new string[0] : signalType.Split(new[] { ':' }, 3);
+            if (parts.Length != 3 || parts[0] == "MS"
+                || !int.TryParse(parts[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out ordinalNumber))
+            {
+                return false;
+            }
+            deviceName = parts[0];
+            signalName = parts[2];
+            return true;
         }
     }
 }

@@ -1,5 +1,5 @@
-// Stands in for the unknowns-analysis typed data set: the target-match method table (one settings row per batch
-// and sample), with typed rows as the Quant UI method controls read and write them.
+// Stands in for the unknowns-analysis typed data set: the deconvolution (peak detection) and target-match method
+// tables (settings rows per batch and sample), with typed rows as the Quant UI method controls read and write them.
 using System;
 using System.Data;
 
@@ -10,11 +10,95 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
         public UnknownsAnalysisDataSet()
         {
             DataSetName = "UnknownsAnalysisDataSet";
+            DeconvolutionMethod = new DeconvolutionMethodDataTable();
+            Tables.Add(DeconvolutionMethod);
             TargetMatchMethod = new TargetMatchMethodDataTable();
             Tables.Add(TargetMatchMethod);
         }
 
+        public DeconvolutionMethodDataTable DeconvolutionMethod { get; private set; }
+
         public TargetMatchMethodDataTable TargetMatchMethod { get; private set; }
+
+        public class DeconvolutionMethodDataTable : TypedTableBase<DeconvolutionMethodRow>
+        {
+            public DeconvolutionMethodDataTable()
+            {
+                TableName = "DeconvolutionMethod";
+                BatchIDColumn = Columns.Add("BatchID", typeof(int));
+                SampleIDColumn = Columns.Add("SampleID", typeof(int));
+                DeconvolutionMethodIDColumn = Columns.Add("DeconvolutionMethodID", typeof(int));
+                AlgorithmColumn = Columns.Add("Algorithm", typeof(string));
+                ExcludedMZsColumn = Columns.Add("ExcludedMZs", typeof(string));
+                EICSNRThresholdColumn = Columns.Add("EICSNRThreshold", typeof(double));
+                LargestPeaksRankedByColumn = Columns.Add("LargestPeaksRankedBy", typeof(string));
+                MaxNumPeaksColumn = Columns.Add("MaxNumPeaks", typeof(int));
+                UseAreaFilterAbsoluteColumn = Columns.Add("UseAreaFilterAbsolute", typeof(bool));
+                AreaFilterAbsoluteColumn = Columns.Add("AreaFilterAbsolute", typeof(double));
+                UseAreaFilterRelativeColumn = Columns.Add("UseAreaFilterRelative", typeof(bool));
+                AreaFilterRelativeColumn = Columns.Add("AreaFilterRelative", typeof(double));
+                UseHeightFilterAbsoluteColumn = Columns.Add("UseHeightFilterAbsolute", typeof(bool));
+                HeightFilterAbsoluteColumn = Columns.Add("HeightFilterAbsolute", typeof(double));
+                UseHeightFilterRelativeColumn = Columns.Add("UseHeightFilterRelative", typeof(bool));
+                HeightFilterRelativeColumn = Columns.Add("HeightFilterRelative", typeof(double));
+                TICAnalysisSignalTypeColumn = Columns.Add("TICAnalysisSignalType", typeof(string));
+                PrimaryKey = new[] { BatchIDColumn, SampleIDColumn, DeconvolutionMethodIDColumn };
+            }
+
+            public DataColumn BatchIDColumn { get; private set; }
+            public DataColumn SampleIDColumn { get; private set; }
+            public DataColumn DeconvolutionMethodIDColumn { get; private set; }
+            public DataColumn AlgorithmColumn { get; private set; }
+            public DataColumn ExcludedMZsColumn { get; private set; }
+            public DataColumn EICSNRThresholdColumn { get; private set; }
+            public DataColumn LargestPeaksRankedByColumn { get; private set; }
+            public DataColumn MaxNumPeaksColumn { get; private set; }
+            public DataColumn UseAreaFilterAbsoluteColumn { get; private set; }
+            public DataColumn AreaFilterAbsoluteColumn { get; private set; }
+            public DataColumn UseAreaFilterRelativeColumn { get; private set; }
+            public DataColumn AreaFilterRelativeColumn { get; private set; }
+            public DataColumn UseHeightFilterAbsoluteColumn { get; private set; }
+            public DataColumn HeightFilterAbsoluteColumn { get; private set; }
+            public DataColumn UseHeightFilterRelativeColumn { get; private set; }
+            public DataColumn HeightFilterRelativeColumn { get; private set; }
+            public DataColumn TICAnalysisSignalTypeColumn { get; private set; }
+
+            public int Count { get { return Rows.Count; } }
+
+            public DeconvolutionMethodRow this[int index] { get { return (DeconvolutionMethodRow)Rows[index]; } }
+
+            public DeconvolutionMethodRow NewDeconvolutionMethodRow() { return (DeconvolutionMethodRow)NewRow(); }
+
+            public void AddDeconvolutionMethodRow(DeconvolutionMethodRow row) { Rows.Add(row); }
+
+            protected override Type GetRowType() { return typeof(DeconvolutionMethodRow); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DeconvolutionMethodRow(builder); }
+
+            protected override DataTable CreateInstance() { return new DeconvolutionMethodDataTable(); }
+        }
+
+        public class DeconvolutionMethodRow : DataRow
+        {
+            internal DeconvolutionMethodRow(DataRowBuilder builder) : base(builder) { }
+
+            public string Algorithm { get { return (string)this["Algorithm"]; } set { this["Algorithm"] = value; } }
+            public string LargestPeaksRankedBy { get { return (string)this["LargestPeaksRankedBy"]; } set { this["LargestPeaksRankedBy"] = value; } }
+            public bool UseAreaFilterAbsolute { get { return (bool)this["UseAreaFilterAbsolute"]; } set { this["UseAreaFilterAbsolute"] = value; } }
+            public bool UseAreaFilterRelative { get { return (bool)this["UseAreaFilterRelative"]; } set { this["UseAreaFilterRelative"] = value; } }
+            public bool UseHeightFilterAbsolute { get { return (bool)this["UseHeightFilterAbsolute"]; } set { this["UseHeightFilterAbsolute"] = value; } }
+            public bool UseHeightFilterRelative { get { return (bool)this["UseHeightFilterRelative"]; } set { this["UseHeightFilterRelative"] = value; } }
+            public string TICAnalysisSignalType { get { return (string)this["TICAnalysisSignalType"]; } set { this["TICAnalysisSignalType"] = value; } }
+
+            public bool IsAlgorithmNull() { return IsNull("Algorithm"); }
+            public bool IsLargestPeaksRankedByNull() { return IsNull("LargestPeaksRankedBy"); }
+            public bool IsUseAreaFilterAbsoluteNull() { return IsNull("UseAreaFilterAbsolute"); }
+            public bool IsUseAreaFilterRelativeNull() { return IsNull("UseAreaFilterRelative"); }
+            public bool IsUseHeightFilterAbsoluteNull() { return IsNull("UseHeightFilterAbsolute"); }
+            public bool IsUseHeightFilterRelativeNull() { return IsNull("UseHeightFilterRelative"); }
+            public bool IsTICAnalysisSignalTypeNull() { return IsNull("TICAnalysisSignalType"); }
+            public void SetTICAnalysisSignalTypeNull() { this["TICAnalysisSignalType"] = DBNull.Value; }
+        }
 
         public class TargetMatchMethodDataTable : TypedTableBase<TargetMatchMethodRow>
         {

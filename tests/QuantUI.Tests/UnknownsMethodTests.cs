@@ -59,5 +59,76 @@ namespace QuantUI.Tests
                 Assert.False(control.Enabled);
             }
         }
+    
+        [Fact]
+        public void PeakDetectionControl_enables_fields_from_the_row_and_applies_the_settings_to_every_row()
+        {
+            using (var ds = new UnknownsAnalysisDataSet())
+            using (var form = new Form { ClientSize = new System.Drawing.Size(440, 385) })
+            {
+                var defaults = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>();
+                MethodUtils.GetDefaultDeconvolutionMethods(defaults);
+                for (int id = 0; id < 2; id++)
+                {
+                    var row = ds.DeconvolutionMethod.NewDeconvolutionMethodRow();
+                    foreach (var kv in defaults[0]) row[kv.Key] = kv.Value;
+                    row["BatchID"] = 0; row["SampleID"] = 0; row["DeconvolutionMethodID"] = id;
+                    ds.DeconvolutionMethod.AddDeconvolutionMethodRow(row);
+                }
+                ds.DeconvolutionMethod[0]["ExcludedMZs"] = "100.5,200-210";
+
+                var control = new PeakDetectionControl();
+                form.Controls.Add(control);
+                control.Initialize(ds.DeconvolutionMethod, 0, 0, null);
+                form.Show();
+                Application.DoEvents();
+                var signal = (Button)control.Controls.Find("m_buttonSpecifySignal", true)[0];
+                var absArea = (CheckBox)control.Controls.Find("m_checkBoxAbsoluteArea", true)[0];
+                var absAreaText = (TextBox)control.Controls.Find("m_textBoxAbsoluteArea", true)[0];
+                var algorithm = (ComboBox)control.Controls.Find("m_comboBoxAlgorithm", true)[0];
+                Assert.Equal("100.5,200-210", ((TextBox)control.Controls.Find("m_textBoxExcludedMZs", true)[0]).Text);
+                Assert.False(signal.Enabled);
+                Assert.False(absAreaText.Enabled);
+
+                algorithm.SelectedValue = PeakDetectionAlgorithm.TIC.ToString();
+                absArea.Checked = true;
+                DialogsBTests.Look(form, "PeakDetectionControl");
+                Assert.True(signal.Enabled);
+                Assert.True(absAreaText.Enabled);
+                Assert.True(control.HasChanges());
+
+                control.ApplyTo(ds.DeconvolutionMethod);
+                foreach (UnknownsAnalysisDataSet.DeconvolutionMethodRow row in ds.DeconvolutionMethod)
+                {
+                    Assert.Equal("TIC", row.Algorithm);
+                    Assert.True(row.UseAreaFilterAbsolute);
+                    Assert.Equal("100.5,200-210", row["ExcludedMZs"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void TICAnalysisSignalDialog_reads_and_returns_device_signals_and_ms_scan_types()
+        {
+            using (var dlg = new TICAnalysisSignalDialog())
+            {
+                var signals = new[] { new Agilent.MassSpectrometry.DataAnalysis.Quantitative.Signal("DAD", 1, "A"), new Agilent.MassSpectrometry.DataAnalysis.Quantitative.Signal("DAD", 1, "B") };
+                dlg.Initialize("DAD:1:B", signals);
+                dlg.Show();
+                Application.DoEvents();
+                DialogsBTests.Look(dlg, "TICAnalysisSignalDialog");
+                Assert.True(((RadioButton)dlg.Controls.Find("m_radioButtonSignal", true)[0]).Checked);
+                Assert.Equal(2, ((ComboBox)dlg.Controls.Find("m_comboBoxSignalName", true)[0]).Items.Count);
+                Assert.Equal("DAD:1:B", dlg.SignalType);
+
+                dlg.Initialize("MS:Scan", signals);
+                Assert.Equal(MethodUtils.GetTicAnalysisSignalType(Agilent.MassSpectrometry.DataAnalysis.MSScanType.Scan), dlg.SignalType);
+            }
+            using (var fresh = new TICAnalysisSignalDialog())
+            {
+                fresh.Initialize(null, null);
+                Assert.Equal(MethodUtils.GetTicAnalysisSignalType(Agilent.MassSpectrometry.DataAnalysis.MSScanType.All), fresh.SignalType);
+            }
+        }
     }
 }

@@ -1,6 +1,6 @@
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII;
-using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII.UnknownsAnalysisDataSet;
+using static Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII.UnknownsAnalysisDataSet; // the nested method tables
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,6 +12,7 @@ using Properties = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Pr
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
 {
+   using Properties = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties; // not 014's Quantitative.Properties
    /// <summary>
    /// Edits a single deconvolution method row in a private table. Initialize loads the row, and
    /// ApplyTo copies it back to every row of the caller's table.
