@@ -8,5 +8,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF
 
         /// <summary>The instrument type of the open batch or method.</summary>
         InstrumentType InstrumentType { get; }
+
+        /// <summary>The column number formats of the Quant UI.</summary>
+        Configuration.NumberFormats NumericFormat { get; }
     }
 }

@@ -285,6 +285,15 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 e.CellStyle.BackColor = SystemColors.ControlLight;
                 e.CellStyle.Font = m_groupFont ?? (m_groupFont = new Font(m_view.Font, FontStyle.Bold));
+                return;
+            }
+            // a value-list cell shows the display text of the item that holds its value
+            ValueList list = m_shown[e.ColumnIndex].ValueList;
+            ValueListItem item = list?.ValueListItems.FirstOrDefault(x => Equals(x.DataValue, e.Value) || (e.Value != null && x.DataValue != null && x.DataValue.ToString() == e.Value.ToString()));
+            if (item != null)
+            {
+                e.Value = item.DisplayText;
+                e.FormattingApplied = true;
             }
         }
 

@@ -1,7 +1,11 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
@@ -58,6 +62,34 @@ namespace QuantUI.Tests
                 view.CancelEdit();
                 Assert.Equal(5, columns[0].Precision);
                 Assert.Equal(1, changed);
+            }
+        }
+    
+        [Fact]
+        public void NumberFormatDialog_quick_setting_changes_the_grid_and_ok_hands_the_formats_to_the_ui_state()
+        {
+            var formats = new NumberFormats(true);
+            var state = Fake<IUIState>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "InstrumentType", a => InstrumentType.LcMs }, { "NumericFormat", a => formats },
+            });
+            int notified = 0;
+            formats.FormatChanged += (s, e) => notified++;
+            using (var dlg = new NumberFormatDialog(state))
+            {
+                dlg.Initialize(InstrumentType.LcMs);
+                dlg.Formats = Columns();
+                FileDialogTests.WhenShown(form =>
+                {
+                    FileDialogTests.Shot(form);
+                    FileDialogTests.Find<NumericUpDown>(form, "m_numericUpDownRT").Value = 2;
+                    FileDialogTests.Find<Button>(form, "m_buttonOk").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                Assert.Equal("F2", dlg.Formats.Single(f => f.Name == "RetentionTime").Format.FormatString);
+                Assert.Equal("F2", formats.GetFormat("RetentionTime").FormatString);
+                Assert.Equal("F4", formats.GetFormat("MZ").FormatString);
+                Assert.Equal(1, notified);
             }
         }
     }
