@@ -1,6 +1,7 @@
 using System;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CommandLineParse;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UICommandLine;
+using System.Windows.Forms;
 using Xunit;
 
 namespace QuantUI.Tests
@@ -30,6 +31,22 @@ namespace QuantUI.Tests
             Assert.StartsWith("Quant UI", usage);
             Assert.Contains("batch=<file>", usage);
             Assert.Contains("Open the batch read-only", usage);
+        }
+    
+        [Fact]
+        public void ShowUsage_shows_the_usage_text_in_the_usage_dialog()
+        {
+            string shown = null, title = null;
+            FileDialogTests.WhenShown(form =>
+            {
+                FileDialogTests.Shot(form);
+                shown = FileDialogTests.Find<TextBox>(form, "m_textBox").Text;
+                title = form.Text;
+                form.Close();
+            });
+            Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities.ShowUsage(null, typeof(QuantArgs), (System.Resources.ResourceManager)null, "Quant UI", "Usage", null);
+            Assert.Equal("Usage", title);
+            Assert.Contains("batch=<file>", shown);
         }
     }
 }
