@@ -44,6 +44,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             return user == null ? defaultValue : user.GetValue<T>(group, section, setting, defaultValue);
         }
 
+        /// <summary>The library file last chosen in a library dialog.</summary>
+        public static string LastLibraryPath
+        {
+            get { return GetUserValue(Section, "Library", "LastLibraryPath", string.Empty); }
+            set { SetUserValue(Section, "Library", "LastLibraryPath", value); }
+        }
+
+        /// <summary>The retention-time calibration file last chosen.</summary>
+        public static string LastRTCalibrationFile
+        {
+            get { return GetUserValue(Section, "Library", "LastRTCalibrationFile", string.Empty); }
+            set { SetUserValue(Section, "Library", "LastRTCalibrationFile", value); }
+        }
+
         public static string GetUserValue(string group, string section, string setting, string defaultValue)
         {
             return GetUserValue<string>(group, section, setting, defaultValue);

@@ -49,6 +49,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
             });
         }
 
+        /// <summary>One default library search: no screening, trapezoidal RT match factor with a multiplicative penalty
+        /// (RT ranges in minutes), pure weight factor 0.5, duplicate hits removed; the library itself is chosen by the user.</summary>
+        public static void GetDefaultLibrarySearchMethods(List<Dictionary<string, object>> methods)
+        {
+            methods.Add(new Dictionary<string, object>
+            {
+                { "SearchOrder", 0 },
+                { "ScreeningEnabled", false },
+                { "ScreeningType", DBNull.Value },
+                { "RTMatchFactorType", RTMatchFactorType.RetentionTimeTrapezoidal.ToString() },
+                { "RTPenaltyType", RTPenaltyType.Multiplicative.ToString() },
+                { "RTRange", 0.5 },
+                { "RTRangeNoPenalty", 0.1 },
+                { "RTMaxPenalty", 50.0 },
+                { "PureWeightFactor", 0.5 },
+                { "NISTCompatibility", false },
+                { "RemoveDuplicateHits", true },
+            });
+        }
+
         /// <summary>Masses or ranges ("100.5", "200-210") separated by the splitter; null for an empty or unreadable list.</summary>
         public static DoubleRangeD[] StringToDoubleRangeArray(string text, char splitter, IFormatProvider provider)
         {

@@ -1,5 +1,5 @@
-// Stands in for the unknowns-analysis typed data set: the deconvolution (peak detection) and target-match method
-// tables (settings rows per batch and sample), with typed rows as the Quant UI method controls read and write them.
+// Stands in for the unknowns-analysis typed data set: the deconvolution (peak detection), library search and
+// target-match method tables (settings rows per batch and sample), with typed rows as the Quant UI method controls read and write them.
 using System;
 using System.Data;
 
@@ -12,8 +12,99 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
             DataSetName = "UnknownsAnalysisDataSet";
             DeconvolutionMethod = new DeconvolutionMethodDataTable();
             Tables.Add(DeconvolutionMethod);
+            LibrarySearchMethod = new LibrarySearchMethodDataTable();
+            Tables.Add(LibrarySearchMethod);
             TargetMatchMethod = new TargetMatchMethodDataTable();
             Tables.Add(TargetMatchMethod);
+        }
+
+        public LibrarySearchMethodDataTable LibrarySearchMethod { get; private set; }
+
+        public class LibrarySearchMethodDataTable : TypedTableBase<LibrarySearchMethodRow>
+        {
+            public LibrarySearchMethodDataTable()
+            {
+                TableName = "LibrarySearchMethod";
+                BatchIDColumn = Columns.Add("BatchID", typeof(int));
+                SampleIDColumn = Columns.Add("SampleID", typeof(int));
+                IdentificationMethodIDColumn = Columns.Add("IdentificationMethodID", typeof(int));
+                LibrarySearchMethodIDColumn = Columns.Add("LibrarySearchMethodID", typeof(int));
+                SearchOrderColumn = Columns.Add("SearchOrder", typeof(int));
+                LibraryFileColumn = Columns.Add("LibraryFile", typeof(string));
+                LibraryPathColumn = Columns.Add("LibraryPath", typeof(string));
+                LibraryTypeColumn = Columns.Add("LibraryType", typeof(string));
+                ScreeningEnabledColumn = Columns.Add("ScreeningEnabled", typeof(bool));
+                ScreeningTypeColumn = Columns.Add("ScreeningType", typeof(string));
+                RTMatchFactorTypeColumn = Columns.Add("RTMatchFactorType", typeof(string));
+                RTPenaltyTypeColumn = Columns.Add("RTPenaltyType", typeof(string));
+                RTCalibrationColumn = Columns.Add("RTCalibration", typeof(string));
+                RTRangeColumn = Columns.Add("RTRange", typeof(double));
+                RTRangeNoPenaltyColumn = Columns.Add("RTRangeNoPenalty", typeof(double));
+                RTMaxPenaltyColumn = Columns.Add("RTMaxPenalty", typeof(double));
+                PureWeightFactorColumn = Columns.Add("PureWeightFactor", typeof(double));
+                NISTCompatibilityColumn = Columns.Add("NISTCompatibility", typeof(bool));
+                RemoveDuplicateHitsColumn = Columns.Add("RemoveDuplicateHits", typeof(bool));
+                PrimaryKey = new[] { BatchIDColumn, SampleIDColumn, IdentificationMethodIDColumn, LibrarySearchMethodIDColumn };
+            }
+
+            public DataColumn BatchIDColumn { get; private set; }
+            public DataColumn SampleIDColumn { get; private set; }
+            public DataColumn IdentificationMethodIDColumn { get; private set; }
+            public DataColumn LibrarySearchMethodIDColumn { get; private set; }
+            public DataColumn SearchOrderColumn { get; private set; }
+            public DataColumn LibraryFileColumn { get; private set; }
+            public DataColumn LibraryPathColumn { get; private set; }
+            public DataColumn LibraryTypeColumn { get; private set; }
+            public DataColumn ScreeningEnabledColumn { get; private set; }
+            public DataColumn ScreeningTypeColumn { get; private set; }
+            public DataColumn RTMatchFactorTypeColumn { get; private set; }
+            public DataColumn RTPenaltyTypeColumn { get; private set; }
+            public DataColumn RTCalibrationColumn { get; private set; }
+            public DataColumn RTRangeColumn { get; private set; }
+            public DataColumn RTRangeNoPenaltyColumn { get; private set; }
+            public DataColumn RTMaxPenaltyColumn { get; private set; }
+            public DataColumn PureWeightFactorColumn { get; private set; }
+            public DataColumn NISTCompatibilityColumn { get; private set; }
+            public DataColumn RemoveDuplicateHitsColumn { get; private set; }
+
+            public int Count { get { return Rows.Count; } }
+
+            public LibrarySearchMethodRow this[int index] { get { return (LibrarySearchMethodRow)Rows[index]; } }
+
+            public LibrarySearchMethodRow NewLibrarySearchMethodRow() { return (LibrarySearchMethodRow)NewRow(); }
+
+            public void AddLibrarySearchMethodRow(LibrarySearchMethodRow row) { Rows.Add(row); }
+
+            protected override Type GetRowType() { return typeof(LibrarySearchMethodRow); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new LibrarySearchMethodRow(builder); }
+
+            protected override DataTable CreateInstance() { return new LibrarySearchMethodDataTable(); }
+        }
+
+        public class LibrarySearchMethodRow : DataRow
+        {
+            internal LibrarySearchMethodRow(DataRowBuilder builder) : base(builder) { }
+
+            public int BatchID { get { return (int)this["BatchID"]; } set { this["BatchID"] = value; } }
+            public int SampleID { get { return (int)this["SampleID"]; } set { this["SampleID"] = value; } }
+            public int IdentificationMethodID { get { return (int)this["IdentificationMethodID"]; } set { this["IdentificationMethodID"] = value; } }
+            public int LibrarySearchMethodID { get { return (int)this["LibrarySearchMethodID"]; } set { this["LibrarySearchMethodID"] = value; } }
+            public int SearchOrder { get { return (int)this["SearchOrder"]; } set { this["SearchOrder"] = value; } }
+            public string LibraryFile { get { return (string)this["LibraryFile"]; } set { this["LibraryFile"] = value; } }
+            public string LibraryPath { get { return (string)this["LibraryPath"]; } set { this["LibraryPath"] = value; } }
+            public string LibraryType { get { return (string)this["LibraryType"]; } set { this["LibraryType"] = value; } }
+            public bool ScreeningEnabled { get { return (bool)this["ScreeningEnabled"]; } set { this["ScreeningEnabled"] = value; } }
+            public string ScreeningType { get { return (string)this["ScreeningType"]; } set { this["ScreeningType"] = value; } }
+            public string RTMatchFactorType { get { return (string)this["RTMatchFactorType"]; } set { this["RTMatchFactorType"] = value; } }
+            public string RTPenaltyType { get { return (string)this["RTPenaltyType"]; } set { this["RTPenaltyType"] = value; } }
+            public string RTCalibration { get { return (string)this["RTCalibration"]; } set { this["RTCalibration"] = value; } }
+            public bool NISTCompatibility { get { return (bool)this["NISTCompatibility"]; } set { this["NISTCompatibility"] = value; } }
+            public bool RemoveDuplicateHits { get { return (bool)this["RemoveDuplicateHits"]; } set { this["RemoveDuplicateHits"] = value; } }
+
+            public bool IsScreeningTypeNull() { return IsNull("ScreeningType"); }
+            public void SetScreeningTypeNull() { this["ScreeningType"] = DBNull.Value; }
+            public bool IsRemoveDuplicateHitsNull() { return IsNull("RemoveDuplicateHits"); }
         }
 
         public DeconvolutionMethodDataTable DeconvolutionMethod { get; private set; }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod;
 using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII;
@@ -128,6 +129,64 @@ namespace QuantUI.Tests
             {
                 fresh.Initialize(null, null);
                 Assert.Equal(MethodUtils.GetTicAnalysisSignalType(Agilent.MassSpectrometry.DataAnalysis.MSScanType.All), fresh.SignalType);
+            }
+        }
+    
+        [Fact]
+        public void LibrarySearchControl_orders_libraries_moves_and_removes_them_and_applies_the_list()
+        {
+            using (var ds = new UnknownsAnalysisDataSet())
+            using (var form = new Form { ClientSize = new System.Drawing.Size(560, 600) })
+            {
+                var defaults = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>();
+                MethodUtils.GetDefaultLibrarySearchMethods(defaults);
+                int id = 0;
+                foreach (var lib in new[] { "a.L", "b.cdb" })
+                {
+                    var row = ds.LibrarySearchMethod.NewLibrarySearchMethodRow();
+                    foreach (var kv in defaults[0]) row[kv.Key] = kv.Value;
+                    row.BatchID = 0; row.SampleID = 0; row.IdentificationMethodID = 0; row.LibrarySearchMethodID = id++;
+                    row.LibraryPath = "/libs"; row.LibraryFile = lib; row.LibraryType = "NistOriginal";
+                    row.SearchOrder = lib == "a.L" ? 5 : 3;
+                    ds.LibrarySearchMethod.AddLibrarySearchMethodRow(row);
+                }
+                var streams = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.IWorkAreaStreamProvider>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+                    {
+                        { "Combine", a => a.Length == 1 && a[0] is string[] ? System.IO.Path.Combine((string[])a[0]) : System.IO.Path.Combine((string)a[0], (string)a[1]) },
+                    });
+                var storage = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.IDataStorage>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+                    {
+                        { "StreamProvider", a => streams },
+                    });
+                var compliance = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.ICompliance>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>> { { "DataStorage", a => storage } });
+
+                var control = new LibrarySearchControl();
+                form.Controls.Add(control);
+                control.Initialize(compliance, ds.LibrarySearchMethod, 0, 0, 0);
+                form.Show();
+                Application.DoEvents();
+                DialogsBTests.Look(form, "LibrarySearchControl");
+                var list = (ListBox)control.Controls.Find("m_listBox", true)[0];
+                var remove = (Button)control.Controls.Find("m_buttonRemove", true)[0];
+                Assert.Equal(2, list.Items.Count);
+
+                // Search order follows the stored order (b before a); moving a up puts it first.
+                list.SelectedIndex = 1;
+                ((Button)control.Controls.Find("m_buttonMoveUp", true)[0]).PerformClick();
+                control.ApplyTo(ds.LibrarySearchMethod);
+                Assert.Equal("a.L", ds.LibrarySearchMethod.Select("", "SearchOrder").Cast<UnknownsAnalysisDataSet.LibrarySearchMethodRow>().First().LibraryFile);
+
+                list.SelectedIndex = -1;
+                remove.PerformClick();
+                Assert.Equal(2, list.Items.Count);
+                list.SelectedIndex = 0;
+                remove.PerformClick();
+                control.ApplyTo(ds.LibrarySearchMethod);
+                Assert.True(control.HasChanges());
+                Assert.Equal(new[] { "b.cdb" }, ds.LibrarySearchMethod.Select(r => r.LibraryFile).ToArray());
             }
         }
     }

@@ -18,10 +18,12 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII;
-using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII.UnknownsAnalysisDataSet;
+using static Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII.UnknownsAnalysisDataSet; // the nested method tables
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
 {
+  using DataView = System.Data.DataView; // not 024's DataAnalysis.DataView enum
+  using Utilities = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities; // not the DataAnalysis.Utilities namespace
 
   /// <summary>
   /// Control for editing the library search method settings.
