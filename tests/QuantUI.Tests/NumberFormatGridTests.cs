@@ -92,5 +92,28 @@ namespace QuantUI.Tests
                 Assert.Equal(1, notified);
             }
         }
+    
+        [Fact]
+        public void NumberFormatDateTimeColumnDialog_lists_the_date_formats_and_ok_returns_the_chosen_one_unless_apply_is_cancelled()
+        {
+            using (var dlg = new NumberFormatDateTimeColumnDialog(typeof(DateTime)))
+            {
+                dlg.Format = "yyyy-MM-dd HH:mm:ss";
+                bool cancel = true;
+                dlg.Apply += (s, e) => e.Cancel = cancel;
+                FileDialogTests.WhenShown(form =>
+                {
+                    FileDialogTests.Shot(form);
+                    var combo = FileDialogTests.Find<ComboBox>(form, "m_comboBox");
+                    Assert.Contains(combo.Items.Cast<KeyValuePair<string, string>>(), x => x.Value == "2012-02-25 17:40:35");
+                    FileDialogTests.Find<Button>(form, "m_buttonOk").PerformClick();
+                    Assert.True(form.Visible); // a handler refused the format
+                    cancel = false;
+                    FileDialogTests.Find<Button>(form, "m_buttonOk").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                Assert.Equal("yyyy-MM-dd HH:mm:ss", dlg.Format);
+            }
+        }
     }
 }
