@@ -144,5 +144,33 @@ namespace QuantUI.Tests
                 Assert.False(dlg.ShowDialog(null));
             }
         }
+    
+        [Fact]
+        public void LibraryDialog_open_completes_a_name_without_extension_and_takes_a_library_folder()
+        {
+            File.WriteAllText(Path.Combine(m_root, "demo.mslibrary.xml"), "<Library />");
+            Directory.CreateDirectory(Path.Combine(m_root, "nist.L"));
+            using (var dlg = new LibraryDialog(ShellFileDialogType.Open) { InitialDirectory = m_root })
+            {
+                WhenShown(form =>
+                {
+                    Find<TextBox>(form, "m_textBoxFileName").Text = "nothere"; // no such library: the dialog stays open
+                    Find<Button>(form, "m_buttonOK").PerformClick();
+                    Assert.True(form.Visible);
+                    Find<TextBox>(form, "m_textBoxFileName").Text = "demo";
+                    Find<Button>(form, "m_buttonOK").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, dlg.ShowDialog(null));
+                Assert.Equal(Path.Combine(m_root, "demo.mslibrary.xml"), dlg.PathName);
+
+                WhenShown(form =>
+                {
+                    Select(form, "nist.L");
+                    Find<Button>(form, "m_buttonOK").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, dlg.ShowDialog(null));
+                Assert.Equal(Path.Combine(m_root, "nist.L"), dlg.PathName);
+            }
+        }
     }
 }
