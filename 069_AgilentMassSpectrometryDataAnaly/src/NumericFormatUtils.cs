@@ -27,6 +27,24 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         /// <summary>
+        /// A date/time in the custom format (e.g. a date column's "yyyy-MM-dd"); with no format, the
+        /// general format of the current culture.
+        /// </summary>
+        public static string ToString(DateTime value, INumericCustomFormat format)
+        {
+            return ToString(value, format, CultureInfo.CurrentCulture);
+        }
+
+        public static string ToString(DateTime value, INumericCustomFormat format, IFormatProvider provider)
+        {
+            if (format == null)
+            {
+                return value.ToString(provider);
+            }
+            return value.ToString(format.FormatString, format.FormatProvider ?? provider);
+        }
+
+        /// <summary>
         /// The value rounded to the given number of significant digits, written without exponent:
         /// 1234.5 to 3 digits gives "1230", 0.012345 gives "0.0123".
         /// </summary>
