@@ -618,7 +618,8 @@ namespace BrilaTro
               p.Y * (peak.Multiplier ?? 1))).ToArray();
         }
       }
-      Plot.Invalidate();
+      // The shapes are filled on a worker; the repaint is asked for on the control's thread.
+      Plot.BeginInvoke(new Action(Plot.Invalidate));
     }
 
     /// <summary>

@@ -9,6 +9,10 @@ namespace BrilaTro.UI.Tests
 {
     public class ChromControlTests
     {
+        // libgdiplus measures text from one thread at a time: the panes' parallel axis changes are
+        // turned off by the user's "Use parallel processing" setting.
+        public ChromControlTests() => AppSettings.Instance.Common.ComputingSettings.ParallelProcessing = false;
+
         // A Gaussian peak of height h at rt on a flat baseline, one point a second (x in minutes).
         internal static ChromatogramPoints Trace(params (double rt, double h)[] peaks)
         {
