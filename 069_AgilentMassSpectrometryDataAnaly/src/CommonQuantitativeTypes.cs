@@ -42,7 +42,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         [DisplayTextResource("BracketingType_SampleGroup")]
         SampleGroup,
         [DisplayTextResource("BracketingType_StandardAddition")]
-        StandardAddition
+        StandardAddition,
+        // used internally only (GridConfigBase leaves it out of the bracketing choices)
+        NotSupported
 
     }
 

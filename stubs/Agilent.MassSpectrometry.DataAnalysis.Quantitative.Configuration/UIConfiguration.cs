@@ -51,6 +51,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             set { SetUserValue(Section, "Library", "LastLibraryPath", value); }
         }
 
+        /// <summary>The folder of the file last chosen in an export or save dialog.</summary>
+        public static string LastFileFolder
+        {
+            get { return GetUserValue(Section, "File", "LastFileFolder", string.Empty); }
+            set { SetUserValue(Section, "File", "LastFileFolder", value); }
+        }
+
         /// <summary>The retention-time calibration file last chosen.</summary>
         public static string LastRTCalibrationFile
         {

@@ -17,11 +17,28 @@ namespace Infragistics.Win.UltraWinGrid
             Bands.Add(new UltraGridBand(string.Empty, -1));
         }
 
-        internal UltraGrid Grid { get; }
+        public UltraGrid Grid { get; }
 
         public BandsCollection Bands { get; }
 
+        /// <summary>The designer's bands: the first replaces the empty band 0 the layout starts with.</summary>
+        public BandsCollection BandsSerializer
+        {
+            get { return Bands; }
+        }
+
         public UltraGridOverride Override { get; } = new UltraGridOverride();
+
+        public Appearance Appearance { get; } = new Appearance();
+
+        public UIElement UIElement { get; } = new UIElement();
+
+        public TabNavigation TabNavigation { get; set; }
+
+        /// <summary>The grid scrolls as one region.</summary>
+        public List<RowScrollRegion> RowScrollRegions { get; } = new List<RowScrollRegion> { new RowScrollRegion() };
+
+        public List<ColScrollRegion> ColScrollRegions { get; } = new List<ColScrollRegion> { new ColScrollRegion() };
 
         public GroupByBox GroupByBox { get; } = new GroupByBox();
 
@@ -37,6 +54,16 @@ namespace Infragistics.Win.UltraWinGrid
         {
             Grid.AutoResize();
         }
+    }
+
+    public class RowScrollRegion
+    {
+        public UltraGridRow FirstRow { get; set; }
+    }
+
+    public class ColScrollRegion
+    {
+        public int Position { get; set; }
     }
 
     public class GroupByBox
@@ -74,7 +101,33 @@ namespace Infragistics.Win.UltraWinGrid
 
         public Appearance CellAppearance { get; } = new Appearance();
 
-        public Appearance HeaderAppearance { get; } = new Appearance();
+        public Appearance HeaderAppearance { get; set; } = new Appearance();
+
+        public Appearance RowSelectorAppearance { get; } = new Appearance();
+
+        public Appearance RowAppearance { get; } = new Appearance();
+
+        public TipStyle TipStyleHeader { get; set; }
+
+        public int CellPadding { get; set; }
+
+        public int MinRowHeight { get; set; }
+
+        public int DefaultRowHeight { get; set; }
+
+        public HeaderStyle HeaderStyle { get; set; }
+
+        public AllowAddNew AllowAddNew { get; set; }
+
+        public DefaultableBoolean AllowRowFiltering { get; set; }
+
+        public int MaxSelectedRows { get; set; }
+
+        public DefaultableBoolean RowSelectors { get; set; }
+
+        public SummaryDisplayAreas SummaryDisplayArea { get; set; }
+
+        public RowSizing RowSizing { get; set; }
     }
 
     public class BandsCollection : Collection<UltraGridBand>
@@ -91,9 +144,19 @@ namespace Infragistics.Win.UltraWinGrid
             get { return this.First(b => string.Equals(b.Key, key, StringComparison.OrdinalIgnoreCase)); }
         }
 
+        public bool Exists(string key)
+        {
+            return this.Any(b => string.Equals(b.Key, key, StringComparison.OrdinalIgnoreCase));
+        }
+
         protected override void InsertItem(int index, UltraGridBand item)
         {
             item.Layout = m_layout;
+            if (Count == 1 && string.IsNullOrEmpty(this[0].Key) && this[0].Columns.Count == 0)
+            {
+                SetItem(0, item);
+                return;
+            }
             base.InsertItem(index, item);
         }
     }
@@ -108,9 +171,31 @@ namespace Infragistics.Win.UltraWinGrid
             ColumnFilters = new ColumnFiltersCollection(this);
         }
 
-        internal UltraGridLayout Layout { get; set; }
+        public UltraGridLayout Layout { get; internal set; }
 
         public string Key { get; set; }
+
+        public bool Hidden { get; set; }
+
+        public bool HeaderVisible { get; set; }
+
+        public bool CardView { get; set; }
+
+        public HeaderBase Header { get; } = new HeaderBase();
+
+        public List<UltraGridGroup> Groups { get; } = new List<UltraGridGroup>();
+
+        public bool GroupHeadersVisible { get; set; }
+
+        /// <summary>The first shown column in visible-position order.</summary>
+        public UltraGridColumn GetFirstVisibleCol(object colScrollRegion, bool includeNonActivable)
+        {
+            return Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).FirstOrDefault();
+        }
+
+        public void PerformAutoResizeCards(bool a)
+        {
+        }
 
         public ColumnsCollection Columns { get; }
 
@@ -131,6 +216,14 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnsCollection(UltraGridBand band)
         {
             m_band = band;
+        }
+
+        public void AddRange(object[] columns)
+        {
+            foreach (UltraGridColumn column in columns)
+            {
+                Add(column);
+            }
         }
 
         public UltraGridColumn this[string key]
@@ -164,23 +257,71 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class ColumnHeader
+    public class HeaderBase
     {
-        private readonly UltraGridColumn m_column;
+        public TextOrientationInfo TextOrientation { get; set; }
+
         private string m_caption;
 
-        internal ColumnHeader(UltraGridColumn column)
-        {
-            m_column = column;
-        }
-
-        public string Caption
+        public virtual string Caption
         {
             get { return m_caption; }
-            set { m_caption = value; m_column.Changed(); }
+            set { m_caption = value; Changed(); }
         }
 
         public int VisiblePosition { get; set; }
+
+        public Appearance Appearance { get; } = new Appearance();
+
+        internal virtual void Changed()
+        {
+        }
+    }
+
+    public class TextOrientationInfo
+    {
+    }
+
+    public class BandHeader : HeaderBase
+    {
+    }
+
+    public class GroupHeader : HeaderBase
+    {
+    }
+
+    public class UltraGridGroup
+    {
+        public string Key { get; set; }
+
+        public HeaderBase Header { get; } = new HeaderBase();
+    }
+
+    public enum VisibleRelation { First, Last, Next, Previous }
+
+    public class ColumnHeader : HeaderBase
+    {
+        internal ColumnHeader(UltraGridColumn column)
+        {
+            Column = column;
+        }
+
+        public UltraGridColumn Column { get; }
+
+        public UltraGridBand Band
+        {
+            get { return Column.Band; }
+        }
+
+        public int VisiblePositionWithinBand
+        {
+            get { return VisiblePosition; }
+        }
+
+        internal override void Changed()
+        {
+            Column.Changed();
+        }
     }
 
     public class UltraGridColumn
@@ -196,6 +337,50 @@ namespace Infragistics.Win.UltraWinGrid
         {
             Key = key;
             Header = new ColumnHeader(this);
+        }
+
+        public UltraGridColumn(string key, int a, object b, int sortIndex, SortIndicator sortIndicator, bool hidden) : this(key)
+        {
+            SortIndicator = sortIndicator;
+            m_hidden = hidden;
+        }
+
+        public UltraGridGroup Group { get; set; }
+
+        public System.Collections.IComparer SortComparer { get; set; }
+
+        public IFormatProvider FormatInfo { get; set; }
+
+        public Appearance CellAppearance { get; } = new Appearance();
+
+        public EmbeddableEditorBase Editor { get; } = new EmbeddableEditorBase();
+
+        public DefaultableBoolean CellMultiLine { get; set; }
+
+        public SortIndicator SortIndicator { get; set; }
+
+        public Type DataType
+        {
+            get { return PropertyDescriptor?.PropertyType ?? typeof(object); }
+        }
+
+        /// <summary>The next or previous shown column of the band in visible-position order.</summary>
+        public UltraGridColumn GetRelatedVisibleColumn(VisibleRelation relation)
+        {
+            List<UltraGridColumn> shown = Band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList();
+            int i = shown.IndexOf(this);
+            switch (relation)
+            {
+                case VisibleRelation.First: return shown.FirstOrDefault();
+                case VisibleRelation.Last: return shown.LastOrDefault();
+                case VisibleRelation.Next: return i + 1 < shown.Count ? shown[i + 1] : null;
+                default: return i > 0 ? shown[i - 1] : null;
+            }
+        }
+
+        public void PerformAutoResize(PerformAutoSizeType type, bool a)
+        {
+            Band?.Layout?.Grid?.AutoResize();
         }
 
         public string Key { get; }
@@ -281,6 +466,25 @@ namespace Infragistics.Win.UltraWinGrid
             Add(column);
             m_band.Changed();
             return Count - 1;
+        }
+
+        public UltraGridColumn this[string key]
+        {
+            get { return this.First(c => c.Key == key); }
+        }
+
+        public bool Exists(string key)
+        {
+            return this.Any(c => c.Key == key);
+        }
+
+        public void Remove(string key)
+        {
+            UltraGridColumn column = this[key];
+            Descending.Remove(column);
+            GroupBy.Remove(column);
+            Remove(column);
+            m_band.Changed();
         }
     }
 
@@ -387,6 +591,59 @@ namespace Infragistics.Win.UltraWinGrid
         public object ListObject { get; }
 
         public bool Expanded { get; set; } = true;
+
+        public bool Selected { get; set; }
+
+        public bool IsFilteredOut { get; set; }
+
+        /// <summary>The row's position among the shown rows, or -1.</summary>
+        public int VisibleIndex
+        {
+            get { return Band.Layout?.Grid?.Rows.IndexOf(this) ?? -1; }
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as UltraGridRow;
+            return other != null && other.GetType() == GetType() && ListObject != null && Equals(other.ListObject, ListObject);
+        }
+
+        public override int GetHashCode()
+        {
+            return ListObject?.GetHashCode() ?? base.GetHashCode();
+        }
+
+        public bool IsGroupByRow
+        {
+            get { return this is UltraGridGroupByRow; }
+        }
+
+        public UltraGridRow ParentRow { get; set; }
+
+        public CellsCollection Cells
+        {
+            get { return new CellsCollection(this); }
+        }
+    }
+
+    public class CellsCollection
+    {
+        private readonly UltraGridRow m_row;
+
+        internal CellsCollection(UltraGridRow row)
+        {
+            m_row = row;
+        }
+
+        public UltraGridCell this[UltraGridColumn column]
+        {
+            get { return new UltraGridCell(m_row, column); }
+        }
+
+        public UltraGridCell this[string key]
+        {
+            get { return new UltraGridCell(m_row, m_row.Band.Columns[key]); }
+        }
     }
 
     public class UltraGridGroupByRow : UltraGridRow
@@ -421,6 +678,64 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get { return Column.PropertyDescriptor?.GetValue(Row.ListObject); }
         }
+
+        public UltraGridBand Band
+        {
+            get { return Row.Band; }
+        }
+
+        /// <summary>The value as shown: the value list's display text, else formatted by the column's format.</summary>
+        public string Text
+        {
+            get
+            {
+                object value = Value;
+                ValueListItem item = Column.ValueList?.ValueListItems.FirstOrDefault(x => Equals(x.DataValue, value));
+                if (item != null)
+                {
+                    return item.DisplayText;
+                }
+                var formattable = value as IFormattable;
+                if (formattable != null && Column.Format != null)
+                {
+                    return formattable.ToString(Column.Format, Column.FormatInfo);
+                }
+                return value is DBNull ? string.Empty : Convert.ToString(value, Column.FormatInfo as IFormatProvider);
+            }
+        }
+
+        public bool IsInEditMode { get; internal set; }
+
+        public bool CanEnterEditMode
+        {
+            get { return Column.CellActivation == Activation.AllowEdit; }
+        }
+
+        public EmbeddableEditorBase EditorResolved { get; internal set; }
+
+        public ColumnStyle Style { get; set; }
+
+        /// <summary>Writes the value to the bound item.</summary>
+        public void SetValue(object value, bool suppressEvents)
+        {
+            Column.PropertyDescriptor?.SetValue(Row.ListObject, value);
+        }
+
+        public void Refresh()
+        {
+            Band.Layout?.Grid?.Invalidate();
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as UltraGridCell;
+            return other != null && other.Column == Column && Equals(other.Row.ListObject, Row.ListObject);
+        }
+
+        public override int GetHashCode()
+        {
+            return Column.GetHashCode();
+        }
     }
 
     public class CellEventArgs : EventArgs
@@ -446,4 +761,131 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     public delegate void InitializeGroupByRowEventHandler(object sender, InitializeGroupByRowEventArgs e);
+}
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public class HeaderUIElement : UIElement
+    {
+        public HeaderBase Header { get; set; }
+    }
+
+    public class CellDataErrorEventArgs : EventArgs
+    {
+        public bool RestoreOriginalValue { get; set; }
+
+        public bool RaiseErrorEvent { get; set; } = true;
+    }
+
+    public class BeforeCellUpdateEventArgs : CancelEventArgs
+    {
+        public BeforeCellUpdateEventArgs(UltraGridCell cell, object newValue)
+        {
+            Cell = cell;
+            NewValue = newValue;
+        }
+
+        public UltraGridCell Cell { get; }
+
+        public object NewValue { get; }
+    }
+
+    public class FilterRowEventArgs : EventArgs
+    {
+        public FilterRowEventArgs(UltraGridRow row, bool rowFilteredOut)
+        {
+            Row = row;
+            RowFilteredOut = rowFilteredOut;
+        }
+
+        public UltraGridRow Row { get; }
+
+        public bool RowFilteredOut { get; }
+    }
+
+    public delegate void FilterRowEventHandler(object sender, FilterRowEventArgs e);
+
+    public class BeforeCustomRowFilterDialogEventArgs : CancelEventArgs
+    {
+        public System.Windows.Forms.Form CustomRowFiltersDialog { get; } = new System.Windows.Forms.Form();
+    }
+
+    public delegate void BeforeCustomRowFilterDialogEventHandler(object sender, BeforeCustomRowFilterDialogEventArgs e);
+
+    public class GridKeyActionMapping
+    {
+        public GridKeyActionMapping(System.Windows.Forms.Keys key, UltraGridAction action, UltraGridState disallowed, UltraGridState required, SpecialKeys disallowedKeys, SpecialKeys requiredKeys)
+        {
+            Key = key;
+            Action = action;
+        }
+
+        public System.Windows.Forms.Keys Key { get; }
+
+        public UltraGridAction Action { get; }
+    }
+
+    public class SelectedRowsCollection : List<UltraGridRow>
+    {
+    }
+
+    public class SelectedCellsCollection : List<UltraGridCell>
+    {
+    }
+
+    public class Selected
+    {
+        public SelectedRowsCollection Rows { get; } = new SelectedRowsCollection();
+
+        public SelectedCellsCollection Cells { get; } = new SelectedCellsCollection();
+
+        public List<UltraGridColumn> Columns { get; } = new List<UltraGridColumn>();
+    }
+
+    /// <summary>The rows shown (group rows and data rows), in display order.</summary>
+    public class RowsCollection : ReadOnlyCollection<UltraGridRow>
+    {
+        internal RowsCollection(IList<UltraGridRow> rows) : base(rows)
+        {
+        }
+
+        /// <summary>The data rows that pass the filters.</summary>
+        public int VisibleRowCount
+        {
+            get { return this.Count(r => !(r is UltraGridGroupByRow) && !r.IsFilteredOut); }
+        }
+
+        public void ExpandAll(bool preserveRowProperties)
+        {
+            foreach (UltraGridRow row in this)
+            {
+                row.Expanded = true;
+            }
+        }
+
+        public void CollapseAll(bool preserveRowProperties)
+        {
+            foreach (UltraGridRow row in this)
+            {
+                row.Expanded = false;
+            }
+        }
+    }
+}
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public class ProcessRowParams
+    {
+    }
+
+    /// <summary>A row-by-row exporter that UltraGrid.Export drives.</summary>
+    public interface IUltraGridExporter
+    {
+        void BeginExport(UltraGridLayout exportLayout, RowsCollection rows);
+
+        void ProcessRow(UltraGridRow row, ProcessRowParams processRowParams);
+
+        void EndExport(bool canceled);
+    }
 }

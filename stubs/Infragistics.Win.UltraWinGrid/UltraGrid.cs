@@ -36,6 +36,19 @@ namespace Infragistics.Win.UltraWinGrid
         internal virtual void OnEndInit()
         {
         }
+
+        public UltraGridLayout DisplayLayout { get; protected set; }
+
+        public void BeginUpdate()
+        {
+            SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            ResumeLayout();
+            Invalidate();
+        }
     }
 
     public class UltraGrid : UltraGridBase
@@ -47,6 +60,8 @@ namespace Infragistics.Win.UltraWinGrid
         private string m_dataMember;
         private bool m_rebuilding;
         private Font m_groupFont;
+        private Infragistics.Win.ToolTip m_tooltip;
+        private IBindingList m_boundList;
 
         public UltraGrid()
         {
@@ -66,13 +81,12 @@ namespace Infragistics.Win.UltraWinGrid
             m_view.CellValueNeeded += OnCellValueNeeded;
             m_view.CellValuePushed += OnCellValuePushed;
             m_view.CellValidating += OnCellValidating;
-            m_view.CellBeginEdit += (s, e) => e.Cancel = m_rows[e.RowIndex] is UltraGridGroupByRow;
+            m_view.CellBeginEdit += OnCellBeginEdit;
+            m_view.CellEndEdit += (s, e) => OnAfterExitEditMode();
             m_view.CellFormatting += OnCellFormatting;
             m_view.DataError += (s, e) => e.ThrowException = false;
             Controls.Add(m_view);
         }
-
-        public UltraGridLayout DisplayLayout { get; }
 
         public object DataSource
         {
@@ -87,9 +101,119 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>The rows shown (group rows and data rows), in display order.</summary>
-        public IList<UltraGridRow> Rows
+        public RowsCollection Rows
         {
-            get { return m_rows.AsReadOnly(); }
+            get { return new RowsCollection(m_rows); }
+        }
+
+        public DefaultableBoolean UseFlatMode { get; set; }
+
+        public IUIElementDrawFilter DrawFilter { get; set; }
+
+        public List<GridKeyActionMapping> KeyActionMappings { get; } = new List<GridKeyActionMapping>();
+
+        public Selected Selected { get; } = new Selected();
+
+        public Infragistics.Win.ToolTip TooltipTool
+        {
+            get { return m_tooltip ?? (m_tooltip = new Infragistics.Win.ToolTip(this)); }
+        }
+
+        public UIElement ControlUIElement { get; } = new UIElement();
+
+        /// <summary>The cell of the view's current cell, in edit mode while the view edits it.</summary>
+        public UltraGridCell ActiveCell
+        {
+            get
+            {
+                DataGridViewCell current = m_view.CurrentCell;
+                if (current == null || current.RowIndex >= m_rows.Count || m_rows[current.RowIndex] is UltraGridGroupByRow)
+                {
+                    return null;
+                }
+                var cell = new UltraGridCell(m_rows[current.RowIndex], m_shown[current.ColumnIndex]);
+                cell.IsInEditMode = m_view.IsCurrentCellInEditMode;
+                return cell;
+            }
+        }
+
+        public UltraGridRow ActiveRow
+        {
+            get { return ActiveCell?.Row; }
+        }
+
+        public UltraGridState CurrentState
+        {
+            get { return m_view.IsCurrentCellInEditMode ? UltraGridState.InEdit : UltraGridState.None; }
+        }
+
+        public bool PerformAction(UltraGridAction action)
+        {
+            switch (action)
+            {
+                case UltraGridAction.EnterEditMode:
+                case UltraGridAction.DropDown:
+                    return m_view.BeginEdit(true);
+                case UltraGridAction.ExitEditMode:
+                    return m_view.EndEdit();
+                case UltraGridAction.ToggleEditMode:
+                    return m_view.IsCurrentCellInEditMode ? m_view.EndEdit() : m_view.BeginEdit(true);
+            }
+            return false;
+        }
+
+        /// <summary>Hands the exporter every data row of the bound list in display order, with IsFilteredOut set.</summary>
+        public void Export(IUltraGridExporter exporter)
+        {
+            exporter.BeginExport(DisplayLayout, Rows);
+            foreach (UltraGridRow row in ExportRows())
+            {
+                exporter.ProcessRow(row, new ProcessRowParams());
+            }
+            exporter.EndExport(false);
+        }
+
+        /// <summary>The data rows shown, followed by the rows the column filters leave out (marked IsFilteredOut).</summary>
+        internal List<UltraGridRow> ExportRows()
+        {
+            List<UltraGridRow> rows = m_rows.Where(r => !(r is UltraGridGroupByRow)).ToList();
+            IList list = GetList();
+            if (list != null)
+            {
+                var shown = new HashSet<object>(rows.Select(r => r.ListObject));
+                UltraGridBand band = DisplayLayout.Bands[0];
+                rows.AddRange(list.Cast<object>().Where(x => !shown.Contains(x)).Select(x => new UltraGridRow(band, x) { IsFilteredOut = true }));
+            }
+            return rows;
+        }
+
+        public UltraGridRow GetRowFromPrintRow(UltraGridRow row)
+        {
+            return row;
+        }
+
+        public event FilterRowEventHandler FilterRow;
+
+        public event BeforeCustomRowFilterDialogEventHandler BeforeCustomRowFilterDialog;
+
+        protected virtual void OnCellDataError(CellDataErrorEventArgs e)
+        {
+        }
+
+        protected virtual void OnBeforeEnterEditMode(CancelEventArgs e)
+        {
+        }
+
+        protected virtual void OnBeforeCellUpdate(BeforeCellUpdateEventArgs e)
+        {
+        }
+
+        protected virtual void OnAfterCellListCloseUp(CellEventArgs e)
+        {
+        }
+
+        protected virtual void OnAfterExitEditMode()
+        {
         }
 
         public event CellEventHandler AfterCellUpdate;
@@ -123,6 +247,19 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 UltraGridBand band = DisplayLayout.Bands[0];
                 IList list = GetList();
+                var bindingList = list as IBindingList;
+                if (bindingList != m_boundList)
+                {
+                    if (m_boundList != null)
+                    {
+                        m_boundList.ListChanged -= OnListChanged;
+                    }
+                    m_boundList = bindingList;
+                    if (m_boundList != null)
+                    {
+                        m_boundList.ListChanged += OnListChanged;
+                    }
+                }
                 if (list != null)
                 {
                     var typed = list as ITypedList;
@@ -159,6 +296,27 @@ namespace Infragistics.Win.UltraWinGrid
             }
             var source = m_dataSource as IListSource;
             return source != null ? source.GetList() : m_dataSource as IList;
+        }
+
+        private void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.ItemAdded || e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
+            {
+                Rebuild();
+            }
+        }
+
+        /// <summary>A cell enters edit mode unless it is a group row or OnBeforeEnterEditMode cancels.</summary>
+        private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            if (m_rows[e.RowIndex] is UltraGridGroupByRow)
+            {
+                e.Cancel = true;
+                return;
+            }
+            var args = new CancelEventArgs();
+            OnBeforeEnterEditMode(args);
+            e.Cancel = args.Cancel;
         }
 
         private static Type GetItemType(IList list)
@@ -223,8 +381,12 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 List<ColumnFilter> filters = band.ColumnFilters.All.Where(f => band.Columns.Exists(f.Key) && f.FilterConditions.Count > 0).ToList();
                 List<UltraGridColumn> sorted = band.SortedColumns.Where(c => c.PropertyDescriptor != null).ToList();
-                IEnumerable<object> items = list.Cast<object>().Where(item => filters.All(f =>
-                    f.FilterConditions.All(x => x.Accepts(band.Columns[f.Key].PropertyDescriptor?.GetValue(item)))));
+                IEnumerable<object> items = list.Cast<object>().Where(item =>
+                {
+                    bool shown = filters.All(f => f.FilterConditions.All(x => x.Accepts(band.Columns[f.Key].PropertyDescriptor?.GetValue(item))));
+                    FilterRow?.Invoke(this, new FilterRowEventArgs(new UltraGridRow(band, item) { IsFilteredOut = !shown }, !shown));
+                    return shown;
+                }).ToList();
                 List<object> ordered = items.OrderBy(x => x, Comparer<object>.Create((a, b) =>
                 {
                     foreach (UltraGridColumn c in sorted)
@@ -341,6 +503,12 @@ namespace Infragistics.Win.UltraWinGrid
             UltraGridRow row = m_rows[e.RowIndex];
             UltraGridColumn column = m_shown[e.ColumnIndex];
             if (row is UltraGridGroupByRow || column.PropertyDescriptor == null || !TryConvert(column, e.Value, out object value))
+            {
+                return;
+            }
+            var before = new BeforeCellUpdateEventArgs(new UltraGridCell(row, column), value);
+            OnBeforeCellUpdate(before);
+            if (before.Cancel)
             {
                 return;
             }

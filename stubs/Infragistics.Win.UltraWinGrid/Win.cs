@@ -29,15 +29,35 @@ namespace Infragistics.Win
         Right
     }
 
-    public class Appearance
+    public class AppearanceBase
     {
         public TextTrimming TextTrimming { get; set; }
 
         public HAlign TextHAlign { get; set; }
+
+        public System.Drawing.Color BackColor { get; set; }
+
+        public System.Drawing.Color ForeColor { get; set; }
+
+        public System.Drawing.Color BorderColor { get; set; }
+
+        public void ResetBackColor() { BackColor = System.Drawing.Color.Empty; }
+
+        public void ResetForeColor() { ForeColor = System.Drawing.Color.Empty; }
+
+        public void ResetBorderColor() { BorderColor = System.Drawing.Color.Empty; }
+    }
+
+    public class Appearance : AppearanceBase
+    {
     }
 
     public class ValueListItem
     {
+        public ValueListItem()
+        {
+        }
+
         public ValueListItem(object dataValue, string displayText)
         {
             DataValue = dataValue;
@@ -64,8 +84,15 @@ namespace Infragistics.Win
         }
     }
 
-    public class ValueList
+    public class ValueList : Infragistics.Shared.SubObjectBase, System.IDisposable
     {
+        public bool Disposed { get; private set; }
+
+        public void Dispose()
+        {
+            Disposed = true;
+        }
+
         private readonly ValueListItemsCollection m_items = new ValueListItemsCollection();
 
         public ValueListItemsCollection ValueListItems

@@ -6,7 +6,9 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.FormattedLinkLabel;
+using LinkClickedEventArgs = Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using UIUtils = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid

@@ -8,6 +8,7 @@ using System.Xml;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using System.ComponentModel;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid

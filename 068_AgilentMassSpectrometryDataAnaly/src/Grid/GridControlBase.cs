@@ -12,6 +12,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties;
 using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 {
@@ -380,11 +381,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 			if ( this.ActiveCell != null ) {
 				if ( GridConfigBase.IsNumericType( this.ActiveCell.Column.DataType ) ) {
 					e.RaiseErrorEvent = false;
-					Utilities.ShowMessage( this, Resources.Msg_PleaseEnterValidNumber, null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+					UIUtils.Utilities.ShowMessage( this, Resources.Msg_PleaseEnterValidNumber, null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
 				}
 				else if ( this.ActiveCell.Column.ValueList != null ) {
 					e.RaiseErrorEvent = false;
-					Utilities.ShowMessage( this, Resources.Msg_PleaseSelectAValue, null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+					UIUtils.Utilities.ShowMessage( this, Resources.Msg_PleaseSelectAValue, null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
 				}
 			}
 		}

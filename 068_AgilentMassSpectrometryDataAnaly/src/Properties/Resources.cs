@@ -111,8 +111,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties
         internal static string NumberFormat_Category => ResourceManager.GetString("NumberFormat_Category", Culture);
         internal static string OpenBatch_Msg => ResourceManager.GetString("OpenBatch_Msg", Culture);
         internal static string OpenBatch_Title => ResourceManager.GetString("OpenBatch_Title", Culture);
-        internal static string PRINT => ResourceManager.GetString("PRINT", Culture);
-        internal static string PRINTPREVIEW => ResourceManager.GetString("PRINTPREVIEW", Culture);
+        // Menu images: blank placeholders (no image resource is shipped).
+        internal static System.Drawing.Bitmap PRINT => ResourceManager.GetObject("PRINT", Culture) as System.Drawing.Bitmap ?? new System.Drawing.Bitmap(16, 16);
+        internal static System.Drawing.Bitmap PRINTPREVIEW => ResourceManager.GetObject("PRINTPREVIEW", Culture) as System.Drawing.Bitmap ?? new System.Drawing.Bitmap(16, 16);
         internal static string PeakDetectionAlgorithm_FeatureDeconvolution => ResourceManager.GetString("PeakDetectionAlgorithm_FeatureDeconvolution", Culture);
         internal static string PeakDetectionAlgorithm_SpectralDeconvolution => ResourceManager.GetString("PeakDetectionAlgorithm_SpectralDeconvolution", Culture);
         internal static string PeakDetectionAlgorithm_TICAnalysis => ResourceManager.GetString("PeakDetectionAlgorithm_TICAnalysis", Culture);
