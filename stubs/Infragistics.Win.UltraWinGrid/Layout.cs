@@ -253,6 +253,11 @@ namespace Infragistics.Win.UltraWinGrid
         {
             item.Band = m_band;
             base.InsertItem(index, item);
+            // a column created with a sort indicator sorts the band
+            if ((item.SortIndicator == SortIndicator.Ascending || item.SortIndicator == SortIndicator.Descending) && !m_band.SortedColumns.Contains(item))
+            {
+                m_band.SortedColumns.Add(item.Key, item.SortIndicator == SortIndicator.Descending);
+            }
             m_band.Changed();
         }
     }

@@ -247,7 +247,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 UltraGridBand band = DisplayLayout.Bands[0];
                 IList list = GetList();
-                var bindingList = list as IBindingList;
+                var bindingList = m_dataSource as IBindingList ?? list as IBindingList;
                 if (bindingList != m_boundList)
                 {
                     if (m_boundList != null)
@@ -293,6 +293,19 @@ namespace Infragistics.Win.UltraWinGrid
             if (set != null && !string.IsNullOrEmpty(m_dataMember))
             {
                 return set.Tables[m_dataMember].DefaultView;
+            }
+            // a binding source over a data set's table: its DataMember, else the table that band 0 is named after
+            // (Mono's BindingSource drops a DataMember set before a data set type), also when only the type is set yet
+            var binding = m_dataSource as BindingSource;
+            if (binding != null)
+            {
+                var type = binding.DataSource as Type;
+                var data = type != null && typeof(System.Data.DataSet).IsAssignableFrom(type) ? (System.Data.DataSet)Activator.CreateInstance(type) : binding.DataSource as System.Data.DataSet;
+                string member = string.IsNullOrEmpty(binding.DataMember) ? DisplayLayout.Bands[0].Key : binding.DataMember;
+                if (data != null && !string.IsNullOrEmpty(member) && data.Tables.Contains(member))
+                {
+                    return data.Tables[member].DefaultView;
+                }
             }
             var source = m_dataSource as IListSource;
             return source != null ? source.GetList() : m_dataSource as IList;
@@ -377,6 +390,7 @@ namespace Infragistics.Win.UltraWinGrid
         private void BuildRows(UltraGridBand band, IList list)
         {
             m_rows.Clear();
+            var filtered = new List<UltraGridRow>();
             if (list != null)
             {
                 List<ColumnFilter> filters = band.ColumnFilters.All.Where(f => band.Columns.Exists(f.Key) && f.FilterConditions.Count > 0).ToList();
@@ -384,7 +398,7 @@ namespace Infragistics.Win.UltraWinGrid
                 IEnumerable<object> items = list.Cast<object>().Where(item =>
                 {
                     bool shown = filters.All(f => f.FilterConditions.All(x => x.Accepts(band.Columns[f.Key].PropertyDescriptor?.GetValue(item))));
-                    FilterRow?.Invoke(this, new FilterRowEventArgs(new UltraGridRow(band, item) { IsFilteredOut = !shown }, !shown));
+                    filtered.Add(new UltraGridRow(band, item) { IsFilteredOut = !shown });
                     return shown;
                 }).ToList();
                 List<object> ordered = items.OrderBy(x => x, Comparer<object>.Create((a, b) =>
@@ -426,6 +440,11 @@ namespace Infragistics.Win.UltraWinGrid
                 m_view.RowCount = m_rows.Count;
             }
             m_view.Invalidate();
+            // each row's filter result is reported once the shown rows are in place
+            foreach (UltraGridRow row in filtered)
+            {
+                FilterRow?.Invoke(this, new FilterRowEventArgs(row, row.IsFilteredOut));
+            }
         }
 
         private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
