@@ -158,7 +158,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
     }
 
     /// <summary>Raised when the grid colours change.</summary>
-    public static class ColorScheme
+    public class ColorScheme
     {
         public static event EventHandler ColorSchemeChanged;
 

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid;
 using Xunit;
 
 namespace QuantUI.Tests
@@ -38,7 +40,7 @@ namespace QuantUI.Tests
                 ["UnlockAuditTrail"] = a => { calls.Add("unlock"); return null; },
             });
 
-            string[] headers = null, names = null, count = null;
+            string[] headers = null, names = null, count = null, csv = null;
             bool editSession = false, editOld = true;
             using (var dialog = new AuditTrailDialog(trail))
             {
@@ -49,6 +51,10 @@ namespace QuantUI.Tests
                     headers = view.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray();
                     names = Enumerable.Range(0, view.RowCount).Select(i => (string)view.Rows[i].Cells["Name"].Value).ToArray();
                     count = form.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                    // the export the dialog's Export item writes for a .csv file
+                    var writer = new System.IO.StringWriter();
+                    new GridTextExporter(writer, ",").Export(FileDialogTests.Find<AuditTrailGrid>(form, "m_grid"), GridExportMode.AllRows);
+                    csv = writer.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                     view.CurrentCell = view.Rows[2].Cells["Comment"];
                     editSession = view.BeginEdit(false);
                     view.CancelEdit();
@@ -64,6 +70,9 @@ namespace QuantUI.Tests
             Assert.Equal(new[] { "Name", "User", "Time", "Action", "Reason", "Comment", "Succeeded", "Message", "InSession" }, headers);
             Assert.Equal(new[] { "OpenBatch", "AnalyzeBatch", "SetCompoundAttribute" }, names);
             Assert.Contains(count, t => t != null && t.EndsWith(": 3"));
+            Assert.Equal(4, csv.Length);
+            Assert.StartsWith("Audit trail column name,", csv[0]);
+            Assert.StartsWith("AnalyzeBatch,analyst,", csv[2]);
             Assert.True(editSession);
             Assert.False(editOld);
             Assert.Equal(new[] { "lock", "unlock" }, calls);

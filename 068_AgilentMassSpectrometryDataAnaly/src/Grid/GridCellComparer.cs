@@ -5,7 +5,8 @@ using Infragistics.Win.UltraWinGrid;
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 {
 	/// <summary>
-	/// Sort comparer the band configuration sets on its columns: compares the cells' values, empty cells first.
+	/// Sort comparer the band configuration sets on its columns: compares the cells' values, empty cells first,
+	/// numerically where both read as numbers.
 	/// </summary>
 	public class GridCellComparer : IComparer
 	{
@@ -19,6 +20,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 			bool ny = vy == null || vy is DBNull;
 			if ( nx || ny ) {
 				return nx == ny ? 0 : ( nx ? -1 : 1 );
+			}
+			double dx, dy;
+			if ( double.TryParse( Convert.ToString( vx, System.Globalization.CultureInfo.CurrentCulture ), out dx ) &&
+				 double.TryParse( Convert.ToString( vy, System.Globalization.CultureInfo.CurrentCulture ), out dy ) ) {
+				return dx.CompareTo( dy );
 			}
 			if ( vx is string && vy is string ) {
 				return string.Compare( (string)vx, (string)vy, StringComparison.CurrentCultureIgnoreCase );
