@@ -1,5 +1,5 @@
 // Stands in for the data-system data-access class ChromDescription (BaseDataAccess): the description of a
-// chromatogram of a non-MS device (type, signal, source). Members the callers do not reach throw
+// chromatogram (type, signal, source); MSChromDescription adds the MS ranges. Members the callers do not reach throw
 // NotSupportedException.
 using System;
 

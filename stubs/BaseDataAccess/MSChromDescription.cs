@@ -7,7 +7,7 @@ using System.Xml;
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     [Serializable]
-    public class MSChromDescription : IMSChromDescription, ICloneable
+    public class MSChromDescription : ChromDescription, IMSChromDescription
     {
         public RangeCollection SignalRanges { get; set; }
         public IRange ReferenceRange { get; set; } = new MinMaxRange();
@@ -18,22 +18,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public IRange ScanRange { get; set; }
         public IRange ScanSegmentNumber { get; set; }
         public IRange TimeSegmentNumber { get; set; }
-        public ChromType ChromType { get; set; }
-        public ChromSubType ChromSubType { get; set; }
-        public ICoreList<int> CompoundNumbers { get; set; }
-        public string SignalDescription { get; set; }
-        public string SignalName { get; set; }
-        public bool IsCycleSummed { get; set; }
-        public CpdMiningAlgorithm CpdMiningAlgorithm { get; set; }
-        public IDataSource DataSource { get; set; }
-        public IDescription Clone() { return (IDescription)MemberwiseClone(); }
-        public void WriteXml(System.Xml.XmlWriter writer) { throw new NotSupportedException(); }
-        public double DelayTime { get; set; }
-        public bool CheckingSuspended { get; set; }
-        public bool HasChanged { get; set; }
-        public void MakeConsistent() { throw new NotSupportedException(); }
-        public bool ConvertUnits(IPSetUnits units, IUnitsConverter converter) { throw new NotSupportedException(); }
-        public bool UpdatePrecision() { throw new NotSupportedException(); }
-        object ICloneable.Clone() { return MemberwiseClone(); }
     }
 }
