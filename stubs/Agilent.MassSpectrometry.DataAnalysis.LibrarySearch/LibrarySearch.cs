@@ -8,9 +8,9 @@ using System.Linq;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
-    public enum MSLibraryFormat { REGULAR_LIB_DIR, XML }
+    public enum MSLibraryFormat { REGULAR_LIB_DIR, XML, Undefined, LibraryDynamicsCDB, NistOriginal, MSUI }
 
-    public enum ScreeningType { ByMW, ByCas }
+    public enum ScreeningType { ByMW, ByCas, Normal, Fast }
 
     public enum LibrarySearchMassAccuracy { None }
 
@@ -57,8 +57,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public double RetentionIndex { get; set; }
     }
 
+    /// <summary>An open library, as the library manager hands it out.</summary>
+    public interface ILibrary
+    {
+        string LibraryPath { get; }
+    }
+
+    /// <summary>The libraries open in the process.</summary>
+    public interface ILibraryManager
+    {
+        /// <summary>The open library of the path, or null.</summary>
+        ILibrary GetLibrary(string path);
+
+        void CloseLibrary(ILibrary library);
+    }
+
     /// <summary>An open MS library.</summary>
-    public class MSLibrary
+    public class MSLibrary : ILibrary
     {
         private DataSet _data;
 
@@ -134,7 +149,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     }
 
     /// <summary>Keeps the libraries opened by searches, one per path.</summary>
-    public class LibraryManager
+    public class LibraryManager : ILibraryManager
     {
         private static readonly LibraryManager _instance = new LibraryManager();
         private readonly List<MSLibrary> _libraries = new List<MSLibrary>();
@@ -144,6 +159,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public MSLibrary[] GetLibraries()
         {
             lock (_libraries) return _libraries.ToArray();
+        }
+
+        public ILibrary GetLibrary(string path)
+        {
+            lock (_libraries) return _libraries.FirstOrDefault(l => string.Equals(l.LibraryPath, path, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public void CloseLibrary(ILibrary library)
+        {
+            ((MSLibrary) library).CloseLibrary();
         }
 
         internal MSLibrary Open(string path)

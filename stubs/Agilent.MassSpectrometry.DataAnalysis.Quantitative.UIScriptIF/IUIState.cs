@@ -11,5 +11,41 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF
 
         /// <summary>The column number formats of the Quant UI.</summary>
         Configuration.NumberFormats NumericFormat { get; }
+
+        /// <summary>The command context of the open batch and method (commands, compliance).</summary>
+        AppCommandContext _AppCommandContext { get; }
+
+        /// <summary>The method being edited: its file and its acquisition sample.</summary>
+        IEditMethodState EditMethodState { get; }
+
+        /// <summary>True while a batch is open.</summary>
+        bool HasBatch { get; }
+
+        /// <summary>The folder and file name of the open batch.</summary>
+        string BatchDirectory { get; }
+        string BatchFileName { get; }
+
+        /// <summary>The pane that lists method validation messages.</summary>
+        IMethodErrorListPane MethodErrorListPane { get; }
+
+        /// <summary>Creates the command of the given type on the context with the parameters and runs it.</summary>
+        object ExecuteCommand(object sender, System.Type commandType, params object[] parameters);
+
+        System.Windows.Forms.DialogResult ShowMessage(string message, string caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon);
+
+        void ShowExceptionMessage(System.Exception exception);
+    }
+
+    /// <summary>The method editing state of the Quant main application.</summary>
+    public interface IEditMethodState
+    {
+        string MethodFilePathName { get; }
+        string AcquisitionSamplePath { get; }
+    }
+
+    /// <summary>The method error list pane of the Quant main application.</summary>
+    public interface IMethodErrorListPane
+    {
+        void ShowMessages(object messages);
     }
 }

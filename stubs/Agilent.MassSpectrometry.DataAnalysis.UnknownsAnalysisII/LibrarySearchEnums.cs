@@ -1,13 +1,7 @@
-// Stands in for the unknowns-analysis library search choices: spectral screening, the retention-time match factor
-// and penalty, and the library file format.
+// Stands in for the unknowns-analysis library search choices: the retention-time match factor and penalty
+// (spectral screening and the library file format are the library search stand-in's ScreeningType and MSLibraryFormat).
 namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
 {
-    public enum ScreeningType
-    {
-        Normal,
-        Fast,
-    }
-
     public enum RTMatchFactorType
     {
         Disabled,
@@ -19,13 +13,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
     {
         Additive,
         Multiplicative,
-    }
-
-    public enum MSLibraryFormat
-    {
-        Undefined,
-        LibraryDynamicsCDB,
-        NistOriginal,
-        MSUI,
     }
 }

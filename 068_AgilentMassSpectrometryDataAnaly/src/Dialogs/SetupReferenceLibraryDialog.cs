@@ -21,6 +21,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties;
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
+    using Properties = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties;
     #endregion Using Directives
 
     ////////////////////////////////////////////////////////////////////////////////
