@@ -166,6 +166,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand(string key, int parentIndex)
         {
             Key = key;
+            Header = new BandHeader { DefaultCaption = () => Key };
             Columns = new ColumnsCollection(this);
             SortedColumns = new SortedColumnsCollection(this);
             ColumnFilters = new ColumnFiltersCollection(this);
@@ -181,7 +182,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public bool CardView { get; set; }
 
-        public HeaderBase Header { get; } = new HeaderBase();
+        public HeaderBase Header { get; }
 
         public List<UltraGridGroup> Groups { get; } = new List<UltraGridGroup>();
 
@@ -268,11 +269,14 @@ namespace Infragistics.Win.UltraWinGrid
 
         private string m_caption;
 
+        /// <summary>The caption set, else the key of the band, column or group.</summary>
         public virtual string Caption
         {
-            get { return m_caption; }
+            get { return m_caption ?? DefaultCaption?.Invoke() ?? string.Empty; }
             set { m_caption = value; Changed(); }
         }
+
+        internal Func<string> DefaultCaption { get; set; }
 
         public int VisiblePosition { get; set; }
 
@@ -299,7 +303,12 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public string Key { get; set; }
 
-        public HeaderBase Header { get; } = new HeaderBase();
+        public HeaderBase Header { get; }
+
+        public UltraGridGroup()
+        {
+            Header = new GroupHeader { DefaultCaption = () => Key };
+        }
     }
 
     public enum VisibleRelation { First, Last, Next, Previous }
@@ -309,6 +318,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnHeader(UltraGridColumn column)
         {
             Column = column;
+            DefaultCaption = () => column.Key;
         }
 
         public UltraGridColumn Column { get; }
