@@ -13,6 +13,14 @@ namespace Agilent.MassHunter.Quantitative.ConvertSamples.Common
             return new UnavailableWindow();
         }
 
+        /// <summary>
+        /// After a batch is opened the Quant UI offers to translate its samples. The translator is not on this
+        /// system, so there is nothing to translate to and no window is shown.
+        /// </summary>
+        public static void CheckSamplesAndShowConvertWindow(Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF.IUIState uiState)
+        {
+        }
+
         private sealed class UnavailableWindow : IMainWindow
         {
             public bool IsPeltetecActive { get; set; }

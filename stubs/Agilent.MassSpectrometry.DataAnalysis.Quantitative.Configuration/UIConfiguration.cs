@@ -58,6 +58,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             set { SetUserValue(Section, "File", "LastFileFolder", value); }
         }
 
+        /// <summary>The batch folder last opened.</summary>
+        public static string LastBatchFolder
+        {
+            get { return GetUserValue(Section, "File", "LastBatchFolder", string.Empty); }
+            set { SetUserValue(Section, "File", "LastBatchFolder", value); }
+        }
+
         /// <summary>The retention-time calibration file last chosen.</summary>
         public static string LastRTCalibrationFile
         {

@@ -25,6 +25,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF
         string BatchDirectory { get; }
         string BatchFileName { get; }
 
+        /// <summary>The batch id of the open batch (the command context's current batch).</summary>
+        short CurrentBatchId { get; }
+
+        /// <summary>True while the open batch has unsaved changes.</summary>
+        bool IsBatchDirty { get; }
+
+        /// <summary>The main window, owner of the dialogs.</summary>
+        System.Windows.Forms.IWin32Window MainFrame { get; }
+
+        /// <summary>Lets compliance act on a command (by its name and action text) before the command runs.</summary>
+        void PerformCompliancePreCommand(System.Windows.Forms.IWin32Window parent, string commandName, string action);
+
         /// <summary>The pane that lists method validation messages.</summary>
         IMethodErrorListPane MethodErrorListPane { get; }
 

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Security;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceUI;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 {

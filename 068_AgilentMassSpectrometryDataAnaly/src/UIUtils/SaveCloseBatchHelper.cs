@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs2;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 {

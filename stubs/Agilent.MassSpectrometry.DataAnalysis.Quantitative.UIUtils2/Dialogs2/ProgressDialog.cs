@@ -25,6 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs2
             m_buttonCancel.Click += (s, e) => { m_buttonCancel.Enabled = false; m_worker.CancelAsync(); };
             m_worker.RunWorkerCompleted += (s, e) =>
             {
+                Exception = e.Error;
                 DialogResult = e.Cancelled || m_worker.CancellationPending ? DialogResult.Cancel : DialogResult.OK;
                 Close();
             };
@@ -44,6 +45,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs2
             set { m_progress.Style = value ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks; }
         }
         public bool CancelButtonVisible { get { return m_buttonCancel.Visible; } set { m_buttonCancel.Visible = value; } }
+        /// <summary>The exception the work ended with, else null.</summary>
+        public Exception Exception { get; private set; }
         public bool CancellationPending { get { return m_worker.CancellationPending; } }
 
         public void ReportProgress(int percentProgress, object userState)
