@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using HelpUtils = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.HelpUtils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 {
