@@ -468,7 +468,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
         private void DrawCellText(Graphics graphics, DataGridViewCell cell, int x, int y, int w, int h)
         {
             // what to write?
-            object content = cell.FormattedValue;
+            object content = cell.RowIndex < 0 ? cell.Value : cell.FormattedValue; // Mono: a header cell has no formatted value
             // InheritedStyle resolves the cell, row, column and grid styles, so the printout
             // matches what is shown on screen.
             DataGridViewCellStyle style = cell.InheritedStyle;
@@ -655,7 +655,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 
         private static float GetTextCellWidth(DataGridViewCell cell, Graphics g)
         {
-            object value = cell.FormattedValue;
+            object value = cell.RowIndex < 0 ? cell.Value : cell.FormattedValue; // Mono: a header cell has no formatted value
             DataGridViewCellStyle style = cell.InheritedStyle;
 
             if (null != value && null != style)
