@@ -1,8 +1,11 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
+using System.Windows.Forms;
 using Xunit;
 
 namespace QuantUI.Tests
@@ -35,6 +38,32 @@ namespace QuantUI.Tests
                 LogfileTraceListener.Cleanup("QuantLogTest");
                 Assert.False(File.Exists(path));
                 Directory.Delete(logDir, true);
+            }
+        }
+
+        // J068.9: a DataGridView printed on pages: rows split into page bands, columns into page tiles.
+        [Fact]
+        public void GridPrintSplitsRowsAndColumnsIntoPages()
+        {
+            using (var form = new Form { Size = new Size(600, 400) })
+            {
+                var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+                form.Controls.Add(grid);
+                for (int c = 0; c < 12; c++)
+                    grid.Columns.Add("C" + c, "Compound column " + c);
+                for (int r = 0; r < 60; r++)
+                    grid.Rows.Add(new object[12]);
+                form.Show();
+                using (var document = new PrintDataGridViewDocument(grid))
+                using (var bitmap = new Bitmap(850, 1100))
+                using (var g = Graphics.FromImage(bitmap))
+                {
+                    var e = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
+                    document.PrintPage(e, 0, true);
+                    Assert.True(e.HasMorePages);
+                    // 60 rows: 2 bands, each cut into the same number (more than one) of column tiles
+                    Assert.True(document.TotalPages > 2 && document.TotalPages % 2 == 0, document.TotalPages + " pages");
+                }
             }
         }
     }

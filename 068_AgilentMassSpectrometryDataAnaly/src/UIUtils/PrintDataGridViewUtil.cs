@@ -251,7 +251,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             }
 
             // start calculating which columns should be displayed in this new page
-            DataGridViewColumn column = m_grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            // the visible columns in display order (Mono's GetFirstColumn/GetNextColumn find none)
+            List<DataGridViewColumn> visible = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<DataGridViewColumn>(m_grid.Columns), c => c.Visible), c => c.DisplayIndex));
+            DataGridViewColumn column = 0 < visible.Count ? visible[0] : null;
             while (null != column)
             {
                 int colWidth = m_columnWidths[column.Index];
@@ -273,7 +275,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                     width += colWidth;
                 }
 
-                column = m_grid.Columns.GetNextColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                int next = visible.IndexOf(column) + 1;
+                column = next < visible.Count ? visible[next] : null;
             }
 
             if (0 < columns.Count)
