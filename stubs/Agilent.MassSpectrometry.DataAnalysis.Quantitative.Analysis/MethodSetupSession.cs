@@ -15,14 +15,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private static readonly Dictionary<AppCommandContext, MethodSetupSession> s_sessions = new Dictionary<AppCommandContext, MethodSetupSession>();
 
         private readonly AppCommandContext m_context;
-        private readonly bool m_loadedFromBatch;
         private readonly CompoundSetup m_compoundSetup;
         private readonly CalibrationSetup m_calibrationSetup;
 
-        private MethodSetupSession(AppCommandContext context, bool loadedFromBatch)
+        private MethodSetupSession(AppCommandContext context)
         {
             m_context = context;
-            m_loadedFromBatch = loadedFromBatch;
             m_compoundSetup = new CompoundSetup(this);
             m_calibrationSetup = new CalibrationSetup(this);
         }
@@ -30,8 +28,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public AppCommandContext Context { get { return m_context; } }
 
         public MethodDataSet MethodDataSet { get { return m_context.MethodDataSet; } }
-
-        public bool LoadedFromBatch { get { return m_loadedFromBatch; } }
 
         public CompoundSetup CompoundSetup { get { return m_compoundSetup; } }
 
@@ -57,7 +53,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     throw new ApplicationCommandException("Method setup not active");
                 }
                 if (!s_sessions.TryGetValue(context, out session))
-                    s_sessions[context] = session = new MethodSetupSession(context, false);
+                    s_sessions[context] = session = new MethodSetupSession(context);
                 return session;
             }
         }
@@ -73,7 +69,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 if (!context.EditingMethod)
                     context.StartMethodEditing(false, auditTrail);
-                MethodSetupSession session = new MethodSetupSession(context, loadedFromBatch);
+                MethodSetupSession session = new MethodSetupSession(context);
                 s_sessions[context] = session;
                 return session;
             }

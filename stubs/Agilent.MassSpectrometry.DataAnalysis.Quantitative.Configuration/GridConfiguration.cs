@@ -161,10 +161,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
     public class ColorScheme
     {
         public static event EventHandler ColorSchemeChanged;
-
-        public static void OnColorSchemeChanged()
-        {
-            ColorSchemeChanged?.Invoke(null, EventArgs.Empty);
-        }
     }
 }

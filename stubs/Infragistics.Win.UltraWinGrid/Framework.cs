@@ -13,20 +13,11 @@ namespace Infragistics.Shared
         public object Tag { get; set; }
     }
 
-    /// <summary>Keeps the customized texts of a suite's own strings.</summary>
+    /// <summary>Takes the customized texts of a suite's own strings (the stand-in grid draws none of them).</summary>
     public class ResourceCustomizer
     {
-        private readonly Dictionary<string, string> m_strings = new Dictionary<string, string>();
-
         public void SetCustomizedString(string name, string value)
         {
-            m_strings[name] = value;
-        }
-
-        public string GetCustomizedString(string name)
-        {
-            string value;
-            return m_strings.TryGetValue(name, out value) ? value : null;
         }
     }
 }
