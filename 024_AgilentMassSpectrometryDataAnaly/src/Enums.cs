@@ -345,7 +345,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         ClosestNotGreater,
 
         [DisplayTextResourceAttribute("ClosestType_ClosestNotLess")]
-        ClosestNotLess
+        ClosestNotLess,
+
+        /// <summary>Short names of the same three: nearest, less or equal, greater or equal.</summary>
+        NE = Closest,
+        LE = ClosestNotGreater,
+        GE = ClosestNotLess
     }
 
     #endregion

@@ -14,6 +14,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         double Height { get; set; }
 
+        /// <summary>The baseline's Y at the peak centre (Height is measured above it).</summary>
+        double BaselineAtCenterX { get; }
+
         int StartIndex { get; set; }
 
         int EndIndex { get; set; }

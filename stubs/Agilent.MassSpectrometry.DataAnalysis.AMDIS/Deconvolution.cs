@@ -96,11 +96,37 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
     {
         public double[] MZValues { get; set; } = new double[0];
         public double[] Abundances { get; set; } = new double[0];
+        public ComponentPeak BasePeak { get; set; } = new ComponentPeak();
+        public SpectrumPeak[] SpectrumPeaks { get; set; }
     }
 
     public class ComponentPeak
     {
         public double FullWidthAtHalfMaximum { get; set; }
+        public IonPeak IonPeak { get; set; } = new IonPeak();
+    }
+
+    /// <summary>A centroid of a component spectrum.</summary>
+    public class SpectrumPeak
+    {
+        public double MZ { get; set; }
+        public double Abundance { get; set; }
+    }
+
+    /// <summary>The ion chromatogram peak a component peak was perceived from, and the chromatogram region it lies in.</summary>
+    public class IonPeak
+    {
+        public double RetentionTime { get; set; }
+        public IonPolarity Polarity { get; set; }
+        public MSScanType ScanType { get; set; }
+        public double MzOfInterest { get; set; }
+        public double SignalToNoise { get; set; }
+        public ChromRegion ChromRegion { get; set; }
+    }
+
+    public class ChromRegion
+    {
+        public ChromData ChromData { get; set; }
     }
 
     public class Component
@@ -109,6 +135,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
         public ComponentSpectrum Spectrum { get; set; } = new ComponentSpectrum();
         public ComponentPeak SharpestPeak { get; set; } = new ComponentPeak();
         public double ComponentArea { get; set; }
+        public bool IsAccurateMass { get; set; }
     }
 
     public class DeconvolutionStartingArgs : EventArgs

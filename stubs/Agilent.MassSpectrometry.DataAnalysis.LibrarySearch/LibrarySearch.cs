@@ -23,7 +23,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     }
 
     /// <summary>Identifies a library spectrum by its compound and spectrum row.</summary>
-    public class SpectrumRowId
+    public class SpectrumRowId : ISpectrumId
     {
         public int CompoundID { get; set; }
         public int SpectrumID { get; set; }
@@ -127,6 +127,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             var s = Spectra().First(x => x.Id.SpectrumID == id.SpectrumID && x.Id.CompoundID == id.CompoundID);
             mzs = s.Mzs;
             abundances = s.Abundances;
+        }
+
+        /// <summary>The Spectrum table's row of an id, or null.</summary>
+        internal DataRow FindSpectrumRow(SpectrumRowId id)
+        {
+            return _data?.Tables["Spectrum"]?.Rows.Cast<DataRow>().FirstOrDefault(r => Int(r, "SpectrumID") == id.SpectrumID && Int(r, "CompoundID") == id.CompoundID);
         }
 
         private static string Text(DataRow r, string c) => r.Table.Columns.Contains(c) ? r[c] as string : null;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
 {
-    public static class UIConfiguration
+    public static partial class UIConfiguration
     {
         private const string Group = "Quant";
         private const string Section = "UI";

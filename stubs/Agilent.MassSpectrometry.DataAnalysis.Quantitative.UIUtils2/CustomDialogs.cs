@@ -65,7 +65,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CustomDialogs
         public GetBatchFileInfoCallback lpfnGetBatchFileInfo;
     }
 
-    public static class NativeMethods
+    public static partial class NativeMethods
     {
         public static bool ShowOpenDirectoriesDialog(ref OPENDIRECTORIESDIALOG dlg, ref string directories)
         {

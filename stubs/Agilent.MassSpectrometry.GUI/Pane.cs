@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 
 namespace Agilent.MassSpectrometry.GUI.Plot
 {
-    public class Pane
+    public class Pane : PlotPane
     {
         private readonly TitleBase title = new TitleBase();
         private readonly Axis axisX = new Axis(), axisY = new Axis();
@@ -81,6 +81,7 @@ namespace Agilent.MassSpectrometry.GUI.Plot
             g.DrawString(y1.ToString("G3"), font, Brushes.Black, bounds.Left, dataRect.Top);
             Func<double, float> sx = v => (float)(dataRect.Left + (v - x0) * dataRect.Width / (x1 - x0));
             Func<double, float> sy = v => (float)(dataRect.Bottom - (v - y0) * dataRect.Height / (y1 - y0));
+            SetDrawing(g, dataRect, sx, sy);
             if (PlotData != null)
             {
                 for (int s = 0; s < PlotData.GetSeriesCount(); s++)
@@ -113,8 +114,7 @@ namespace Agilent.MassSpectrometry.GUI.Plot
                             Marker m = new Marker();
                             if (!PeakData.DisplayMarker(s, k, ref m))
                                 break;
-                            using (Brush b = new SolidBrush(m.Color))
-                                g.FillEllipse(b, sx(m.X) - m.Size / 2f, sy(m.Y) - m.Size / 2f, m.Size, m.Size);
+                            m.Draw(this);
                         }
                     }
                 }

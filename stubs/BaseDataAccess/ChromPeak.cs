@@ -60,6 +60,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public double FullWidthAtHalfMaximum { get; set; }
         public int ID { get; set; }
         public double CenterX { get; set; }
+        public double BaselineAtCenterX { get { return BaselineYAtX(CenterX); } }
         public double Height { get; set; }
         public int StartIndex { get; set; }
         public int EndIndex { get; set; }

@@ -15,6 +15,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public bool RejectionFlag { get; set; }
         public int ID { get; set; }
         public double CenterX { get; set; }
+        /// <summary>A centroid peak: no baseline is kept, its height stands on zero.</summary>
+        public double BaselineAtCenterX { get { return 0; } }
         public double Height { get; set; }
         public int StartIndex { get; set; }
         public int EndIndex { get; set; }

@@ -1,7 +1,3 @@
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compound;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantitationWorkflow;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Report;
-
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 {
     /// <summary>
@@ -73,7 +69,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                 // is the largest trace intensity found between the integration limits. This is
                 // evaluated only when the retention time is present and not NaN, so a peak without
                 // a usable retention time never gets the flag or MaxY.
-                if (null != compound && !compound.IsIntegratorNull() && IntegratorType.SpectrumTrace.ToString() == compound.Integrator)
+                if (null != compound && !compound.IsIntegratorNull() && IntegratorType.SpectralSummer.ToString() == compound.Integrator)
                 {
                     m_spectralSummer = true;
                     // The limits are read straight from the row, so both must be non-null.

@@ -20,7 +20,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
         /// <summary>
         /// Apply
         /// </summary>
-        Apply
+        Apply,
+        /// <summary>
+        /// The print dialog's own names for Print and Apply
+        /// </summary>
+        OK = Print,
+        APPLY = Apply
     }
 
     /// <summary>

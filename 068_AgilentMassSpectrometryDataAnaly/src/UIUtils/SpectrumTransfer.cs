@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassHunter.Quantitative.UIModel;
+using Agilent.MassSpectrometry.DataAnalysis.AMDIS;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 {
