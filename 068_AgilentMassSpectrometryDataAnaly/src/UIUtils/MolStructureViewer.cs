@@ -72,7 +72,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             // inside this block.
             using( MemoryStream stream = new MemoryStream() )
             {
-                Metafile metafile = CreateMetafile( graphics, moldata, rect, stream );
+                // libgdiplus (Mono) records nothing into a metafile: there the structure is drawn through a bitmap.
+                Image metafile = IsMono ? (Image)CreateBitmap( moldata, rect ) : CreateMetafile( graphics, moldata, rect, stream );
                 if( null != metafile )
                 {
                     using( ImageAttributes attributes = new ImageAttributes() )
@@ -93,6 +94,31 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                     metafile.Dispose();
                 }
             }
+        }
+
+        private static readonly bool IsMono = null != Type.GetType( "Mono.Runtime" );
+
+        /// <summary>
+        /// The structure drawn on a bitmap of the rectangle's size (what the metafile holds), or null as CreateMetafile.
+        /// </summary>
+        private Bitmap CreateBitmap( String moldata, Rectangle rect )
+        {
+            MolecularStructure structure = null;
+            using( StringReader reader = new StringReader( moldata ) )
+            {
+                structure = MolFileReader.ReadFromStream( reader );
+            }
+            if( null == structure )
+            {
+                return null;
+            }
+            Bitmap result = new Bitmap( rect.Width, rect.Height );
+            using( Graphics graphics2 = Graphics.FromImage( result ) )
+            {
+                m_viewer.Structure = structure;
+                m_viewer.DrawStructure( graphics2 );
+            }
+            return result;
         }
 
         /// <summary>

@@ -38,10 +38,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 
             // The page settings hold margins in inches, while Margins uses hundredths of an inch.
             // For example, 0.755 becomes 75.5, which rounds to 76.
-            this.DefaultPageSettings.Margins.Top = (int)Math.Round(pageSettings.MarginTop * 100, MidpointRounding.AwayFromZero);
-            this.DefaultPageSettings.Margins.Left = (int)Math.Round(pageSettings.MarginLeft * 100, MidpointRounding.AwayFromZero);
-            this.DefaultPageSettings.Margins.Right = (int)Math.Round(pageSettings.MarginRight * 100, MidpointRounding.AwayFromZero);
-            this.DefaultPageSettings.Margins.Bottom = (int)Math.Round(pageSettings.MarginBottom * 100, MidpointRounding.AwayFromZero);
+            // Set as a whole: Mono's Margins getter throws InvalidPrinterException when no printer is installed.
+            this.DefaultPageSettings.Margins = new Margins(
+                (int)Math.Round(pageSettings.MarginLeft * 100, MidpointRounding.AwayFromZero),
+                (int)Math.Round(pageSettings.MarginRight * 100, MidpointRounding.AwayFromZero),
+                (int)Math.Round(pageSettings.MarginTop * 100, MidpointRounding.AwayFromZero),
+                (int)Math.Round(pageSettings.MarginBottom * 100, MidpointRounding.AwayFromZero));
         }
 
         /// <summary>
@@ -217,8 +219,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 
                 // These native handles are global memory copies, and they are released in the
                 // finally block whether or not the dialog succeeds.
-                dlg.hDevMode = printerSettings.GetHdevmode();
-                dlg.hDevNames = printerSettings.GetHdevnames();
+                try
+                {
+                    dlg.hDevMode = printerSettings.GetHdevmode();
+                    dlg.hDevNames = printerSettings.GetHdevnames();
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no DEVMODE: the printer settings are kept as they are.
+                }
                 dlg.nPageRanges = m_nPageRanges;
                 dlg.lpPageRanges = m_pageRanges;
 
@@ -230,8 +239,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                 {
                     // Map the PRINTERINFO structure back to PrinterSettings & PageSettings
 
-                    printerSettings.SetHdevmode(dlg.hDevMode);
-                    printerSettings.SetHdevnames(dlg.hDevNames);
+                    if (IntPtr.Zero != dlg.hDevMode)
+                    {
+                        printerSettings.SetHdevmode(dlg.hDevMode);
+                        printerSettings.SetHdevnames(dlg.hDevNames);
+                    }
 
                     // Only one zoom mode is taken back, checked in this order of priority. If no
                     // flag is set, the previous zoom is kept.
@@ -327,6 +339,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             {
                 physOffsetX = GetDeviceCaps( hdc, DeviceCapsIndex.PhysicalOffsetX );
                 physOffsetY = GetDeviceCaps( hdc, DeviceCapsIndex.PhysicalOffsetY );
+            }
+            catch( EntryPointNotFoundException )
+            {
+                // Mono maps gdi32 to libgdiplus, which has no device caps: no unprintable offset is known.
+                physOffsetX = physOffsetY = 0;
             }
             finally
             {
