@@ -21,6 +21,14 @@ namespace Agilent.MassHunter.Quantitative.ConvertSamples.Common
         {
         }
 
+        /// <summary>
+        /// Before a method is applied the Quant UI offers to translate the batch's samples (for feature detection or
+        /// profile data). As above: no translator on this system, nothing to translate, no window.
+        /// </summary>
+        public static void CheckSamplesAndShowConvertWindow(Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF.IUIState uiState, bool featureDetectionEnabled, bool useProfileData)
+        {
+        }
+
         private sealed class UnavailableWindow : IMainWindow
         {
             public bool IsPeltetecActive { get; set; }

@@ -46,6 +46,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF
         System.Windows.Forms.DialogResult ShowMessage(string message, string caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon);
 
         void ShowExceptionMessage(System.Exception exception);
+
+        /// <summary>The main window as a form (owner of the messages the helpers show).</summary>
+        System.Windows.Forms.Form _MainForm { get; }
+
+        /// <summary>Creates the command of the given type on the context with the parameters and runs it behind the progress dialog.</summary>
+        object ExecuteCommandWithProgressDialog(System.Type commandType, params object[] parameters);
     }
 
     /// <summary>The method editing state of the Quant main application.</summary>
@@ -53,11 +59,29 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF
     {
         string MethodFilePathName { get; }
         string AcquisitionSamplePath { get; }
+
+        /// <summary>True while the method has unsaved changes.</summary>
+        bool IsDirty { get; }
+
+        /// <summary>Checks the method being edited; null or empty when nothing is wrong.</summary>
+        IMethodValidationMessage[] ValidateMethod();
+    }
+
+    /// <summary>One finding of the method validation.</summary>
+    public interface IMethodValidationMessage
+    {
+        bool IsError { get; }
+        bool IsWarning { get; }
     }
 
     /// <summary>The method error list pane of the Quant main application.</summary>
     public interface IMethodErrorListPane
     {
         void ShowMessages(object messages);
+
+        /// <summary>Validates the method being edited and lists the messages; shows the pane on an error when asked.</summary>
+        void ValidateMethod(bool showPanelOnError);
+
+        bool Visible { get; set; }
     }
 }

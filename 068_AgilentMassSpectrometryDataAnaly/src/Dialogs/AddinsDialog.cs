@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
+using WaitCursor = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.ShowWaitCursor;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceUI;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 {
