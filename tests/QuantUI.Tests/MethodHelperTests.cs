@@ -173,6 +173,27 @@ namespace QuantUI.Tests
         }
 
         [Fact]
+        public void AskSaveExit_of_a_new_method_saves_it_where_the_local_method_dialog_names_it_and_remembers_the_folder()
+        {
+            // The context as the Quant program makes it: ComplianceFactory creates 066's local provider, whose method dialog asks.
+            m_context = new AppCommandContext { NumberFormat = new NoFormats() };
+            Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration.UIConfiguration.LastMethodFolder = m_dir;
+            string folder = Directory.CreateDirectory(Path.Combine(m_dir, "methods")).FullName;
+            StartEditing();
+            FileDialogTests.WhenShown(form =>
+            {
+                FileDialogTests.Find<TextBox>(form, "m_textBoxFileName").Text = Path.Combine("methods", "new");
+                FileDialogTests.Find<Button>(form, "m_buttonOK").PerformClick();
+            });
+
+            Assert.True(SaveExitMethodHelper.AskSaveExit(State(false, -1, null)));
+
+            Assert.Equal(new[] { "ask " + Text("Prompt_SaveMethod"), "pane validate False", "CmdSaveMethodAs", "CmdMethodClear", "CmdEndMethodEditing" }, m_log);
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(folder, "new.m"), "*.xml", SearchOption.AllDirectories));
+            Assert.Equal(folder, Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration.UIConfiguration.LastMethodFolder);
+        }
+
+        [Fact]
         public void With_a_batch_a_validation_error_or_cancel_stops_before_any_command()
         {
             Choose(null, "m_buttonCancel");
