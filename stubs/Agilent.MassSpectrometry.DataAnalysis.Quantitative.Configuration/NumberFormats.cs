@@ -52,6 +52,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             return GetFormat(columnName);
         }
 
+        /// <summary>True when the column has a number format (the Quant UI's NumericFormat asks this before GetColumnNumberFormat).</summary>
+        public bool Exists(InstrumentType instrumentType, string columnName)
+        {
+            return GetColumnNumberFormat(instrumentType, columnName) != null;
+        }
+
         public void SetFormat(string columnName, INumericCustomFormat format)
         {
             m_formats[columnName] = format;
