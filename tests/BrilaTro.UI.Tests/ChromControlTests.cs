@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BrilaTro.Analysis.Tests;
 using Xunit;
 
 namespace BrilaTro.UI.Tests
@@ -12,29 +13,6 @@ namespace BrilaTro.UI.Tests
         // libgdiplus measures text from one thread at a time: the panes' parallel axis changes are
         // turned off by the user's "Use parallel processing" setting.
         public ChromControlTests() => AppSettings.Instance.Common.ComputingSettings.ParallelProcessing = false;
-
-        // A Gaussian peak of height h at rt on a flat baseline, one point a second (x in minutes).
-        internal static ChromatogramPoints Trace(params (double rt, double h)[] peaks)
-        {
-            var xs = Enumerable.Range(0, 600).Select(i => i / 60.0).ToArray();
-            var ys = xs.Select(x => 100 + peaks.Sum(p => p.h * Math.Exp(-Math.Pow((x - p.rt) / 0.03, 2)))).ToArray();
-            return new ChromatogramPoints(xs, ys, "TIC");
-        }
-
-        internal static Batch TwoSamples(string dataPath)
-        {
-            var batch = new Batch { BatchPath = dataPath };
-            foreach (var name in new[] { "s1", "s2" })
-            {
-                var sample = batch.SampleList.NewSample();
-                sample.SampleName = name;
-                sample.FileNameWithoutExtension = name;
-                sample.DataPath = dataPath;
-                var tic = sample.NewChromatogram(ChromatogramType.Tic);
-                tic.ChromatogramPoints = Trace((3, 5000), (6, 2000));
-            }
-            return batch;
-        }
 
         static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -62,7 +40,7 @@ namespace BrilaTro.UI.Tests
             using (var folder = new TempFolder())
             using (var form = new Form { ClientSize = new Size(800, 500) })
             {
-                var batch = TwoSamples(folder.Path);
+                var batch = BatchTests.TwoSamples(folder.Path);
                 batch.SampleList.ForEach(s => s.Tic.ManualIntegrate(2.8, 100, 3.2, 100));
                 var control = new ChromControl { Dock = DockStyle.Fill };
                 form.Controls.Add(control);
@@ -129,7 +107,7 @@ namespace BrilaTro.UI.Tests
             using (var folder = new TempFolder())
             using (var form = new Form { ClientSize = new Size(800, 500) })
             {
-                var batch = TwoSamples(folder.Path);
+                var batch = BatchTests.TwoSamples(folder.Path);
                 batch.SampleList[1].Tic.ChromatogramPoints = new ChromatogramPoints(new double[0], new double[0], "TIC");
                 var control = new ChromControl { Dock = DockStyle.Fill };
                 form.Controls.Add(control);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BrilaTro.Analysis.Tests;
 using Xunit;
 
 namespace BrilaTro.UI.Tests
