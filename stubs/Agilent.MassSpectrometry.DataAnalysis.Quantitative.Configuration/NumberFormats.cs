@@ -47,9 +47,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             return text == null ? null : NumericFormatUtils.FromFormatString(text);
         }
 
+        /// <summary>The column's format; a column without one is shown in the general format ("G").</summary>
         public INumericCustomFormat GetColumnNumberFormat(InstrumentType instrumentType, string columnName)
         {
-            return GetFormat(columnName);
+            return GetFormat(columnName) ?? NumericFormatUtils.FromFormatString("G");
         }
 
         public void SetFormat(string columnName, INumericCustomFormat format)

@@ -278,7 +278,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal Func<string> DefaultCaption { get; set; }
 
-        public int VisiblePosition { get; set; }
+        private int m_visiblePosition;
+
+        public int VisiblePosition
+        {
+            get { return m_visiblePosition; }
+            set { m_visiblePosition = value; Changed(); }
+        }
 
         public Appearance Appearance { get; } = new Appearance();
 

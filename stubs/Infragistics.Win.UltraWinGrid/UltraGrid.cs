@@ -17,9 +17,15 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private bool m_initializing;
 
+        private int m_updates;
+
+        /// <summary>A rebuild was asked for during an update.</summary>
+        internal bool RebuildPending { get; set; }
+
+        /// <summary>True while initializing or between BeginUpdate and EndUpdate (a rebuild asked for then is done at EndUpdate).</summary>
         internal bool Initializing
         {
-            get { return m_initializing; }
+            get { return m_initializing || m_updates > 0; }
         }
 
         void ISupportInitialize.BeginInit()
@@ -41,12 +47,18 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void BeginUpdate()
         {
+            m_updates++;
             SuspendLayout();
         }
 
         public void EndUpdate()
         {
             ResumeLayout();
+            if (m_updates > 0 && --m_updates == 0 && RebuildPending)
+            {
+                RebuildPending = false;
+                OnEndInit();
+            }
             Invalidate();
         }
     }
@@ -98,6 +110,14 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get { return m_dataMember; }
             set { m_dataMember = value; Rebuild(); }
+        }
+
+        /// <summary>Binds the data source and its member at once (a data set's table: band 0 is named after it).</summary>
+        public void SetDataBinding(object dataSource, string dataMember)
+        {
+            m_dataSource = dataSource;
+            m_dataMember = dataMember;
+            Rebuild();
         }
 
         /// <summary>The rows shown (group rows and data rows), in display order.</summary>
@@ -240,6 +260,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (Initializing || m_rebuilding)
             {
+                RebuildPending |= Initializing;
                 return;
             }
             m_rebuilding = true;
@@ -270,6 +291,12 @@ namespace Infragistics.Win.UltraWinGrid
                     }
                     foreach (PropertyDescriptor pd in typed != null ? typed.GetItemProperties(null) : TypeDescriptor.GetProperties(itemType))
                     {
+                        // a relation of a data view is a child band, not a column
+                        if (typed != null && pd.PropertyType == typeof(IBindingList))
+                        {
+                            AddChildBand(typed, new[] { pd }, 0);
+                            continue;
+                        }
                         if (!band.Columns.Exists(pd.Name))
                         {
                             band.Columns.Add(pd.Name);
@@ -283,6 +310,30 @@ namespace Infragistics.Win.UltraWinGrid
             finally
             {
                 m_rebuilding = false;
+            }
+        }
+
+        /// <summary>
+        /// Lays out the child band of a relation (key: the relation name) with a column per property of its rows, and its own
+        /// child bands once each. The view shows the rows of band 0 only.
+        /// </summary>
+        private void AddChildBand(ITypedList typed, PropertyDescriptor[] accessors, int parentIndex)
+        {
+            string key = accessors[accessors.Length - 1].Name;
+            if (DisplayLayout.Bands.Exists(key))
+            {
+                return;
+            }
+            var band = new UltraGridBand(key, parentIndex);
+            DisplayLayout.Bands.Add(band);
+            foreach (PropertyDescriptor pd in typed.GetItemProperties(accessors))
+            {
+                if (pd.PropertyType == typeof(IBindingList))
+                {
+                    AddChildBand(typed, accessors.Concat(new[] { pd }).ToArray(), DisplayLayout.Bands.IndexOf(band));
+                    continue;
+                }
+                band.Columns.Add(pd.Name).PropertyDescriptor = pd;
             }
         }
 
@@ -348,7 +399,7 @@ namespace Infragistics.Win.UltraWinGrid
             bool readOnly = DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False;
             m_view.Columns.Clear();
             m_shown.Clear();
-            foreach (UltraGridColumn c in band.Columns.Where(x => !x.Hidden))
+            foreach (UltraGridColumn c in band.Columns.Where(x => !x.Hidden).OrderBy(x => x.Header.VisiblePosition))
             {
                 Type type = c.PropertyDescriptor?.PropertyType;
                 DataGridViewColumn column;

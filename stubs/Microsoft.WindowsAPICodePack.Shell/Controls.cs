@@ -153,7 +153,8 @@ namespace Microsoft.WindowsAPICodePack.Dialogs.Controls
         internal override Control CreateControl()
         {
             var box = new GroupBox { Text = Text, AutoSize = true, Enabled = Enabled };
-            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Dock = DockStyle.Fill };
+            // placed, not docked: a docked panel makes an auto-sized group box grow under Mono
+            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Location = new System.Drawing.Point(3, 16) };
             foreach (CommonFileDialogControl item in m_items)
             {
                 panel.Controls.Add(item.CreateControl());
