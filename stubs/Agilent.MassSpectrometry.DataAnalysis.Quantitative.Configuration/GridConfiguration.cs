@@ -46,9 +46,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             return (int)AppLogicConfiguration.GetLocalValue(Group, Section, setting, (long)defaultValue);
         }
 
+        /// <summary>A colour of the active colour scheme, else of the local setting.</summary>
         private static Color GetColor(string setting)
         {
-            string name = Get(setting, string.Empty);
+            string name = ColorSchemeSet.GetActiveColor(setting) ?? Get(setting, string.Empty);
             return string.IsNullOrEmpty(name) ? Color.Empty : ColorTranslator.FromHtml(name);
         }
 
@@ -87,6 +88,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         public static float DefaultFontSize
         {
             get { return System.Windows.Forms.Control.DefaultFont.Size; }
+        }
+
+        /// <summary>The grid font size in percent before the user changes it.</summary>
+        public static float DefaultFontSizePercent
+        {
+            get { return 100f; }
         }
 
         /// <summary>The grid font size in percent chosen by the user (kept for this session).</summary>
@@ -157,9 +164,40 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         }
     }
 
-    /// <summary>Raised when the grid colours change.</summary>
+    /// <summary>A named set of grid colours (HTML names or #rrggbb; empty: the grid's own); raises ColorSchemeChanged when activated.</summary>
     public class ColorScheme
     {
         public static event EventHandler ColorSchemeChanged;
+
+        public string Name { get; set; }
+
+        public string BackColor { get; set; }
+
+        public string HeaderBackColor { get; set; }
+
+        public string HeaderForeColor { get; set; }
+
+        public string CellBackColor { get; set; }
+
+        public string CellForeColor { get; set; }
+
+        public string BorderColor { get; set; }
+
+        /// <summary>This scheme is the one the user chose in this session, or the set's default when none was chosen.</summary>
+        public bool IsActive()
+        {
+            return Name == ColorSchemeSet.ActiveName;
+        }
+
+        public void Activate()
+        {
+            ColorSchemeSet.ActiveName = Name;
+            ColorSchemeChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

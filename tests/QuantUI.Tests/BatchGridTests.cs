@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Controls2;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid;
 using Xunit;
@@ -220,6 +221,50 @@ namespace QuantUI.Tests
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(new[] { "Batch", "Sample Name,Data File Name,Sample Type,Dilution" }, lines.Take(2));
             Assert.Equal("unknown,u1.d,Sample,2.50", lines[4]);
+        }
+
+        [Fact]
+        public void PropertyPage_applies_the_font_size_colour_scheme_and_header_options_to_the_grid()
+        {
+            using (var page = new PropertyPage(m_grid, "Quant"))
+            using (var sheet = new Form { Text = "Options", ClientSize = new System.Drawing.Size(400, 160) })
+            {
+                // as the options dialog hosts a page: shown, activated, applied on OK
+                sheet.Controls.Add(((IPropertyPage)page).Control);
+                sheet.Show();
+                int changes = 0;
+                page.PageChanged += (s, e) => changes++;
+                page.SetActive();
+                DialogsBTests.Look(sheet, "GridPropertyPage");
+                var fontSize = FileDialogTests.Find<ComboBox>(page, "m_comboBoxFontSize");
+                var schemes = FileDialogTests.Find<ComboBox>(page, "m_comboBoxColorScheme");
+                var clickSort = FileDialogTests.Find<CheckBox>(page, "m_checkBoxEnableClickSort");
+                Assert.Equal(100f, fontSize.SelectedValue);
+                Assert.Equal("Default", schemes.Text);
+                Assert.True(clickSort.Checked);
+                Assert.False(page.IsDirty);
+
+                fontSize.SelectedValue = 125f;
+                schemes.SelectedIndex = schemes.FindStringExact("High Contrast");
+                clickSort.Checked = false;
+                Assert.True(page.IsDirty);
+                Assert.Equal(3, changes);
+                try
+                {
+                    page.Apply();
+                    Assert.False(page.IsDirty);
+                    Assert.Equal(125f, m_grid.FontSizePercentage, 1);
+                    Assert.False(m_grid.IsHeaderClickSortingEnabled);
+                    Assert.Equal(System.Drawing.Color.Navy, m_grid.DisplayLayout.Override.HeaderAppearance.BackColor);
+
+                    page.DoDefault();
+                    Assert.Equal(new object[] { 100f, "Default", true }, new object[] { fontSize.SelectedValue, schemes.Text, clickSort.Checked });
+                }
+                finally
+                {
+                    ColorSchemeSet.Load().GetDefaultColorScheme().Activate();
+                }
+            }
         }
     }
 }
