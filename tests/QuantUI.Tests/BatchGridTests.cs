@@ -172,15 +172,21 @@ namespace QuantUI.Tests
         {
             m_grid.LastRawBandName = SchemaConsts.RelationFkBatchTargetCompound;
             string band = null;
+            bool okBefore = true, okAfter = false;
             FileDialogTests.WhenShown(form =>
             {
                 band = FileDialogTests.Find<ComboBox>(form, "m_comboBoxTable").Text;
+                okBefore = FileDialogTests.Find<Button>(form, "m_buttonOk").Enabled;
                 FileDialogTests.Find<Button>(form, "m_buttonRemoveAll").PerformClick();
+                okAfter = FileDialogTests.Find<Button>(form, "m_buttonOk").Enabled;
                 FileDialogTests.Find<Button>(form, "m_buttonCancel").PerformClick();
             });
             m_grid.ShowColumnsDialog();
 
             Assert.Equal("Target Compound", band);
+            // OK is offered only once the columns were changed
+            Assert.False(okBefore);
+            Assert.True(okAfter);
             Assert.Equal(new[] { "CompoundName", "RetentionTime" }, m_config[SchemaConsts.RelationFkBatchTargetCompound].GetVisibleColumnNames());
             Assert.Equal(new[] { "Sample Name", "Data File Name", "Sample Type", "Dilution" }, Headers);
         }
