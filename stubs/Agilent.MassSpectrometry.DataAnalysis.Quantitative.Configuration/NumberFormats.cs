@@ -47,9 +47,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             return text == null ? null : NumericFormatUtils.FromFormatString(text);
         }
 
+        /// <summary>The column's format; a column without one is shown in the general format ("G").</summary>
         public INumericCustomFormat GetColumnNumberFormat(InstrumentType instrumentType, string columnName)
         {
-            return GetFormat(columnName);
+            return GetFormat(columnName) ?? NumericFormatUtils.FromFormatString("G");
+        }
+
+        /// <summary>True when the column has a number format (the Quant UI's NumericFormat asks this before GetColumnNumberFormat).</summary>
+        public bool Exists(InstrumentType instrumentType, string columnName)
+        {
+            return GetColumnNumberFormat(instrumentType, columnName) != null;
         }
 
         public void SetFormat(string columnName, INumericCustomFormat format)
