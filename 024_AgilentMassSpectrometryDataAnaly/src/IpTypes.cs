@@ -735,7 +735,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         IReadSpectra,
         ISample,
         IActuals,
-        IUserCalibration
+        IUserCalibration,
+        System.IDisposable
     {
         /// <summary>
         /// Open up the BDA data file.

@@ -51,6 +51,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             set { SetUserValue(Section, "Library", "LastLibraryPath", value); }
         }
 
+        /// <summary>The folder of the method last saved from a method dialog.</summary>
+        public static string LastMethodFolder
+        {
+            get { return GetUserValue(Section, "Method", "LastMethodFolder", string.Empty); }
+            set { SetUserValue(Section, "Method", "LastMethodFolder", value); }
+        }
+
         /// <summary>The folder of the file last chosen in an export or save dialog.</summary>
         public static string LastFileFolder
         {

@@ -1,8 +1,11 @@
 // Stands in for the unknowns-analysis method helpers: the default settings of the method tables, by column name;
-// excluded-m/z lists as text; and the TIC-analysis signal type text ("MS:<scan type>" or "<device>:<ordinal>:<signal>").
+// excluded-m/z lists as text; the TIC-analysis signal type text ("MS:<scan type>" or "<device>:<ordinal>:<signal>");
+// the default method data set, and the method file (the data set's method tables as XML).
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
@@ -46,6 +49,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
                 { "UseHeightFilterRelative", false },
                 { "HeightFilterRelative", 0.0 },
                 { "TICAnalysisSignalType", DBNull.Value },
+                { "RTWindowSizeFactor", 100.0 },
+                { "LeftMZDelta", 0.3 },
+                { "RightMZDelta", 0.7 },
+                { "UseIntegerMZValues", false },
+                { "MinShapeQuality", 0.5 },
             });
         }
 
@@ -67,6 +75,101 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
                 { "NISTCompatibility", false },
                 { "RemoveDuplicateHits", true },
             });
+        }
+
+        /// <summary>Identification defaults: all libraries searched, at most 3 hits per component, match score 70.</summary>
+        public static void GetDefaultIdentificationMethod(Dictionary<string, object> columnDefaults)
+        {
+            columnDefaults["MultiLibrarySearchType"] = MultiLibrarySearchType.All.ToString();
+            columnDefaults["LimitHitCount"] = true;
+            columnDefaults["MaxHitCount"] = 3;
+            columnDefaults["MinMatchScore"] = 70.0;
+            columnDefaults["PerformExactMass"] = false;
+        }
+
+        /// <summary>Blank subtraction defaults: off; a component is kept when it is 5 times the blank's peak within 0.1 min.</summary>
+        public static void GetDefaultBlankSubtractionMethod(Dictionary<string, object> columnDefaults)
+        {
+            columnDefaults["PerformBlankSubtraction"] = false;
+            columnDefaults["PeakThresholdType"] = BlankSubtractionPeakThresholdType.TimesBlank.ToString();
+            columnDefaults["PeakThreshold"] = 5.0;
+            columnDefaults["RTWindow"] = 0.1;
+        }
+
+        /// <summary>A method data set with one default row in each method table (batch 0, sample 0) and no sample.</summary>
+        public static UnknownsAnalysisDataSet GetDefaultMethod()
+        {
+            var dataSet = new UnknownsAnalysisDataSet();
+            var deconvolution = new List<Dictionary<string, object>>();
+            GetDefaultDeconvolutionMethods(deconvolution);
+            var librarySearch = new List<Dictionary<string, object>>();
+            GetDefaultLibrarySearchMethods(librarySearch);
+            foreach (var values in deconvolution)
+                AddRow(dataSet.DeconvolutionMethod, values, "DeconvolutionMethodID");
+            var single = new Dictionary<string, object>();
+            GetDefaultIdentificationMethod(single);
+            AddRow(dataSet.IdentificationMethod, single, "IdentificationMethodID");
+            foreach (var values in librarySearch)
+                AddRow(dataSet.LibrarySearchMethod, values, "IdentificationMethodID", "LibrarySearchMethodID");
+            single = new Dictionary<string, object>();
+            GetDefaultTargetMatchMethod(single);
+            AddRow(dataSet.TargetMatchMethod, single);
+            single = new Dictionary<string, object>();
+            GetDefaultBlankSubtractionMethod(single);
+            AddRow(dataSet.BlankSubtractionMethod, single);
+            dataSet.AcceptChanges();
+            return dataSet;
+        }
+
+        private static void AddRow(DataTable table, Dictionary<string, object> values, params string[] idColumns)
+        {
+            DataRow row = table.NewRow();
+            row["BatchID"] = 0;
+            row["SampleID"] = 0;
+            foreach (string id in idColumns)
+                row[id] = 0;
+            foreach (var value in values)
+                row[value.Key] = value.Value ?? DBNull.Value;
+            table.Rows.Add(row);
+        }
+
+        /// <summary>The method file: the path itself when it names the XML file, else the file of that name in the method folder.</summary>
+        public static string UnifiedMethodFilePath(string methodPath)
+        {
+            return methodPath.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) ? methodPath : Path.Combine(methodPath, "UnknownsMethod.uamethod.xml");
+        }
+
+        /// <summary>Reads the method tables of the method file into the data set (its rows replace the data set's).</summary>
+        public static void LoadMethod(string methodPath, UnknownsAnalysisDataSet dataSet)
+        {
+            string file = UnifiedMethodFilePath(methodPath);
+            if (!File.Exists(file))
+                throw new UnknownsAnalysisException("The method file does not exist: " + file);
+            dataSet.Clear();
+            try
+            {
+                dataSet.ReadXml(file, XmlReadMode.IgnoreSchema);
+            }
+            catch (System.Xml.XmlException x)
+            {
+                throw new UnknownsAnalysisException("The method file cannot be read: " + file, x);
+            }
+            dataSet.AcceptChanges();
+        }
+
+        /// <summary>Writes the method tables (not the samples) to the method file; its folder is created when missing.</summary>
+        public static void SaveMethod(UnknownsAnalysisDataSet dataSet, string methodPath)
+        {
+            string file = UnifiedMethodFilePath(methodPath);
+            string folder = Path.GetDirectoryName(Path.GetFullPath(file));
+            Directory.CreateDirectory(folder);
+            using (var method = new UnknownsAnalysisDataSet())
+            {
+                foreach (DataTable table in dataSet.Tables)
+                    if (table.TableName != dataSet.Sample.TableName)
+                        method.Tables[table.TableName].Merge(table);
+                method.WriteXml(file, XmlWriteMode.IgnoreSchema);
+            }
         }
 
         /// <summary>Masses or ranges ("100.5", "200-210") separated by the splitter; null for an empty or unreadable list.</summary>

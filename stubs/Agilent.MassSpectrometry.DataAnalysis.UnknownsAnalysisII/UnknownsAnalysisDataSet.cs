@@ -1,5 +1,6 @@
 // Stands in for the unknowns-analysis typed data set: the deconvolution (peak detection), library search and
-// target-match method tables (settings rows per batch and sample), with typed rows as the Quant UI method controls read and write them.
+// target-match method tables (settings rows per batch and sample), with typed rows as the Quant UI method controls read and write them;
+// also the identification and blank-subtraction method tables and the sample table (batch and sample IDs) the method editor reads.
 using System;
 using System.Data;
 
@@ -16,6 +17,81 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
             Tables.Add(LibrarySearchMethod);
             TargetMatchMethod = new TargetMatchMethodDataTable();
             Tables.Add(TargetMatchMethod);
+            IdentificationMethod = new IdentificationMethodDataTable();
+            Tables.Add(IdentificationMethod);
+            BlankSubtractionMethod = new BlankSubtractionMethodDataTable();
+            Tables.Add(BlankSubtractionMethod);
+            Sample = new SampleDataTable();
+            Tables.Add(Sample);
+        }
+
+        public IdentificationMethodDataTable IdentificationMethod { get; private set; }
+
+        public BlankSubtractionMethodDataTable BlankSubtractionMethod { get; private set; }
+
+        public SampleDataTable Sample { get; private set; }
+
+        /// <summary>How the hits of one library search stop the search of the next libraries.</summary>
+        public class IdentificationMethodDataTable : DataTable
+        {
+            public IdentificationMethodDataTable()
+            {
+                TableName = "IdentificationMethod";
+                var key = new[] { Columns.Add("BatchID", typeof(int)), Columns.Add("SampleID", typeof(int)), Columns.Add("IdentificationMethodID", typeof(int)) };
+                Columns.Add("MultiLibrarySearchType", typeof(string));
+                Columns.Add("LimitHitCount", typeof(bool));
+                Columns.Add("MaxHitCount", typeof(int));
+                Columns.Add("MinMatchScore", typeof(double));
+                Columns.Add("PerformExactMass", typeof(bool));
+                PrimaryKey = key;
+            }
+
+            protected override DataTable CreateInstance() { return new IdentificationMethodDataTable(); }
+        }
+
+        /// <summary>Removes components also found in the blank sample (within the RT window and above the threshold).</summary>
+        public class BlankSubtractionMethodDataTable : DataTable
+        {
+            public BlankSubtractionMethodDataTable()
+            {
+                TableName = "BlankSubtractionMethod";
+                var key = new[] { Columns.Add("BatchID", typeof(int)), Columns.Add("SampleID", typeof(int)) };
+                Columns.Add("PerformBlankSubtraction", typeof(bool));
+                Columns.Add("PeakThresholdType", typeof(string));
+                Columns.Add("PeakThreshold", typeof(double));
+                Columns.Add("RTWindow", typeof(double));
+                PrimaryKey = key;
+            }
+
+            protected override DataTable CreateInstance() { return new BlankSubtractionMethodDataTable(); }
+        }
+
+        public class SampleDataTable : TypedTableBase<SampleRow>
+        {
+            public SampleDataTable()
+            {
+                TableName = "Sample";
+                PrimaryKey = new[] { Columns.Add("BatchID", typeof(int)), Columns.Add("SampleID", typeof(int)) };
+                Columns.Add("SampleName", typeof(string));
+            }
+
+            public int Count { get { return Rows.Count; } }
+
+            public SampleRow this[int index] { get { return (SampleRow)Rows[index]; } }
+
+            protected override Type GetRowType() { return typeof(SampleRow); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new SampleRow(builder); }
+
+            protected override DataTable CreateInstance() { return new SampleDataTable(); }
+        }
+
+        public class SampleRow : DataRow
+        {
+            internal SampleRow(DataRowBuilder builder) : base(builder) { }
+
+            public int BatchID { get { return (int)this["BatchID"]; } set { this["BatchID"] = value; } }
+            public int SampleID { get { return (int)this["SampleID"]; } set { this["SampleID"] = value; } }
         }
 
         public LibrarySearchMethodDataTable LibrarySearchMethod { get; private set; }
@@ -133,6 +209,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
                 UseHeightFilterRelativeColumn = Columns.Add("UseHeightFilterRelative", typeof(bool));
                 HeightFilterRelativeColumn = Columns.Add("HeightFilterRelative", typeof(double));
                 TICAnalysisSignalTypeColumn = Columns.Add("TICAnalysisSignalType", typeof(string));
+                // deconvolution: RT window of a component (in peak widths), m/z extraction window, ion shape quality
+                Columns.Add("RTWindowSizeFactor", typeof(double));
+                Columns.Add("LeftMZDelta", typeof(double));
+                Columns.Add("RightMZDelta", typeof(double));
+                Columns.Add("UseIntegerMZValues", typeof(bool));
+                Columns.Add("MinShapeQuality", typeof(double));
                 PrimaryKey = new[] { BatchIDColumn, SampleIDColumn, DeconvolutionMethodIDColumn };
             }
 

@@ -7,6 +7,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 {
+  using Utilities = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities; // not the DataAnalysis.Utilities namespace
   /// <summary>
   /// Control for choosing species.
   /// </summary>

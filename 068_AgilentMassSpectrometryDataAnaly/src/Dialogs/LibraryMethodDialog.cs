@@ -13,6 +13,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 {
+  using Utilities = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities; // not the DataAnalysis.Utilities namespace
   /// <summary>
   /// Edits one compound-identification method. Call Initialize to load a stored method or InitNew
   /// to start from defaults. Save writes the method to a local folder and then uploads it.
@@ -141,7 +142,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 
             using (m_compliance.Impersonate())
             {
-              using (new WaitCursor(this))
+              using (new ShowWaitCursor(this))
               {
                 // The local copy is written first because the upload sends that folder.
                 MethodUtils.SaveMethod(m_dataSet, methodDir);
@@ -160,7 +161,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
         {
           using (m_compliance.Impersonate())
           {
-            using (new WaitCursor(this))
+            using (new ShowWaitCursor(this))
             {
               string methodDir = batchFileService.TranslateMethodToLocalPath(m_methodPath, m_revisionNumber);
               MethodUtils.SaveMethod(m_dataSet, methodDir);

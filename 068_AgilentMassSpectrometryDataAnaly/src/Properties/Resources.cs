@@ -23,7 +23,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties
         internal static CultureInfo Culture { get; set; }
 
         internal static string Action_OpenBatch => ResourceManager.GetString("Action_OpenBatch", Culture);
-        internal static string Add => ResourceManager.GetString("Add", Culture);
+        // Button images (Add, Delete): blank placeholders (no image resource is shipped).
+        internal static System.Drawing.Bitmap Add => ResourceManager.GetObject("Add", Culture) as System.Drawing.Bitmap ?? new System.Drawing.Bitmap(16, 16);
         internal static string AuditTrailColumn_Action => ResourceManager.GetString("AuditTrailColumn_Action", Culture);
         internal static string AuditTrailColumn_Comment => ResourceManager.GetString("AuditTrailColumn_Comment", Culture);
         internal static string AuditTrailColumn_Exception => ResourceManager.GetString("AuditTrailColumn_Exception", Culture);
@@ -45,7 +46,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Properties
         internal static string Compliance_AppName_Quant => ResourceManager.GetString("Compliance_AppName_Quant", Culture);
         internal static string ConsoleCopyright => ResourceManager.GetString("ConsoleCopyright", Culture);
         internal static string Customizer => ResourceManager.GetString("Customizer", Culture);
-        internal static string Delete => ResourceManager.GetString("Delete", Culture);
+        internal static System.Drawing.Bitmap Delete => ResourceManager.GetObject("Delete", Culture) as System.Drawing.Bitmap ?? new System.Drawing.Bitmap(16, 16);
         internal static string DialogTitle_RTCalibration => ResourceManager.GetString("DialogTitle_RTCalibration", Culture);
         internal static string DlgTitle_CopySamples => ResourceManager.GetString("DlgTitle_CopySamples", Culture);
         internal static string DlgTitle_ExportGraphics => ResourceManager.GetString("DlgTitle_ExportGraphics", Culture);
