@@ -67,6 +67,10 @@ namespace QuantUI.Tests
                         Application.DoEvents();
                         var maxHits = FileDialogTests.Find<TextBox>(form, "m_textBoxMaxHitCount");
                         Assert.Equal("3", maxHits.Text);
+                        maxHits.Text = "9";
+                        form.ValidateChildren();
+                        FileDialogTests.Find<Button>(form, "m_buttonDefault").PerformClick(); // this pane only
+                        Assert.Equal("3", maxHits.Text);
                         maxHits.Text = "7";
                         form.ValidateChildren();
                         tabs.SelectedIndex = 5; // blank subtraction

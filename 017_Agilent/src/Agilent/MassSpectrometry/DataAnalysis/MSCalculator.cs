@@ -128,12 +128,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
     }
 
     public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, ISpeciesDefinition species) {
-      return CalculateIsotopePattern(neutralMoleculeFormula, species, null);
-    }
-
-    public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, ISpeciesDefinition species, IFunction peakWidthModel) {
       SpeciesDefinition definition = species as SpeciesDefinition;
-      return CalculateIsotopePattern(neutralMoleculeFormula, definition == null ? null : definition.ModificationSpecies, peakWidthModel);
+      return CalculateIsotopePattern(neutralMoleculeFormula, definition == null ? null : definition.ModificationSpecies, null);
     }
 
     public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, IModificationSpecies ionSpecies, IFunction peakWidthModel) {
