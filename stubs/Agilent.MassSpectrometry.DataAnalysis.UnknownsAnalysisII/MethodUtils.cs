@@ -96,21 +96,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
             columnDefaults["RTWindow"] = 0.1;
         }
 
-        /// <summary>A method data set with one default row in each method table (batch 0, sample 0) and no sample.</summary>
+        /// <summary>A method data set with one default row in each method table (batch 0, sample 0), no library to
+        /// search yet (the user adds them) and no sample.</summary>
         public static UnknownsAnalysisDataSet GetDefaultMethod()
         {
             var dataSet = new UnknownsAnalysisDataSet();
             var deconvolution = new List<Dictionary<string, object>>();
             GetDefaultDeconvolutionMethods(deconvolution);
-            var librarySearch = new List<Dictionary<string, object>>();
-            GetDefaultLibrarySearchMethods(librarySearch);
             foreach (var values in deconvolution)
                 AddRow(dataSet.DeconvolutionMethod, values, "DeconvolutionMethodID");
             var single = new Dictionary<string, object>();
             GetDefaultIdentificationMethod(single);
             AddRow(dataSet.IdentificationMethod, single, "IdentificationMethodID");
-            foreach (var values in librarySearch)
-                AddRow(dataSet.LibrarySearchMethod, values, "IdentificationMethodID", "LibrarySearchMethodID");
             single = new Dictionary<string, object>();
             GetDefaultTargetMatchMethod(single);
             AddRow(dataSet.TargetMatchMethod, single);

@@ -167,8 +167,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
             public int IdentificationMethodID { get { return (int)this["IdentificationMethodID"]; } set { this["IdentificationMethodID"] = value; } }
             public int LibrarySearchMethodID { get { return (int)this["LibrarySearchMethodID"]; } set { this["LibrarySearchMethodID"] = value; } }
             public int SearchOrder { get { return (int)this["SearchOrder"]; } set { this["SearchOrder"] = value; } }
-            public string LibraryFile { get { return (string)this["LibraryFile"]; } set { this["LibraryFile"] = value; } }
-            public string LibraryPath { get { return (string)this["LibraryPath"]; } set { this["LibraryPath"] = value; } }
+            // null while no library is chosen (the callers test IsNullOrEmpty)
+            public string LibraryFile { get { return this["LibraryFile"] as string; } set { this["LibraryFile"] = value; } }
+            public string LibraryPath { get { return this["LibraryPath"] as string; } set { this["LibraryPath"] = value; } }
             public string LibraryType { get { return (string)this["LibraryType"]; } set { this["LibraryType"] = value; } }
             public bool ScreeningEnabled { get { return (bool)this["ScreeningEnabled"]; } set { this["ScreeningEnabled"] = value; } }
             public string ScreeningType { get { return (string)this["ScreeningType"]; } set { this["ScreeningType"] = value; } }

@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII;
 using Xunit;
@@ -12,33 +13,45 @@ namespace QuantUI.Tests
     public class SpeciesAndMethodTests
     {
         [Fact]
-        public void ChooseSpeciesControl_adds_species_in_shorthand_form_and_refuses_a_bad_formula()
+        public void ChooseSpeciesDialog_adds_species_in_shorthand_form_refuses_a_bad_formula_and_stores_the_choice()
         {
-            using (var form = new Form { ClientSize = new System.Drawing.Size(256, 240) })
+            MethodTableConfiguration.AvailableSpecies = string.Empty; // the default list
+            DialogResult result = DialogResult.None;
+            string[] selected = null;
+            using (var dlg = new ChooseSpeciesDialog())
             {
-                var control = new ChooseSpeciesControl { Dock = DockStyle.Fill };
-                form.Controls.Add(control);
-                control.SetAvailableSpecies(new[] { "(M+H)+", "(M+Na)+", "(M-H)-" });
-                control.SetSelectedSpecies(new[] { "(M+Na)+" });
-                form.Show();
-                Application.DoEvents();
-                var text = FileDialogTests.Find<TextBox>(form, "m_textBox");
-                var add = FileDialogTests.Find<Button>(form, "m_buttonAdd");
+                dlg.SetSelectedSpecies(new[] { "(M+Na)+" });
+                FileDialogTests.WhenShown(form =>
+                {
+                    var list = FileDialogTests.Find<CheckedListBox>(form, "m_checkedListBox");
+                    var text = FileDialogTests.Find<TextBox>(form, "m_textBox");
+                    var add = FileDialogTests.Find<Button>(form, "m_buttonAdd");
+                    Assert.Contains("(M-H)-", list.Items.Cast<string>());
+                    int count = list.Items.Count;
 
-                // "M+H" is the listed "(M+H)+": checked, not added twice; "M+Li" is new, added as "(M+Li)+".
-                text.Text = "M+H";
-                add.PerformClick();
-                text.Text = "M+Li";
-                add.PerformClick();
+                    // "M+H" is the listed "(M+H)+": checked, not added twice; "M+Li" is new, added as "(M+Li)+".
+                    text.Text = "M+H";
+                    add.PerformClick();
+                    text.Text = "M+Li";
+                    add.PerformClick();
+                    Assert.Equal(count + 1, list.Items.Count);
 
-                // An unknown element: the control says so and adds nothing.
-                FileDialogTests.WhenShown(box => box.Close());
-                text.Text = "M+Xx";
-                add.PerformClick();
+                    // An unknown element: the dialog says so and adds nothing.
+                    FileDialogTests.WhenShown(box => box.Close());
+                    text.Text = "M+Xx";
+                    add.PerformClick();
+                    Assert.Equal(count + 1, list.Items.Count);
 
-                Assert.Equal(new[] { "(M+H)+", "(M+Na)+", "(M-H)-", "(M+Li)+" }, control.GetAvailableSpecies());
-                Assert.Equal(new[] { "(M+H)+", "(M+Na)+", "(M+Li)+" }, control.GetSelectedSpecies());
+                    FileDialogTests.Find<Button>(form, "m_buttonOK").PerformClick();
+                });
+                result = dlg.ShowDialog();
+                selected = dlg.GetSelectedSpecies().ToArray();
             }
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(new[] { "(M+H)+", "(M+Na)+", "(M+Li)+" }, selected);
+            Assert.Equal("(M+H)+;(M+Na)+;(M+Li)+", MethodTableConfiguration.UsedSpecies);
+            Assert.EndsWith(";(M+Li)+", MethodTableConfiguration.AvailableSpecies);
         }
 
         [Fact]
@@ -67,9 +80,11 @@ namespace QuantUI.Tests
                         Application.DoEvents();
                         var maxHits = FileDialogTests.Find<TextBox>(form, "m_textBoxMaxHitCount");
                         Assert.Equal("3", maxHits.Text);
+                        maxHits.Focus();
                         maxHits.Text = "9";
-                        form.ValidateChildren();
-                        FileDialogTests.Find<Button>(form, "m_buttonDefault").PerformClick(); // this pane only
+                        var byDefault = FileDialogTests.Find<Button>(form, "m_buttonDefault");
+                        byDefault.Focus(); // leaving the box writes it to the method row
+                        byDefault.PerformClick(); // defaults of this pane only
                         Assert.Equal("3", maxHits.Text);
                         maxHits.Text = "7";
                         form.ValidateChildren();
@@ -90,7 +105,6 @@ namespace QuantUI.Tests
                     Assert.Equal(true, saved.BlankSubtractionMethod.Rows[0]["PerformBlankSubtraction"]);
                     Assert.Equal(PeakDetectionAlgorithm.Spectral.ToString(), saved.DeconvolutionMethod[0].Algorithm);
                     Assert.Equal(100.0, saved.DeconvolutionMethod[0]["RTWindowSizeFactor"]);
-                    Assert.Equal(1, saved.LibrarySearchMethod.Count);
                 }
             }
             finally

@@ -147,6 +147,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
       finally
       {
         bm.ResumeBinding();
+        ((CurrencyManager)bm).Refresh(); // Mono's ResumeBinding does not push the row to the boxes
         ShowChoices();
       }
     }

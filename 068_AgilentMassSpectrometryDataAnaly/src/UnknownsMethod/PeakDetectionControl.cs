@@ -280,6 +280,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
             {
                m_updating = false;
                bmb.ResumeBinding();
+               ((CurrencyManager)bmb).Refresh(); // Mono's ResumeBinding does not push the row to the boxes
             }
          }
          EnableControls();

@@ -165,6 +165,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
 			finally
 			{ // remove suspension and refresh UI
 				bm.ResumeBinding();
+				((CurrencyManager)bm).Refresh(); // Mono's ResumeBinding does not push the row to the boxes
 			}
 		}
 

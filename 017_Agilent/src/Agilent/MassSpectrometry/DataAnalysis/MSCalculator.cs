@@ -132,6 +132,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
       return CalculateIsotopePattern(neutralMoleculeFormula, definition == null ? null : definition.ModificationSpecies, null);
     }
 
+    /// <summary>
+    /// The isotope pattern in a species definition (an ISpeciesDefinition, e.g. the Quant UI's SpectrumUtils). The
+    /// parameter is an object: an ISpeciesDefinition parameter would make every 3-argument caller reference 024.
+    /// </summary>
+    public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, object speciesDefinition, IFunction peakWidthModel) {
+      SpeciesDefinition definition = speciesDefinition as SpeciesDefinition;
+      return CalculateIsotopePattern(neutralMoleculeFormula, definition == null ? null : definition.ModificationSpecies, peakWidthModel);
+    }
+
     public static IsotopePattern CalculateIsotopePattern(string neutralMoleculeFormula, IModificationSpecies ionSpecies, IFunction peakWidthModel) {
       Molecule molecule = ModificationUtils.GetModifiedMolecule(Molecule.Parse(neutralMoleculeFormula), ionSpecies);
       IsotopePatternCalculatorParameters parms = new IsotopePatternCalculatorParameters();
