@@ -72,13 +72,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             set { SetUserValue(Section, "File", "LastBatchFolder", value); }
         }
 
-        /// <summary>The folder of the method last saved.</summary>
-        public static string LastMethodFolder
-        {
-            get { return GetUserValue(Section, "File", "LastMethodFolder", string.Empty); }
-            set { SetUserValue(Section, "File", "LastMethodFolder", value); }
-        }
-
         /// <summary>The retention-time calibration file last chosen.</summary>
         public static string LastRTCalibrationFile
         {
