@@ -12,6 +12,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF
         /// <summary>The column number formats of the Quant UI.</summary>
         Configuration.NumberFormats NumericFormat { get; }
 
+        /// <summary>The script interface of the main window (its script engine).</summary>
+        IScriptInterface ScriptInterface { get; }
+
         /// <summary>The command context of the open batch and method (commands, compliance).</summary>
         AppCommandContext _AppCommandContext { get; }
 
