@@ -27,17 +27,23 @@ namespace QuantUI.Tests
         [Fact]
         public void InitScriptCompilesTheScriptClassOverTheCommandAssemblies()
         {
+            // the script's options name it and its references (ScriptFile), as the script menu reads them
+            string path = Path.Combine(m_dir, "Calc.quant.cs");
+            File.WriteAllText(path, "//!<script>\n//!<name>Calc</name>\n//!<reference>System.Xml.dll</reference>\n//!</script>\nint x = 1;\n");
+            ScriptFile file = ScriptFile.ParseOptions(path);
+            Assert.Equal("CSharp", file.Language);
+
             Assembly commands = typeof(CmdSetIntegrator).Assembly; // QuantAppCmd
-            Assembly script = ScriptUtils.InitScript("QuantScripts", "Script", new[] { commands }, new[] { "System.dll" });
+            Assembly script = ScriptUtils.InitScript("QuantScripts", file.Name, new[] { commands }, file.GetReferences());
 
             Assert.NotNull(script);
-            Type scriptType = script.GetType("QuantScripts.Script", true);
-            Assert.Equal("QuantScripts.Script_Base", scriptType.BaseType.FullName);
+            Type scriptType = script.GetType("QuantScripts.Calc", true);
+            Assert.Equal("QuantScripts.Calc_Base", scriptType.BaseType.FullName);
             Assert.True(scriptType.BaseType.IsAbstract);
             scriptType.GetMethod("_MainMethod").Invoke(Activator.CreateInstance(scriptType), null); // the empty script runs
 
             // a reference that cannot be found: the compile errors are traced and no assembly is returned
-            Assert.Null(ScriptUtils.InitScript("QuantScripts", "Script", new[] { commands }, new[] { Path.Combine(m_dir, "Missing.dll") }));
+            Assert.Null(ScriptUtils.InitScript("QuantScripts", "Calc", new[] { commands }, new[] { Path.Combine(m_dir, "Missing.dll") }));
         }
 
         [Fact]
