@@ -37,9 +37,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
 
     public class ComponentPerceptionParams
     {
-        public ComponentPerceptionParams(SeparationTechnique technique) { Technique = technique; }
+        public ComponentPerceptionParams(SeparationTechnique technique) { }
 
-        public SeparationTechnique Technique { get; }
         public double WindowSizeFactor { get; set; }
         public double RetentionTimeBinSize { get; set; }
         public double ChromRangeLow { get; set; }
@@ -126,12 +125,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
     {
         public ChromData(IDataAccess dataAccess, QualCoreAlgoFactory factory)
         {
-            DataAccess = dataAccess;
-            Factory = factory;
         }
-
-        public IDataAccess DataAccess { get; }
-        public QualCoreAlgoFactory Factory { get; }
 
         public event EventHandler<DeconvolutionStartingArgs> DeconvolutionStarting;
         public event EventHandler DeconvolutionCancelled;

@@ -94,11 +94,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     {
         public IonSelectionRules(int numberOfQualifiers)
         {
-            NumberOfQualifiers = numberOfQualifiers;
             MzExlusionList = new System.Collections.Generic.List<double>();
         }
 
-        public int NumberOfQualifiers { get; set; }
         public double MinMz { get; set; }
         public double MinRelativeAbundance { get; set; }
         public IonQualityMetric IonQualityMetric { get; set; }

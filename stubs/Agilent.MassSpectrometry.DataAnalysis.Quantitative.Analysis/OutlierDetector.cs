@@ -1,5 +1,5 @@
-// Stands in for the Quant analysis engine's outlier detector: one per data set, it only keeps whether automatic
-// outlier updates are on (the outlier checks themselves are engine work that is not here).
+// Stands in for the Quant analysis engine's outlier detector: one per data set; turning automatic outlier updates
+// on or off changes nothing here (the outlier checks themselves are engine work that is not here).
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
 {
     using System;
@@ -14,16 +14,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             return s_instances.GetValue(dataSet, ds => new OutlierDetector());
         }
 
-        public bool AutoUpdates { get; private set; }
-
         public void EnableAutoUpdates()
         {
-            AutoUpdates = true;
         }
 
         public void DisableAutoUpdates()
         {
-            AutoUpdates = false;
         }
 
         public void AutoUpdateCCTime()

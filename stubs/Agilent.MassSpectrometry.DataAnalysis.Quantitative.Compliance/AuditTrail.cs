@@ -24,12 +24,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance
         /// <summary>The batch whose trail is open; null before the first command on a batch.</summary>
         public string BatchFilePath { get; private set; }
 
-        /// <summary>The trail file of the open batch.</summary>
-        public string AuditTrailFilePath
-        {
-            get { return BatchFilePath == null ? null : GetAuditTrailFilePath(BatchFilePath); }
-        }
-
         public bool IsTrailing
         {
             get { return m_file != null; }

@@ -6,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public class ArcherBinaryWriter : BinaryWriter
     {
-        public const int ChecksumBytes = 64;
+        private const int ChecksumBytes = 64;
 
         public ArcherBinaryWriter(ref FileStream stream, FileType fileType, int fileVersion)
             : base(stream)

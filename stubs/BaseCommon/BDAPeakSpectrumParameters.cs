@@ -1,5 +1,6 @@
 // Stands in for the BaseDataAccess raw-data reader's peak-spectrum request (shared BaseCommon assembly): the
-// peak, its neighbours, the chromatogram points and the filters a peak spectrum is read with.
+// peak, its neighbours and the filters a peak spectrum is read with (the chromatogram points handed in are not kept:
+// no reader here reads them).
 using System;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -12,13 +13,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public int PeakIndex { get; set; }
         public IBDAPeakSpecFilter PeakSpecFilter { get; set; }
         public IBDASpecFilter SpecFilter { get; set; }
-        public double[] ChromXArray { get; private set; }
-        public float[] ChromYArray { get; private set; }
 
         public void SetChromXYData(double[] xArray, float[] yArray)
         {
-            ChromXArray = xArray;
-            ChromYArray = yArray;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public class ContentsXmlReader : IContentsXmlWriter
     {
-        public const string ContentsFileName = "Contents.xml";
+        private const string ContentsFileName = "Contents.xml";
 
         private readonly string m_filePath;
 

@@ -4,7 +4,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public static class MSScanFileType
     {
         public const FileType MSScanBin = FileType.MSScan;
-        public const FileType MSPeakBin = FileType.MSPeak;
-        public const FileType MSProfileBin = FileType.MSProfile;
     }
 }

@@ -14,18 +14,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Utilities
     /// <summary>Walks an encoded array (see RlzByteCompression).</summary>
     public class RlzIterator
     {
-        private readonly int m_firstBin;
         private readonly byte[] m_encoded;
         private readonly int m_offset;
 
         public RlzIterator(int firstBin, byte[] encoded, int offset)
         {
-            m_firstBin = firstBin;
             m_encoded = encoded;
             m_offset = offset;
         }
-
-        public int FirstBin { get { return m_firstBin; } }
 
         /// <summary>The number of values of the decoded array.</summary>
         public int FullLength()

@@ -38,7 +38,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public DataValueType XValueType { get; set; } = DataValueType.Unknown;
         public DataUnit YUnit { get; set; } = DataUnit.Unknown;
         public DataValueType YValueType { get; set; } = DataValueType.Unknown;
-        public string YDescriptionLabel { get; set; }
 
         /// <summary>Hands out the X axis as the file holds it (Unknown when it does not say).</summary>
         public void GetXAxisInfo(ref DataUnit unit, ref DataValueType valueType)
@@ -47,12 +46,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             valueType = XValueType;
         }
 
-        /// <summary>Hands out the Y axis and its label; an unknown unit or type leaves the caller's.</summary>
+        /// <summary>Hands out the Y axis; an unknown unit or type, and the label, stay the caller's.</summary>
         public void GetYAxisInfo(ref DataUnit unit, ref DataValueType valueType, ref string label)
         {
             if (YUnit != DataUnit.Unknown) unit = YUnit;
             if (YValueType != DataValueType.Unknown) valueType = YValueType;
-            if (YDescriptionLabel != null) label = YDescriptionLabel;
         }
     }
 }
