@@ -4,6 +4,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public interface ICenterWidthPctRange : IRange
     {
         double Center { get; set; }
-        double WidthPct { get; set; }
     }
 }

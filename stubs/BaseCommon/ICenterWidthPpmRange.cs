@@ -4,6 +4,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public interface ICenterWidthPpmRange : IRange
     {
         double Center { get; set; }
-        double WidthPpm { get; set; }
     }
 }

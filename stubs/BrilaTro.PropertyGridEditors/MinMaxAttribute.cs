@@ -1,5 +1,5 @@
-// Stands in for BrilaTro.PropertyGridEditors.MinMaxAttribute: the range and step a settings
-// property may take in the property grid.
+// Stands in for BrilaTro.PropertyGridEditors.MinMaxAttribute: marks the range and step a settings
+// property may take in the property grid. The grid editors that read them are not here, so they are not kept.
 using System;
 
 namespace BrilaTro.PropertyGridEditors
@@ -9,13 +9,6 @@ namespace BrilaTro.PropertyGridEditors
     {
         public MinMaxAttribute(double min, double max, double step)
         {
-            Min = min;
-            Max = max;
-            Step = step;
         }
-
-        public double Min { get; }
-        public double Max { get; }
-        public double Step { get; }
     }
 }

@@ -9,7 +9,7 @@ namespace EvteRio.Windows.iGridLib {
 	public class iGProgressBarCellManager {
 		private readonly Dictionary<iGrid, HashSet<int>> fCols = new Dictionary<iGrid, HashSet<int>>();
 
-		public Color BarColor { get; set; } = SystemColors.Highlight;
+		private Color BarColor { get; } = SystemColors.Highlight;
 
 		/// <summary>The cells of col show bars from now on.</summary>
 		public void Attach(iGrid grid, iGCol col) {
