@@ -10,7 +10,7 @@ namespace Agilent.CyvaVik.Framework.Diagnostics
 	/// </summary>
 	public abstract class TraceBase
 	{
-		public const string TraceSourceNameRoot = "Agilent.CyvaVik";
+		private const string TraceSourceNameRoot = "Agilent.CyvaVik";
 
 		private TraceSource source = new TraceSource(TraceSourceNameRoot);
 

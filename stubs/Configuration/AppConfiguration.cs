@@ -10,7 +10,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public class AppConfiguration
     {
-        public const string FileName = "Settings.config";
+        private const string FileName = "Settings.config";
 
         private readonly XmlDocument document;
 
@@ -20,7 +20,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
 
         /// <summary>Folder of the local Settings.config: AGILENT_SETTINGS_DIR, else the program's folder.</summary>
-        public static string LocalFolder
+        private static string LocalFolder
         {
             get
             {
@@ -29,7 +29,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             }
         }
 
-        public static string UserFolder
+        private static string UserFolder
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MassSpectrometry"); }
         }
@@ -51,7 +51,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             return Load(Path.Combine(UserFolder, FileName));
         }
 
-        public static AppConfiguration Load(string path)
+        private static AppConfiguration Load(string path)
         {
             if (!File.Exists(path))
             {
