@@ -25,13 +25,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             set { double l = LeftWidth, r = RightWidth; m_center = value; Min = value - l; Max = value + r; }
         }
 
-        public double LeftWidth
+        private double LeftWidth
         {
             get { return m_center - Min; }
             set { Min = m_center - value; }
         }
 
-        public double RightWidth
+        private double RightWidth
         {
             get { return Max - m_center; }
             set { Max = m_center + value; }

@@ -18,16 +18,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             return string.IsNullOrEmpty(name) ? deviceType.ToString() : name;
         }
 
-        public DateTime AcquisitionTime { get { return DateTime.MinValue; } }
         public string DataFileName { get { return string.Empty; } }
         public IBDAMSScanFileInformation MSScanFileInformation { get { return null; } }
         public SeparationTechnique SeparationTechnique { get { return default(SeparationTechnique); } }
         public MeasurementType MeasurementType { get { return default(MeasurementType); } }
-        public IRMStatus IRMStatus { get { return default(IRMStatus); } }
         public IBDAFileInformation Clone() { return new DeviceConfigInfo(); }
         public bool IsMSDataPresent() { return false; }
         public bool IsNonMSDataPresent() { return false; }
-        public bool IsUVSpectralDataPresent() { return false; }
         public DataTable GetDeviceTable(StoredDataType desiredType) { return new DataTable(); }
         public DataTable GetSignalTable(string deviceNameOrdinalNumber, StoredDataType desiredType) { return new DataTable(); }
     }

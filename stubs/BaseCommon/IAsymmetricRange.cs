@@ -5,7 +5,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public interface IAsymmetricRange : IRange
     {
         double Center { get; set; }
-        double LeftWidth { get; set; }
-        double RightWidth { get; set; }
     }
 }

@@ -7,16 +7,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 {
     public interface IBDAFileInformation
     {
-        System.DateTime AcquisitionTime { get; }
         string DataFileName { get; }
         IBDAMSScanFileInformation MSScanFileInformation { get; }
         SeparationTechnique SeparationTechnique { get; }
         MeasurementType MeasurementType { get; }
-        IRMStatus IRMStatus { get; }
         IBDAFileInformation Clone();
         bool IsMSDataPresent();
         bool IsNonMSDataPresent();
-        bool IsUVSpectralDataPresent();
         string GetDeviceName(DeviceType deviceType);
         System.Data.DataTable GetDeviceTable(StoredDataType desiredType);
         System.Data.DataTable GetSignalTable(string deviceNameOrdinalNumber, StoredDataType desiredType);

@@ -8,11 +8,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     {
         ICoreList<double> CollisionEnergies { get; }
         DeviceType DeviceType { get; }
-        bool FileHasMassSpectralData { get; }
-        ICoreList<double> FragmentorVoltages { get; }
-        IonizationMode IonModes { get; }
         IonPolarity IonPolarity { get; }
-        IRange[] MRMTransitions { get; }
         MSLevel MSLevel { get; }
         double MzScanRangeMaximum { get; }
         double MzScanRangeMinimum { get; }
@@ -24,9 +20,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         long TotalScansPresent { get; }
         IBDAMSScanFileInformation Clone();
         bool Contains(MSScanType key);
-        IBDAMSScanTypeInformation[] GetMSScanTypeInformation();
-        IBDAMSScanTypeInformation GetMSScanTypeInformation(MSScanType scanType);
-        bool IsFixedCycleLengthDataPresent();
-        bool IsMultipleSpectraPerScanPresent();
     }
 }

@@ -22,8 +22,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 			m_detail = detail;
 		}
 
-		public ProgramModule Module { get { return m_module; } }
-
 		public int MessageId { get { return Convert.ToInt32(m_message); } }
 
 		public string Text
