@@ -1,4 +1,5 @@
 // Stands in for the Agile integrator's settings: the time segments, the smoothing width and (version 2) the peak shape.
+// The stand-in integrator has no counterpart for them (see LocalIntegrator), so they are not kept.
 namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
 {
 	public class AgileConfig
@@ -10,9 +11,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
 
 		public AgileConfig(double[] timeSegments, int smoothFunctionWidth, AgilePeakShape peakShape)
 		{
-			TimeSegments = timeSegments ?? new double[0];
-			SmoothFunctionWidth = smoothFunctionWidth;
-			PeakShape = peakShape;
 		}
 
 		/// <summary>Version 2 with the peak shape; the last two settings have no counterpart in the stand-in.</summary>
@@ -20,9 +18,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
 			: this(timeSegments, smoothFunctionWidth, peakShape)
 		{
 		}
-
-		public double[] TimeSegments { get; private set; }
-		public int SmoothFunctionWidth { get; private set; }
-		public AgilePeakShape PeakShape { get; private set; }
 	}
 }

@@ -17,10 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
 
 		public LocalIntegrator(AgileConfig config)
 		{
-			Config = config;
 		}
-
-		public AgileConfig Config { get; private set; }
 
 		/// <summary>Version 1: the time segments and smoothing width are given directly.</summary>
 		public IPeakList FindPeaks(double[] x, float[] y, double[] timeSegments, int smoothFunctionWidth, IPeakListProvider provider)
