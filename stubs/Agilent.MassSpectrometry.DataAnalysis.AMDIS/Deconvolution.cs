@@ -152,7 +152,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
     {
         public ChromData(IDataAccess dataAccess, QualCoreAlgoFactory factory)
         {
+            DataAccess = dataAccess;
         }
+
+        public IDataAccess DataAccess { get; }
 
         public event EventHandler<DeconvolutionStartingArgs> DeconvolutionStarting;
         public event EventHandler DeconvolutionCancelled;
