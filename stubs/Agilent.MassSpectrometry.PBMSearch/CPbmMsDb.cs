@@ -1,6 +1,7 @@
 // Stands in for the PBM library file access. A library is a folder (for example NAME.L); this
 // stand-in keeps its entries in one tab-separated text file in it (STANDIN.TXT): header fields,
-// then the condensed spectrum and the full spectrum as mass:abundance lists.
+// then the condensed spectrum and the full spectrum as mass:abundance lists, then the entry header size (the
+// size of the header layout the entry was written in; this stand-in writes the current layout, HeaderSize).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,6 +14,7 @@ namespace Agilent.MassSpectrometry.PBMSearch
 	public class CPbmMsDb
 	{
 		internal const string EntriesFile = "STANDIN.TXT";
+		internal const int HeaderSize = 292;
 		private string libraryPath;
 		private List<LibraryEntry> entries;
 		private bool writable, modified;
@@ -90,8 +92,8 @@ namespace Agilent.MassSpectrometry.PBMSearch
 
 		public int GetLibEntryCount() { return Entries.Count; }
 
-		/// <summary>Size of an entry header record in the current layout.</summary>
-		public int GetEntryHeaderSize(int entry) { return 292; }
+		/// <summary>Size of the 1-based entry's header record, as the library file holds it.</summary>
+		public int GetEntryHeaderSize(int entry) { return EntryAt(entry).header.size; }
 
 		public void GetModifyFlag(out bool modifyFlag) { modifyFlag = modified; }
 
@@ -145,6 +147,7 @@ namespace Agilent.MassSpectrometry.PBMSearch
 			CheckWritable();
 			LibraryEntry e = new LibraryEntry { condensed = condensed ?? new PBMDF_CONDENSEDSPECTRUM(), mass = mass ?? new double[0], abundance = abundance ?? new double[0] };
 			Copy(header.header, e.header);
+			if (e.header.size == 0) e.header.size = HeaderSize;
 			Entries.Add(e);
 			e.header.MSindexC = Entries.Count;
 			modified = true;
@@ -155,9 +158,9 @@ namespace Agilent.MassSpectrometry.PBMSearch
 		{
 			CheckWritable();
 			LibraryEntry e = EntryAt(entry);
-			int index = e.header.MSindexC;
+			int index = e.header.MSindexC, size = e.header.size;
 			Copy(header.header, e.header);
-			e.header.MSindexC = index;
+			e.header.MSindexC = index; e.header.size = size;
 			modified = true;
 		}
 
@@ -211,6 +214,7 @@ namespace Agilent.MassSpectrometry.PBMSearch
 				List<double> m = new List<double>(), y = new List<double>();
 				ParsePairs(f[17], (i, a, b) => { m.Add(a); y.Add(b); });
 				e.mass = m.ToArray(); e.abundance = y.ToArray();
+				h.size = int.Parse(f[18], Inv);
 				list.Add(e);
 			}
 			return list;
@@ -247,7 +251,7 @@ namespace Agilent.MassSpectrometry.PBMSearch
 				{
 					sb.Append(e.mass[i].ToString("R", Inv)).Append(':').Append(e.abundance[i].ToString("R", Inv)).Append(' ');
 				}
-				sb.Append('\n');
+				sb.Append('\t').Append(h.size.ToString(Inv)).Append('\n');
 			}
 			File.WriteAllText(file, sb.ToString());
 		}
