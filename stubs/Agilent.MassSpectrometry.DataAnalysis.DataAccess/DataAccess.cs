@@ -2,7 +2,8 @@
 // QuantDataAccess, scan data of AcqData) under the name and constructor the sample analysis calls.
 // A .d folder that holds a DATA.MS (and no AcqData) is read through 059's MSDChemDataMSFile: its
 // total ion chromatogram, the mean spectrum of a time range and, as its base reader, the scans (times
-// and spectra); it reports no MS scan information, so extracted ions are not offered.
+// and spectra); its file information is the .d with MS data and no other devices' data; it reports
+// no MS scan information, so extracted ions are not offered.
 // The sample information is the .d's AcqData/sample_info.xml (one row per field: InternalName,
 // DisplayName, DataValue; times in their display form), and the spectra by scan are 065's
 // single-scan spectra.
@@ -18,6 +19,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public class DataAccess : QuantDataAccess, IDataAccess, IReadChromatogram, ISample
     {
         private MSDChemDataMSFile _dataMs;
+        private string _dataMsDir;
 
         /// <summary>The reader takes no number formats, so spectrum titles use the plain number format.</summary>
         private class PlainNumberFormat : INumericFormat
@@ -38,13 +40,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 : null;
             if (dataMs == null) return base.OpenDataFile(dataDir, bOptimizeFileHandling);
             _dataMs = new MSDChemDataMSFile();
+            _dataMsDir = dataDir;
             return _dataMs.OpenRead(dataMs);
         }
 
-        public new IBDADataAccess BaseDataAccess => _dataMs != null ? new DataMsScans(_dataMs) : base.BaseDataAccess;
+        public new bool OpenDataFile(string dataDir) => OpenDataFile(dataDir, true);
+
+        public new IBDADataAccess BaseDataAccess => _dataMs != null ? new DataMsScans(_dataMs, _dataMsDir) : base.BaseDataAccess;
 
         public new IBDAFileInformation FileInformation =>
-            _dataMs != null ? DeviceConfigInfo.GetDeviceConfigInformation() : base.FileInformation;
+            _dataMs != null ? new DeviceConfigInfo(_dataMsDir, true) : base.FileInformation;
 
         public new IChromatogram[] ReadChromatogram(IPSetExtractChrom extractParamSet)
         {
@@ -74,7 +79,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 rows.AddRange(inside);
             }
             var sums = new SortedDictionary<int, double>();
-            var scans = new DataMsScans(_dataMs);
+            var scans = new DataMsScans(_dataMs, _dataMsDir);
             foreach (var row in rows.Distinct())
             {
                 var scan = scans.ReadSpectrum(row, true);
@@ -140,12 +145,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     internal class DataMsScans : IBDADataAccess, IBdaMsScanRecordCollection
     {
         private readonly MSDChemDataMSFile _file;
+        private readonly string _dataDir;
 
-        public DataMsScans(MSDChemDataMSFile file) { _file = file; }
+        public DataMsScans(MSDChemDataMSFile file, string dataDir) { _file = file; _dataDir = dataDir; }
 
         public int Count => _file.NumberOfSpectra;
-        public string DataFileName => null;
-        public IBDAFileInformation FileInformation => DeviceConfigInfo.GetDeviceConfigInformation();
+        public string DataFileName => _dataDir;
+        public IBDAFileInformation FileInformation => new DeviceConfigInfo(_dataDir, true);
         public IBdaMsScanRecordCollection GetScanRecordsInfo(MSScanType scanType) => this;
         public IMSScanRecord GetScanRecord(int rowIndex) => (Scan) ReadSpectrum(rowIndex, true);
 
