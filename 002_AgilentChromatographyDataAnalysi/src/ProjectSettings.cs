@@ -249,7 +249,6 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
             // Defaults come first from a settings.ida next to the assembly, then from
             // MigrateSettings for any keys still missing.
             LoadSettingsFromOldSettingsIda();
-            MigrateSettings();
         }
 
         /// <summary>

@@ -5,11 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IApprovalLevelType
 	{
-		int LevelNo { get; set; }
-		string LevelName { get; set; }
-		UserLinkType EntryBy { get; set; }
-		System.DateTime EntryDate { get; set; }
-		string Reason { get; set; }
-		string Comment { get; set; }
 	}
 }

@@ -5,6 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IApprovalsType
 	{
-		System.Collections.Generic.List<ApprovalLevelType> Levels { get; set; }
 	}
 }

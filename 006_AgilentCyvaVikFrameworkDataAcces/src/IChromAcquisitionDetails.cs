@@ -5,6 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IChromAcquisitionDetails
 	{
-		bool IsIntRawData { get; }
 	}
 }

@@ -6,15 +6,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 	public partial interface IChromData : IShiftableData, ICloneableData<IChromData>
 	{
 		IData Data { get; }
-		string SignalDescription { get; set; }
 		string SignalName { get; set; }
 		XUnit XUnit { get; }
 		string YUnit { get; }
-		IMsAcquisitionDetails MsAcquisitionDetails { get; set; }
-		IChromAcquisitionDetails ChromAcquisitionDetails { get; set; }
 		void Shift(double delta, TimeUnit timeUnit);
 		void Shift(double delta);
 		void Subtract(IChromData dataToSubtract);
-		IChromData ConvertDataToCompatibleUnit(IChromData data);
 	}
 }

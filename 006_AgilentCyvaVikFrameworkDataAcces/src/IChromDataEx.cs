@@ -5,9 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IChromDataEx : IChromData, ICloneableData<IChromDataEx>
 	{
-		double? DataIntercept { get; }
-		double? DataSlope { get; }
-		string OrginalName { get; }
-		double? YScalingFactor { get; }
 	}
 }

@@ -5,8 +5,6 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IExtractionParameters
 	{
-		string LongDisplayString { get; }
-		string ShortDisplayString { get; }
 		string Serialize();
 		void ShiftTimeValues(double delta);
 		void ShiftTimeValues(double delta, TimeUnit timeUnit);

@@ -5,12 +5,6 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IGenericAnalyticalResultDataInfo
 	{
-		string DataChannelDescription { get; set; }
-		string DataChannelId { get; set; }
-		string DataChannelName { get; set; }
-		string DataContentId { get; set; }
-		string DataContentSequenceNumber { get; set; }
-		string DataContentType { get; set; }
 		string RawDataFilePath { get; set; }
 		string TraceId { get; set; }
 	}

@@ -6,6 +6,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 	public partial interface IMethodConfigurationType : IObjectBaseType
 	{
 		int Ver { get; set; }
-		MethodSectionType MethodDescription { get; set; }
 	}
 }

@@ -6,7 +6,6 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 	public partial interface IMethodParameterType
 	{
 		string Name { get; set; }
-		string ID { get; set; }
 		string Unit { get; set; }
 		string Value { get; set; }
 	}

@@ -5,6 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IMethodRowType
 	{
-		System.Collections.Generic.List<MethodParameterType> Parameters { get; set; }
 	}
 }

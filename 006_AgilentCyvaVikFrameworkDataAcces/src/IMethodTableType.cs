@@ -5,8 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IMethodTableType
 	{
-		string Name { get; set; }
-		string ID { get; set; }
-		System.Collections.Generic.List<MethodRowType> Rows { get; set; }
 	}
 }

@@ -5,9 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface IMsRawDataInformation
 	{
-		IMsAcquisitionDetails AcquisitionDetails { get; }
-		IEnumerable<ChromatogramExtractionParameters> BasicSignalExtractionParams { get; }
-		double[] FragmentVoltages { get; }
-		double[] SIMIons { get; set; }
 	}
 }

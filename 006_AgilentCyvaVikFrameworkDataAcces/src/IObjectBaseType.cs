@@ -7,6 +7,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 	{
 		string Id { get; set; }
 		System.Guid GetGuid();
-		void SetNewId(System.Guid id);
 	}
 }

@@ -5,6 +5,5 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
 	public partial interface ISignalInformation
 	{
-		IMsRawDataInformation MSRawDataInformation { get; }
 	}
 }

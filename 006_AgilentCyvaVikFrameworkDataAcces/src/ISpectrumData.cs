@@ -7,8 +7,6 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 	{
 		IData Data { get; }
 		string Description { get; set; }
-		SpectrumExpr ExprType { get; set; }
-		IMsAcquisitionDetails MsAcquisitionDetails { get; set; }
 		string Name { get; set; }
 		double? Time { get; }
 		TimeUnit TimeUnit { get; set; }

@@ -59,26 +59,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             set { m_defaultValue = value; }
         }
 
-        public DataValueType DataValueType
-        {
-            get { return m_valueType; }
-        }
-
-        public DataUnit DataUnit
-        {
-            get { return m_dataUnit; }
-        }
-
-        public DisplayPrecisionType PrecisionType
-        {
-            get { return m_precisionType; }
-        }
-
-        public long PrecisionDigits
-        {
-            get { return m_precisionDigits; }
-        }
-
         public DoubleParameterLimit Limits
         {
             get { return m_limits; }

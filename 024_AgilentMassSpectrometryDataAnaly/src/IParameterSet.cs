@@ -25,7 +25,5 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         bool ConvertUnits(IPSetUnits units, IUnitsConverter converter);
 
         bool UpdatePrecision();
-
-        bool UpdateForAppFeatureConfigChanges();
     }
 }

@@ -13,16 +13,6 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Exceptions
 		{
 		}
 
-		public InconsistentDataException(string message)
-			: base(message)
-		{
-		}
-
-		public InconsistentDataException(string message, Exception innerException)
-			: base(message, innerException)
-		{
-		}
-
 		protected InconsistentDataException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{

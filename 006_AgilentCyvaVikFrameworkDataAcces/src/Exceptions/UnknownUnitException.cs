@@ -13,16 +13,6 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Exceptions
 		{
 		}
 
-		public UnknownUnitException(string message)
-			: base(message)
-		{
-		}
-
-		public UnknownUnitException(string message, Exception innerException)
-			: base(message, innerException)
-		{
-		}
-
 		protected UnknownUnitException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{
