@@ -8,7 +8,6 @@ namespace BasicTypes
 	/// </summary>
 	public interface ISpectrum
 	{
-		float[] GetImage(RangeInt binRange);
 		int SignalCount { get; }
 		float RT { get; set; }
 		float SummedHeight { get; }
