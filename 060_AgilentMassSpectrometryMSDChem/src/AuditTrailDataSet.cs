@@ -102,13 +102,6 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
 
             public DataColumn AuditLogEntryIDColumn { get { return Columns["AuditLogEntryID"]; } }
-            public LoggableModificationRow AddLoggableModificationRow(int id, int auditLogEntryID, string changeDescription)
-            {
-                LoggableModificationRow row = (LoggableModificationRow)NewRow();
-                row.ItemArray = new object[] { id, auditLogEntryID, changeDescription };
-                Rows.Add(row);
-                return row;
-            }
             protected override Type GetRowType() { return typeof(LoggableModificationRow); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new LoggableModificationRow(builder); }
         }

@@ -24,7 +24,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
         }
 
         public DataHeader Header { get; private set; }
-        public int SegmentCount { get { return segments.Count; } }
 
         /// <summary>A detector signal: its whole trace.</summary>
         public void AddChromSegment(NonMSDataPoint point, double[] x, float[] y)

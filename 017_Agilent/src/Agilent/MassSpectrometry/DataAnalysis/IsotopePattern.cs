@@ -15,16 +15,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             m_calculator = calculator;
         }
 
-        public int Z
-        {
-            get { return m_calculator.Z; }
-        }
-
-        public double MonoisotopicMZ
-        {
-            get { return m_calculator.MZMono; }
-        }
-
         public SpectralPeak[] Peaks
         {
             get
