@@ -21,13 +21,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 
         public MSDataTree(AccessType access)
         {
-            Access = access;
             Header = new DataHeader();
         }
 
-        public AccessType Access { get; private set; }
         public DataHeader Header { get; private set; }
-        public int ScanCount { get { return scans.Count; } }
 
         public void AddScanRecord(ScanRecord record, MSDataPoint point)
         {

@@ -20,10 +20,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 
         public NonMSDataTree(IStreamProvider streamProvider, AccessType access, DataHeader header)
         {
-            Header = header;
         }
-
-        public DataHeader Header { get; private set; }
 
         /// <summary>A detector signal: its whole trace.</summary>
         public void AddChromSegment(NonMSDataPoint point, double[] x, float[] y)
