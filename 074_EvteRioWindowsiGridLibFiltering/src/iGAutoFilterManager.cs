@@ -235,13 +235,6 @@ namespace EvteRio.Windows.iGridLib.Filtering
         FilterApplied(this, new iGFilterAppliedEventArgs(shown, fGrid.Rows.Count));
     }
 
-    /// <summary>Clears the filters of all columns and shows all rows.</summary>
-    public void ClearGridFilter()
-    {
-      fCriteria.Clear();
-      ReapplyFilter();
-    }
-
     internal static iGFilterValueType FilterValueTypeForValue(object value)
     {
       if (value == null || value is DBNull || value is string && ((string)value).Length == 0) return iGFilterValueType.Blank;
@@ -370,9 +363,6 @@ namespace EvteRio.Windows.iGridLib.Filtering
       return state == CheckState.Checked ? fUIStrings.ItemList.CheckBoxChecked
         : state == CheckState.Unchecked ? fUIStrings.ItemList.CheckBoxUnchecked : fUIStrings.ItemList.CheckBoxIndeterminate;
     }
-
-    /// <summary>The open filter box, or null.</summary>
-    internal Form FilterBox { get { return fFilterBox; } }
 
     public void HideFilterBox()
     {

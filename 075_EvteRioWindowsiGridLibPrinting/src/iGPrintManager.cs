@@ -29,7 +29,6 @@ namespace EvteRio.Windows.iGridLib.Printing
     public iGPrintManager(iGrid grid) : this() { fGrid = grid; }
 
     public iGrid Grid { get { return fGrid; } set { fGrid = value; } }
-    public PrintDocument Document { get { return fDocument; } }
     public iGPrintPreviewSettings PrintPreviewSettings { get; } = new iGPrintPreviewSettings();
     public iGUIStrings UIStrings { get; } = new iGUIStrings();
 
@@ -39,13 +38,6 @@ namespace EvteRio.Windows.iGridLib.Printing
       SetupPrintRanges(fDocument, CalcPageCount());
       using (iGPrintPreviewDialog dialog = new iGPrintPreviewDialog(fDocument, CalcPageCount, PrintPreviewSettings, UIStrings))
         dialog.ShowDialog(fGrid == null ? null : fGrid.FindForm());
-    }
-
-    /// <summary>Prints the grid on the document's printer.</summary>
-    public void Print()
-    {
-      SetupPrintRanges(fDocument, CalcPageCount());
-      fDocument.Print();
     }
 
     /// <summary>The number of pages the grid takes with the document's page settings.</summary>

@@ -15,7 +15,6 @@ namespace EvteRio.Windows.iGridLib {
 		public int ColIndex { get { return fColIndex - 1; } }
 		public iGRow Row { get { return new iGRow(fGrid, fRowIndex); } }
 		public iGCol Col { get { return new iGCol(fGrid, fColIndex); } }
-		public string RowKey { get { return Row.Key; } }
 		public string ColKey { get { return Col.Key; } }
 
 		private iGCellData Data { get { return fGrid.GetCellData(fRowIndex, fColIndex); } }

@@ -7,7 +7,6 @@ namespace EvteRio.Windows.iGridLib {
 	public class iGGroupInfo {
 		public int fItemCount;
 		public string fGroupValueText;
-		public object fGroupValue;
 		public System.Collections.Specialized.OrderedDictionary fSummaryValues;
 		public System.Collections.Specialized.OrderedDictionary SummaryValues { get { return fSummaryValues; } }
 	}

@@ -18,7 +18,6 @@ namespace EvteRio.Windows.iGridLib {
 		internal iGControlState State;
 		internal Rectangle CellBounds;
 		internal bool HeaderGroupBox;
-		internal int DraggedColHdrOrder;
 		internal iGElemControl ElemControl;
 		internal Rectangle ElemControlBounds;
 		internal object Tag;
@@ -48,7 +47,6 @@ namespace EvteRio.Windows.iGridLib {
 			State = state;
 			CellBounds = cellBounds;
 			HeaderGroupBox = headerGroupBox;
-			DraggedColHdrOrder = draggedColHdrOrder;
 			ElemControl = elemControl;
 			ElemControlBounds = elemControlBounds;
 			Tag = tag;

@@ -62,7 +62,7 @@ namespace EvteRio.Windows.iGridLib {
 		public void SetRowCellStyle(int rowIndex, iGCellStyle value) { fRows[rowIndex].CellStyle = value; }
 
 		public iGGroupInfo SetRowGroupInfo(int rowIndex, object groupValue, string groupValueText, int itemCount) {
-			iGGroupInfo info = new iGGroupInfo { fGroupValue = groupValue, fGroupValueText = groupValueText, fItemCount = itemCount };
+			iGGroupInfo info = new iGGroupInfo { fGroupValueText = groupValueText, fItemCount = itemCount };
 			fRows[rowIndex].GroupInfo = info;
 			return info;
 		}

@@ -40,10 +40,7 @@ namespace EvteRio.Windows.iGridLib {
 		public iGSortItem Add(int colIndex, iGSortOrder order) { return InsertInternal(fCols.Count, colIndex + 1, order); }
 		internal iGSortItem AddInternal(int colIndex, iGSortOrder order) { return InsertInternal(fCols.Count, colIndex, order); }
 		public iGSortItem Add(string colKey, iGSortOrder order) { return AddInternal(fGrid.ColIndexFromKeyChecked(colKey), order); }
-		public iGSortItem Add(int colIndex) { return Add(colIndex, iGSortOrder.Ascending); }
 		public iGSortItem Add(string colKey) { return Add(colKey, iGSortOrder.Ascending); }
-
-		public iGSortItem Insert(int index, int colIndex, iGSortOrder order) { return InsertInternal(index, colIndex + 1, order); }
 
 		internal iGSortItem InsertInternal(int index, int colIndex, iGSortOrder order) {
 			if (IndexOfInternal(colIndex) >= 0) throw new ArgumentException("The column is already in the sort.");
