@@ -5,7 +5,6 @@ namespace EvteRio.Windows.iGridLib {
 	// the key look-ups and row/column counts they read.
 	public partial class iGrid {
 		internal int ColIndexFromKey(string key) { return GetColIndexFromKey(key); }
-		internal int RowIndexFromKey(string key) { return GetRowIndexFromKey(key); }
 		internal int ColIndexFromKeyChecked(string key) {
 			int index = GetColIndexFromKey(key);
 			if (index < 0) throw new ArgumentException(string.Format("Invalid column key: {0}.", key));

@@ -10,7 +10,6 @@ namespace EvteRio.Windows.iGridLib {
 
 		public iGCell(iGrid grid, int rowIndex, int colIndex) { fGrid = grid; fRowIndex = rowIndex; fColIndex = colIndex; }
 
-		public iGrid Grid { get { return fGrid; } }
 		public int RowIndex { get { return fRowIndex; } }
 		public int ColIndex { get { return fColIndex - 1; } }
 		public iGRow Row { get { return new iGRow(fGrid, fRowIndex); } }

@@ -8,7 +8,6 @@ namespace EvteRio.Windows.iGridLib {
 		private readonly iGrid fGrid;
 		public iGCellCollection(iGrid grid) { fGrid = grid; }
 
-		public iGrid Grid { get { return fGrid; } }
 
 		public iGCell this[int rowIndex, int colIndex] { get { fGrid.CheckRowIndex(rowIndex); fGrid.CheckColIndex(colIndex + 1); return new iGCell(fGrid, rowIndex, colIndex + 1); } }
 		public iGCell this[int rowIndex, string colKey] { get { return this[rowIndex, fGrid.ColIndexFromKeyChecked(colKey) - 1]; } }

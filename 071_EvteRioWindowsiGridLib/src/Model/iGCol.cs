@@ -13,7 +13,6 @@ namespace EvteRio.Windows.iGridLib {
 
 		public iGCol(iGrid grid, int index) { fGrid = grid; fIndex = index; }
 
-		public iGrid Grid { get { return fGrid; } }
 		public int Index { get { return fIndex - 1; } }
 		public int Order { get { return fGrid.GetColOrder(fIndex) - 1; } set { fGrid.MoveCols(fGrid.GetColOrder(fIndex), value + 1, 1); } }
 
@@ -80,7 +79,6 @@ namespace EvteRio.Windows.iGridLib {
 		public void AutoWidth() { AutoWidth(true); }
 		public void AutoWidth(bool allowDecrease) { fGrid.AutoWidthCol(fIndex, false, 0, fGrid.fRowCount, allowDecrease, iGRowTextKinds.All); }
 
-		public void EnsureVisible() { fGrid.EnsureVisibleCol(fIndex); }
 
 		public override bool Equals(object obj) { iGCol c = obj as iGCol; return c != null && c.fGrid == fGrid && c.fIndex == fIndex; }
 		public override int GetHashCode() { return fIndex; }

@@ -7,7 +7,6 @@ namespace EvteRio.Windows.iGridLib {
 		private readonly iGrid fGrid;
 		public iGColCollection(iGrid grid) { fGrid = grid; }
 
-		public iGrid Grid { get { return fGrid; } }
 		public int Count { get { return fGrid.fColCount - 1; } set { if (value > Count) AddRange(value - Count); else if (value < Count) RemoveRange(value, Count - value); } }
 
 		public iGCol this[int index] { get { fGrid.CheckColIndex(index + 1); return new iGCol(fGrid, index + 1); } }

@@ -11,7 +11,6 @@ namespace EvteRio.Windows.iGridLib {
 
 		public int RowIndex { get { return fRowIndex; } }
 		public int ColIndex { get { return fColIndex - 1; } }
-		public iGCol Col { get { return new iGCol(fGrid, fColIndex); } }
 		public object Value { get { return fGrid.GetColHdrData(fRowIndex, fColIndex).Value; } set { fGrid.SetColHdrValueAndInvalidateGrid(fRowIndex, fColIndex, value); } }
 		public string Text { get { object v = Value; return v == null ? null : v.ToString(); } set { Value = value; } }
 		public Rectangle Bounds { get { return fGrid.GetColHdrBounds(fRowIndex, fGrid.GetColOrder(fColIndex)); } }

@@ -39,6 +39,5 @@ namespace EvteRio.Windows.iGridLib {
 		public iGCellStyle CellStyle { get { return fColData.CellStyle; } set { fColData.CellStyle = value; } }
 		public iGColHdrStyle ColHdrStyle { get { return fColData.ColHdrStyle; } set { fColData.ColHdrStyle = value; } }
 		public string Text { get { return ColHdr.Value == null ? null : ColHdr.Value.ToString(); } set { ColHdr.Value = value; } }
-		public object DefaultCellValue { get { return DefaultCell.Value; } set { DefaultCell.Value = value; } }
 	}
 }

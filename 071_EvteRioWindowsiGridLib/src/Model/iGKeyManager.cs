@@ -21,7 +21,6 @@ namespace EvteRio.Windows.iGridLib {
 			int index;
 			return key != null && fIndexes.TryGetValue(key, out index) ? index : -1;
 		}
-		public int GetItemIndexFromKey(object key) { return GetItemIndexFromKey(key as string); }
 
 		/// <summary>Gives the item at index the key newKey instead of oldKey; a key another item has throws.</summary>
 		public void SetItemKey(int index, string newKey, string oldKey, int itemCount) {

@@ -10,7 +10,6 @@ namespace EvteRio.Windows.iGridLib {
 
 		public iGRow(iGrid grid, int index) { fGrid = grid; fIndex = index; }
 
-		public iGrid Grid { get { return fGrid; } }
 		public int Index { get { return fIndex; } }
 
 		private iGRowData Data { get { return fGrid.GetRowData(fIndex); } }
@@ -19,11 +18,9 @@ namespace EvteRio.Windows.iGridLib {
 		public string Key { get { return Data.Key; } set { fGrid.SetRowKey(fIndex, value); } }
 		public int Height { get { return Data.Height; } set { fGrid.SetRowHeight(fIndex, value); } }
 		public bool Visible { get { return Data.Visible; } set { fGrid.SetRowVisible(fIndex, value); } }
-		public int Level { get { return Data.Level; } set { fGrid.SetRowLevel(fIndex, value); } }
 		public bool Expanded { get { return Data.Expanded; } set { fGrid.SetRowExpandedInternal(fIndex, value); } }
 		public bool Selectable { get { return Data.Selectable; } set { fGrid.SetRowSelectable(fIndex, value); } }
 		public bool Sortable { get { return Data.Sortable; } set { fGrid.SetRowSortable(fIndex, value); } }
-		public bool Selected { get { return fGrid.GetRowSelected(fIndex); } set { fGrid.SetRowSelected(fIndex, value); } }
 		public iGRowType Type { get { return Data.Type; } set { fGrid.SetRowType(fIndex, value); } }
 		public iGTreeButtonState TreeButton { get { return Data.TreeButton; } set { fGrid.SetRowTreeButton(fIndex, value); } }
 		public object Tag { get { return Data.Tag; } set { Change(d => { d.Tag = value; return d; }); } }
@@ -36,7 +33,6 @@ namespace EvteRio.Windows.iGridLib {
 		/// <summary>Moves the row so that it stands before the row now at rowBefore.</summary>
 		public void Move(int rowBefore) { fGrid.MoveRows(fIndex, 1, rowBefore); }
 
-		public void EnsureVisible() { fGrid.EnsureVisibleRow(fIndex); }
 
 		public override bool Equals(object obj) { iGRow r = obj as iGRow; return r != null && r.fGrid == fGrid && r.fIndex == fIndex; }
 		public override int GetHashCode() { return fIndex; }

@@ -7,13 +7,11 @@ namespace EvteRio.Windows.iGridLib {
 		private readonly iGrid fGrid;
 		public iGRowCollection(iGrid grid) { fGrid = grid; }
 
-		public iGrid Grid { get { return fGrid; } }
 		public int Count { get { return fGrid.fRowCount; } set { if (value > Count) AddRange(value - Count); else if (value < Count) RemoveRange(value, Count - value); } }
 
 		public iGRow this[int index] { get { fGrid.CheckRowIndex(index); return new iGRow(fGrid, index); } }
 		public iGRow this[string key] { get { return new iGRow(fGrid, fGrid.RowIndexFromKeyChecked(key)); } }
 
-		public bool KeyExists(string key) { return fGrid.RowIndexFromKey(key) != -1; }
 
 		public iGRow Add() { return this[fGrid.AddRowRange(Count, 1)]; }
 		public iGRow Add(string key) { iGRow row = Add(); row.Key = key; return row; }

@@ -28,7 +28,6 @@ namespace EvteRio.Windows.iGridLib {
 		public int NormalCellHeight { get { return fRowData.NormalCellHeight; } set { fRowData.NormalCellHeight = value; } }
 		public iGCellStyle CellStyle { get { return fRowData.CellStyle; } set { fRowData.CellStyle = value; } }
 		public string Key { get { return fRowData.Key; } set { fRowData.Key = value; } }
-		public int Level { get { return fRowData.Level; } set { fRowData.Level = value; } }
 		public iGRowType Type { get { return fRowData.Type; } set { fRowData.Type = value; } }
 	}
 }
