@@ -18,6 +18,6 @@ namespace EvteRio.Windows.iGridLib {
 		public bool[] Rows;
 		public int StartOrder;
 		public int EndOrder;
-		public iGColMoveData(System.Drawing.Bitmap headerBitmap, System.Drawing.Bitmap colHdrBitmap, int colHdrBitmapYDelta, int startIndex, int endIndex, bool[] rows, bool canBeGrouped, int realColOrder, int realColCount, int p9) { }
+		public iGColMoveData(System.Drawing.Bitmap headerBitmap, System.Drawing.Bitmap colHdrBitmap, int colHdrBitmapYDelta, int startIndex, int endIndex, bool[] rows, bool canBeGrouped, int realColOrder, int realColCount, int p9) { HeaderBitmap = headerBitmap; ColHdrBitmap = colHdrBitmap; ColHdrBitmapYDelta = colHdrBitmapYDelta; StartOrder = startIndex; EndOrder = endIndex; Rows = rows; CanBeGrouped = canBeGrouped; RealColOrder = realColOrder; RealColCount = realColCount; }
 	}
 }
