@@ -21,8 +21,6 @@ namespace EvteRio.Windows.iGridLib {
 		private int fValue;
 		private bool fLocked;
 
-		public iGScrollBarControl(bool p0, bool p1, bool p2) : this(true) { }
-
 		protected iGScrollBarControl(bool vertical) {
 			fVertical = vertical;
 			fBar = vertical ? (ScrollBar)new VScrollBar() : new HScrollBar();
