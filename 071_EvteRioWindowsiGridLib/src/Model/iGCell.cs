@@ -10,12 +10,10 @@ namespace EvteRio.Windows.iGridLib {
 
 		public iGCell(iGrid grid, int rowIndex, int colIndex) { fGrid = grid; fRowIndex = rowIndex; fColIndex = colIndex; }
 
-		public iGrid Grid { get { return fGrid; } }
 		public int RowIndex { get { return fRowIndex; } }
 		public int ColIndex { get { return fColIndex - 1; } }
 		public iGRow Row { get { return new iGRow(fGrid, fRowIndex); } }
 		public iGCol Col { get { return new iGCol(fGrid, fColIndex); } }
-		public string RowKey { get { return Row.Key; } }
 		public string ColKey { get { return Col.Key; } }
 
 		private iGCellData Data { get { return fGrid.GetCellData(fRowIndex, fColIndex); } }
