@@ -133,10 +133,10 @@ namespace Agilent.MassSpectrometry.MSDChem
             return new XMLConfiguration(Path.Combine(GetExecutablesPath(), fileName));
         }
 
-        /// <summary>No regulated-compliance configuration is installed here.</summary>
+        /// <summary>The workstation's full-compliance setting, as the command processor reads it.</summary>
         public static bool FullComplianceMode()
         {
-            return false;
+            return DORMEREX.CommandProcessorEx.FullComplianceMode();
         }
 
         public static void SetBusyCursor(Form form, bool busy)

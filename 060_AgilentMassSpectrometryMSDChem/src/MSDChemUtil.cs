@@ -30,10 +30,10 @@ namespace Agilent.MassSpectrometry.MSDChem
             return File.Exists(Path.Combine(GetExecutablesPath(), "msdchem.ini"));
         }
 
-        /// <summary>No secure local file-system mode is configured here.</summary>
+        /// <summary>The workstation's secure local file-system setting, as the command processor reads it.</summary>
         public static bool SecureLocalFileSystemMode()
         {
-            return false;
+            return DORMEREX.CommandProcessorEx.SecureLocalFileSystemMode();
         }
 
         public static uint GetPrivateProfileString(string section, string key, string defaultValue, StringBuilder result, int size, string fileName)

@@ -750,7 +750,7 @@ namespace DORMEREX
             return ( 0 != i32 ? true : false );
         }
 
-        private static bool SecureLocalFileSystemMode()
+        public static bool SecureLocalFileSystemMode()
         {
             object regValue = Microsoft.Win32.Registry.GetValue(
                 CommandProcessorEx.g_MHGCMSKey, "SecureLocalFileSystem", null);
@@ -800,7 +800,7 @@ namespace DORMEREX
         /// Full compliance needs all three flags, and with ECM specifically, so the data-store
         /// setting 2 never counts as full compliance.
         /// </summary>
-        private static bool FullComplianceMode()
+        public static bool FullComplianceMode()
         {
             bool bRet = SecureLocalFileSystemMode() && ECMIntegrationMode() && RoleSecurityMode();
             return bRet;
