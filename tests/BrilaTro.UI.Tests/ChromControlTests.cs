@@ -14,7 +14,7 @@ namespace BrilaTro.UI.Tests
         // turned off by the user's "Use parallel processing" setting.
         public ChromControlTests() => AppSettings.Instance.Common.ComputingSettings.ParallelProcessing = false;
 
-        static T Field<T>(object o, string name) =>
+        internal static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
         static void Mouse(Control c, string handler, MouseButtons button, Point at) =>

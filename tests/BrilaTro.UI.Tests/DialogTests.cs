@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using static BrilaTro.UI.Tests.ChromControlTests;
 using System.Windows.Forms;
 using BrilaTro.Analysis.Tests;
 using Xunit;
@@ -11,9 +11,6 @@ namespace BrilaTro.UI.Tests
 {
     public class DialogTests
     {
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         // The form and each of its controls drawn into one picture (Mono draws a control without its children).
         internal static void Look(Control form, string png)
         {

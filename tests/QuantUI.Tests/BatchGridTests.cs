@@ -123,7 +123,7 @@ namespace QuantUI.Tests
             return View.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => Convert.ToString(View.Rows[row].Cells[c.Index].FormattedValue)).ToArray();
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
