@@ -72,7 +72,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
             foreach (UltraGridColumn column in columns)
             {
                 HeaderCellExporting?.Invoke(this, new HeaderCellExportingEventArgs { GridHeader = column.Header });
-                rows.Append(Cell(column.Header.Caption ?? column.Key));
+                rows.Append(Cell(column.Header.Caption));
                 HeaderCellExported?.Invoke(this, new HeaderCellExportedEventArgs { GridHeader = column.Header });
             }
             rows.Append("</row>");

@@ -12,14 +12,6 @@ namespace Infragistics.Shared
     {
         public object Tag { get; set; }
     }
-
-    /// <summary>Takes the customized texts of a suite's own strings (the stand-in grid draws none of them).</summary>
-    public class ResourceCustomizer
-    {
-        public void SetCustomizedString(string name, string value)
-        {
-        }
-    }
 }
 
 namespace Infragistics.Win
@@ -198,84 +190,66 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 namespace Infragistics.Win.UltraWinGrid.Resources
 {
-    /// <summary>The suite's customized strings.</summary>
+    /// <summary>Takes the customized texts of the suite's own strings (the stand-in grid draws none of them).</summary>
     public static class Customizer
     {
-        private static readonly Infragistics.Shared.ResourceCustomizer s_strings = new Infragistics.Shared.ResourceCustomizer();
-
         public static void SetCustomizedString(string name, string value)
         {
-            s_strings.SetCustomizedString(name, value);
         }
     }
 }
 
 namespace Infragistics.Win.Misc.Resources
 {
-    /// <summary>The suite's customized strings.</summary>
+    /// <summary>Takes the customized texts of the suite's own strings (the stand-in grid draws none of them).</summary>
     public static class Customizer
     {
-        private static readonly Infragistics.Shared.ResourceCustomizer s_strings = new Infragistics.Shared.ResourceCustomizer();
-
         public static void SetCustomizedString(string name, string value)
         {
-            s_strings.SetCustomizedString(name, value);
         }
     }
 }
 
 namespace Infragistics.Win.Printing.Resources
 {
-    /// <summary>The suite's customized strings.</summary>
+    /// <summary>Takes the customized texts of the suite's own strings (the stand-in grid draws none of them).</summary>
     public static class Customizer
     {
-        private static readonly Infragistics.Shared.ResourceCustomizer s_strings = new Infragistics.Shared.ResourceCustomizer();
-
         public static void SetCustomizedString(string name, string value)
         {
-            s_strings.SetCustomizedString(name, value);
         }
     }
 }
 
 namespace Infragistics.Win.UltraWinDock.Resources
 {
-    /// <summary>The suite's customized strings.</summary>
+    /// <summary>Takes the customized texts of the suite's own strings (the stand-in grid draws none of them).</summary>
     public static class Customizer
     {
-        private static readonly Infragistics.Shared.ResourceCustomizer s_strings = new Infragistics.Shared.ResourceCustomizer();
-
         public static void SetCustomizedString(string name, string value)
         {
-            s_strings.SetCustomizedString(name, value);
         }
     }
 }
 
 namespace Infragistics.Windows.Ribbon.Resources
 {
-    /// <summary>The suite's customized strings.</summary>
+    /// <summary>Takes the customized texts of the suite's own strings (the stand-in grid draws none of them).</summary>
     public static class Customizer
     {
-        private static readonly Infragistics.Shared.ResourceCustomizer s_strings = new Infragistics.Shared.ResourceCustomizer();
-
         public static void SetCustomizedString(string name, string value)
         {
-            s_strings.SetCustomizedString(name, value);
         }
     }
 }
 
 namespace Infragistics.Windows.DockManager.Resources
 {
-    /// <summary>The suite's customized strings.</summary>
+    /// <summary>Takes the customized texts of the suite's own strings (the stand-in grid draws none of them).</summary>
     public static class Customizer
     {
-        private static readonly Infragistics.Shared.ResourceCustomizer s_strings = new Infragistics.Shared.ResourceCustomizer();
-
         public static void SetCustomizedString(string name, string value)
         {
-            s_strings.SetCustomizedString(name, value);
         }
     }
 }

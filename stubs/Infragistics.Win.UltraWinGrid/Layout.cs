@@ -317,7 +317,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public enum VisibleRelation { First, Last, Next, Previous }
+    public enum VisibleRelation { Next, Previous }
 
     public class ColumnHeader : HeaderBase
     {
@@ -392,8 +392,6 @@ namespace Infragistics.Win.UltraWinGrid
             int i = shown.IndexOf(this);
             switch (relation)
             {
-                case VisibleRelation.First: return shown.FirstOrDefault();
-                case VisibleRelation.Last: return shown.LastOrDefault();
                 case VisibleRelation.Next: return i + 1 < shown.Count ? shown[i + 1] : null;
                 default: return i > 0 ? shown[i - 1] : null;
             }
@@ -813,15 +811,12 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class FilterRowEventArgs : EventArgs
     {
-        public FilterRowEventArgs(UltraGridRow row, bool rowFilteredOut)
+        public FilterRowEventArgs(UltraGridRow row)
         {
             Row = row;
-            RowFilteredOut = rowFilteredOut;
         }
 
         public UltraGridRow Row { get; }
-
-        public bool RowFilteredOut { get; }
     }
 
     public delegate void FilterRowEventHandler(object sender, FilterRowEventArgs e);

@@ -106,12 +106,6 @@ namespace Infragistics.Win.UltraWinGrid
             set { m_dataSource = value; Rebuild(); }
         }
 
-        public string DataMember
-        {
-            get { return m_dataMember; }
-            set { m_dataMember = value; Rebuild(); }
-        }
-
         /// <summary>Binds the data source and its member at once (a data set's table: band 0 is named after it).</summary>
         public void SetDataBinding(object dataSource, string dataMember)
         {
@@ -422,7 +416,7 @@ namespace Infragistics.Win.UltraWinGrid
                     column = new DataGridViewTextBoxColumn { ValueType = type };
                 }
                 column.Name = c.Key;
-                column.HeaderText = c.Header.Caption ?? c.Key;
+                column.HeaderText = c.Header.Caption;
                 column.SortMode = DataGridViewColumnSortMode.NotSortable;
                 column.ReadOnly = readOnly || c.CellActivation != Activation.AllowEdit || c.PropertyDescriptor == null || c.PropertyDescriptor.IsReadOnly;
                 if (c.Width > 0)
@@ -494,7 +488,7 @@ namespace Infragistics.Win.UltraWinGrid
             // each row's filter result is reported once the shown rows are in place
             foreach (UltraGridRow row in filtered)
             {
-                FilterRow?.Invoke(this, new FilterRowEventArgs(row, row.IsFilteredOut));
+                FilterRow?.Invoke(this, new FilterRowEventArgs(row));
             }
         }
 

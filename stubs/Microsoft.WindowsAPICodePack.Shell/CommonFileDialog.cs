@@ -33,8 +33,6 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         public string DefaultExtension { get; set; }
 
-        public string DefaultFileName { get; set; }
-
         public bool EnsurePathExists { get; set; }
 
         public Collection<CommonFileDialogFilter> Filters
@@ -106,10 +104,6 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 }
                 m_folder = Path.GetFullPath(start);
                 FillList();
-                if (!string.IsNullOrEmpty(DefaultFileName))
-                {
-                    m_name.Text = DefaultFileName;
-                }
                 DialogOpening?.Invoke(this, EventArgs.Empty);
                 Control owner = ownerWindowHandle == IntPtr.Zero ? null : Control.FromHandle(ownerWindowHandle);
                 DialogResult result = owner != null ? m_form.ShowDialog(owner) : m_form.ShowDialog();
@@ -237,27 +231,22 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
             return Directory.Exists(path);
         }
 
-        /// <summary>Enters a folder unless a FolderChanging handler cancels it; true when the dialog stays open.</summary>
-        private bool Navigate(string folder)
+        /// <summary>Enters a folder unless a FolderChanging handler cancels it or closes the dialog.</summary>
+        private void Navigate(string folder)
         {
             if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
             {
-                return true;
+                return;
             }
             folder = Path.GetFullPath(folder);
             var e = new CommonFileDialogFolderChangeEventArgs(folder);
             FolderChanging?.Invoke(this, e);
-            if (m_closed)
-            {
-                return false;
-            }
-            if (!e.Cancel)
+            if (!m_closed && !e.Cancel)
             {
                 m_folder = folder;
                 m_name.Text = string.Empty;
                 FillList();
             }
-            return true;
         }
 
         private void OnSelectionChanged()
