@@ -109,17 +109,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
                 LibraryFileColumn = Columns.Add("LibraryFile", typeof(string));
                 LibraryPathColumn = Columns.Add("LibraryPath", typeof(string));
                 LibraryTypeColumn = Columns.Add("LibraryType", typeof(string));
-                ScreeningEnabledColumn = Columns.Add("ScreeningEnabled", typeof(bool));
-                ScreeningTypeColumn = Columns.Add("ScreeningType", typeof(string));
-                RTMatchFactorTypeColumn = Columns.Add("RTMatchFactorType", typeof(string));
-                RTPenaltyTypeColumn = Columns.Add("RTPenaltyType", typeof(string));
+                Columns.Add("ScreeningEnabled", typeof(bool));
+                Columns.Add("ScreeningType", typeof(string));
+                Columns.Add("RTMatchFactorType", typeof(string));
+                Columns.Add("RTPenaltyType", typeof(string));
                 RTCalibrationColumn = Columns.Add("RTCalibration", typeof(string));
                 RTRangeColumn = Columns.Add("RTRange", typeof(double));
                 RTRangeNoPenaltyColumn = Columns.Add("RTRangeNoPenalty", typeof(double));
                 RTMaxPenaltyColumn = Columns.Add("RTMaxPenalty", typeof(double));
                 PureWeightFactorColumn = Columns.Add("PureWeightFactor", typeof(double));
-                NISTCompatibilityColumn = Columns.Add("NISTCompatibility", typeof(bool));
-                RemoveDuplicateHitsColumn = Columns.Add("RemoveDuplicateHits", typeof(bool));
+                Columns.Add("NISTCompatibility", typeof(bool));
+                Columns.Add("RemoveDuplicateHits", typeof(bool));
                 PrimaryKey = new[] { BatchIDColumn, SampleIDColumn, IdentificationMethodIDColumn, LibrarySearchMethodIDColumn };
             }
 
@@ -131,17 +131,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.UnknownsAnalysisII
             public DataColumn LibraryFileColumn { get; private set; }
             public DataColumn LibraryPathColumn { get; private set; }
             public DataColumn LibraryTypeColumn { get; private set; }
-            public DataColumn ScreeningEnabledColumn { get; private set; }
-            public DataColumn ScreeningTypeColumn { get; private set; }
-            public DataColumn RTMatchFactorTypeColumn { get; private set; }
-            public DataColumn RTPenaltyTypeColumn { get; private set; }
             public DataColumn RTCalibrationColumn { get; private set; }
             public DataColumn RTRangeColumn { get; private set; }
             public DataColumn RTRangeNoPenaltyColumn { get; private set; }
             public DataColumn RTMaxPenaltyColumn { get; private set; }
             public DataColumn PureWeightFactorColumn { get; private set; }
-            public DataColumn NISTCompatibilityColumn { get; private set; }
-            public DataColumn RemoveDuplicateHitsColumn { get; private set; }
 
             public int Count { get { return Rows.Count; } }
 
