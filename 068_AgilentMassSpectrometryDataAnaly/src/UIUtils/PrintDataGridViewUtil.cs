@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing.Printing;
@@ -252,7 +253,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 
             // start calculating which columns should be displayed in this new page
             // the visible columns in display order (Mono's GetFirstColumn/GetNextColumn find none)
-            List<DataGridViewColumn> visible = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<DataGridViewColumn>(m_grid.Columns), c => c.Visible), c => c.DisplayIndex));
+            List<DataGridViewColumn> visible = m_grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
             DataGridViewColumn column = 0 < visible.Count ? visible[0] : null;
             while (null != column)
             {
