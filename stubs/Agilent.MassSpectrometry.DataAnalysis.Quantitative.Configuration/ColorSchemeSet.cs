@@ -54,8 +54,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         /// <summary>A colour (BackColor, HeaderBackColor ...) of the active scheme, or null when it sets none.</summary>
         internal static string GetActiveColor(string setting)
         {
-            string name = UIConfiguration.GetUserValue(Group, Section, "ColorScheme", null);
-            ColorScheme scheme = name == null ? null : Load().ColorScheme?.FirstOrDefault(c => c.Name == name);
+            string name = ActiveName;
+            ColorScheme scheme = Load().ColorScheme?.FirstOrDefault(c => c.Name == name);
             string color = scheme == null ? null : (string)typeof(ColorScheme).GetProperty(setting).GetValue(scheme);
             return string.IsNullOrEmpty(color) ? null : color;
         }

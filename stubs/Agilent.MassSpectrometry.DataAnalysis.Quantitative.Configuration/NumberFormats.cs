@@ -56,7 +56,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         /// <summary>True when the column has a number format (the Quant UI's NumericFormat asks this before GetColumnNumberFormat).</summary>
         public bool Exists(InstrumentType instrumentType, string columnName)
         {
-            return GetColumnNumberFormat(instrumentType, columnName) != null;
+            return GetFormat(columnName) != null;
         }
 
         public void SetFormat(string columnName, INumericCustomFormat format)
