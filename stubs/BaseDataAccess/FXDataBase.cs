@@ -72,7 +72,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public bool Manufactured { get; set; }
         public void RemoveCompoundInformation() { throw new NotSupportedException(); }
         public void WriteFile(string filePath, string delimitor, bool appendData) { throw new NotSupportedException(); }
-        public void WriteXML(System.Xml.XmlWriter writer) { throw new NotSupportedException(); }
+        /// <summary>Writes each point of the XY store as an empty element d with attributes x and y.</summary>
+        public void WriteXML(System.Xml.XmlWriter writer)
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                writer.WriteStartElement("d");
+                writer.WriteAttributeString("x", XYStore.GetX(i).ToString("R"));
+                writer.WriteAttributeString("y", XYStore.GetY(i).ToString("R"));
+                writer.WriteEndElement();
+            }
+        }
         public INormalizationInfo NormalizationInfo { get; set; }
         public void CopyNormalizationInfoFrom(INormalizationInfo info) { throw new NotSupportedException(); }
         public double FindBaselineAdjustedYMax(IRange range) { throw new NotSupportedException(); }

@@ -30,12 +30,13 @@ namespace CoreDA.Tests
         }
 
         /// <summary>A run with compound A (m/z 65, 91, 92) at 2.0 min and compound B (77, 91, 106) at 3.0 min.</summary>
-        private string WriteRun(string name, double scale)
+        private string WriteRun(string name, double scale, double scaleB = -1)
         {
-            return WriteRun(m_dir, name, scale);
+            return WriteRun(m_dir, name, scale, scaleB);
         }
 
-        internal static string WriteRun(string folder, string name, double scale)
+        /// <summary>As above, compound B scaled by scaleB where one is given.</summary>
+        internal static string WriteRun(string folder, string name, double scale, double scaleB = -1)
         {
             string dotD = Path.Combine(folder, name + ".D");
             Directory.CreateDirectory(dotD);
@@ -46,7 +47,7 @@ namespace CoreDA.Tests
             for (int i = 0; i <= 500; i++)
             {
                 double t = i * 0.01;
-                double a = 100 * scale * Math.Exp(-Math.Pow(t - 2.0, 2) / 0.0008), b = 100 * scale * Math.Exp(-Math.Pow(t - 3.0, 2) / 0.0008);
+                double a = 100 * scale * Math.Exp(-Math.Pow(t - 2.0, 2) / 0.0008), b = 100 * (scaleB < 0 ? scale : scaleB) * Math.Exp(-Math.Pow(t - 3.0, 2) / 0.0008);
                 writer.AppendSpectrum(new double[] { 50, 65, 77, 91, 92, 106 },
                     new double[] { 50, 5000 * a + 10, 3000 * b + 10, 10000 * a + 6000 * b + 10, 6000 * a + 10, 8000 * b + 10 }, t);
             }
@@ -130,13 +131,14 @@ namespace CoreDA.Tests
             Assert.True(hits.IndexOf("Compound B", StringComparison.Ordinal) < hits.IndexOf("Compound A", StringComparison.Ordinal), hits);
         }
 
-        [Fact]
-        public void AQuantDatabaseIsSavedReadBackAndASampleQuantitatedAgainstIt()
+        /// <summary>
+        /// Loads macro makeqdb (a quant database Q.M/TWO.QDB of compound A, target ion 91, and B, target ion 106)
+        /// and macro qrun (quantitates the loaded data file into the results file RES$).
+        /// </summary>
+        private string LoadQuantMacros()
         {
             string method = Path.Combine(m_dir, "Q.M");
             Directory.CreateDirectory(method);
-            string sample = WriteRun("SAMPLE", 0.5);
-            string results = Path.Combine(m_dir, "SAMPLE.D", "QUANT.RES");
             File.WriteAllText(Path.Combine(m_dir, "quant.mac"), string.Join("\r\n",
                 "NAME makeqdb",
                 "QUANTPARMS 0.5, 0, 0.5, 0, 0.05, 1, 1",
@@ -145,22 +147,31 @@ namespace CoreDA.Tests
                 "QUANTSAVE \"" + method + "\", \"TWO.QDB\"",
                 "RETURN",
                 "NAME qrun",
-                "HGFILE \"" + sample + "\"",
-                "STARTANALYSIS \"" + results + "\"",
+                "STARTANALYSIS RES$",
                 "GETCOMPOUND ALL",
                 "WHILE LCV = 1",
                 "  STARTSET", "  EIC T0:T1, SIG_NUM, E", "  INTEGRATE E", "  ADDPEAKS E", "  ENDSET", "  CPDANALYZE",
                 "  GETCOMPOUND ALL",
                 "ENDWHILE",
                 "RETURN") + "\r\n");
+            Run("MACRO \"" + Path.Combine(m_dir, "quant.mac") + "\"");
+            return method;
+        }
 
-            Run("MACRO \"" + Path.Combine(m_dir, "quant.mac") + "\"", "makeqdb", "PEAK_NAME$ = \"\"",
+        [Fact]
+        public void AQuantDatabaseIsSavedReadBackAndASampleQuantitatedAgainstIt()
+        {
+            string method = LoadQuantMacros();
+            string sample = WriteRun("SAMPLE", 0.5);
+            string results = Path.Combine(m_dir, "SAMPLE.D", "QUANT.RES");
+
+            Run("makeqdb", "PEAK_NAME$ = \"\"",
                 "LOADQUANTMETH \"" + method + "\", \"TWO.QDB\"", "GETCOMPOUND SELECT, 2");
             Assert.Equal("Compound B", String("PEAK_NAME$"));
             Assert.Equal(3.0, Scalar("EXP_RT"), 3);
             Assert.Equal(106, Scalar("SIG_NUM"), 3);
 
-            Run("qrun");
+            Run("HGFILE \"" + sample + "\"", "RES$ = \"" + results + "\"", "qrun");
             QUANT_RSLTFILE_MEMMAP written = new QUANT_RSLTFILE_MEMMAP(results);
             written.Load();
             Assert.Equal(new[] { "Compound A", "Compound B" }, written.mainResults.Select(r => r.dbEntry.compoundName));
@@ -176,6 +187,68 @@ namespace CoreDA.Tests
                 Assert.Equal(area, written.mainResults[compound.Item1].rslt.primaryHit.response, 6);
                 Assert.Contains("\t" + area + "\t", export);
             }
+        }
+
+        [Fact]
+        public void ACalibratedCompoundsAmountComesFromItsCurve()
+        {
+            string method = LoadQuantMacros();
+            Run("makeqdb");
+            // Calibration level "1" with each compound at 10 units, as the calibration dialogs set them up.
+            string qdbFile = Path.Combine(method, "TWO.QDB");
+            QUANT_QDB_MEMMAP qdb = new QUANT_QDB_MEMMAP();
+            qdb.LoadQuantDatabase(qdbFile);
+            qdb.env.level_id[0] = "1";
+            qdb.dbRec.ForEach(compound => compound.SetLevelConcentration(0, 10));
+            qdb.StoreQuantDatabase(qdbFile);
+            string calibration = Path.Combine(m_dir, "CAL.D", "QUANT.RES");
+
+            Run("LOADQUANTMETH \"" + method + "\", \"TWO.QDB\"", "HGFILE \"" + WriteRun("CAL", 1) + "\"", "RES$ = \"" + calibration + "\"", "qrun",
+                "VARLOCK 0", "_RUNTYPE = 1", "UPDATECALIB \"1\", \"" + Path.Combine(m_dir, "CAL.D") + "\", , 2", "RECALIB \"" + calibration + "\"",
+                "HGFILE \"" + WriteRun("SAMPLE", 0.35, 0.8) + "\"", "RES$ = \"" + Path.Combine(m_dir, "SAMPLE.D", "QUANT.RES") + "\"", "qrun");
+
+            // One level, so the line goes through the origin: amount = 10 x sample response / calibration response.
+            Run("GETRESULT , 1, RES$");
+            Assert.Equal(3.5, Scalar("CAL_PK_AMT"), 1);
+            Run("GETRESULT , 2, RES$");
+            Assert.Equal(8.0, Scalar("CAL_PK_AMT"), 1);
+        }
+
+        [Fact]
+        public void AStoredChromatogramAndSpectrumAreRecalledWithTheSamePoints()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "TIC , T", "SPECTRUM 3.0, S");
+            foreach (string name in new[] { "T", "S" })
+            {
+                Run("STORE " + name + ", \"" + m_dir + "/stored.xml\"", "RECALL R, \"" + m_dir + "/stored.xml\"",
+                    "_TAB , \"" + m_dir + "/before.txt\", " + name, "_TAB , \"" + m_dir + "/after.txt\", R");
+                Func<string, string[]> points = file => Text(file).Split('\n').Where(l => l.Trim().Length > 0 && char.IsDigit(l.Trim()[0])).ToArray();
+                Assert.NotEmpty(points("before.txt"));
+                Assert.Equal(points("before.txt"), points("after.txt"));
+            }
+        }
+
+        [Fact]
+        public void MwAnswersFromTheAtomicWeightTableBesideTheProgram()
+        {
+            Run("MW \"C6H6\"");
+            Assert.Equal(78.114, Scalar("MOL_WT"), 3);
+        }
+
+        [Fact]
+        public void MessagesSayWhatTheirCallersMean()
+        {
+            string library = Path.Combine(m_dir, "EMPTY.L");
+            new CPbmMsDb().Create(library);
+            Run("MW \"C6H6\"", "PCTRPTOPT 3", "HGFILE \"" + WriteRun("STD1", 1) + "\"", "SPECTRUM 3.0, S", "PBMSEARCH \"" + library + "\", S");
+            m_cp.SetString("_EXEPATH$", m_dir);
+            Run("MW \"C6H6\"");
+
+            string messages = m_messages.ToString();
+            Assert.Contains("Molecular weight for C6H6: 78.114", messages);
+            Assert.Contains("Integer parameter 1 must be between 0 and 1", messages);
+            Assert.Contains("PBM search " + library + Environment.NewLine, messages);
+            Assert.Contains("The atomic weight table MWTABLE.P is missing", messages);
         }
 
         [Fact]

@@ -136,20 +136,20 @@ namespace DORMEREX
 				}
 				else
 				{
-					if (i < result.coeff.Length)
+					// Reads are bounded by the plot data's own coefficient array, which the fit
+					// function allocates and may leave shorter than three.
+					if (i < calibPlotData.coeff.Length)
 					{
-						coeffOfRegr = result.coeff[ i ];
+						coeffOfRegr = calibPlotData.coeff[ i ];
 					}
 					else
 					{
 						coeffOfRegr = 0.0;
 					}
 				}
-				// Writes are bounded by the plot data's own coefficient array, which the fit
-				// function allocates and may leave shorter than three.
-				if (i < calibPlotData.coeff.Length)
+				if (i < result.coeff.Length)
 				{
-					calibPlotData.coeff[i] = coeffOfRegr;
+					result.coeff[i] = coeffOfRegr;
 				}
 
 			}

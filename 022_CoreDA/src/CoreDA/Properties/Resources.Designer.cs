@@ -814,7 +814,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Integer transformation parameters must be 2.
+        ///   Looks up a localized string similar to Integer parameter {0} must be between {1} and {2}.
         /// </summary>
         internal static string IDS_DACOR_INTEGER_PARM_RANGE {
             get {
@@ -1526,7 +1526,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Chromatogram data file reference is bad for library entry {0} - {1}.
+        ///   Looks up a localized string similar to The atomic weight table MWTABLE.P is missing.
         /// </summary>
         internal static string IDS_LED_AW_FILE_MISSING {
             get {
@@ -1746,7 +1746,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Molecular weight hits for {0}u {1}.
+        ///   Looks up a localized string similar to Molecular weight for {0}: {1}.
         /// </summary>
         internal static string IDS_MS_DB_FMT_MW_MSG {
             get {
@@ -1773,7 +1773,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to PBM search {0}us {1}uu.
+        ///   Looks up a localized string similar to PBM search {0}{1}.
         /// </summary>
         internal static string IDS_MS_DB_PBM_FORMAT {
             get {
