@@ -78,6 +78,23 @@ namespace GCMSTranslator.Tests
         }
 
         [Fact]
+        public void SeveralRunFoldersOnTheCommandLineAreAllTranslatedAndLogged()
+        {
+            string runA = MakeMSDChemRun(m_dir, "RUNA.D", true);
+            string runB = MakeMSDChemRun(m_dir, "RUNB.D", true);
+            string output = Path.Combine(m_dir, "out");
+            Directory.CreateDirectory(output);
+
+            Run(runA, runB, "/outputdir=" + output);
+
+            Assert.True(File.Exists(Path.Combine(output, "RUNA.D", "AcqData", "Contents.xml")));
+            Assert.True(File.Exists(Path.Combine(output, "RUNB.D", "AcqData", "Contents.xml")));
+            string log = File.ReadAllText(Path.Combine(runA, "GCMS Data File Translation Log.txt"));
+            Assert.Contains(runB, log);
+            Assert.Contains("2 files processed, 0 failed.", log);
+        }
+
+        [Fact]
         public void ARunWithoutDataMSTranslatesItsGCSignalOnly()
         {
             string input = MakeMSDChemRun(m_dir, "GCONLY.D", false);

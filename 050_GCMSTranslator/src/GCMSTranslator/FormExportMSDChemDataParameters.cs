@@ -91,7 +91,7 @@ namespace GCMSTranslator
         /// </summary>
         bool alreadyDone;
         /// <summary>
-        /// Total from the PrepareTranslateFolder event, used as the denominator of the progress
+        /// Sum of the PrepareTranslateFolder events of a session, used as the denominator of the progress
         /// message.
         /// </summary>
         int m_numFilesToTranslate;
@@ -231,6 +231,9 @@ namespace GCMSTranslator
 
         private void TranslateInSeparateThread()
         {
+            // A new worker counts its tokens from 0, so its session starts on an empty table.
+            dataGridViewStatusReport.Rows.Clear();
+            m_numFilesToTranslate = 0;
             TranslateWorkerThread wt = new TranslateWorkerThread(strArcherDataSchema,
                                                                  strOutputDir, 
                                                                  strFolders);
@@ -276,10 +279,8 @@ namespace GCMSTranslator
 
         private void ReportPrepareTranslateFolder(int numFilesToTranslate)
         {
-            m_numFilesToTranslate = numFilesToTranslate;
-            // Clearing the table restarts row indices at 0 for this session. The tokens in later
-            // events index into these rows.
-            dataGridViewStatusReport.Rows.Clear();
+            // Raised once per folder argument: the rows and the total of earlier folders stay.
+            m_numFilesToTranslate += numFilesToTranslate;
 
             // Save current input folder name for starting point on next round of translation
             Properties.Settings.Default.MSDChemDataInputPath = textBoxInputFolder.Text;
