@@ -89,5 +89,13 @@ namespace AiaAndUpVers.Tests
             Assert.Equal(10, Main("UPDATE", bad, good));
             Assert.Equal(11, Main("UPDATE", good, bad));
         }
+
+        [Fact]
+        public void ATargetWithoutAGcmsVersionCommandEndsWithANullReference()
+        {
+            string src = Write("src.xml", Source), dst = Write("dst.xml", "<root><versionedapps><versioncommand app='LC'/></versionedapps></root>");
+            var e = Assert.Throws<TargetInvocationException>(() => Main("UPDATE", src, dst));
+            Assert.IsType<NullReferenceException>(e.InnerException);
+        }
     }
 }
