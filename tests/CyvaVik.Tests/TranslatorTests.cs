@@ -57,6 +57,20 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void MarkupCharactersInAcamlValues_AreEscapedInSampleInfo()
+		{
+			var folder = ResultSetBuilder.Create(root, "RUN.rslt");
+			var acaml = ResultSetBuilder.CreateAcaml();
+			acaml.Doc.Content.Samples.MeasData[0].IdentParam.Barcode = "B&1";
+			ResultSetBuilder.WriteAcaml(acaml, Path.Combine(folder, "sequence.acaml"));
+
+			CyvaVikMsTranslator.TranslateData(folder);
+
+			var acqData = Path.Combine(folder, ResultSetBuilder.Names[0] + ".D", "AcqData");
+			Assert.Equal("B&1", Field(acqData, "Barcode"));
+		}
+
+		[Fact]
 		public void OlaxArchive_PartEscapingTheArchive_IsNotWritten()
 		{
 			var olax = Path.Combine(root, "EVIL.olax");

@@ -257,8 +257,7 @@ namespace CyvaVikTranslator
             WriteSampleInfoXml(acqDataFolder, sampleInfo);
         }
         /// <summary>
-        /// Every field is written with DataType 8 and empty Units. Values are concatenated without
-        /// XML escaping, so a value containing "&lt;" or "&amp;" produces malformed XML.
+        /// Every field is written with DataType 8 and empty Units; values are XML escaped.
         /// </summary>
         private static void WriteSampleInfoXml(string acqDataFolder, SampleInfo sampleInfo)
         {
@@ -511,7 +510,7 @@ namespace CyvaVikTranslator
             sampleInfo.Add("  <Field>");
             sampleInfo.Add("    <Name>" + fieldName + "</Name>");
             sampleInfo.Add("    <DisplayName>" + fieldName + "</DisplayName>");
-            sampleInfo.Add("    <Value>" + value + "</Value>");
+            sampleInfo.Add("    <Value>" + System.Security.SecurityElement.Escape(Convert.ToString(value)) + "</Value>");
             sampleInfo.Add("    <DataType>8</DataType>");
             sampleInfo.Add("    <Units>");
             sampleInfo.Add("    </Units>");
