@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -8,7 +9,9 @@ using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel;
+using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
 using Agilent.CyvaVik.Framework.Infrastructure.DefaultServices;
+using Agilent.CyvaVik.RawData;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -155,6 +158,57 @@ namespace CyvaVik.Tests
 			File.WriteAllText(rawFile, "raw");
 
 			Assert.Empty(AcamlSignalLoader.LoadChromatogram(storage, "test", rawFile));
+		}
+
+		/// <summary>A .dx with the 2D signal DAD1A (2 Hz) and the spectra DAD1SPEC, written by 008.</summary>
+		private string WriteDx()
+		{
+			var rawFile = Path.Combine(root, "inj.dx");
+			using (var stream = new FileStream(rawFile, FileMode.Create, FileAccess.ReadWrite))
+			{
+				var writer = new RawDataWriter(stream, new InjectionAcquisitionMetadata { SampleName = "S1", RunDateTime = DateTime.UtcNow });
+				writer.CreateSignal("DAD1A", "DAD", "1", "A", 2.0, "mAU", "Sig=254", 1.0, true);
+				writer.AddTo2DSignal("DAD1A", 0f, 0.05f, new[] { 1.0, 2.0, 3.0, 4.0 });
+				writer.CreateSpectra("DAD1SPEC", "DAD", "1", "Spectra", 1.0, "mAU");
+				writer.AddSpectraRecords("DAD1SPEC", SpectraDetectorType.Dad, new List<LCSpectrum> { new LCDadSpectrum { RetentionTime = 500, WavelengthFrom = 200, WavelengthTo = 204, WavelengthStep = 2, DataPoints = new[] { 5.0, 6.0, 7.0 } } });
+				writer.CloseFile();
+			}
+			return rawFile;
+		}
+
+		[Fact]
+		public void LoadChromatogram_OfADx_ReadsItsSignalsThroughTheReaderPlugin()
+		{
+			var workArea = "wa" + Guid.NewGuid().ToString("N");
+			try
+			{
+				var chromatogram = AcamlSignalLoader.LoadChromatogram(storage, workArea, WriteDx()).Single();
+
+				Assert.Equal("DAD1A", chromatogram.SignalMetaData.TraceId);
+				Assert.Equal(new[] { 1.0, 2.0, 3.0, 4.0 }, chromatogram.SignalData.Data.YValues);
+			}
+			finally
+			{
+				storage.GetWorkArea(workArea).CleanUp();
+			}
+		}
+
+		[Fact]
+		public void LoadSpectra_OfADx_GivesItsSpectra()
+		{
+			var workArea = "wa" + Guid.NewGuid().ToString("N");
+			try
+			{
+				var spectrum = AcamlSignalLoader.LoadSpectra(storage, workArea, WriteDx()).Data.Single();
+
+				Assert.Equal(new[] { 5.0, 6.0, 7.0 }, spectrum.Data.YValues);
+				Assert.Equal(200.0, ((EquidistantData)spectrum.Data).XMin);
+				Assert.Equal(500.0, spectrum.Time);
+			}
+			finally
+			{
+				storage.GetWorkArea(workArea).CleanUp();
+			}
 		}
 	}
 }

@@ -98,7 +98,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
             if (rawDataReader != null)
             {
                 EnsureRawDataFilesExistInWorkArea(storageProvider, path, workAreaName, rawDataReader);
-                result = rawDataReader.ReadSpectraRawData(storageProvider, path, workAreaName, workAreaName).SignalData;
+                // No trace id: the reader gives the spectra of the file.
+                result = rawDataReader.ReadSpectraRawData(storageProvider, path, null, workAreaName).SignalData;
             }
             else
             {
