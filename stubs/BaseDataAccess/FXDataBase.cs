@@ -76,7 +76,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public INormalizationInfo NormalizationInfo { get; set; }
         public void CopyNormalizationInfoFrom(INormalizationInfo info) { throw new NotSupportedException(); }
         public double FindBaselineAdjustedYMax(IRange range) { throw new NotSupportedException(); }
-        public IResultList ResultList { get; set; }
+        /// <summary>The results of this object: they hold its PeakList.</summary>
+        public IResultList ResultList { get { return new ResultList(this); } set { throw new NotSupportedException(); } }
         public string Title { get; set; }
         public void InitializePlotPreferences(IPlotPreferences prefs) { throw new NotSupportedException(); }
         public bool DefaultSuppressNegativeYValues { get; set; }

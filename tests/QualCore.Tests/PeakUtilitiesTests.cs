@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Moq;
 using Xunit;
@@ -79,6 +80,26 @@ namespace QualCore.Tests
             // EP: 1.18 (t2 - t1) / (w1 + w2) with w = 2.3548 sigma.
             double expected = 1.18 * 0.5 / (2 * 2.3548 * Sigma);
             Assert.Equal(expected, PeakUtilities.CalculatePeakResolution(data, 2, Pharmacopoeia.EP), 1);
+        }
+
+        [Fact]
+        public void PeaksOfThe021Integrator_GiveTheirFigures()
+        {
+            // Two Gaussians (sigma 0.05 min, heights 1000 and 500) at 1.5 and 3.2 min, 0 to 5 min in steps of 0.005 min.
+            double[] xs = Enumerable.Range(0, 1001).Select(i => i * 0.005).ToArray();
+            float[] ys = xs.Select(x => (float)(1000.0 * Math.Exp(-(x - 1.5) * (x - 1.5) / (2 * Sigma * Sigma))
+                + 500.0 * Math.Exp(-(x - 3.2) * (x - 3.2) / (2 * Sigma * Sigma)))).ToArray();
+            var chrom = new MSChromatogram();
+            ((FXArrayStore)chrom.XYStore).SetData(xs, ys, -1, null);
+            ICoreAgileFindPeaksParameters p = new CoreAgileParameters();
+            p.AgileIntegratorSettings = new PSetCoreAgile();
+            p.Filter = new PSetChromPeakFilter();
+            ((IFindPeaks)new CoreAgileIntegratorWrapper(AgileIntegratorVersion.V1)).FindPeaks(chrom, (CoreAgileParameters)p, out IPeakList peaks);
+
+            int second = peaks.Cast<IChromPeak>().Single(k => Math.Abs(k.CenterX - 3.2) < 0.01).ID;
+            Assert.Equal(2.3548 * Sigma, PeakUtilities.GetPeakWidthsAtPctHeight(chrom, second, 50), 2);
+            Assert.Equal(1.0, PeakUtilities.CalculateSymmetry(chrom, second, Pharmacopoeia.EP), 1);
+            Assert.InRange(PeakUtilities.CalculatePeakResolution(chrom, second, Pharmacopoeia.EP), 8, 9);
         }
 
         [Fact]
