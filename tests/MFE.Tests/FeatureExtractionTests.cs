@@ -14,11 +14,11 @@ namespace MFE.Tests
 	{
 		private const double Proton = 1.00727646;
 
-		/// <summary>Profile spectrum (0.001 m/z steps, resolution 25000, noise 20..30) of glucose [M+H]+ and a 2+ peptide.</summary>
-		private static void SyntheticProfile(out double[] mz, out double[] y)
+		/// <summary>Profile spectrum (0.001 m/z steps, resolution 25000, noise 20..30) of a compound's [M+H]+ and a 2+ peptide.</summary>
+		private static void SyntheticProfile(string formula, out double[] mz, out double[] y)
 		{
 			List<A.SpectralPeak> ions = new List<A.SpectralPeak>();
-			ions.AddRange(A.MSCalculator.CalculateIsotopePattern("C6H12O6", new A.IonSpeciesDetails(1, 1, -1, "", true), null).Peaks
+			ions.AddRange(A.MSCalculator.CalculateIsotopePattern(formula, new A.IonSpeciesDetails(1, 1, -1, "", true), null).Peaks
 				.Select(p => new A.SpectralPeak(p.CentroidMZ, p.Height * 50000f)));
 			ions.AddRange(A.MSCalculator.CalculateIsotopePattern("C50H80N14O12", new A.IonSpeciesDetails(1, 2, -2, "", true), null).Peaks
 				.Select(p => new A.SpectralPeak(p.CentroidMZ, p.Height * 80000f)));
@@ -50,7 +50,7 @@ namespace MFE.Tests
 		public void FeaturesOfTwoCompoundsWithTheirMassesAndCharges()
 		{
 			double[] mz, y;
-			SyntheticProfile(out mz, out y);
+			SyntheticProfile("C6H12O6", out mz, out y);
 			D.SpectralPeakFinder finder = new D.SpectralPeakFinder(new D.SpectralPeakFinderParameters(), new A.FunctionLinear(new double[] { 0, 4e-5 }));
 			PeakList peaks = new PeakList();
 			foreach (D.SpectralPeakFinder.Peak p in finder.FindPeaks(mz, y, 1e7f).Where(p => p.Height > 300))
@@ -66,6 +66,23 @@ namespace MFE.Tests
 			// C50H80N14O12 = 1068.6080
 			Assert.Equal(1068.6080, (features[1].LowestIsotopeMZ - Proton) * 2, 2);
 			Assert.True(features[1].Length >= 4);
+		}
+
+		[Fact]
+		public void PeakFinderFindsTheClustersOfAnUncalibratedProfile()
+		{
+			double[] mz, y;
+			SyntheticProfile("C8H10N4O2", out mz, out y);
+			MSProfile raw = new MSProfile(y.Select(v => (float)v).ToArray(), mz[0], 0.001f, 1f);
+			Mfe.PeakFinder finder = new Mfe.PeakFinder(new D.SpectralPeakFinderParameters(), new A.FunctionLinear(new double[] { 0, 4e-5 }), 0.001f);
+
+			List<Peak> peaks = finder.FindPeaks(raw).Cast<Peak>().Where(p => p.Height > 300).ToList();
+
+			// caffeine [M+H]+ 195.0877 (50000 counts) and the peptide's 2+ monoisotopic peak 535.3113 (80000) at their heights
+			Assert.Contains(peaks, p => Math.Abs(p.Location - 195.0877) < 0.002 && p.Height > 40000);
+			Assert.Contains(peaks, p => Math.Abs(p.Location - 535.3113) < 0.002 && p.Height > 60000);
+			// three caffeine isotopes and five of the peptide, none split
+			Assert.Equal(8, peaks.Count);
 		}
 
 		[Fact]

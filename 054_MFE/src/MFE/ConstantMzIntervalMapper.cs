@@ -44,13 +44,12 @@ namespace Mfe
 			}
 			#region IFunction Members
 			/// <summary>
-			/// The width is returned in m/z units with no conversion to samples; the step
-			/// m_xInterval is used only to find the m/z.
+			/// The m/z width at the sample, in samples (divided by the constant m/z step).
 			/// </summary>
 			public double Y(double x)
 			{
 				double mz = m_x0 + x * m_xInterval;
-				return m_scale * m_peakWidthFunctionInMZ.Y(mz);
+				return m_scale * m_peakWidthFunctionInMZ.Y(mz) / m_xInterval;
 			}
 			public bool IsConstant
 			{
