@@ -18,6 +18,7 @@ namespace BrilaTro.Grid.Tests
         {
             Controls.Add(Grid);
             Grid.SetupColumns<Compound>(false);
+            Grid.SetItems(new[] { new Compound { Name = "Decane", Rt = 5.5, Cas = "124-18-5" } });   // rows: the first paint auto-sizes unrestored columns
         }
     }
 
@@ -48,6 +49,7 @@ namespace BrilaTro.Grid.Tests
             {
                 form.Show();
                 form.Bounds = bounds;
+                form.Grid.Cols.AutoWidth();
                 form.Grid.Cols["Rt"].Width = 123;
                 FormWithSettings.SaveAllOpenFormsSettings();
             }
@@ -55,6 +57,7 @@ namespace BrilaTro.Grid.Tests
             using (var form = new SettingsForm { StartPosition = FormStartPosition.WindowsDefaultLocation })
             {
                 form.Show();
+                Pump(200);
                 Assert.Equal(bounds, form.Bounds);
                 Assert.Equal(123, form.Grid.Cols["Rt"].Width);
             }

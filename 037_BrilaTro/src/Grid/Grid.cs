@@ -228,11 +228,12 @@ namespace BrilaTro.Grid
         {
             try
             {
-                LayoutObject.Text = text;
-
                 // An empty layout string means no saved widths, so auto width is requested. A
-                // layout that fails to apply also falls back to auto width.
+                // layout that fails to apply also falls back to auto width. Set before the text is
+                // applied: applying it can paint the grid (scroll bars shown or hidden).
                 IsAutoWidthRequired = string.IsNullOrEmpty(text);
+
+                LayoutObject.Text = text;
 
                 // If a saved layout hides every column, the first one is shown again so the grid
                 // is never blank.
