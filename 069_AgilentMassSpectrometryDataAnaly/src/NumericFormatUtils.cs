@@ -23,6 +23,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 return value.ToString(provider);
             }
+            // A format that is its own ICustomFormatter (significant figures, "$s4") formats the value
+            // itself; double.ToString would not ask it.
+            ICustomFormatter formatter = format.FormatProvider == null ? null : format.FormatProvider.GetFormat(typeof(ICustomFormatter)) as ICustomFormatter;
+            if (formatter != null)
+            {
+                return formatter.Format(format.FormatString, value, provider);
+            }
             return value.ToString(format.FormatString, format.FormatProvider ?? provider);
         }
 

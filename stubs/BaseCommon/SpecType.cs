@@ -8,14 +8,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         Mass,
         Tof,
         UV,
-        Centroid,
         Deconvoluted,
         MZ_PROFILE,
-        NamedPeaks,
-        Profile,
         SingleMSMeasured,
         UVSpectrum,
         // Name the sample analysis (013) uses.
         MassSpectrum = Mass,
+        // Names the Quant MS data access (027) asks the Quant .d reader (065) for: its m/z spectrum.
+        NamedPeaks = MZ_PROFILE,
+        Profile = MZ_PROFILE,
+        Centroid = MZ_PROFILE,
     }
 }

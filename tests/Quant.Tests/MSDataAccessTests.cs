@@ -37,25 +37,37 @@ namespace Quant.Tests
             Assert.False(newlyOpened);
         }
 
-        [Fact]
-        public void CompoundChromatogram_ExtractsTheCompoundsIon()
+        /// <summary>std1.d opened (one reader per sample path, so each test closes the others) for a batch with compound X (m/z 200.5, 0.3 min +- 1.0).</summary>
+        private static IMSDataAccess OpenWithCompound(short sampleId)
         {
-            // One reader is kept per sample path; this test opens the sample with its own batch.
             MSDataAccess.CloseAllSamples();
             var ds = new BatchDataSet();
             var b = ds.Batch.NewBatchRow();
-            b.BatchID = 0; b.SampleID = 2; b.SampleName = "std1"; b.DataFileName = "std1.d";
+            b.BatchID = 0; b.SampleID = sampleId; b.SampleName = "std1"; b.DataFileName = "std1.d";
             ds.Batch.AddBatchRow(b);
             var c = ds.TargetCompound.NewTargetCompoundRow();
-            c.BatchID = 0; c.SampleID = 2; c.CompoundID = 0; c.CompoundName = "X";
+            c.BatchID = 0; c.SampleID = sampleId; c.CompoundID = 0; c.CompoundName = "X";
             c.ScanType = Enums.ScanType_Ms1Scan; c.MZ = 200.5; c.SelectedMZ = 200.5; c.IonPolarity = "Positive";
             c.MZExtractionWindowFilterLeft = 0.5; c.MZExtractionWindowFilterRight = 0.5; c.MZExtractionWindowUnits = "mz";
             c.RetentionTime = 0.3; c.LeftRetentionTimeDelta = 1.0; c.RightRetentionTimeDelta = 1.0; c.RetentionTimeDeltaUnits = "Minutes";
             ds.TargetCompound.AddTargetCompoundRow(c);
+            return MSDataAccess.OpenSampleData(ds, 0, sampleId, QuantDataAccessTests.Sample);
+        }
 
-            IMSDataAccess da = MSDataAccess.OpenSampleData(ds, 0, 2, QuantDataAccessTests.Sample);
-            IChromatogram eic = da.GetCompoundChromatogram(0);
+        [Fact]
+        public void CompoundChromatogram_ExtractsTheCompoundsIon()
+        {
+            IChromatogram eic = OpenWithCompound(2).GetCompoundChromatogram(0);
             Assert.Equal(new[] { 10.0, 40.0, 100.0, 40.0, 10.0 }, Enumerable.Range(0, eic.Count).Select(i => eic.XYStore.GetY(i)).ToArray());
+        }
+
+        [Fact]
+        public void CompoundSpectrum_IsReadOverTheCompoundsWindow()
+        {
+            // The window (0.3 +- 1.0 min) holds all five scans: m/z 200.5 averages (10 + 40 + 100 + 40 + 10) / 5.
+            ISpectrum s = OpenWithCompound(3).GetCompoundSpectrum(0, false);
+            Assert.Equal(new[] { 100.0, 200.5, 300.25 }, Enumerable.Range(0, s.Count).Select(i => s.XYStore.GetX(i)).ToArray());
+            Assert.Equal(new[] { 5.0, 40.0, 2.0 }, Enumerable.Range(0, s.Count).Select(i => s.XYStore.GetY(i)).ToArray());
         }
     }
 }

@@ -11,8 +11,9 @@ namespace Quant.Tests
     {
         internal class Formats : INumericFormat
         {
-            public bool Contains(string column) { return false; }
-            public INumericCustomFormat GetFormat(string column) { return null; }
+            public INumericCustomFormat MZ;
+            public bool Contains(string column) { return column == "MZ" && MZ != null; }
+            public INumericCustomFormat GetFormat(string column) { return column == "MZ" ? MZ : null; }
         }
 
         internal static string Sample
@@ -41,6 +42,16 @@ namespace Quant.Tests
             eic.IncludeMassRanges.Add(new MinMaxRange(200.0, 201.0));
             IChromatogram[] eics = da.ReadChromatogram(eic);
             Assert.Equal(new[] { 10.0, 40.0, 100.0, 40.0, 10.0 }, new[] { 0, 1, 2, 3, 4 }.Select(i => eics[0].XYStore.GetY(i)).ToArray());
+        }
+
+        [Fact]
+        public void EicTitle_GivesTheMassInTheColumnsSignificantFigures()
+        {
+            var da = new QuantDataAccess(new Formats { MZ = NumericFormatUtils.CreateSignificantFiguresFormat(4) });
+            Assert.True(da.OpenDataFile(Sample));
+            var eic = new PSetExtractChrom { ChromatogramType = ChromType.ExtractedIon, MSScanTypeFilter = MSScanType.Scan, IonPolarityFilter = IonPolarity.Positive, ScanRange = new MinMaxRange(0.0, 10.0) };
+            eic.IncludeMassRanges.Add(new MinMaxRange(200.0, 201.0));
+            Assert.Equal("+ EIC (200.5) Scan std1.d", da.ReadChromatogram(eic)[0].Title);
         }
 
         [Fact]

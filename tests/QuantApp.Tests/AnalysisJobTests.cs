@@ -5,6 +5,7 @@ using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.AuditTrailService;
 using Xunit;
 
 namespace QuantApp.Tests
@@ -167,6 +168,18 @@ namespace QuantApp.Tests
 
             Assert.Equal(new[] { "std1", "std10", "unk" }, ctx.BatchDataSet.Batch.Select(r => r.SampleName).OrderBy(n => n).ToArray());
             Assert.Equal(3.0, Peak(ctx, batchId, "unk").CalculatedConcentration, 3);
+        }
+
+        [Fact]
+        public void ImportedSamplesAreListedInTheBatchAuditTrail()
+        {
+            var ctx = NewContext();
+            short batchId = (short)ctx.Invoke(new CmdNewBatchTable(ctx, m_dir, "t.batch.bin", true));
+            string[] samples = { WriteSample("std1", 1.0), WriteSample("std10", 10.0) };
+            ctx.Invoke(new CmdImportSamplesFromWorklist(ctx, samples, batchId));
+
+            var entries = ctx.BatchFiles[batchId].GetAuditTrailFile<IAuditTrailFile>().GetView().GetEntries();
+            Assert.Contains("Import samples from worklist " + samples[0] + ", " + samples[1], entries.Select(e => e.Description));
         }
 
         [Fact]
