@@ -18,7 +18,18 @@ namespace BrilaTro
             Tables.Add(Compound = new CompoundDataTable());
             Tables.Add(Spectrum = new SpectrumDataTable());
             Relations.Add("Library_Compound", Library.Columns["LibraryID"], Compound.Columns["LibraryID"], false);
-            Relations.Add("Compound_Spectrum", Compound.Columns["CompoundID"], Spectrum.Columns["CompoundID"], false);
+            Relations.Add("Compound_Spectrum", Compound.Columns["CompoundID"], Spectrum.Columns["CompoundID"]); // deleting a compound deletes its spectra
+            // The file's root element is read as the LibraryDataSet row; its Library, Compound and Spectrum
+            // elements are read only as rows nested in it.
+            var id = LibraryDataSet.Columns.Add("LibraryDataSet_Id", typeof(int));
+            id.AutoIncrement = true;
+            id.ColumnMapping = MappingType.Hidden;
+            foreach (var child in new DataTable[] { Library, Compound, Spectrum })
+            {
+                var parentId = child.Columns.Add("LibraryDataSet_Id", typeof(int));
+                parentId.ColumnMapping = MappingType.Hidden;
+                Relations.Add("LibraryDataSet_" + child.TableName, id, parentId, false).Nested = true;
+            }
         }
 
         public LibraryDataSetDataTable LibraryDataSet { get; }

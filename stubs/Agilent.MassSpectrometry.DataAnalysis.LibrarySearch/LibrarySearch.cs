@@ -89,9 +89,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             data.ReadXml(path);
             _data = data;
             LibraryPath = path;
-            var lib = data.Tables["Library"]?.Rows.Cast<DataRow>().FirstOrDefault();
-            LibraryName = lib != null && lib.Table.Columns.Contains("LibraryName") && lib["LibraryName"] is string n && n.Length > 0
-                ? n : System.IO.Path.GetFileNameWithoutExtension(path);
+            LibraryName = path; // the library's file, as the hits name it (013 AppendLibrary.Delete, 018 LibraryWithoutExtension)
         }
 
         public void CloseLibrary()

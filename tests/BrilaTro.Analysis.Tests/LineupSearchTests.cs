@@ -170,6 +170,36 @@ namespace BrilaTro.Analysis.Tests
         }
 
         [Fact]
+        public void AHitOfASearchIsDeletedFromItsLibrary()
+        {
+            using (var folder = new TempFolder())
+            {
+                var library = AlphaBetaLibrary(folder);
+                var sample = BatchTests.TwoSamples(folder.Path).SampleList[0];
+                sample.ColumnPhase = ColumnPhaseType.NonPolar;
+                var peak = sample.Tic.ManualIntegrate(2.8, 100, 3.2, 100);
+                peak.PeakSpectrum = peak.NewSpectrum(SpectrumType.Peak, Spectra[0]);
+
+                WithLibraries(() =>
+                {
+                    LibraryDefinitionList.FromCache().Single().AllowEdit = true; // the library list's "Edit" column
+                    var progress = new FormProgress();
+                    _ = Analyzer.SearchPeaksAsync(progress, new[] { peak });
+                    if (!progress.IsDisposed)
+                        progress.ShowDialog(null);
+                    Assert.Equal("alpha", peak.Name);
+
+                    AppendLibrary.Delete(new[] { peak.AcceptedHit });
+                }, (library, LibraryFileType.Agile));
+
+                var compounds = new System.Data.DataSet();
+                compounds.ReadXml(library);
+                Assert.Equal(new[] { "beta" }, compounds.Tables["Compound"].Rows.Cast<System.Data.DataRow>().Select(r => r["CompoundName"]));
+                Assert.Equal(new[] { "2" }, compounds.Tables["Spectrum"].Rows.Cast<System.Data.DataRow>().Select(r => r["CompoundID"])); // beta's spectrum only
+            }
+        }
+
+        [Fact]
         public void ASampleIsAnalysedFromItsDataFileToPeaksWithSpectraAndLibraryNames()
         {
             using (var folder = new TempFolder())
