@@ -47,9 +47,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             });
         }
 
-        /// <summary>Called after the chosen peak was changed by hand.</summary>
+        /// <summary>Called after the chosen peak was changed by hand: the compound is quantitated again.</summary>
         protected virtual void OnPeakChanged()
         {
+            m_compound.Quantitate();
         }
 
         protected abstract IChromatogram ReadChromatogram();
@@ -214,10 +215,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             OnPeakChanged();
         }
 
-        /// <summary>The ion is integrated again by the integrator.</summary>
+        /// <summary>The ion is integrated again by the integrator and its results follow (OnPeakChanged).</summary>
         public void ClearManualIntegration()
         {
             Integrate();
+            OnPeakChanged();
         }
 
         /// <summary>Copies a found peak into a Peak or PeakQualifier row.</summary>
@@ -261,11 +263,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis
             return Compound.CompoundRow.GetPeakRowsByFK_TargetCompound_Peak().OrderBy(p => p.PeakID);
         }
 
-        /// <summary>The qualifiers are measured again under the newly chosen peak.</summary>
+        /// <summary>
+        /// The qualifiers are measured again under the newly chosen peak and the results follow the new response: a
+        /// calibration sample sets the compound's level responses again and every sample is quantitated by the new
+        /// curve; in another sample its compounds are quantitated again (the internal standard's targets too).
+        /// </summary>
         protected override void OnPeakChanged()
         {
             foreach (QualifierIon qualifier in Compound.GetQualifiers())
                 qualifier.Integrate();
+            Batch batch = Compound.Sample.Batch;
+            if (Compound.Sample is CalibrationSample)
+            {
+                batch.Calibrate(new[] { Compound.CompoundRow.CompoundID }, null, null, false);
+                batch.Quantitate();
+            }
+            else
+            {
+                Compound.Sample.Quantitate();
+            }
         }
 
         protected override double ExpectedRetentionTime

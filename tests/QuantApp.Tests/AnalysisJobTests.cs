@@ -220,6 +220,29 @@ namespace QuantApp.Tests
         }
 
         [Fact]
+        public void ManualIntegrationIsQuantitatedAndClearingItRestoresTheAnalysis()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            short unk = SampleId(ctx, batchId, "unk");
+
+            ctx.Invoke(new CmdManuallyIntegratePeak(ctx, batchId, unk, 1, 0.9, 0.0, 1.1, 0.0));
+
+            // By hand: trapezoids of 3 s under 3000 g(t) at 0.90 ... 1.10 min, over the slope 1000 x 0.08 min x sqrt(2 pi) x 60 s per ng.
+            Func<double, double> g = t => Math.Exp(-Math.Pow((t - 1.0) / 0.08, 2) / 2);
+            double area = 3.0 * 3000 * (g(0.9) / 2 + g(0.95) + g(1.0) + g(1.05) + g(1.1) / 2);
+            Assert.Equal(area / (1000 * 0.08 * Math.Sqrt(2 * Math.PI) * 60), Peak(ctx, batchId, "unk").CalculatedConcentration, 2);
+
+            ctx.Invoke(new CmdManuallyIntegratePeak(ctx, batchId, SampleId(ctx, batchId, "std10"), 1, 0.9, 0.0, 1.1, 0.0));
+            Assert.Equal(Peak(ctx, batchId, "std10").Area, ctx.BatchDataSet.Calibration.Single(c => c.BatchID == batchId && c.LevelName == "L2").LevelResponse, 6);
+
+            ctx.Invoke(new CmdClearManualIntegration(ctx, batchId, new[] { unk, SampleId(ctx, batchId, "std10") }, new short[] { 1, 1 }, new short?[] { null, null }));
+            Assert.Equal(3.0, Peak(ctx, batchId, "unk").CalculatedConcentration, 3);
+            Assert.Equal(40.0, ctx.BatchDataSet.PeakQualifier.Single(q => q.BatchID == batchId && q.SampleID == unk).QualifierResponseRatio, 1);
+        }
+
+        [Fact]
         public void ManualIntegrationWithoutDataIsRefusedAndKeepsThePeak()
         {
             var ctx = NewContext();
