@@ -1,9 +1,12 @@
 // Stands in for the Quant analysis engine's calibration setup of a method-setup session: calibration levels of the
-// method's compounds, made through 014's MethodDataSet.
+// method's compounds, made through 014's MethodDataSet (also from a level file, a method file it reads); the reference
+// spectrum setup from the method's sample; the ion selection rules of the method-from-scan-data commands.
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
+    using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis;
 
     public class CalibrationSetup
     {
@@ -65,27 +68,99 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
         }
 
+        /// <summary>
+        /// The calibration levels of the level file (a method file, read by 014's MethodDataSet) replace those of the
+        /// method's compounds of the same name.
+        /// </summary>
         public void ReadCalibrationLevelsFromFile(string levelFile)
         {
-            throw new NotSupportedException("Reading calibration levels from a file is done by the Quant analysis engine, which is not here.");
+            MethodDataSet file = m_session.ReadMethod(levelFile);
+            foreach (QuantitationDataSet.TargetCompoundRow compound in Method.TargetCompound.Where(c => c.RowState != System.Data.DataRowState.Deleted && !c.IsCompoundNameNull()).ToArray())
+            {
+                QuantitationDataSet.TargetCompoundRow source = file.TargetCompound.FirstOrDefault(c => !c.IsCompoundNameNull() && c.CompoundName == compound.CompoundName);
+                if (source == null)
+                    continue;
+                Method.DeleteAllCalibrationRows(compound);
+                foreach (QuantitationDataSet.CalibrationRow level in source.GetCalibrationRows())
+                    CopyLevel(Method, compound.CompoundID, level);
+            }
+        }
+
+        /// <summary>A level of another method (its type, name and concentration) for the method's compound.</summary>
+        internal static void CopyLevel(MethodDataSet method, short compoundId, QuantitationDataSet.CalibrationRow level)
+        {
+            method.AddCalibrationLevel(new CalibrationRowId(MethodDataSet.BatchID, MethodDataSet.SampleID, compoundId, level.LevelID),
+                level.IsCalibrationTypeNull() ? CalibrationType.Calibration : (CalibrationType)Enum.Parse(typeof(CalibrationType), level.CalibrationType),
+                level.IsLevelNameNull() ? null : level.LevelName, level.IsLevelConcentrationNull() ? 0.0 : level.LevelConcentration);
         }
     }
 
-    /// <summary>Sets up reference spectra from library searches: engine work that is not here.</summary>
+    /// <summary>
+    /// Sets up the reference spectra of the method's compounds. From data: the spectrum of the method's sample at the
+    /// apex of each compound's chosen peak (read by 065), written as an XML library (Library, Compound and Spectrum
+    /// tables, m/z and abundances as Base64 doubles: the form the library search stand-in reads). From a lookup
+    /// library: needs a library reader, which is not here.
+    /// </summary>
     public class ReferenceSpectrumSetup
     {
+        private readonly MethodSetupSession m_session;
+
         public ReferenceSpectrumSetup(MethodSetupSession session)
         {
+            m_session = session;
         }
 
+        private static string Base64(double[] values)
+        {
+            byte[] bytes = new byte[values.Length * sizeof(double)];
+            Buffer.BlockCopy(values, 0, bytes, 0, bytes.Length);
+            return Convert.ToBase64String(bytes);
+        }
+
+        /// <summary>Writes the library; the messages name the compounds without a peak (and so without a spectrum).</summary>
         public object SetUpReferenceSpectraFromData(string referenceLibraryPath)
         {
-            throw new NotSupportedException("Reference spectra are set up by the Quant analysis engine, which is not here.");
+            IMSDataAccess access = m_session.CompoundSetup.OpenMethodSample();
+            if (access == null)
+                throw new ApplicationCommandException("The method has no sample data.");
+            List<MethodValidationMessage> messages = new List<MethodValidationMessage>();
+            System.Data.DataSet library = new System.Data.DataSet("Library");
+            library.Tables.Add("Library").Columns.Add("LibraryName");
+            library.Tables["Library"].Rows.Add(System.IO.Path.GetFileNameWithoutExtension(referenceLibraryPath));
+            System.Data.DataTable compounds = library.Tables.Add("Compound");
+            compounds.Columns.Add("CompoundID", typeof(int));
+            compounds.Columns.Add("CompoundName");
+            compounds.Columns.Add("CASNumber");
+            System.Data.DataTable spectra = library.Tables.Add("Spectrum");
+            spectra.Columns.Add("CompoundID", typeof(int));
+            spectra.Columns.Add("SpectrumID", typeof(int));
+            spectra.Columns.Add("RetentionTime", typeof(double));
+            spectra.Columns.Add("MzValues");
+            spectra.Columns.Add("AbundanceValues");
+            foreach (QuantitationDataSet.TargetCompoundRow compound in m_session.MethodDataSet.TargetCompound.Where(c => c.RowState != System.Data.DataRowState.Deleted).ToArray())
+            {
+                SelectedPeak peak = m_session.CompoundSetup.GetCompoundData(compound.CompoundID).SelectedPeak;
+                if (peak == null)
+                {
+                    messages.Add(new MethodValidationMessage("Compound " + compound.CompoundName + " has no peak in the method's sample: no reference spectrum."));
+                    continue;
+                }
+                double[] mz, abundance;
+                CompoundSetup.ReadSpectrum(access, peak.CenterX, out mz, out abundance);
+                compounds.Rows.Add(compound.CompoundID, compound.CompoundName, compound.IsCASNumberNull() ? null : compound.CASNumber);
+                spectra.Rows.Add(compound.CompoundID, 1, peak.CenterX, Base64(mz), Base64(abundance));
+            }
+            using (System.IO.Stream stream = m_session.Context.Compliance.DataStorage.StreamProvider.Open(referenceLibraryPath,
+                System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None))
+            {
+                library.WriteXml(stream);
+            }
+            return messages;
         }
 
         public object SetUpReferenceSpectra(string referenceLibraryPath, string lookupLibraryPath)
         {
-            throw new NotSupportedException("Reference spectra are set up by the Quant analysis engine, which is not here.");
+            throw new NotSupportedException("Reference spectra from a lookup library need a library reader, which is not here.");
         }
     }
 
@@ -94,8 +169,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     {
         public IonSelectionRules(int numberOfQualifiers)
         {
+            NumberOfQualifiers = numberOfQualifiers;
             MzExlusionList = new System.Collections.Generic.List<double>();
         }
+
+        public int NumberOfQualifiers { get; private set; }
 
         public double MinMz { get; set; }
         public double MinRelativeAbundance { get; set; }

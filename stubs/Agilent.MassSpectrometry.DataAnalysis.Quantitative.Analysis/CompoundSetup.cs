@@ -1,7 +1,7 @@
 // Stands in for the Quant analysis engine's compound setup of a method-setup session: the peaks of the method's
 // compounds in the method's sample (read through 027 MSDataAccess, found by the 043 integrator), the peak the
-// user chose, and the method updates from results (retention times, qualifier ratios) handed on to 014's
-// MethodDataSet.
+// user chose, and the method updates from results (retention times, qualifier ratios, m/z from the sample's
+// spectrum read by 065) handed on to 014's MethodDataSet.
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
     using System;
@@ -29,7 +29,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             m_qualifiers.Clear();
         }
 
-        private IMSDataAccess OpenMethodSample()
+        internal IMSDataAccess OpenMethodSample()
         {
             QuantitationDataSet.BatchRow sample = Method.Batch.FirstOrDefault(r => r.RowState != System.Data.DataRowState.Deleted);
             if (sample == null || sample.IsDataFileNameNull())
@@ -212,10 +212,58 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 Method.UpdateQualifierRatio(compoundId, qualifierId, ratios.Average());
         }
 
-        /// <summary>Mass assignment from the measured spectrum is done by the Quant analysis engine, which is not here.</summary>
+        /// <summary>The mass spectrum of the scan nearest the time, read by 065 through 027 (m/z and abundance).</summary>
+        internal static void ReadSpectrum(IMSDataAccess access, double rt, out double[] mz, out double[] abundance)
+        {
+            PSetExtractSpectrum request = new PSetExtractSpectrum { SpectrumType = SpecType.MZ_PROFILE, MSLevelFilter = MSLevel.All,
+                MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed, MassRange = ParamSetBuilder.CreateMZRange(0, double.MaxValue) };
+            MinMaxRange time = ParamSetBuilder.CreateRTRange(rt, rt);
+            request.ScanRange.DataUnit = time.DataUnit;
+            request.ScanRange.DataValueType = time.DataValueType;
+            request.ScanRange.Add(time);
+            ChromatogramIntegration.Points(access.GetSpectrum(request), out mz, out abundance);
+        }
+
+        /// <summary>The m/z of the highest point inside the ion's extraction window around its m/z, or null.</summary>
+        private static double? Assigned(System.Data.DataRow ion, double[] mz, double[] abundance)
+        {
+            double center = (double)ion["MZ"];
+            IRange window = ParamSetBuilder.CreateMZRange(center,
+                ion.IsNull("MZExtractionWindowFilterLeft") ? MethodSetupConfig.MzExtractionWindowLeft : (double)ion["MZExtractionWindowFilterLeft"],
+                ion.IsNull("MZExtractionWindowFilterRight") ? MethodSetupConfig.MzExtractionWindowRight : (double)ion["MZExtractionWindowFilterRight"],
+                ion.IsNull("MZExtractionWindowUnits") ? null : (string)ion["MZExtractionWindowUnits"]);
+            int[] inside = Enumerable.Range(0, mz.Length).Where(i => mz[i] >= window.Start && mz[i] <= window.End).ToArray();
+            return inside.Length == 0 ? (double?)null : mz[inside.OrderByDescending(i => abundance[i]).First()];
+        }
+
+        /// <summary>
+        /// The m/z of the compound (every compound for -1) and of its qualifiers becomes that of the highest point inside
+        /// the ion's extraction window in the method sample's spectrum at the apex of the compound's chosen peak.
+        /// </summary>
         public void UpdateMassAssignment(short compoundId)
         {
-            throw new NotSupportedException("Updating the mass assignment is done by the Quant analysis engine, which is not here.");
+            IMSDataAccess access = OpenMethodSample();
+            if (access == null)
+                throw new ApplicationCommandException("The method has no sample data.");
+            foreach (QuantitationDataSet.TargetCompoundRow row in Method.TargetCompound.Where(c => c.RowState != System.Data.DataRowState.Deleted
+                && (compoundId < 0 || c.CompoundID == compoundId) && !c.IsMZNull()).ToArray())
+            {
+                SelectedPeak peak = GetCompoundData(row.CompoundID).SelectedPeak;
+                if (peak == null)
+                    continue;
+                double[] mz, abundance;
+                ReadSpectrum(access, peak.CenterX, out mz, out abundance);
+                double? assigned = Assigned(row, mz, abundance);
+                if (assigned.HasValue)
+                    Method.UpdateMZ(row.CompoundID, assigned.Value);
+                foreach (QuantitationDataSet.TargetQualifierRow qualifier in Method.TargetQualifier.Where(q => q.RowState != System.Data.DataRowState.Deleted
+                    && q.CompoundID == row.CompoundID && !q.IsMZNull()).ToArray())
+                {
+                    assigned = Assigned(qualifier, mz, abundance);
+                    if (assigned.HasValue)
+                        Method.UpdateQualifierMZ(row.CompoundID, qualifier.QualifierID, assigned.Value);
+                }
+            }
         }
     }
 

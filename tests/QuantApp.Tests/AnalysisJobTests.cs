@@ -243,6 +243,64 @@ namespace QuantApp.Tests
         }
 
         [Fact]
+        public void MethodIsMadeFromScanDataItsMassAssignedAndItsReferenceSpectraWritten()
+        {
+            var ctx = NewContext();
+            string std10 = WriteSample("std10", 10.0);
+            ctx.Invoke(new CmdStartMethodEditing(ctx, false));
+
+            ctx.Invoke(new CmdCreateMethodFromScanData(ctx, std10, null, false, 1));
+            var compound = ctx.MethodDataSet.TargetCompound.Single();
+            Assert.InRange(compound.RetentionTime, 0.95, 1.05);
+            Assert.Equal(200.5, compound.MZ, 6);
+            var qualifier = ctx.MethodDataSet.TargetQualifier.Single();
+            Assert.Equal(150.0, qualifier.MZ, 6);
+            Assert.Equal(40.0, qualifier.RelativeResponse, 3);
+
+            ctx.MethodDataSet.UpdateMZ(compound.CompoundID, 200.3);
+            ctx.Invoke(new CmdUpdateMassAssignment(ctx, compound.CompoundID));
+            Assert.Equal(200.5, compound.MZ, 6);
+
+            string library = Path.Combine(m_dir, "ref.reflibrary.xml");
+            Assert.Empty((System.Collections.IList)ctx.Invoke(new CmdSetUpReferenceSpectra(ctx, library, null)));
+            var spectrum = new System.Data.DataSet();
+            spectrum.ReadXml(library);
+            byte[] bytes = Convert.FromBase64String((string)spectrum.Tables["Spectrum"].Rows[0]["AbundanceValues"]);
+            double[] abundances = new double[bytes.Length / sizeof(double)];
+            Buffer.BlockCopy(bytes, 0, abundances, 0, bytes.Length);
+            Assert.Equal(new[] { 10.0, 4000.0, 10000.0 }, abundances);
+        }
+
+        [Fact]
+        public void MethodIsMadeFromACefFileAndGetsLevelsAndCompoundsFromAMethodFile()
+        {
+            var ctx = NewContext();
+            string cef = Path.Combine(m_dir, "c.cef");
+            File.WriteAllText(cef, "<CEF><CompoundList instrumentConfiguration=\"QTOF\"><Compound algo=\"FindByFormula\"><Location m=\"194.08\" rt=\"2.5\" a=\"1000\"/>"
+                + "<Results><Molecule name=\"caffeine\" formula=\"C8H10N4O2\"/></Results><Spectrum type=\"FBF\"><MSDetails p=\"+\" scanType=\"Scan\"/>"
+                + "<MSPeaks><p x=\"196.09\" y=\"100\"/><p x=\"195.0877\" y=\"1000\"/></MSPeaks></Spectrum></Compound></CompoundList></CEF>");
+            ctx.Invoke(new CmdStartMethodEditing(ctx, false));
+
+            ctx.Invoke(new CmdCreateMethodFromCefFile(ctx, cef, false));
+            var caffeine = ctx.MethodDataSet.TargetCompound.Single();
+            Assert.Equal(new object[] { "caffeine", 2.5, 195.0877, "C8H10N4O2" }, new object[] { caffeine.CompoundName, caffeine.RetentionTime, caffeine.MZ, caffeine.MolecularFormula });
+            Assert.Equal(10.0, ctx.MethodDataSet.TargetQualifier.Single().RelativeResponse, 6);
+
+            ctx.Invoke(new CmdCreateSerialDilutionLevels(ctx, caffeine.CompoundID, 3, "L"));
+            string method = Path.Combine(m_dir, "caffeine.m");
+            ctx.Invoke(new CmdSaveMethodAs(ctx, method));
+            ctx.Invoke(new CmdCreateMethodFromCefFile(ctx, cef, false));
+            Assert.Empty(ctx.MethodDataSet.Calibration);
+
+            ctx.Invoke(new CmdCreateLevelsFromFile(ctx, method));
+            Assert.Equal(new[] { "L1", "L2", "L3" }, ctx.MethodDataSet.Calibration.Select(c => c.LevelName).OrderBy(n => n).ToArray());
+            ctx.Invoke(new CmdAppendMethodFromFile(ctx, method));
+            Assert.Equal(2, ctx.MethodDataSet.TargetCompound.Count(c => c.CompoundName == "caffeine"));
+            Assert.Equal(2, ctx.MethodDataSet.TargetQualifier.Count);
+            Assert.Equal(6, ctx.MethodDataSet.Calibration.Count);
+        }
+
+        [Fact]
         public void ManualIntegrationWithoutDataIsRefusedAndKeepsThePeak()
         {
             var ctx = NewContext();
