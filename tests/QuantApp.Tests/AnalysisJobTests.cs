@@ -233,6 +233,87 @@ namespace QuantApp.Tests
         }
 
         [Fact]
+        public void ManualIntegrationIsQuantitatedAndClearingItRestoresTheAnalysis()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            short unk = SampleId(ctx, batchId, "unk");
+
+            ctx.Invoke(new CmdManuallyIntegratePeak(ctx, batchId, unk, 1, 0.9, 0.0, 1.1, 0.0));
+
+            // By hand: trapezoids of 3 s under 3000 g(t) at 0.90 ... 1.10 min, over the slope 1000 x 0.08 min x sqrt(2 pi) x 60 s per ng.
+            Func<double, double> g = t => Math.Exp(-Math.Pow((t - 1.0) / 0.08, 2) / 2);
+            double area = 3.0 * 3000 * (g(0.9) / 2 + g(0.95) + g(1.0) + g(1.05) + g(1.1) / 2);
+            Assert.Equal(area / (1000 * 0.08 * Math.Sqrt(2 * Math.PI) * 60), Peak(ctx, batchId, "unk").CalculatedConcentration, 2);
+
+            ctx.Invoke(new CmdManuallyIntegratePeak(ctx, batchId, SampleId(ctx, batchId, "std10"), 1, 0.9, 0.0, 1.1, 0.0));
+            Assert.Equal(Peak(ctx, batchId, "std10").Area, ctx.BatchDataSet.Calibration.Single(c => c.BatchID == batchId && c.LevelName == "L2").LevelResponse, 6);
+
+            ctx.Invoke(new CmdClearManualIntegration(ctx, batchId, new[] { unk, SampleId(ctx, batchId, "std10") }, new short[] { 1, 1 }, new short?[] { null, null }));
+            Assert.Equal(3.0, Peak(ctx, batchId, "unk").CalculatedConcentration, 3);
+            Assert.Equal(40.0, ctx.BatchDataSet.PeakQualifier.Single(q => q.BatchID == batchId && q.SampleID == unk).QualifierResponseRatio, 1);
+        }
+
+        [Fact]
+        public void MethodIsMadeFromScanDataItsMassAssignedAndItsReferenceSpectraWritten()
+        {
+            var ctx = NewContext();
+            string std10 = WriteSample("std10", 10.0);
+            ctx.Invoke(new CmdStartMethodEditing(ctx, false));
+
+            ctx.Invoke(new CmdCreateMethodFromScanData(ctx, std10, null, false, 1));
+            var compound = ctx.MethodDataSet.TargetCompound.Single();
+            Assert.InRange(compound.RetentionTime, 0.95, 1.05);
+            Assert.Equal(200.5, compound.MZ, 6);
+            var qualifier = ctx.MethodDataSet.TargetQualifier.Single();
+            Assert.Equal(150.0, qualifier.MZ, 6);
+            Assert.Equal(40.0, qualifier.RelativeResponse, 3);
+
+            ctx.MethodDataSet.UpdateMZ(compound.CompoundID, 200.3);
+            ctx.Invoke(new CmdUpdateMassAssignment(ctx, compound.CompoundID));
+            Assert.Equal(200.5, compound.MZ, 6);
+
+            string library = Path.Combine(m_dir, "ref.reflibrary.xml");
+            Assert.Empty((System.Collections.IList)ctx.Invoke(new CmdSetUpReferenceSpectra(ctx, library, null)));
+            var spectrum = new System.Data.DataSet();
+            spectrum.ReadXml(library);
+            byte[] bytes = Convert.FromBase64String((string)spectrum.Tables["Spectrum"].Rows[0]["AbundanceValues"]);
+            double[] abundances = new double[bytes.Length / sizeof(double)];
+            Buffer.BlockCopy(bytes, 0, abundances, 0, bytes.Length);
+            Assert.Equal(new[] { 10.0, 4000.0, 10000.0 }, abundances);
+        }
+
+        [Fact]
+        public void MethodIsMadeFromACefFileAndGetsLevelsAndCompoundsFromAMethodFile()
+        {
+            var ctx = NewContext();
+            string cef = Path.Combine(m_dir, "c.cef");
+            File.WriteAllText(cef, "<CEF><CompoundList instrumentConfiguration=\"QTOF\"><Compound algo=\"FindByFormula\"><Location m=\"194.08\" rt=\"2.5\" a=\"1000\"/>"
+                + "<Results><Molecule name=\"caffeine\" formula=\"C8H10N4O2\"/></Results><Spectrum type=\"FBF\"><MSDetails p=\"+\" scanType=\"Scan\"/>"
+                + "<MSPeaks><p x=\"196.09\" y=\"100\"/><p x=\"195.0877\" y=\"1000\"/></MSPeaks></Spectrum></Compound></CompoundList></CEF>");
+            ctx.Invoke(new CmdStartMethodEditing(ctx, false));
+
+            ctx.Invoke(new CmdCreateMethodFromCefFile(ctx, cef, false));
+            var caffeine = ctx.MethodDataSet.TargetCompound.Single();
+            Assert.Equal(new object[] { "caffeine", 2.5, 195.0877, "C8H10N4O2" }, new object[] { caffeine.CompoundName, caffeine.RetentionTime, caffeine.MZ, caffeine.MolecularFormula });
+            Assert.Equal(10.0, ctx.MethodDataSet.TargetQualifier.Single().RelativeResponse, 6);
+
+            ctx.Invoke(new CmdCreateSerialDilutionLevels(ctx, caffeine.CompoundID, 3, "L"));
+            string method = Path.Combine(m_dir, "caffeine.m");
+            ctx.Invoke(new CmdSaveMethodAs(ctx, method));
+            ctx.Invoke(new CmdCreateMethodFromCefFile(ctx, cef, false));
+            Assert.Empty(ctx.MethodDataSet.Calibration);
+
+            ctx.Invoke(new CmdCreateLevelsFromFile(ctx, method));
+            Assert.Equal(new[] { "L1", "L2", "L3" }, ctx.MethodDataSet.Calibration.Select(c => c.LevelName).OrderBy(n => n).ToArray());
+            ctx.Invoke(new CmdAppendMethodFromFile(ctx, method));
+            Assert.Equal(2, ctx.MethodDataSet.TargetCompound.Count(c => c.CompoundName == "caffeine"));
+            Assert.Equal(2, ctx.MethodDataSet.TargetQualifier.Count);
+            Assert.Equal(6, ctx.MethodDataSet.Calibration.Count);
+        }
+
+        [Fact]
         public void ManualIntegrationWithoutDataIsRefusedAndKeepsThePeak()
         {
             var ctx = NewContext();
