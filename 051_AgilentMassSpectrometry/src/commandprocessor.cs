@@ -4118,7 +4118,7 @@ namespace Agilent.MassSpectrometry
 
         foreach(string strDLLKey in cp.m_DLLList.Keys)
         {
-            if (cp.m_DLLList[strDLLKey].DotNetAssembly.GetHashCode() == uiRemoveKey)
+            if ((uint)cp.m_DLLList[strDLLKey].DotNetAssembly.GetHashCode() == uiRemoveKey)
             {
                 strFile = strDLLKey;
             }

@@ -53,6 +53,13 @@ namespace Agilent.MassSpectrometry.MSDChemCmd
 			cp.EnableErrorBeep(false);
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			cp.SetString("_EXEPATH$", dir);
+			// The host's system variables that commands read without a fallback: the help folder and
+			// its start page, the current (default) method and a quantitation run type.
+			cp.SetString("_HELPPATH$", Path.Combine(dir, "Help"));
+			cp.SetString("_HELPFILE$", "index.htm");
+			cp.SetString("_METHPATH$", Environment.CurrentDirectory + Path.DirectorySeparatorChar);
+			cp.SetString("_METHFILE$", "DEFAULT.M");
+			cp.SetScalar("_RUNTYPE", 0);
 			foreach (string name in PlugIns)
 			{
 				string path = Path.Combine(dir, name + ".dll");

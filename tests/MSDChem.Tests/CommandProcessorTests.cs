@@ -155,6 +155,50 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void DllRemoveUninstallsEachPlugInOfTheStartByItsId()
+        {
+            foreach (string name in Program.PlugIns)
+            {
+                Run("id = DLLINSTALL(\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".dll") + "\")", "DLLREMOVE id");
+                Agilent.MassSpectrometry.MSDChem.CCpClient client;
+                m_cp.GetDLLCpClient(name, out client);
+                Assert.Null(client);
+            }
+        }
+
+        [Fact]
+        public void IniIntegerIsReadFromAnXmlFile()
+        {
+            string xml = Path.Combine(m_dir, "counts.xml");
+            Run("r = SETINISTRING(\"" + xml + "\", \"App\", \"Count\", \"12\")", "n = GETINIINT(\"" + xml + "\", \"App\", \"Count\")");
+            Assert.Equal(12, Scalar("n"));
+        }
+
+        [Fact]
+        public void CommandsFindTheHostsSystemVariablesTheStartDefines()
+        {
+            string method = Path.Combine(m_dir, "A.M");
+            Directory.CreateDirectory(method);
+            string cwd = Environment.CurrentDirectory;
+            try
+            {
+                string output = Run("PCTRPTOPT", "QUALRPTOPT", "RECALIB \"" + Path.Combine(m_dir, "none") + "\"", "LOADMETHPANEL \"" + method + "\"");
+                Assert.DoesNotContain("Undefined symbol", output);
+                Assert.Contains("Current method is A.M", output);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+        }
+
+        [Fact]
+        public void MacroOnlyCommandOutsideAMacroSaysSo()
+        {
+            Assert.Contains("This command may be used only in a macro", Run("RMDIR \"" + Path.Combine(m_dir, "sub") + "\""));
+        }
+
+        [Fact]
         public void PlugInOfTheStartTellsTheAiaFileType()
         {
             string cdf = Path.Combine(m_dir, "signal.cdf");

@@ -52,6 +52,21 @@ namespace MSDChem.Tests
             missing.BuildVersionString(m_dir);
             Assert.False(string.IsNullOrEmpty(missing.Version));
             Assert.DoesNotContain("Other  ", missing.Version);
+
+            VersionInfo noFile = new VersionInfo("GCMS", "Translator");
+            noFile.BuildVersionString(Path.Combine(m_dir, "none"));
+            Assert.Equal("Version file versioncommand.xml is missing or cannot be read", noFile.Version);
+        }
+
+        [Fact]
+        public void UnhandledExceptionFormShowsAndAppendsItsDumpFile()
+        {
+            using (FormUnhandledExceptionHandler form = new FormUnhandledExceptionHandler("dump.txt", m_dir, null, null, new InvalidOperationException("bad state")))
+            {
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+            }
+            Assert.Contains("System.InvalidOperationException", File.ReadAllText(Path.Combine(m_dir, "dump.txt")));
         }
     }
 }

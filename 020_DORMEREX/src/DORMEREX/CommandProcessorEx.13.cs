@@ -146,7 +146,7 @@ namespace DORMEREX
                 // The XML reader returns an empty string for a missing key. TryParse then fails
                 // and leaves Result at 0, and it also gives 0 for any text that is not an unsigned
                 // integer, "-1" included.
-                _GetPrivateProfileString(appName, keyName, defaultValue.ToString(), "value",
+                _GetPrivateProfileString(appName, keyName, "value", defaultValue.ToString(),
                                          out strResult, fileName);
 
                 UInt32 Result;

@@ -159,7 +159,7 @@ namespace Agilent.MassSpectrometry.MSDChem.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ERR_MISSING_FILE {0}.
+        ///   Looks up a localized string similar to Version file versioncommand.xml is missing or cannot be read.
         /// </summary>
         internal static string ERR_MISSING_FILE {
             get {

@@ -335,7 +335,7 @@ namespace CommandProcessorEx.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Command Processor MenuBeg/MenuEnd may be called in macros only.
+        ///   Looks up a localized string similar to This command may be used only in a macro.
         /// </summary>
         internal static string ERR_CP_MACRO_ONLY {
             get {
@@ -918,7 +918,7 @@ namespace CommandProcessorEx.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current method is.
+        ///   Looks up a localized string similar to Current method is {0}.
         /// </summary>
         internal static string IDS_CP_CURR_METH_IS {
             get {
