@@ -249,6 +249,8 @@ namespace CoreDA.Tests
             Assert.Contains("Integer parameter 1 must be between 0 and 1", messages);
             Assert.Contains("PBM search " + library + Environment.NewLine, messages);
             Assert.Contains("The atomic weight table MWTABLE.P is missing", messages);
+            Assert.Contains("Data file is ", messages);
+            Assert.DoesNotContain("Could not create", messages);
         }
 
         [Fact]

@@ -141,7 +141,7 @@ namespace Agilent.MassSpectrometry.MSDChem.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ERR_INVALID_VERSION {0}.
+        ///   Looks up a localized string similar to Version file versioncommand.xml holds no valid version entry.
         /// </summary>
         internal static string ERR_INVALID_VERSION {
             get {
@@ -489,7 +489,7 @@ namespace Agilent.MassSpectrometry.MSDChem.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to System Error: {0}.
+        ///   Looks up a localized string similar to A system error has occurred..
         /// </summary>
         internal static string IDS_SYSTEM_ERROR {
             get {
@@ -498,7 +498,7 @@ namespace Agilent.MassSpectrometry.MSDChem.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Process terminated unexpectedly: {0}.
+        ///   Looks up a localized string similar to Process terminated unexpectedly.
         /// </summary>
         internal static string IDS_UNEXPECTED_TERMINATION {
             get {

@@ -805,7 +805,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Floating point transformation parameters must be 2.
+        ///   Looks up a localized string similar to Floating point parameter {0} is out of range.
         /// </summary>
         internal static string IDS_DACOR_FLOAT_PARM_RANGE {
             get {
@@ -1764,7 +1764,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to at least one hit.
+        ///   Looks up a localized string similar to {0} hits found.
         /// </summary>
         internal static string IDS_MS_DB_HITS_FOUND {
             get {
@@ -1782,7 +1782,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Peak spectrum search {0:0.00}n{1}k {2} for {3}.
+        ///   Looks up a localized string similar to Library entry {0} of {1}, RT {2}.
         /// </summary>
         internal static string IDS_MS_DB_REFMS_FMT {
             get {
@@ -1791,7 +1791,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Extracted Ion Chromatogram from M/Z Scanning {0} with Ion {1} of file {2}.msd.
+        ///   Looks up a localized string similar to Extracted Ion Chromatogram of Ion {0} ({1} to {2}) of file {3}.msd.
         /// </summary>
         internal static string IDS_MS_EIC_TITLE {
             get {
@@ -1881,7 +1881,7 @@ namespace CoreDA.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Could not create file &apos;{0}&apos;.  It may be open read-only..
+        ///   Looks up a localized string similar to Data file is {0}.
         /// </summary>
         internal static string IDS_MSFHG_NEW_FILE {
             get {
