@@ -54,11 +54,12 @@ namespace Agilent.MassSpectrometry.MSDChemCmd
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			cp.SetString("_EXEPATH$", dir);
 			// The host's system variables that commands read without a fallback: the help folder and
-			// its start page, the current (default) method and a quantitation run type.
+			// its start page, the current (default) method, the library folder and a quantitation run type.
 			cp.SetString("_HELPPATH$", Path.Combine(dir, "Help"));
 			cp.SetString("_HELPFILE$", "index.htm");
 			cp.SetString("_METHPATH$", Environment.CurrentDirectory + Path.DirectorySeparatorChar);
 			cp.SetString("_METHFILE$", "DEFAULT.M");
+			cp.SetString("_LIBPATH$", Environment.CurrentDirectory + Path.DirectorySeparatorChar);
 			cp.SetScalar("_RUNTYPE", 0);
 			foreach (string name in PlugIns)
 			{

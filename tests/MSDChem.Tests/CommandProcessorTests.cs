@@ -179,10 +179,12 @@ namespace MSDChem.Tests
         {
             string method = Path.Combine(m_dir, "A.M");
             Directory.CreateDirectory(method);
+            string library = Path.Combine(m_dir, "EMPTY.L");
+            new Agilent.MassSpectrometry.PBMSearch.CPbmMsDb().Create(library);
             string cwd = Environment.CurrentDirectory;
             try
             {
-                string output = Run("PCTRPTOPT", "QUALRPTOPT", "RECALIB \"" + Path.Combine(m_dir, "none") + "\"", "LOADMETHPANEL \"" + method + "\"");
+                string output = Run("PCTRPTOPT", "QUALRPTOPT", "RECALIB \"" + Path.Combine(m_dir, "none") + "\"", "LOADMETHPANEL \"" + method + "\"", "FINDBYCAS 50000, \"" + library + "\"");
                 Assert.DoesNotContain("Undefined symbol", output);
                 Assert.Contains("Current method is A.M", output);
             }
