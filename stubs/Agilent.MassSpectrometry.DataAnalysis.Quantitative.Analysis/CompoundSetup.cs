@@ -224,14 +224,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             ChromatogramIntegration.Points(access.GetSpectrum(request), out mz, out abundance);
         }
 
-        /// <summary>The m/z of the highest point inside the ion's extraction window around its m/z, or null.</summary>
-        private static double? Assigned(System.Data.DataRow ion, double[] mz, double[] abundance)
+        /// <summary>The m/z of the highest point inside the ion's extraction window (027 ParamSetBuilder.GetMZRange), or null.</summary>
+        private static double? Assigned(IRange window, double[] mz, double[] abundance)
         {
-            double center = (double)ion["MZ"];
-            IRange window = ParamSetBuilder.CreateMZRange(center,
-                ion.IsNull("MZExtractionWindowFilterLeft") ? MethodSetupConfig.MzExtractionWindowLeft : (double)ion["MZExtractionWindowFilterLeft"],
-                ion.IsNull("MZExtractionWindowFilterRight") ? MethodSetupConfig.MzExtractionWindowRight : (double)ion["MZExtractionWindowFilterRight"],
-                ion.IsNull("MZExtractionWindowUnits") ? null : (string)ion["MZExtractionWindowUnits"]);
             int[] inside = Enumerable.Range(0, mz.Length).Where(i => mz[i] >= window.Start && mz[i] <= window.End).ToArray();
             return inside.Length == 0 ? (double?)null : mz[inside.OrderByDescending(i => abundance[i]).First()];
         }
@@ -253,13 +248,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     continue;
                 double[] mz, abundance;
                 ReadSpectrum(access, peak.CenterX, out mz, out abundance);
-                double? assigned = Assigned(row, mz, abundance);
+                double? assigned = Assigned(ParamSetBuilder.GetMZRange(row), mz, abundance);
                 if (assigned.HasValue)
                     Method.UpdateMZ(row.CompoundID, assigned.Value);
                 foreach (QuantitationDataSet.TargetQualifierRow qualifier in Method.TargetQualifier.Where(q => q.RowState != System.Data.DataRowState.Deleted
                     && q.CompoundID == row.CompoundID && !q.IsMZNull()).ToArray())
                 {
-                    assigned = Assigned(qualifier, mz, abundance);
+                    assigned = Assigned(ParamSetBuilder.GetMZRange(qualifier), mz, abundance);
                     if (assigned.HasValue)
                         Method.UpdateQualifierMZ(row.CompoundID, qualifier.QualifierID, assigned.Value);
                 }
