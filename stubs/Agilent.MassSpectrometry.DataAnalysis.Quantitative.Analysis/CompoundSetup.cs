@@ -215,13 +215,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <summary>The mass spectrum of the scan nearest the time, read by 065 through 027 (m/z and abundance).</summary>
         internal static void ReadSpectrum(IMSDataAccess access, double rt, out double[] mz, out double[] abundance)
         {
-            PSetExtractSpectrum request = new PSetExtractSpectrum { SpectrumType = SpecType.MZ_PROFILE, MSLevelFilter = MSLevel.All,
-                MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed, MassRange = ParamSetBuilder.CreateMZRange(0, double.MaxValue) };
-            MinMaxRange time = ParamSetBuilder.CreateRTRange(rt, rt);
-            request.ScanRange.DataUnit = time.DataUnit;
-            request.ScanRange.DataValueType = time.DataValueType;
-            request.ScanRange.Add(time);
-            ChromatogramIntegration.Points(access.GetSpectrum(request), out mz, out abundance);
+            ChromatogramIntegration.Points(access.GetSpectrum(rt, rt), out mz, out abundance);
         }
 
         /// <summary>The m/z of the highest point inside the ion's extraction window (027 ParamSetBuilder.GetMZRange), or null.</summary>

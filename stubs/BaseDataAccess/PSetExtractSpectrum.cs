@@ -17,7 +17,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public List<Int32> ScanIds { get; set; } = new List<Int32>();
         public bool ExtractByCycle { get; set; }
         public long ScanMethodNumber { get; set; }
-        public SpecType SpectrumType { get; set; }
+        /// <summary>A new request asks for the m/z spectrum (027's full-spectrum request sets no type).</summary>
+        public SpecType SpectrumType { get; set; } = SpecType.MZ_PROFILE;
         public RangeCollection ScanRange { get; set; } = new RangeCollection();
         public IRange MassRange { get; set; }
         public MSLevel MSLevelFilter { get; set; }

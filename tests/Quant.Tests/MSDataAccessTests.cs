@@ -30,6 +30,9 @@ namespace Quant.Tests
             IChromatogram tic = da.GetTIC();
             Assert.Equal(5, tic.Count);
             Assert.Equal(5.0 + 100.0 + 2.0, tic.XYStore.GetY(2), 3);
+            // The full spectrum over the run (the navigator's spectrum) averages the five scans.
+            ISpectrum spectrum = da.GetSpectrum(0, 10);
+            Assert.Equal(new[] { 5.0, 40.0, 2.0 }, Enumerable.Range(0, spectrum.Count).Select(i => spectrum.XYStore.GetY(i)).ToArray());
 
             // The same sample opened again comes from the cache.
             bool newlyOpened;
