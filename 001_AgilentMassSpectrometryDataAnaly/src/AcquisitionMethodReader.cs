@@ -123,8 +123,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     prev.SetEndTime(Double.MaxValue);
                 }
-                throw new ApplicationException(String.Format(CultureInfo.CurrentUICulture,
-                        Properties.Resources.ErrMsg_AcqMethodFileNotFound, acqSampleDirPath));
+                return;
             }
 
             // File name test only; any other name is read as LC_QQQ.
@@ -316,7 +315,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             mzLow = scanEl.LowMz;
                             mzHigh = scanEl.HighMz;
                             // On a parse failure TryParse leaves scanTime at 0.
-                            Double.TryParse(GetElementText(scanSegNode, "scanTime"), out scanTime);
+                            Double.TryParse(GetElementText(scanSegNode, "scanTime"),
+                                NumberStyles.Float | NumberStyles.AllowThousands,
+                                CultureInfo.InvariantCulture, out scanTime);
                             break;
                         }
                     }
