@@ -189,7 +189,7 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
                 this.userPrincipal = value;
                 // The names are copied once when the principal is assigned, so later reads of
                 // UserName and FullName do not query the directory again.
-                this.userName = this.userPrincipal.Name;
+                this.userName = this.userPrincipal.SamAccountName;
                 this.userDisplayName = this.UserPrincipal.DisplayName;
             }
         }

@@ -101,7 +101,7 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
                 // Name and display name are cached once here, so later reads of UserName and
                 // FullName never query the principal again.
                 userPrincipal = value;
-                userName = userPrincipal.Name;
+                userName = userPrincipal.SamAccountName;
                 userDisplayName = UserPrincipal.DisplayName;
             }
         }

@@ -8,6 +8,7 @@ namespace System.DirectoryServices.AccountManagement
 		private UserPrincipal(string name)
 		{
 			Name = name;
+			SamAccountName = name;
 			DisplayName = name;
 		}
 
@@ -18,6 +19,9 @@ namespace System.DirectoryServices.AccountManagement
 		}
 
 		public string Name { get; private set; }
+
+		/// <summary>The login name; for the local process user the same as Name.</summary>
+		public string SamAccountName { get; private set; }
 
 		public string DisplayName { get; private set; }
 
