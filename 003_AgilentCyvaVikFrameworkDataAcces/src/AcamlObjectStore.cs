@@ -70,7 +70,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
     public static void Clear()
     {
       // Each index is reset before the maps are emptied. This runs under the lock so Add and
-      // Remove cannot interleave with it halfway. Running background preparations are not
+      // Remove cannot interleave with it halfway. Running background preparations are
       // cancelled here.
       lock (SyncRoot)
       {
@@ -85,8 +85,13 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
         ImplicitInitializationLookup.Clear();
         InternalInitializationEvents.Clear();
         DocumentPathDirectory.Clear();
-        // The token sources are dropped without being cancelled, so running preparations continue.
-        // They may later fail on a lookup of their removed event.
+        // The token sources are cancelled before being dropped, so running preparations stop at
+        // their next check.
+        foreach (CancellationTokenSource tokenSource in CancellationTokenSources.Values)
+        {
+          tokenSource.Cancel();
+        }
+
         CancellationTokenSources.Clear();
 
         // Clear InjectionAcamlCaches and AcamlModifiedCaches
@@ -383,6 +388,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
 
       lock (SyncRoot)
       {
+        cancellationToken.ThrowIfCancellationRequested();
+
         // A second preparation replaces the earlier index. The earlier index is not reset.
         if (DocumentIndices.ContainsKey(docId))
         {
@@ -399,8 +406,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
 
         // Signalize internal waiters that the initialization of data modifications is over at this point
         IsInitializedLookup[docId] = true;
-        // Throws KeyNotFoundException if Clear removed the event after cancellation was checked
-        // but before this point, since Clear does not cancel.
+        // The event is present here, since Remove and Clear both cancel under the same lock.
         InternalInitializationEvents[docId].Set();
       }
 
