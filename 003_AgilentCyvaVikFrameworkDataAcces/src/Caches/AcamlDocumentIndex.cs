@@ -359,7 +359,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
             }
             catch (TargetInvocationException)
             {
-                TraceDataAccess.Log.Warning("AcamlDocumentIndex: Could not process property '{0}' in object tree '{}'", currentProperty.Name);
+                TraceDataAccess.Log.Warning("AcamlDocumentIndex: Could not process property '{0}' in object tree '{1}'", currentProperty.Name, objectToIndex.GetType());
                 return false;
             }
 
@@ -458,18 +458,28 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
         {
             try
             {
-                var runningTasks = tasksToWait.Where(t => t != null).ToArray();
+                Task[] runningTasks;
+                lock (this.syncRoot)
+                {
+                    runningTasks = tasksToWait.Where(t => t != null).ToArray();
+                }
+
                 Task.WaitAll(runningTasks);
 
                 lock (this.syncRoot)
                 {
-                    // Faulted and cancelled tasks stay in the list, so a later WaitForAll sees
-                    // them again.
+                    // Only tasks that ran to completion are removed here. When the wait fails,
+                    // all completed tasks are removed below.
                     this.tasks.RemoveAll(t => t != null && t.Status == TaskStatus.RanToCompletion);
                 }
             }
             catch (AggregateException ex)
             {
+                lock (this.syncRoot)
+                {
+                    this.tasks.RemoveAll(t => t != null && t.IsCompleted);
+                }
+
                 // Cancellations are swallowed. The first other failure is logged and rethrown, and
                 // any further failures are neither logged nor thrown.
                 var nonCancelExceptions = ex.InnerExceptions.Select(innerException => new { innerException, canceledException = innerException as OperationCanceledException }).Where(a => a.canceledException == null).Select(a => a.innerException);
