@@ -142,6 +142,10 @@ namespace CyvaVik.Tests
 
 				Assert.Equal(2, injections.Count);
 				Assert.Single(found);
+				var provider = DataProviderFactory.Instance.GetProvider<IGlobalDataProvider>(acaml);
+				Assert.Empty(provider.PerformExactFulltextSearch("bc-2", "no-such-word"));
+				Assert.Empty(provider.PerformExactFulltextSearch("no-such-word", "bc-2"));
+				Assert.Empty(provider.PerformFuzzyFulltextSearch("bc-", "no-such-word", "2"));
 				Assert.Contains(injections, i => i.InjectionMeasData.GetGuid() == found[0].InjectionId || i.GetGuid() == found[0].InjectionId);
 			}
 			finally

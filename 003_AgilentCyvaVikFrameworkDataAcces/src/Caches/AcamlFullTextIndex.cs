@@ -120,28 +120,19 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
             keyword,
             preparedKey = keyword.Trim().ToLower(CultureInfo.CurrentCulture)
           })
-          .Where(a => this.index.ContainsKey(a.preparedKey))
           .Select(a => a.preparedKey)
-          .Aggregate(list,
+          .Aggregate((IEnumerable<AcamlInjectionId>)null,
             (current, keyword) =>
               {
                 // Each step narrows the running result to injections that also carry this keyword.
-                // When the running result is empty it is replaced by this keyword's list, so after
-                // an empty intersection the next keyword starts a fresh set instead of keeping the
-                // result empty. Keywords not in the index are skipped by the filter above rather
-                // than producing an empty result.
-                var array = current as AcamlInjectionId[] ?? current.ToArray();
-                if (!array.Any())
-                {
-                  var candidates = this.index[keyword];
-                  // This returns the index's own list instead of a copy, and the whole query runs
-                  // lazily after the lock is released. Callers therefore enumerate shared state
-                  // outside the lock, while background tasks may still be adding to it.
-                  return candidates;
-                }
+                // A keyword not in the index yields an empty result. Results are copied while the
+                // lock is held, so callers never enumerate shared state.
+                IList<AcamlInjectionId> candidates;
+                if (!this.index.TryGetValue(keyword, out candidates))
+                  return new AcamlInjectionId[0];
 
-                return array.Intersect(this.index[keyword]);
-              });
+                return current == null ? candidates.ToArray() : current.Intersect(candidates).ToArray();
+              }) ?? list;
       }
 
       return list;
@@ -152,6 +143,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
       lock (SyncRoot)
       {
         var candidates = new List<AcamlInjectionId>();
+        var isFirst = true;
         foreach (var keyword in keywords)
         {
           var current = new List<AcamlInjectionId>();
@@ -165,10 +157,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
               current.AddRange(this.index[key]);
           }
 
-          // An empty running set is replaced rather than intersected, so a keyword with no matches
-          // does not clear the result. For example, with "abc" matching injections {A,B}, "zzz"
-          // matching nothing and "b" matching {B,C}, the result is {B}.
-          candidates = candidates.Count > 0 ? candidates.Intersect(current).ToList() : current;
+          // The first keyword seeds the running set and each later keyword narrows it, so a
+          // keyword with no matches leaves the result empty.
+          candidates = isFirst ? current : candidates.Intersect(current).ToList();
+          isFirst = false;
         }
 
         return candidates;
@@ -258,6 +250,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
       TraceDataAccess.Log.Info("Generation of full text index aborted.");
       WaitForAll();
       this.index.Clear();
+      this.totalEntriesIndexed = 0;
 
       // Dispose only releases the token source; a fresh source and token are created right after,
       // so the instance stays usable. New scans must read the token field after this point.
@@ -541,10 +534,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
           .Select(a => a.innerException);
 
         // Only the first non-cancellation failure is logged and rethrown. When that happens the
-        // task list is not cleared, so Reset then skips clearing the index.
+        // current Reset skips clearing the index, but the task list is cleared for later calls.
         foreach (var exception in realExceptions)
         {
           TraceDataAccess.Log.Exception(exception);
+          this.backgroundTasks.Clear();
           throw exception;
         }
       }
