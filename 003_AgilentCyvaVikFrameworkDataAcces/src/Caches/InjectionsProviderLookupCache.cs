@@ -556,8 +556,15 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
         {
             lock (SyncRoot)
             {
-                // Results are not null-checked here, unlike in the peak build; a signal result
+                this.signalMeasDataResultDictionary.Clear();
+
+                // Results may be null here, as in the peak build; a signal result
                 // seen twice keeps its first entry.
+                if (this.DataRoot.Results == null)
+                {
+                    return;
+                }
+
                 var signalDataResultList =
                     this.DataRoot.Results
                     .Where(i => i.SignalResults != null)
