@@ -130,13 +130,13 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
             calibrationCurveType = ParamValidator.CheckNotNull(calibrationCurveType, "calibrationCurveType");
             Guid id = calibrationCurveType.GetGuid();
 
-            if (calibCurveDictionary.ContainsKey(id))
-            {
-                return;
-            }
-
             lock (SyncRoot)
             {
+                if (calibCurveDictionary.ContainsKey(id))
+                {
+                    return;
+                }
+
                 calibCurveDictionary.Add(id, calibrationCurveType);
             }
         }
@@ -155,6 +155,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
             lock (SyncRoot)
             {
                 calibCurveDictionary.Clear();
+                foreach (var key in DirtyStates.Keys.ToList())
+                {
+                    DirtyStates[key] = true;
+                }
             }
         }
 
@@ -213,9 +217,9 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
                 // With no root or no collection the old dictionary is kept as it is.
                 if (DataRoot != null && DataRoot.CalibrationCurves != null)
                 {
-                    // ToDictionary throws on two curves with the same ID, and unlike the other
-                    // builders this one does not skip null entries.
-                    calibCurveDictionary = DataRoot.CalibrationCurves.Cast<ICalibrationCurveType>()
+                    // ToDictionary throws on two curves with the same ID; null entries are
+                    // skipped as in the other builders.
+                    calibCurveDictionary = DataRoot.CalibrationCurves.Where(c => c != null).Cast<ICalibrationCurveType>()
                                                    .ToDictionary(c => c.TryGetGuid(), c => c);
                 }
             }
