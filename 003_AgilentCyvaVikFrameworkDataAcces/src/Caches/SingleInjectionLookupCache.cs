@@ -296,8 +296,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
 
         private void BuildPeakDictionary()
         {
-            // InjectionResult is not null-checked here, unlike the compound builders.
-            if (DataRoot.InjectionResult.SignalResults != null)
+            // InjectionResult is null-checked here, like in the compound builders.
+            if (DataRoot.InjectionResult != null && DataRoot.InjectionResult.SignalResults != null)
             {
                 // ToDictionary throws on a repeated peak id, leaving the previous dictionary in
                 // place.
