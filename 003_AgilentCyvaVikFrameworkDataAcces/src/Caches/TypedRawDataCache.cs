@@ -119,12 +119,15 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
         }
 
         /// <summary>
-        /// Runs without the lock, unlike the other public entry points.
+        /// Runs under the lock, like the other public entry points.
         /// </summary>
         internal void DisposeSignal(Guid docId, ISignalType signal)
         {
             var acamlSignalId = new AcamlSignalId(docId, signal);
-            DisposeItem(acamlSignalId);
+            lock (syncRoot)
+            {
+                DisposeItem(acamlSignalId);
+            }
         }
 
         internal T GetItem(Guid docId, ISignalType signal)
