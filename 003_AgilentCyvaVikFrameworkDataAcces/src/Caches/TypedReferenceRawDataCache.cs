@@ -118,12 +118,15 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
         }
 
         /// <summary>
-        /// Runs without the lock, unlike the other public entry points.
+        /// Runs under the lock, like the other public entry points.
         /// </summary>
         internal void DisposeSignal(Guid docId, string path, string traceId)
         {
             var acamlReferenceId = new AcamlExternalReferenceId(docId, path, traceId);
-            DisposeItem(acamlReferenceId);
+            lock (syncRoot)
+            {
+                DisposeItem(acamlReferenceId);
+            }
         }
 
         internal T GetItem(Guid docId, string path, string traceId)
