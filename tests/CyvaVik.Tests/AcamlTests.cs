@@ -101,6 +101,23 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void Checksum_CheckedOnLoadWithoutSchema_SavedDocumentLoadsAgain()
+		{
+			var path = Save(new AcamlReaderWriter(true, false), ResultSetBuilder.CreateAcaml(), "signed_noschema.acaml");
+
+			Assert.NotNull(Load(new AcamlReaderWriter(true, false), path));
+		}
+
+		[Fact]
+		public void CreateAcaml_GivesABlankDocument()
+		{
+			var acaml = AcamlReaderWriter.CreateAcaml("blank", "user", "client", new AgilentAppType { Name = AgilentApplicationEnum.CyvaVik, Version = "1.0" });
+
+			Assert.NotNull(acaml);
+			Assert.Equal("blank", acaml.Doc.DocInfo.Description);
+		}
+
+		[Fact]
 		public void Validate_InvalidDocument_WritesInvalidBackupBesideIt()
 		{
 			var acaml = ResultSetBuilder.CreateAcaml();

@@ -77,10 +77,9 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
         {
             this.EnforceAcamlBusinessRules = false;
             this.ValidateChecksumOnLoad = validateChecksum;
-            // The save-time checksum flag is taken from validateSchema, not validateChecksum, so
-            // constructing with (true, false) checks checksums on load but neither recalculates
-            // nor validates them on save.
-            this.ValidateChecksumOnSave = validateSchema;
+            // The save-time checksum flag follows validateChecksum, so documents whose checksum
+            // is checked on load also get it recalculated and validated on save.
+            this.ValidateChecksumOnSave = validateChecksum;
             this.ValidateSchemaOnLoad = validateSchema;
             this.ValidateSchemaOnSave = validateSchema;
             // Defaults to true, so documents registered through PrepareAcamlAfterLoad are
@@ -235,6 +234,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
                 // Conversion runs without checksum or schema validation because the blank document
                 // carries no checksum yet.
                 AcamlConvert.ReadFromString(xmldoc, stream, false, false);
+                stream.Position = 0;
                 var serializer = new XmlSerializer(typeof(ACAML));
                 try
                 {
