@@ -58,8 +58,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
       XmlNode injectionMetaDataXml = items.Anys[0];
       if (injectionMetaDataXml != null)
       {
-        // When the string overload fails it gives null, and ToList on null would throw here.
-        injectionMetaDataItems = Deserialize(injectionMetaDataXml.OuterXml).ToList();
+        // When the string overload fails it gives null, which is read here as no items.
+        injectionMetaDataItems = (Deserialize(injectionMetaDataXml.OuterXml) ?? Enumerable.Empty<IInjectionMetaData>()).ToList();
       }
 
       return injectionMetaDataItems;
