@@ -59,8 +59,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DistributedAc
         {
             get
             {
-                // The source is created lazily and never replaced. Once it is cancelled, every
-                // later job and task gets the same cancelled token until Dispose.
+                // The source is created lazily and replaced after CancelInitializationAndClear. Once
+                // it is cancelled, every later job and task gets the same cancelled token until then.
                 if (this._cacheInitializationCancellationToken == null)
                 {
                     this._cacheInitializationCancellationToken = new CancellationTokenSource();
@@ -274,6 +274,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DistributedAc
             this.RequestCancellationOfInitializationTasks();
             this.WaitForCacheInitializationFinished();
             this.RemoveAllInjectionAcaml();
+            this._cacheInitializationCancellationToken = null;
         }
 
         #endregion
