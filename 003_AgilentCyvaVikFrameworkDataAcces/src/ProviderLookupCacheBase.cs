@@ -142,9 +142,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure
 			// Get all relevant items
 			DirtyStates = new Dictionary<string, bool>();
 
-			// With only BindingFlags.Public and neither Instance nor Static, GetProperties returns
-			// no properties, so this map stays empty.
-			IEnumerable<PropertyInfo> data = GetType().GetProperties(BindingFlags.Public).ToList();
+			// Every public instance property of the derived cache gets an entry in this map.
+			IEnumerable<PropertyInfo> data = GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).ToList();
 			foreach (PropertyInfo pi in data)
 			{
 				// One entry per property name; all start clean until SetDirtyStates changes them.

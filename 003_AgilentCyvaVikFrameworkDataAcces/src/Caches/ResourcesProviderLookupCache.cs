@@ -37,8 +37,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
                 string methodName = GetMethodName();
                 lock (SyncRoot)
                 {
-                    // The first read of a property registers it as dirty, which forces a build;
-                    // Clear can only mark keys that were registered this way.
+                    // The key is registered at construction; one missing there is added here as dirty,
+                    // which forces a build.
                     if (!DirtyStates.ContainsKey(methodName)) {
                         DirtyStates.Add(methodName, true);
                     }
