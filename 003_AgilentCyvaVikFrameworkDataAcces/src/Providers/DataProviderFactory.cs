@@ -252,14 +252,21 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
             lock (this.commonSyncRoot)
             {
                 Guid docId = acaml.Doc.GetGuid();
-                // The update-callback table stands for the whole per-document group. If it already
-                // holds the document, for example because a callback was registered before
-                // registration, then no providers, data roots or apply-callback list are created.
-                // The apply Add below throws if only that table already has the document.
-                if (!this.metaDataUpdateCallbacks.ContainsKey(docId))
+                // The provider-set table stands for the whole per-document group. Callback lists
+                // may already exist, for example because a callback was registered before
+                // registration; they are kept and only created when missing.
+                if (!this.providerSets.ContainsKey(docId))
                 {
-                    this.metaDataUpdateCallbacks.Add(docId, new List<Action<IInjectionMetaData>>());
-                    this.metaDataApplyCallbacks.Add(docId, new List<Action<IInjectionMetaData>>());
+                    if (!this.metaDataUpdateCallbacks.ContainsKey(docId))
+                    {
+                        this.metaDataUpdateCallbacks.Add(docId, new List<Action<IInjectionMetaData>>());
+                    }
+
+                    if (!this.metaDataApplyCallbacks.ContainsKey(docId))
+                    {
+                        this.metaDataApplyCallbacks.Add(docId, new List<Action<IInjectionMetaData>>());
+                    }
+
                     this.dataRootMappingSets.Add(docId, CreateRootMappingSet(acaml));
                     this.providerSets.Add(docId, new Dictionary<Type, IProvider>());
 
@@ -281,7 +288,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
 
         /// <summary>
         /// The callback lists are changed without commonSyncRoot. Adding a callback for an unknown
-        /// document creates its list, which makes a later SetupProviders skip that document.
+        /// document creates its list, which a later SetupProviders keeps.
         /// </summary>
         internal void RegisterMetadataApplyCallback(System.Guid docId, Action<IInjectionMetaData> callback)
         {
@@ -308,16 +315,16 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
 		}
 
         /// <summary>
-        /// Static, and it takes no lock. The event is raised before the query cache is invalidated,
-        /// so handlers that run synchronously may still read entries from before the change.
+        /// Static, and it takes no lock. The query cache is invalidated before the event is raised,
+        /// so handlers that run synchronously read entries from after the change.
         /// </summary>
         internal static void FinalizeDataModification(Guid docId, DataChangeLevel dataChangeLevel)
         {
-            // raise 'preference data changed' event / also initiates processing notification to UI
-            NotificationService.Instance.RaiseEvent<DataChangedEvent, DataChangedEventArgs>(new DataChangedEventArgs(docId) { ChangeLevel = dataChangeLevel });
-
             // invalidate global cache
             GlobalQueryCache.Instance.Invalidate();
+
+            // raise 'preference data changed' event / also initiates processing notification to UI
+            NotificationService.Instance.RaiseEvent<DataChangedEvent, DataChangedEventArgs>(new DataChangedEventArgs(docId) { ChangeLevel = dataChangeLevel });
         }
 
         internal object GetProviderDataRoot(Guid docId, Type providerType)
