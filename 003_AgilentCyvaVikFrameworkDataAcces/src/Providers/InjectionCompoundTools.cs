@@ -99,13 +99,12 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
 
             var documentIndex = AcamlObjectStore.GetDocumentIndex(DocId);
             var qualifiedInjCompundIdentificationType = injectionCompound.Identification.Item; 
-            if (qualifiedInjCompundIdentificationType == null)
+            if (qualifiedInjCompundIdentificationType == null || qualifiedInjCompundIdentificationType.Peaks == null)
             {
                 return;
             }
 
-            // Peaks is not null-checked here, so an item without a peak list throws instead of
-            // returning.
+            // An item without a peak list has been handled above by returning.
             var peakRef = qualifiedInjCompundIdentificationType.Peaks.FirstOrDefault(p => p.GetGuid().Equals(peakId));
             if (peakRef == null)
             {
@@ -208,9 +207,9 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
 
             var documentIndex = AcamlObjectStore.GetDocumentIndex(DocId);
             var qualifiedInjCompundIdentificationType = injectionCompound.Identification.Item;
-            if (qualifiedInjCompundIdentificationType != null)
+            if (qualifiedInjCompundIdentificationType != null && qualifiedInjCompundIdentificationType.Peaks != null)
             {
-                // Peaks is not null-checked, so an item without a peak list throws here.
+                // An item without a peak list is skipped by the check above.
                 var peakRef = qualifiedInjCompundIdentificationType.Peaks.FirstOrDefault(p => p.GetGuid().Equals(peakId));
 
                 if (peakRef != null)
