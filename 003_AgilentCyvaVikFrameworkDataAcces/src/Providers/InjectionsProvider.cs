@@ -1822,6 +1822,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
                 provider.Reset();
             }
 
+            this.signalsProviders.Clear();
+
             this.LookupCache.Reset();
         }
 
