@@ -475,11 +475,16 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
                     if (this.DataRoot.CalibrationCurves != null)
                     {
                         // The `as` cast stores null if the argument is not a CalibrationCurveType.
-                        // This path does not update the document index or the lookup cache, so
-                        // both may keep pointing to the replaced instance.
+                        // The document index and the lookup cache are moved to the new instance.
+                        // Only the old curve's own entry is dropped; references to its id stay.
+                        this.DocumentIndex.RemoveFromDependencyList(this.DataRoot.CalibrationCurves[index]);
                         this.DataRoot.CalibrationCurves[index] = calibrationCurve as CalibrationCurveType;
+                        this.DocumentIndex.Add(calibrationCurve, this.DataRoot, this.DataRoot.GetType().GetProperty("CalibrationCurves"), true, this.DataRoot.CalibrationCurves);
                     }
                 }
+
+                // Update lookup cache and raise changes notification
+                this.LookupCache.UpdateOnCalibrationCurveChanges();
 
                 // Mark document as dirty and e.g. cause recalculation of CRC value that is written into the acaml file
                 this.FinalizeDataModification();
