@@ -264,6 +264,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
 
         private void LinkInstrumentToAcqParam(InstrumentRefType instrumentRef, ISampleContextAcquisitionParamType sampleContextAcquisitionParam)
         {
+            if (sampleContextAcquisitionParam == null)
+            {
+                return;
+            }
+
             // A null list is created here, so there is nothing to unlink and the reference is
             // simply added.
             if (sampleContextAcquisitionParam.Instrument_IDs == null)
@@ -286,7 +291,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
 
         private void UnlinkAllInstrumentsFromAcqParams(ISampleContextAcquisitionParamType sampleContextAcquisitionParam)
         {
-            if (sampleContextAcquisitionParam.Instrument_IDs == null)
+            if (sampleContextAcquisitionParam == null || sampleContextAcquisitionParam.Instrument_IDs == null)
             {
                 return;
             }
@@ -299,7 +304,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
 
         private void UnlinkInstrumentFromAcqParams(Guid instrumentId, ISampleContextAcquisitionParamType sampleContextAcquisitionParam)
         {
-            if (sampleContextAcquisitionParam.Instrument_IDs == null)
+            if (sampleContextAcquisitionParam == null || sampleContextAcquisitionParam.Instrument_IDs == null)
             {
                 return;
             }
