@@ -786,7 +786,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
             lock (this.DataSyncRoot)
             {
                 // find the peak
-                PeakType foundpeaktype = signal.SignalResult.Peaks.FirstOrDefault(
+                PeakType foundpeaktype = signal.SignalResult.Peaks == null ? null : signal.SignalResult.Peaks.FirstOrDefault(
                     p => p.GetGuid().Equals(peak.GetGuid()));
 
                 // if the peak is not found, it should be added (though this may not happen during normal scenarios)
