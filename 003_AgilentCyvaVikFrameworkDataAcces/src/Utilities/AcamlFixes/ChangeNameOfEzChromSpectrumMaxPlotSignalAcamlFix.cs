@@ -60,9 +60,14 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
                     if (oldSpectra != null)
                     {
                         // Takes three characters, skipping a leading "uv": "UV254" gives "254",
-                        // which yields "254-Spectrum Max Plot". A name shorter than the required
-                        // length throws here.
-                        string wavelength = oldSpectra.Name.Substring(oldSpectra.Name.StartsWith("uv", StringComparison.OrdinalIgnoreCase) ? 2 : 0, 3);
+                        // which yields "254-Spectrum Max Plot". A shorter name yields fewer
+                        // characters, and a name with none left is not used.
+                        int start = oldSpectra.Name.StartsWith("uv", StringComparison.OrdinalIgnoreCase) ? 2 : 0;
+                        string wavelength = oldSpectra.Name.Substring(start, Math.Min(3, oldSpectra.Name.Length - start));
+                        if (wavelength.Length == 0)
+                        {
+                            continue;
+                        }
 
                         // We are not sure whether to prefix UV, because this is a spectrum max plot and should also be applicable to DAD 3D data not just UV/VIS single wavelengths
                         oldPlot.Name = $"{wavelength}-{oldPlot.Name}";
