@@ -109,6 +109,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
 
             //Find the acquisition method.
             MethodType originalMethodType = acaml.Doc.Content.Methods.FirstOrDefault(m => m.Id == acquisitionMethodId);
+            if (originalMethodType == null)
+            {
+                return false;
+            }
 
             //Clone the object to produce an exact copy.
             MethodType clonedMethodType = originalMethodType.Clone(false, CancellationToken.None) as MethodType;
