@@ -89,6 +89,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
                 daParam.Method_ID.Id = referenceMethodDefinition.Id;
             }
 
+            if (acaml.Doc.Content.Injections == null)
+            {
+                return;
+            }
+
             // Injection results need the same re-link, or they would still point to a definition
             // that is removed.
             var listOfSameDaParamsOfInjections = acaml.Doc.Content.Injections.Results.Select(s => s.DAParam).Where(p => p.Method_ID != null && p.Method_ID.Id == currentMethodDefinition.Id);
