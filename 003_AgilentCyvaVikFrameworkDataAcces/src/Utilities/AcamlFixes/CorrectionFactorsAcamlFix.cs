@@ -45,6 +45,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
             // comparison, so a stored zero counts as default (-1) further down.
             foreach (var result in results)
             {
+                if (result == null)
+                {
+                    continue;
+                }
+
                 if (result.DilutionFactors != null)
                 {
                     changed |= UnifyDefaultValue(result.DilutionFactors);
