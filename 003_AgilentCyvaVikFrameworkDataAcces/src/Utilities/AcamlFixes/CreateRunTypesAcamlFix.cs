@@ -56,7 +56,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
 
             
             return sampleDaParams
-                .Any(sampleDataAnalysisParamType => sampleDataAnalysisParamType.ResponseFactorUpdate == ResponseFactorUpdateEnum.RESPONSE_FACTOR_REPLACE);
+                .Any(sampleDataAnalysisParamType => sampleDataAnalysisParamType != null && sampleDataAnalysisParamType.ResponseFactorUpdate == ResponseFactorUpdateEnum.RESPONSE_FACTOR_REPLACE);
         }
         #endregion
 
