@@ -75,7 +75,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
             }
 
             List<InjectionMeasDataType> data = injectionsType.MeasData;
-            if (data.Count > 0)
+            if (data != null && data.Count > 0)
             {
                 var dataFileRefTypes = FindDataFileRefTypesContainingAcamlStorageDirectory(data, pathHelper, storageDirectoryName);
 
