@@ -72,7 +72,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
         {
             // Null parts of the document mean there is nothing to fix, so this returns false
             // instead of throwing.
-            if (acaml == null || acaml.Doc == null || acaml.Doc.Content == null || acaml.Doc.Content.Resources == null || acaml.Doc.Content.Resources.CalibrationCurves == null)
+            if (acaml == null || acaml.Doc == null || acaml.Doc.Content == null || acaml.Doc.Content.Resources == null || acaml.Doc.Content.Resources.CalibrationCurves == null
+                || acaml.Doc.Content.Injections == null || acaml.Doc.Content.Injections.Results == null)
             {
                 return false;
             }
