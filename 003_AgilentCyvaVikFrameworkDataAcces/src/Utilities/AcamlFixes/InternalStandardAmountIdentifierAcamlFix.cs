@@ -36,7 +36,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
             var result = acaml.Doc.Content.Samples.Setups.Select(s => s.DAParam).Where(p => p.InternalStandards != null)
                 .Aggregate(false, (current, dataAnalysisParam) => current | SetNumericIdentifier(dataAnalysisParam.InternalStandards));
             // Samples is checked first, so Results are fixed only when Samples is present.
-            if (acaml.Doc.Content.Injections.Results != null)
+            if (acaml.Doc.Content.Injections != null && acaml.Doc.Content.Injections.Results != null)
             {
                 result = acaml.Doc.Content.Injections.Results.Select(s => s.DAParam).Where(p => p.InternalStandards != null)
                                 .Aggregate(result, (current, dataAnalysisParam) => current | SetNumericIdentifier(dataAnalysisParam.InternalStandards));
@@ -56,7 +56,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
             // nothing.
             var needsFix = acaml.Doc.Content.Samples.Setups.Select(s => s.DAParam).Where(p => p.InternalStandards != null && p.InternalStandards.Count > 0)
                                 .Any(p => p.InternalStandards.Any(i => i.Identifier.Item is string));
-            if (!needsFix && acaml.Doc.Content.Injections.Results!=null)
+            if (!needsFix && acaml.Doc.Content.Injections != null && acaml.Doc.Content.Injections.Results!=null)
             {
                 // The identifier in Setups are equal to those in Results - we don't need to check both
                 needsFix = acaml.Doc.Content.Injections.Results.Select(s => s.DAParam).Where(p => p.InternalStandards != null && p.InternalStandards.Count > 0)
