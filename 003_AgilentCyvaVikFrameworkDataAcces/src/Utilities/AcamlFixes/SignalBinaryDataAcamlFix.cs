@@ -50,7 +50,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
 
 			// First determine signals which could not be extracted.
 
-			var injectionMeasDataToSignals = acaml.Doc.Content.Injections.MeasData.ToDictionary(m => m, m => m.Signals);
+			var injectionMeasDataToSignals = acaml.Doc.Content.Injections.MeasData.Where(m => m.Signals != null).ToDictionary(m => m, m => m.Signals);
 
 			var signalsToRemove = new System.Collections.Generic.List<string>();
 
