@@ -139,15 +139,19 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
                 // Result entries are cleared before the TIC signals are removed, because the
                 // signal ids are needed to find those result entries.
                 var ticSignals = injectionMeasData.Signals.Where(s => s.Name.Equals(spectraMatrixName + "tic", StringComparison.OrdinalIgnoreCase));
+                var removedSignalResults = 0;
                 foreach (var ticSignalType in ticSignals)
                 {
-                    injectionResult.SignalResults.RemoveAll(s =>
+                    removedSignalResults += injectionResult.SignalResults.RemoveAll(s =>
                         s.Signal_ID != null && s.Signal_ID.Id.Equals(ticSignalType.Id));
                 }
 
-                // Clears all injection compounds of the result, not only those of the TIC, because
-                // they may refer to the removed signal results.
-                injectionResult.InjectionCompounds = null;
+                // When TIC signal results were removed, clears all injection compounds of the result,
+                // not only those of the TIC, because they may refer to the removed signal results.
+                if (removedSignalResults > 0)
+                {
+                    injectionResult.InjectionCompounds = null;
+                }
             }
 
             // Runs even without results, so the stale TIC signal entries are always dropped.
