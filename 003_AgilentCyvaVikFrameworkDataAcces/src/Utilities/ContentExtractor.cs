@@ -66,8 +66,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities
                 // never fetched.
                 reader.XmlResolver = null;
 
-                while (reader.Read())
+                var positioned = false;
+                while (positioned || reader.Read())
                 {
+                    positioned = false;
                     // The match is on the qualified name as written, prefix included, and is
                     // case-sensitive and ordinal.
                     if (reader.NodeType == XmlNodeType.Element && reader.Name.Equals(tagName))
@@ -86,6 +88,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities
                             // inside another match is never found.
                             entities.Add(DeserializeXmlElement(new StringBuilder(reader.ReadOuterXml())));
                         }
+
+                        positioned = true;
 
                         if (!findAll)
                         {
