@@ -27,13 +27,13 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces
     /// </summary>
     Chromatograms = 1,
     /// <summary>
-    /// Bit 1, value 2. Note that this bit is also contained in InstrumentCurve, so testing a filter
-    /// for this flag alone also succeeds when InstrumentCurve is set.
+    /// Bit 1, value 2. This bit is not part of InstrumentCurve, so testing a filter for this flag
+    /// alone does not succeed when only InstrumentCurve is set.
     /// </summary>
     ExtractedChromatograms = 2,
     /// <summary>
-    /// Bit 2, value 4. Note that this bit is also contained in InstrumentCurve, so a HasFlag test
-    /// for ExtractedSpectra returns true for the InstrumentCurve value as well.
+    /// Bit 2, value 4. This bit is not part of InstrumentCurve, so a HasFlag test for
+    /// ExtractedSpectra returns false for the InstrumentCurve value.
     /// </summary>
     ExtractedSpectra = 4,
     /// <summary>
@@ -42,13 +42,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces
     /// </summary>
     Spectra = 8,
     /// <summary>
-    /// The value 22 is not a single bit. It equals 16 + 4 + 2 in binary, which is the 16 bit
-    /// together with the ExtractedSpectra and ExtractedChromatograms bits. As a result,
-    /// InstrumentCurve &amp; ExtractedChromatograms is nonzero, and combining InstrumentCurve with
-    /// either extracted flag still yields 22. Code that tests flags must keep this overlap in mind
-    /// and compare against the full value 22 when it means instrument curves only.
+    /// Bit 4, value 16. This bit is not shared with any other flag, so
+    /// InstrumentCurve &amp; ExtractedChromatograms is zero, and combining InstrumentCurve with
+    /// either extracted flag yields a distinct value.
     /// </summary>
-    InstrumentCurve = 22,
+    InstrumentCurve = 16,
   }
 
   #endregion
