@@ -728,7 +728,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
             }
 
             // check if this value is already present
-            if (docInfoType.CustomFields.Exists(c => c.Name.Equals(OriginalApplicationNameCustomField, StringComparison.OrdinalIgnoreCase)))
+            if (docInfoType.CustomFields != null && docInfoType.CustomFields.Exists(c => c.Name.Equals(OriginalApplicationNameCustomField, StringComparison.OrdinalIgnoreCase)))
             {
                 return;
             }
@@ -737,6 +737,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
             var appType = docInfoType.CreatedByApplication.Item as AgilentAppType;
             if (appType != null)
             {
+                if (docInfoType.CustomFields == null)
+                {
+                    docInfoType.CustomFields = new List<CustomFieldType>();
+                }
+
                 docInfoType.CustomFields.Add(
                     new CustomFieldType
                     {
