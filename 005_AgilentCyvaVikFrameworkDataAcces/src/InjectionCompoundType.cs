@@ -518,6 +518,16 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel {
             }
         }
         
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SpectraConfirmResultSpecified {
+            get {
+                return this.spectraConfirmResultFieldSpecified;
+            }
+            set {
+                this.spectraConfirmResultFieldSpecified = value;
+            }
+        }
+        
         public Agilent.CyvaVik.Framework.DataAccess.CoreTypes.DoubleType SpectraConfirmMatchFactor {
             get {
                 if ((this.spectraConfirmMatchFactorField != null)) {
