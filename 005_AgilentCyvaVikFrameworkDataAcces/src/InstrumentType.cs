@@ -10,7 +10,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:schemas-agilent-com:acaml21")]
-    public class InstrumentType : NamedGenericVersionedObjectType, IInstrumentType, INamedGenericVersionedObjectType, IGenericVersionedObjectType, IVersionedObjectBaseType, Agilent.CyvaVik.Framework.DataAccess.CoreTypes.IObjectBaseType, Agilent.CyvaVik.Framework.DataAccess.CoreTypes.IObjectRoot  {
+    public partial class InstrumentType : NamedGenericVersionedObjectType, IInstrumentType, INamedGenericVersionedObjectType, IGenericVersionedObjectType, IVersionedObjectBaseType, Agilent.CyvaVik.Framework.DataAccess.CoreTypes.IObjectBaseType, Agilent.CyvaVik.Framework.DataAccess.CoreTypes.IObjectRoot  {
         
         private InstrumentTechniqueEnum techniqueField;
 
