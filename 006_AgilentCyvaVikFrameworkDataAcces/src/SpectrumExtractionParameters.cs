@@ -237,11 +237,12 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         /// <returns>Serialized xml string for the given spectrum extraction parameter instance.</returns>
         public override string Serialize()
         {
-            // results can be cached.
+            // result is rebuilt on each call so that later changes are included.
+            this.serializedParameters = null;
             if (string.IsNullOrEmpty(this.serializedParameters))
             {
-                // The result is cached after the first call and is never cleared. Changes made
-                // later, shifts included, do not appear in later calls.
+                // The result is produced from the current state on every call, so changes made
+                // later, shifts included, appear in later calls.
                 ObjectXmlSerializer<SpectrumExtractionParameters> serializer = new ObjectXmlSerializer<SpectrumExtractionParameters>();
                 this.serializedParameters = serializer.Serialize(this);
             }

@@ -229,8 +229,9 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         /// </returns>
         public override string Serialize()
         {
-            // The XML is built once and cached, so properties changed after the first call are not
+            // The XML is rebuilt on each call, so properties changed after the first call are
             // reflected in later results.
+            this.serializedParameters = null;
             if (string.IsNullOrEmpty(this.serializedParameters))
             {
                 var parameterSerializer = new ObjectXmlSerializer<UvChromatogramExtractionParameters>();
