@@ -21,6 +21,15 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void DataOperations_ExtractFromFirstPoint_EqualizeWithoutOverlap()
+		{
+			var data = new Data(new[] { 0.0, 1.0, 2.5, 4.0 }, new[] { 5.0, 6.0, 7.0, 8.0 });
+			Assert.Equal(new[] { 5.0, 6.0, 7.0 }, DataOperations.Extract(data, 0.0, 2.5).YValues);
+			var later = new Data(new[] { 10.0, 11.0, 12.0 }, new[] { 1.0, 1.0, 1.0 });
+			Assert.Null(DataOperations.Equalize(data, later, EqualizeMode.Overlap));
+		}
+
+		[Fact]
 		public void FloatingPointOperations_RegressionAndCorrelationOfALine()
 		{
 			var x = new[] { 1.0, 2.0, 3.0, 4.0 };

@@ -279,11 +279,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Math
                 {
                     if (data.XValues[i] >= xvalue)
                     {
-                        // Returns -1 for an xvalue at or below the first x, even when it equals
-                        // XValues[0] exactly.
+                        // Returns -1 for an xvalue below the first x; an xvalue equal to
+                        // XValues[0] gives index 0.
                         if (i == 0)
                         {
-                            return -1;
+                            return data.XValues[0] == xvalue ? 0 : -1;
                         }
 
                         if (System.Math.Abs(data.XValues[i] - xvalue) < System.Math.Abs(data.XValues[i - 1] - xvalue))
@@ -694,7 +694,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Math
                         // the end stays at the computed minimum.
                         if (data2.XValues[i] > xhigh)
                         {
-                            xhigh = data2.XValues[i - 1];
+                            if (i > 0)
+                                xhigh = data2.XValues[i - 1];
                             break;
                         }
                     }
