@@ -333,7 +333,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Math
             var sumxsqmean = 0.0;
             var sumysqmean = 0.0;
             
-            var dLength = dataArray1.Length;
+            var dLength = exclusiveEnd - inclusiveStart;
            
             i = inclusiveStart;
             while (i < exclusiveEnd)
@@ -368,8 +368,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Math
                 i += 1;
             }
 
-            // These sums divide by the whole array length, not by the range length, so the
-            // threshold refers to the full array while the correlation uses only the range.
+            // These sums divide by the range length, so the threshold and the correlation
+            // both refer to the same range.
             sumxsqmean = sumxx - (rawSumX * rawSumX) / dLength;
             sumysqmean = sumyy - (rawSumY * rawSumY) / dLength;
 
