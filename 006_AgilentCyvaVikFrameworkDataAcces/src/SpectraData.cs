@@ -149,11 +149,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
                 // multiple spectra to average
                 var spectra = this.GetSpectraInRange(extractionStart, extractionEnd);
                 // Null when the range holds no spectra or their data are inconsistent; background
-                // correction then runs on a null spectrum.
+                // correction is then skipped.
                 extractedSpectrum = CalculateAverageSpectrum(spectra);
             }
 
-            if (spectrumExtractionParameters.BackgroundTimeRanges != null && spectrumExtractionParameters.BackgroundTimeRanges.Any())
+            if (extractedSpectrum != null && spectrumExtractionParameters.BackgroundTimeRanges != null && spectrumExtractionParameters.BackgroundTimeRanges.Any())
             {
                 // The parameters object is changed in place: its background ranges and source type
                 // may be rewritten.
