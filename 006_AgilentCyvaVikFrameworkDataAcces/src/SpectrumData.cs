@@ -102,7 +102,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         /// <returns>Cloned domain object.</returns>
         public ISpectrumData Clone()
         {
-            return new SpectrumData(this.Data.Clone(), this.XUnit, this.YUnit, this.Time) { Description = this.Description, ExprType = this.ExprType, Name = this.Name, TimeUnit = this.TimeUnit };
+            var clone = new SpectrumData(this.Data.Clone(), this.XUnit, this.YUnit, this.originalTime) { Description = this.Description, ExprType = this.ExprType, Name = this.Name, TimeUnit = this.TimeUnit, MsAcquisitionDetails = this.MsAcquisitionDetails };
+            clone.Time = this.Time;
+            clone.originalBackgroundSubtractTime = this.originalBackgroundSubtractTime;
+            return clone;
         }
 
         /// <summary>
@@ -176,7 +179,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
             // Each time segment runs from a ':' to the next ')'. The first such segment is the
             // spectrum's own time; any later ones belong to the background.
             var indexOfTimeValue = newDescriptionText.IndexOf(':') + 1;
-            var endIndex = newDescriptionText.IndexOf(')');
+            var endIndex = indexOfTimeValue > 0 ? newDescriptionText.IndexOf(')', indexOfTimeValue) : -1;
             bool isOriginalSpectrum = true;
 
             if (endIndex < 0)
@@ -184,18 +187,21 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
                 return;
             }
 
-            while (indexOfTimeValue > 0)
+            while (indexOfTimeValue > 0 && endIndex >= 0)
             {
                 // The segment starts one character before the ':'.
                 var rangeOfInterest = newDescriptionText.Substring(indexOfTimeValue - 1, endIndex - indexOfTimeValue + 2);
 
-                this.ParseAndModifyDescription(rangeOfInterest, isOriginalSpectrum ? this.originalTime : this.originalBackgroundSubtractTime, delta);
+                if (!isOriginalSpectrum || this.originalTime.HasValue)
+                {
+                    this.ParseAndModifyDescription(rangeOfInterest, isOriginalSpectrum ? this.originalTime : this.originalBackgroundSubtractTime, delta);
+                }
 
                 // Processed segments are removed from the working copy only, so the loop moves on
                 // to the next ':'; Description itself is rewritten in place.
                 newDescriptionText = newDescriptionText.Replace(rangeOfInterest, string.Empty);
                 indexOfTimeValue = newDescriptionText.IndexOf(':') + 1;
-                endIndex = newDescriptionText.IndexOf(')');
+                endIndex = indexOfTimeValue > 0 ? newDescriptionText.IndexOf(')', indexOfTimeValue) : -1;
                 isOriginalSpectrum = false;
             }
         }
@@ -232,7 +238,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
             {
                 // A ',' decimal separator fails invariant parsing and raises FormatException,
                 // which leaves the description unchanged.
-                startTime = Convert.ToDouble(startTimeString, CultureInfo.InvariantCulture);
+                startTime = double.Parse(startTimeString, NumberStyles.Float, CultureInfo.InvariantCulture);
 
                 if (!referenceTime.HasValue)
                 {
@@ -243,7 +249,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
 
                 if (!string.IsNullOrWhiteSpace(endTimeString))
                 {
-                    var val = Convert.ToDouble(endTimeString, CultureInfo.InvariantCulture);
+                    var val = double.Parse(endTimeString, NumberStyles.Float, CultureInfo.InvariantCulture);
                     // A range keeps its width: the end is stored as an offset from the start and
                     // added back after the shift. Example: 1.200-1.500 shifted by 0.1 becomes
                     // 1.300-1.600.
