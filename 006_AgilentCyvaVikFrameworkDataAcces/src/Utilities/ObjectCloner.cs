@@ -114,7 +114,15 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Utilities
 
             if (sourceList != null)
             {
-                targetList = Activator.CreateInstance(sourceList.GetType()) as IList;
+                try
+                {
+                    targetList = Activator.CreateInstance(sourceList.GetType()) as IList;
+                }
+                catch (MissingMethodException)
+                {
+                    // A list type without a parameterless constructor, such as an array, is cloned as null.
+                    return null;
+                }
 
                 if (targetList != null)
                 {
@@ -139,6 +147,12 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Utilities
             {
                 // Cloning of XmlNodes is not supported.
                 return null;
+            }
+
+            // Value types without writable properties are copied by value.
+            if (sourceObj is ValueType && !sourceObj.GetType().GetProperties().Any(p => p.CanWrite))
+            {
+                return sourceObj;
             }
 
             object clonedObj;
@@ -170,7 +184,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Utilities
                 {
                     clonedObjectProperties[sourceProperty.Name].SetValue(clonedObject, sourceProperty.GetValue(sourceObject, null), null);
                 }
-                else if (sourceProperty.PropertyType.GetInterfaces().Contains(typeof(IList)))
+                else if (sourceProperty.PropertyType.GetInterfaces().Contains(typeof(IList)) || sourceProperty.GetValue(sourceObject, null) is IList)
                 {
                     clonedObjectProperties[sourceProperty.Name].SetValue(clonedObject, this.CloneListProperty(sourceObject, sourceProperty, useParallelCloning, cancellationToken, currentParallelRecursionDepth), null);
                 }
