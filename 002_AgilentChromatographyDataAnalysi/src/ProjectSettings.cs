@@ -85,9 +85,14 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
             get
             {
                 var methodPath = InternalGetValue(MethodBasePathKey);
-                // Directory.GetParent returns null for a root path such as "C:\", and FullName
-                // then throws.
-                var projectPath = Directory.GetParent(methodPath).FullName;
+                if (string.IsNullOrWhiteSpace(methodPath))
+                {
+                    methodPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "method");
+                }
+                // DirectoryInfo.Parent ignores a trailing separator and is null for a root path
+                // such as "C:\", in which case the root itself is used.
+                var methodDirectory = new DirectoryInfo(methodPath);
+                var projectPath = methodDirectory.Parent != null ? methodDirectory.Parent.FullName : methodDirectory.FullName;
                 InternalSetValue(ProjectPathKey, projectPath);
                 return projectPath;
             }
