@@ -41,6 +41,14 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
             catch(ConfigurationException ex)
             {
                 Trace.WriteLine(ex);
+            }
+            catch(IOException ex)
+            {
+                Trace.WriteLine(ex);
+            }
+            catch(UnauthorizedAccessException ex)
+            {
+                Trace.WriteLine(ex);
             }            
         }
 

@@ -50,6 +50,14 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
             // Ignore configuration exceptions, but log a trace message for debugging purposes
             Trace.WriteLine(ce);
          }
+         catch (IOException ioe)
+         {
+            Trace.WriteLine(ioe);
+         }
+         catch (UnauthorizedAccessException uae)
+         {
+            Trace.WriteLine(uae);
+         }
       }
 
       private KeyValueConfigurationCollection ConfigurationSettings
