@@ -59,8 +59,8 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices.Storage
         public bool Exists(string path)
         {
             string workAreaPath = GetWorkAreaPath(path);
-            // File.Exists is false for a folder, so this reports files only, the same as IsFile.
-            return File.Exists(workAreaPath);
+            // Reports both files and folders.
+            return File.Exists(workAreaPath) || Directory.Exists(workAreaPath);
         }
 
         /// <summary>
@@ -667,9 +667,6 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices.Storage
                         // upload.
                         File.Copy(GetWorkAreaPath(kvp.Key), kvp.Key, true);
                     }
-                    // The file set file is copied before the versions are updated, so the copy in
-                    // storage holds the old versions.
-                    File.Copy(GetWorkAreaPath(fileSetPath), fileSetPath, true);
                 }
 
                 // update versions for member files
@@ -681,6 +678,13 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices.Storage
 
                 // save the file set
                 SaveFileSet(fileSet, fileSetPath);
+
+                // The file set file is copied after the versions are updated, so the copy in
+                // storage holds the new versions.
+                if (!string.IsNullOrEmpty(this.Name))
+                {
+                    File.Copy(GetWorkAreaPath(fileSetPath), fileSetPath, true);
+                }
             }, cancellationToken);
         }
 
