@@ -100,7 +100,7 @@ namespace Agilent.CyvaVik.RawData
             RawMetadata metadata = null;
 
             XDocument doc;
-            XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Parse, XmlResolver = null, IgnoreWhitespace = true };
+            XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null, IgnoreWhitespace = true };
             using (XmlReader reader = XmlReader.Create(stream, settings))
             {
                 doc = XDocument.Load(reader);
