@@ -690,6 +690,10 @@ namespace Agilent.CyvaVik.RawData
                             this.m_MsProfileBinStream.Close();
                         if (this.m_MsMassCalBinStream != null)
                             this.m_MsMassCalBinStream.Close();
+                        this.m_MsScanBinStream = null;
+                        this.m_MsPeakBinStream = null;
+                        this.m_MsProfileBinStream = null;
+                        this.m_MsMassCalBinStream = null;
                     }
                     else
                     {
