@@ -414,10 +414,9 @@ namespace Agilent.CyvaVik.RawData
                         // caller's record.
                         scanRecords[i].MassCalOffset = 0;
 
-                        // Either a non-null coefficient buffer or a positive count triggers a
-                        // calibration write; only a null buffer together with a count of zero or
-                        // less skips it.
-                        if (massCalCoeffValues != null || massCalCoeffCount > 0)
+                        // Only a non-null coefficient buffer together with a positive count
+                        // triggers a calibration write; otherwise it is skipped.
+                        if (massCalCoeffValues != null && massCalCoeffCount > 0)
                         {
                             scanRecords[i].MassCalOffset = m_MsMassCalBinWriter.WriteMassCalibCoefficients(
                                     massCalCoeffValues, massCalCoeffCount);
