@@ -374,9 +374,9 @@ namespace Agilent.CyvaVik.RawData
                     using (var ms = new MemoryStream())
                     {
                         var writer = new BinWriter(ms);
-                        succeeded = specData.Write3DSpectraData(writer, SpectraFileMode.DirectoryOnly);
+                        succeeded = specData.Write3DSpectraData(writer, SpectraFileMode.DirectoryOnly) && succeeded;
                         // The spectradirectory relationship below is only created when the
-                        // directory write succeeded.
+                        // data and directory writes both succeeded.
                         if (succeeded)
                         {
                             ms.Seek(0, SeekOrigin.Begin);
