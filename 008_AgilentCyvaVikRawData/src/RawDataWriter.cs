@@ -773,8 +773,12 @@ namespace Agilent.CyvaVik.RawData
                 double newMax = valuesY.Max();
                 // The new extremes are merged with the ones held in the signal metadata, so the
                 // range only ever widens.
-                minYValue = newMin < signalMetadata.Min ? newMin : signalMetadata.Min;
-                maxYValue = newMax > signalMetadata.Max ? newMax : signalMetadata.Max;
+                // The stored extremes are slope-scaled, so they are brought back to raw values
+                // before the comparison.
+                double storedMin = signalMetadata.Slope != 0.0 ? signalMetadata.Min / signalMetadata.Slope : newMin;
+                double storedMax = signalMetadata.Slope != 0.0 ? signalMetadata.Max / signalMetadata.Slope : newMax;
+                minYValue = newMin < storedMin ? newMin : storedMin;
+                maxYValue = newMax > storedMax ? newMax : storedMax;
                 numberOfValues += valuesY.Length;
             }
 
