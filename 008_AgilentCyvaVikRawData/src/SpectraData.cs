@@ -444,7 +444,7 @@ namespace Agilent.CyvaVik.RawData
                 }
                 else
                 {
-                    spectrumDirectory.Offset = this.SpectrumDirectories[this.SpectrumDirectories.Count - 1].Offset + spectrumRecord.RecordLength;
+                    spectrumDirectory.Offset = this.SpectrumDirectories[this.SpectrumDirectories.Count - 1].Offset + this.SpectrumRecords[this.SpectrumRecords.Count - 2].RecordLength;
                 }
                 this.SpectrumDirectories.Add(spectrumDirectory);
 
