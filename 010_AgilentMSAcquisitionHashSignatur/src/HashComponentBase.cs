@@ -339,7 +339,13 @@ namespace Agilent.MSAcquisition.HashSignature
                     s_log.Warn("ComputeHashForFolder(...) failed. #Exception:{0}", ex);
                 }
                 m_UnUsedString = ex.ToString();
-                return hashDataList;
+                // A listed folder that does not exist (e.g. Versions of a .M) still ends the list
+                // with the folders before it, as stored checksum files expect.
+                if (ex.GetType() == typeof(System.ArgumentException))
+                {
+                    return hashDataList;
+                }
+                throw;
             }
             finally
             {
@@ -631,11 +637,11 @@ namespace Agilent.MSAcquisition.HashSignature
             {
                 if (s_log.IsWarnEnabled)
                 {
-                    s_log.Warn("ComputeHashForFolderInternal(...) failed and will return null. #Exception:{0}", ex);
+                    s_log.Warn("ComputeHashForFolderInternal(...) failed. #Exception:{0}", ex);
                 }
                 m_UnUsedString = ex.ToString();
                 tempHashCode = null;
-                return tempHashCode;
+                throw;
             }
             finally
             {
@@ -695,6 +701,10 @@ namespace Agilent.MSAcquisition.HashSignature
                             if (string.IsNullOrEmpty(fileToExclude) || !string.Equals(fileToExclude, Path.GetFileName(files[index]), StringComparison.CurrentCultureIgnoreCase))
                             {
                                 tempHashCode = ComputeHashForFile(Path.Combine(path, files[index]), algoVersion);
+                                if (tempHashCode == null)
+                                {
+                                    throw new Exception(string.Format(Resources.IDS_ERR_ChecksumCalculationFailed, files[index]));
+                                }
                                 fileHash.AddRange(tempHashCode);
                             }
                         }
@@ -711,11 +721,11 @@ namespace Agilent.MSAcquisition.HashSignature
             {
                 if (s_log.IsWarnEnabled)
                 {
-                    s_log.Warn("ComputeHashForFilesInFolder(...) failed and will return null. #Exception:{0}", ex);
+                    s_log.Warn("ComputeHashForFilesInFolder(...) failed. #Exception:{0}", ex);
                 }
                 m_UnUsedString = ex.ToString();
                 finalHash = null;
-                return finalHash;
+                throw;
             }
             finally
             {
