@@ -415,6 +415,7 @@ namespace Agilent.MSAcquisition.HashSignature
                 }
 
                 XmlDocument doc = new XmlDocument();
+                doc.Load(checksumFile);
                 string version = doc.DocumentElement[Globals.VersionTagName].InnerText;
                 algoVersion = (AlgorithmVersion)Enum.Parse(typeof(AlgorithmVersion), version);
                 return algoVersion;
