@@ -221,7 +221,7 @@ namespace Agilent.MSAcquisition.HashSignature
                 CurrentHashDataType = hashDataType;
                 //compute and save signature...
                 List<ChecksumData> hashDataList = null;
-                tempChecksumFile = Path.Combine(path, "Checksum_Temp.xml");
+                tempChecksumFile = Path.GetFullPath(Path.Combine(path, "Checksum_Temp.xml"));
                 AlgorithmVersion algoVersion = GetAlgorithmVersion(checksumFile);
                 switch (hashDataType)
                 {

@@ -62,7 +62,7 @@ namespace Agilent.MSAcquisition.HashSignature
                 // The document is hashed as it is serialized by XmlDocument.Save after the
                 // Checksum element is removed, not as the original file bytes, so formatting
                 // differences in the source file do not affect the hash.
-                filePathBackUp = filePath + ".bak";
+                filePathBackUp = filePath + "." + Guid.NewGuid().ToString("N") + ".bak";
                 xmlFile.Save(filePathBackUp);
 
                 byte[] hash = ComputeHashForFile(filePathBackUp, CurrentAlgorithmVersion);
@@ -101,8 +101,7 @@ namespace Agilent.MSAcquisition.HashSignature
             }
             finally
             {
-                // The .bak copy is removed even when hashing or saving fails; a file already named
-                // path + ".bak" is overwritten and then deleted.
+                // The uniquely named .bak copy is removed even when hashing or saving fails.
                 if (!string.IsNullOrEmpty(filePathBackUp))
                 {
                     if (File.Exists(filePathBackUp))
@@ -154,7 +153,7 @@ namespace Agilent.MSAcquisition.HashSignature
                     throw new Exception(Properties.Resources.IDS_ERR_ChecksumDataNotFound);
                 }
 
-                filePathBackUp = filePath + ".bak";
+                filePathBackUp = filePath + "." + Guid.NewGuid().ToString("N") + ".bak";
                 xmlFile.Save(filePathBackUp);
 
                 byte[] hash = ComputeHashForFile(filePathBackUp, algorithmVersion);
@@ -281,7 +280,7 @@ namespace Agilent.MSAcquisition.HashSignature
                 List<ChecksumData> hashDataList = null;
                 // The temporary file is written into the verified folder itself and deleted in
                 // finally, so the folder must be writable even for a check.
-                tempChecksumFile = Path.Combine(path, "Checksum_Temp.xml");
+                tempChecksumFile = Path.GetFullPath(Path.Combine(path, "Checksum_Temp.xml"));
 
                 // The algorithm version is taken from the existing checksum.xml so that folders
                 // hashed with an older version are checked with that version, not with
