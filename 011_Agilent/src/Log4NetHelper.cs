@@ -457,7 +457,6 @@ namespace Agilent
       // a format; if parsing fails, the fallback text is logged instead.
       PopulateFormattedMessage(msgBuff, message.ToString());
       _log.Debug(msgBuff.ToString());
-      Dispose();
     }
 
     /// <summary>
@@ -478,7 +477,6 @@ namespace Agilent
       // appears, e.g. "{0}" renders ex.ToString().
       PopulateFormattedMessage(msgBuff, message.ToString(), ex);
       _log.Debug(msgBuff.ToString());
-      Dispose();
     }
 
     /// <summary>
@@ -611,7 +609,7 @@ namespace Agilent
       StringBuilder msgBuff = new StringBuilder(50);
       if (!String.IsNullOrEmpty(_classNameAndMethodName))
         msgBuff.Append(_classNameAndMethodName).Append(": ");
-      PopulateFormattedMessage(msgBuff, messageFormat, args);
+      PopulateFormattedMessage(msgBuff, messageFormat, ToObjectArray(args));
       _log.Debug(msgBuff.ToString());
     }
 
@@ -780,7 +778,7 @@ namespace Agilent
       StringBuilder msgBuff = new StringBuilder(50);
       if (!String.IsNullOrEmpty(_classNameAndMethodName))
         msgBuff.Append(_classNameAndMethodName ?? String.Empty).Append(": ");
-      PopulateFormattedMessage(msgBuff, messageFormat, args);
+      PopulateFormattedMessage(msgBuff, messageFormat, ToObjectArray(args));
       _log.Info(msgBuff);
     }
 
@@ -949,7 +947,7 @@ namespace Agilent
       StringBuilder msgBuff = new StringBuilder(50);
       if (!String.IsNullOrEmpty(_classNameAndMethodName))
         msgBuff.Append(_classNameAndMethodName).Append(": ");
-      PopulateFormattedMessage(msgBuff, messageFormat, args);
+      PopulateFormattedMessage(msgBuff, messageFormat, ToObjectArray(args));
       _log.Warn(msgBuff.ToString());
     }
 
@@ -1121,7 +1119,7 @@ namespace Agilent
       StringBuilder msgBuff = new StringBuilder(50);
       if (!String.IsNullOrEmpty(_classNameAndMethodName))
         msgBuff.Append(_classNameAndMethodName).Append(": ");
-      PopulateFormattedMessage(msgBuff, messageFormat, args);
+      PopulateFormattedMessage(msgBuff, messageFormat, ToObjectArray(args));
       _log.Error(msgBuff.ToString());
     }
 
@@ -1293,7 +1291,7 @@ namespace Agilent
       StringBuilder msgBuff = new StringBuilder(50);
       if (!String.IsNullOrEmpty(_classNameAndMethodName))
         msgBuff.Append(_classNameAndMethodName).Append(": ");
-      PopulateFormattedMessage(msgBuff, messageFormat, args);
+      PopulateFormattedMessage(msgBuff, messageFormat, ToObjectArray(args));
       _log.Fatal(msgBuff);
     }
 
@@ -1415,6 +1413,19 @@ namespace Agilent
         msgBuff.Append(message ?? String.Empty)
           .Append(", Format internal error: ").Append(ex.Message);
       }
+    }
+
+    /// <summary>
+    /// Copies a typed array into an object array so each element is its own format argument.
+    /// </summary>
+    private static object[] ToObjectArray<T>(T[] args)
+    {
+      if (args == null)
+        return new object[] { null };
+      object[] result = new object[args.Length];
+      for (int i = 0; i < args.Length; i++)
+        result[i] = args[i];
+      return result;
     }
 
     #endregion Implementation
