@@ -41,5 +41,25 @@ namespace AcqWriters.Tests
                 Assert.Throws<InvalidDataException>(() => ((ITallalorSampleInfoWriter)new TallalorSampleInfo()).SaveSampleInfo(d, "AcqData", ref a, ref b, ref c, ref ty, ref e));
             }
         }
+
+        [Fact]
+        public void FailedSave_KeepsTheExistingSampleInfo()
+        {
+            using (var t = new TempDir())
+            {
+                string d = t.DataFile("s1.D");
+                string[] names = { "Sample Name" }, display = { "Name" }, values = { "blank" }, units = { "" };
+                int[] types = { 1 };
+                ((ITallalorSampleInfoWriter)new TallalorSampleInfo()).SaveSampleInfo(d, "AcqData", ref names, ref display, ref values, ref types, ref units);
+
+                string[] dup = { "Sample Name", "Sample Name" }, dupDisplay = { "Name", "Name" }, dupValues = { "a", "b" }, dupUnits = { "", "" };
+                int[] dupTypes = { 1, 1 };
+                Assert.ThrowsAny<System.Exception>(() => ((ITallalorSampleInfoWriter)new TallalorSampleInfo()).SaveSampleInfo(d, "AcqData", ref dup, ref dupDisplay, ref dupValues, ref dupTypes, ref dupUnits));
+
+                string[] n, dn, v, u; int[] ty;
+                ((ITallalorSampleInfoReader)new TallalorSampleInfo()).GetSampleInfo(d, "AcqData", out n, out dn, out v, out ty, out u);
+                Assert.Equal(values, v);
+            }
+        }
     }
 }

@@ -397,11 +397,8 @@ namespace Agilent.MSAcquisition.SampleInfoRW
 
                 String datafileInfoPath = null;
                 datafileInfoPath = localFileManager.Combine(sampleInfoPath, "sample_info.xml");
-                // Any old file is deleted before writing. If CreateSampleXml then fails, the
-                // folder is left with no sample_info.xml.
-                if (localFileManager.PathExists(datafileInfoPath))
-                    localFileManager.Delete(datafileInfoPath);
-
+                // Any old file is deleted by CreateSampleXml only after the new XML is built. If
+                // building fails, the existing sample_info.xml is kept.
                 CreateSampleXml(localFileManager, datafileInfoPath, ref ArrSystemNames, ref ArrDisplayNames, ref ArrDataValues, ref ArrDataType, ref ArrUnits, ref ArrFieldTypes, ref ArrOverrides);
             }
             catch (Exception ex)
@@ -513,6 +510,8 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                 // throws NullReferenceException in that case. The in-memory string is replaced
                 // before the file is written.
                 m_SampleInfoXMLString = xmlDocument.InnerXml;
+                if (localFileManager.PathExists(sampleFilePath))
+                    localFileManager.Delete(sampleFilePath);
                 using (Stream writeStream = localFileManager.OpenWrite(sampleFilePath, true))
                 {
                     xmlDocument.Save(writeStream);
@@ -548,6 +547,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                 // display map values. The display array is resized to the key count, 18, which
                 // truncates the 24 display values. Display entries are paired by position, not by
                 // key.
+                InitializeMaps();
                 string[] systemNamesTemp = new List<String>(m_StandardColumnMap.Keys).ToArray();
                 string[] displayNamesTemp = new List<String>(m_StandardDisplayNameMap.Values).ToArray();
                 Array.Resize<string>(ref displayNamesTemp, systemNamesTemp.Length);               
@@ -875,7 +875,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                 }
 
                 // After this clear the map stays empty until InitializeMaps runs again. The
-                // constructor and this method are the only callers shown.
+                // constructor, this method and CreateDefaultSampleInfoXml call it.
                 m_StandardColumnMap.Clear();
             }
             catch (Exception ex)
@@ -1743,7 +1743,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                     LoadContentsXml(localFileManager, contentsFile, contentsSchema);
                     // This rebuilds the standard column map, then clears it after reading (see
                     // GetSampleInfoFromWorklistXml). A later CreateDefaultSampleInfoXml on this
-                    // instance therefore sees an empty map.
+                    // instance rebuilds the map before use.
                     GetSampleInfoFromWorklistXml(out arrSystemNames, out arrDisplayNames, out arrDataValues, out arrDataType, out arrUnits);                  
                 }
                 else
