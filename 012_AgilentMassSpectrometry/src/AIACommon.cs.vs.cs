@@ -356,7 +356,10 @@ namespace Agilent.MassSpectrometry
             {
                 if ((_O_CREAT & fmode) != 0)
                 {
-                    fs = File.Create(path);
+                    if ((_O_EXCL & fmode) != 0)
+                        fs = new FileStream(path, FileMode.CreateNew, FileAccess.ReadWrite, FileShare.None);
+                    else
+                        fs = File.Create(path);
                 }
                 else
                 {
@@ -1854,6 +1857,8 @@ namespace Agilent.MassSpectrometry
                         attr = old;
                         return -1;
                     }
+                    NC_attr[] existing = ap.values as NC_attr[];
+                    existing[Array.IndexOf(existing, old)] = attr;
                     NC_free_attr(ref old);
                     return ((Int32)ap.count - 1);
                 }
@@ -2172,11 +2177,8 @@ namespace Agilent.MassSpectrometry
                 }
                 else
                 {
-                    old.values = new object[count];
-                    for (UInt32 ix = 0; ix < count; ix++)
-                    {
-                        AssignGenericArrayValue(old.values, ix, RetrieveGenericArrayValue(values, ix));
-                    }
+                    // Filled as NC_new_array does, so a text attribute given as a string works too.
+                    old.values = NewArrayOfNCType(type, count, values);
                 }
             }
             return (old);
@@ -4405,8 +4407,9 @@ namespace Agilent.MassSpectrometry
                 old.values[ix] = (Byte)str[ix];
                 ix++;
             }
-            for (; ix < count; ix++)
+            for (; ix < old.count; ix++)
                 old.values[ix] = 0;
+            old.count = count;
 
             return old;
         }
@@ -5578,8 +5581,13 @@ namespace Agilent.MassSpectrometry
 
                     rem = ((count) % (NCLONGSIZE));
                     count -= rem;
-                    if (!xdr_opaque(xdrs, values as Byte[], count))
+                    Byte[] bytechunk = new Byte[count];
+                    if (xdrs.x_op == xdr_op.XDR_ENCODE)
+                        Array.Copy(values as Byte[], i32valuesIndex, bytechunk, 0, (Int32)count);
+                    if (!xdr_opaque(xdrs, bytechunk, count))
                         return false;
+                    if (xdrs.x_op == xdr_op.XDR_DECODE)
+                        Array.Copy(bytechunk, 0, values as Byte[], i32valuesIndex, (Int32)count);
                     if (rem != 0)
                     {
                         i32valuesIndex += (Int32)count;
@@ -5600,8 +5608,13 @@ namespace Agilent.MassSpectrometry
 
                     rem = count % (NCSHRTSIZE);
                     count -= rem;
-                    if (!xdr_shorts(xdrs, values as Int16[], count))
+                    Int16[] shortchunk = new Int16[count];
+                    if (xdrs.x_op == xdr_op.XDR_ENCODE)
+                        Array.Copy(values as Int16[], i32valuesIndex, shortchunk, 0, (Int32)count);
+                    if (!xdr_shorts(xdrs, shortchunk, count))
                         return false;
+                    if (xdrs.x_op == xdr_op.XDR_DECODE)
+                        Array.Copy(shortchunk, 0, values as Int16[], i32valuesIndex, (Int32)count);
                     if (rem != 0)
                     {
                         i32valuesIndex += (Int32)count;
@@ -5765,7 +5778,10 @@ namespace Agilent.MassSpectrometry
             if (vp.assoc.count == 0) // scalar variable
             {
                 Object o = values;
-                xdr_NCv1data(handle.xdrs, (UInt32)vp.begin, vp.type, ref o, 0);
+                if (!xdr_NCv1data(handle.xdrs, (UInt32)vp.begin, vp.type, ref o, 0))
+                    return -1;
+                if (handle.xdrs.x_op == xdr_op.XDR_DECODE && o != values)
+                    AssignGenericArrayValue(values, 0, o);
                 return 0;
             }
 
@@ -6103,7 +6119,7 @@ namespace Agilent.MassSpectrometry
 
             if (odd != 0)
             {
-                if (!xdr_NCvshort(xdrs, 0, sp, 0))
+                if (!xdr_NCvshort(xdrs, 0, sp, index))
                     return false;
             }
 

@@ -110,5 +110,39 @@ namespace AiaAndUpVers.Tests
             Assert.Equal(2, n);
             Assert.Equal(new[] { 2135.0, 8.0 }, tic);
         }
+
+        [Fact]
+        public void ShortHyperslabAcrossRowsIsReadIntoItsOwnPlaces()
+        {
+            string file = Path.Combine(dir, "slab.cdf");
+            int id = AIACommon.nccreate(file, AIACommon.NC_CLOBBER);
+            int rows = AIACommon.ncdimdef(id, "rows", 3), cols = AIACommon.ncdimdef(id, "cols", 6);
+            int v = AIACommon.ncvardef(id, "v", nc_type.NC_SHORT, 2, new[] { rows, cols });
+            Assert.Equal(0, AIACommon.ncendef(id));
+            short[] all = new short[18];
+            for (short i = 0; i < 18; i++) all[i] = i;
+            Assert.Equal(0, AIACommon.ncvarput(id, v, new[] { 0, 0 }, new[] { 3, 6 }, all));
+            short[] part = new short[12];
+            Assert.Equal(0, AIACommon.ncvarget(id, v, new[] { 0, 1 }, new[] { 3, 4 }, part));
+            AIACommon.ncclose(id);
+            Assert.Equal(new short[] { 1, 2, 3, 4, 7, 8, 9, 10, 13, 14, 15, 16 }, part);
+        }
+
+        [Fact]
+        public void AttributeSetAgainInDefineAndDataModeKeepsTheNewText()
+        {
+            string file = Path.Combine(dir, "att.cdf");
+            int id = AIACommon.nccreate(file, AIACommon.NC_CLOBBER);
+            Assert.NotEqual(-1, AIACommon.ncattput(id, AIACommon.NC_GLOBAL, "title", nc_type.NC_CHAR, 6, "first"));
+            Assert.NotEqual(-1, AIACommon.ncattput(id, AIACommon.NC_GLOBAL, "title", nc_type.NC_CHAR, 8, "longer1"));
+            Assert.Equal(0, AIACommon.ncendef(id));
+            Assert.NotEqual(-1, AIACommon.ncattput(id, AIACommon.NC_GLOBAL, "title", nc_type.NC_CHAR, 4, "abc"));
+            AIACommon.ncclose(id);
+
+            id = AIACommon.ncopen(file, AIACommon.NC_NOWRITE);
+            Assert.Equal(1, AIACommon.ncattget(id, AIACommon.NC_GLOBAL, "title", out object title));
+            AIACommon.ncclose(id);
+            Assert.Equal("abc", title);
+        }
     }
 }
