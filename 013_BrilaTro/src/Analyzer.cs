@@ -28,10 +28,11 @@ namespace BrilaTro
         private readonly object _dataAccessLockObj = new object();
         private readonly Licensing.LicenseChecker _licenseChecker;
         /// <summary>
-        /// Holds the start time of the most recent translator run, and is also the object locked to
-        /// serialise that check across every Analyzer instance.
+        /// Holds the start time of the most recent translator run. The check is serialised across
+        /// every Analyzer instance by _lockTranslatorDelaySync.
         /// </summary>
         private static object _lockTranslatorDelay = DateTime.Now;
+        private static readonly object _lockTranslatorDelaySync = new object();
         private static bool _startupSignalNoiseCalculation;
 
         public Process DeconvolutionProcess;
@@ -147,7 +148,7 @@ namespace BrilaTro
                     _licenseChecker.AllowedOlderData(Sample.AcqDateTime) ||
                     _licenseChecker.IsSerialNumberLicensed(Sample.InstrumentSerialNumber))
                 {
-                    lock (_lockTranslatorDelay)
+                    lock (_lockTranslatorDelaySync)
                     {
                         // Translator starts are spaced at least 500 ms apart across all analyzers.
                         // Each waiting thread polls every 10 ms while holding the lock.
@@ -529,7 +530,7 @@ namespace BrilaTro
                     {
                         localEndTime = integratorDefinition.EndTime;
                     }
-                    var values = Integrate(chromatogram, integratorDefinition, localBeginTime, localEndTime);
+                    var values = Integrate(chromatogram, integratorDefinition, localBeginTime, localEndTime) ?? Array.Empty<PeakValues>();
                     for (int index = 0; index < values.Length; index++)
                     {
                         var newPeakValue = values[index];
@@ -898,7 +899,7 @@ namespace BrilaTro
                     }
                     if (range.Min < minStart)
                     {
-                        range.Offset(range.Min - minStart);
+                        range.Offset(minStart - range.Min);
                     }
                     ExtractPeakSpectrum(peak, range);
                     break ;
@@ -1145,7 +1146,7 @@ namespace BrilaTro
             // One analyzer per sample is registered with the progress form, and those analyzers do
             // the work below.
             samples.ForEach(progress.AddAnalyzer);
-            var peaks = samples.SelectMany(s => s.GetChromatogram(chromatogramType)?.Peaks).Where(p => p != null).ToArray() ;
+            var peaks = samples.SelectMany(s => s.GetChromatogram(chromatogramType)?.Peaks ?? Enumerable.Empty<Peak>()).Where(p => p != null).ToArray() ;
             // All existing peaks of this chromatogram type are removed from the batch before
             // integration starts.
             batch.PeakList.RemovePeaks(peaks);

@@ -86,6 +86,21 @@ namespace BrilaTro.Analysis.Tests
         }
     
         [Fact]
+        public void WithoutTheDataSystemIntegrationFindsNoPeaksAndKeepsTheOldOnes()
+        {
+            using (var folder = new TempFolder())
+            {
+                var tic = BatchTests.TwoSamples(folder.Path).SampleList[0].Tic;
+                var old = tic.ManualIntegrate(2.8, 100, 3.2, 100);
+
+                var peaks = new Analyzer(tic.Sample).Integrate(tic, double.MinValue, double.MaxValue);
+
+                Assert.Empty(peaks);
+                Assert.Equal(new[] { old }, tic.Peaks);
+            }
+        }
+    
+        [Fact]
         public void TheQuietestNoiseRangesAreFoundAwayFromPeaksAndBusyStretches()
         {
             // One point a second: +-1 noise in the first two minutes, +-20 after, a peak at 3 min.
