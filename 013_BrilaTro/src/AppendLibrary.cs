@@ -101,7 +101,6 @@ namespace BrilaTro
             compoundRow.SetMeltingPointNull();
 
             // use compound for TrueHit
-            if (!String.IsNullOrWhiteSpace(peak.Name))
             {
                 var name = peak.Name;
                 if (String.IsNullOrWhiteSpace(name))
@@ -266,7 +265,7 @@ namespace BrilaTro
                 {
                     // A row must match both the entry ID and the exact name. Only the first match
                     // is deleted, and a hit with no match is ignored.
-                    var foundRow = libraryDataSet.Compound.Cast<NewDataSet.CompoundRow>().FirstOrDefault(compoundRow => compoundRow.CompoundID == hit.EntryID && String.Equals(compoundRow.CompoundName, hit.Name));
+                    var foundRow = libraryDataSet.Compound.Cast<NewDataSet.CompoundRow>().FirstOrDefault(compoundRow => compoundRow.RowState != DataRowState.Deleted && compoundRow.CompoundID == hit.EntryID && String.Equals(compoundRow.CompoundName, hit.Name));
                     if (foundRow != null)
                     {
                         foundRow.Delete();
