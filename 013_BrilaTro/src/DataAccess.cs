@@ -200,6 +200,7 @@ namespace BrilaTro
             filter.OrdinalNumber = ordinal;
             filter.SignalName = signalName;
             var channel = Access.BaseDataAccess.GetChromatogram(filter).FirstOrDefault();
+            if (channel == null) return null;
             // The description is the device, ordinal and signal name followed by a space and the
             // signal description; the split in GetChromatogram relies on that space.
             return new ChromatogramPoints(channel.XArray, channel.YArray,
