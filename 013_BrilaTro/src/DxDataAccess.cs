@@ -47,6 +47,7 @@ namespace BrilaTro
 
                     if (signal == null) continue;
                     var acmdSignalEntry = archive.Entries.FirstOrDefault(e => e.Name.StartsWith(signal.TraceId));
+                    if (acmdSignalEntry == null) continue;
                     using (acmdSignalEntry.Open())
                     {
                         GC7890DataFile gcDataFile = new GC7890DataFile();
