@@ -150,7 +150,7 @@ namespace BrilaTro
                 streamWriter.WriteLine("PeakReportIndex\tPeakRt\tPeakRi\tName\tCas\tMatch\tLibRi");
                 // Hits from all peaks are flattened in peak order. A peak without hits adds no
                 // row.
-                foreach (var hit in _sample.Tic.Peaks.SelectMany(p => p.Hits))
+                foreach (var hit in _sample.Tic.Peaks.Where(p => p.Hits != null).SelectMany(p => p.Hits))
                 {
                     streamWriter.Write(string.Format("{0}", (object)hit.Peak.ReportIndex));
                     streamWriter.Write(string.Format("\t{0:0.000}", (object)hit.Peak.Rt));
