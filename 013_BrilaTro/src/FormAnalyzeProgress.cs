@@ -56,14 +56,17 @@ namespace BrilaTro
         {
             set
             {
-                labelInformation.Text = value;
                 if (InvokeRequired)
                     Invoke(new Action(() =>
                     {
+                        labelInformation.Text = value;
                         labelInformation.Refresh();
                     }));
                 else
+                {
+                    labelInformation.Text = value;
                     labelInformation.Refresh();
+                }
             }
         }
 
@@ -136,7 +139,7 @@ namespace BrilaTro
                     var fileInfo = new FileInfo(analyze.DeconvolutionFile);
                     // Only files of 2 to 9 bytes are read, which is enough for a short integer.
                     // Read or parse failures are ignored and retried on the next tick.
-                    if (fileInfo.Length > 1L && fileInfo.Length < 10L)
+                    if (fileInfo.Exists && fileInfo.Length > 1L && fileInfo.Length < 10L)
                     {
                         try
                         {
