@@ -13,6 +13,7 @@ namespace BrilaTro
     {
         private List<Lineup> _lineups;
         private readonly Batch _batch;
+        private readonly object _orderLock = new object();
 
         public static void Execute(Form form, Batch batch)
         {
@@ -224,7 +225,7 @@ namespace BrilaTro
             tasks = new List<Action>();
             for (int i = 1; i < renLineups.Count; i++)
             {
-                if (i % 2 == 0)
+                if (i % 2 == 1)
                 {
                     var g1 = ll.ToArray();
                     tasks.Add(() => { Execute(g1, validRi, param); });
@@ -266,8 +267,11 @@ namespace BrilaTro
                     if (lineup2 == null || lineup2.Deleted) continue;
                     if (!Execute(lineup1, lineup2, validRi, param))
                         continue;
-                    lineup1.Merge(lineup2);
-                    lineup1.CalculatePeakTotals();
+                    lock (_orderLock)
+                    {
+                        lineup1.Merge(lineup2);
+                        lineup1.CalculatePeakTotals();
+                    }
                     lineupsGroup[l2Count] = null;
                 }
             }
@@ -288,7 +292,10 @@ namespace BrilaTro
             if (param.MinHitListMatch > 0 && !HasHitListAnyMatch(lineup1, lineup2, param.MinHitListMatch)) return false;
             // This check must stay last because it has side effects. On success l2's peaks are
             // already moved into l1 and l2 is deleted. On failure the tentative move is undone.
-            if (!ArePeaksInRetentionOrder(param.MinDeltaRetentionIndex > 0 & validRi, lineup1, lineup2)) return false;
+            lock (_orderLock)
+            {
+                if (!ArePeaksInRetentionOrder(param.MinDeltaRetentionIndex > 0 & validRi, lineup1, lineup2)) return false;
+            }
 
             return true;
         }
