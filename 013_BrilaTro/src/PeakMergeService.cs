@@ -26,7 +26,7 @@ namespace BrilaTro
                         // Peaks are ordered by StartX, so the first one gives the merged start.
                         Peak[] chromatogramPeaks =
                             selectedPeaks.
-                                Where(p => p.ChromatogramType == chromatogram.ChromatogramType)
+                                Where(p => p.Chromatogram == chromatogram)
                                 .OrderBy(p => p.StartX).ToArray();
 
                         if (chromatogramPeaks.Any())

@@ -274,6 +274,32 @@ namespace BrilaTro.Analysis.Tests
         }
 
         [Fact]
+        public void PeaksSelectedInTwoSamplesAreMergedEachInItsOwnChromatogram()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = BatchTests.TwoSamples(folder.Path);
+                var selected = new System.Collections.Generic.List<Peak>();
+                foreach (var (sample, rt) in new[] { (batch.SampleList[0], 3.0), (batch.SampleList[1], 6.0) })
+                {
+                    var fid = sample.NewChromatogram(ChromatogramType.Fid);
+                    fid.ChromatogramPoints = BatchTests.Trace((3, 800), (6, 300));
+                    fid.RiCalPoints = sample.Tic.RiCalPoints;
+                    selected.Add(fid.ManualIntegrate(rt - 0.2, 100, rt, 100));
+                    selected.Add(fid.ManualIntegrate(rt, 100, rt + 0.2, 100));
+                }
+
+                // The context menu's "merge peaks" on the four selected peaks.
+                PeakMergeService.MergeSelectedPeaks(null, selected);
+
+                var first = batch.SampleList[0].GetChromatogram(ChromatogramType.Fid).Peaks.Single();
+                var second = batch.SampleList[1].GetChromatogram(ChromatogramType.Fid).Peaks.Single();
+                Assert.Equal(new[] { 2.8, 3.2 }, new[] { Math.Round(first.StartX, 6), Math.Round(first.EndX, 6) });
+                Assert.Equal(new[] { 5.8, 6.2 }, new[] { Math.Round(second.StartX, 6), Math.Round(second.EndX, 6) });
+            }
+        }
+
+        [Fact]
         public void ADeconvolutedPeakLinedUpWithTheCurrentOneGetsTheMultiplierOfTheirCommonMass()
         {
             using (var folder = new TempFolder())
