@@ -491,7 +491,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 var dataStorage = m_compliance.DataStorage;
 
                 // no backup file for binary format now
-                binary = file.EndsWith(BINARY_FILE_EXT);
+                binary = file.EndsWith(BINARY_FILE_EXT, StringComparison.OrdinalIgnoreCase) ||
+                    file.EndsWith(BINARY_FILE_EXT_ECM, StringComparison.OrdinalIgnoreCase);
 
                 string newBatchFilePath = batchFileService.GetBatchFilePath(path, file);
                 string newDataPath = BatchFileDirToDataPath(m_compliance, path);
