@@ -160,9 +160,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
         internal void Remove(short batchId)
         {
-            // An unknown id throws KeyNotFoundException here, before anything is removed.
-            this[batchId].Dispose();
-            batchFiles.Remove(batchId);
+            lock (lockObject)
+            {
+                // An unknown id throws KeyNotFoundException here, before anything is removed.
+                this[batchId].Dispose();
+                batchFiles.Remove(batchId);
+            }
         }
 
         /// <summary>
