@@ -233,6 +233,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 long currentPosition = this.BaseStream.Position;
                 // The hash covers the whole file while the placeholder 'X' characters are still in
                 // it.
+                if (attributesOk)
                 try
                 {
                     // Compute the hash by reading the underlying stream
