@@ -512,8 +512,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // create a local buffer equal in size to the file and do a single read into the destination memory stream
                 int streamLength = (int)streamLengthLong;
                 byte[] buffer = new byte[streamLength];
-                s.Read(buffer, 0, streamLength);
-                ms.Write(buffer, 0, streamLength);
+                s.Position = 0;
+                int total = 0;
+                int n;
+                while (total < streamLength && (n = s.Read(buffer, total, streamLength - total)) > 0)
+                {
+                    total += n;
+                }
+                ms.Write(buffer, 0, total);
                 // Rewound so the reader starts at the header.
                 ms.Position = 0;
                 return true;
