@@ -77,19 +77,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 DataRow[] batchRows = DataSet.Batch.Select( SchemaConsts.CalibrationBatchID + "=" + rid.BatchId.ToString() );
 
                 // apply the change for each of the matching rows.
+                List<string> editedRows = new List<string>();
                 foreach( QuantitationDataSet.BatchRow row in batchRows )
                 {
                     short refId = row.CalibrationReferenceSampleID;
 
-                    // The check is made on the reference sample's calibration row, but the edit
-                    // below goes to this sample's own row (row.SampleID).
+                    // The check and the edit below both go to the reference sample's calibration row.
+                    string rowKey = row.BatchID.ToString( CultureInfo.InvariantCulture ) + "/" + refId.ToString( CultureInfo.InvariantCulture );
                     QuantitationDataSet.CalibrationRow cRow = DataSet.Calibration.FindByBatchIDSampleIDCompoundIDLevelID( row.BatchID, refId, rid.CompoundId, rid.LevelId );
 
-                    // Samples with no matching reference calibration row are skipped and get no
-                    // child command.
-                    if( cRow != null )
+                    // Samples with no matching reference calibration row, or whose reference row
+                    // was already edited, are skipped and get no child command.
+                    if( cRow != null && !editedRows.Contains( rowKey ) )
                     {
-                        CmdSetColumnValueBase cmd = new CmdSetColumnValueBase( Context, DataSet, new CalibrationRowId( row.BatchID, row.SampleID, rid.CompoundId, rid.LevelId ), this.Name, this.Value );
+                        editedRows.Add( rowKey );
+                        CmdSetColumnValueBase cmd = new CmdSetColumnValueBase( Context, DataSet, new CalibrationRowId( row.BatchID, refId, rid.CompoundId, rid.LevelId ), this.Name, this.Value );
                         m_commands.Add( cmd );
                         cmd.Do();
                         // The timestamp is written straight to the row outside any child command,

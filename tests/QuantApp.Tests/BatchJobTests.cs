@@ -167,6 +167,30 @@ namespace QuantApp.Tests
             Assert.Equal(2, ctx.BatchDataSet.TargetQualifier.Count(r => r.BatchID == batchId));
         }
     
+        [Fact]
+        public void CalibrationEditForAllSamplesChangesTheSharedReferenceLevelOnceAndIsUndone()
+        {
+            var ctx = NewContext();
+            short batchId = ctx.BatchDataSet.NewBatchTable(m_dir, "c.batch.bin", "1.0", false);
+            short std1 = AddSample(ctx, batchId, "std1");
+            short std2 = AddSample(ctx, batchId, "std2");
+            ctx.StartMethodEditing(true);
+            ctx.Invoke(new CmdAddMethodTargetCompound(ctx, 1, new[] { new NameValue("CompoundName", "caffeine") }));
+            ctx.Invoke(new CmdAddMethodCalibration(ctx, 1, 1, new[] { new NameValue("LevelName", "L1"), new NameValue("LevelConcentration", 1.0) }));
+            // Both samples use the first one's calibration, as a calibration batch has it.
+            var row1 = ctx.BatchDataSet.Batch.FindByBatchIDSampleID(batchId, std1);
+            ctx.BatchDataSet.SetupCalibrationReference(row1, row1);
+            ctx.BatchDataSet.SetupCalibrationReference(ctx.BatchDataSet.Batch.FindByBatchIDSampleID(batchId, std2), row1);
+            ctx.BatchDataSet.ApplyMethodToAllSamples(ctx, batchId);
+
+            ctx.Invoke(new CmdSetCalibrationAttribute(ctx, batchId, std1, 1, 1, "LevelConcentration", 5.0, true));
+
+            var level = ctx.BatchDataSet.Calibration.Single(r => r.BatchID == batchId);
+            Assert.Equal(5.0, level.LevelConcentration);
+            ctx.Undo();
+            Assert.Equal(1.0, level.LevelConcentration);
+        }
+
         private static void CopyFolder(string from, string to)
         {
             Directory.CreateDirectory(to);
