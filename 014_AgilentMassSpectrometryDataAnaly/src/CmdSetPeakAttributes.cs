@@ -243,12 +243,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <summary>
         /// Get all parameters of this command.
         /// </summary>
-        /// <returns>Return the compound IDs and the values</returns>
+        /// <returns>Return the batch, sample, compound and peak IDs, the columns and the values</returns>
         public override object[] GetParameters()
         {
-            // Only the compound IDs and values are returned, not the batch, sample, peak IDs or
-            // columns.
-            return new object[] { m_compoundIds, m_values };
+            // The parameters follow the order of the command entry constructor.
+            return new object[] { m_batchId, m_sampleIds, m_compoundIds, m_peakIds, m_columns, m_values };
         }
 
         /// <summary>
