@@ -29,6 +29,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			: base(context, context.BatchDataSet, new PeakQualifierRowId(batchId, sampleId, compoundId, peakId, qualifierId), "UserCustomCalculation", value)
 		{
 		}
+
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		/// <param name="context">App context</param>
+		/// <param name="batchId">Batch ID to identify the batch containing the peak qualifier</param>
+		/// <param name="sampleId">Sample ID to identify the sample containing the peak qualifier</param>
+		/// <param name="compoundId">Compound ID to identify the target compound containing the peak qualifier</param>
+		/// <param name="peakId">Peak ID to identify the peak containing the peak qualifier</param>
+		/// <param name="qualifierId">Qualifier ID to identify the peak qualifier</param>
+		/// <param name="name">Name of the attribute to set</param>
+		/// <param name="value">New value</param>
+		[CommandEntry]
+		public CmdSetPeakQualifierAttribute(AppCommandContext context, short batchId, short sampleId, short compoundId, short peakId, short qualifierId, string name, object value)
+			: base(context, context.BatchDataSet, new PeakQualifierRowId(batchId, sampleId, compoundId, peakId, qualifierId), name, value)
+		{
+		}
 		#endregion
 
 		#region Overrides of AppCommandBase
