@@ -166,7 +166,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// <summary>
 		/// Get the command parameters
 		/// </summary>
-		public override object[] GetParameters() =>	new object[] { m_compoundIds, m_values };
+		public override object[] GetParameters() =>	new object[] { m_batchId, m_sampleIds, m_compoundIds, m_columns, m_values };
 
 		/// <summary>
 		/// Gets the full action string for undo/redo purposes.
