@@ -915,7 +915,7 @@ string.Format(CultureInfo.CurrentUICulture,
 		{
 			try
 			{
-				return this.dataAccess.GetCompoundSpectrum(compound, saturationTrackingMzRanges, extractionMzRanges, startRT, endRT, useSpectrumExtractionOverride);
+				return this.DataAccess.GetCompoundSpectrum(compound, saturationTrackingMzRanges, extractionMzRanges, startRT, endRT, useSpectrumExtractionOverride);
 			}
 			catch (Exception ex)
 			{
