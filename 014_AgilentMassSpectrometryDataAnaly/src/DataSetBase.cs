@@ -626,17 +626,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       catch (System.Exception)
       {
         this.RejectChanges();
+        throw;
       }
       finally
       {
         this.selfChanging = false;
         // Constraints are turned back on before EndLoadData, and either step can throw if the
         // merged data violates keys.
-        this.EnforceConstraints = true;
-
-        foreach (DataTable table in this.Tables)
+        try
         {
-          table.EndLoadData();    
+          this.EnforceConstraints = true;
+        }
+        finally
+        {
+          foreach (DataTable table in this.Tables)
+          {
+            table.EndLoadData();    
+          }
         }
       }
     }
