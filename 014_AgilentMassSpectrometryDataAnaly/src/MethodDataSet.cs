@@ -1051,7 +1051,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 compoundRow.CollisionEnergy = scanElement.CollisionEnergy;
                 compoundRow.FragmentorVoltage = scanElement.FragmentorVoltage;
                 compoundRow.IonPolarity = Enums.GetIonPolarityString(scanElement.IonPolarity);
-                compoundRow.ScanType = Enums.GetScanTypeString(Enums.ToScanType(scanElement.ScanType));
 
                 if (compoundRow.ScanType == Enums.ScanType_MRM
                     || compoundRow.ScanType == Enums.ScanType_Ms1SIM
@@ -2122,7 +2121,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         row.IsSelectedMZNull() ||
                         row.IsRetentionTimeNull())
                     {
-                        state &= ~MethodState.TargetHasNulls;
+                        state |= MethodState.TargetHasNulls;
                     }
                     if ((row.IsISTDFlagNull() || row.ISTDFlag == false) &&
                         row.IsISTDCompoundIDNull())
@@ -2142,7 +2141,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         row.IsRelativeResponseNull() ||
                         row.IsUncertaintyNull())
                     {
-                        state &= ~MethodState.QualifierHasNulls;
+                        state |= MethodState.QualifierHasNulls;
                     }
                 }
             }
@@ -2157,7 +2156,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         row.IsLevelConcentrationNull() ||
                         row.IsLevelAverageCounterNull())
                     {
-                        state &= ~MethodState.CalibrationHasNulls;
+                        state |= MethodState.CalibrationHasNulls;
                     }
                 }
             }
