@@ -404,10 +404,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         && batchCompoundRow.MZExtractionWindowFilterRight == methodCompoundRow.MZExtractionWindowFilterRight
                         && batchCompoundRow.MZExtractionWindowUnits == methodCompoundRow.MZExtractionWindowUnits );
 
-                    // Two null SelectedMZ values count as equal; if exactly one is null the second
-                    // comparison reads a null field.
+                    // Two null SelectedMZ values count as equal; if exactly one is null they are
+                    // not preserved.
                     bool selectedMZPreserved = ( ( batchCompoundRow.IsSelectedMZNull() == methodCompoundRow.IsSelectedMZNull() ) && batchCompoundRow.IsSelectedMZNull() ) 
-                        || ( batchCompoundRow.SelectedMZ == methodCompoundRow.SelectedMZ );
+                        || ( batchCompoundRow.IsSelectedMZNull() == methodCompoundRow.IsSelectedMZNull() && batchCompoundRow.SelectedMZ == methodCompoundRow.SelectedMZ );
 
                     keepPeak &= selectedMZPreserved;
                 }
@@ -437,7 +437,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
                             bool selectedMZPreserved = ( ( batchQualifierRow.IsSelectedMZNull() == methodQualifierRow.IsSelectedMZNull() )
                                 && batchQualifierRow.IsSelectedMZNull() ) ||
-                                ( batchQualifierRow.SelectedMZ == methodQualifierRow.SelectedMZ );
+                                ( batchQualifierRow.IsSelectedMZNull() == methodQualifierRow.IsSelectedMZNull() && batchQualifierRow.SelectedMZ == methodQualifierRow.SelectedMZ );
 
                             keepPeak &= selectedMZPreserved;
                         }
@@ -458,10 +458,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     // UV and FLD data are keyed by SignalType, SignalName and SignalInstance.
                     bool sameName = ( ( batchCompoundRow.IsSignalNameNull() == methodCompoundRow.IsSignalNameNull() ) && batchCompoundRow.IsSignalNameNull() ) 
-                        || ( batchCompoundRow.SignalName == methodCompoundRow.SignalName );
+                        || ( batchCompoundRow.IsSignalNameNull() == methodCompoundRow.IsSignalNameNull() && batchCompoundRow.SignalName == methodCompoundRow.SignalName );
 
                     bool sameInstance = ( ( batchCompoundRow.IsSignalInstanceNull() == methodCompoundRow.IsSignalInstanceNull() ) && batchCompoundRow.IsSignalInstanceNull() ) 
-                        || ( batchCompoundRow.SignalInstance == methodCompoundRow.SignalInstance );
+                        || ( batchCompoundRow.IsSignalInstanceNull() == methodCompoundRow.IsSignalInstanceNull() && batchCompoundRow.SignalInstance == methodCompoundRow.SignalInstance );
 
                     sameSignal = ( sameName && sameInstance );
                 }
