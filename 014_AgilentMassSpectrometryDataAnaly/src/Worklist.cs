@@ -273,7 +273,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       SampleType result = SampleType.Unknown;
       // ToLower depends on the current culture, so the names matched below are not
       // culture-invariant.
-      string lower = sampleTypeName.ToLower();
+      string lower = (sampleTypeName ?? string.Empty).ToLower();
 
       // Sample Iff not one of the control samples
       if (Enums.SampleType_Sample.ToLower() != lower)
