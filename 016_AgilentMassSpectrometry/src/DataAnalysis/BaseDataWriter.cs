@@ -2793,7 +2793,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         actualBinWriter.Write(actualsList.ActualValue);
                     }
                 }
-                actualBinWriter.Flush();
+                if (actualBinWriter != null)
+                {
+                    actualBinWriter.Flush();
+                }
             }
             catch (Exception)
             {
