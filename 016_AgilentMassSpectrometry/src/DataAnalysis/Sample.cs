@@ -564,7 +564,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             }
             set
             {
-                if (m_XValue < 0)
+                if (value < 0)
                     throw new ArgumentException(BaseUtilities.GetResourceString("InvalidXValue", true));
 
                 m_XValue = value;
