@@ -202,6 +202,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         internal void Clear()
         {
             m_SpectraFormatList.Clear();
+            m_NumOfSpectraFormats = 0;
         }
 
         /// <summary>
