@@ -100,8 +100,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public bool IsConstant
         {
-            // Always reports true, whatever the coefficients are.
-            get { return true; }
+            // Reports true when no coefficient beyond the constant term is nonzero.
+            get
+            {
+                if (m_coefficients == null)
+                {
+                    return true;
+                }
+                for (int i = 1; i < m_coefficients.Count; i++)
+                {
+                    if (m_coefficients[i] != 0.0)
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
         }
 
         #endregion
