@@ -109,7 +109,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
       // Peaks between clusters need to be evacuated after we are done updating heights,
       // and we are doing the operation backwards from how it is usually done:
 
-      for (int i = clusterCount - 1; i >= 0; i--) 
+      for (int i = N - 1; i >= 0; i--) 
       {
         int newCid = clusterIds[i];
         if (deisotope && firstCharge1Found && !used[i]) 
