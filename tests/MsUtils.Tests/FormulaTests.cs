@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Xunit;
@@ -29,6 +30,17 @@ namespace MsUtils.Tests
 			Assert.Equal(1.0f, peaks[0].Height);
 			Assert.InRange(peaks[1].Height, 0.066f, 0.071f);
 			Assert.InRange(peaks[2].Height, 0.013f, 0.016f);
+		}
+
+		[Fact]
+		public void SubtractingMoreAtomsThanThereAreIsRefused()
+		{
+			Molecule m = Molecule.Parse("C6H12O6");
+			m.AddElements("[13C]", 2);
+			m.AddElements("[13C]", -2);
+			Assert.Equal(Molecule.Parse("C6H12O6"), m);
+			Assert.Throws<MSDAApplicationException>(() => m.AddElements("[13C]", -1));
+			Assert.Throws<MSDAApplicationException>(() => m.AddElements("H", -13));
 		}
 
 		[Fact]

@@ -411,17 +411,22 @@ namespace Biochemistry
 		}
 		public void AddElements(byte atomicNumber, int amount)
 		{
+			int newCount = amount;
 		    if (this._elementCounts.ContainsKey(atomicNumber))
             {
-                // The sum is cast to ushort without a range check, so a negative total or one
-                // above 65535 wraps around. An element whose count reaches 0 stays as a key with
-                // count 0.
-                this._elementCounts[atomicNumber] = (ushort)(amount + this._elementCounts[atomicNumber]);
+                // The sum is done in int, so a negative total is caught before the cast to
+                // ushort.
+                newCount += this._elementCounts[atomicNumber];
             }
-			else 
-            {
-                this._elementCounts.Add(atomicNumber, (ushort)amount);
-            }
+			if (newCount < 0)
+			{
+				throw new MSDAApplicationException(new UserMessage(ProgramModule.BaseMsUtils, BaseMsUtilsMessage.NotEnoughAtomsToSubtract));
+			}
+			// An element whose count reaches 0 is removed, as in Add(another, count).
+			if (newCount == 0)
+				_elementCounts.Remove(atomicNumber);
+			else
+				_elementCounts[atomicNumber] = (ushort)newCount;
 		}
 		public void Add(NaturalMolecule another)
         {

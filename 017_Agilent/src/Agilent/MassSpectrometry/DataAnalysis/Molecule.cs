@@ -449,16 +449,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <param name="amount"></param>
         private void AddArtificialIsotopse(Molecule.Isotope istp, int amount)
         {
+            int count = 0;
             if (m_artificialIsotopes.ContainsKey(istp))
             {
-                // No range check here: a negative amount that goes past the stored count wraps
-                // around in ushort.
-                ushort count = (ushort)(m_artificialIsotopes[istp] + amount);
-                m_artificialIsotopes[istp] = count;
+                // The sum is done in int, so a negative result is caught before any cast to
+                // ushort.
+                count = m_artificialIsotopes[istp];
+            }
+            int newCount = count + amount;
+            if (newCount < 0)
+            {
+                throw new MSDAApplicationException(new UserMessage(ProgramModule.BaseMsUtils, BaseMsUtilsMessage.NotEnoughArtificialAtomsToSubtract));
+            }
+            if (newCount == 0)
+            {
+                m_artificialIsotopes.Remove(istp);
             }
             else
             {
-                m_artificialIsotopes.Add(istp, (ushort)amount);
+                m_artificialIsotopes[istp] = (ushort)newCount;
             }
         }
 
