@@ -159,8 +159,8 @@ namespace Agilent.MassSpectrometry
 			}
 
 			// They are non-null and the same length: set internal values
-			m_mzArray = mzArray;
-			m_abundArray = abundArray;
+			m_mzArray = (double[])mzArray.Clone();
+			m_abundArray = (float[])abundArray.Clone();
 
 			m_isProfile = isProfile;
 			// The sampling type is meaningful only for profile data; centroided data is always
