@@ -260,7 +260,8 @@ namespace BasicTypes
                     Agilent.MassSpectrometry.DataAnalysis.Molecule mol = Molecule.ParseComplex(unitBaseFormula);
                     if (mol == null && unitBaseFormula != string.Empty)
                         throw new Exception("illegal formula for modifier");
-                    unitBaseFormula = mol.HillFormula;
+                    if (mol != null)
+                        unitBaseFormula = mol.HillFormula;
                 }
                 ushort unitCount = (ushort)(baseAmount >= 0 ? baseAmount : -baseAmount);
                 // unitCount is always positive, so a negative baseAmount keeps the sign of Z and
