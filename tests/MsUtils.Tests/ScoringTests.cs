@@ -108,6 +108,17 @@ namespace MsUtils.Tests
 		}
 
 		[Fact]
+		public void TimeOfFlightOfMassZeroIsFound()
+		{
+			// m/z = 1.15e-7 * (t - 34)^2 - 0.0258: m/z 0 lies near t = 507 ns
+			BasicTypes.TOFCalib calib = new BasicTypes.TOFCalib(new[] { 1.15187875840435E-07 * 34.0846135672576 * 34.0846135672576 - 0.0258176391831681,
+				-2 * 1.15187875840435E-07 * 34.0846135672576, 1.15187875840435E-07, -2.78327022110264E-17 }, 10000, 120000);
+			var time = System.Threading.Tasks.Task.Run(() => calib.GetTime(0.0));
+			Assert.True(time.Wait(10000), "GetTime(0) does not end");
+			Assert.InRange(time.Result, 507.0, 508.0);
+		}
+
+		[Fact]
 		public void SavitzkyGolaySmoothingCoefficients()
 		{
 			// quadratic smoothing over 5 points: (-3, 12, 17, 12, -3) / 35

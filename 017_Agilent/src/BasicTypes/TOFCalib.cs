@@ -185,15 +185,19 @@ namespace BasicTypes
       double b = coeff[1];
       double c = coeff[0] - mz;
       double sampleGuess = (Math.Sqrt(b*b - 4*a*c) - b)/(2*a);
-      // Newton iteration that stops once the relative m/z error is below 1 ppm. There is no
-      // iteration cap, and mz of 0 makes the relative error NaN, so the loop never ends.
-      while (true)
+      // Newton iteration that stops once the relative m/z error is below 1 ppm, or once a step no
+      // longer moves the guess or gives NaN (e.g. mz of 0, or no real first guess). The cap ends a
+      // guess that swaps between two neighbouring values, which mz of 0 can give.
+      for (int iteration = 0; iteration < 100; iteration++)
       {
         double currMZ = GetMZ(sampleGuess);
         double diffInMZ = currMZ - mz;
         if (Math.Abs(diffInMZ / mz) < 1e-6)
           break;
-        sampleGuess -= diffInMZ/Derivative(sampleGuess);
+        double nextGuess = sampleGuess - diffInMZ/Derivative(sampleGuess);
+        if (nextGuess == sampleGuess || double.IsNaN(nextGuess))
+          break;
+        sampleGuess = nextGuess;
       }
       return sampleGuess;
     }

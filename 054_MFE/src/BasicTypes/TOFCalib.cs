@@ -231,9 +231,9 @@ namespace BasicTypes
             double initialT = (Math.Sqrt(b * b - 4 * a * c) - b) / (2 * a);   // Very inaccurate time.
             double fineTime = initialT;             // the fine time. 
 
-            // There is no iteration cap, so the loop does not end if Newton's method fails to
-            // reach the tolerance, for example from a NaN seed or a zero derivative.
-            while (true)
+            // Newton iteration that stops at the tolerance, once a step no longer moves the time or
+            // gives NaN (e.g. mz of 0), or after 100 steps (a guess that swaps between two values).
+            for (int iteration = 0; iteration < 100; iteration++)
             {
                 double new_mz = this.GetMZ(fineTime);
                 double delt_Divid = new_mz - mz;
@@ -244,7 +244,13 @@ namespace BasicTypes
                     break;
                 }
 
-                fineTime -= delt_Divid / this.Derivative(fineTime);
+                double nextTime = fineTime - delt_Divid / this.Derivative(fineTime);
+                if (nextTime == fineTime || double.IsNaN(nextTime))
+                {
+                    break;
+                }
+
+                fineTime = nextTime;
             }
 
             return fineTime;
