@@ -44,6 +44,15 @@ namespace MsUtils.Tests
 		}
 
 		[Fact]
+		public void BracketedSpeciesWithTwoChargesIsParsed()
+		{
+			// [M+2H]2+: one base molecule and two protons of charge 1
+			Biochemistry.MoleculeModifier species = Biochemistry.MoleculeModifier.Parse("[M+2H]2+");
+			Assert.Equal(1, species.BaseCount);
+			Assert.Equal(2, species.Modifications.Single(u => u.Key.Formula == "H" && u.Key.Z == 1).Value);
+		}
+
+		[Fact]
 		public void BadFormulaIsRejected()
 		{
 			Assert.False(MSCalculator.FormulaIsValid("C6Xx12"));

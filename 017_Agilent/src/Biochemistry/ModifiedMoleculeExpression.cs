@@ -31,7 +31,7 @@ namespace Biochemistry
                 expression = expression.Replace('[', '(');
                 expression = expression.Replace(']', ')');
             }
-            else if (expression.Last() == '+' || expression.Last() == '-') {
+            if (expression.Contains(')') && (expression.Last() == '+' || expression.Last() == '-')) {
                 int lastParen = expression.LastIndexOf(')');
                 char sign = expression.Last();
                 string val = expression.Substring(lastParen+1,expression.Length-lastParen-2);
