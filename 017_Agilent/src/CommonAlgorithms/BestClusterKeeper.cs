@@ -108,13 +108,15 @@ namespace CommonAlgorithms
       Double stdMassScore = this.m_massScoreCalculator(batMz, m_referenceMz, this.m_deviationParameters);
       List<SpectralPeak> nonZeros = new List<SpectralPeak>();
       Int32 dataIndexOfHighestRef = 0;
+      Int32 clusterPosition = -1;
       foreach (Int32 index in cluster)
       {
+        clusterPosition++;
         if (index >= 0)
         {
-          // After the loop this holds the last non-negative entry in the cluster, which is an
-          // observed-data index, not a reference position.
-          dataIndexOfHighestRef = index;
+          // After the loop this holds the cluster position of the last non-negative entry, which
+          // is the matching reference position.
+          dataIndexOfHighestRef = clusterPosition;
           SpectralPeak pair = new SpectralPeak(this.m_observedMz[index], this.m_observedAbundances[index]);
           nonZeros.Add(pair);
         }
