@@ -50,19 +50,21 @@ namespace CommonAlgorithms
         var scr1 = PeakMatchScore(pkRef, pkObs, tolFunction); // simple pair matching
         var pkRefOther = refQueue.MaxBy(p => PeakMatchScore(p, pkObs, tolFunction)).First();
         var scr2 = PeakMatchScore(pkRefOther, pkObs, tolFunction);
+        if (scr1 <= 0)
+        {
+          yield return Tuple.Create(refQueue.Dequeue(), (Peak)null);
+          continue;
+        }
         // When another reference peak fits the chosen observed peak better, earlier reference
-        // peaks are emitted unmatched; in the reverse case earlier observed peaks are. Equal
-        // scores pair the two heads directly.
+        // peaks are emitted unmatched. Observed peaks ahead of the chosen one are emitted
+        // unmatched before the pair is made.
         if (scr2 > scr1)
         {
           while (refQueue.Any() && refQueue.First() != pkRefOther)
             yield return Tuple.Create(refQueue.Dequeue(), (Peak)null);
         }
-        else if (scr1 > scr2)
-        {
-          while (obsQueue.Any() && obsQueue.First() != pkObs)
-            yield return Tuple.Create((Peak)null, obsQueue.Dequeue());
-        }
+        while (obsQueue.Any() && obsQueue.First() != pkObs)
+          yield return Tuple.Create((Peak)null, obsQueue.Dequeue());
         yield return Tuple.Create(refQueue.Dequeue(), obsQueue.Dequeue());
       }
       while (refQueue.Any())
