@@ -216,6 +216,12 @@ namespace Mathematics
                 if ( iNumClusters < m_iNumClusterDesired )
                 {
                     edgeMost = FindMostInconsistantOne();
+
+                    // No breakable edge remains, so splitting stops.
+                    if ( edgeMost == null )
+                    {
+                        break;
+                    }
                 }
             }
         }
@@ -371,7 +377,7 @@ namespace Mathematics
                 }
             }
 
-            int    iNeighbors1 = 0;
+            int    iNeighbors1 = iTotalNeighbors;
 
 			foreach ( List<Graph.Edge> list in listsFromEnd2 )
             {
@@ -397,11 +403,11 @@ namespace Mathematics
             int    iMissedNumber = 0;
             if ( n1 > n2 )
             {
-                iMissedNumber = iTotalNeighbors - iNeighbors1;
+                iMissedNumber = 2*iNeighbors1 - iTotalNeighbors;
             }
             if ( n2 > n1 )
             {
-                iMissedNumber = iNeighbors1 - iTotalNeighbors;
+                iMissedNumber = iTotalNeighbors - 2*iNeighbors1;
             }
             if ( iMissedNumber < 0 )
             {
@@ -436,9 +442,12 @@ namespace Mathematics
 				}
 
                 dStdev += iMissedNumber*m_originalTree.AveSqDev;
-                // Sample variance over iSize - 1; with a single neighbour and no virtual edges
-                // this divides by zero.
-                dStdev /= ( iSize - 1 );
+                // Sample variance over iSize - 1; a single neighbour with no virtual edges has
+                // zero deviation and is left undivided.
+                if ( iSize > 1 )
+                {
+                    dStdev /= ( iSize - 1 );
+                }
 
                 // A neighbourhood of identical weights has zero deviation, which gives an infinite
                 // score here.
