@@ -119,6 +119,27 @@ namespace MsUtils.Tests
 		}
 
 		[Fact]
+		public void PolynomialFitWithoutConstantTerm()
+		{
+			// y = 2x + 0.5x^3 fitted with degrees 1 to 3
+			RegressionPolynomial fit = new RegressionPolynomial(1, 3);
+			for (int x = 1; x <= 6; x++)
+			{
+				fit.AddObservation(x, 2 * x + 0.5 * x * x * x);
+			}
+			fit.Fit(0.0);
+			Assert.Equal(8.0, fit.Y(2.0), 6);
+		}
+
+		[Fact]
+		public void BandPassWithAShortestPeriodBelowTwoSamples()
+		{
+			FFTSpectrum spectrum = new FFTSpectrum(Enumerable.Range(0, 64).Select(i => Math.Sin(i * 0.3)).ToArray());
+			spectrum.BandPass(1.5, 2, 10, 20);
+			Assert.DoesNotContain(spectrum.GetTimeSeries(), double.IsNaN);
+		}
+
+		[Fact]
 		public void SavitzkyGolaySmoothingCoefficients()
 		{
 			// quadratic smoothing over 5 points: (-3, 12, 17, 12, -3) / 35

@@ -76,13 +76,13 @@ namespace Mathematics
 
 				int N2 = (int)N_1;
 				// Clamp so the zeroing loop stays inside the array.
-				if (N2 > iSpectrumLength/2)  N2 = iSpectrumLength/2;
+				if (N2 > iSpectrumLength/2 - 1)  N2 = iSpectrumLength/2 - 1;
 
 				for (int n = (int)N_2; n <= N2; ++n)
 				{
 					double dn = (double)n;
 					// Weight is 1 at N_2 and 0 at N_1.
-					double dCoef = Math.Cos(HALF_PI * (dn - N_2) / (N_1 - N_2));
+					double dCoef = (N_1 > N_2) ? Math.Cos(HALF_PI * (dn - N_2) / (N_1 - N_2)) : 1.0;
 					_spectrum[2*n] *= dCoef;
 					_spectrum[2*n+1] *= dCoef;
 				}
@@ -114,7 +114,7 @@ namespace Mathematics
 				{
 					double dn = (double)n;
 					// Weight is 0 at N_4 and 1 at N_3.
-					double dCoef = Math.Cos(HALF_PI * (dn - N_3) / (N_4 - N_3));
+					double dCoef = (N_3 > N_4) ? Math.Cos(HALF_PI * (dn - N_3) / (N_4 - N_3)) : 0.0;
 					_spectrum[2*n] *= dCoef;
 					_spectrum[2*n+1] *= dCoef;
 				}
