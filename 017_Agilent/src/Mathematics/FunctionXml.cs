@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 using Agilent.MassSpectrometry.DataAnalysis;
@@ -45,8 +46,8 @@ namespace Mathematics
             for (int i = 0; i < iCoeffs; i++)
             {
                 nodeAttribute = doc.CreateAttribute(anCoefficent + i.ToString());
-                // Written with the current culture's format, so reading must use the same culture.
-                nodeAttribute.Value = a[i].ToString();
+                // Written in the invariant culture with round-trip precision.
+                nodeAttribute.Value = a[i].ToString("R", CultureInfo.InvariantCulture);
                 nodeFunction.Attributes.Append(nodeAttribute);
             }
 
@@ -99,7 +100,10 @@ namespace Mathematics
 			    for (int i = 0; i < iCoeffs; i++)
 			    {
                     a = (elemFunction.Attributes.GetNamedItem(anCoefficent + i.ToString()) as XmlAttribute);
-				    aCoefficients[i] = double.Parse (a.Value);
+				    double value;
+				    if (!double.TryParse(a.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+				        value = double.Parse (a.Value);
+				    aCoefficients[i] = value;
 			    }
             }   
 		    else
