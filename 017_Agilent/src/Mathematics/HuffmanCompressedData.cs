@@ -630,6 +630,8 @@ namespace Mathematics
 		private static HuffmanCodeStorage CreateCode(int[] sortedFrequencies)
 		{
 			int vocabularySize = sortedFrequencies.Length;
+			if (vocabularySize == 0)
+				return new HuffmanCodeStorage(0);
 			// With a single symbol there is no tree, so it gets the code 0 with length 1, one bit
 			// per symbol.
 			if (vocabularySize == 1)
