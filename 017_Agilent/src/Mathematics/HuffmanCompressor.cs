@@ -65,9 +65,9 @@ namespace Mathematics
         /// <returns>The uncompressed symbols.</returns>
         public T[] GetUncompressedData(byte[] compressedData, ref int offset, UnpackSymbols unpacker)
         {
-            // Only a wholly empty array is treated as empty; any other input must hold all three
-            // blocks starting at offset.
-            if (compressedData.Length == 0) { return new T[0]; }
+            // An offset at or past the end of the array is treated as an empty block; otherwise the
+            // input must hold all three blocks starting at offset.
+            if (offset >= compressedData.Length) { return new T[0]; }
 
             // Unpack the mapping of symbol to ushort. We allow this to be flexible so that the same algorithm can
             // be used to pack Peak<T> or Major<T>
