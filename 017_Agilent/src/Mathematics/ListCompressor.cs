@@ -296,6 +296,7 @@ namespace Mathematics
                     blockStart = i;
                 }
             }
+            if (count - blockStart > 1) { Array.Sort(symbols, blockStart, count - blockStart); }
         }
 
         /// <summary>
