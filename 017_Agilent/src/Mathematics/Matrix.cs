@@ -292,7 +292,7 @@ namespace Mathematics
                 double val = 0.0;
                 for (int j = 0; j < b.Size; j++)
                 {
-                    val = val + A[j, i] * b[j];
+                    val = val + A[j + A.RowStart, i + A.ColStart] * b[j];
                 }
                 newVec[i] = val;
             }
@@ -1174,15 +1174,6 @@ namespace Mathematics
                 if (e != originalEdge)
                 {
                     lstEdges.Add(e);
-                    // move to the next node that this edge connects
-                    if (e.m_node1 == node)
-                    {
-                        CollectNeighbors(e.m_node2, e, iMaxSteps, iStep + 1, lstNeigbors);
-                    }
-                    else
-                    {
-                        CollectNeighbors(e.m_node1, e, iMaxSteps, iStep + 1, lstNeigbors);
-                    }
                 }
             }
             // A node with no further edges adds nothing, so no empty level is appended.
@@ -1197,6 +1188,18 @@ namespace Mathematics
             else
             {
                 lstNeigbors.Add(lstEdges);
+            }
+            foreach (Edge e in lstEdges)
+            {
+                // move to the next node that this edge connects
+                if (e.m_node1 == node)
+                {
+                    CollectNeighbors(e.m_node2, e, iMaxSteps, iStep + 1, lstNeigbors);
+                }
+                else
+                {
+                    CollectNeighbors(e.m_node1, e, iMaxSteps, iStep + 1, lstNeigbors);
+                }
             }
         }
 

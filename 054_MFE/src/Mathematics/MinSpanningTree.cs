@@ -42,20 +42,22 @@ namespace Mathematics
                 if ( edge == originalEdge )
                     continue;
                 lstEdges.Add( edge );
+            }
+            int iCount = lstEdges.Count;
+            if ( iCount == 0 ) return;
+            // Entries are created only when this depth has edges; this level is added before the
+            // recursion, so each level sits at the position of its depth.
+            if ( iStep <= lstNeigbors.Count )
+                lstNeigbors[iStep - 1].AddRange( lstEdges );
+            else
+                lstNeigbors.Add( lstEdges );
+            foreach ( Edge edge in lstEdges ) {
                 if ( edge.m_node1 == node ) {
                     CollectNeighbors( edge.m_node2 , edge , iMaxSteps , iStep + 1 , lstNeigbors );
                 } else {
                     CollectNeighbors( edge.m_node1 , edge , iMaxSteps , iStep + 1 , lstNeigbors );
                 }
             }
-            int iCount = lstEdges.Count;
-            if ( iCount == 0 ) return;
-            // Entries are created only when this depth has edges; deeper levels are added first
-            // during recursion, so a level can sit at a different position from its depth.
-            if ( iStep <= lstNeigbors.Count )
-                lstNeigbors[iStep - 1].AddRange( lstEdges );
-            else
-                lstNeigbors.Add( lstEdges );
         }
         #endregion
 
