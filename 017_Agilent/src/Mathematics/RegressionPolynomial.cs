@@ -42,7 +42,7 @@ namespace Mathematics
             Vector basisVector = new Vector(m_maxDegree - m_minDegree + 1);
             for (int n = m_minDegree; n <= m_maxDegree; ++n)
             {
-                basisVector[n] = xPowerofMinDegree;
+                basisVector[n - m_minDegree] = xPowerofMinDegree;
                 xPowerofMinDegree *= x;
             }
             return basisVector;
