@@ -26,7 +26,7 @@ namespace BrilaTro
         /// <summary>
         /// Writes the whole batch under batchPath with the given name. Undo history is cleared
         /// first, so no snapshot taken before this save can be restored afterwards. Copy or
-        /// info-file errors are logged and shown, not thrown, and the batch is still marked saved.
+        /// info-file errors are logged and shown, not thrown, and the batch is then not marked saved.
         /// </summary>
         public static void WriteToFile(Batch batch, string batchPath, string name)
         {
@@ -85,7 +85,8 @@ namespace BrilaTro
                 // Dividing by 1048576 (1024 × 1024) turns bytes into MB, e.g. 3145728 bytes prints
                 // as 3.0MB.
                 Logging.Logging.Debug($@"Batch saved in {stopwatch.ElapsedMilliseconds}ms {dataFile.Length / 1048576.0:F1}MB", "WriteToFile");
-
+                batch.IsSavedToFile = true;
+                batch.ClearModified();
             }
             catch (Exception e)
             {
@@ -93,9 +94,6 @@ namespace BrilaTro
                 Logging.Logging.Debug(msg, "WriteToFile");
                 MessageBoxEx.Show(Form.ActiveForm, msg, ProductNameService.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // Runs even when the try block failed.
-            batch.IsSavedToFile = true;
-            batch.ClearModified();
         }
 
         /// <summary>
@@ -217,7 +215,7 @@ namespace BrilaTro
 
         /// <summary>
         /// Loads the batch, then rebuilds selection, current sample and derived values. If there is
-        /// no data file, it returns with only the path and name changed. Undo history is cleared
+        /// no readable data file, it returns with only the path and name changed. Undo history is cleared
         /// either way, and after a load the first undo snapshot holds the loaded state.
         /// </summary>
         public static void ReadFromFile(Batch batch, string batchPath, string name)
@@ -246,8 +244,8 @@ namespace BrilaTro
 
 
         /// <summary>
-        /// Returns false only when the data file is missing. Read failures are logged, not thrown,
-        /// and the lists are then filled from whatever the streams hold.
+        /// Returns false when the data file is missing or cannot be read. Read failures are logged,
+        /// not thrown.
         /// </summary>
         private static bool ReadFromZip(Batch batch, string batchPath, string name, bool doParallel)
         {
@@ -301,6 +299,7 @@ namespace BrilaTro
                     try
                     {
                         ReadWith7Zip(dataFile, listsAndStreams);
+                        isRead = true;
                     }
                     catch (Exception ex)
                     {
@@ -309,6 +308,7 @@ namespace BrilaTro
                         try
                         {
                             ReadWithNativeZip(dataFile, listsAndStreams);
+                            isRead = true;
                         }
                         catch (Exception ex1)
                         {
@@ -318,6 +318,7 @@ namespace BrilaTro
                     }
                 }
             }
+            if (!isRead) return false;
             // With doParallel false, the lists are read one after another on the calling thread.
             if (doParallel)
             {
@@ -369,6 +370,7 @@ namespace BrilaTro
 
         private static void ReadWith7Zip(FileInfo fileInfo, List<ListAndStream> listsAndStreams)
         {
+            listsAndStreams.ForEach(t => t.Stream.SetLength(0));
             using (SevenZipExtractor extractor = new SevenZipExtractor(fileInfo.FullName))
             {
                 foreach (ArchiveFileInfo archiveFileInfo in extractor.ArchiveFileData)
@@ -386,6 +388,7 @@ namespace BrilaTro
 
         private static void ReadWithNativeZip(FileInfo fileInfo, List<ListAndStream> listsAndStreams)
         {
+            listsAndStreams.ForEach(t => t.Stream.SetLength(0));
             using (var archive = ZipFile.OpenRead(fileInfo.FullName))
             {
                 foreach (var entry in archive.Entries)
