@@ -307,11 +307,11 @@ namespace BrilaTro
         public string LibraryWithoutExtension => LibEntry.LibraryWithoutExtension;
 
         /// <summary>
-        /// Only the upper bound is checked; a PeakIndex of -1 passes here.
+        /// Both bounds are checked; a PeakIndex of -1 fails here.
         /// </summary>
         public override bool IsValid()
         {
-            return PeakIndex < Batch.PeakList.Count;
+            return PeakIndex >= 0 && PeakIndex < Batch.PeakList.Count;
         }
 
         /// <summary>

@@ -72,11 +72,10 @@ namespace BrilaTro {
         } }
 
         /// <summary>
-        /// This checks only the upper bound. A SampleIndex of -1 passes, and ReReference would then
-        /// fail on it.
+        /// Both bounds are checked; a SampleIndex of -1 fails here.
         /// </summary>
         public override bool IsValid() {
-            return SampleIndex < Batch.SampleList.Count;
+            return SampleIndex >= 0 && SampleIndex < Batch.SampleList.Count;
         }
         
         public string SpectrumText => SpectrumPoints?.AsText() ;

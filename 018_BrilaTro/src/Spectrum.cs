@@ -117,10 +117,10 @@ namespace BrilaTro {
         }
 
         /// <summary>
-        /// Like the RawSpectrum check, this has no lower bound on PeakIndex.
+        /// Both bounds are checked; a PeakIndex of -1 fails here.
         /// </summary>
         public override bool IsValid() {
-            return PeakIndex < Batch.PeakList.Count;
+            return PeakIndex >= 0 && PeakIndex < Batch.PeakList.Count;
         }
 
         public override void ReReference() {

@@ -113,6 +113,39 @@ namespace BrilaTro.Analysis.Tests
         }
 
         [Fact]
+        public void AHitSavedWithoutItsPeakIsDroppedAndTheBatchStillLoads()
+        {
+            using (var folder = new TempFolder())
+            {
+                var batch = TwoSamples(folder.Path);
+                batch.SampleList.ForEach(s => s.Tic.ManualIntegrate(2.8, 100, 3.2, 100));
+                batch.PeakList[0].NewHit().ImportValues(new LibEntryValues { CompoundName = "alpha", Match = 95 });
+                batch.NewLog().Comment = "hit";
+                BatchPersisterService.WriteToFile(batch, folder.Path, "hit");
+
+                // The saved hit's PeakIndex becomes -1, as for a hit whose peak was not saved.
+                var upb = Path.Combine(folder.Path, "BrilaTro", "hit.upb");
+                using (var archive = ZipFile.Open(upb, ZipArchiveMode.Update))
+                {
+                    var entry = archive.GetEntry("HitList.tsv");
+                    string[] lines;
+                    using (var reader = new StreamReader(entry.Open())) lines = reader.ReadToEnd().Split('\n');
+                    var cells = lines[1].Split('\t');
+                    cells[Array.IndexOf(lines[0].TrimEnd('\r').Split('\t'), "PeakIndex")] = "-1";
+                    lines[1] = string.Join("\t", cells);
+                    entry.Delete();
+                    using (var writer = new StreamWriter(archive.CreateEntry("HitList.tsv").Open())) writer.Write(string.Join("\n", lines));
+                }
+
+                var read = new Batch();
+                BatchPersisterService.ReadFromFile(read, folder.Path, "hit");
+
+                Assert.Equal(2, read.PeakList.Count);
+                Assert.Empty(read.HitList);
+            }
+        }
+
+        [Fact]
         public void TicPeaksAreCorrelatedWithTheFidPeakAtTheSameRetentionIndex()
         {
             using (var folder = new TempFolder())
