@@ -219,7 +219,7 @@ namespace BrilaTro
         /// </summary>
         public void RemoveFromSelectionAndCurrent(Item item)
         {
-            Selection.Remove((T)item);
+            if (Selection.Remove((T)item)) SetSelectionChanged();
             if (Current == item) Current = null;
         }
 
