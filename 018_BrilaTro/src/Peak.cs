@@ -91,7 +91,7 @@ namespace BrilaTro
 		{
 			Hits = new List<Hit>();
 			ReviewStatus = AppSettings.Instance.CurrentMethod.DefaultParameters.NewPeakReviewStatus;
-			ReportCalculation = AppSettings.Instance.CurrentMethod.DefaultParameters.NewPeakReportCalculation;
+			_reportCalculation = AppSettings.Instance.CurrentMethod.DefaultParameters.NewPeakReportCalculation;
 			_reportChromatogramLabel = AppSettings.Instance.CurrentMethod.DefaultParameters.NewPeakReportChromatogramLabel;
 		}
 
@@ -1661,11 +1661,16 @@ namespace BrilaTro
 			antecedent.Height = antecedent.ChromatogramPoints.Ys.Max();
 			antecedent.Response = 0;
 
-			antecedent.Spectrum.SpectrumPoints = SpectrumPoints.Sum(peaks.Where(p => p.PeakSpectrum?.HasData() == true).Select(p => p.PeakSpectrum.SpectrumPoints).ToArray(), AppSettings.Instance.CurrentMethod.SpectrumExtraction.MaxSpectrumPeakCount);
+			if (antecedent.PeakSpectrum != null)
+			{
+				antecedent.PeakSpectrum.SpectrumPoints = SpectrumPoints.Sum(peaks.Where(p => p.PeakSpectrum?.HasData() == true).Select(p => p.PeakSpectrum.SpectrumPoints).ToArray(), AppSettings.Instance.CurrentMethod.SpectrumExtraction.MaxSpectrumPeakCount);
+			}
 			if (antecedent.BackgroundSpectrum != null)
 			{
 				antecedent.BackgroundSpectrum.SpectrumPoints = SpectrumPoints.Sum(peaks.Where(p => p.BackgroundSpectrum?.HasData() == true).Select(p => p.BackgroundSpectrum.SpectrumPoints).ToArray(), AppSettings.Instance.CurrentMethod.SpectrumExtraction.MaxSpectrumPeakCount);
 			}
+			// Drops the cached sum so it is rebuilt from the merged spectra.
+			antecedent.Spectrum = null;
 
 			Peak[] toBeRemoved = peaks.Except(new[] { antecedent }).ToArray();
 			antecedent.Batch.PeakList.RemovePeaks(toBeRemoved);
