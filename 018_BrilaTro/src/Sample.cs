@@ -200,8 +200,8 @@ namespace BrilaTro
             {
                 // The stored path is rebuilt from RelativePath against the current batch folder on
                 // every read. A batch folder that has moved therefore still resolves its data.
-                // With no stored path or relative path, the batch folder itself is used.
-                if (_dataPath != null && RelativePath != null )
+                // With no relative path, the batch folder itself is used.
+                if (RelativePath != null )
                     _dataPath = Path.GetFullPath(Path.Combine(Batch.BatchPath, RelativePath.Replace('\\', Path.DirectorySeparatorChar)));
                 else
                     _dataPath = Batch.BatchPath;
