@@ -157,6 +157,7 @@ namespace BrilaTro {
             ShortPoint[] normPoints = SpectrumPoints.NormPoints.Where(p => masses.Contains(p.X)).ToArray();
             SpectrumPoints newSpectrumPoints = new SpectrumPoints(normPoints.Select(p => (double)p.X).ToArray(), normPoints.Select(p => (double)p.Y).ToArray(), AppSettings.Instance.CurrentMethod.SpectrumExtraction.MaxSpectrumPeakCount);
             SpectrumPoints.NormPoints = newSpectrumPoints.NormPoints;
+            MatchIndex = _matchIndexIncrement++;
         }
 
         /// <summary>
@@ -166,6 +167,7 @@ namespace BrilaTro {
             ShortPoint[] normPoints = SpectrumPoints.NormPoints.Where(p => !masses.Contains(p.X)).ToArray();
             SpectrumPoints newSpectrumPoints = new SpectrumPoints(normPoints.Select(p => (double)p.X).ToArray(), normPoints.Select(p => (double)p.Y).ToArray(), AppSettings.Instance.CurrentMethod.SpectrumExtraction.MaxSpectrumPeakCount);
             SpectrumPoints.NormPoints = newSpectrumPoints.NormPoints;
+            MatchIndex = _matchIndexIncrement++;
         }
     }
 }
