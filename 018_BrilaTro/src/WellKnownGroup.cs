@@ -137,7 +137,7 @@ namespace BrilaTro
             if (this.Any(i => string.Equals(i.Name, name, StringComparison.OrdinalIgnoreCase))) return;
 
             Modified = true;
-            var item = new WellKnownGroup
+            var item = new WellKnownGroup(this)
             {
                 Name = name,
                 Dominant = dominant,
