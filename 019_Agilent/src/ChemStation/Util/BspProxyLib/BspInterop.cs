@@ -166,7 +166,10 @@ namespace Agilent.ChemStation.Util.BspProxyLib
 			BspTypes.UnmanagedSubject subj2 = new BspTypes.UnmanagedSubject(subject2, hCp2);
 			// Both wrappers are converted to raw pointers for the call; the native side sees only
 			// the pointers, not the managed objects.
-			return (BspTypes.OverlapResult) BspDetermineOverlap((IntPtr)subj1, (IntPtr)subj2);
+			BspTypes.OverlapResult overlap = (BspTypes.OverlapResult) BspDetermineOverlap((IntPtr)subj1, (IntPtr)subj2);
+			GC.KeepAlive(subj1);
+			GC.KeepAlive(subj2);
+			return overlap;
 		}
 		
 		/// <summary>
