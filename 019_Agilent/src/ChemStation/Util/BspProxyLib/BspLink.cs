@@ -159,8 +159,9 @@ namespace Agilent.ChemStation.Util.BspProxyLib
             // Keeps the unmanaged subject reachable until the interop call returns, so its
             // finalizer cannot free the native memory while it is still in use.
             GC.KeepAlive(us);
-            // If the description lookup left sub null, a null entry is added to the list.
-            AddSubject(sub);
+            // If the description lookup left sub null, nothing is added to the list.
+            if (sub != null)
+                AddSubject(sub);
         }
         
         internal BspLink(BspProxy proxy, string substr, BspLinkHandler fun) 
