@@ -281,8 +281,8 @@ namespace Agilent.ChemStation.Util.BspProxyLib.BspTypes
 			if (obj == null)
 				return false;
 			
-			if (obj is string && this.ToString() == (string)obj)
-				return true;
+			if (obj is string)
+				return this.ToString() == (string)obj;
 
 			if (this.ToString() == ((Subject)obj).ToString())
 				return true;
