@@ -219,12 +219,17 @@ namespace CommandProcessorEx
         }
 
         /// <summary>
-        /// Only the stored value changes; the dictionary key stays oldNode.
+        /// The header is kept and its dictionary entry moves from oldNode to newNode.
         /// </summary>
         public void ReplaceNode(T oldNode, T newNode)
         {
             TREE_NODEHEADER<T> nh = Lookup(oldNode);
             nh.idNode = newNode;
+            if (oldNode != null)
+            {
+                theTree.Remove(oldNode);
+                theTree[newNode] = nh;
+            }
             return;
         }
 
