@@ -167,6 +167,41 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void IniEraseRemovesTheValueAndTheSectionOfAnXmlFile()
+        {
+            string xml = Path.Combine(m_dir, "erase.xml");
+            Run("r = SETINISTRING(\"" + xml + "\", \"App\", \"Key\", \"hello\")", "r = SETINISTRING(\"" + xml + "\", \"App\", \"Key\", \"\")");
+            Assert.DoesNotContain("name=\"Key\" value=", System.IO.File.ReadAllText(xml));
+            Run("r = SETINISTRING(\"" + xml + "\", \"App\", \"\", \"\")");
+            Assert.DoesNotContain("\"App\"", System.IO.File.ReadAllText(xml));
+        }
+
+        [Fact]
+        public void FindFirstFileWithABareMaskSearchesTheCurrentFolder()
+        {
+            File("found.txt", "x");
+            string cwd = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = m_dir;
+                Run("h = FINDFIRSTFILE(\"*.txt\", \"f$\", \"NRHYA\")");
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+            Assert.NotEqual(0, Scalar("h"));
+            Assert.Equal("found.txt", Text("f$"));
+        }
+
+        [Fact]
+        public void CheckOfAClassForAMissingObjectIsZero()
+        {
+            Run("c = CHECK(\"OBJ_SCALAR\", \"nosuch\")");
+            Assert.Equal(0, Scalar("c"));
+        }
+
+        [Fact]
         public void IniIntegerIsReadFromAnXmlFile()
         {
             string xml = Path.Combine(m_dir, "counts.xml");

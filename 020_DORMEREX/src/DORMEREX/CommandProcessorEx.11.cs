@@ -975,7 +975,7 @@ namespace DORMEREX
 
             bool foundObject = cp.GetObject(strObjectName, out pParam);
             // The class name compared is the full runtime type name, including its namespace.
-            string strTemp = pParam.GetType().ToString();
+            string strTemp = (pParam != null) ? pParam.GetType().ToString() : String.Empty;
 
             /// The object is a match when it exists and its type name equals
             /// the supplied class name (case-insensitive).
