@@ -101,8 +101,8 @@ namespace DORMEREX {
                                                     strServiceObjectName,
                                                     dispatcher,
                                                     bAsynchronousExecute);
-                    // The server info is stored before the probe below, so a link that fails the
-                    // probe still stays cached under its port.
+                    // The server info is stored before the probe below; a link that fails the
+                    // probe is removed from the cache again.
                     CPNetRemotingServers.Add(portID, info);
                 }
                 catch (System.Runtime.Remoting.RemotingException) {
@@ -118,6 +118,7 @@ namespace DORMEREX {
                     info.ServerInterface.DDERequestScalar("PAT", out dblResult); // if no server, .DDERequest will throw an exception
                 }
                 catch (System.Net.Sockets.SocketException soex) {
+                    CPNetRemotingServers.Remove(portID);
                     // With the setting off, a failed probe is not an error and the function
                     // returns 0 so the macro can tell that no server answered.
                     if (Properties.Settings.Default.GenerateErrorForNoCPNetRemotingConnection)
@@ -696,6 +697,9 @@ namespace DORMEREX {
             // wildcard search complicated by absense of SearchOption.IncludeFiles
             string path = Path.GetDirectoryName(strFileMask);
             string spec = Path.GetFileName(strFileMask);
+            // A mask without a folder part searches the current folder, as FindFirstFile does.
+            if (path == String.Empty)
+                path = ".";
             // if no specs are files, Net's option is to return no results
             try {
                 DirectoryInfo dir = new DirectoryInfo(path);
