@@ -271,6 +271,15 @@ namespace DORMEREX
                 {
                     itemNode.Value = attributeValue;
                 }
+                else if (keyName == null)
+                {
+                    sectionNode.ParentNode.RemoveChild(sectionNode);
+                }
+                else if (attributeValue == null)
+                {
+                    if (itemNode != null && itemNode.Attributes[attributeName] != null)
+                        itemNode.Attributes.Remove(itemNode.Attributes[attributeName]);
+                }
                 else
                 {
                     if (itemNode != null)
