@@ -473,12 +473,21 @@ namespace DORMEREX
         
         void DoIt(ICPDDE icpdde,string strCommandText)
         {
-            // The busy flag is set on the worker thread and cleared once DDEExecute returns.
+            // The busy flag is set on the worker thread and cleared once DDEExecute returns or fails.
             bCPNOWAITThreadDone = false;
 
-            asyncExecResult = icpdde.DDEExecute(strCommandText);
-
-            bCPNOWAITThreadDone = true;
+            try
+            {
+                asyncExecResult = icpdde.DDEExecute(strCommandText);
+            }
+            catch (Exception ex)
+            {
+                asyncExecResult = ex.Message;
+            }
+            finally
+            {
+                bCPNOWAITThreadDone = true;
+            }
         }
 
         /// <summary>
