@@ -179,8 +179,8 @@ namespace DORMEREX
 
                 // set up the values of the edit controls using the data passed in the variable
                 OBJ_SCALARARRAY pSa2 = pObj as OBJ_SCALARARRAY;
-                // nElements is not bounded here. A scalar array longer than six would index past
-                // initcheck.
+                // nElements is not bounded here. Entries of a scalar array past the sixth are
+                // ignored by the loop below.
                 int nElements = pSa2.nElements;
 
                 // initial data for the checkboxes
@@ -190,7 +190,7 @@ namespace DORMEREX
                     initcheck[iIndexI] = false;
                 }
 
-                for (iIndexI = 0 ; iIndexI < nElements ; iIndexI++)
+                for (iIndexI = 0 ; iIndexI < nElements && iIndexI < initcheck.Length ; iIndexI++)
                 {
                     // Any nonzero value, including a negative one, counts as checked.
                     initcheck[iIndexI] = (0.0 != pSa2[iIndexI]) ? true : false;
