@@ -720,7 +720,7 @@ namespace DORMEREX
                 return;
             }
 
-            if (MenuNodeTypes.MNU_CMDITEM == node.Type)
+            if (node != null && MenuNodeTypes.MNU_CMDITEM == node.Type)
             {
                 cp.SetString("_HELPTEXT", node.HelpStrId);
             }
@@ -735,7 +735,7 @@ namespace DORMEREX
                 return;
             }
 
-            if ((MenuNodeTypes.MNU_CMDITEM == node.Type))
+            if ((node != null && MenuNodeTypes.MNU_CMDITEM == node.Type))
             {
                 RespondToEvenItem(cp, node.CmdStrId);
             }
