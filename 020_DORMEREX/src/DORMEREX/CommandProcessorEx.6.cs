@@ -479,7 +479,7 @@ namespace DORMEREX
             }
             else if (cpx.PrintCommandUsesANSI)
             {
-                fileEncoding = System.Text.Encoding.ASCII;
+                fileEncoding = System.Text.Encoding.Default;
             }
             else
             {
