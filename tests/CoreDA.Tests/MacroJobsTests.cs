@@ -229,6 +229,17 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void AConstrainedSearchChromatogramCoversTheRequestedScans()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "SPECTRUM 3.0, S", "CSCHRO _, 101:200, S, C", "POINTS C",
+                "_TAB , \"" + m_dir + "/cschro.txt\", C");
+            Assert.Equal(100, Scalar("NPOINTS"));
+            // Scan 101 is at 1.00 min, tabulated in 1/60000 min.
+            string first = Text("cschro.txt").Split('\n').First(l => l.Trim().Length > 0 && char.IsDigit(l.Trim()[0]));
+            Assert.StartsWith("60000.000", first.Trim());
+        }
+
+        [Fact]
         public void MwAnswersFromTheAtomicWeightTableBesideTheProgram()
         {
             Run("MW \"C6H6\"");

@@ -110,7 +110,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 			if (!File.Exists(strFileName))
 				return false;
 
-			FileStream fs = new FileStream(strFileName, FileMode.Open);
+			FileStream fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 			br = new BinaryReader(fs);
 			return true;
 		}
@@ -976,8 +976,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 					dMzCenterAmu [u16NumberOfTraces] = 0;
 					dMzHighAmu [u16NumberOfTraces] = dValues [i + 2];
 					u16NumberOfTraces++;
-					// The limit of MAX_NUMBER_OF_TRACES is checked here only, after a range trace
-					// is added.
+					// The limit of MAX_NUMBER_OF_TRACES is checked after each trace is added.
 					if (u16NumberOfTraces >= MAX_NUMBER_OF_TRACES)
 						break;
 					i += 3;
@@ -998,6 +997,8 @@ namespace Agilent.MassSpectrometry.MSDChem
 					dMzCenterAmu [u16NumberOfTraces] = dValues [i];
 					dMzHighAmu [u16NumberOfTraces] = dValues [i] + hiOffset;
 					u16NumberOfTraces++;
+					if (u16NumberOfTraces >= MAX_NUMBER_OF_TRACES)
+						break;
 					i++;
 				}
 			}
@@ -1173,6 +1174,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 		{
 			string		dataFileName, msFilteredSum;
 			uint		u32NumPoints, u32FilterPoints;
+			uint		u32FirstScan = 1;
 
 			double dInReciprocalMinutes = 1.0 / GetTimeResolutionInMinutes(cp);
 
@@ -1184,7 +1186,8 @@ namespace Agilent.MassSpectrometry.MSDChem
 			}
 			else
 			{
-				u32NumPoints = u32EndScan - u32EndScan;
+				u32FirstScan = Math.Max(u32StartScan, 1u);
+				u32NumPoints = u32EndScan - u32FirstScan + 1;
 			}
 
 			MassSpectrum ms = objMassSpectrum.pMassSpectra[0];
@@ -1206,8 +1209,9 @@ namespace Agilent.MassSpectrometry.MSDChem
 			objChromatogram.pChromatograms[0].SetNumPoints(u32NumPoints);
 			objChromatogram.pChromatograms[0].InitPut();
 		
-			// Scan indexes start at 1, so indexes 1 through u32NumPoints are read.
-			for (int i = 1; i <= u32NumPoints; i++)
+			// Scan indexes start at 1; the whole run reads indexes 1 through u32NumPoints, a range
+			// its start through end scans.
+			for (int i = (int)u32FirstScan; i < u32FirstScan + u32NumPoints; i++)
 			{
 				double retTimeMin;
 				specFile.ScanIndexToRetentionTime(out retTimeMin, (uint)i);	// Decimal minutes as OLE automation double
@@ -1252,7 +1256,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 			// (mass, abundance) pairs, so fp steps by 2. A scan point may count once for each
 			// window it falls in, but the scan index moves forward on every match, so each point
 			// is added at most once.
-			while (true)
+			while (u32NumberOfScanPoints > 0 && dFilterArraySize > 0)
 			{
 				if (IsInRange(dpMassArray[i], dFilterPoints[fp], dMassWindow))
 				{
