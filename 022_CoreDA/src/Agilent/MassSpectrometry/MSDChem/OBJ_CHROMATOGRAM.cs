@@ -167,7 +167,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 
             for (int whichChromatogram = 0; whichChromatogram < nChromatogram; whichChromatogram++)
             {
-                if (!reader.ReadToDescendant("chromatogram"))
+                if (!((0 == whichChromatogram) ? reader.ReadToDescendant("chromatogram") : reader.ReadToFollowing("chromatogram")))
                 {
                     throw new CommandProcessorException("IDS_DACOR_CANNOT_RESTORE", Resources.IDS_DACOR_CANNOT_RESTORE);
                 }
