@@ -229,6 +229,32 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void AStoredObjectOfTwoSignalsIsRecalledWhole()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "TIC , T", "EIC , 106, E", "JOIN T, E",
+                "SPECTRUM 2.0, S", "SPECTRUM 3.0, S2", "JOIN S, S2");
+            foreach (string name in new[] { "T", "S" })
+            {
+                Run("STORE " + name + ", \"" + m_dir + "/stored.xml\"", "RECALL R, \"" + m_dir + "/stored.xml\"", "N = NUM(" + name + ")", "NR = NUM(R)");
+                Assert.Equal(2, Scalar("N"));
+                Assert.Equal(2, Scalar("NR"));
+            }
+        }
+
+        [Fact]
+        public void AnIndentedStoreFileGivesAllItsPoints()
+        {
+            string file = Path.Combine(m_dir, "stored.xml");
+            foreach (string type in new[] { "chromatogram", "ms" })
+            {
+                File.WriteAllText(file, "<?xml version=\"1.0\"?>\n<MSDChem-STORE signalType=\"" + type + "\">\n  <Signals count=\"1\">\n    <" + type + " points=\"3\">\n" +
+                    "      <d x=\"1\" y=\"10\"/>\n      <d x=\"2\" y=\"20\"/>\n      <d x=\"3\" y=\"30\"/>\n    </" + type + ">\n  </Signals>\n</MSDChem-STORE>\n");
+                Run("RECALL R, \"" + file + "\"", "POINTS R");
+                Assert.Equal(3, Scalar("NPOINTS"));
+            }
+        }
+
+        [Fact]
         public void AConstrainedSearchChromatogramCoversTheRequestedScans()
         {
             Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "SPECTRUM 3.0, S", "CSCHRO _, 101:200, S, C", "POINTS C",

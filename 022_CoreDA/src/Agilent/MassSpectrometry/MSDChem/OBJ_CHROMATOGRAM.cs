@@ -179,14 +179,13 @@ namespace Agilent.MassSpectrometry.MSDChem
                 anElement.InitPut();
                 anElement.SetNumPoints(0);
 
-                // Each loop pass consumes one XML node, not one point, so non-"d" nodes use up the
-                // point budget and fewer points than declared may be read.
-                for (int wherePoint = 0; wherePoint < nPointsInChromatogram; wherePoint++)
+                // Nodes are read until the declared number of "d" points has been found;
+                // whitespace and other nodes are passed over.
+                for (int wherePoint = 0; wherePoint < nPointsInChromatogram && reader.Read(); )
                 {
-                    if (!reader.Read())
-                        break;
-                    if ("d" == reader.Name)
+                    if (XmlNodeType.Element == reader.NodeType && "d" == reader.Name)
                     {
+                        wherePoint++;
                         double time, intensity;
                         double.TryParse(reader.GetAttribute("x"), out time);
                         double.TryParse(reader.GetAttribute("y"), out intensity);

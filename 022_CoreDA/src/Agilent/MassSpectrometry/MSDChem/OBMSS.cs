@@ -702,18 +702,17 @@ namespace Agilent.MassSpectrometry.MSDChem
 		}
 
 		/// <summary>
-		/// None of these setters set the OBJ_MS_AVERAGE type. The average-time setters mark the
-		/// origin as a scan, so GetTimeRangeMin then returns the retention time and not the average
-		/// range.
+		/// The scan-number setter marks the origin as a scan; the average-time setters mark it as
+		/// an average, so GetTimeRangeMin then returns the average range.
 		/// </summary>
 		public string DataFileName { set { m_primary.dataFileName  = value; } }
 		public uint ScanNumber { set{ m_primary.ulScanNumber =  value ;
 				m_primary.usOriginType = ObjMassSpectrumSubtype.OBJ_MS_EXPERIMENTAL ; } }
 		public double RetTimeMin { set { m_primary.dRetTimeMin =  value; } }
 		public double AvgEndTimeMin { set { m_primary.dAvgEndTimeMin =  value ;
-				m_primary.usOriginType = ObjMassSpectrumSubtype.OBJ_MS_EXPERIMENTAL ; } }
+				m_primary.usOriginType = ObjMassSpectrumSubtype.OBJ_MS_AVERAGE ; } }
 		public double AvgStartTimeMin { set { m_primary.dAvgStartTimeMin =  value ;
-				m_primary.usOriginType = ObjMassSpectrumSubtype.OBJ_MS_EXPERIMENTAL ; } }
+				m_primary.usOriginType = ObjMassSpectrumSubtype.OBJ_MS_AVERAGE ; } }
 		public uint Corrupt { set { m_primary.u32Corrupt =  value ; } }
 
 		public bool HasBeenLibrarySearched
@@ -1061,9 +1060,9 @@ namespace Agilent.MassSpectrometry.MSDChem
 			int.TryParse( reader.GetAttribute( "count" ), out spectrumCount ) ;
 			for ( int spectrumIndex = 0 ; spectrumIndex < spectrumCount ; ++spectrumIndex )
 			{
-				// Each call goes to the next "ms" below the current node. This depends on the
-				// reader's position after the previous spectrum's points.
-				if ( ! reader.ReadToDescendant( "ms" ) )
+				// Each call goes to the next "ms" element in document order after the reader's
+				// position following the previous spectrum's points.
+				if ( ! reader.ReadToFollowing( "ms" ) )
 				{
 					throw new CommandProcessorException( "IDS_DACOR_CANNOT_RESTORE", 
 						CoreDA.Properties.Resources.IDS_DACOR_CANNOT_RESTORE ) ;
@@ -1074,13 +1073,11 @@ namespace Agilent.MassSpectrometry.MSDChem
 				MassSpectrum spectrum = new MassSpectrum() ;
 				spectrum.InitPut() ;
 				spectrum.SetNumPoints( (uint)pointCount ) ;
-				for ( int pointIndex = 0 ; pointIndex < pointCount ; ++pointIndex )
+				for ( int pointIndex = 0 ; pointIndex < pointCount && reader.Read() ; )
 				{
-					// Each loop step reads one node, whatever kind it is. Whitespace or other
-					// nodes use up steps, so some "d" points can be skipped when the document is
-					// indented. Only "d" elements add a pair.
-					reader.Read() ;
-					if ( "d" == reader.Name )
+					// Nodes are read until the expected number of "d" points has been found;
+					// whitespace and other nodes are passed over. Only "d" elements add a pair.
+					if ( XmlNodeType.Element == reader.NodeType && "d" == reader.Name )
 					{
 						double mz ;
 						// A bad number becomes 0.0, and the parse uses the current culture.
@@ -1088,6 +1085,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 						double intensity ;
 						double.TryParse( reader.GetAttribute( "y" ), out intensity ) ;
 						spectrum.PutPair( mz, intensity ) ;
+						++pointIndex ;
 					}
 				}
 				spectrum.FinPut() ;
