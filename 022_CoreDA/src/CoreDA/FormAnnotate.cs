@@ -302,6 +302,8 @@ namespace CoreDA
 
 		private void OnAdd(object sender, EventArgs e)
 		{
+			if (m_ComboJustifyChoice.SelectedIndex >= 0)
+				AnnotationAlignment = m_ComboJustifyChoice.SelectedIndex;
 			ANNREC pRec = new ANNREC(X, Y, textBoxAnnotationText.Text,
 				12, AnnotationAlignment, ObjectNumber);
 			if (pRec != null)
@@ -380,7 +382,7 @@ namespace CoreDA
 			if (DialogResult.OK == frmFont.ShowDialog(this))
 			{
 				textBoxFontFaceName.Text = frmFont.Font.FontFamily.Name;
-				textBoxFontSize.Text = frmFont.Font.SizeInPoints.ToString();
+				textBoxFontSize.Text = ((int)Math.Round(frmFont.Font.SizeInPoints)).ToString();
 				m_buttonBold.Checked = frmFont.Font.Bold;
 				m_buttonVertical.Checked = frmFont.Font.GdiVerticalFont;
 				// The vertical option stays unavailable unless the chosen font is a GDI vertical
