@@ -179,7 +179,8 @@ namespace CoreDA
 			}
 			m_info.hCpnd = null;
 			m_info.operation = (int)CPND_db_ops.CPND_INSERT_ABOVE;
-			GetCpndSelection(true, out var iCpndSelected);
+			if (!GetCpndSelection(true, out var iCpndSelected))
+				return;
 			m_info.entryNo = (ushort)iCpndSelected;
 			//set the dialog return code to quickExitMode specific value
 			DialogResult = m_info.quickExitMode ? System.Windows.Forms.DialogResult.Cancel : System.Windows.Forms.DialogResult.OK;
@@ -215,6 +216,8 @@ namespace CoreDA
 
 			// The first selected row is used. Rows are filled in database order, so a row index is
 			// also the compound number.
+			if (hListControl.SelectedIndices.Count == 0)
+				return false;
 			int itemID = hListControl.SelectedIndices[0];
 			//can't choose the last list item
 			if ((itemID >= nCpnd) && !inserting)
@@ -226,7 +229,8 @@ namespace CoreDA
 		private void buttonView_Click(object sender, EventArgs e)
 		{
 			m_info.operation = (int)CPND_db_ops.CPND_VIEW_ONLY;
-			GetCpndSelection(false, out var iCpndSelected);
+			if (!GetCpndSelection(false, out var iCpndSelected))
+				return;
 			m_info.entryNo = (ushort)iCpndSelected;
 			//set the dialog return code to quickExitMode specific value
 			DialogResult = m_info.quickExitMode ? System.Windows.Forms.DialogResult.Cancel : System.Windows.Forms.DialogResult.OK;
