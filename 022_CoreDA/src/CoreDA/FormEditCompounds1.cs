@@ -284,8 +284,8 @@ namespace CoreDA
 			aCtrl[3] = m_labelGCSignal2ForTarget;
 			bVisible[0] = (1==Selection);
 			bVisible[1] = (Selection==0);
-			bVisible[2] = !(2==Selection);
-			bVisible[3] = !(3==Selection);
+			bVisible[2] = (2==Selection);
+			bVisible[3] = (3==Selection);
 
 			for( short jj=0; jj<=3; jj++ )
 			{
@@ -1006,7 +1006,7 @@ namespace CoreDA
 
 			// spectrum reference
 			text= m_textBoxReferenceSpectrumName.Text;
-			curCpnd.ReferenceSpectrumName = th.buf1;
+			curCpnd.ReferenceSpectrumName = text;
 
 			// sample istd conc
 			text= m_textBoxSampleISTDConcentration.Text;
