@@ -259,6 +259,9 @@ namespace CoreDA
 
         private void buttonPage1_Click(object sender, EventArgs e)
         {
+            if (!NumericBoxesParse())
+                return;
+
             GetCpndPage2();
 
             // Tells the caller which page to open next. The pending flag keeps hCpnd, so these
@@ -271,6 +274,9 @@ namespace CoreDA
         }
         private void buttonPage3_Click(object sender, EventArgs e)
         {
+            if (!NumericBoxesParse())
+                return;
+
             GetCpndPage2();
 
             m_info.pageToEdit = 3;
@@ -281,9 +287,34 @@ namespace CoreDA
         }
         private void GetDlgDouble(Control control, out double pdVal)
         {
-            // Text that does not parse, including an empty box, yields 0, and that 0 is what gets
-            // stored.
+            // An empty box yields 0, which is stored; other text that does not parse is refused
+            // before this by NumericBoxesParse.
             double.TryParse(control.Text, out pdVal);
+        }
+        private bool NumericBoxesParse()
+        {
+            Control[] boxes =
+            {
+                m_textBoxSurrogateAmount, m_textBoxMatrixSpikeAmount,
+                m_textBoxSignalLevelMinimum, m_textBoxSignalLevelMaximum,
+                m_textBoxN4, m_textBoxN5, m_textBoxN6, m_textBoxN7, m_textBoxN8, m_textBoxN9,
+                m_textBoxMatrixAConcLow, m_textBoxMatrixAConcHigh, m_textBoxMatrixAConcPctDev, m_textBoxMatrixAConcMDL,
+                m_textBoxMatrixBConcLow, m_textBoxMatrixBConcHigh, m_textBoxMatrixBConcPctDev, m_textBoxMatrixBConcMDL
+            };
+            foreach (Control box in boxes)
+            {
+                double dVal;
+                if (!String.IsNullOrWhiteSpace(box.Text) && !double.TryParse(box.Text, out dVal))
+                {
+                    MessageBox.Show("Please enter a valid number.",
+                                    Text,
+                                    System.Windows.Forms.MessageBoxButtons.OK,
+                                    System.Windows.Forms.MessageBoxIcon.Warning);
+                    box.Focus();
+                    return false;
+                }
+            }
+            return true;
         }
         /// <summary>
         /// Copies every field into m_info.hCpnd only. The page buttons stop there, while ExitPage2
@@ -423,6 +454,9 @@ namespace CoreDA
         /// </summary>
         private void ExitPage2(Button button)
         {
+            if (!NumericBoxesParse())
+                return;
+
             GetCpndPage2();
 
             bool changed = false;
