@@ -129,6 +129,7 @@ namespace CoreDA
                 } // If ( DialogResult.Cancel == dr )
             } // If ( PC_Changed )
 
+            Button = SAVE;
             DialogResult = DialogResult.OK;
             Close();
         }
