@@ -69,9 +69,9 @@ namespace CoreDA
             pane.PointToData(ptPlot, out dblFoundTimeValue, out dblFoundCurrentValue);
             
             // this does a Spectrum at the point specified by the user
-            string theStr = String.Format("SPECTRUM {0}, X",dblFoundTimeValue);
-            // String.Format uses the current culture, so the decimal separator in the time follows
-            // the user's locale.
+            string theStr = String.Format(System.Globalization.CultureInfo.InvariantCulture, "SPECTRUM {0}, X",dblFoundTimeValue);
+            // String.Format uses the invariant culture, so the decimal separator in the time is a
+            // period whatever the user's locale.
             cp.PerformCmd(theStr);
             // we're going to draw the spectrum we just created
             theStr = String.Format("DRAW 1, X");
