@@ -486,7 +486,7 @@ namespace CoreDA
 
             // The Text button sends code 2.
             cp.SetScalar("_BUTTON", (double)2);
-            cp.SetScalar("_HIT", (double)(this.sSelIndex + 1));
+            cp.SetScalar("HIT", (double)(this.sSelIndex + 1));
 
             this.GetResultsCmdName(out String theStr);
 
