@@ -243,6 +243,7 @@ namespace CoreDA
 			this.textBoxCompoundName.Name = "textBoxCompoundName";
 			this.textBoxCompoundName.Size = new System.Drawing.Size(485, 88);
 			this.textBoxCompoundName.TabIndex = 3;
+			this.textBoxCompoundName.TextChanged += new System.EventHandler(this.OnChangeEntryField);
 			// 
 			// textBoxMolecularFormula
 			// 
@@ -269,6 +270,7 @@ namespace CoreDA
 			this.textBoxMiscInfo.Name = "textBoxMiscInfo";
 			this.textBoxMiscInfo.Size = new System.Drawing.Size(566, 69);
 			this.textBoxMiscInfo.TabIndex = 9;
+			this.textBoxMiscInfo.TextChanged += new System.EventHandler(this.OnChangeEntryField);
 			// 
 			// textBoxCAS1
 			// 
@@ -277,6 +279,7 @@ namespace CoreDA
 			this.textBoxCAS1.Name = "textBoxCAS1";
 			this.textBoxCAS1.Size = new System.Drawing.Size(64, 20);
 			this.textBoxCAS1.TabIndex = 11;
+			this.textBoxCAS1.TextChanged += new System.EventHandler(this.OnChangeEntryField);
 			// 
 			// textBoxCAS2
 			// 
@@ -285,6 +288,7 @@ namespace CoreDA
 			this.textBoxCAS2.Name = "textBoxCAS2";
 			this.textBoxCAS2.Size = new System.Drawing.Size(33, 20);
 			this.textBoxCAS2.TabIndex = 13;
+			this.textBoxCAS2.TextChanged += new System.EventHandler(this.OnChangeEntryField);
 			// 
 			// textBoxCAS3
 			// 
@@ -293,6 +297,7 @@ namespace CoreDA
 			this.textBoxCAS3.Name = "textBoxCAS3";
 			this.textBoxCAS3.Size = new System.Drawing.Size(21, 20);
 			this.textBoxCAS3.TabIndex = 15;
+			this.textBoxCAS3.TextChanged += new System.EventHandler(this.OnChangeEntryField);
 			// 
 			// textBoxCompanyID
 			// 
@@ -300,6 +305,7 @@ namespace CoreDA
 			this.textBoxCompanyID.Name = "textBoxCompanyID";
 			this.textBoxCompanyID.Size = new System.Drawing.Size(135, 20);
 			this.textBoxCompanyID.TabIndex = 17;
+			this.textBoxCompanyID.TextChanged += new System.EventHandler(this.OnChangeEntryField);
 			// 
 			// textBoxRetentionIndex
 			// 

@@ -332,6 +332,13 @@ namespace CoreDA
 		private void OnChangeEditField(object sender, EventArgs e)
 		{
 			info.usItemChanged = true;
+			info.usEditEntryPanelChanged = true;
+		}
+
+		// Fields without a Leave check only mark the entry as changed.
+		private void OnChangeEntryField(object sender, EventArgs e)
+		{
+			info.usEditEntryPanelChanged = true;
 		}
 
 		private void textBoxMolecularFormula_Leave(object sender, EventArgs e)
