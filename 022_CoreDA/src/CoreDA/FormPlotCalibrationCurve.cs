@@ -46,7 +46,7 @@ namespace CoreDA
 
 			// The signs are taken separately because the magnitudes are printed as absolute
 			// values. For example, coeff {-2, 3, 0.5} prints "+ 3.00E+000 A - 2.00E+000".
-			if (usPlotType > 3)
+			if (usPlotType >= 3)
 			{
 				// character is a sign for following printf allways working with absolute values
 				char sinX = (dCoeff[1] < 0) ? '-' : '+';
@@ -327,7 +327,7 @@ namespace CoreDA
 		private void PrintPageHandler_FormCalibrationPlot(object sender, PrintPageEventArgs e)
 		{
 			Graphics myGraphics = e.Graphics;
-			this.m_PlotCalibrationCurve.Panes[0, 0].PlotControl.PrintPage(myGraphics, this.Bounds, 0, 0);
+			this.m_PlotCalibrationCurve.Panes[0, 0].PlotControl.PrintPage(myGraphics, e.MarginBounds, 0, 0);
 		}
 
 		private void buttonOK_Click(object sender, EventArgs e)
