@@ -107,7 +107,7 @@ namespace CoreDA
             textBoxMinutes.Text = strTime;
 
             EnableFieldsBasedOnReportStyle();
-            // This runs after the style rules, which would otherwise re-enable the file box.
+            // This runs after the style rules.
             if (MSDChemUtil.FullComplianceMode())
             {
                 textBoxFile.Enabled = false;
@@ -138,7 +138,7 @@ namespace CoreDA
             {
                 checkBoxScreen.Enabled = true;
                 checkBoxFile.Enabled = true;
-                textBoxFile.Enabled = true;
+                textBoxFile.Enabled = !MSDChemUtil.FullComplianceMode();
             }
         }
 
