@@ -251,15 +251,21 @@ namespace CoreDA
         {
             // Rows whose concentration cell is null are skipped, so the display table can be
             // shorter than the grid. Missing display rows are created with three text cells,
-            // because columns 1 and 2 are written below.
+            // because columns 1 and 2 are written below. The display holds a row only for each
+            // level with an id, so grid rows without one are passed over.
+            int iRow = 0;
             for (int i = 0; i < dataGridViewCalibrationTable.Rows.Count; i++)
             {
+                if (string.IsNullOrEmpty(Convert.ToString(dataGridViewCalibrationTable.Rows[i].Cells[0].Value)))
+                {
+                    continue;
+                }
                 object obj = dataGridViewCalibrationTable.Rows[i].Cells[1].Value;
                 if (obj != null)
                 {
                     string strConc = (obj == null) ? string.Empty : obj.ToString();
                     DataGridViewRow row;
-                    if (i >= m_CalibTableDisplay.Rows.Count)
+                    if (iRow >= m_CalibTableDisplay.Rows.Count)
                     {
                         row = new System.Windows.Forms.DataGridViewRow();
                         DataGridViewTextBoxCell cell;
@@ -275,7 +281,7 @@ namespace CoreDA
                     }
                     else
                     {
-                        row = m_CalibTableDisplay.Rows[i];
+                        row = m_CalibTableDisplay.Rows[iRow];
                     }
                     row.Cells[1].Value = strConc;
 
@@ -283,6 +289,7 @@ namespace CoreDA
                     string strResponse = (obj == null) ? string.Empty : obj.ToString();
                     row.Cells[2].Value = strResponse;
                 }
+                iRow++;
             }
         }
         private void DisplayPlot()
@@ -936,7 +943,7 @@ namespace CoreDA
             }
 
             /// need only enough code to avoid mem leaks from unused tree items.	
-            TreeNode hItem = m_TreeCompoundNames.TopNode;
+            TreeNode hItem = (0 < m_TreeCompoundNames.Nodes.Count) ? m_TreeCompoundNames.Nodes[0] : null;
             // The callback is stored in a field because WalkTree calls whatever m_treeCallBack
             // holds at the time it runs. It has to be set before the walk starts.
             m_treeCallBack = ProcessTreeCleanupMemory;

@@ -64,7 +64,7 @@ namespace CoreDA
 			// The record list is rebuilt from scratch, so the database ends up holding the tree's
 			// compounds in walk order.
 			m_QuantDatabase.dbRec.Clear();
-			TreeNode htiCurrentNode = m_TreeCompoundNames.TopNode;
+			TreeNode htiCurrentNode = (0 < m_TreeCompoundNames.Nodes.Count) ? m_TreeCompoundNames.Nodes[0] : null;
 			// WalkTree calls through m_treeCallBack, so the callback has to be set before the walk
 			// starts.
 			m_treeCallBack = ProcessTreeUpdateQDB;
@@ -622,7 +622,7 @@ namespace CoreDA
 				DisplayCompoundEntryValuesInDlg();
 			}
 			String messageString = CoreDA.Properties.Resources.IDS_EDIT_COMPOUNDS_NO_PAGE;
-			TreeNode htiRoot = m_TreeCompoundNames.TopNode;
+			TreeNode htiRoot = (0 < m_TreeCompoundNames.Nodes.Count) ? m_TreeCompoundNames.Nodes[0] : null;
 			if (null != m_pCurrentCompound)
 			{
 				m_strForMatch = m_pCurrentCompound.CompoundName;

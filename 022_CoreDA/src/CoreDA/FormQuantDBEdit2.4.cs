@@ -169,6 +169,7 @@ namespace CoreDA
             m_EditN6.Text = n6Str;
 
             string n7Str = string.Format("{0}", pCD.GetUserDefinedScalar((UInt16) 7));
+            m_EditN7.Text = n7Str;
 
             string n8Str = string.Format("{0}", pCD.GetUserDefinedScalar((UInt16) 8));
             m_EditN8.Text = n8Str;
@@ -438,11 +439,11 @@ namespace CoreDA
                     continue;
                 }
 
-                this.m_CalibTableDisplay.Rows.Add();
-                this.m_CalibTableDisplay.Rows[i].Cells[0].Value = strLevelId;
+                int iRow = this.m_CalibTableDisplay.Rows.Add();
+                this.m_CalibTableDisplay.Rows[iRow].Cells[0].Value = strLevelId;
 
-                double dConcentration = pSelectedCompound.calib_level_info[i].Concentration;
-                double dResponse      = pSelectedCompound.calib_level_info[i].Response;
+                double dConcentration = (null != pSelectedCompound.calib_level_info[i]) ? pSelectedCompound.calib_level_info[i].Concentration : -1.0;
+                double dResponse      = (null != pSelectedCompound.calib_level_info[i]) ? pSelectedCompound.calib_level_info[i].Response : -1.0;
                 string strConcentration;
                 string strResponse;
 
@@ -461,8 +462,8 @@ namespace CoreDA
                     }
                 }
 
-                this.m_CalibTableDisplay.Rows[i].Cells[1].Value = strConcentration;
-                this.m_CalibTableDisplay.Rows[i].Cells[2].Value = strResponse;
+                this.m_CalibTableDisplay.Rows[iRow].Cells[1].Value = strConcentration;
+                this.m_CalibTableDisplay.Rows[iRow].Cells[2].Value = strResponse;
             }
 
             // The first row is selected only when at least one level has an id.
@@ -510,7 +511,7 @@ namespace CoreDA
 
         private void OnBnClickedButtonFindCompound(object sender, EventArgs e)
         {
-            TreeNode htiHit      = this.m_TreeCompoundNames.TopNode;
+            TreeNode htiHit      = (0 < this.m_TreeCompoundNames.Nodes.Count) ? this.m_TreeCompoundNames.Nodes[0] : null;
             double   dTimeSearch = 0.0;
 
             // Get search parameters for the callback, if necessary
@@ -536,6 +537,11 @@ namespace CoreDA
                 m_treeCallBack = new TreeDelegate(ProcessTreeFindCompoundStringMatch);
 
                 string strText = m_EditParameterForSearch.Text;
+                if (0 != string.Compare(strText.ToUpper(), m_strLastNameSearch))
+                {
+                    m_indexOfLastStringSearchHit = -1;
+                }
+                m_strLastNameSearch = strText.ToUpper();
                 m_strForMatch = strText;
 
                 m_strForMatch = m_strForMatch.ToUpper();
@@ -662,7 +668,7 @@ namespace CoreDA
 
             // When the top node is selected, the compound goes under the external standard header
             // that follows it. That header is created if the next sibling is not already it.
-            if (this.m_TreeCompoundNames.TopNode == htiPredecessor)
+            if ((0 < this.m_TreeCompoundNames.Nodes.Count) && (this.m_TreeCompoundNames.Nodes[0] == htiPredecessor))
             {
                 string strAppLabelExternalStandardNode = Properties.Resources.IDS_EXTERNAL_STANDARD_COMPOUNDS;
                 TreeNode htiNextNode = htiPredecessor.NextNode;
@@ -769,7 +775,7 @@ namespace CoreDA
         private void OnQdbDelete(object sender, EventArgs e)
         {
             TreeNode htiDeleteNode = this.m_TreeCompoundNames.SelectedNode;
-            TreeNode htiTopNode = this.m_TreeCompoundNames.TopNode;
+            TreeNode htiTopNode = (0 < this.m_TreeCompoundNames.Nodes.Count) ? this.m_TreeCompoundNames.Nodes[0] : null;
 
             // The top node is never deleted.
             if (htiDeleteNode == htiTopNode)
@@ -871,7 +877,7 @@ namespace CoreDA
         {
             Graphics g = e.Graphics;
 
-            m_MSDChemCalibPlot.Panes[0, 0].PlotControl.PrintPage(g, this.Bounds, 0, 0);
+            m_MSDChemCalibPlot.Panes[0, 0].PlotControl.PrintPage(g, e.MarginBounds, 0, 0);
         }
 
         private void buttonCopyCalibrationCurve_Click(object sender, EventArgs e)

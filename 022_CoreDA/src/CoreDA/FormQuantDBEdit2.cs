@@ -51,6 +51,8 @@ namespace CoreDA
     CalibrationPointPeakData calibrationPointPeakData = new CalibrationPointPeakData();
     CalibrationCurvePlotData calibrationCurvePlotData = new CalibrationCurvePlotData();
     private int m_indexOfLastStringSearchHit;
+    // The last name searched for; m_strForMatch is overwritten when the selection changes.
+    private string m_strLastNameSearch;
     private uint m_ulRetTimeForSearchMsec;
     private uint m_ulClosestRTToBeatMsec;
     private int m_indexForMatch;
