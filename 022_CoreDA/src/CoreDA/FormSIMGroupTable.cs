@@ -275,9 +275,8 @@ namespace CoreDA
                     double def;
                     double dwell=0;
                     double mass=0;
-                    // Unboxing requires the default dwell cell to hold a double, so every row with
-                    // a start time needs one.
-                    def = (double)sheet.Cells[i,COL_DEF_DWELL].Value;
+                    // A blank default dwell cell reads as 0.
+                    def = Convert.ToDouble(sheet.Cells[i,COL_DEF_DWELL].Value);
                     totalTime = 0;
                     nIons = 0;
                     for (j = COL_IONS; j <= MAX_COLS; j++)
@@ -681,8 +680,8 @@ namespace CoreDA
 
 		    FarPoint.Win.Spread.SheetView sheet = this.fpSpreadSimGrpTbl.ActiveSheet;
             // Start time must be non-negative, default dwell 1..500, and the label at most 15
-            // characters; ion cells are not checked here. Unboxing needs both numeric cells to
-            // hold doubles.
+            // characters; ion cells are not checked here. Unboxing needs the start time cell to
+            // hold a double; a blank default dwell reads as 0.
             value = (double)(sheet.Cells[n,COL_START_TIME].Value);
             if (value < 0)
             {
@@ -690,7 +689,7 @@ namespace CoreDA
                 iError = Resources.IDS_SIMGRP_ERR_STARTTIME;
                 return false;
             }
-            value = (double)(sheet.Cells[n,COL_DEF_DWELL].Value);
+            value = Convert.ToDouble(sheet.Cells[n,COL_DEF_DWELL].Value);
             if (value < 1 || value > 500)
             {
                 iCol  = COL_DEF_DWELL;
@@ -925,7 +924,9 @@ namespace CoreDA
             if (rEnd > MAX_ROWS)
                 rEnd = MAX_ROWS;
 
-            v0 = (double)(sheet.Cells[rStart,cStart].Value);
+            v0 = 0;
+            if (cStart == COL_START_TIME || cStart == COL_DEF_DWELL)
+                v0 = Convert.ToDouble(sheet.Cells[rStart,cStart].Value);
             rString = sheet.Cells[rStart,cStart].Text;
             // The computed CPS column is never filled.
             if (cStart == COL_CALC_CPS)
