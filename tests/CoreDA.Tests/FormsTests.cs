@@ -90,6 +90,31 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void TheDataFileDialogOpensOnAFolderThatIsGoneOrHoldsNoRuns()
+        {
+            CommandProcessor cp = Program.CreateCommandProcessor(TextWriter.Null);
+            string empty = Path.Combine(Path.GetTempPath(), "coreda-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(empty);
+            try
+            {
+                foreach (object[] start in new[] { new object[] { Path.Combine(empty, "GONE"), string.Empty }, new object[] { empty, "RUN1.D" } })
+                {
+                    using (Form form = (Form)Make("CoreDA.FormSelectDataFile", cp, start[0], start[1], string.Empty))
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Assert.True(form.Visible && !form.IsDisposed, start[0] + " " + start[1]);
+                        Assert.False(form.Controls.Find("buttonOK", true).Single().Enabled);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(empty, true);
+            }
+        }
+
+        [Fact]
         public void TheEightDialogsWithFormResourcesOpenLaidOut()
         {
             CommandProcessor cp = Program.CreateCommandProcessor(TextWriter.Null);

@@ -88,6 +88,14 @@ namespace CoreDA
             {
                 dirs = null;
             }
+            catch (System.IO.IOException)
+            {
+                dirs = null;
+            }
+            catch (System.UnauthorizedAccessException)
+            {
+                dirs = null;
+            }
             listBoxDataFiles.Items.Clear();
             if ((null == dirs) || (dirs.Length == 0))
             {
@@ -128,6 +136,11 @@ namespace CoreDA
             labelMiscInfo.Text = string.Empty;
             labelSampleName.Text = string.Empty;
 
+            if (null == listBoxDataFiles.SelectedItem)
+            {
+                buttonOK.Enabled = false;
+                return;
+            }
             try
             {
                 strDataDir = Path.Combine(labelPath.Text, listBoxDataFiles.SelectedItem.ToString());
@@ -143,7 +156,8 @@ namespace CoreDA
             if (!File.Exists(strPathName))
             {
                 // see if there is a .CH file
-                string[] array = Directory.GetFiles(strDataDir, "*.ch");
+                // The placeholder item or a vanished folder has no files to look at.
+                string[] array = Directory.Exists(strDataDir) ? Directory.GetFiles(strDataDir, "*.ch") : new string[0];
                 if (array.Length != 0)
                 {
                     strPathName = Path.Combine(strDataDir, array[0]);
