@@ -48,10 +48,11 @@ namespace CoreDA
             m_rtei.StartThreshold = (double) numericUpDownStartThreshold.Value;
             m_rtei.StopThreshold = (double) numericUpDownStopThreshold.Value;
 
-            // The value goes to the absolute threshold field whether the filter is absolute or
-            // relative.
+            // The value goes to the absolute or the relative threshold field, following the
+            // selected filter.
             m_cpf.PeakFilter = radioButtonAreaCounts.Checked ? PeakFilterType.Absolute : PeakFilterType.Relative;
-            m_cpf.PeakAreaAbsThreshold = (double) numericUpDownMinimumPeakArea.Value;
+            if( radioButtonAreaCounts.Checked ) { m_cpf.PeakAreaAbsThreshold = (double) numericUpDownMinimumPeakArea.Value; }
+            else { m_cpf.PeakAreaPctThreshold = (double) numericUpDownMinimumPeakArea.Value; }
 
             // Indexes follow the item order Top, Centroid; with no selection the stored location
             // is kept.
@@ -92,7 +93,7 @@ namespace CoreDA
 
             // The area is loaded while Maximum is still 1e9. Checking percent afterwards lowers
             // Maximum to 100, which clamps a value of 250.0 to 100.0.
-            numericUpDownMinimumPeakArea.Value = (decimal) m_cpf.PeakAreaAbsThreshold;
+            numericUpDownMinimumPeakArea.Value = (decimal) ( ( m_cpf.PeakFilter == PeakFilterType.Relative ) ? m_cpf.PeakAreaPctThreshold : m_cpf.PeakAreaAbsThreshold );
             radioButtonAreaCounts.Checked = ( m_cpf.PeakFilter == PeakFilterType.Absolute ) ? true : false;
             radioButtonPercentOfLargestPeak.Checked = (m_cpf.PeakFilter == PeakFilterType.Relative ) ? true : false;
             switch (m_rtei.PeakLocation)
