@@ -1556,7 +1556,7 @@ namespace CoreDA
 			// 
 			// buttonPrint_
 			// 
-			this.buttonPrint_.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttonPrint_.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.buttonPrint_.Location = new System.Drawing.Point(411, 381);
 			this.buttonPrint_.Name = "buttonPrint";
 			this.buttonPrint_.Size = new System.Drawing.Size(87, 37);
@@ -1567,7 +1567,7 @@ namespace CoreDA
 			// 
 			// buttonPrintPreview_
 			// 
-			this.buttonPrintPreview_.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttonPrintPreview_.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.buttonPrintPreview_.Location = new System.Drawing.Point(166, 381);
 			this.buttonPrintPreview_.Name = "buttonPrintPreview";
 			this.buttonPrintPreview_.Size = new System.Drawing.Size(224, 37);
