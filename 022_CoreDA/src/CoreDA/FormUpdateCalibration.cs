@@ -547,7 +547,12 @@ namespace CoreDA
 			radioButtonAverageRetentionTimes.Checked = (1 == quantRecalibParms.rt_avg_repl);
 			radioButtonReplaceRetentionTimes.Checked = (2 == quantRecalibParms.rt_avg_repl);
 
-			listBoxExistingLevelIDs.SelectedIndex = quantRecalibParms.level_to_modify;
+			int listPos = -1;
+			if (quantRecalibParms.level_to_modify >= 0 && quantRecalibParms.level_to_modify < 20)
+			{
+				listPos = listBoxExistingLevelIDs.Items.IndexOf(env.level_id[quantRecalibParms.level_to_modify]);
+			}
+			listBoxExistingLevelIDs.SelectedIndex = listPos;
 
 			checkBoxMassAssignments.Checked = quantRecalibParms.update_mz;
 
