@@ -85,7 +85,7 @@ namespace CoreDA
                 return 0;
             }
             // scan Keyword table
-            for (System.UInt16 u16Idx = 0; u16Idx < m_u16AddIndex; u16Idx++)
+            for (System.UInt16 u16Idx = 0; u16Idx < m_u16AddIndex && u16Idx < this.Count; u16Idx++)
             {
                 // The first keyword in list order wins, so duplicates after it are never reported.
                 if (FullCompare(this[u16Idx], strCandidate))
@@ -113,7 +113,7 @@ namespace CoreDA
             // Store length of prefix
             ushort u16Len = (ushort)pPrefix.Length;
             // scan Keyword list
-            for (ushort u16Idx = 0; u16Idx < m_u16AddIndex; u16Idx++)
+            for (ushort u16Idx = 0; u16Idx < m_u16AddIndex && u16Idx < this.Count; u16Idx++)
             {
                 if (PrefixCompare(this[u16Idx], pPrefix, u16Len))
                 {
