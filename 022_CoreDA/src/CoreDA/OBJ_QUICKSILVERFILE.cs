@@ -472,6 +472,15 @@ namespace CoreDA
 
             // Closes the output file, which is opened by StartBSB.
             bsbInfo.TermBSBInfo();
+            if (bsbInfo.bOverwrite)
+            {
+                // The output is the file being read: it is closed for the copy and read again.
+                string sourceFileName = System.IO.Path.Combine(msdChemDataMSFile.FilePath, msdChemDataMSFile.FileName);
+                msdChemDataMSFile.Close();
+                System.IO.File.Copy(bsbInfo.strTempFileName, bsbInfo.strOutFileName, true);
+                System.IO.File.Delete(bsbInfo.strTempFileName);
+                msdChemDataMSFile.OpenRead(sourceFileName);
+            }
             bsbInfo = null;
             return;
         }
@@ -1079,6 +1088,10 @@ namespace CoreDA
                 && dMzLowAMU >= dMass0)
             {
                 return;
+            }
+            if (u16Index > 0 && Math.Abs(dScanMZs[u16Index - 1] - dMzLowAMU) < 0.01)
+            {
+                u16Index--;
             }
             while (u16Index < u16NumPointsInMs && dScanMZs[u16Index] <= dMzHighAMU)
             {
