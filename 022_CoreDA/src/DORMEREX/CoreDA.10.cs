@@ -673,7 +673,7 @@ namespace DORMEREX
             double[] outMassArray;
             double[] outResponseArray;
             after.GetPointArray(u32I, out outMassArray, out outResponseArray);
-            // Scanning starts at 1-based point 2 and stops before lastIndex, so the first and last
+            // Scanning starts at 1-based point 2 and stops at lastIndex, so the first and last
             // points of a scan can never be reported as peaks.
             int startIndex = 2;
             // With u32InputNumMassSpecPoints of 0 this unsigned subtraction wraps to
@@ -682,7 +682,7 @@ namespace DORMEREX
             uint pvIndex = (uint)startIndex;
             double dResp1 = GetResponseValueBy1BasedIndex(responseArray, ((int)pvIndex) - 1);
             double dResp2 = GetResponseValueBy1BasedIndex(responseArray, (int)pvIndex);
-            for (; pvIndex < lastIndex; pvIndex++)
+            for (; pvIndex <= lastIndex; pvIndex++)
             {
                 double dResp3 = GetResponseValueBy1BasedIndex(responseArray, ((int)pvIndex) + 1);
                 if (((dResp1 < dResp2) && (dResp2 > dResp3)) && (dResp2 >= dThreshold))
