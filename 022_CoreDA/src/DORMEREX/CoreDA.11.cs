@@ -160,8 +160,12 @@ namespace DORMEREX
                 double dMass;
                 // The window starts dRange/step points before the matched index; with dRange 5 and
                 // step 0.1 it starts 50 points earlier, and a match near either end of the
-                // spectrum makes nStart or nStart + number_peaks fall outside Xpt.
+                // spectrum, whose window would fall outside Xpt, is rejected.
                 int nStart = (int)(Math.Round(index[j] - (dRange / step)));
+                if (nStart < 0 || nStart + rslt.number_peaks >= size)
+                {
+                    throw new CommandProcessorException("ERR_PROFILE_INPUT1", global::CoreDA.Properties.Resources.ERR_PROFILE_INPUT1);
+                }
                 double[] pXpt = new double[rslt.number_peaks + 1];
                 double[] pYpt = new double[rslt.number_peaks + 1];
 
@@ -347,13 +351,13 @@ namespace DORMEREX
                 if (0 == dPeakParm)
                 {
                     //ION 468.5/625.0/1047.0 : SEARCH AREA SMALLER (8-12)
-                    end = rslt.max_index - 12;/* look 1.2 to .8 rstep base peak low */
-                    start = rslt.max_index - 8;
+                    end = (rslt.max_index > 12) ? rslt.max_index - 12 : 0;/* look 1.2 to .8 rstep base peak low */
+                    start = (rslt.max_index > 8) ? rslt.max_index - 8 : 0;
                     // Base peaks between 65 and 74 use a narrower search starting 10 points below
                     // the maximum instead of 8.
                     if (rslt.base_peak < 74.0 && rslt.base_peak > 65.0)
                     {
-                        start = rslt.max_index - 10;
+                        start = (rslt.max_index > 10) ? rslt.max_index - 10 : 0;
                     }
                     ndxsearch = start;
 
@@ -390,17 +394,17 @@ namespace DORMEREX
                     dMass2 = dMass1 + Math.Round(24.0);
                     dCofa = pYpt[start];
                     ndxsearch = (uint)start;
-                    // In this mode dCofa ends up holding the X value of the last point within the
-                    // maximum's X plus 24, not an abundance, and that value is stored as the
+                    // In this mode dCofa ends up holding the highest abundance among the points
+                    // within the maximum's X plus 24, and that value is stored as the
                     // precursor.
                     for (end = start; pXpt[end] <= dMass2 && end < rslt.number_peaks; end++)
                     {
                         if ((dMass = pXpt[end]) > dMass2)
                             break;
 
-                        if (end < rslt.number_peaks)
+                        if (end < rslt.number_peaks && pYpt[end] > dCofa)
                         {
-                            dCofa = dMass;
+                            dCofa = pYpt[end];
                             ndxsearch = (uint)end;
                         }
                     }
@@ -499,20 +503,20 @@ namespace DORMEREX
             else
             {
                 for (start = max_index - 1; pYpt[start] >= target && start > 0; start--) ;
-                // This scan has no upper bound, so a profile that never falls below target on that
-                // side runs past the end of pYpt.
-                for (end = max_index + 1; pYpt[end] >= target; end++) ;
+                // This scan stops at the last point, so a profile that never falls below target on
+                // that side ends there.
+                for (end = max_index + 1; end < number_peaks - 1 && pYpt[end] >= target; end++) ;
             }
 
             // Fraction of a step from start toward start + 1 at which the curve crosses target; a
             // flat or falling pair gives 0.
-            double deltay = (double)pYpt[start + 1]; deltay -= (interp_start = (double)pYpt[start]);
+            double deltay = (double)pYpt[Math.Min(start + 1, number_peaks - 1)]; deltay -= (interp_start = (double)pYpt[start]);
             if (deltay > g_EPS)
                 interp_start = (target - interp_start) / deltay;
             else
                 interp_start = 0.0;
 
-            deltay = (double)pYpt[end - 1]; deltay -= (interp_end = (double)pYpt[end]);
+            deltay = (double)pYpt[Math.Max(end, 1) - 1]; deltay -= (interp_end = (double)pYpt[end]);
             if (deltay > g_EPS)
                 interp_end = (target - interp_end) / deltay;
             else
@@ -526,8 +530,8 @@ namespace DORMEREX
             else
             {
                 dWidth = ((double)(pXpt[start] - pXpt[end]) / massfactor);
-                interp_end *= (double)(pXpt[end - 1] - pXpt[end]) / massfactor;
-                interp_start *= (double)(pXpt[start] - pXpt[start + 1]) / massfactor;
+                interp_end *= (double)(pXpt[Math.Max(end, 1) - 1] - pXpt[end]) / massfactor;
+                interp_start *= (double)(pXpt[start] - pXpt[Math.Min(start + 1, number_peaks - 1)]) / massfactor;
                 dWidth = dWidth - (interp_end + interp_start);
             }
 
