@@ -255,6 +255,16 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void SavedEventsKeepEachInitialValueUnderItsKeyword()
+        {
+            Run("INITWIDTH 0.025", "INITTHRESH 14", "INITREJECT 7", "SAVEEVENTS \"" + m_dir + "/events.mac\"");
+            string events = Text("events.mac");
+            Assert.Matches(@"INITWIDTH\s+0\.025\s", events);
+            Assert.Matches(@"INITTHRESH\s+14\.0\s", events);
+            Assert.Matches(@"INITREJECT\s+7\.0\s", events);
+        }
+
+        [Fact]
         public void AConstrainedSearchChromatogramCoversTheRequestedScans()
         {
             Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "SPECTRUM 3.0, S", "CSCHRO _, 101:200, S, C", "POINTS C",

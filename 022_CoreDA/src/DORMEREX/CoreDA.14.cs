@@ -55,8 +55,8 @@ namespace DORMEREX {
 
             FindPeaksGeneralChrom findPeaksObject = new FindPeaksGeneralChrom();
 
-            PSetRTEIntegrator peakFinderParameters = new PSetRTEIntegrator();
-            PSetChromPeakFilter peakFilterParameters = new PSetChromPeakFilter();
+            PSetRTEIntegrator peakFinderParameters = new PSetRTEIntegrator(dormerexModule.rteIntParms);
+            PSetChromPeakFilter peakFilterParameters = new PSetChromPeakFilter(dormerexModule.chromPeakFilter);
 
             FindPeaksGeneralChromParameters findPeaksGeneralChromParms = new FindPeaksGeneralChromParameters();
             findPeaksGeneralChromParms.PeakFinderParameters = peakFinderParameters;
@@ -92,12 +92,12 @@ namespace DORMEREX {
                     peakFilterParameters.PeakAreaPctThreshold = 0.0;
                     // Worked example: with the 3.0 default the width becomes 30. For maxY = 1000
                     // that gives thresh = 1000 * 30 * 0.5 = 15000. The new absolute threshold is
-                    // 15000 scaled by the old absolute threshold divided by g_d100.
+                    // 15000 scaled by the original percent threshold divided by g_d100.
                     espeakwidth *= 10; // increase the width of our sloppy integration
                                        // calculate the area threshold
                     double thresh = maxY * espeakwidth*0.5;
                     peakFilterParameters.PeakAreaAbsThreshold = thresh *
-                        (peakFilterParameters.PeakAreaAbsThreshold / g_d100);
+                        (asPct / g_d100);
                 }
                 // The scale factor is reset to 0 before every search. A later rteintparms call
                 // with no scale argument reads this value back.
@@ -664,9 +664,9 @@ namespace DORMEREX {
             else shoulder = "OFF";
             // Each keyword is paired with the field written after it, in this order. The script
             // reader depends on this pairing and order.
-            line = string.Format("  INITWIDTH {0,8:F1}", genie.m_pGenieGetAndSet.detect_threshold); streamWriter.WriteLine(line);
-            line = string.Format("  INITTHRESH {0,8:F1}", genie.m_pGenieGetAndSet.area_reject); streamWriter.WriteLine(line);
-            line = string.Format("  INITREJECT {0,8:F3}", genie.m_pGenieGetAndSet.exp_pk_width); streamWriter.WriteLine(line);
+            line = string.Format("  INITWIDTH {0,8:F3}", genie.m_pGenieGetAndSet.exp_pk_width); streamWriter.WriteLine(line);
+            line = string.Format("  INITTHRESH {0,8:F1}", genie.m_pGenieGetAndSet.detect_threshold); streamWriter.WriteLine(line);
+            line = string.Format("  INITREJECT {0,8:F1}", genie.m_pGenieGetAndSet.area_reject); streamWriter.WriteLine(line);
             streamWriter.WriteLine(string.Format("  SHOULDERS {0}", shoulder));
         }
 
