@@ -534,9 +534,9 @@ namespace DORMEREX
       ISpectralDataFile objQSpec = (ISpectralDataFile)objQ;
 
 
-      // Fixed capacity: at most 100 background groups (10000 / 100) of at most 60 points each.
-      double[,] intenmat = new double[10000 / 100, 60];
-      uint[] scannum = new uint[10000 / 100];
+      // One background row per group, sized once the scan count and scan lengths are known.
+      double[][] intenmat;
+      uint[] scannum;
 
       double[] lastMasses, lastIntensities;
       double[] curMasses, curInts;
@@ -568,15 +568,18 @@ namespace DORMEREX
       try
       {
         objQChrom.GetNumPoints(out numberOfScanPoints);
+        intenmat = new double[numberOfScanPoints + 1][];
+        scannum = new uint[numberOfScanPoints + 1];
 
         // Scan indices are 1-based here: the first scan seeds background group 0 and the loop
         // below starts at 2.
         objQSpec.GetScanByIndex(ii = 1, out lastMasses, out lastIntensities, out dummy1, out rtIndex);
         nCurIndex = (uint)lastMasses.Length;
+        intenmat[nBackgroundIndex] = new double[nCurIndex];
 
         for (jj = 0; jj < nCurIndex; ++jj)
         {
-          intenmat[nBackgroundIndex, jj] = lastIntensities[jj];
+          intenmat[nBackgroundIndex][jj] = lastIntensities[jj];
         }
 
         scannum[nBackgroundIndex] = 1;
@@ -614,8 +617,8 @@ namespace DORMEREX
               // The background for a group is the point-wise minimum intensity over all its
               // consecutive scans. Example: intensities 50, 30, 40 at one mass give a background
               // of 30.
-              if (intenmat[nBackgroundIndex, jj] > curInts[jj])
-                intenmat[nBackgroundIndex, jj] = curInts[jj];
+              if (intenmat[nBackgroundIndex][jj] > curInts[jj])
+                intenmat[nBackgroundIndex][jj] = curInts[jj];
             }
           }
           else
@@ -623,9 +626,10 @@ namespace DORMEREX
             // the scan lengths or masses differ
 
             ++nBackgroundIndex;
+            intenmat[nBackgroundIndex] = new double[numlastMasses];
             for (jj = 0; jj < numlastMasses; ++jj)
             {
-              intenmat[nBackgroundIndex, jj] = curInts[jj];
+              intenmat[nBackgroundIndex][jj] = curInts[jj];
             }
           }
           // This is overwritten on every scan, so it ends up holding the last scan index of each
@@ -659,7 +663,7 @@ namespace DORMEREX
           {
             // Each point has its group's minimum intensity subtracted. Because that minimum was
             // taken over the same scans, the result is zero or positive within a group.
-            lastIntensities[jj] -= intenmat[nBackgroundIndex, jj];
+            lastIntensities[jj] -= intenmat[nBackgroundIndex][jj];
           }
           objQSpec.ScanIndexToRetentionTime(out dummy1, scanNum);
           double rTime = dummy1;
