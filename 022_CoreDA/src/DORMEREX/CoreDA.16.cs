@@ -215,6 +215,10 @@ namespace DORMEREX
 					{
 					parse.StringExprAnalyze(out destString);
 					}
+				else if (parse.CurrTokenType() == (short)Lex.Type.PRINTER)
+					{
+					destString = "PRINTER";
+					}
 				GetTabDest(destString, out destination);
 
 				// Screen and printer output go through a temp file under _EXEPATH$. It is deleted
@@ -410,8 +414,8 @@ namespace DORMEREX
 			if (chromatogram.HasBeenIntegrated == false || chromatogram.GetNumIntegrationPeaks() == 0)
 				{
 				outputbuffer = chromatogram.HasBeenIntegrated
-					? Resources.IDS_TAB_DATA_NOT_INTEG_YET
-					: Resources.IDS_TAB_NO_PEAKS;
+					? Resources.IDS_TAB_NO_PEAKS
+					: Resources.IDS_TAB_DATA_NOT_INTEG_YET;
 				tabul_OutputLine(streamWriter, outputbuffer);
 				outputbuffer = string.Empty;
 				tabul_OutputLine(streamWriter, outputbuffer);
@@ -479,8 +483,8 @@ namespace DORMEREX
 			if (massSpectrum.HasBeenIntegrated == false || massSpectrum.GetNumIntegrationPeaks() == 0)
 				{
 				outputbuffer = massSpectrum.HasBeenIntegrated
-					? Resources.IDS_TAB_DATA_NOT_INTEG_YET
-					: Resources.IDS_TAB_NO_PEAKS;
+					? Resources.IDS_TAB_NO_PEAKS
+					: Resources.IDS_TAB_DATA_NOT_INTEG_YET;
 				tabul_OutputLine(streamWriter, outputbuffer);
 				outputbuffer = string.Empty;
 				tabul_OutputLine(streamWriter, outputbuffer);
