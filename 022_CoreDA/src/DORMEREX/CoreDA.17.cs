@@ -955,7 +955,7 @@ namespace DORMEREX
             if (parser.CurrTokenType() == Lextokentype.TOK_VARIABLE)
             {
                 // Found the possibility of a variable name
-                strTarget = "X";
+                strTarget = Temp[2].Trim();
             }
             else if (parser.CurrTokenType() == Lextokentype.TOK_LITERAL)
             {
