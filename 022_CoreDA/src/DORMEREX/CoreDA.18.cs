@@ -224,7 +224,7 @@ namespace DORMEREX {
                 // reused for every alternate hit of that compound.
                 calib_SetCalibData(cp, quantState, cpnd, iStdCpnd, out bCalExists, null);
                 UpdateISTDAnalyteConcentration(tempResultRecord.rslt, cpnd, bCalExists, true, dSampIstdConc, tempResultRecord.rslt.primaryHit, fSILIstd);
-                PutQuantResult(cp, tempResultRecord, i, rsltFileName, hitNum);
+                PutQuantResult(cp, tempResultRecord, i, rsltFileName, 0);
 
                 int numberOfHits = tempResultRecord.rslt.nTotalHits;
                 // Alternate hits are numbered from 1 to nTotalHits, and hit 0 is the primary hit
@@ -284,8 +284,8 @@ namespace DORMEREX {
             bool bHasIStd = !(resultFileRecord.rslt.IStdCompoundLocation == -1);
             if (bHasIStd)
             {
-                // This only checks that the location points to an internal-standard entry in the
-                // file. An exception is thrown when it does not.
+                // This checks that the location points to an internal-standard entry in the
+                // file and loads that record. An exception is thrown when it does not.
                 GetIstdResult(quantitativeResultFileRecordForIStd, rsltFileName, resultFileRecord.rslt.IStdCompoundLocation);
             }
 
@@ -370,6 +370,9 @@ namespace DORMEREX {
             {
                 throw new CommandProcessorException("IDS_QUANT_NONEXISTENT_ISTD", global::CoreDA.Properties.Resources.IDS_QUANT_NONEXISTENT_ISTD);
             }
+
+            r.dbEntry = resultFileMemoryMapped.mainResults[(int)istdCpndLocation].dbEntry;
+            r.rslt = resultFileMemoryMapped.mainResults[(int)istdCpndLocation].rslt;
         }
 
         private static void PutQuantResult(CommandProcessor cp, QUANT_RSLT_FILE_REC resultFileRecord, short rsltNum, string rsltFileName, ushort quantHitNum)
