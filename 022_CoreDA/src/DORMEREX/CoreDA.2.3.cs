@@ -62,11 +62,11 @@ namespace DORMEREX
 			}
 
 			//set up the array of calieration level information by compound database order
-			QUANT_CALIB_LEVEL_INFO_WITHINDEX[] calInfoArray = new QUANT_CALIB_LEVEL_INFO_WITHINDEX[numCompounds];
+			QUANT_CALIB_LEVEL_INFO_WITHINDEX[] calInfoArray = new QUANT_CALIB_LEVEL_INFO_WITHINDEX[Math.Max((int)numCompounds, m_Qdb.GetQuantDB.dbRec.Count)];
 			// Every compound reads and writes this same level index.
 			ushort calib_level_to_modify = (ushort)m_RecalibParms.level_to_modify;
 
-			for (int j = 0; j < numCompounds; j++)
+			for (int j = 0; j < calInfoArray.Length; j++)
 			{
 				// The result file may list more compounds than the database holds. Entries past
 				// the database count stay null in calInfoArray.
@@ -88,7 +88,7 @@ namespace DORMEREX
 					//ratio of target compound response and target compound amount divided by istd response and istd amount
 					//used until level response only adjusted for amount
 					calInfoArray[j].ResponseRatio = calInfoArray[j].Response / calInfoArray[j].Concentration /
-						(calInfoArray[u16RelatedCpndNum].Response / calInfoArray[u16RelatedCpndNum].Concentration);
+						(m_Qdb.GetQuantDB.dbRec[u16RelatedCpndNum].calib_level_info[calib_level_to_modify].Response / m_Qdb.GetQuantDB.dbRec[u16RelatedCpndNum].calib_level_info[calib_level_to_modify].Concentration);
 				}
 			}
 
@@ -147,7 +147,7 @@ namespace DORMEREX
 					}
 					QUANT_CPNDENTRY quantref;
 					quantDatabase.GetCompoundNumber((ushort)listIndex, out quantref);
-					RecalibrateDBRecord(cp, quantref, rsltFileRecord.rslt, bCpndNotFoundNewLevel, (ushort)i, calInfoArray);
+					RecalibrateDBRecord(cp, quantref, rsltFileRecord.rslt, bCpndNotFoundNewLevel, (ushort)listIndex, calInfoArray);
 				}
 			} // x compound
 
@@ -247,7 +247,7 @@ namespace DORMEREX
 					//  istd and cpnd are the same lvl (for fixed lvls only)
 				}
 				else if ((compoundEntry.istd_peak_ != 0) ||
-					(m_Qdb.GetQuantDB).GetRelatedIstdCpndNum(u16CPND, out relatedCpndNum))
+					!(m_Qdb.GetQuantDB).GetRelatedIstdCpndNum(u16CPND, out relatedCpndNum))
 				{
 					compoundEntry.SetLevelResponse(level, newResponse);
 				}
