@@ -117,10 +117,10 @@ namespace BrilaTro {
         }
 
         /// <summary>
-        /// Like the RawSpectrum check, this has no lower bound on PeakIndex.
+        /// Both bounds are checked; a PeakIndex of -1 fails here.
         /// </summary>
         public override bool IsValid() {
-            return PeakIndex < Batch.PeakList.Count;
+            return PeakIndex >= 0 && PeakIndex < Batch.PeakList.Count;
         }
 
         public override void ReReference() {
@@ -157,6 +157,7 @@ namespace BrilaTro {
             ShortPoint[] normPoints = SpectrumPoints.NormPoints.Where(p => masses.Contains(p.X)).ToArray();
             SpectrumPoints newSpectrumPoints = new SpectrumPoints(normPoints.Select(p => (double)p.X).ToArray(), normPoints.Select(p => (double)p.Y).ToArray(), AppSettings.Instance.CurrentMethod.SpectrumExtraction.MaxSpectrumPeakCount);
             SpectrumPoints.NormPoints = newSpectrumPoints.NormPoints;
+            MatchIndex = _matchIndexIncrement++;
         }
 
         /// <summary>
@@ -166,6 +167,7 @@ namespace BrilaTro {
             ShortPoint[] normPoints = SpectrumPoints.NormPoints.Where(p => !masses.Contains(p.X)).ToArray();
             SpectrumPoints newSpectrumPoints = new SpectrumPoints(normPoints.Select(p => (double)p.X).ToArray(), normPoints.Select(p => (double)p.Y).ToArray(), AppSettings.Instance.CurrentMethod.SpectrumExtraction.MaxSpectrumPeakCount);
             SpectrumPoints.NormPoints = newSpectrumPoints.NormPoints;
+            MatchIndex = _matchIndexIncrement++;
         }
     }
 }

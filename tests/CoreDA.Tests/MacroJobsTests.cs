@@ -229,6 +229,53 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void AStoredObjectOfTwoSignalsIsRecalledWhole()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "TIC , T", "EIC , 106, E", "JOIN T, E",
+                "SPECTRUM 2.0, S", "SPECTRUM 3.0, S2", "JOIN S, S2");
+            foreach (string name in new[] { "T", "S" })
+            {
+                Run("STORE " + name + ", \"" + m_dir + "/stored.xml\"", "RECALL R, \"" + m_dir + "/stored.xml\"", "N = NUM(" + name + ")", "NR = NUM(R)");
+                Assert.Equal(2, Scalar("N"));
+                Assert.Equal(2, Scalar("NR"));
+            }
+        }
+
+        [Fact]
+        public void AnIndentedStoreFileGivesAllItsPoints()
+        {
+            string file = Path.Combine(m_dir, "stored.xml");
+            foreach (string type in new[] { "chromatogram", "ms" })
+            {
+                File.WriteAllText(file, "<?xml version=\"1.0\"?>\n<MSDChem-STORE signalType=\"" + type + "\">\n  <Signals count=\"1\">\n    <" + type + " points=\"3\">\n" +
+                    "      <d x=\"1\" y=\"10\"/>\n      <d x=\"2\" y=\"20\"/>\n      <d x=\"3\" y=\"30\"/>\n    </" + type + ">\n  </Signals>\n</MSDChem-STORE>\n");
+                Run("RECALL R, \"" + file + "\"", "POINTS R");
+                Assert.Equal(3, Scalar("NPOINTS"));
+            }
+        }
+
+        [Fact]
+        public void SavedEventsKeepEachInitialValueUnderItsKeyword()
+        {
+            Run("INITWIDTH 0.025", "INITTHRESH 14", "INITREJECT 7", "SAVEEVENTS \"" + m_dir + "/events.mac\"");
+            string events = Text("events.mac");
+            Assert.Matches(@"INITWIDTH\s+0\.025\s", events);
+            Assert.Matches(@"INITTHRESH\s+14\.0\s", events);
+            Assert.Matches(@"INITREJECT\s+7\.0\s", events);
+        }
+
+        [Fact]
+        public void AConstrainedSearchChromatogramCoversTheRequestedScans()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "SPECTRUM 3.0, S", "CSCHRO _, 101:200, S, C", "POINTS C",
+                "_TAB , \"" + m_dir + "/cschro.txt\", C");
+            Assert.Equal(100, Scalar("NPOINTS"));
+            // Scan 101 is at 1.00 min, tabulated in 1/60000 min.
+            string first = Text("cschro.txt").Split('\n').First(l => l.Trim().Length > 0 && char.IsDigit(l.Trim()[0]));
+            Assert.StartsWith("60000.000", first.Trim());
+        }
+
+        [Fact]
         public void MwAnswersFromTheAtomicWeightTableBesideTheProgram()
         {
             Run("MW \"C6H6\"");

@@ -101,6 +101,23 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void Checksum_CheckedOnLoadWithoutSchema_SavedDocumentLoadsAgain()
+		{
+			var path = Save(new AcamlReaderWriter(true, false), ResultSetBuilder.CreateAcaml(), "signed_noschema.acaml");
+
+			Assert.NotNull(Load(new AcamlReaderWriter(true, false), path));
+		}
+
+		[Fact]
+		public void CreateAcaml_GivesABlankDocument()
+		{
+			var acaml = AcamlReaderWriter.CreateAcaml("blank", "user", "client", new AgilentAppType { Name = AgilentApplicationEnum.CyvaVik, Version = "1.0" });
+
+			Assert.NotNull(acaml);
+			Assert.Equal("blank", acaml.Doc.DocInfo.Description);
+		}
+
+		[Fact]
 		public void Validate_InvalidDocument_WritesInvalidBackupBesideIt()
 		{
 			var acaml = ResultSetBuilder.CreateAcaml();
@@ -142,6 +159,10 @@ namespace CyvaVik.Tests
 
 				Assert.Equal(2, injections.Count);
 				Assert.Single(found);
+				var provider = DataProviderFactory.Instance.GetProvider<IGlobalDataProvider>(acaml);
+				Assert.Empty(provider.PerformExactFulltextSearch("bc-2", "no-such-word"));
+				Assert.Empty(provider.PerformExactFulltextSearch("no-such-word", "bc-2"));
+				Assert.Empty(provider.PerformFuzzyFulltextSearch("bc-", "no-such-word", "2"));
 				Assert.Contains(injections, i => i.InjectionMeasData.GetGuid() == found[0].InjectionId || i.GetGuid() == found[0].InjectionId);
 			}
 			finally

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Xunit;
@@ -29,6 +30,26 @@ namespace MsUtils.Tests
 			Assert.Equal(1.0f, peaks[0].Height);
 			Assert.InRange(peaks[1].Height, 0.066f, 0.071f);
 			Assert.InRange(peaks[2].Height, 0.013f, 0.016f);
+		}
+
+		[Fact]
+		public void SubtractingMoreAtomsThanThereAreIsRefused()
+		{
+			Molecule m = Molecule.Parse("C6H12O6");
+			m.AddElements("[13C]", 2);
+			m.AddElements("[13C]", -2);
+			Assert.Equal(Molecule.Parse("C6H12O6"), m);
+			Assert.Throws<MSDAApplicationException>(() => m.AddElements("[13C]", -1));
+			Assert.Throws<MSDAApplicationException>(() => m.AddElements("H", -13));
+		}
+
+		[Fact]
+		public void BracketedSpeciesWithTwoChargesIsParsed()
+		{
+			// [M+2H]2+: one base molecule and two protons of charge 1
+			Biochemistry.MoleculeModifier species = Biochemistry.MoleculeModifier.Parse("[M+2H]2+");
+			Assert.Equal(1, species.BaseCount);
+			Assert.Equal(2, species.Modifications.Single(u => u.Key.Formula == "H" && u.Key.Z == 1).Value);
 		}
 
 		[Fact]
