@@ -224,15 +224,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         /// <returns>Serialized xml string for the given chromatogram extraction parameter instance.</returns>
         public override string Serialize()
         {
-            // result as string is rebuilt on each call so that later changes are included.
-            this.serializedParameters = null;
-            if (string.IsNullOrEmpty(this.serializedParameters))
-            {
-                // The result is produced from the current state on every call. Property changes
-                // or time shifts made afterwards appear in later calls.
-                ObjectXmlSerializer<ChromatogramExtractionParameters> serializer = new ObjectXmlSerializer<ChromatogramExtractionParameters>();
-                this.serializedParameters = serializer.Serialize(this);
-            }
+            // The result is produced from the current state on every call. Property changes
+            // or time shifts made afterwards appear in later calls.
+            ObjectXmlSerializer<ChromatogramExtractionParameters> serializer = new ObjectXmlSerializer<ChromatogramExtractionParameters>();
+            this.serializedParameters = serializer.Serialize(this);
 
             return this.serializedParameters;
         }

@@ -237,15 +237,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         /// <returns>Serialized xml string for the given spectrum extraction parameter instance.</returns>
         public override string Serialize()
         {
-            // result is rebuilt on each call so that later changes are included.
-            this.serializedParameters = null;
-            if (string.IsNullOrEmpty(this.serializedParameters))
-            {
-                // The result is produced from the current state on every call, so changes made
-                // later, shifts included, appear in later calls.
-                ObjectXmlSerializer<SpectrumExtractionParameters> serializer = new ObjectXmlSerializer<SpectrumExtractionParameters>();
-                this.serializedParameters = serializer.Serialize(this);
-            }
+            // The result is produced from the current state on every call, so changes made
+            // later, shifts included, appear in later calls.
+            ObjectXmlSerializer<SpectrumExtractionParameters> serializer = new ObjectXmlSerializer<SpectrumExtractionParameters>();
+            this.serializedParameters = serializer.Serialize(this);
 
             return this.serializedParameters;
         }

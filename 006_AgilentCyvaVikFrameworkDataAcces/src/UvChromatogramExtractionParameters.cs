@@ -231,12 +231,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         {
             // The XML is rebuilt on each call, so properties changed after the first call are
             // reflected in later results.
-            this.serializedParameters = null;
-            if (string.IsNullOrEmpty(this.serializedParameters))
-            {
-                var parameterSerializer = new ObjectXmlSerializer<UvChromatogramExtractionParameters>();
-                this.serializedParameters = parameterSerializer.Serialize(this);
-            }
+            var parameterSerializer = new ObjectXmlSerializer<UvChromatogramExtractionParameters>();
+            this.serializedParameters = parameterSerializer.Serialize(this);
              
             return this.serializedParameters;
         }

@@ -422,7 +422,8 @@ namespace Biochemistry
 			{
 				throw new MSDAApplicationException(new UserMessage(ProgramModule.BaseMsUtils, BaseMsUtilsMessage.NotEnoughAtomsToSubtract));
 			}
-			// An element whose count reaches 0 is removed, as in Add(another, count).
+			// Elements that reach zero are removed so that Equals and the element-type count
+			// do not see empty entries.
 			if (newCount == 0)
 				_elementCounts.Remove(atomicNumber);
 			else
@@ -457,22 +458,7 @@ namespace Biochemistry
 			}
 			foreach (byte atomicNumber in subtraction._elementCounts.Keys)
 			{
-				ushort startingAmount = 0;
-				if (this._elementCounts.ContainsKey(atomicNumber))
-				{
-					startingAmount = _elementCounts[atomicNumber];
-				}
-				int newCount = startingAmount - subtraction._elementCounts[atomicNumber];
-				if (newCount < 0)
-				{
-					throw new MSDAApplicationException(new UserMessage(ProgramModule.BaseMsUtils, BaseMsUtilsMessage.NotEnoughAtomsToSubtract));
-				}
-				// Elements that reach zero are removed so that Equals and the element-type count
-				// do not see empty entries.
-				if (newCount == 0)
-					_elementCounts.Remove(atomicNumber);
-				else
-					_elementCounts[atomicNumber] = (ushort)newCount;
+				AddElements(atomicNumber, -subtraction._elementCounts[atomicNumber]);
 			}
 		}
 		internal IsotopeCharacteristics GetIsotopeCharacter()

@@ -55,8 +55,8 @@ namespace DORMEREX {
 
             FindPeaksGeneralChrom findPeaksObject = new FindPeaksGeneralChrom();
 
-            PSetRTEIntegrator peakFinderParameters = new PSetRTEIntegrator(dormerexModule.rteIntParms);
-            PSetChromPeakFilter peakFilterParameters = new PSetChromPeakFilter(dormerexModule.chromPeakFilter);
+            PSetRTEIntegrator peakFinderParameters = dormerexModule.rteIntParms;
+            PSetChromPeakFilter peakFilterParameters = dormerexModule.chromPeakFilter;
 
             FindPeaksGeneralChromParameters findPeaksGeneralChromParms = new FindPeaksGeneralChromParameters();
             findPeaksGeneralChromParms.PeakFinderParameters = peakFinderParameters;
