@@ -40,12 +40,13 @@ namespace DORMEREX
             ParseMolecularFormula( cp, userInput.temp, out userInput.computedMW );
 
             // A computed weight of zero means the formula could not be parsed. The formula is then
-            // blanked and nothing further is adjusted.
+            // blanked and the user's weight is used.
             if ( 0.0 == userInput.computedMW )
             { // The user's molecular formula was unparseable!  Null it out
                 userInput.xfmFormula = "";
                 userInput.nullOutMolFm = true;
-                return;
+                userInput.mwChoice = 1; // result of RadioButton.Checked
+                userInput.displayComputedMW = false;
             }
             // The parsed weight is capped at MAX_MOLECULAR_WEIGHT.
             if ( userInput.computedMW > MAX_MOLECULAR_WEIGHT )
@@ -70,7 +71,7 @@ namespace DORMEREX
             }
 
             // if the mw wasn't validated AND the user entered a valid formula, then use the computed mw and display with "+"
-            if ( string.Empty != userInput.userFormula && !userInput.validWeight )
+            if ( string.Empty != userInput.xfmFormula && !userInput.validWeight )
             {
                 userInput.mwChoice = 0;
                 userInput.displayComputedMW = true;
