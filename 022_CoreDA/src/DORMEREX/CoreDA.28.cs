@@ -49,7 +49,7 @@ namespace DORMEREX
             /// Always appends to both lists together, so index i in one list stays paired with
             /// index i in the other.
             /// </summary>
-            internal void AddPoint(double dResponse, double dConcentration)
+            internal void AddPoint(double dConcentration, double dResponse)
             {
                 if (dResponses == null)
                     dResponses = new List<double>();
@@ -64,12 +64,12 @@ namespace DORMEREX
 
             internal double MaxConcentration
             {
-                get { if (dConcentrations == null || dConcentrations.Count == 0) return 0.0; else return dResponses.Max(); }
+                get { if (dConcentrations == null || dConcentrations.Count == 0) return 0.0; else return dConcentrations.Max(); }
             }
 
             internal double MinConcentration
             {
-                get { if (dConcentrations == null || dConcentrations.Count == 0) return 0.0; else return dResponses.Min(); }
+                get { if (dConcentrations == null || dConcentrations.Count == 0) return 0.0; else return dConcentrations.Min(); }
             }
 
             /// <summary>
@@ -138,7 +138,7 @@ namespace DORMEREX
             public void GetPeak(int series, int pointIndex, out double x, out double y)
             {
                 // Out-of-range indices give (0, 0) rather than throwing.
-                if (pointIndex < 0 || pointIndex > GetPeakCount(series))
+                if (pointIndex < 0 || pointIndex >= GetPeakCount(series))
                 {
                     x = 0.0;
                     y = 0.0;
