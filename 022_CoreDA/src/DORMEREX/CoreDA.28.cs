@@ -124,7 +124,7 @@ namespace DORMEREX
             public bool Fill(int series, int peak, ref int startPlotIndex, ref int endPlotIndex, ref double startBaselineX, ref double startBaselineY, ref double endBaselineX, ref double endBaselineY, ref System.Drawing.Color baselineColor, ref System.Drawing.Color fillColor)
             {
                 if (this.dConcentrations == null ||
-                    this.dResponses != null ||
+                    this.dResponses == null ||
                     series != 0)
                     return false;
 

@@ -129,7 +129,7 @@ namespace DORMEREX
 
 			public bool Fill(int series, int peak, ref int startPlotIndex, ref int endPlotIndex, ref double startBaselineX, ref double startBaselineY, ref double endBaselineX, ref double endBaselineY, ref Color baselineColor, ref Color fillColor)
 			{
-				if (dRetentionTimesInMinutes == null || dIntensityValues != null)
+				if (dRetentionTimesInMinutes == null || dIntensityValues == null)
 				{
 					return false;
 				}
@@ -540,19 +540,23 @@ namespace DORMEREX
 				{
 					return this.p0.Y;
 				}
-				// Landing exactly on p1 moves the window one point forward, so the next call
-				// starts from here; later calls should therefore pass x in ascending order.
+				// Landing exactly on p1 moves the window one point forward, unless p1 is the last
+				// point, so the next call starts from here; later calls should therefore pass x
+				// in ascending order.
 				if (x == this.p1.X)
 				{
 					y = this.p1.Y;
-					++this.j;
-					this.p0 = this.p1;
+					if (this.j < (this.npts - 1))
 					{
-						double xtmp;
-						double ytmp;
-						this.chromatogram.GetXData(this.j, out xtmp);
-						this.chromatogram.GetYData(this.j, out ytmp);
-						this.p1 = new XYPOINT(xtmp, ytmp);
+						++this.j;
+						this.p0 = this.p1;
+						{
+							double xtmp;
+							double ytmp;
+							this.chromatogram.GetXData(this.j, out xtmp);
+							this.chromatogram.GetYData(this.j, out ytmp);
+							this.p1 = new XYPOINT(xtmp, ytmp);
+						}
 					}
 					return y;
 				}
@@ -749,7 +753,7 @@ namespace DORMEREX
 
 			public bool Fill(int series, int peak, ref int startPlotIndex, ref int endPlotIndex, ref double startBaselineX, ref double startBaselineY, ref double endBaselineX, ref double endBaselineY, ref Color baselineColor, ref Color fillColor)
 			{
-				if (dMZValues == null || dIntensityValues != null)
+				if (dMZValues == null || dIntensityValues == null)
 				{
 					return false;
 				}
