@@ -74,7 +74,10 @@ namespace DORMEREX
                         }
 
 						// set "OLDFORMAT" CP scalar if the selected lib is old style.
-						SetOldFormatFlag(cp, chosenLib);
+						if (!fCancel)
+						{
+							SetOldFormatFlag(cp, chosenLib);
+						}
 						cp.SetScalar("_BUTTON", fCancel ? 0 : 1);
 						break;
 
@@ -380,9 +383,10 @@ namespace DORMEREX
             }
             catch (Exception e)
             {
-                // Exceptions are logged and swallowed, including the command processor errors
+                // Exceptions are logged and rethrown, including the command processor errors
                 // thrown above. The library is still closed in finally.
                 TimberlogUtil.TraceLog("\n\nLocation of error:\n" + e.StackTrace);
+                throw;
 			}
 			finally
 			{
@@ -981,12 +985,11 @@ namespace DORMEREX
 				{
 					for (int i = 1, count = qInt.listOfGroupedPeaks[current].NumberOfPeaks; i < count; i++)
 					{
-						// RemoveAt shifts later items down, so the index i + current moves past
-						// the next member after each removal. The Count check keeps the index
-						// within the list.
-						if (qInt.listOfGroupedPeaks.Count > (i + current))
+						// RemoveAt shifts later items down, so the next member is always at
+						// current + 1. The Count check keeps the index within the list.
+						if (qInt.listOfGroupedPeaks.Count > (1 + current))
 						{
-							qInt.listOfGroupedPeaks.RemoveAt(i + current);
+							qInt.listOfGroupedPeaks.RemoveAt(1 + current);
 						}
 					}
 				}
