@@ -131,6 +131,31 @@ namespace CoreDA.Tests
             Assert.True(hits.IndexOf("Compound B", StringComparison.Ordinal) < hits.IndexOf("Compound A", StringComparison.Ordinal), hits);
         }
 
+        /// <summary>A library REF.L of one entry, Compound B, whose condensed spectrum has one ion.</summary>
+        private string LibraryOfCompoundB()
+        {
+            string library = Path.Combine(m_dir, "REF.L");
+            CPbmMsDb db = new CPbmMsDb();
+            db.Create(library);
+            db.OpenLibrary(library, (short)PBM_LIBMODE.PBM_OPEN_READWRITE);
+            PbmHeaderWriteRecord header = new PbmHeaderWriteRecord();
+            header.PutName("Compound B");
+            PBMDF_CONDENSEDSPECTRUM condensed = new PBMDF_CONDENSEDSPECTRUM { numOfIons = 1 };
+            condensed.spectrum[0, 0] = 5;
+            condensed.spectrum[1, 0] = 9000;
+            db.AddEntry(header, condensed, 3, new double[] { 77, 91, 106 }, new double[] { 3000, 6000, 8000 }, false);
+            db.CloseLibrary();
+            return library;
+        }
+
+        [Fact]
+        public void GetmsrefFetchesALibraryEntrysSpectrum()
+        {
+            Run("GETMSREF 1, \"" + LibraryOfCompoundB() + "\", R", "POINTS R");
+            Assert.Equal("Compound B", String("HIT_NAME$"));
+            Assert.Equal(1, Scalar("NPOINTS"));
+        }
+
         /// <summary>
         /// Loads macro makeqdb (a quant database Q.M/TWO.QDB of compound A, target ion 91, and B, target ion 106)
         /// and macro qrun (quantitates the loaded data file into the results file RES$).

@@ -208,7 +208,7 @@ namespace DORMEREX
         /// </summary>
         static void PbmGetLibEntry(CommandProcessor cp, string libraryName, int entryNum, out MassSpectrum ms, LIBDF_HEADERRECORD header)
         {
-            ms = null;
+            ms = new MassSpectrum();
             var pbmDb = new CPbmMsDb();
 
             pbmDb.OpenLibrary(libraryName, 0);
