@@ -781,9 +781,9 @@ namespace DORMEREX
                 // put the export data for the last few scans
                 acTimeFilteredMassSpectra.GetPointArray(u32Scan, out pdTimeFilteredMassArray, out pdTimeFilteredIntensityArray);
                 inputSpectralFile.ScanIndexToRetentionTime(out dScanTime, u32Scan);
-                // Tail scan times are multiplied by 60000 and rounded before they are appended,
-                // while head and middle times are appended as returned.
-                var dRetTime = Math.Round(dScanTime * 60000);
+                // Tail scan times are appended as returned,
+                // like head and middle times.
+                var dRetTime = dScanTime;
                 inputSpectralFile.GetScanNumberOfPoints(u32Scan, out scanPoints);
                 mfPOut.msdChemDataMSFile.AppendSpectrum(pdTimeFilteredMassArray, pdTimeFilteredIntensityArray, dRetTime);
             }
