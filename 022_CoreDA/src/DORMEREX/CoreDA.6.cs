@@ -115,8 +115,9 @@ namespace DORMEREX
                 MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
                 after.SendInTheNextPointArray(xVals, yVals);
 
-                // msp here is the point count of scan u32I + 1, which was just read. That count
-                // bounds the loop over scan u32I.
+                // msp is reset to the point count of scan u32I, which bounds the loop over scan
+                // u32I.
+                inputSpecFile.GetScanNumberOfPoints(u32I, out msp);
                 TimeDomainBurstFilter(before, after, dTimeBurstFilterThreshold, u32I, msp);
                 after.GetPointArray(u32I, out xVals, out yVals);
                 inputSpecFile.ScanIndexToRetentionTime(out retTime, u32I);
@@ -126,9 +127,10 @@ namespace DORMEREX
 
             }
 
-            // The last scan has no later neighbour, so it gets no time filtering. msp still holds
-            // the point count from the last loop pass, not the count for scan tpnts.
+            // The last scan has no later neighbour, so it gets no time filtering. msp is set to
+            // the point count for scan tpnts.
             before.GetPointArray(tpnts, out xVals, out yVals);
+            msp = (uint) xVals.Length;
             MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
 
             inputSpecFile.ScanIndexToRetentionTime(out retTime, tpnts);
