@@ -405,7 +405,7 @@ namespace DORMEREX
                 newi = (i + high) / 2;
                 if(newi == i)
                 {
-                    newi++;
+                    newi = high;
                     break;
                 }
 
