@@ -156,6 +156,15 @@ namespace CoreDA.Tests
             Assert.Equal(1, Scalar("NPOINTS"));
         }
 
+        [Fact]
+        public void PbmsearchWithoutASpectrumSearchesX()
+        {
+            string library = LibraryOfCompoundB();
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "SPECTRUM 3.0, x", "PBMSEARCH \"" + library + "\"",
+                "_TAB RESULTS, \"" + m_dir + "/hits.txt\", x");
+            Assert.Contains("Compound B", Text("hits.txt"));
+        }
+
         /// <summary>
         /// Loads macro makeqdb (a quant database Q.M/TWO.QDB of compound A, target ion 91, and B, target ion 106)
         /// and macro qrun (quantitates the loaded data file into the results file RES$).

@@ -288,7 +288,7 @@ namespace DORMEREX
                 for (short i = 0; i < dataPointCount; i++)
                 {
                     objMSOperand.pMassSpectra[j].GetYData(i, out yValueDataPoint);
-                    if (yValueDataPoint >= threshold)
+                    if (Math.Round(yValueDataPoint) >= threshold)
                     {
                         numToCopy++;
                     }
@@ -494,7 +494,7 @@ namespace DORMEREX
         /// <summary>
         /// The library named in parameter 1 takes precedence over the default stored in
         /// g_Qual_Lib1Dollar. With no spectrum in parameter 2, a new-style PBMSEARCH command is
-        /// chained first, and the search below still runs with a null spectrum object.
+        /// chained, and that chained command does the search.
         /// </summary>
         public static void da_command_pbmsearch(CCpClient cpClient, OBJ_BASECLASS[] args)
         {
@@ -517,6 +517,7 @@ namespace DORMEREX
             if (OBJ_BASECLASS.CP_PARAM(args, 2) == null)
             {
                 FormatNewPbmSearchCmd(cp, strName);
+                return;
             }
             else
             {
@@ -611,6 +612,8 @@ namespace DORMEREX
                 SetPBMSearchParameters(searcher);   //change setting as set by user.
                 for (int i = 0; i < objMS.pMassSpectra.Count; i++)
                 {
+                    if (objMS.pMassSpectra[i].GetSize() == 0)
+                        continue;
                     //call this function if you want to do a search for each spec supply from the MassSpectra
                     Agilent.MassSpectrometry.DataAnalysis.MassSpectrum[] spec;
                     SetupInputForPBM(out spec, objMS.pMassSpectra[i]);
