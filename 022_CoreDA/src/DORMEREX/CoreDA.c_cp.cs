@@ -282,11 +282,11 @@ namespace DORMEREX {
             MSDChemUtil.GetPageSizeInCharacters(new Font("Courier New", 10f), out pageWidthInChars, out pageHeightInChars, out pageWidthDL,
                 out pageHeightDL, out marginHeightInInches, out marginWidthInInches);
 
-            int width1 = pageWidthDL;
-            int height1 = pageHeightDL;
+            int width1 = pageWidthDL / pageWidthInChars;
+            int height1 = pageHeightDL / pageHeightInChars;
 
-            // The rectangle is converted into device units scaled by the page size. For example,
-            // left 0 and width 1 span 0 to pageWidthDL-1.
+            // The rectangle is converted into device units scaled by the character cell size. For
+            // example, left 0 and width 1 span 0 to width1-1.
             long leftrect = width1 * paramValues[1];
             long rightrect = leftrect + width1 * paramValues[3] - 1;
             long toprect = height1 * paramValues[2];
