@@ -545,10 +545,10 @@ namespace DORMEREX
                 }
                 else
                 {
-                    // ToString uses the current culture, so a locale with comma decimals would put
-                    // commas into the command text.
-                    string str = parms.time_low.ToString();
-                    string str1 = parms.time_high.ToString();
+                    // ToString uses the invariant culture, so the bounds keep a point decimal in
+                    // the command text.
+                    string str = parms.time_low.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    string str1 = parms.time_high.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     EICDaisychainCommand = string.Format("EIC {0}:{1},,,,_", str, str1);
                 }
             }
@@ -568,8 +568,8 @@ namespace DORMEREX
                 }
                 else
                 {
-                    string str = parms.time_low.ToString();
-                    string str1 = parms.time_high.ToString();
+                    string str = parms.time_low.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    string str1 = parms.time_high.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     EICDaisychainCommand = string.Format("EIC {0}:{1},,,EICMZ,_", str, str1);
                 }
 
@@ -862,7 +862,7 @@ namespace DORMEREX
             CONTAINER currentContainer;
 
             currentContainer = Ctnr_GetContainerById(iWinNum);
-            if (currentContainer == null)
+            if (currentContainer == null || currentContainer.formInstrumentDataPlot == null)
             {
                 throw new CommandProcessorException("IDS_WINDOWDOESNOTEXIST", string.Format(Resources.IDS_WINDOWDOESNOTEXIST, iWinNum));
             }

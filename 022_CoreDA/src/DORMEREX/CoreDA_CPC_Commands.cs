@@ -39,7 +39,7 @@ namespace DORMEREX
         {
             CONTAINER rtnMetaRec = Ctnr_GetContainerById(iWinNumParam);
 
-            if (null == rtnMetaRec)
+            if (null == rtnMetaRec || null == rtnMetaRec.formInstrumentDataPlot)
                 throw new CommandProcessorException("IDS_WINDOWDOESNOTEXIST", string.Format(global::CoreDA.Properties.Resources.IDS_WINDOWDOESNOTEXIST, iWinNumParam));
 
             rtnMetaRec.formInstrumentDataPlot.Clip(strMetaFileName, bUseOldFormat);
