@@ -654,9 +654,9 @@ namespace DORMEREX
                 }
             }
 
-            // The color passed by the caller is kept only when it is -1; any other value becomes
-            // the annotation color, and -1 is later mapped to the annotation color as well.
-            int color = -1 == i32Param8 ? i32Param8 : DAWIN_ANNOTATION_COLOR;
+            // The color passed by the caller is kept unless it is -1, which selects the annotation
+            // color; out-of-range values are later mapped to the annotation color as well.
+            int color = -1 != i32Param8 ? i32Param8 : DAWIN_ANNOTATION_COLOR;
             bool bUpdate = true;
 
             if (string.IsNullOrEmpty(str) == false)
