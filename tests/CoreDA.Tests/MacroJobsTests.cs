@@ -165,6 +165,13 @@ namespace CoreDA.Tests
             Assert.Contains("Compound B", Text("hits.txt"));
         }
 
+        [Fact]
+        public void ChromatogramsWithoutCommonTimesAddUpToNoPoints()
+        {
+            Run("HGFILE \"" + WriteRun("STD1", 1) + "\"", "TIC 0:1, A", "TIC 3:4, B", "C = B + A", "POINTS C");
+            Assert.Equal(0, Scalar("NPOINTS"));
+        }
+
         /// <summary>
         /// Loads macro makeqdb (a quant database Q.M/TWO.QDB of compound A, target ion 91, and B, target ion 106)
         /// and macro qrun (quantitates the loaded data file into the results file RES$).

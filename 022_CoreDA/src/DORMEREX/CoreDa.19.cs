@@ -57,7 +57,7 @@ namespace DORMEREX
                     j++;
                 }
                 // get the S ordinate
-                if (numPoints > 0)
+                if (j < (int)numPoints)
                 {
                     s.pChromatograms[i].GetYData(j, out ordinateS);
                 }
