@@ -139,10 +139,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             MSStorageMode msStorageMode, int nominalMassResolution, bool calibratedOnApex,
             ref IMSDetails msDetails)
         {
-            // This forwards to the chromatogram path. The nominalMassResolution and
-            // calibratedOnApex arguments are therefore not used, and msDetails always receives -1
-            // and false.
-            SetChromMSDetails(unitConverterMgrRef, overallScanRecInfo, msStorageMode, ref msDetails);
+            // The nominalMassResolution and calibratedOnApex arguments are passed through to
+            // msDetails as given.
+            DoSetMSDetails(unitConverterMgrRef, overallScanRecInfo, msStorageMode, nominalMassResolution, calibratedOnApex, ref msDetails);
         }
 
         /// <summary>
