@@ -2040,18 +2040,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                              if (previousPeak != null)
                              {
                                    resultAttributes = previousPeak as IResultAttributes;
+                                  double prevPeakBaselineEndTime = -1;
                                   if (resultAttributes.HasValue(ResultAttribute.PeakBaselineEndTime))
                                   {
-                                      peakBaselineEndTime = (double)resultAttributes.Value(ResultAttribute.PeakBaselineEndTime);
+                                      prevPeakBaselineEndTime = (double)resultAttributes.Value(ResultAttribute.PeakBaselineEndTime);
                                   }
 
-                                  if (peakBaselineEndTime < 0)
+                                  if (prevPeakBaselineEndTime < 0)
                                   {
                                       end = previousPeak.EndX; // peak end time
                                   }
-                                  else if (peakBaselineEndTime >= 0)
+                                  else if (prevPeakBaselineEndTime >= 0)
                                   {
-                                     end = peakBaselineEndTime;
+                                     end = prevPeakBaselineEndTime;
                                   }
                               }
 
