@@ -756,7 +756,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             {
                 bool bDelayUsed = false;
                 Double delay = GetDelay(bMSDevice, deviceDisplayName, out bDelayUsed);
-                m_UnitConverterDelayed.CurrentDelayTime = delay;
+                if (m_UnitConverterDelayed != null)
+                    m_UnitConverterDelayed.CurrentDelayTime = delay;
                 // The delay is applied during unit conversion and then taken out by Adjust, so the
                 // result is at zero delay. Adjust runs only when the device has its delay in use.
                 double outputDbl = ConvertToDefChromUnits(delay, inputValue);
