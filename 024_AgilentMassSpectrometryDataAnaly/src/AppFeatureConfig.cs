@@ -476,8 +476,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             /// <summary>Constructor code which instantiates and initializes all known key strings.</summary>
             public ConfigKeyRegistry()
             {
-                // The state array has 256 bits but only indices m_minPwr2..m_maxPwr2 (1..253) are
-                // used; bit 0 is never assigned, so a key code with no bits set names no key.
+                // The state array has 256 bits but only indices m_minPwr2..m_maxPwr2 + 1 (1..254)
+                // are used; bit 0 is never assigned, so a key code with no bits set names no key.
                 m_keyStates             = new BitArray(m_bitArrayLength, false);
                 m_nextCorePwr2          = m_minPwr2;
                 // Core keys grow upward from bit 1 and custom keys grow downward from bit 253, two
@@ -729,10 +729,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     }
                     // The positive OR-key later asks whether any member's positive bit is on, and
                     // its negation asks whether all members' negative bits are on, which follows
-                    // De Morgan's law. For a negated member such as "!x", the bits chosen are
-                    // those of "x", so the result reflects "x", not "!x".
-                    orCode[posKeyIdx] = true;
-                    notOrCode[negKeyIdx] = true;
+                    // De Morgan's law. For a negated member such as "!x", the roles of the two
+                    // bits are swapped, so the result reflects "!x".
+                    orCode[keyIsPos ? posKeyIdx : negKeyIdx] = true;
+                    notOrCode[keyIsPos ? negKeyIdx : posKeyIdx] = true;
                 }
 
                 // add the positive and negative pair of key strings
@@ -1218,10 +1218,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             private bool AllStateBitsAreTrue(BitArray keyBits)
             {
                 bool retVal = true;
-                // Only bits 1 to 253 are scanned, which covers every index AddCoreKeyPair and
-                // AddAppKeyPair can assign as a positive bit. A negative bit at 254 is never
-                // examined here.
-                for (int i = m_minPwr2; i <= m_maxPwr2; i++)
+                // Bits 1 to 254 are scanned, which covers every index AddCoreKeyPair and
+                // AddAppKeyPair can assign, including a negative bit at 254.
+                for (int i = m_minPwr2; i <= m_maxPwr2 + 1; i++)
                 {
                     if (keyBits[i] && !m_keyStates[i])
                     {
@@ -1238,7 +1237,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             private bool AnyStateBitIsTrue(BitArray keyBits)
             {
                 bool retVal = false;
-                for (int i = m_minPwr2; i <= m_maxPwr2; i++)
+                for (int i = m_minPwr2; i <= m_maxPwr2 + 1; i++)
                 {
                     if (keyBits[i] && m_keyStates[i])
                     {

@@ -31,6 +31,23 @@ namespace QualCore.Tests
         }
 
         [Fact]
+        public void OrKey_WithNegatedMember_FollowsTheNegation()
+        {
+            AppFeatureConfig.Clear();
+            IAppFeatureConfig config = AppFeatureConfig.Configuration;
+            config.AddKey("MyApp", false);   // the first application key: bits 253 and 254
+            config.SetKeyState(AppFeatureConfig.Key_LcSep, false);
+            config.AddOrKey("NotMyAppOrLc", new[] { "!MyApp", AppFeatureConfig.Key_LcSep });
+
+            Assert.True(config.IsApplicable("NotMyAppOrLc"));
+            Assert.False(config.IsApplicable("!NotMyAppOrLc"));
+            config.SetKeyState("MyApp", true);
+            Assert.False(config.IsApplicable("NotMyAppOrLc"));
+            Assert.True(config.IsApplicable("!NotMyAppOrLc"));
+            AppFeatureConfig.Clear();
+        }
+
+        [Fact]
         public void Permissions_AreOpenOutsideComplianceAndAskTheRepositoryInside()
         {
             AppFeatureConfig.Clear();
