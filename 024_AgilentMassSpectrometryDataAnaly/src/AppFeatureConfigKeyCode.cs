@@ -144,7 +144,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ToString().GetHashCode();
         }
 
         #endregion
