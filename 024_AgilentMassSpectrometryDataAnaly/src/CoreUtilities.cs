@@ -2773,7 +2773,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
                     if (ranges.DataUnit == DataUnit.Minutes)
                     {
-                        dReten = spec.Convert(DataUnit.Minutes, DataUnit.Seconds, baseX);
+                        dReten = baseX;
                     }
                     else if (ranges.DataUnit == DataUnit.Seconds)
                     {
