@@ -330,7 +330,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		/// </summary>
 		public static void KillAdobe()
 		{
-			foreach (KeyValuePair<int, DateTime> pid in m_AdobeReaderProcessIds)
+			foreach (KeyValuePair<int, DateTime> pid in m_AdobeReaderProcessIds.ToArray())
 			{
 				Process p = null;
 				try
