@@ -390,7 +390,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         try
           {
           if (m_parameters.ContainsKey( key ))
-            m_parameters[key] = value.Clone();
+            {
+            RemoveParameter(key);
+            AddParameter(key, value.Clone());
+            }
           else
             {
             value.UsageKey = key;
