@@ -103,8 +103,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		}
 
 		/// <summary>
-		/// Any precision type other than Fixed or Scientific adds no letter, so the digits alone
-		/// become a custom format string. Example: "{0:2}" prints a literal 2.
+		/// Any precision type other than Fixed, Scientific or SignificantDigits adds no letter, so
+		/// the digits alone become a custom format string. Example: "{0:2}" prints a literal 2.
 		/// </summary>
 		private static string CompositeFormatString(DisplayPrecisionType precisionType, long numDigits)
 		{
@@ -117,6 +117,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 			else if (precisionType == DisplayPrecisionType.Scientific)
 			{
 				sb.Append("E");
+			}
+			else if (precisionType == DisplayPrecisionType.SignificantDigits)
+			{
+				sb.Append("G");
 			}
 
 			// The digit count is a plain integer, so the culture has no visible effect on the
