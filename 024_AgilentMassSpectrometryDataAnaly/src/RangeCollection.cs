@@ -506,9 +506,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 retCol.SetEmpty();
 
                 IRange workingRange = null;
+                ArrayList sortedEntries = new ArrayList(this.InnerList);
+                sortedEntries.Sort(new RangeComparer());
 
                 // run through and combine as possible
-                foreach (IRange entry in this)
+                foreach (IRange entry in sortedEntries)
                 {
                     if (workingRange == null)
                     {
@@ -518,12 +520,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     }
 
                     // Strict comparison: ranges that only touch at an end are kept apart. The new
-                    // end is taken from the entry even if it is shorter, e.g. [1,10] then [2,5]
-                    // gives [1,5].
+                    // end is the larger of the two ends, e.g. [1,10] then [2,5] gives [1,10].
                     if (entry.Start < workingRange.End)
                     {
                         // combine and continue
-                        workingRange = new MinMaxRange(workingRange.Start, entry.End);
+                        workingRange = new MinMaxRange(workingRange.Start, Math.Max(workingRange.End, entry.End));
                         ((IUnitsAndPrecision)workingRange).CopyFrom((IUnitsAndPrecision)entry);
                         continue;
                     }
