@@ -113,9 +113,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public static double RSD(this IEnumerable<IResultAttributes> iraList, ResultAttribute attr)
         {
+            if (!iraList.Any())
+            {
+                return 0;
+            }
             var dvalues = GetValuesWithZeroes(iraList, attr);
-            // The mean includes zeros for missing values, as in Variance. An empty list makes
-            // Average throw InvalidOperationException, and a mean of zero yields infinity or NaN.
+            // The mean includes zeros for missing values, as in Variance. An empty list returns 0,
+            // and a mean of zero yields infinity or NaN.
             return Math.Abs(iraList.StandardDeviation(attr) / dvalues.Average());
         }
     } // end of class
