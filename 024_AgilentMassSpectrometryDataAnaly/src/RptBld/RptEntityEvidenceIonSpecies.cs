@@ -49,6 +49,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.RptBld
         public RptEntityEvidenceIonSpecies(RptEntityEvidenceIonSpecies src)
             : base(src)
         {
+            m_cpdId = src.m_cpdId;
             m_abundanceOrder = src.m_abundanceOrder;
             m_mzOrder = src.m_mzOrder;
             m_scoreOrder = src.m_scoreOrder;
