@@ -245,8 +245,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public static Dictionary<DataValueType, IUnitsAndPrecision> DeserializeUnitsDictionary(SerializationInfo info, string memberName)
         {
             Dictionary<DataValueType, IUnitsAndPrecision> dictionary = null;
-            // Only a SerializationException leads to the fallback that reads the older
-            // whole-dictionary form. Other exceptions propagate.
+            // Only a SerializationException or InvalidCastException leads to the fallback that
+            // reads the older whole-dictionary form. Other exceptions propagate.
             try
             {
                 byte[] values = null;
@@ -266,6 +266,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     // A repeated DataValueType throws ArgumentException, which is not caught here.
                     dictionary.Add(dataValueType, unitsAndPrecision);
                 }
+            }
+            catch (InvalidCastException)
+            {
+                // Old serialized dictionaries saved a Dictionary<DataValueType, IUnitsAndPrecision>
+                dictionary = (Dictionary<DataValueType, IUnitsAndPrecision>)info.GetValue(memberName, typeof(Dictionary<DataValueType, IUnitsAndPrecision>));
             }
             catch (SerializationException)
             {
