@@ -817,10 +817,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             
             if (CurveFitOrigin.originInclude == m_fitOrigin)
             {
-                // nPoints already counts the prepended origin, so this size is one more than the
+                // nPoints already counts the prepended origin, so this size matches the
                 // number of observations added.
-                seriesL_XY = dataCollection.AddSeries("Amount", nPoints + 1);
-                seriesL_YY = dataCollection.AddSeries("Response", nPoints + 1);
+                seriesL_XY = dataCollection.AddSeries("Amount", nPoints);
+                seriesL_YY = dataCollection.AddSeries("Response", nPoints);
             }
             else
             {
@@ -852,7 +852,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
 
             // now populate the X/Y with our data amounts/responses
-            for (int i = 0; i < responses.Length; i++)
+            for (int i = (CurveFitOrigin.originInclude == m_fitOrigin) ? 1 : 0; i < responses.Length; i++)
             {
                 // XY data points
                 seriesL_YY.AddObservation(responses[i]);
@@ -1038,10 +1038,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     }
                     else if (CurveFitOrigin.originBlankOffset == m_fitOrigin)
                     {
-                        // The offset is joined into the model text using the current culture, so
-                        // where the decimal separator is a comma the English-locale expression
-                        // gets a comma.
-                        nlr.DefineUserModel("a*x+" + blankOffset, InputLocaleEnum.inlocEnglish,
+                        nlr.DefineUserModel("a*x+" + blankOffset.ToString(CultureInfo.InvariantCulture), InputLocaleEnum.inlocEnglish,
                                             "Linear, force through a given y-intercept");
                     }
                     else
@@ -1057,7 +1054,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     }
                     else if (CurveFitOrigin.originBlankOffset == m_fitOrigin)
                     {
-                        nlr.DefineUserModel("a*x^2+b*x+" + blankOffset, InputLocaleEnum.inlocEnglish,
+                        nlr.DefineUserModel("a*x^2+b*x+" + blankOffset.ToString(CultureInfo.InvariantCulture), InputLocaleEnum.inlocEnglish,
                                             "Quadratic, force through a given y-intercept");
                     }
                     else
@@ -1069,7 +1066,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 case CurveFitType.fitPower:
                     if (CurveFitOrigin.originBlankOffset == m_fitOrigin)
                     {
-                        nlr.DefineUserModel("a*x^b+" + blankOffset, InputLocaleEnum.inlocEnglish,
+                        nlr.DefineUserModel("a*x^b+" + blankOffset.ToString(CultureInfo.InvariantCulture), InputLocaleEnum.inlocEnglish,
                                             "Power law, force through a given y-intercept");
                     }
                     else

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Xunit;
 
@@ -53,6 +55,25 @@ namespace Quant.Tests
             fit.Fit(X, Y(x => 1.5 + 4.0 * Math.Log(x)), CurveFitType.fitFirstOrderLog, CurveFitWeighting.weightEqual, CurveFitOrigin.originIgnore);
             Assert.Equal(1.5, fit.A, 5);
             Assert.Equal(4.0, fit.B, 5);
+        }
+
+        [Fact]
+        public void Power_WithBlankOffset_FitsUnderACommaCulture()
+        {
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                var offset = new CurveFit();
+                offset.Fit(X, Y(x => 2.5 * Math.Pow(x, 0.8) + 0.5), 0.5, CurveFitType.fitPower, CurveFitWeighting.weightEqual);
+                Assert.True(offset.IsSolved);
+                Assert.Equal(2.5, offset.A, 5);
+                Assert.Equal(0.8, offset.B, 5);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
 
         [Fact]
