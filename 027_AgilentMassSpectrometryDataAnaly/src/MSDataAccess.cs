@@ -237,7 +237,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 foreach (MSDataAccess da in daCache.Values)
                 {
                     // Each object's own lock is taken inside the cache lock. CloseSampleData takes
-                    // them in the opposite order, so both run in these nested orders.
+                    // them in the same order.
                     lock (da.lockObj)
                     {
                         ((IDisposable)da.dataAccess).Dispose();
@@ -531,6 +531,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         public void CloseSampleData()
         {
+            lock (daCache)
             lock (lockObj)
             {
                 // Closing removes the path's cache entry first, then closes the file. The key is
@@ -667,9 +668,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <returns>The spectrum.</returns>
         public ISpectrum GetSpectrum(double rtStart, double rtEnd)
         {
-            // The shared static spectrum request is reused and its fields overwritten on each
-            // call.
-            IPSetExtractSpectrum param = sRequest;
+            // A new spectrum request is built on each call.
+            IPSetExtractSpectrum param = new PSetExtractSpectrum();
             param.MSLevelFilter = MSLevel.All;
             // use MSScanType.All to extract all MS scans because scan type can't be guarenteed by enhanced data analysis method
             param.MSScanTypeFilter = MSScanType.All;
@@ -1794,7 +1794,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 IndexedDataAccess indexedDA = this.dataAccess as IndexedDataAccess;
                 IFindPeaks findPeaksMS = new QuantFindPeaksMS();
                 IFindPeaks findPeaksBPC = new TicIntegrator();
-                indexedDA.SubtractBackground(findPeaksMS, findPeaksBPC);
+                if (null != indexedDA)
+                {
+                    indexedDA.SubtractBackground(findPeaksMS, findPeaksBPC);
+                }
             }
         }
         #endregion
@@ -2050,8 +2053,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // The ratio of the MS/MS minimum point count to the points actually returned is the
             // factor by which the time window is widened. For example, a minimum of 10 with 4
             // points returned widens the window 2.5 times. This is called only after
-            // NeedWiderChromRange found too few points, and a zero count divides to infinity.
-            double ratio = (double)sMinDataCountForMsMsIntegrator / chrom.Count;
+            // NeedWiderChromRange found too few points, and a zero count is taken as one point.
+            double ratio = (double)sMinDataCountForMsMsIntegrator / Math.Max(chrom.Count, 1);
             WidenChromTimeRange(paramSet, ratio);
         }
 
@@ -2294,9 +2297,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <returns></returns>
         private IPSetExtractChrom GetPSetForTIC(MSLevel msLevel, MSScanType scanType, double rtMin, double rtMax, Signal signal)
         {
-            // Indexed data gets a fresh quant parameter set. MS on other readers reuses the shared
-            // static set, so concurrent TIC requests on different samples can overwrite each
-            // other's fields. Non-MS signals get a fresh one.
+            // Indexed data gets a fresh quant parameter set. Other readers get a fresh plain one.
             IPSetExtractChrom param = null;
             if (isIndexedData)
             {
@@ -2304,7 +2305,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
             else if (signal.IsMS)
             {
-                param = sParamSet;
+                param = new PSetExtractChrom();
             }
             else
             {
