@@ -322,13 +322,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 if (!compoundRow.IsMZAdditionalNull())
                 {
                     // MZAdditional is a semicolon-separated list. Entries that fail
-                    // Double.TryParse, including empty ones from a trailing ';', are skipped. Each
-                    // parsed value uses the compound's window settings.
+                    // Double.TryParse (invariant culture first, then the current one), including
+                    // empty ones from a trailing ';', are skipped. Each parsed value uses the
+                    // compound's window settings.
                     string[] mzs = compoundRow.MZAdditional.Split(';');
                     foreach (string mzString in mzs)
                     {
                         double mz;
-                        if (Double.TryParse(mzString, out mz))
+                        if (Double.TryParse(mzString, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mz) || Double.TryParse(mzString, out mz))
                         {
                             IRange mzRange2 = GetMZRange(mz, compoundRow);
                             paramSet.IncludeMassRanges.Add(mzRange2);

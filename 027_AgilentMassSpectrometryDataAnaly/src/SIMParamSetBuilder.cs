@@ -58,12 +58,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 if (!compoundRow.IsMZAdditionalNull())
                 {
                     // Extra m/z values are separated by ';'. Entries that fail to parse are
-                    // skipped silently. Parsing uses the current culture.
+                    // skipped silently. Parsing tries the invariant culture, then the current one.
                     string[] mzAdditionalArray = compoundRow.MZAdditional.Split(';');
                     foreach (string mzOfInterestString in mzAdditionalArray)
                     {
                         double mzOfInterest;
-                        if (double.TryParse(mzOfInterestString, out mzOfInterest))
+                        if (double.TryParse(mzOfInterestString, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mzOfInterest) || double.TryParse(mzOfInterestString, out mzOfInterest))
                         {
                             IRange mzOfInterestRange = GetMZRange(mzOfInterest, compoundRow);
                             // The added ranges go into the collection created just above, which

@@ -41,7 +41,7 @@ namespace Quant.Tests
         }
 
         /// <summary>std1.d opened (one reader per sample path, so each test closes the others) for a batch with compound X (m/z 200.5, 0.3 min +- 1.0).</summary>
-        private static IMSDataAccess OpenWithCompound(short sampleId)
+        private static IMSDataAccess OpenWithCompound(short sampleId, string mzAdditional = null)
         {
             MSDataAccess.CloseAllSamples();
             var ds = new BatchDataSet();
@@ -53,6 +53,7 @@ namespace Quant.Tests
             c.ScanType = Enums.ScanType_Ms1Scan; c.MZ = 200.5; c.SelectedMZ = 200.5; c.IonPolarity = "Positive";
             c.MZExtractionWindowFilterLeft = 0.5; c.MZExtractionWindowFilterRight = 0.5; c.MZExtractionWindowUnits = "mz";
             c.RetentionTime = 0.3; c.LeftRetentionTimeDelta = 1.0; c.RightRetentionTimeDelta = 1.0; c.RetentionTimeDeltaUnits = "Minutes";
+            if (mzAdditional != null) c.MZAdditional = mzAdditional;
             ds.TargetCompound.AddTargetCompoundRow(c);
             return MSDataAccess.OpenSampleData(ds, 0, sampleId, QuantDataAccessTests.Sample);
         }
@@ -62,6 +63,26 @@ namespace Quant.Tests
         {
             IChromatogram eic = OpenWithCompound(2).GetCompoundChromatogram(0);
             Assert.Equal(new[] { 10.0, 40.0, 100.0, 40.0, 10.0 }, Enumerable.Range(0, eic.Count).Select(i => eic.XYStore.GetY(i)).ToArray());
+        }
+
+        [Fact]
+        public void CompoundChromatogram_AddsTheAdditionalIon_UnderACommaCulture()
+        {
+            var saved = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                // m/z 300.25 adds 2 per scan: a method file's "300.25" and one this culture wrote ("300,25").
+                foreach (string mz in new[] { "300.25", "300,25" })
+                {
+                    IChromatogram eic = OpenWithCompound(4, mz).GetCompoundChromatogram(0);
+                    Assert.Equal(210.0, Enumerable.Range(0, eic.Count).Sum(i => eic.XYStore.GetY(i)), 6);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
 
         [Fact]
