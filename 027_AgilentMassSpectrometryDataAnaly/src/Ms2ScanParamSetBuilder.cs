@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Agilent.MassSpectrometry.DataAnalysis;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
@@ -48,11 +49,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     string[] additionalMZ = compoundRow.MZAdditional.Split(';');
                     foreach (string mz in additionalMZ)
                     {
-                        // TryParse uses the current culture, so the decimal separator depends on
-                        // it.
+                        // The invariant culture is tried first, so a dot is always the decimal
+                        // separator; a value the current culture wrote (e.g. "150,1") still parses.
                         double am;
                         // try to parse mz, if can't then ignore
-                        if (double.TryParse(mz, out am))
+                        if (double.TryParse(mz, NumberStyles.Float, CultureInfo.InvariantCulture, out am) || double.TryParse(mz, out am))
                         {
                             IRange mzRange = GetMZRange(am, compoundRow);
                             paramSet.IncludeMassRanges.Add(mzRange);
