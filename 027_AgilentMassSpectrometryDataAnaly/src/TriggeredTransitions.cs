@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
@@ -35,11 +36,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     // Appending a char array adds its characters, here a single ','.
                     sb.Append(TRANSITION_LIST_SEPARATOR);
                 }
-                // The numbers are formatted with the current culture. Under a culture whose
-                // decimal separator is ',', the list could not be split back apart correctly.
-                sb.Append(scanElement.Ms1mz);
+                // The numbers are formatted with the invariant culture, so the decimal
+                // separator is always '.' and the list can be split back apart correctly.
+                sb.AppendFormat(CultureInfo.InvariantCulture, "{0}", scanElement.Ms1mz);
                 sb.Append(MZ_SEPARATOR);
-                sb.Append(scanElement.Ms2mz);
+                sb.AppendFormat(CultureInfo.InvariantCulture, "{0}", scanElement.Ms2mz);
             }
             return sb.ToString();
         }
@@ -59,7 +60,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 string[] mzArray = transitionAnnotation.Split(MZ_SEPARATOR);
                 double mz1;
                 double mz2;
-                if (mzArray.Length == 2 && Double.TryParse(mzArray[0], out mz1) && Double.TryParse(mzArray[1], out mz2))
+                if (mzArray.Length == 2
+                    && Double.TryParse(mzArray[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out mz1)
+                    && Double.TryParse(mzArray[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out mz2))
                 {
                     transitionList.Add(new Transition(mz1, mz2));
                 }
