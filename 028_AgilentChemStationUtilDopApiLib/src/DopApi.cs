@@ -954,7 +954,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             {
                 // This frees the location where the .Net string was marshaled into
                 //   This is required so we do not leak memory
-                Marshal.FreeHGlobal(lpBuffer);
+                Marshal.FreeCoTaskMem(lpBuffer);
             }
             return ret;
         }
@@ -984,7 +984,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             {
                 // This frees the location where the .Net string was marshaled into
                 //   This is required so we do not leak memory
-                Marshal.FreeHGlobal(lpBuffer);
+                Marshal.FreeCoTaskMem(lpBuffer);
             }
             return ret;
         }
@@ -1176,6 +1176,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             IntPtr lpBuffer = Marshal.StringToCoTaskMemUni(sColName);
             IntPtr lpInutVal;
             GCHandle gcHandleIn = new GCHandle();
+            Boolean bFrozen = false;
             IntPtr  memid = new IntPtr(0);
             DO_TABDESC tabdesc = new DO_TABDESC();
             try
@@ -1186,6 +1187,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     ret = TabIncFreezeTabDesc (memid, ref tabdesc);
                     if (ret == 0)
                     {
+                        bFrozen = true;
                         // Each branch builds a pointer to the initial value in the native form.
                         // The pinned branches free their handle right after the insert.
                         switch ((NvType)ColType)
@@ -1277,6 +1279,8 @@ namespace Agilent.ChemStation.Util.DopApiLib
             }
             catch
             {
+                if (bFrozen) TabIncThawTabDesc (ref memid, ref tabdesc);
+                ret = (Int16)NdrErrorCode.NDR_ILLEGAL_VALUE;
             }
             finally
             {
@@ -1483,6 +1487,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             IntPtr memid = new IntPtr(0);
             DO_TABDESC tabdesc = new DO_TABDESC();
             DO_ROWDESCEX rowdesc = new DO_ROWDESCEX();
+            Boolean bFrozen = false;
             try
             {
                 ret = _NdrGetMemId (TabId, (Int16)AccessMode.FULL_ACCESS, ref memid);
@@ -1491,6 +1496,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     ret = TabIncFreezeTabDesc (memid, ref tabdesc);
                     if (ret == 0)
                     {
+                        bFrozen = true;
                         // The row is looked up before the column. A bad row index returns that
                         // error, and the column name is never looked up.
                         ret = TabGetRowEx(tabdesc, RowIndex, true, ref rowdesc);
@@ -1510,6 +1516,8 @@ namespace Agilent.ChemStation.Util.DopApiLib
             }
             catch
             {
+                if (bFrozen) TabIncThawTabDesc(ref memid, ref tabdesc);
+                ret = (Int16)NdrErrorCode.NDR_ILLEGAL_VALUE;
             }
             finally
             {
@@ -1690,7 +1698,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     if (ovalue.GetType() == typeof(Int32))
                         lpInutVal = (IntPtr)VarPtr(ovalue,ref gcHandle);
                     else if (ovalue.GetType() == typeof(Int16)) {
-                        lpInutVal = (IntPtr)VarPtr(ovalue,ref gcHandle);
+                        lpInutVal = (IntPtr)VarPtr((Int32)(Int16)ovalue,ref gcHandle);
                     } else
                         return ((Int16)NdrErrorCode.NDR_ILLEGAL_VALUE);
                     break;
@@ -1705,13 +1713,13 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     {
                         Int32 intInput;
                         intInput = (Int32)ovalue;
-                        lpInutVal = (IntPtr)VarPtr(ovalue,ref gcHandle);
+                        lpInutVal = (IntPtr)VarPtr((Int64)intInput,ref gcHandle);
                     }
                     else if (ovalue.GetType() == typeof(Int16))
                     {
                         Int16 shortInput;
                         shortInput = (Int16)ovalue;
-                        lpInutVal = (IntPtr)VarPtr(ovalue,ref gcHandle);
+                        lpInutVal = (IntPtr)VarPtr((Int64)shortInput,ref gcHandle);
                     }
                     else
                         return ((Int16)NdrErrorCode.NDR_ILLEGAL_VALUE);
@@ -1800,7 +1808,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                                 Marshal.WriteByte(lpInutVal, i, 0);
                         }
                         TabSetNVValueEx(tabdesc, rowdesc, (ushort)NVIndex, lpInutVal);
-                        Marshal.FreeHGlobal(lpInutVal);
+                        Marshal.FreeCoTaskMem(lpInutVal);
                         // This returns directly, because no GCHandle was allocated in this branch.
                         return ((Int16)TabErrorCode.TAB_NO_ERROR);
                     }
@@ -1841,7 +1849,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     lpBuffer = Marshal.AllocCoTaskMem(lSize);
                     TabGetNVVarStringEx (tabdesc, rowdesc, NVIndex, lpBuffer, ref lSize);
                     sOutputVal = Marshal.PtrToStringUni(lpBuffer);
-                    Marshal.FreeHGlobal(lpBuffer);
+                    Marshal.FreeCoTaskMem(lpBuffer);
                     ovalue = sOutputVal;
                     break;
                 case ((Int16)NvType.NV_FIXED_STRING):
@@ -1850,7 +1858,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     lpBuffer = Marshal.AllocCoTaskMem(lSize);
                     TabGetNVFixedStringEx (tabdesc, rowdesc, NVIndex, lpBuffer);
                     sOutputVal = Marshal.PtrToStringUni(lpBuffer);
-                    Marshal.FreeHGlobal(lpBuffer);
+                    Marshal.FreeCoTaskMem(lpBuffer);
                     ovalue = sOutputVal;
                     break;
                 case ((Int16)NvType.NV_DOUBLE):
@@ -1927,7 +1935,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     {
                         arrayOut[m] = Marshal.ReadByte(tempArr,m);
                     }
-                    Marshal.FreeHGlobal(tempArr);
+                    Marshal.FreeCoTaskMem(tempArr);
                     ovalue = (object)arrayOut;
                     break;
                 default:
@@ -1980,6 +1988,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             IntPtr memid = new IntPtr(0);
             DO_TABDESC tabdesc = new DO_TABDESC();
             DO_ROWDESCEX rowdesc = new DO_ROWDESCEX();
+            Boolean bFrozen = false;
             try
             {
                 ret = _NdrGetMemId (TabId, (Int16)AccessMode.FULL_ACCESS, ref memid);
@@ -1988,6 +1997,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     ret = TabIncFreezeTabDesc (memid, ref tabdesc);
                     if (ret == 0)
                     {
+                        bFrozen = true;
                         // Header items are kept in a header row. That row is fetched first, and
                         // the same SetNVValue conversion is then applied to it.
                         ret = TabGetHeaderEx(tabdesc, ref rowdesc);
@@ -2005,6 +2015,8 @@ namespace Agilent.ChemStation.Util.DopApiLib
             }
             catch
             {
+                if (bFrozen) TabIncThawTabDesc(ref memid, ref tabdesc);
+                ret = (Int16)NdrErrorCode.NDR_ILLEGAL_VALUE;
             }
             finally
             {
@@ -2079,6 +2091,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             IntPtr lpBuffer = Marshal.StringToCoTaskMemUni(sHeaderName);
             IntPtr lpInitVal;
             GCHandle gcHandle =new GCHandle();
+            Boolean bFrozen = false;
             IntPtr  memid = new IntPtr(0);
             DO_TABDESC tabdesc = new DO_TABDESC();
             try
@@ -2089,6 +2102,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     ret = TabIncFreezeTabDesc (memid, ref tabdesc);
                     if (ret == 0)
                     {
+                        bFrozen = true;
                         // These cases match _TabInsertCol, except there is no explicit NV_LINK,
                         // NV_FIXED_STRING, NV_FLOAT or NV_TABLE case. All of those fall to
                         // TAB_BAD_TYPE.
@@ -2102,7 +2116,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                             case NvType.NV_VAR_STRING:
                                 lpInitVal = Marshal.StringToCoTaskMemUni(oInitValue.ToString());
                                 ret = TabInsertHeaderItem (ref tabdesc, lpBuffer, (int)NvType.NV_VAR_STRING, (int)NvSize.SIZE_NV_VAR_STRING, (Int16)Constants.NO_CHECK, 0, (IntPtr)0, lpInitVal);
-                                Marshal.FreeHGlobal(lpInitVal);
+                                Marshal.FreeCoTaskMem(lpInitVal);
                                 break;
                             case NvType.NV_LONG:
                                 lpInitVal = (IntPtr)VarPtr(oInitValue,ref gcHandle);
@@ -2112,8 +2126,8 @@ namespace Agilent.ChemStation.Util.DopApiLib
                             case NvType.NV_BOOL:
                                 int bVal;
                                 // The bool is stored as a 4-byte int, 1 or 0. A value that is not
-                                // a bool throws, and the catch swallows it, so ret keeps its last
-                                // value.
+                                // a bool throws; the catch thaws the table and reports
+                                // NDR_ILLEGAL_VALUE.
                                 bVal = (bool)oInitValue?1:0;
                                 lpInitVal = (IntPtr)VarPtr(bVal,ref gcHandle);
                                 ret = TabInsertHeaderItem (ref tabdesc, lpBuffer, (int)NvType.NV_BOOL, (int)NvSize.SIZE_NV_BOOL, (Int16)Constants.NO_CHECK, 0, (IntPtr)0, lpInitVal);
@@ -2160,6 +2174,8 @@ namespace Agilent.ChemStation.Util.DopApiLib
             }
             catch
             {
+                if (bFrozen) TabIncThawTabDesc(ref memid, ref tabdesc);
+                ret = (Int16)NdrErrorCode.NDR_ILLEGAL_VALUE;
             }
             finally
             {
@@ -2235,7 +2251,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             {
                 // This frees the location where the .Net string was marshaled into
                 //   This is required so we do not leak memory
-                Marshal.FreeHGlobal(lpBuffer);
+                Marshal.FreeCoTaskMem(lpBuffer);
             }
             return ret;
         }
@@ -2350,7 +2366,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
 
             try
             {
-                rd.lpszRegisterName = Marshal.StringToHGlobalUni(sRegName);
+                rd.lpszRegisterName = Marshal.StringToCoTaskMemUni(sRegName);
                 // A zero process id is used in every register call in this class.
                 CPIDProcess.dwCpHandle = 0;
                 CPIDProcess.dwReserved = 0;
@@ -2394,7 +2410,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             {
                 // This frees the location where the .Net string was marshaled into
                 //   This is required so we do not leak memory
-                Marshal.FreeHGlobal(lpRegisterName);
+                Marshal.FreeCoTaskMem(lpRegisterName);
             }
             return ret;
 
@@ -2412,7 +2428,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
         {
             // 4 is returned if the call throws.
             Int16 ret = 4;
-            IntPtr lpBuffer = Marshal.StringToHGlobalUni(sFromFile);
+            IntPtr lpBuffer = Marshal.StringToCoTaskMemUni(sFromFile);
             try
             {
                 // No yield callback is passed, so the load runs without a yield callback.
@@ -2442,7 +2458,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
         public static Int16 _RegSaveObj(string sToFile, RegSaveMode Mode, Int32 iFirstObj, Int32 iLastObj, IntPtr idReg)
         {
             Int16 ret = 4;
-            IntPtr lpBuffer = Marshal.StringToHGlobalUni(sToFile);
+            IntPtr lpBuffer = Marshal.StringToCoTaskMemUni(sToFile);
             IntPtr ObjId=(IntPtr)0;
             IntPtr ObjId2=(IntPtr)0;
             try
@@ -2513,7 +2529,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                 {
                     // This frees the location where the .Net string was marshaled into
                     //   This is required so we do not leak memory
-                    Marshal.FreeCoTaskMem(rd.lpszRegisterName);
+                    Marshal.FreeHGlobal(rd.lpszRegisterName);
                     // Clearing the pointer keeps later code from using the freed name. When bLock
                     // is true, the name stays allocated and _reglibRegUnlockReg frees it.
                     rd.lpszRegisterName = (IntPtr) 0;
@@ -2575,7 +2591,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             REG_PROCESSID CPIDProcess = new REG_PROCESSID();
             RegDesc rd = new RegDesc();
             IntPtr lpNewRegName;
-            lpNewRegName = Marshal.StringToHGlobalUni(sRegName);
+            lpNewRegName = Marshal.StringToCoTaskMemUni(sRegName);
             rd.lpszRegisterName = lpNewRegName;
             try
             {
@@ -2635,7 +2651,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             finally
             {
                 // The register is unlocked, so its name is no longer needed.
-                Marshal.FreeCoTaskMem(rd.lpszRegisterName);
+                Marshal.FreeHGlobal(rd.lpszRegisterName);
                 rd.lpszRegisterName = (IntPtr) 0;
 
             }
@@ -2680,7 +2696,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
             finally
             {
                 if (lpBuffer != (IntPtr)0)
-                    Marshal.FreeHGlobal(lpBuffer);
+                    Marshal.FreeCoTaskMem(lpBuffer);
             }
             return ret;
         }
