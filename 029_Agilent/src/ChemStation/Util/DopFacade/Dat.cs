@@ -155,9 +155,8 @@ namespace Agilent.ChemStation.Util.DopFacade
 				_lock ( DopApi.RegLockMode.READ ) ;
 				if ( m_DatId != (IntPtr)0 )
 				{
-					// Both counts come through the out parameters; the return value overwrites
-					// NumRows and is then replaced by the out value.
-					NumRows = DopApi._DatGetSize ( m_DatId , out NumRows , out NumCols );
+					// Both counts come through the out parameters; the return value is not used.
+					DopApi._DatGetSize ( m_DatId , out NumRows , out NumCols );
 				}
 				_unlock () ;
 				return NumRows ;
@@ -884,6 +883,7 @@ namespace Agilent.ChemStation.Util.DopFacade
 				if ( m_obj != null )
 				{
 					retval = m_obj._lock ( LockMode ) ;
+					m_LockSignature = retval ;
 					// Called after m_LockCount has been raised, so GetId's lock check succeeds and
 					// the id is refreshed.
 					GetId () ;
