@@ -357,14 +357,15 @@ namespace Agilent.ChemStation.Util.DopFacade
 
 				try
 				{
+					// The value is read before any element is started, so a failing read leaves no
+					// half-written XML element.
+					string valuestr = hdr.Value.ToString () ;
 					if ( xw != null )
 					{
 						xw.WriteStartElement ( "Hdr" ) ;
 						xw.WriteAttributeString ( "name" , hdr.Name ) ;
 						xw.WriteAttributeString ( "type" , hdr.Type.ToString () ) ;
-						// This element is started before Value is read, so a failure here can
-						// leave the Hdr element unclosed.
-						xw.WriteString ( hdr.Value.ToString () ) ;
+						xw.WriteString ( valuestr ) ;
 						xw.WriteEndElement () ;
 					}
 					if ( sw != null )
