@@ -454,7 +454,16 @@ namespace Agilent.ChemStation.Util.DopFacade
                 _lock(DopApi.RegLockMode.WRITE);
                 // The stored type decides the conversion, so the entry never changes type; reading
                 // Value here takes a nested READ lock inside the WRITE lock, which _lock allows.
-                Type t = Value.GetType();
+                Type t;
+                try
+                {
+                    t = Value.GetType();
+                }
+                catch
+                {
+                    _unlock();
+                    throw;
+                }
 
                 if (t == typeof(double))
                 {
@@ -499,14 +508,32 @@ namespace Agilent.ChemStation.Util.DopFacade
                 else if (t == typeof(string))
                 {
                     // A string entry only accepts a string; any other type fails this cast with an
-                    // InvalidCastException while still locked.
-                    String val = (String)value;
+                    // InvalidCastException after the lock is released.
+                    String val;
+                    try
+                    {
+                        val = (String)value;
+                    }
+                    catch
+                    {
+                        _unlock();
+                        throw;
+                    }
 
                     DopApi._NdrSetString(m_NdrId, val);
                 }
                 else if (t == typeof(DateTime))
                 {
-                    DateTime dt = (DateTime)value;
+                    DateTime dt;
+                    try
+                    {
+                        dt = (DateTime)value;
+                    }
+                    catch
+                    {
+                        _unlock();
+                        throw;
+                    }
                     double val = dt.ToOADate();
 
                     DopApi._NdrSetDate(m_NdrId, val);
@@ -670,6 +697,7 @@ namespace Agilent.ChemStation.Util.DopFacade
                     // ask the parent object to lock itself unless we have the lock
                     // already. We get the objects lock signature.
                     lockSignature = m_obj._lock(LockMode);
+                    m_LockSignature = lockSignature;
 
                     // our current ndrId may be outdated so we ask our parent for an
                     // update
