@@ -109,7 +109,14 @@ namespace Agilent.ChemStation.Util.DopFacade
 				switch ( m_enumtype )
 				{
 					case ( NdrEnumType.ALL ) :
-						m_ndr = new Ndr ( m_obj , ndrname ) ;
+						if ( m_code == TABLE_CODE )
+						{
+							m_tab = new Tab ( m_obj , ndrname ) ;
+						}
+						else
+						{
+							m_ndr = new Ndr ( m_obj , ndrname ) ;
+						}
 						break ;
 
 					case ( NdrEnumType.NDR ) :
