@@ -993,6 +993,7 @@ namespace Agilent.ChemStation.Util.DopFacade
                     // ask the parent object to lock itself unless we have the lock
                     // already. We get the objects lock signature.
                     lockSignature = m_reg._lock(LockMode);
+                    m_LockSignature = lockSignature;
 
                     // our current objId may be outdated so we ask our parent for an
                     // update
