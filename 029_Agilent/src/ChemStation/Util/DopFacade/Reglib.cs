@@ -2,6 +2,7 @@ namespace Agilent.ChemStation.Util.DopFacade
 {
 	using System;
 	using System.Collections;
+	using System.Runtime.InteropServices;
 	using Agilent.ChemStation.Util.DopApiLib;
 	using Agilent.ChemStation.Util.BspProxyLib;
 	using BspTypes = Agilent.ChemStation.Util.BspProxyLib.BspTypes;
@@ -237,12 +238,11 @@ namespace Agilent.ChemStation.Util.DopFacade
 						throw d;
 					}
 					result = DopApi._reglibRegisterAdd (m_RegLibId, reg.m_name, reg.m_RegId);
-					// The register is bound to this library before the result is checked, so it
-					// stays bound even when the add returns nonzero.
-					reg.m_reglib = this;
+					// The register is bound to this library only when the add returned 0.
 					// The CREATED notification is sent only when the add returned 0.
 					if (result == 0)
 					{
+						reg.m_reglib = this;
 						this.BspNotify (BspTypes.NotificationType.CREATED, reg.m_name, null);
 					}
 				}
@@ -307,8 +307,8 @@ namespace Agilent.ChemStation.Util.DopFacade
 			short result = 0;
 			MSG msg = new MSG();
 
-			// Result 25 is the only code that retries. Between tries, one Windows message is
-			// fetched and dispatched so the calling thread keeps pumping while it waits. Any other
+			// Result 25 is the only code that retries. Between tries, a pending Windows message, if
+			// any, is fetched and dispatched so the calling thread keeps pumping while it waits. Any other
 			// nonzero result leaves the loop without the lock.
 			do
 			{
@@ -316,11 +316,13 @@ namespace Agilent.ChemStation.Util.DopFacade
 				result = DopApi._reglibRegLockRegEx (m_RegLibId, ref rd, sRegName, 0, LockMode);
 				if (result != 25)
 					break;
-				if (WinSDK.GetMessage (ref msg, IntPtr.Zero, 0, 0))
+				if (PeekMessage (ref msg, IntPtr.Zero, 0, 0, 1))
 				{
 					WinSDK.TranslateMessage(ref msg);
 					WinSDK.DispatchMessage (ref msg);
 				}
+				else
+					System.Threading.Thread.Sleep (0);
 			}
 			while (result != 0);
 
@@ -333,6 +335,9 @@ namespace Agilent.ChemStation.Util.DopFacade
 			}
 		}
 
+
+		[DllImport ("user32.dll")]
+		private static extern bool PeekMessage (ref MSG lpMsg, IntPtr hWnd, uint wMsgFilterMin, uint wMsgFilterMax, uint wRemoveMsg);
 
 		internal void UnlockReg (ref DopApi.RegDesc rd, string regname)
 		{
