@@ -546,16 +546,16 @@ namespace Agilent.ChemStation.Util.DopFacade
             IntPtr ndr_id;
             bool bAppended = false;
 
-            // An existing entry of the same name is replaced; checking and deleting happen before
-            // this method's own lock is taken.
-            if (this.ndr(ndr.Name).Exists)
-            {
-                DeleteNdr(ndr.Name);
-            }
-
             // An entry can belong to only one object; a second append throws ALREADY_APPENDED.
             if (ndr.m_obj == null)
             {
+                // An existing entry of the same name is replaced; checking and deleting happen
+                // before this method's own lock is taken.
+                if (this.ndr(ndr.Name).Exists)
+                {
+                    DeleteNdr(ndr.Name);
+                }
+
                 this._lock(DopApi.RegLockMode.WRITE);
                 ndr._lock(DopApi.RegLockMode.READ);
                 ndr_id = ndr.GetId();
@@ -620,14 +620,14 @@ namespace Agilent.ChemStation.Util.DopFacade
             short DopStatus;
             bool bAppended = false;
 
-            // A table with the same name is deleted first, so appending replaces it.
-            if (this.tab(tab.Name).Exists)
-            {
-                DeleteTable(tab.Name);
-            }
-
             if (tab.m_obj == null)
             {
+                // A table with the same name is deleted first, so appending replaces it.
+                if (this.tab(tab.Name).Exists)
+                {
+                    DeleteTable(tab.Name);
+                }
+
                 this._lock(DopApi.RegLockMode.WRITE);
                 tab._lock(DopApi.RegLockMode.READ);
                 tab_id = tab.GetId();

@@ -898,9 +898,6 @@ namespace Agilent.ChemStation.Util.DopFacade
         //! \param tabhdr TabHdr to append
         public void Append(TabHdr tabhdr)
         {
-            // if a TabHdr with the same name exists, it is deleted automatically
-            if ( this.hdr(tabhdr.Name).Exists )
-                this.DeleteHdr(tabhdr.Name);
             short ret;
 
             // check if TabHdr is already part of a table
@@ -910,6 +907,10 @@ namespace Agilent.ChemStation.Util.DopFacade
                 DopFacadeException ex = new DopFacadeException(sError, (int)DopFacade.Tab.Exceptions.ALREADY_APPENDED);
                 throw ex;
             }
+
+            // if a TabHdr with the same name exists, it is deleted automatically
+            if ( this.hdr(tabhdr.Name).Exists )
+                this.DeleteHdr(tabhdr.Name);
 
             // insert the new item with the correct type
             _lock(DopApi.RegLockMode.READWRITE);
@@ -1130,13 +1131,14 @@ namespace Agilent.ChemStation.Util.DopFacade
                 if (m_obj != null)
                 {
                     lockSignature = m_obj._lock(LockMode);
+                    m_LockSignature = lockSignature;
                     // GetId runs here after m_LockCount is already 1, so it passes its own lock
                     // check. It refreshes m_TabId from the parent when the parent's signature has
                     // changed since the id was last taken.
                     GetId(); // re-derive the table's id
                 }
-                // Stored after GetId, so the next GetId inside this lock compares against the new
-                // signature and fetches the id from the parent again once.
+                // Stored before GetId for embedded tables, so GetId compares against the new
+                // signature; stored here as well for standalone tables.
                 m_LockSignature = lockSignature;
             }
             else if ((int) LockMode > (int) m_LockMode)
