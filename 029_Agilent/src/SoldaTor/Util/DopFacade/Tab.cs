@@ -365,7 +365,7 @@ namespace Agilent.ChemStation.Util.DopFacade
 					{
 					// binArray is unwrapped to its raw bytes before it goes to the API. m_ovalue
 					// then keeps the byte[] until the next read wraps it again.
-					if ( m_ovalue.GetType() == typeof(binArray) )
+					if ( m_ovalue != null && m_ovalue.GetType() == typeof(binArray) )
 						m_ovalue = ( (binArray) m_ovalue ).Data;
 
 					short status = DopApi._TabSetHeaderValue( m_tab.GetId(), m_name, (Object)m_ovalue );
