@@ -180,7 +180,7 @@ namespace BrilaTro
 
                         // Grid updates are marshalled to the UI thread. The grid is re-sorted
                         // after each file because the values read can change the order.
-                        Invoke(new Action(() =>
+                        BeginInvoke(new Action(() =>
                         {
                             if (IsDisposed)
                                 return;
