@@ -152,6 +152,7 @@ namespace BrilaTro
                 grid.CurCell = grid.Rows[selectedRow].Cells[0];
             }
 
+            var rowInfos = grid.Rows.Cast<iGRow>().Select(r => r.Tag as BatchInfo).ToList();
             RefreshTask = Task.Run(() =>
             {
                 try
@@ -161,7 +162,7 @@ namespace BrilaTro
                     if (IsDisposed)
                         return;
 
-                    grid.Rows.Cast<iGRow>().Select(r => r.Tag as BatchInfo).ToList().
+                    rowInfos.
                         ForEach(b =>
                     {
                         if (_refreshTaskAbort)

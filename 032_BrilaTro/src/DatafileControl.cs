@@ -164,9 +164,10 @@ namespace BrilaTro
             SelectFiles(currentFileNames);
 
             // The worker only sets _doSort. timerDoSort performs the actual sort on the UI thread.
+            var rowInfos = grid.Rows.Cast<iGRow>().Select(r => r.Tag as DataFileInfo).ToList();
             RefreshTask = Task.Run(() =>
                 {
-                    grid.Rows.Cast<iGRow>().Select(r => r.Tag as DataFileInfo).ToList().
+                    rowInfos.
                         ForEach(d =>
                     {
                         if (_refreshTaskAbort)
