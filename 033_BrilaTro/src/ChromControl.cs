@@ -637,13 +637,13 @@ namespace BrilaTro {
 		}
 
 		private void tsmiBreakLineup_Click( object sender, EventArgs e ) {
-			LineupService.ResetManualLineup( this.FindForm(), _batch );
+			LineupService.BreakLineup( this.FindForm(), _batch );
 			plot.UpdatePeaks();
 			plot.Invalidate();
 		}
 
 		private void tsmiResetManualLineup_Click( object sender, EventArgs e ) {
-			LineupService.ManualLineup( this.FindForm(), _batch );
+			LineupService.ResetManualLineup( this.FindForm(), _batch );
 			plot.UpdatePeaks();
 			plot.Invalidate();
 		}
