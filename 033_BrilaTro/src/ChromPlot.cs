@@ -818,7 +818,7 @@ namespace BrilaTro {
                 _vScrollBar.Maximum = 0;
                 _vScrollBar.Maximum = Math.Max(0, Panes.Count - 1);
                 _vScrollBar.LargeChange = Math.Min(AppSettings.Instance.User.VisiblePaneCount, Panes.Count);
-                FirstVisiblePane = Math.Min(firstPane, Panes.Count - _vScrollBar.Maximum);
+                FirstVisiblePane = Math.Min(firstPane, Panes.Count - _visiblePaneCount);
             }
         }
 
@@ -926,6 +926,7 @@ namespace BrilaTro {
             var scrollPosition = VScrollBar.Value;
 
             Panes.Clear();
+            MasterPane.PaneList.Clear();
             Panes.AddRange(chromatograms.Select(c => new PlotPane(this, c, _fontSize)));
 
 
@@ -1708,9 +1709,9 @@ namespace BrilaTro {
             // A copy is also written to an exports folder under the batch path, replacing any
             // earlier chromatogram.emf. Errors while writing that file are logged and do not stop
             // the clipboard copy.
-            var dir = Path.Combine(_batch.BatchPath, @"BrilaTro Exports");
-            Directory.CreateDirectory(dir);
             try {
+                var dir = Path.Combine(_batch.BatchPath, @"BrilaTro Exports");
+                Directory.CreateDirectory(dir);
                 var finalFilePath = Path.Combine(dir, "chromatogram.emf");
                 if (File.Exists(finalFilePath)) {
                     File.Delete(finalFilePath);
@@ -1762,8 +1763,7 @@ namespace BrilaTro {
                     }
                 }
 
-                // Save the combined image
-                combinedMetafile.Save(outputFilePath);
+                // The combined image is written to the file when the metafile is disposed.
             }
         }
 
