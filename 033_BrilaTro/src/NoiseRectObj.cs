@@ -17,9 +17,9 @@ public class NoiseRectObj : BoxObj
         Border.IsVisible = true;
         Fill.Color = Color.FromArgb(50, color);
         Fill.IsVisible = true;
-        // X is in chart fraction and Y in Y2 scale, so height 1 from 0 spans the Y2 range; width
+        // X is in X scale and Y in chart fraction, so height 1 from 0 spans the chart height; width
         // is Max minus Min, e.g. 2 to 5 gives 3.
-        Location.CoordinateFrame = CoordType.XChartFractionY2Scale;
+        Location.CoordinateFrame = CoordType.XScaleYChartFraction;
         Location.X = range.Min;
         Location.Width = range.Max - range.Min;
         Location.Y = 0;
