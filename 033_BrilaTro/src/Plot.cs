@@ -899,7 +899,7 @@ namespace BrilaTro
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            KeyEvent = e;
+            KeyEvent = null;
 
             if (MoveEvent == null)
             {
@@ -1185,7 +1185,7 @@ namespace BrilaTro
                     // A near-stationary release with no active box or line restarts the
                     // double-click timer. The menu decision waits until it is known whether a
                     // double click follows.
-                    if (Math.Abs(DownEvent.Location.X - e.X) < 3 || Math.Abs(DownEvent.Location.Y - e.Y) < 3)
+                    if (Math.Abs(DownEvent.Location.X - e.X) < 3 && Math.Abs(DownEvent.Location.Y - e.Y) < 3)
                     {
                         _doubleClickTimeout.Stop();
                         _doubleClickTimeout.Start();
