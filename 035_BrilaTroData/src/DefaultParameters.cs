@@ -16,7 +16,7 @@ namespace BrilaTro.Data
         [Browsable(true), Category("Peak")]
         [DisplayName("ReviewStatus failed identification")]
         [Description("Default review status for failed identification")]
-        public ReviewStatus FailedIdentificationReviewStatus { get; set; } = ReviewStatus.Verified;
+        public ReviewStatus FailedIdentificationReviewStatus { get; set; } = default(ReviewStatus);
 
         /// <summary>
         /// The unset value is the first member of the enum.
