@@ -492,7 +492,7 @@ namespace BrilaTro.Grid
 
             if (type != null && type.IsEnumType() && value != null)
             {
-                GridEnumColorAttribute att = ((type.IsNullableType() ? type.GetNullableUnderlyingType() : type).GetMember(string.Format("{0}", value))).First().GetCustomAttribute<GridEnumColorAttribute>();
+                GridEnumColorAttribute att = ((type.IsNullableType() ? type.GetNullableUnderlyingType() : type).GetMember(string.Format("{0}", value))).FirstOrDefault()?.GetCustomAttribute<GridEnumColorAttribute>();
 
                 if (att != null)
                 {
@@ -803,9 +803,9 @@ namespace BrilaTro.Grid
                 // An enum value is shown by its member name, or by its friendly-name attribute
                 // when the member has one. The member is looked up on the non-nullable type, so
                 // nullable enum columns work the same way.
-                MemberInfo member = ((type.IsNullableType() ? type.GetNullableUnderlyingType() : type).GetMember(string.Format("{0}", value))).First();
+                MemberInfo member = ((type.IsNullableType() ? type.GetNullableUnderlyingType() : type).GetMember(string.Format("{0}", value))).FirstOrDefault();
 
-                var att = member.GetCustomAttribute<GridEnumFriendlyNameAttribute>();
+                var att = member?.GetCustomAttribute<GridEnumFriendlyNameAttribute>();
                 e.Text = att == null ? string.Format("{0}", value) : att.FriendlyName;
                 return;
             }
@@ -954,11 +954,11 @@ namespace BrilaTro.Grid
                         return;
 
                     var curvalue = prop.GetValue(instance);
-                    var newenumvalue = Enum.Parse(prop.PropertyType, string.Format("{0}", newValue));
+                    var newenumvalue = Enum.Parse(propertyType, string.Format("{0}", newValue));
                     // A parsed number that is not a defined member is replaced by the enum's
                     // default value, so only named values are stored.
-                    if (!prop.PropertyType.IsEnumDefined(newenumvalue))
-                        newenumvalue = Activator.CreateInstance(prop.PropertyType);
+                    if (!propertyType.IsEnumDefined(newenumvalue))
+                        newenumvalue = Activator.CreateInstance(propertyType);
 
                     // SetModified is called only when the value actually changes. Re-entering the
                     // same value does not flag the object as modified.
@@ -1042,21 +1042,25 @@ namespace BrilaTro.Grid
                 case Keys.Down | Keys.Shift | Keys.Control:
                     // Ctrl+arrow jumps to the edge of the grid and extends the selection when
                     // Shift is held. These shortcuts require a current cell.
+                    if (CurCell == null) break;
                     SelectCells(Cells[Rows.Count - 1, CurCell.ColIndex]);
                     e.Handled = true;
                     break;
                 case Keys.Right | Keys.Control:
                 case Keys.Right | Keys.Shift | Keys.Control:
+                    if (CurCell == null) break;
                     SelectCells(Cells[CurCell.RowIndex, Cols.Count - 1]);
                     e.Handled = true;
                     break;
                 case Keys.Up | Keys.Control:
                 case Keys.Up | Keys.Shift | Keys.Control:
+                    if (CurCell == null) break;
                     SelectCells(Cells[0, CurCell.ColIndex]);
                     e.Handled = true;
                     break;
                 case Keys.Left | Keys.Control:
                 case Keys.Left | Keys.Shift | Keys.Control:
+                    if (CurCell == null) break;
                     SelectCells(Cells[CurCell.RowIndex, 0]);
                     e.Handled = true;
                     break;
@@ -1633,9 +1637,8 @@ namespace BrilaTro.Grid
             int[] colIdxs = SelectedCellsColumns;
             if (colIdxs.Length < 1) return;
 
-            // Every column index between the first and last selected column is filled, which
-            // covers the whole range those indexes span.
-            for (int colAt = colIdxs.First(); colAt <= colIdxs.Last(); colAt++)
+            // Every selected column is filled.
+            foreach (int colAt in colIdxs)
             {
                 int i = colAt;
                 int r1 = rows.First();
@@ -1741,7 +1744,7 @@ namespace BrilaTro.Grid
                     iGCol col1 = Cols[curColIndexes[0]];
                     // Target columns follow display order starting at the first selected column,
                     // so pasted data lands in the columns the user sees next to each other.
-                    int c2 = Cols.FromOrder(col1.Order + c).Index;
+                    int c2 = Cols.FromOrder(col1.Order + c)?.Index ?? Cols.Count;
 
                     if (c2 < Cols.Count && r < Rows.Count && !IsCellReadOnly(r, c2))
                         SetValue(r, c2, items[posRow][posCol]);
@@ -1865,9 +1868,9 @@ namespace BrilaTro.Grid
 
             for (int rowAt = rows.First(); rowAt <= rows.Last(); rowAt++)
             {
-                for (int colAt = colIdxs.First(); colAt <= colIdxs.Last(); colAt++)
+                foreach (int colAt in colIdxs)
                 {
-                    // Hidden columns inside the column range are skipped, so clearing never
+                    // Hidden columns are skipped, so clearing never
                     // touches data the user cannot see.
                     if (Cols[colAt].Visible && Cells[rowAt, colAt].Selected)
                         SetValue(rowAt, colAt, null);
