@@ -23,7 +23,7 @@ namespace BrilaTro
             // A single point gives r = 1 and a zero intercept.
             if (xVals.Length == 1)
             {
-                slope = xVals[0] / yVals[0];
+                slope = yVals[0] / xVals[0];
                 r = 1;
                 yIntercept = 0;
                 return;
