@@ -47,7 +47,7 @@ namespace BrilaTro
             // A step up and back into the same folder name is shortened to ".", e.g. "..\Data\x"
             // becomes ".\x" when fromPath ends in "Data".
             var parentPath = ".." + Path.DirectorySeparatorChar + Path.GetFileName(fromPath.TrimEnd('\\', '/'));
-            relativePath = relativePath.Replace(parentPath, ".");
+            relativePath = relativePath == parentPath ? "." : relativePath.Replace(parentPath + Path.DirectorySeparatorChar, "." + Path.DirectorySeparatorChar);
             return relativePath;
         }
     }

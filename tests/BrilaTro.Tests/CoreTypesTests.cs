@@ -143,6 +143,17 @@ namespace BrilaTro.Tests
         }
 
         [Fact]
+        public void RelativeDataPathOfASiblingFolderKeepsItsName()
+        {
+            // Sample.DataPath stores the data folder relative to the batch folder.
+            var batch = Path.Combine(Path.GetTempPath(), "Data");
+            var sep = Path.DirectorySeparatorChar;
+            Assert.Equal($"..{sep}DataOld{sep}Oil3.D", PathExtensions.MakeRelativePath(batch, Path.Combine(Path.GetTempPath(), "DataOld", "Oil3.D")));
+            Assert.Equal("Oil3.D", PathExtensions.MakeRelativePath(batch, Path.Combine(batch, "Oil3.D")));
+            Assert.Equal(".", PathExtensions.MakeRelativePath(batch, batch));
+        }
+
+        [Fact]
         public void NoiseRangesMergeAndExclude()
         {
             var merged = DataRange.Merge(new[] { new DataRange(5, 7), new DataRange(1, 3), new DataRange(2, 4), new DataRange(4, 5) }).ToList();
