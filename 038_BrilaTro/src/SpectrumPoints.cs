@@ -221,13 +221,13 @@ namespace BrilaTro
 
         public static SpectrumPoints Sum(SpectrumPoints[] points, int maxLength)
         {
-            // DataPoints already restores absolute intensity, and Height is applied again here, so
-            // each spectrum is weighted by Height squared over 1000.
+            // DataPoints already restores absolute intensity, so each spectrum contributes its
+            // absolute values.
             var resultPoints = points.SelectMany(p =>
                     p.DataPoints.Select(i => new
                     {
                         i.X,
-                        Y = p.Height * i.Y / NormalizeValue
+                        Y = i.Y
                     }))
                 .GroupBy(p => p.X)
                 .Select(g => new
@@ -251,7 +251,7 @@ namespace BrilaTro
                     p.DataPoints.Select(i => new
                     {
                         i.X,
-                        Y = p.Height * i.Y / NormalizeValue
+                        Y = i.Y
                     }))
                 .GroupBy(p => p.X)
                 .Select(g => new

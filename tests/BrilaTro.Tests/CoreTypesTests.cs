@@ -143,6 +143,19 @@ namespace BrilaTro.Tests
         }
 
         [Fact]
+        public void SpectraOfMergedPeaksAreSummedByAbsoluteIntensity()
+        {
+            // Peak.Merge sums the spectra of the merged peaks: 2000 + 500 at m/z 41, 0 + 1000 at 43.
+            var tall = new SpectrumPoints(new[] { 41.0, 43.0 }, new[] { 2000.0, 0 }, 100);
+            var low = new SpectrumPoints(new[] { 41.0, 43.0 }, new[] { 500.0, 1000 }, 100);
+
+            var sum = SpectrumPoints.Sum(new[] { tall, low }, 100);
+
+            Assert.Equal(new ushort[] { 1000, 400 }, sum.NormPoints.Select(p => p.Y));
+            Assert.Equal(2500, sum.Height);
+        }
+
+        [Fact]
         public void RelativeDataPathOfASiblingFolderKeepsItsName()
         {
             // Sample.DataPath stores the data folder relative to the batch folder.
