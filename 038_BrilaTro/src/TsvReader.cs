@@ -176,8 +176,8 @@ namespace BrilaTro
 
             if (type == typeof(double?))
             {
-                // Only a null value gives null; an empty string gives 0.
-                return value => value == null
+                // A null or empty value gives null.
+                return value => string.IsNullOrEmpty(value)
                     ? (double?) null
                     : double.TryParse(value, out var d)
                         ? d
