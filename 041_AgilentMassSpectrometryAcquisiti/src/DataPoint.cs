@@ -20,6 +20,7 @@ namespace Agilent.MassSpectrometry.Acquisition
                 // Set everything to the defaults
                 m_PointValueID = 0;
                 m_PointValueType = 0;
+                m_YAxisLabel = String.Empty;
                 // A scale factor of 1.0 means stored values are used as they are, so a default
                 // point does not rescale the data.
                 m_PointValueScaleFactor = 1.0;
