@@ -690,7 +690,9 @@ namespace BrilaTro.Integrator
 
 		public object Clone()
 		{
-			return this.MemberwiseClone();
+			DescriptorRecord copy = (DescriptorRecord)this.MemberwiseClone();
+			copy.ResetUnionPointers();
+			return copy;
 		}
 
 		#endregion
