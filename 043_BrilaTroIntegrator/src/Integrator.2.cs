@@ -31,13 +31,13 @@ namespace BrilaTro.Integrator
             // pair sums of the samples older than dn5, ready to refill dn1..dn3 on a bunch up.
             if (env_ptr.even_odd == false)
             {
-                env_ptr.dx3 = env_ptr.dx2;
-                env_ptr.dx2 = env_ptr.dx1;
                 env_ptr.dx1 = env_ptr.dx1 + env_ptr.dn5;
                 env_ptr.even_odd = true;
             }
             else
             {
+                env_ptr.dx3 = env_ptr.dx2;
+                env_ptr.dx2 = env_ptr.dx1;
                 env_ptr.dx1 = env_ptr.dn5;
                 env_ptr.even_odd = false;
             }
@@ -776,7 +776,7 @@ namespace BrilaTro.Integrator
                         #region int_reverse
                         // 'int_reverse'
                         case TimedEventType.INT_REV_MODE_ON:
-                            env_ptr.run_parameters.rflag = SET_ON(env_ptr.run_parameters.rflag, 3);
+                            env_ptr.run_parameters.rflag = SET_OFF(env_ptr.run_parameters.rflag, 3);
                             break;
                         #endregion
 
@@ -871,9 +871,9 @@ namespace BrilaTro.Integrator
                         // 'int_bl_reset'
                         case TimedEventType.INT_BL_RST:
                             {
-                                // A nonzero value only sets baseline_flag. A zero value resets the
-                                // baseline at once and writes a baseline point at the current time
-                                // and height.
+                                // A nonzero value sets baseline_flag, so the reset takes its level
+                                // from the event value. A zero value resets the baseline at once
+                                // and writes a baseline point at the current time and height.
                                 if (env_ptr._event.value != 0)
                                 {
                                     env_ptr.baseline_flag = true;
