@@ -384,8 +384,8 @@ namespace BrilaTro.Integrator
             {
                 // A narrower inflection span replaces the area estimate; otherwise the two are
                 // blended 1:3 in favour of the inflection span.
-                if (env_ptr.extended_peak.getRear_inflxion_time() -
-                    env_ptr.extended_peak.getFront_inflxion_time() < env_ptr.new_peak_width)
+                if ((env_ptr.extended_peak.getRear_inflxion_time() -
+                     env_ptr.extended_peak.getFront_inflxion_time()) / env_ptr.dp_time < env_ptr.new_peak_width)
                 {
                     env_ptr.new_peak_width = (env_ptr.extended_peak.getRear_inflxion_time() -
                                               env_ptr.extended_peak.getFront_inflxion_time()) / env_ptr.dp_time;
