@@ -302,7 +302,7 @@ namespace BrilaTro.Integrator
 						al_bl.processed_peak.T_SLICE.getSlice_area()
 						- cp_record_0.SLICE.getSlice_width() * al_bl.fix_backwards_offset
 						- (
-								cp_record_0.SLICE.getStart_time()
+								al_bl.processed_peak.T_SLICE.getStart_time() / al_bl.time_factor
 								- al_bl.bl_time
 								+ cp_record_0.SLICE.getSlice_width() / 2
 							)
@@ -676,6 +676,8 @@ namespace BrilaTro.Integrator
 					{
 						ObjectWrap ow = new ObjectWrap(rec);
 						Boolean reading = read_cp_data(ow, n);
+						if (!reading)
+							break;
 						rec = (DescriptorRecord)ow.obj;
 
 						if ((EvenType)rec.peak_type == EvenType.SGP_ENDPOSTPEAK)
