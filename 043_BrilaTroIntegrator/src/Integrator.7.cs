@@ -526,6 +526,7 @@ namespace BrilaTro.Integrator
             Signal[] signals, Range p2, int lWhichSignal, double pct)
         {
             List<List<Peak>> bigList = null;
+            List<List<Peak>> results = new List<List<Peak>>();
 
             MSDA_EXTREMA_RECORD gs = new MSDA_EXTREMA_RECORD();
             int nPeaks = 0; // total number of peaks detected and
@@ -691,15 +692,15 @@ namespace BrilaTro.Integrator
                 bigList = ChromatogramIntegrationPass( signal, loTimeInMinutes,
                                                             hiTimeInMinutes );
                 pklist = bigList[ 0 ];
+                results.Add( pklist );
 
                 npks = pklist == null ? 0 : pklist.Count;
 
                 nPeaks += npks;
             }
 
-            // Only the last signal's list is returned. In all-signals mode, earlier signals'
-            // results are replaced on each pass.
-            return bigList;
+            // One list is returned for each integrated signal, in signal order.
+            return results;
         }
 
         void SetDefaultParams()
