@@ -844,8 +844,8 @@ namespace BrilaTro.Integrator
             }
             else
             {
-                turn_area = (env_ptr.dv + turn_height) * turn_fraction * 0.5 * (env_ptr.time - time);
-                turn_baseline_area = (env_ptr.bv + turn_baseline) * turn_fraction * 0.5 * (env_ptr.time - time);
+                turn_area = (env_ptr.dv + turn_height) * 0.5 * (env_ptr.time - time);
+                turn_baseline_area = (env_ptr.bv + turn_baseline) * 0.5 * (env_ptr.time - time);
             }
             switch (env_ptr.action_type)
             {
@@ -878,7 +878,7 @@ namespace BrilaTro.Integrator
             if (env_ptr.run_parameters.extended_peaks)
                 env_ptr.extended_peak.EXT.setFront_area_after_infl(
                        env_ptr.peak_area_acc + (env_ptr.time_extrem - env_ptr.time)
-                       * (env_ptr.dv - env_ptr.bv) / env_ptr.dp_time
+                       * (env_ptr.dp - env_ptr.bp) / env_ptr.dp_time
                        - env_ptr.extended_peak.EXT.getFront_area_bfore_infl());
         }
 
