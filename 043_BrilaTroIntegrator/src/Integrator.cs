@@ -661,7 +661,7 @@ namespace BrilaTro.Integrator
                 set_solvent_slope(Int32.MaxValue);
                 set_split_solvent_v(Int32.MaxValue);
 
-                IntegrateChromatogram(presetStart / dTimeResolutionInMinutes, presetStop / dTimeResolutionInMinutes, signal);
+                IntegrateChromatogram(presetStart * dTimeResolutionInMinutes, presetStop * dTimeResolutionInMinutes, signal);
                 System.Collections.ArrayList bline = new System.Collections.ArrayList();
 
                 bool alloc_full = gen_baseline_allocator(bline);
