@@ -366,7 +366,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 {
                     #region MSDs
                     case "G1946A": //G1946 specific 
-                        deviceType = DeviceType.GCMSTqMassSpec;
+                        deviceType = DeviceType.GCMSqMassSpec;
                         storedType = StoredDataType.MassSpectra;
                         break;
 
@@ -377,7 +377,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         break;
 
                     case "G6410A":
-                        deviceType = DeviceType.GCMSqMassSpec;
+                        deviceType = DeviceType.GCMSTqMassSpec;
                         storedType = StoredDataType.MassSpectra;
                         break;
 
@@ -545,22 +545,34 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
                         // 10.0 INFINITY II MODULES
                     case "G4286A": // G4286A Diode array Detector
-                    case "G4287A": // G4287A Variable Wavelength Detector
-                    case "G4288A": // G4288A Multiple Wavelength Detector
-                    case "G4289A": // G4289A Quat pump
-                    case "G4290A": // G4290A Binary  pump
                     case "G4286B": // G4286B Diode array Detector
-                    case "G4287B": // G4287B Variable Wavelength Detector
+                        deviceType = DeviceType.DiodeArrayDetector;
+                        storedType = StoredDataType.Spectra;
+                        break;
+                    case "G4288A": // G4288A Multiple Wavelength Detector
                     case "G4288B": // G4288B Multiple Wavelength Detector
-                    case "G4289B": // G4289B Quat pump
-                    case "G4290B": // G4290B Binary  pump
-                    case "G4291B": // G4291B Quat Micro flow pump
-                    case "G4292B": // G4292B Binary Micro flow pump
-                    case "G4293B": // G4293B Quat Micro flow pump
                     case "G4288C": // G4288C Multiple Wavelength Detector
+                        deviceType = DeviceType.MultiWaveLengthDetector;
+                        storedType = StoredDataType.Run;
+                        break;
+                    case "G4289A": // G4289A Quat pump
+                    case "G4289B": // G4289B Quat pump
+                    case "G4291B": // G4291B Quat Micro flow pump
+                    case "G4293B": // G4293B Quat Micro flow pump
                     case "G4289C": // G4289C Quat pump
-                    case "G4290C": // G4290C Binary  pump
                     case "G4293C": // G4293C Quat Micro flow pump
+                        deviceType = DeviceType.QuaternalPump;
+                        storedType = StoredDataType.InstrumentCurves;
+                        break;
+                    case "G4290A": // G4290A Binary  pump
+                    case "G4290B": // G4290B Binary  pump
+                    case "G4292B": // G4292B Binary Micro flow pump
+                    case "G4290C": // G4290C Binary  pump
+                        deviceType = DeviceType.GradientPump;
+                        storedType = StoredDataType.InstrumentCurves;
+                        break;
+                    case "G4287A": // G4287A Variable Wavelength Detector
+                    case "G4287B": // G4287B Variable Wavelength Detector
                     case "G4294B":
                         deviceType = DeviceType.VarWaveLengthDetector;
                         storedType = StoredDataType.Spectra;
