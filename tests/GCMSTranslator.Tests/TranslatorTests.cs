@@ -109,6 +109,21 @@ namespace GCMSTranslator.Tests
         }
 
         [Fact]
+        public void GCSignalsOfTwoDetectorsWithTheSameChannelDoNotStopTheTranslation()
+        {
+            string input = MakeMSDChemRun(m_dir, "TWODET.D", false);
+            string ch = Directory.GetFiles(input, "*.ch").Single();
+            File.Copy(ch, Path.Combine(input, "FID1A.ch"));
+            File.Move(ch, Path.Combine(input, "TCD1A.ch"));
+            string output = Path.Combine(m_dir, "out");
+            Directory.CreateDirectory(output);
+
+            Run(input, "/outputdir=" + output);
+
+            Assert.True(File.Exists(Path.Combine(output, "TWODET.D", "AcqData", "GC1.cd")));
+        }
+
+        [Fact]
         public void DataMStoSignalCHWritesTheSignalBesideDataMS()
         {
             string input = MakeMSDChemRun(m_dir, "TOCH.D", true);

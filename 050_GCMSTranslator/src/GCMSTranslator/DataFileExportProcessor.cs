@@ -86,7 +86,12 @@ namespace GCMSTranslator
 				{
 					return 1;
 				}
-				return this.strSignalName.CompareTo(other.strSignalName);
+				int iNameOrder = this.strSignalName.CompareTo(other.strSignalName);
+				if(0 != iNameOrder)
+				{
+					return iNameOrder;
+				}
+				return string.CompareOrdinal(this.strDataFileName, other.strDataFileName);
 			}
 		} // end of "class GCFileListMember".
 		SortedList<GCFileListMember, GCFileListMember>	GCDataFiles;
@@ -373,9 +378,9 @@ namespace GCMSTranslator
 					string strSignalName;
 					IChemStationDataFile gc5890FileInput = this.Analyze5890GCInputFile(strMSDChemSourceDotD, strMyDotDRelativeFile, out iSignalOrdinal, out strSignalName, i32FileSubType);
 					GCFileListMember gml5890 = new GCFileListMember(strMyDotDRelativeFile, gc5890FileInput, iSignalOrdinal, strSignalName);
-					// SortedList.Add throws on a duplicate key. Two GC files that decode to the
-					// same ordinal and signal name, for example in different letter case, would
-					// abort the whole run.
+					// SortedList.Add throws on a duplicate key. The key also compares the file
+					// name, so two GC files that decode to the same ordinal and signal name
+					// still get distinct keys.
 					GCDataFiles.Add(gml5890, gml5890);
 				}
 				else if(typeof(GC6890DataFile) == fileType)
@@ -661,9 +666,9 @@ namespace GCMSTranslator
 			double dDil;
 			int iPolarity;
 
-			// The number is parsed with the current culture. On a machine using a comma as the
-			// decimal mark, "2.5" would not parse as 2.5.
-			if(System.Double.TryParse(strMultiplier, out dDil))
+			// The number is parsed with the invariant culture, so a point is always the decimal
+			// mark whatever the machine's culture.
+			if(System.Double.TryParse(strMultiplier, NumberStyles.Float, CultureInfo.InvariantCulture, out dDil))
 			{
 				sample.DilutionFactor = dDil;
 			}
@@ -1198,7 +1203,7 @@ namespace GCMSTranslator
 			{
 				// Only IOException is caught. A missing-permission error here propagates and
 				// aborts the run.
-				fs = new FileStream(strMyFile, FileMode.Open);
+				fs = new FileStream(strMyFile, FileMode.Open, FileAccess.Read);
 			} 
 			catch (IOException)
 			{
