@@ -246,9 +246,23 @@ namespace GCMSTranslator
             // The worker raises events on its own thread. Invoke re-enters this method on the UI
             // thread and blocks the worker until the handler returns, so events are handled in the
             // order they were sent.
+            if (IsDisposed || Disposing)
+                return;
+
             if (InvokeRequired)
             {
-                Invoke(new FileTranslationProgressEventHandler(ProgressCallback), new object[] {sender, e});
+                try
+                {
+                    Invoke(new FileTranslationProgressEventHandler(ProgressCallback), new object[] {sender, e});
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                    if (!IsDisposed && !Disposing && IsHandleCreated)
+                        throw;
+                }
             }
             else
             {

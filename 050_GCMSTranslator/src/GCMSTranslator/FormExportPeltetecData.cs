@@ -119,10 +119,24 @@ namespace GCMSTranslator
         {
             // The worker thread raises this callback. Invoke re-enters it on the UI thread and
             // blocks the worker until the grid and status label are updated.
+            if (IsDisposed || Disposing)
+                return;
+
             if (InvokeRequired)
             {
-                this.Invoke(new FileTranslationProgressEventHandler(this.ProgressCallback),
-                    new object[] { sender, e });
+                try
+                {
+                    this.Invoke(new FileTranslationProgressEventHandler(this.ProgressCallback),
+                        new object[] { sender, e });
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                    if (!IsDisposed && !Disposing && IsHandleCreated)
+                        throw;
+                }
                 return;
             }
 
