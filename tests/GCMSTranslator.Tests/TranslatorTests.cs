@@ -176,6 +176,38 @@ namespace GCMSTranslator.Tests
             Assert.Equal("Toluene", qds.TargetCompound.Single().CompoundName);
         }
 
+        [Fact]
+        public void EachQuantHitGivesAPeakWithItsOwnResponseAndThePrimaryHitIsMarked()
+        {
+            string res = Path.Combine(m_dir, "HITS.RES");
+            Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLTFILE_MEMMAP results = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLTFILE_MEMMAP(res);
+            Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLT_FILE_REC record = new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_RSLT_FILE_REC();
+            record.dbEntry.compoundName = "Toluene";
+            // Two hits at the start of the alternate hit list; the second (1-based) is the primary one.
+            record.rslt.alternateHitIndex = 0;
+            record.rslt.nTotalHits = 2;
+            record.rslt.primaryHitNumber = 2;
+            results.mainResults.Add(record);
+            results.alternateHits.Add(new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_SINGLE_HIT { response = 100 });
+            results.alternateHits.Add(new Agilent.MassSpectrometry.MSDChem.QDB.QUANT_SINGLE_HIT { response = 200 });
+            results.Save();
+            string xml = Path.Combine(m_dir, "hits.xml");
+
+            Type formType = Type.GetType("GCMSTranslator.FormExportQuantResults, GCMSTranslator");
+            using (Form form = (Form)Activator.CreateInstance(formType))
+            {
+                ((TextBox)formType.GetField("textBoxInputFilePathName", Members).GetValue(form)).Text = res;
+                ((TextBox)formType.GetField("textBoxOutputFilePathName", Members).GetValue(form)).Text = xml;
+                formType.GetMethod("buttonTranslate_Click", Members).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            QuantitationDataSet qds = new QuantitationDataSet();
+            qds.EnforceConstraints = false;
+            qds.ReadXml(xml);
+            Assert.Equal(new double[] { 100, 200 }, qds.Peak.OrderBy(p => p.PeakID).Select(p => p.Area).ToArray());
+            Assert.Equal(200, qds.Peak.Single(p => p.PeakID == qds.TargetCompound.Single().PrimaryHitPeakID).Area);
+        }
+
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>A translation form as the program creates it, its paths typed in and Translate pressed.</summary>

@@ -373,7 +373,7 @@ namespace GCMSTranslator
                     // get the right hit by referencing into the alternate hit list
                     QUANT_SINGLE_HIT alternateHit = alternateHits[i16CompoundIndex];
 
-                    bool bIsPrimaryHit = (indexOfPrimaryHitInAlternateHitList == (alternateHitArrayPosition - i16CompoundIndex + 1));
+                    bool bIsPrimaryHit = (indexOfPrimaryHitInAlternateHitList == (i16CompoundIndex - alternateHitArrayPosition + 1));
 
                     AddPeaksAndPeakQualifiers(qds, qce, targetCompoundRow, primaryHitRecord.rslt, alternateHit, bIsPrimaryHit);
                 }
@@ -442,7 +442,7 @@ namespace GCMSTranslator
 
         private void TransferPeakInformation(QuantitationDataSet.TargetCompoundRow compound, QuantitationDataSet.PeakRow peak, QUANT_RESULTS mainResultRecord, QUANT_SINGLE_HIT thisHit)
         {
-            QUANT_SINGLE_HIT primaryHit = mainResultRecord.primaryHit;
+            QUANT_SINGLE_HIT primaryHit = thisHit;
 
             // quantitate by height if specified
             if (compound.QuantitateByHeight == true)
