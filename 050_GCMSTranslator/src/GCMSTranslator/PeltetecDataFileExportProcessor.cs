@@ -35,6 +35,9 @@ namespace GCMSTranslator
 
         private List<string> mFolders;
         private IReportTranslationProgress mReportProgress;       
+        // Output folders written by this session; a later input that maps to one of them is not
+        // translated, so it can neither overwrite nor delete that output.
+        private List<string> mOutputsWritten = new List<string>();
         #endregion
 
 
@@ -111,6 +114,12 @@ namespace GCMSTranslator
                 // case too.
                 currentDir = fileName.ToUpper();
                 int taskId = mReportProgress.TranslationStarted(currentDir);
+                string sOutDir = GenerateArcherPathFile(currentDir + ".D");
+                if (mOutputsWritten.Contains(sOutDir))
+                {
+                	mReportProgress.TranslationFailed(taskId, Properties.Resources.IDS_CANNOT_OPEN_FILE_FOR_WRITE + " " + sOutDir);
+                	continue;
+                }
 
                 try
                 {
@@ -120,7 +129,6 @@ namespace GCMSTranslator
                 {
 					// The output path is rebuilt exactly as GenerateArcherDataFile builds it, so
 					// the right partial folder is removed.
-					string sOutDir = GenerateArcherPathFile(currentDir + ".D");
 					if (System.IO.Directory.Exists(sOutDir)) DeleteDotD(sOutDir);
 					// The message is flattened to a single line before it is reported.
 					string msg = e.Message.Replace("\n", " ");
@@ -128,6 +136,7 @@ namespace GCMSTranslator
                 	mReportProgress.TranslationFailed(taskId, msg);                 
                 	continue;                	
                 }   
+                mOutputsWritten.Add(sOutDir);
                 mReportProgress.TranslationSucceeded(taskId, string.Empty);
             }
         }
