@@ -16,9 +16,8 @@ namespace GCMSTranslator
         private ICyleNo mPeltetecMSScanDataFile;
         const int SPECTRAL_FORMAT_ID = 1;
         /// <summary>
-        /// One-based index of the next spectrum to read. It is reset to the file's first scan
-        /// number before reading starts, and every read advances it, including the final read that
-        /// finds nothing.
+        /// One-based index of the next spectrum to read. It is reset to 1 before reading starts,
+        /// and every read advances it, including the final read that finds nothing.
         /// </summary>
         private int m_iScanRecordsCursor = 1;
 
@@ -75,7 +74,9 @@ namespace GCMSTranslator
         internal void TranslateScanByScan()
         {
             // The data section is ended in the finally block even when a step throws. A failure
-            // from EndWritingData is swallowed so that it cannot hide the first exception.
+            // from EndWritingData is swallowed only when an earlier exception is already
+            // propagating, so that it cannot hide the first exception.
+            bool completed = false;
             try
             {
                 Contents contents = new Contents();
@@ -112,11 +113,12 @@ namespace GCMSTranslator
  
                 // The loop stops at the first index for which the reader returns no spectrum. A
                 // gap in scan numbering therefore ends the copy there.
-                this.m_iScanRecordsCursor = mPeltetecMSScanDataFile.FirstScanNumber;
+                this.m_iScanRecordsCursor = 1;
                 while (this.ProcessOneSpectralRecord())
                 {
                     ; // keep going.
                 }
+                completed = true;
             }
             finally
             {
@@ -124,7 +126,10 @@ namespace GCMSTranslator
                 {
                     mWriter.EndWritingData();
                 }
-                catch { }
+                catch
+                {
+                    if (completed) throw;
+                }
             }
         }
 
