@@ -35,19 +35,11 @@ namespace GCMSTranslator
         }
 
         /// <summary>
-        /// Command processor errors are shown in a box and swallowed, so the caller goes on and can
-        /// still report success for the same file.
+        /// Command processor errors go to the caller; DoTranslate shows them in a box.
         /// </summary>
         private void DoExecuteCPCommand( Agilent.MassSpectrometry.CommandProcessor cp, string command)
         {
-            try
-            {
-                cp.PerformCmd(command);
-            }
-            catch (Agilent.MassSpectrometry.CommandProcessorException e)
-            {
-                System.Windows.Forms.MessageBox.Show(e.Message);
-            }
+            cp.PerformCmd(command);
         }
 
         /// <summary>
