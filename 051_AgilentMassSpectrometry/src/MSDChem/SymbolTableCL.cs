@@ -31,6 +31,9 @@ namespace Agilent.MassSpectrometry.MSDChem
 		// SymbolTable wise locking object
 		private object oSymbolTableSynchronizedAccess = new object();
 
+		// Taken first by Swap so that two table locks are never acquired in opposite orders
+		private static readonly object oSwapSynchronizedAccess = new object();
+
 		/// <summary>
 		/// Keys compare ordinal and case-insensitive, so "Abc" and "ABC" name the same symbol and
 		/// enumeration is sorted on that basis.
@@ -57,7 +60,9 @@ namespace Agilent.MassSpectrometry.MSDChem
 					OBJ_BASECLASS objReplace;
 					objReplace = this[name];
 					Remove(name);
-					objReplace.OBJOP_DESTROY();
+					if (objReplace != value) {
+						objReplace.OBJOP_DESTROY();
+					}
 				}
 
 				this.Add(name, value);
@@ -77,18 +82,21 @@ namespace Agilent.MassSpectrometry.MSDChem
 		public virtual bool DelEntry(string name) {
 			bool fFound;
 			lock (oSymbolTableSynchronizedAccess) {
-				// The presence check and the removal take the lock separately, so another thread
-				// can remove the name in between.
+				// The presence check and the removal take the lock separately, so the removal
+				// looks the name up again.
 				fFound = ContainsKey(name);
 			}
 
 			if (fFound) {
 				lock (oSymbolTableSynchronizedAccess) {
-					OBJ_BASECLASS objBaseclassToDelete = this[name];
-					Remove(name);
-					objBaseclassToDelete.OBJOP_DESTROY();
+					OBJ_BASECLASS objBaseclassToDelete;
+					fFound = TryGetValue(name, out objBaseclassToDelete);
+					if (fFound) {
+						Remove(name);
+						objBaseclassToDelete.OBJOP_DESTROY();
+					}
 				}
-				if (m_fGlobal) {
+				if (fFound && m_fGlobal) {
 					// A null value tells monitors that the variable was deleted.
 					m_cp.NotifyVarMonitors(name, null);
 				}
@@ -114,8 +122,10 @@ namespace Agilent.MassSpectrometry.MSDChem
 		/// <param name="symTable2">symbol table that contains symbol key2</param>
 		/// <param name="key2">symbol to swap with symbol key1</param>
 		public virtual void Swap(string key1, CSymbolTable symTable2, string key2) {
-			// Only this table's lock is held; symTable2 is modified without taking its own lock.
-			lock (oSymbolTableSynchronizedAccess) {
+			// Both tables' locks are held, taken under a shared swap lock.
+			lock (oSwapSynchronizedAccess)
+			lock (oSymbolTableSynchronizedAccess)
+			lock (symTable2.oSymbolTableSynchronizedAccess) {
 				OBJ_BASECLASS objectPointerUsed1 = null;
 				OBJ_BASECLASS objectPointerUsed2 = null;
 
