@@ -9,12 +9,12 @@ namespace Agilent.MassSpectrometry.MSDChem.WinForms
     public class CommandProcessorMenuStrip : MenuStrip
     {
         /// <summary>
-        /// The finalizer calls Dispose on the control. Running it can touch window handles from the
-        /// finalizer thread.
+        /// The finalizer calls Dispose(false) on the control, so it does not touch window handles
+        /// from the finalizer thread.
         /// </summary>
         ~CommandProcessorMenuStrip()
         {
-            Dispose();
+            Dispose(false);
         }
     }
 
