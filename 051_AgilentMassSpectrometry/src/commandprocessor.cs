@@ -4272,7 +4272,7 @@ namespace Agilent.MassSpectrometry
     /// </summary>
     public void DelNamedObjectsById(Type delId)
     {
-        foreach (string strVarName in m_SymTable.Keys)
+        foreach (string strVarName in new List<string>(m_SymTable.Keys))
         {
             if (m_SymTable[strVarName].GetType() == delId)
             {
@@ -4380,11 +4380,27 @@ namespace Agilent.MassSpectrometry
     /// <summary>Display a common dialog box modally.</summary>
     public DialogResult DisplayCPDialog(CommonDialog dialog)
     {
-        DisplayDialogEventArgs args = new DisplayDialogEventArgs(dialog);
-        args.Parent = ClientMainWindow;
-        IAsyncResult result = ClientMainWindow.BeginInvoke(displayDialogDelegate, args);
-        return (DialogResult)ClientMainWindow.EndInvoke(result);
-
+        if (ClientMainWindow != null)
+        {
+            DisplayDialogEventArgs args = new DisplayDialogEventArgs(dialog);
+            args.Parent = ClientMainWindow;
+            IAsyncResult result = ClientMainWindow.BeginInvoke(displayDialogDelegate, args);
+            return (DialogResult)ClientMainWindow.EndInvoke(result);
+        }
+        else if (m_ClientMainWPFWindow != null)
+        {
+            return ShowOnWPFWindow(); // WPF calls sit in their own method, so this one runs where WPF is absent
+            DialogResult ShowOnWPFWindow() {
+            DialogResult dr = DialogResult.None;
+            ClientMainWPFWindow.Dispatcher.Invoke(new Action(() =>
+                {
+                    dr = dialog.ShowDialog();
+                }
+                ));
+            return dr;
+            }
+        }
+        return DialogResult.None;
     }
 
     /// <summary>Display a message box modally.</summary>

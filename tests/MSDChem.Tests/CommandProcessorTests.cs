@@ -268,6 +268,15 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void FileDialogOfAProcessorWithoutAWindowIsNotShown()
+        {
+            using (System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                Assert.Equal(System.Windows.Forms.DialogResult.None, m_cp.DisplayCPDialog(dialog));
+            }
+        }
+
+        [Fact]
         public void CommandsRunOnTheProcessorThreadAndReportWhenDone()
         {
             Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.CPThread thread = new Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.CPThread(m_cp, "en-US");
