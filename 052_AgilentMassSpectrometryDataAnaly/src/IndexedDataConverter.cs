@@ -455,6 +455,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 
 		private void ConvertUnitMassData(QuantDataAccess dataAccess, MSDataTree indexedData, DevicesXmlReader devicesReader, InstrumentType instrumentType)
 		{
+			_mrmSimDataConverted = false;
 			if (indexedData.Header.MSDataPresent)
 			{
                 string dataFileName = dataAccess.DataFileName;
