@@ -92,10 +92,11 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 				{
 					if (signalValue > XValues[previous])
 					{
-						int next = index + 1;
-						return SignalValues[index] + (signalValue - XMin - XValues[index]) * (SignalValues[next] - SignalValues[index]) / (XValues[next] - XValues[index]);
+						int next = index;
+						return SignalValues[previous] + (signalValue - XValues[previous]) * (SignalValues[next] - SignalValues[previous]) / (XValues[next] - XValues[previous]);
 					}
 					index--;
+					previous--;
 				}
 				return SignalValues[0];
 			}
@@ -105,9 +106,10 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 				if (signalValue < XValues[following])
 				{
 					int next = index + 1;
-					return SignalValues[index] + (signalValue - XMin - XValues[index]) * (SignalValues[next] - SignalValues[index]) / (XValues[next] - XValues[index]);
+					return SignalValues[index] + (signalValue - XValues[index]) * (SignalValues[next] - SignalValues[index]) / (XValues[next] - XValues[index]);
 				}
 				index++;
+				following++;
 			}
 			return SignalValues[0];
 		}
@@ -135,9 +137,10 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 				{
 					if (leftIndex > XValues[previous])
 					{
-						return index;
+						return previous;
 					}
 					index--;
+					previous--;
 				}
 				return 0;
 			}
@@ -146,9 +149,10 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
 			{
 				if (leftIndex < XValues[following])
 				{
-					return index - 1;
+					return index;
 				}
 				index++;
+				following++;
 			}
 			return XValues.Length - 1;
 		}
