@@ -65,6 +65,22 @@ namespace Integrators.Tests
             Assert.Equal(new[] { 2.0 }, peaks.Select(p => Math.Round(p.RetentionTime, 2)));
         }
 
+        // An integrated peak is saved as XML and read back, as a caller keeps its results.
+        [Fact]
+        public void IntegratedPeakIsSavedToXmlAndReadBack()
+        {
+            TwelveTone.DoIntegration(Signal(), new TwelveToneParameters(), out IList<IPeak> peaks);
+            var peak = (Peak)peaks[0];
+            string peakFile = Path.Combine(dir, "peak.xml");
+
+            Assert.True(peak.WriteToXml(peakFile));
+            var read = new Peak().ReadFromXml(peakFile);
+
+            Assert.Equal(peak.RetentionTime, read.RetentionTime);
+            Assert.Equal(peak.Area, read.Area);
+            Assert.Equal(peak.PeakCode, read.PeakCode);
+        }
+
         [Fact]
         public void EmptySignalGivesNoPeaks()
         {

@@ -47,6 +47,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
             this.Label = peak.Label;
             this.Name = peak.Name;
             this.MainPeak = peak.MainPeak;
+            this.BaseLineModel = peak.BaseLineModel;
         }
 
         /// <summary>
@@ -219,6 +220,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
         /// Gets or sets the base.
         /// </summary>
         /// <value>The base.</value>
+        [XmlIgnore]
         virtual public IBaseline Base
         {
             // Callers may replace the baseline, including with null; only Reset restores a
