@@ -147,11 +147,11 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
 		/// </summary>
 		private void DestroyMe()
 		{
-			// The shared internal source is closed only while the static count is still zero; each
-			// HandleInternalError call raises that count.
-			if (null != m_internalTraceSource && m_traceBaseCount == 0) {
+			// The sources are always flushed and closed; the shared internal source is released
+			// once HandleInternalError has raised the static count.
+			Close();
+			if (null != m_internalTraceSource && m_traceBaseCount > 0) {
 				m_traceBaseCount--;
-				Close();
 				m_internalTraceSource = null;
 			}
 		}
