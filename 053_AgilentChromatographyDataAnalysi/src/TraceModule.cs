@@ -54,8 +54,8 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
         }
 
         void DestroyMe() {
-            // The shared instance is cleared only when the count is zero.
-            if (null != m_traceModule && 0 == m_traceModuleCount) {
+            // The shared instance is cleared only when the count drops to zero.
+            if (null != m_traceModule && 1 == m_traceModuleCount) {
                 m_traceModuleCount--;
                 m_traceModule = null;
             }
