@@ -968,14 +968,15 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
 
       /// <summary>
       /// Reads position 0. An empty list makes the indexer throw ArgumentOutOfRangeException, which
-      /// is logged and rethrown. A null entry leaves the ref arguments untouched. TECount is not
-      /// changed here.
+      /// is logged and rethrown. A null entry leaves the ref arguments untouched. TECount is reset
+      /// to 0 here, so the next GetNextTimedEvent call returns position 1.
       /// </summary>
       public void GetFirstTimedEvent(ref double value, ref double time, ref int eventCode)
       {
           try
           {
               TimedEvent evt = m_TimeEventCollection[0];
+              TECount = 0;
               if (evt != null)
               {
                   eventCode = ConvertTimedEventType(evt.EventCode);
@@ -996,11 +997,12 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
 
       /// <summary>
       /// Throws ArgumentOutOfRangeException on an empty list. The returned object is the stored
-      /// instance, not a copy.
+      /// instance, not a copy. TECount is reset to 0, as in the ref overload.
       /// </summary>
       public TimedEvent GetFirstTimedEvent ()
       {
           TimedEvent timedEvent = m_TimeEventCollection[0];
+          TECount = 0;
           return timedEvent;
       }
 
