@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
+using System.Xml;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Xunit;
 
@@ -43,6 +46,31 @@ namespace MFE.Tests
 			Assert.Equal(180.0634, buckets[0].ObjectList[0].Mass, 4);
 			Assert.Equal(180.0636, buckets[0].ObjectList[1].Mass, 4);
 			Assert.All(buckets.Skip(1), b => Assert.Equal(1, b.ObjectList.Count(o => o != null)));
+		}
+
+		[Fact]
+		public void ParametersSavedWithADecimalCommaLoadElsewhere()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				CnEngine.UserParameters saved = new CnEngine.UserParameters();
+				saved.Standards = new[] { new Calibrant { Mass = 180.0634, Time = 5.25f, IdName = "glucose" } };
+				XmlDocument doc = new XmlDocument();
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+				doc.AppendChild(saved.ToXml(doc));
+				Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+				CnEngine.UserParameters loaded = new CnEngine.UserParameters();
+				loaded.FromXml(doc.ChildNodes);
+				Assert.Equal(0.75f, loaded.MinSpectralCorrelationCoefficient);
+				Assert.Equal(0.03f, loaded.SpectralCorrelationMzTolerance);
+				Assert.Equal(180.0634, loaded.Standards[0].Mass);
+				Assert.Equal(5.25f, loaded.Standards[0].Time);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 	}
 }

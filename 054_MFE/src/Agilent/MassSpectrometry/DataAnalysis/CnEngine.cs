@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using Mathematics;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -488,10 +489,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 			{
 				System.Xml.XmlElement product = doc.CreateElement(enMinSpectralCC);
 				System.Xml.XmlAttribute value = doc.CreateAttribute(anValue);
-				// Formatted with the current culture, and float.Parse on load also uses the
-				// current culture, so files only round-trip between machines with the same number
-				// format.
-				value.Value = m_minSpectralCorrelationCoefficient.ToString();
+				// Formatted with the invariant culture and read back the same way, so files
+				// round-trip between machines with different number formats.
+				value.Value = m_minSpectralCorrelationCoefficient.ToString(CultureInfo.InvariantCulture);
 				product.Attributes.Append(value);
 				return product;
 			}
@@ -500,7 +500,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 			{
 				System.Xml.XmlElement product = doc.CreateElement(enCorrelationMzTolerance);
 				System.Xml.XmlAttribute value = doc.CreateAttribute(anValue);
-				value.Value = m_spectralCorrelationMzTolerance.ToString();
+				value.Value = m_spectralCorrelationMzTolerance.ToString(CultureInfo.InvariantCulture);
 				product.Attributes.Append(value);
 				return product;
 			}
@@ -528,12 +528,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 					product.Attributes.Append(attribute);
 
 					attribute = doc.CreateAttribute(anMassElement + dataPointIndex);
-					// Mass and time are also written with the current culture.
-					attribute.Value = standard.Mass.ToString();
+					// Mass and time are also written with the invariant culture.
+					attribute.Value = standard.Mass.ToString(CultureInfo.InvariantCulture);
 					product.Attributes.Append(attribute);
 
 					attribute = doc.CreateAttribute(anTimeElement + dataPointIndex);
-					attribute.Value = standard.Time.ToString();
+					attribute.Value = standard.Time.ToString(CultureInfo.InvariantCulture);
 					product.Attributes.Append(attribute);
 
 					attribute = doc.CreateAttribute(anNameElement + dataPointIndex);
@@ -790,7 +790,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 				}
 				// A missing element or attribute throws; no default value is used.
 				System.Xml.XmlAttribute floatAttribute = (System.Xml.XmlAttribute)floatElement.Attributes.GetNamedItem(attribute);
-				return float.Parse(floatAttribute.Value);
+				return ParseStoredFloat(floatAttribute.Value);
+			}
+
+			private static float ParseStoredFloat(string text)
+			{
+				float result;
+				if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out result)) return result;
+				return float.Parse(text);
+			}
+
+			private static double ParseStoredDouble(string text)
+			{
+				double result;
+				if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out result)) return result;
+				return double.Parse(text);
 			}
 
 			private static Calibrant[] FindAndParseStandards
@@ -852,12 +866,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 							(anMassElement + i) as System.Xml.XmlAttribute;
 						// Mass, time and name attributes must be present for every index below the
 						// length, or this throws.
-						aStandard.Mass = double.Parse(addressAttribute.Value);
+						aStandard.Mass = ParseStoredDouble(addressAttribute.Value);
 
 						// extract some hints of expected elution time
 						addressAttribute = calibrationStandardListElement.Attributes.GetNamedItem
 							(anTimeElement + i) as System.Xml.XmlAttribute;
-						aStandard.Time = float.Parse(addressAttribute.Value);
+						aStandard.Time = ParseStoredFloat(addressAttribute.Value);
 
 						addressAttribute = calibrationStandardListElement.Attributes.GetNamedItem
 							(anNameElement + i) as System.Xml.XmlAttribute;
