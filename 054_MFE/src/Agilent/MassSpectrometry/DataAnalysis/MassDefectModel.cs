@@ -176,7 +176,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 totalZ = 1;
             }
 
-            double ionAbsoluteMass = ionMz * totalZ;
+            double ionAbsoluteMass = ionMz * Math.Abs(totalZ);
             double baseMass = (ionAbsoluteMass - lightModificationTotal + totalZ * Biochemistry.Constants.ElectronMass);
             baseMass /= ionSpecies.BaseCount;
             return baseMass;
