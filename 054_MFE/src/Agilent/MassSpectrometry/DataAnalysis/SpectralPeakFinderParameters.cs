@@ -253,8 +253,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
           if (another == null) return false;
 
-          // RejectOverlappingPeaks is left out, so two instances that differ only in that flag
-          // compare equal. Float fields use exact equality, so NaN values never match.
+          // Every field is compared, including RejectOverlappingPeaks. Float fields use exact
+          // equality, so NaN values never match.
           return (another.m_algorithmName == this.m_algorithmName
                 && another.m_baselineRemovalShootingLength == this.m_baselineRemovalShootingLength
                 && another.m_smoothingKernelLength == this.m_smoothingKernelLength
@@ -263,7 +263,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 && another.m_minPeakWidthThreshold == this.m_minPeakWidthThreshold
                 && another.m_maxPeakWidthThreshold == this.m_maxPeakWidthThreshold
                 && another.m_minHeightForCentroidData == this.m_minHeightForCentroidData
-                && another.m_saturationThreshold == this.m_saturationThreshold);
+                && another.m_saturationThreshold == this.m_saturationThreshold
+                && another.m_rejectOverlappingPeaks == this.m_rejectOverlappingPeaks);
       }
 
       internal SpectralPeakFinderParameters Clone()
