@@ -110,7 +110,8 @@ namespace BasicTypes
 
             // Strips the trailing charge count and sign, then any outer parentheses: "(2M-2H)2-"
             // becomes "2M-2H".
-            string core = Util.StringUtilities.TrimTrailingInteger(expression);
+            string core = expression.TrimEnd('+', '-', ',');
+            core = Util.StringUtilities.TrimTrailingInteger(core);
             core = core.TrimEnd('+', '-', ',');
             core = core.TrimStart();
 
