@@ -64,7 +64,7 @@ namespace BasicTypes
                 {
                     charge = ckey;
                 }
-                return (charge.IsSameTypeAs(ChargeUnit.ProtonGain1) || charge.IsSameTypeAs(ChargeUnit.ProtonLoss1));
+                return (charge != null) && (charge.IsSameTypeAs(ChargeUnit.ProtonGain1) || charge.IsSameTypeAs(ChargeUnit.ProtonLoss1));
             }
         }
 
@@ -85,7 +85,7 @@ namespace BasicTypes
                 {
                     charge = ckey;
                 }
-                return (charge.IsSameTypeAs(ChargeUnit.ElectronGain1) || charge.IsSameTypeAs(ChargeUnit.ElectronLoss1));
+                return (charge != null) && (charge.IsSameTypeAs(ChargeUnit.ElectronGain1) || charge.IsSameTypeAs(ChargeUnit.ElectronLoss1));
             }
         }
 
@@ -304,6 +304,7 @@ namespace BasicTypes
                 {
                     kind = ckey;
                 }
+                if (kind == null) return true;
                 {
                     Molecule gain;
                     Molecule loss;
@@ -346,7 +347,7 @@ namespace BasicTypes
             {
                 ChargeUnit unit = (totalZ <= 0) ? ChargeUnit.ElectronGain : ChargeUnit.ElectronLoss;
                 ushort count = (ushort)((totalZ >= 0) ? totalZ : -totalZ);
-                this.m_charges.Add(unit, count);
+                this.m_charges.Add(unit.Clone(), count);
             }
             else
             {
@@ -362,7 +363,7 @@ namespace BasicTypes
                         {
                             throw new Exception("illegal formula for modifier");
                         }
-                        unitBaseFormula = m.HillFormula;
+                        if (m != null) unitBaseFormula = m.HillFormula;
                     }
                     ushort count = (ushort)((baseAmount >= 0) ? baseAmount : -baseAmount);
                     // The per-unit charge uses the absolute count, so the sign of totalZ alone
