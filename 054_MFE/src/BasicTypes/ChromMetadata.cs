@@ -229,6 +229,7 @@ namespace BasicTypes
             clone._calibratedTOFRangeInNS = _calibratedTOFRangeInNS;
             clone.m_fullSaturationLevel = m_fullSaturationLevel;
             clone.m_highResolution = m_highResolution;
+            clone.m_spectraSamplingIntervalInNs = m_spectraSamplingIntervalInNs;
             return clone;
         }
 
