@@ -186,7 +186,7 @@ namespace BasicTypes
                 // count/penalityCompoundCount reaches 1. For example, a spread of 0.5 of the limit
                 // with twice the penalty count gives 1, so it is split.
                 float penalizedSpread = totalSpread / maxRTSpread * (numCompounds / penalityCompoundCount);
-                if (penalizedSpread < 1f)
+                if (!(penalizedSpread >= 1f))
                     return null;
             }
             // If all RTs are equal, rtSplit stays -1, so every compound goes to the larger group
