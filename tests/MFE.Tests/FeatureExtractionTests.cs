@@ -86,6 +86,16 @@ namespace MFE.Tests
 		}
 
 		[Fact]
+		public void SignalsPastTheTemplateBinsGoToTheLastBin()
+		{
+			// a sample's signals binned into the bins of a template (100..100.5..101), one above them
+			EICCollection template = new EICCollection(new float[] { 100f, 100.5f }, new float[] { 100f, 100.5f, 101f }, new List<Signal3D>());
+			EICCollection eics = new EICCollection(template, new List<Signal3D> { new Signal3D(500f, 100.2, 60f, 0, Peak.Tag.Normal), new Signal3D(800f, 101.3, 60f, 0, Peak.Tag.Normal) });
+			Assert.Single(eics.SignalBins[0].NonZeroSignals);
+			Assert.Single(eics.SignalBins[1].NonZeroSignals);
+		}
+
+		[Fact]
 		public void NoPeaksGiveNoFeatures()
 		{
 			Assert.Empty(Grouper().Run(new PeakList(), 3));

@@ -782,9 +782,12 @@ namespace BasicTypes
             }
             _signalBinBoundaries[n] = resulotionBinStarts[resulotionBinStarts.Length - 1];
 
-            // For stored data NonZeroSignals is empty, so every centroid is reset to its bin
-            // midpoint and the centroids read from the file are replaced.
-            CalculateBinStatistics(_signalBins, _signalBinBoundaries);
+            // For stored data NonZeroSignals is empty, so the centroids read from the file are
+            // kept as they are.
+            if (m_storageFile == null)
+            {
+                CalculateBinStatistics(_signalBins, _signalBinBoundaries);
+            }
         }
 
         public RangeInt FindResolutionBinRange(RangeDouble spectralXRange)
@@ -833,12 +836,12 @@ namespace BasicTypes
             }
 
             // Sorting by ascending m/z lets a single forward cursor assign every signal to its
-            // bin. Signals at or above the last boundary run past the end of the array.
+            // bin. Signals at or above the last boundary go into the last bin.
             allSignals.Sort(new Signal3D.Comparer(Signal3D.Comparer.Type.ByM_z, true));
             int b = 0;
             foreach (Signal3D signal in allSignals)
             {
-                while (signal.MZ >= binBoundaries[b + 1])
+                while (b < n - 1 && signal.MZ >= binBoundaries[b + 1])
                 {
                     ++b;
                 }
