@@ -237,7 +237,7 @@ namespace BasicTypes
 				double timeValue = m_x0 + index * m_deltaT;
 				double mzValue = _calib.GetMZ(timeValue);
 				float widthAtIndex = (float)_widthInMZ.Y(mzValue);
-				return _scalingFactor * widthAtIndex / _calib.Derivative(timeValue);
+				return _scalingFactor * widthAtIndex / _calib.Derivative(timeValue) / m_deltaT;
 			}
 			public bool IsConstant { get { return _widthInMZ.IsConstant; } }
 		}
