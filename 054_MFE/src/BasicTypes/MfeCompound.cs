@@ -333,10 +333,16 @@ namespace BasicTypes
         public void Add(IsotopeCluster cluster)
         {
             // Each new cluster changes every weighted value, so the mass is recalculated now and
-            // RT, width, RT deviation and the mass deviations are reset to recalculate on next
-            // read.
+            // RT, width, RT deviation, average mass, the mass deviations and the other cached
+            // values are reset to recalculate on next read.
             _clusters.Add(cluster);
             CalculateLowestIsotopeNeutralMass();
+            m_averageMass = -1;
+            _volume = -1;
+            m_zSortedStates = null;
+            m_zRange = new RangeInt(int.MinValue, -1);
+            m_maxHeight = -1;
+            m_mostReliableCluster = null;
             _rt = -1;
             _rtWidth = -1;
             m_rtDeviation = float.NaN;
