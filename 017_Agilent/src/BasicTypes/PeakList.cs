@@ -329,20 +329,20 @@ namespace BasicTypes
       int index = -1;
       double location = peak.Location;
       int subsearch = searchStart;
-      // Scanning stops at the first peak whose location is past the target. Later searches restart
-      // there, or just after a match, because the outer loop moves forward in location.
+      // Scanning stops at a match or at the first peak whose location is past the target. Later
+      // searches restart after the peaks located before the target, because the outer loop moves
+      // forward in location; peaks at the same location stay for the next search.
       for (int i = searchStart; i < count; i++)
       {
         Peak currPeak = peaks[i];
+        if (currPeak.Location < location) subsearch = i + 1;
         if (currPeak == peak)
         {
           index = i;
-          subsearch = i + 1;
           break;
         }
         else if (currPeak.Location > location)
         {
-          subsearch = i;
           break;
         }
       }

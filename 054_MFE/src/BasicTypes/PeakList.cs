@@ -443,7 +443,7 @@ namespace BasicTypes
         /// <summary>
         /// Scans forward from searchStart for the same peak reference. The scan stops early once a
         /// location passes the target, which relies on both lists being sorted. searchStart
-        /// advances so the next call resumes where this one stopped.
+        /// advances past peaks located before the target so the next call resumes there.
         /// </summary>
         private static int FindPeak(PeakList peaks, Peak peak, ref int searchStart)
         {
@@ -454,15 +454,14 @@ namespace BasicTypes
             for (int i = searchStart; i < numPeaks; i++)
             {
                 Peak p = peaks[i];
+                if (p.Location < loc) nextStart = i + 1;
                 if (p == peak)
                 {
                     index = i;
-                    nextStart = i + 1;
                     break;
                 }
                 if (p.Location > loc)
                 {
-                    nextStart = i;
                     break;
                 }
             }
