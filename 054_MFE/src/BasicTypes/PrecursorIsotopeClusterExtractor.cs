@@ -28,7 +28,7 @@ namespace BasicTypes
 
         /// <summary>
         /// Returns null when rawPeaks is null. If no cluster matches the precursor,
-        /// precursorCluster is null and reading its Peaks throws.
+        /// null is returned as well.
         /// </summary>
         public IList<SpectralPeak> GetIsotopePeaks(double precursorMZ, int precursorZ, IList<SpectralPeak> rawPeaks)
         {
@@ -37,6 +37,8 @@ namespace BasicTypes
 
             // extract isotope cluster
             IsotopeCluster precursorCluster = GetPrecursorCluster(precursorMZ, precursorZ, rawPeaks, m_grouper);
+            if (precursorCluster == null)
+                return null;
             PeakList peaks = precursorCluster.Peaks;
             int length = precursorCluster.Length;
             SpectralPeak[] isotopePeaks = new SpectralPeak[length];
