@@ -465,6 +465,7 @@ namespace BasicTypes
                     if (c.Z == z)
                     {
                         c.SetPeak(p);
+                        m_currentMassEstimate = -1;
                         break;
                     }
                     node = node.Next;
@@ -636,9 +637,8 @@ namespace BasicTypes
                     return sd;
                 }
 
-                // This reads the cached field directly, not Mass, so it gives a meaningless result
-                // if no estimate has been computed yet.
-                double m = m_currentMassEstimate;
+                // This reads Mass, so an estimate is computed if none is cached yet.
+                double m = Mass;
                 double sum0 = 0, sum1 = 0, maxI = 0;
                 foreach (ChargeState c in m_peaks)
                 {
