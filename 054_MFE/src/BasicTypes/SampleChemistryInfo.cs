@@ -159,8 +159,8 @@ namespace BasicTypes
 
         private static List<ChargeUnit> LabelSaltDominated(List<ChargeUnit> positiveAdducts, bool saltDominated)
         {
-            // When false, no IsAnchor flag is cleared, so units anchored earlier still count
-            // toward SaltDominated.
+            // When false, the salt units' IsAnchor flags are cleared, so units anchored earlier no
+            // longer count toward SaltDominated.
             if (saltDominated)
             {
                 int n = 0;
@@ -179,6 +179,16 @@ namespace BasicTypes
                 {
                     string msg = "at least 2 ions out of Na, K, NH4 must be selected for 'Salt dominated'";
                     throw new Exception(msg);
+                }
+            }
+            else
+            {
+                foreach (ChargeUnit unit in positiveAdducts)
+                {
+                    if (unit.IsSalt)
+                    {
+                        unit.IsAnchor = false;
+                    }
                 }
             }
             return positiveAdducts;
@@ -244,17 +254,19 @@ namespace BasicTypes
 
         public override int GetHashCode()
         {
-            // Only the first unit of each list feeds the hash. For example, with Averagine true
+            // Every unit of each list feeds the hash, in any order. For example, with Averagine true
             // and MaxChargeCount 255, the base is 255 << 22 = 0x3FC00000 before the adduct hashes
             // are added.
             uint hash = (uint) (((Averagine ? 0 : int.MinValue ) + MaxChargeCount) << 22);
-            if (m_positiveAdducts != null && m_positiveAdducts.Count > 0)
+            if (m_positiveAdducts != null)
             {
-                hash += ((uint)m_positiveAdducts[0].GetHashCode());
+                foreach (ChargeUnit unit in m_positiveAdducts)
+                    hash += ((uint)unit.GetHashCode());
             }
-            if (m_negativeAdducts != null && m_negativeAdducts.Count > 0)
+            if (m_negativeAdducts != null)
             {
-                hash += ((uint)m_negativeAdducts[0].GetHashCode());
+                foreach (ChargeUnit unit in m_negativeAdducts)
+                    hash += ((uint)unit.GetHashCode());
             }
             return hash.GetHashCode();
         }
@@ -327,7 +339,7 @@ namespace BasicTypes
 
         public override bool Equals(object obj)
         {
-            if (object.Equals(this, obj))
+            if (object.ReferenceEquals(this, obj))
                 return true;
             return Equals(obj as SampleChemistryInfo);
         }
