@@ -683,7 +683,7 @@ namespace Biochemistry
                 string[] tokens = line.Split(new char[] { ',' });
                 string symbol = tokens[1].Trim();
                 int nucleonNumber = int.Parse(tokens[2]);
-                double mass = double.Parse(tokens[3]);
+                double mass = double.Parse(tokens[3], System.Globalization.CultureInfo.InvariantCulture);
                 string ID = ConstructID(symbol, nucleonNumber);
                 // Add throws on a repeated symbol and nucleon pair, which stops type
                 // initialization.

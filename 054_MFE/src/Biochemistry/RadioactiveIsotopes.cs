@@ -36,7 +36,7 @@ namespace Biochemistry
                 string[] fields = line.Split(',');
                 string symbol = fields[1].Trim();
                 int nucleonNumber = int.Parse(fields[2]);
-                double mass = double.Parse(fields[3]);
+                double mass = double.Parse(fields[3], System.Globalization.CultureInfo.InvariantCulture);
 
                 string id = ConstructID(symbol, nucleonNumber);
                 m_masses.Add(id, mass);
