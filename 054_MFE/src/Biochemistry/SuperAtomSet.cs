@@ -7,8 +7,8 @@ namespace Biochemistry
     public class SuperAtomSet
     {
         /// <summary>
-        /// The table is static and shared, so every derived set writes into the same dictionary and
-        /// the last allocation wins.
+        /// Each allocation starts a new table; a set keeps the table that was current when its type
+        /// was first constructed.
         /// </summary>
         protected static void AllocateMemory(int size)
         { m_collections = new Dictionary<string, SuperAtom>(size); }
@@ -18,7 +18,7 @@ namespace Biochemistry
         protected static void Add(string symbol, string formual)
         { m_collections.Add(symbol, new SuperAtom(symbol, formual)); }
         public bool Contains(string symbol)
-        { return m_collections.ContainsKey(symbol); }
+        { return m_table.ContainsKey(symbol); }
 
         /// <summary>
         /// Any other mass choice returns zero; an unknown symbol throws KeyNotFoundException.
@@ -29,17 +29,27 @@ namespace Biochemistry
             switch(massChoice)
             {
                 case MassIsotopeChoice.LowestIsotope:
-                    mass = m_collections[symbol].LowestIsotopeMass; 
+                    mass = m_table[symbol].LowestIsotopeMass; 
                     break;
                 case MassIsotopeChoice.Monoisotopic:
-                    mass = m_collections[symbol].MonoisotopicMass0; 
+                    mass = m_table[symbol].MonoisotopicMass0; 
                     break;
             }
             return mass;
         }
         public UInt16 GetElectronCount(string symbol)
-        { return m_collections[symbol].ElectronCount; }
+        { return m_table[symbol].ElectronCount; }
         private static Dictionary<string, SuperAtom> m_collections;
+        private static readonly Dictionary<Type, Dictionary<string, SuperAtom>> s_tables = new Dictionary<Type, Dictionary<string, SuperAtom>>();
+        private readonly Dictionary<string, SuperAtom> m_table;
+        public SuperAtomSet()
+        {
+            lock (s_tables)
+            {
+                if (!s_tables.TryGetValue(GetType(), out m_table))
+                { m_table = m_collections; s_tables.Add(GetType(), m_table); }
+            }
+        }
     }
 
     public class AminoAcids : SuperAtomSet
