@@ -545,9 +545,13 @@ namespace CommonAlgorithms
         public void Remove(BasicTypes.ILocation2D pk)
         {
             int col = 0, row = 0;
-            // Unlike Add, the cell is not clamped here. A point stored in an edge cell by clamping
-            // is looked up at its unclamped cell.
+            // As in Add, the cell is clamped here, so a point stored in an edge cell by clamping
+            // is looked up at that edge cell.
             CalculateCell(pk.XLocation, pk.YLocation, out row, out col);
+            row = Math.Max(0, Math.Min(row, _grid.GetLength(0) - 1));
+            col = Math.Max(0, Math.Min(col, _grid.GetLength(1) - 1));
+            if (_grid[row, col] == null)
+                return;
             int c = _grid[row, col].Count;
             _grid[row, col].Remove(pk);
             int c2 = _grid[row, col].Count;
