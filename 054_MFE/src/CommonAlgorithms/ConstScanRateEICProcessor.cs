@@ -152,7 +152,7 @@ namespace CommonAlgorithms
                     }
                 }
 
-                iStart = dropEnd + 1;
+                iStart = dropEnd;
             }
         }
 
