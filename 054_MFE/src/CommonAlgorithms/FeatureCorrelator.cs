@@ -129,8 +129,9 @@ namespace CommonAlgorithms
                 // the two features.
                 if (candidate != conflict && buckets[candidate][sampleID] == null)
                 {
+                    // The window was found for feature2, so feature1 must lie within its own shifts.
                     shift = CalculateDistanceSquared(candidate, feature1, maxRTShift, maxMassShift, ratioNotUsed);
-                    if (shift < minShift1)
+                    if (WithinShift(candidate, feature1, maxRTShift, maxMassShift) && shift < minShift1)
                     {
                         minShift1 = shift;
                         newControl1 = candidate;
@@ -149,7 +150,7 @@ namespace CommonAlgorithms
             float shiftBest2 = CalculateDistanceSquared(conflict, feature2, maxRTShift, maxMassShift, ratioNotUsed);
             // With no free alternative, the closer feature keeps the reference (ties go to
             // feature1) and the other is left unmatched.
-            if (newControl1 == null)
+            if (newControl1 == null && newControl2 == null)
             {
                 if (shiftBest1 <= shiftBest2)
                 {
@@ -178,6 +179,12 @@ namespace CommonAlgorithms
                 best2 = conflict;
                 best1 = newControl1;
             }
+        }
+
+        static bool WithinShift(IIntensity2D control, IIntensity2D feature, IFunction maxRTShift, IFunction maxMassShift)
+        {
+            return System.Math.Abs(control.XLocation - feature.XLocation) <= maxRTShift.Y(feature.XLocation)
+                && System.Math.Abs(control.YLocation - feature.YLocation) <= maxMassShift.Y(feature.YLocation);
         }
 
         static void PutSampleFeature(IIntensity2D feature, IIntensity2D control, int sampleID, 
