@@ -1028,7 +1028,7 @@ namespace CommonAlgorithms
 				float minPredictedRatio = PeakRatio(minCarbonCount, clusterLength + missLeadingPeakCount, pOver1MinusPCarbon);
 				if (PeakNotTooLow(pks[clusterLength - 1].Height, pk.Height, maxTruncationError, minPredictedRatio))
 				{
-					missingCount = missLeadingPeakCount;
+					missingCount = missLeadingPeakCount + 1;
 					break;
 				}
 			}
@@ -1298,7 +1298,7 @@ namespace CommonAlgorithms
 					{
 						float h1 = cluster[0].Height;
 						float h2 = cluster[1].Height;
-						float value = h2/h1 - maxCarbonCount;
+						float value = h2/h1 - PeakRatio(maxCarbonCount, 0, pOver1MinusPCarbon);
 						if (value > 1)
 							basePeakIndex = basePeakIndex - 1;
 					}
