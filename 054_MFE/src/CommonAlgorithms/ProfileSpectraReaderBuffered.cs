@@ -121,7 +121,8 @@ namespace CommonAlgorithms
                     m_indexForCurrentScan -= m_bufferSize;
                 }
                 // No need to do anything if the scan is already in the buffer
-                if (m_bufferedData[m_indexForCurrentScan].ScanIndex != scanIndex)
+                if (m_bufferedData[m_indexForCurrentScan] == null ||
+                    m_bufferedData[m_indexForCurrentScan].ScanIndex != scanIndex)
                 {
                     LoadDataToIndexForCurrentScan(scanIndex);
                 }
@@ -133,7 +134,7 @@ namespace CommonAlgorithms
                 m_indexForCurrentScan = m_indexForMinScan;
                 LoadDataToIndexForCurrentScan(scanIndex);
                 m_indexForMinScan++;
-                if (m_indexForMinScan == m_bufferSize)
+                if (m_indexForMinScan == m_bufferSize || m_bufferedData[m_indexForMinScan] == null)
                 {
                     m_indexForMinScan = 0;
                 }
