@@ -127,6 +127,7 @@ namespace CommonAlgorithms
             // The m/z peaks are processed from highest to lowest, and at most ten usable widths
             // are kept for this scan.
             reader.UpdateScan(scanIndex, 0, float.MaxValue);
+            double centerFirstXValue = reader.ScanFirstXValue;
             PeakFinderAdapter pickerAdapter = new PeakFinderAdapter();
             pickerAdapter.SetParameters(3000.0, reader.FullSaturationLevel);
             PeakAdapter[] peaks = pickerAdapter.FindPeaks(reader.ScanProfileIntensities);
@@ -153,7 +154,7 @@ namespace CommonAlgorithms
 
                 // Converts the peak centre to an absolute bin index in the same scale as
                 // SpectraBuffer.Bin0.
-                int binIndex = (int)(0.5 + peak.CenterX + reader.ScanFirstXValue / reader.Metadata.MZBinWidthInNS);
+                int binIndex = (int)(0.5 + peak.CenterX + centerFirstXValue / reader.Metadata.MZBinWidthInNS);
                 float width = MeasureRTPeakWidth(reader, scanIndex, binIndex, (float)peak.Height, leftSpectraBuffer, rightSpectraBuffer);
                 if (width <= 0)
                     continue;
