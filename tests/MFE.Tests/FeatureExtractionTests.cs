@@ -86,6 +86,26 @@ namespace MFE.Tests
 		}
 
 		[Fact]
+		public void EverySignalIsBinnedAcrossTheMzRange()
+		{
+			ChromMetadata metadata = new ChromMetadata(new Ionization(D.MassHunter.SpectrumSetMetadata.MSSourceType.ESI, D.MassHunter.SpectrumSetMetadata.MSPolarity.Positive),
+				new ChromMetadata.InstrumentInfo(D.MassHunter.SpectrumSetMetadata.MSInstrumentType.TOF));
+			metadata.ScanTimes = new float[] { 1.0f, 1.1f, 1.2f };
+			metadata.CurrentSpectralXRange = new msutils::Mathematics.RangeDouble(100, 600);
+			List<Signal3D> signals = new List<Signal3D>();
+			foreach (double mz in new[] { 181.0707, 300.1000, 500.2500 })
+				for (int scan = 0; scan < 3; scan++)
+					signals.Add(new Signal3D(1000f, mz, 1.0f + 0.1f * scan, scan, Peak.Tag.Normal));
+
+			EICCollection eics = XYCollectionLineBinner.Run(signals, metadata, float.NaN);
+
+			// the three ions each keep their own bin with all three scans
+			List<EICCollection.SignalBin> filled = eics.SignalBins.Where(b => b.NonZeroSignals.Count > 0).ToList();
+			Assert.Equal(3, filled.Count);
+			Assert.All(filled, b => Assert.Equal(3, b.NonZeroSignals.Count));
+		}
+
+		[Fact]
 		public void SignalsPastTheTemplateBinsGoToTheLastBin()
 		{
 			// a sample's signals binned into the bins of a template (100..100.5..101), one above them

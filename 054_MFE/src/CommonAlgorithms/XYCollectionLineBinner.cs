@@ -162,7 +162,7 @@ namespace CommonAlgorithms
             int iMaximum = signals.Count;
             // m_right is recomputed as m_left plus the local error each step, so bins widen or
             // narrow with m/z.
-            for (; m_left < m_right; m_left = m_right)
+            for (; m_left < (float)mzRange.Max; m_left = m_right)
             {
                 m_right = m_left + (float) data.MZErrorFunction.LowSNRCase(m_left, 1);
 
