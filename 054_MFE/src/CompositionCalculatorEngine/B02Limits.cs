@@ -69,8 +69,7 @@ namespace CompositionCalculatorEngine
                 try
                 {
                     double mass = 0.0;
-                    // Bracketed symbols other than [2H] and [13C] are cached with mass zero, which
-                    // makes MaxCount divide by zero.
+                    // Bracketed symbols other than [2H] and [13C] use the mass of their base element.
                     if(elementSymbol == "[2H]")
                         mass = PeriodicTable.GetMass("H", 1);
                     else if(elementSymbol == "[13C]")
@@ -81,6 +80,11 @@ namespace CompositionCalculatorEngine
                             mass = PeriodicTable.GetMass(elementSymbol, 0);
                         else
                             mass = PeriodicTable.GetMass(elementSymbol, 1);
+                    }
+                    else
+                    {
+                        string baseSymbol = elementSymbol.Trim('[', ']').TrimStart("0123456789".ToCharArray());
+                        mass = PeriodicTable.GetMass(baseSymbol, 0);
                     }
                     m_elementMass.Add(elementSymbol, mass);
                 }
