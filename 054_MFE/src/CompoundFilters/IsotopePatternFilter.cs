@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
@@ -188,17 +189,16 @@ namespace CompoundFilters
                 for (int i = 0; i < nCoefficientCount; ++i)
                 {
                     attribute = doc.CreateAttribute(anMassAccurancyCoeff + i);
-                    attribute.Value = m_massAccuracyCoefficients[i].ToString();
+                    attribute.Value = m_massAccuracyCoefficients[i].ToString(CultureInfo.InvariantCulture);
                     root.Attributes.Append(attribute);
                 }
 
 
                 // for intensity uncertainty
                 attribute = doc.CreateAttribute(anIntensityUncertainty);
-                // Numbers are written with the current culture's ToString and read back with Parse
-                // under the same culture, so a file written under one decimal separator may not
-                // read back under another.
-                attribute.Value = m_relativeIntensityUncertainty.ToString();
+                // Numbers are written with the invariant culture and read back with the invariant
+                // culture first, then the current culture for files written by older versions.
+                attribute.Value = m_relativeIntensityUncertainty.ToString(CultureInfo.InvariantCulture);
                 root.Attributes.Append(attribute);
 
 
@@ -212,7 +212,7 @@ namespace CompoundFilters
                 for (int i = 0; i < patternLength; ++i)
                 {
                     attribute = doc.CreateAttribute(anPatternElement + i);
-                    attribute.Value = m_pattern[i].ToString();
+                    attribute.Value = m_pattern[i].ToString(CultureInfo.InvariantCulture);
                     root.Attributes.Append(attribute);
                 }
 
@@ -227,7 +227,7 @@ namespace CompoundFilters
                 for (int i = 0; i < patternUncertaintyLength; ++i)
                 {
                     attribute = doc.CreateAttribute(anPatternUncertaintyElement + i);
-                    attribute.Value = m_patternUncertainty[i].ToString();
+                    attribute.Value = m_patternUncertainty[i].ToString(CultureInfo.InvariantCulture);
                     root.Attributes.Append(attribute);
                 }
 
@@ -261,7 +261,7 @@ namespace CompoundFilters
                 attribute = element.Attributes.GetNamedItem(anFormula) as XmlAttribute;
                 if (attribute != null)
                 {
-                    m_formula = attribute.Value;
+                    m_formula = (attribute.Value.Length == 0) ? null : attribute.Value;
                 }
 
 
@@ -287,7 +287,7 @@ namespace CompoundFilters
                         // length, with no error.
                         if (attribute != null)
                         {
-                            m_massAccuracyCoefficients[i] = double.Parse(attribute.Value);
+                            m_massAccuracyCoefficients[i] = ParseDouble(attribute.Value);
                         }
                     }
                 }
@@ -297,7 +297,7 @@ namespace CompoundFilters
                 attribute = element.Attributes.GetNamedItem(anIntensityUncertainty) as XmlAttribute;
                 if (attribute != null)
                 {
-                    m_relativeIntensityUncertainty = float.Parse(attribute.Value);
+                    m_relativeIntensityUncertainty = ParseFloat(attribute.Value);
                 }
 
 
@@ -318,7 +318,7 @@ namespace CompoundFilters
                         attribute = element.Attributes.GetNamedItem(anPatternElement + i) as XmlAttribute;
                         if (attribute != null)
                         {
-                            m_pattern[i] = double.Parse(attribute.Value);
+                            m_pattern[i] = ParseDouble(attribute.Value);
                         }
                     }
                 }
@@ -340,10 +340,29 @@ namespace CompoundFilters
                         attribute = element.Attributes.GetNamedItem(anPatternUncertaintyElement + i) as XmlAttribute;
                         if (attribute != null)
                         {
-                            m_patternUncertainty[i] = double.Parse(attribute.Value);
+                            m_patternUncertainty[i] = ParseDouble(attribute.Value);
                         }
                     }
                 }
+            }
+            private static double ParseDouble(string s)
+            {
+                double value;
+                if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                {
+                    return value;
+                }
+                return double.Parse(s);
+            }
+
+            private static float ParseFloat(string s)
+            {
+                float value;
+                if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                {
+                    return value;
+                }
+                return float.Parse(s);
             }
             #endregion
 
