@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
 using BasicTypes;
 using System.Xml;
+using System.Globalization;
 using Mathematics;
 
 namespace CompoundFilters {
@@ -126,10 +127,10 @@ namespace CompoundFilters {
                 attribute.Value = ((int)m_status).ToString();
                 element.Attributes.Append(attribute);
                 attribute = doc.CreateAttribute(anMinIntensity);
-                // The float is written with the current culture's ToString and read back with
-                // float.Parse under the same culture. A file saved under one decimal separator may
-                // fail to load under another.
-                attribute.Value = m_minAbundace.ToString();
+                // The float is written with the invariant culture and read back with it, so the
+                // value loads the same under any decimal separator. Older files written with the
+                // current culture are still read with that culture.
+                attribute.Value = m_minAbundace.ToString(CultureInfo.InvariantCulture);
                 element.Attributes.Append(attribute);
                 return element;
             }
@@ -145,8 +146,9 @@ namespace CompoundFilters {
                 if (null != attribute)
                     m_status = CompoundFilterXml.ParseStatus(attribute.Value);
                 attribute = element.Attributes.GetNamedItem(anMinIntensity) as XmlAttribute;
+                float parsed;
                 if (null != attribute)
-                    m_minAbundace = float.Parse(attribute.Value);
+                    m_minAbundace = float.TryParse(attribute.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed) ? parsed : float.Parse(attribute.Value);
             }
             #endregion public properties
         }
@@ -258,10 +260,10 @@ namespace CompoundFilters {
                 attribute.Value = m_maxCount.ToString();
                 element.Attributes.Append(attribute);
                 attribute = doc.CreateAttribute(anMinAbsoluteAbundance);
-                attribute.Value = m_minAbsoluteAbundance.ToString();
+                attribute.Value = m_minAbsoluteAbundance.ToString(CultureInfo.InvariantCulture);
                 element.Attributes.Append(attribute);
                 attribute = doc.CreateAttribute(anMinRelativeAbundance);
-                attribute.Value = m_minRelativeAbundance.ToString();
+                attribute.Value = m_minRelativeAbundance.ToString(CultureInfo.InvariantCulture);
                 element.Attributes.Append(attribute);
                 attribute = doc.CreateAttribute(anUseHeight);
                 attribute.Value = m_useHeight.ToString();
@@ -294,12 +296,13 @@ namespace CompoundFilters {
                 }
 
                 m_maxCount = int.Parse(attribute.Value);
+                float parsed;
                 attribute = element.Attributes.GetNamedItem(anMinAbsoluteAbundance) as XmlAttribute;
                 if (null != attribute)
-                    m_minAbsoluteAbundance= float.Parse(attribute.Value);
+                    m_minAbsoluteAbundance= float.TryParse(attribute.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed) ? parsed : float.Parse(attribute.Value);
                 attribute = element.Attributes.GetNamedItem(anMinRelativeAbundance) as XmlAttribute;
                 if (null != attribute)
-                    m_minRelativeAbundance = float.Parse(attribute.Value);
+                    m_minRelativeAbundance = float.TryParse(attribute.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed) ? parsed : float.Parse(attribute.Value);
                 attribute = element.Attributes.GetNamedItem(anUseHeight) as XmlAttribute;
                 if (null != attribute)
                     m_useHeight = bool.Parse(attribute.Value);
@@ -318,7 +321,9 @@ namespace CompoundFilters {
                 attribute = element.Attributes.GetNamedItem(anValue) as XmlAttribute;
                 if (null == attribute)
                     return;
-                float value = float.Parse(attribute.Value);
+                float value;
+                if (!float.TryParse(attribute.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                    value = float.Parse(attribute.Value);
                 switch (type) {
                     case 1:
                         m_minRelativeAbundance = value;
@@ -598,7 +603,7 @@ namespace CompoundFilters {
                 element.Attributes.Append(attribute);
 
                 attribute = doc.CreateAttribute(anHeightVariation);
-                attribute.Value = m_heightVariation.ToString();
+                attribute.Value = m_heightVariation.ToString(CultureInfo.InvariantCulture);
                 element.Attributes.Append(attribute);
 
                 int count = 0;
@@ -640,8 +645,9 @@ namespace CompoundFilters {
                     m_status = CompoundFilterXml.ParseStatus(attribute.Value);
 
                 attribute = element.Attributes.GetNamedItem(anHeightVariation) as XmlAttribute;
+                float parsed;
                 if (null != attribute)
-                    m_heightVariation = float.Parse(attribute.Value);
+                    m_heightVariation = float.TryParse(attribute.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed) ? parsed : float.Parse(attribute.Value);
 
                 attribute = element.Attributes.GetNamedItem(anElementCount) as XmlAttribute;
                 int count = 0;
