@@ -106,6 +106,19 @@ namespace MFE.Tests
 		}
 
 		[Fact]
+		public void NeutralModificationFilterKeepsItsFormulasThroughXml()
+		{
+			CompoundFilters.NeutralModificationFilter.Parameter chosen = new CompoundFilters.NeutralModificationFilter.Parameter();
+			chosen.m_status = D.MassHunter.FilterStatus.PassOnlyThese;
+			chosen.m_modificationList = new HashSet<ChargeUnit> { new ChargeUnit("H2O", 0) };
+
+			CompoundFilters.NeutralModificationFilter.Parameter back = new CompoundFilters.NeutralModificationFilter.Parameter();
+			back.FromXml(chosen.ToXml(new System.Xml.XmlDocument()));
+
+			Assert.True(back == chosen);
+		}
+
+		[Fact]
 		public void SignalsPastTheTemplateBinsGoToTheLastBin()
 		{
 			// a sample's signals binned into the bins of a template (100..100.5..101), one above them

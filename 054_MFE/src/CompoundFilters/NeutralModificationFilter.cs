@@ -31,10 +31,10 @@ namespace CompoundFilters
             foreach (IsotopeCluster ic in c.Clusters)
             {
                 IList<ChargeUnit> formulaList = ic.NeutralModifications;
-                // The first cluster with no modifications ends the whole search, not just that
-                // cluster, so later clusters are never examined.
+                // A cluster with no modifications is skipped, and the later clusters are still
+                // examined.
                 if (formulaList == null || formulaList.Count == 0)
-                    break;
+                    continue;
 
                 if (anyKind)
                 {
@@ -202,11 +202,11 @@ namespace CompoundFilters
 
                 bool anyKind = false;
                 attribute = element.Attributes.GetNamedItem(anAnyKind) as XmlAttribute;
-                // A missing AnyKind attribute means any kind, which clears the list read below.
+                // A missing AnyKind attribute keeps the list read below.
                 if (attribute != null)
                     anyKind = bool.Parse(attribute.Value);
                 else
-                    anyKind = true;
+                    anyKind = false;
 
                 int count = 0;
                 attribute = element.Attributes.GetNamedItem(anFormulaCount) as XmlAttribute;
