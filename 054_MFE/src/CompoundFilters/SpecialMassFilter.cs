@@ -71,7 +71,8 @@ namespace CompoundFilters
                     base.ReadRangeList(element);
                     return;
                 }
-                m_toleranceCoefficients[0] = double.Parse(att.Value);
+                double tolerance;
+                m_toleranceCoefficients[0] = double.TryParse(att.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tolerance) ? tolerance : double.Parse(att.Value);
                 // The second coefficient is forced to zero, so only the fixed value read from the
                 // attribute takes effect.
                 m_toleranceCoefficients[1] = 0.0;
