@@ -279,7 +279,7 @@ namespace CorrelationNormalizationEngine3
 			{
 				// Shuffle only if sum of two new existings is better than the two originals 
 				// We prefer this bucket to stay stable here
-				bool bShuffle = requTop.Score + qualifiedBucket1.Score <= qualifiedBucket2.Score + score1Bak;
+				bool bShuffle = requTop.Score + qualifiedBucket1.Score > qualifiedBucket2.Score + score1Bak;
 				if (bShuffle)
 				{
 					addObject = bucket1.InsertObject(feature, sampleIndex);
