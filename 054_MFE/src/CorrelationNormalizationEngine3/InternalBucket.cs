@@ -70,8 +70,8 @@ namespace CorrelationNormalizationEngine3
 
             float intensity = newOne.Intensity;
             // The replacement path can leave m_biggest at -1 when the bucket had only one member,
-            // and this indexing requires it to be at least 0.
-            if (intensity > m_objects[m_biggest].Intensity)
+            // in which case the new object simply becomes the biggest.
+            if (m_biggest < 0 || intensity > m_objects[m_biggest].Intensity)
             {
                 m_2ndBiggest = m_biggest;
                 m_biggest = sampleIndex;
