@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace CorrelationNormalizationEngine3
@@ -381,9 +382,8 @@ namespace CorrelationNormalizationEngine3
                     CalibrationStandard temp = new CalibrationStandard();
 
                     theAttribute = theList.Attributes.GetNamedItem(anStandardUsage + i) as XmlAttribute;
-                    // If StandardUsage_i is missing, the usage stays at the struct default None,
-                    // not TimeAndAbundance. This initial value applies only when the attribute is
-                    // present but holds a byte outside 0 to 3.
+                    // If StandardUsage_i is missing, or holds a byte outside 0 to 3, the usage
+                    // is TimeAndAbundance.
                     StandardUsage aUsage = StandardUsage.TimeAndAbundance;
                     if (theAttribute != null)
                     {
@@ -405,23 +405,29 @@ namespace CorrelationNormalizationEngine3
                                 break;
                         }
 
-                        temp.StandardUsage = aUsage;
-
                     }
+                    temp.StandardUsage = aUsage;
 
                     theAttribute = theList.Attributes.GetNamedItem(anMassElement + i) as XmlAttribute;
 
-                    temp.Mass = Double.Parse(theAttribute.Value);
+                    temp.Mass = ParseStored(theAttribute.Value);
 
                     theAttribute = theList.Attributes.GetNamedItem(anTimeElement + i) as XmlAttribute;
 
-                    temp.Time = Double.Parse(theAttribute.Value);
+                    temp.Time = ParseStored(theAttribute.Value);
 
                     returnValue[i] = temp;
 
                 }
 
                 return returnValue;
+            }
+
+            // Invariant first; a file written by an older version under the current culture still reads.
+            private static Double ParseStored(string text)
+            {
+                Double result;
+                return Double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : Double.Parse(text);
             }
 
             /// <summary>
@@ -452,7 +458,7 @@ namespace CorrelationNormalizationEngine3
                 for (Int32 i = 0; i < arrayLength; i++)
                 {
                     theAttribute = theList.Attributes.GetNamedItem(anFactorElement + i) as XmlAttribute;
-                    returnValue[i] = Single.Parse(theAttribute.Value);
+                    returnValue[i] = (Single)ParseStored(theAttribute.Value);
 
                 }
 

@@ -838,7 +838,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 						// extract the standard usage
 						addressAttribute = calibrationStandardListElement.Attributes.GetNamedItem
 							(anStandardUsage + i) as System.Xml.XmlAttribute;
-						// the standard usage is only set when the attribute is present.
+						// A missing usage attribute gives TimeAndIntensity.
 						StandardUsage standardUsage = StandardUsage.TimeAndIntensity;
 						if (addressAttribute != null)
 						{
@@ -858,8 +858,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 									standardUsage = StandardUsage.TimeAndIntensity;
 									break;
 							}
-							aStandard.StandardUsage = standardUsage;
 						}
+						aStandard.StandardUsage = standardUsage;
 
 						// extract the calibration mass
 						addressAttribute = calibrationStandardListElement.Attributes.GetNamedItem
