@@ -120,7 +120,7 @@ namespace Mfe
         /// </summary>
         private static bool IsNodeStartingLine( string line )
         {
-            if ( line.EndsWith( "/>" ) )
+            if ( !line.StartsWith( "<" ) || line.EndsWith( "/>" ) )
                 return false;
             int lastEndIndex = line.LastIndexOf( "</" );
             if ( lastEndIndex >= 0 )  // Uncommon corner case. Might be considered invalid input.
