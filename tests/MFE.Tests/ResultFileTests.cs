@@ -56,6 +56,37 @@ namespace MFE.Tests
 		}
 
 		[Fact]
+		public void TargetedMsMsCompoundWithoutMs1SpectrumIsRead()
+		{
+			// a targeted MS/MS compound with only product spectra; the second one carries no peak list
+			string[] cef =
+			{
+				"<CEF>", "<CompoundList>",
+				"<Compound algo=\"FindByTargetedMsMs\">",
+				"<Location m=\"194.0804\" rt=\"1.05\" a=\"5000\" y=\"1000\" />",
+				"<Spectrum type=\"TOF-MS2\" satLimit=\"16742400\">",
+				"<MSDetails p=\"+\" is=\"ESI\" ce=\"20V\" />",
+				"<RTRanges>", "<RTRange i=\"0\" min=\"1.0\" max=\"1.1\" />", "</RTRanges>",
+				"<MzOfInterest z=\"1\">", "<mz>195.0877</mz>", "</MzOfInterest>",
+				"<XYData>", "<Points>", "<d x=\"138.0662\" y=\"2000\" />", "<d x=\"110.0713\" y=\"800\" />", "</Points>", "</XYData>",
+				"</Spectrum>",
+				"<Spectrum type=\"TOF-MS2\">", "<MSDetails p=\"+\" is=\"ESI\" ce=\"40V\" />", "</Spectrum>",
+				"</Compound>",
+				"</CompoundList>", "</CEF>",
+			};
+			string path = Path.Combine(Path.GetTempPath(), "MfeTests_" + System.Guid.NewGuid().ToString("N") + ".cef");
+			try
+			{
+				File.WriteAllLines(path, cef);
+				Assert.Single(Mfe.CefFile2.Read(path, new BasicTypes.PrecursorIsotopeClusterExtractor(new double[] { 0.002, 5e-6 }, msutils::Mfe.IsotopeCharacter.CommonSmallMolecule)));
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
 		public void UnknownResultFileTypeIsRefused()
 		{
 			string path = Path.Combine(Path.GetTempPath(), "MfeTests_" + System.Guid.NewGuid().ToString("N") + ".xyz");

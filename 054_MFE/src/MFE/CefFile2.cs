@@ -143,8 +143,10 @@ namespace Mfe {
             }
 
             var precData = new PrecursorDataSet(averageTargetMZ, iz, sz, IsolationWindow.Unknown);
-            IList<SpectralPeak> peakList = dataProcesser.GetIsotopePeaks(averageTargetMZ, iz, ms1Spectrum.Peaks);
-            precData.SetPrecursorSpectrum(peakList, ms1Spectrum.TimeRange, ms1Spectrum.FullSaturation);
+            if (ms1Spectrum != null && ms1Spectrum.Peaks != null) {
+                IList<SpectralPeak> peakList = dataProcesser.GetIsotopePeaks(averageTargetMZ, iz, ms1Spectrum.Peaks);
+                precData.SetPrecursorSpectrum(peakList, ms1Spectrum.TimeRange, ms1Spectrum.FullSaturation);
+            }
             foreach (var spectrum in spectra) {
                 float ce = ParseCe(spectrum.CollisionEnergy);
                 precData.AddProductLineSpectrum(ce, spectrum.Peaks, spectrum.TimeRange, spectrum.FullSaturation);
@@ -314,6 +316,7 @@ namespace Mfe {
             var nodes = GetSubNodes(spectrum.SubNodes, "<XYData");
             // Only one XYData node per spectrum is accepted.
             if (nodes.Count > 1) throw new Exception();
+            if (nodes.Count == 0) return null;
             var points = ParseXYData(nodes[0]);
             return points;
         }
@@ -369,7 +372,7 @@ namespace Mfe {
         }
 
         /// <summary>
-        /// Splits on ';' and converts each element with the current UI culture. For example,
+        /// Splits on ';' and converts each element with the invariant culture. For example,
         /// "1;2;3" gives [1, 2, 3]. Two adjacent delimiters throw.
         /// </summary>
         private static float[] StringToFloatArray(string str) {
@@ -381,14 +384,14 @@ namespace Mfe {
             while (index2 >= 0 && index2 <= maxIndex) {
                 if (index2 == index1 + 1) throw new Exception("Empty element in delimited string");
                 string tempString = str.Substring(index1 + 1, index2 - index1 - 1);
-                float f = Convert.ToSingle(tempString, CultureInfo.CurrentUICulture);
+                float f = Convert.ToSingle(tempString, CultureInfo.InvariantCulture);
                 result.Add(f);
                 index1 = index2;
                 index2 = str.IndexOf(delimiter, index1 + 1);
             }
             if (index2 < 0) {
                 string tempString = str.Substring(index1 + 1);
-                float f = Convert.ToSingle(tempString, CultureInfo.CurrentUICulture);
+                float f = Convert.ToSingle(tempString, CultureInfo.InvariantCulture);
                 result.Add(f);
             }
             float[] ar = new float[result.Count];
@@ -408,14 +411,14 @@ namespace Mfe {
             while (index2 >= 0 && index2 <= maxIndex) {
                 if (index2 == index1 + 1) throw new Exception("Empty element in delimited string");
                 string tempString = str.Substring(index1 + 1, index2 - index1 - 1);
-                double f = Convert.ToDouble(tempString, CultureInfo.CurrentUICulture);
+                double f = Convert.ToDouble(tempString, CultureInfo.InvariantCulture);
                 result.Add(f);
                 index1 = index2;
                 index2 = str.IndexOf(delimiter, index1 + 1);
             }
             if (index2 < 0) {
                 string tempString = str.Substring(index1 + 1);
-                double f = Convert.ToDouble(tempString, CultureInfo.CurrentUICulture);
+                double f = Convert.ToDouble(tempString, CultureInfo.InvariantCulture);
                 result.Add(f);
             }
             double[] ar = new double[result.Count];
@@ -634,6 +637,10 @@ namespace Mfe {
         private static void GetMSDetails(ICollection<string> attributes, out string polarity, out string ionSource, out string fragmentorVoltage, out string collisionEnergy) {
             string line = FindAttributeLine(attributes, "<MSDetails");
             // Each value is null when its field or the MSDetails line is absent.
+            if (line == null) {
+                collisionEnergy = polarity = ionSource = fragmentorVoltage = null;
+                return;
+            }
             collisionEnergy = GetFieldContent(line, "ce=");
             polarity = GetFieldContent(line, "p=");
             ionSource = GetFieldContent(line, "is=");
