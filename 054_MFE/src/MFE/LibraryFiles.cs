@@ -65,7 +65,7 @@ namespace Mfe
             // passed in the molfile position.
             string stemFileName = Util.StringUtilities.ExtractExtensionlessFileName(filePath);
 
-            Compound result = new Compound(stemFileName, compoundName, formula, retentionTime);
+            Compound result = new Compound(stemFileName, formula, compoundName, retentionTime);
             
             // The precursor count is a single byte, so one file holds at most 255 precursors.
             int precursorCount = (int)reader.ReadByte();
