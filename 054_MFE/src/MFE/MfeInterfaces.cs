@@ -202,12 +202,12 @@ namespace Mfe
         }
 
         /// <summary>
-        /// Polarity is not copied and stays at its default value, so GetZ on the clone depends on
-        /// that default.
+        /// Polarity is copied, so GetZ on the clone gives the same sign as on the source.
         /// </summary>
         public IonizationInstruction Clone()
         {
             IonizationInstruction retInst = new IonizationInstruction();
+            retInst.m_polarity = m_polarity;
             retInst.m_defaultChargeUnit = m_defaultChargeUnit.Clone();
             int Count = m_adducts.Count;
             retInst.m_adducts = new Adduct[Count];
@@ -509,6 +509,7 @@ namespace Mfe
             set
             {
                 IList<string> formulas = value;
+                m_neutralModifiers = new List<ChargeUnit>(m_neutralModifiers);
                 for (int i = 0, Count = formulas.Count; i < Count; i++)
                 {
                     string formula = formulas[i].Trim();
@@ -548,9 +549,13 @@ namespace Mfe
             clone.m_isotopeCharacter = this.m_isotopeCharacter;
             clone.m_instructionPositiveCase = this.m_instructionPositiveCase.Clone();
             clone.m_instructionNegativeCase = this.m_instructionNegativeCase.Clone();
-            // Clone links the polarity instruction to a separate copy, not to the clone's positive
-            // or negative instance, so the two can drift apart.
-            if(this.m_instructionForThePolarity != null)
+            // Clone links the polarity instruction to the clone's positive or negative instance
+            // when the source does the same; otherwise it gets a separate copy.
+            if (Object.ReferenceEquals(this.m_instructionForThePolarity, this.m_instructionPositiveCase))
+                clone.m_instructionForThePolarity = clone.m_instructionPositiveCase;
+            else if (Object.ReferenceEquals(this.m_instructionForThePolarity, this.m_instructionNegativeCase))
+                clone.m_instructionForThePolarity = clone.m_instructionNegativeCase;
+            else if(this.m_instructionForThePolarity != null)
                 clone.m_instructionForThePolarity = this.m_instructionForThePolarity.Clone();
 
             // When the source list is empty, the clone keeps its own fresh empty list.
@@ -669,8 +674,8 @@ namespace Mfe
             {
                 IList<ChargeUnit> list = value;
                 int count = (list == null) ? 0 : list.Count;
-                // The field now holds a fixed-size array, so a later NeutralModifications
-                // assignment, which calls Add, would throw.
+                // The field now holds a fixed-size array; a later NeutralModifications
+                // assignment copies it into a list before adding.
                 m_neutralModifiers = new ChargeUnit[count];
                 for (int i=0; i<count; i++)
                 {
