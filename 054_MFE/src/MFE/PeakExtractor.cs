@@ -1109,6 +1109,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 {
                     t.Join();
                 }
+                foreach (ThreadEngin engin in engins)
+                {
+                    if (engin.Error != null)
+                    {
+                        throw engin.Error;
+                    }
+                }
             }
             catch (Exception e)
             {
@@ -1131,13 +1138,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
 
         /// <summary>
-        /// An exception thrown here is not caught on the worker thread, so it ends the process
-        /// rather than reaching the catch above.
+        /// An exception thrown here is stored on the engine and rethrown on the calling thread
+        /// once all workers have been joined.
         /// </summary>
         static private void Worker(object engine)
         {
             ThreadEngin en = (ThreadEngin)engine;
-            en.Run();
+            try
+            {
+                en.Run();
+            }
+            catch (Exception e)
+            {
+                en.Error = e;
+            }
         }
 
         private class ThreadEngin
@@ -1146,6 +1160,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             private int m_start;
             private int m_end;
             private IList<T> m_result = new List<T>();
+            internal Exception Error;
             internal ThreadEngin(IList<ITask> tasks, int start, int end)
             {
                 m_tasks = tasks;
