@@ -590,9 +590,9 @@ namespace Mathematics
             get {
                 MatrixSquare m = new MatrixSquare( this._data.Length , this.RowStart , this.ColStart );
                 for ( int i = 0; i < this._data.Length; i++ ) {
-                    // Indices 0..n-1 are used here, so with nonzero offsets these writes fall
-                    // outside the stored positions.
-                    m[i , i] = 1;
+                    // Indices are shifted by the offsets, so the writes land on the stored
+                    // diagonal.
+                    m[i + this.RowStart , i + this.ColStart] = 1;
                 }
                 return m;
             }
