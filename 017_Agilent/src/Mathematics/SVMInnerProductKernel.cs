@@ -5,13 +5,15 @@ namespace Mathematics
     class SVMInnerProductKernel:ISVMKernelProvider
     {
         /// <summary>
-        /// Computed only once: later calls return early and ignore the vectors passed.
+        /// Computed once per vector array: a later call with the same array returns early, one with
+        /// another array rebuilds the matrix.
         /// </summary>
         public void Initialize(Vector[] aVectors)
         { 
         // K(i,j)=vi*vj=(v1i*v1j+...+vpi*vpj)
-            if (m_matrix != null)
-                return; // the matrix need to be calculated at most once
+            if (m_matrix != null && m_vectors == aVectors)
+                return; // the matrix need to be calculated once per vector array
+            m_vectors = aVectors;
             int count = aVectors.Length;
             m_matrix = new MatrixSymmetric(count);
             for (int i = 0; i < count; ++i)
@@ -46,6 +48,7 @@ namespace Mathematics
             return m_matrix[i,j];
         }
         MatrixSymmetric m_matrix;
+        Vector[] m_vectors;
         double m_normalizationFactor;
     }
 }

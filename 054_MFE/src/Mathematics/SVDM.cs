@@ -6,16 +6,18 @@ namespace Mathematics
     internal class SVMInnerProductKernel : ISVMKernelProvider
     {
         MatrixSymmetric m_matrix;
+        Vector[] m_vectors;
         double m_normalizationFactor;
         public SVMInnerProductKernel() { }
         public void Initialize(Vector[] aVectors)
         {
-            // The Gram matrix is built once; later calls with different vectors keep the first
-            // matrix.
-            if(m_matrix != null)
+            // The Gram matrix is built once per vector array; a call with a different array
+            // rebuilds it.
+            if(m_matrix != null && m_vectors == aVectors)
             {
                 return;
             }
+            m_vectors = aVectors;
             int N = aVectors.Length;
             m_matrix = new MatrixSymmetric(N);
             for (int i = 0; i < N; i++)
