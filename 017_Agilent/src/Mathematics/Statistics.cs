@@ -42,10 +42,10 @@ namespace Mathematics
             float v = iN1 + iN2 - 2;
             // Pooled variance of both samples times (1/n1 + 1/n2).
             double dSigma = Math.Sqrt(dSum / v * (1.0 / iN1 + 1.0 / iN2));
-            // Any zero pooled spread returns 1, including different constant samples such as {1,1}
-            // and {2,2}.
+            // A zero pooled spread returns 1 for equal means and 0 for different constant samples
+            // such as {1,1} and {2,2}.
             if (dSigma == 0) // exact the same among all set, useful in the variables test
-                return 1f;// same distribution
+                return dMean1 == dMean2 ? 1f : 0f;
             // Two-sided p = I_(v/(v+t^2))(v/2, 1/2); t = 0 gives 1.
             double dT = (dMean1 - dMean2) / dSigma; // Student's t-distribution, for every sample set
             // p=I[v/2,1/2](v/(v+T^2))

@@ -52,10 +52,10 @@ namespace Mathematics
             float df = n1 + n2 - 2;
             double dTmp = Math.Sqrt(dV / df * (1.0 / n1 + 1.0 / n2));
             // With zero spread and equal means the test returns p=1. With zero spread but
-            // different means it also returns 1.
+            // different means it returns 0.
             if (dTmp == 0)
             {
-                return 1.0f;
+                return dMean1 == dMean2 ? 1.0f : 0.0f;
             }
             double dT = (dMean1 - dMean2) / dTmp;
             // The two-sided p-value is I_{df/(df+t²)}(df/2, 1/2).
