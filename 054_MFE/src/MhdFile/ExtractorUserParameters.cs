@@ -73,7 +73,7 @@ namespace MhdFile
 
         public override bool Equals(object obj)
         {
-            if (object.Equals(this, obj)) return true;
+            if (object.ReferenceEquals(this, obj)) return true;
             return Equals(obj as ExtractorUserParameters);
         }
 
