@@ -11,7 +11,7 @@ namespace MFE.Tests
 {
 	public class ResultFileTests
 	{
-		private static void Save(string path)
+		private static void Save(string path, M.MSPolarity polarity = M.MSPolarity.Positive)
 		{
 			SpectralPeakStorage storage = new SpectralPeakStorage(path + ".tmp");
 			for (int s = 0; s < 2; s++)
@@ -24,7 +24,7 @@ namespace MFE.Tests
 				storage.AddPeakList(peaks);
 			}
 			storage.FinishAdding();
-			ChromMetadata metadata = new ChromMetadata(new Ionization(M.MSSourceType.ESI, M.MSPolarity.Positive),
+			ChromMetadata metadata = new ChromMetadata(new Ionization(M.MSSourceType.ESI, polarity),
 				new ChromMetadata.InstrumentInfo(M.MSInstrumentType.TOF));
 			metadata.ScanTimes = new float[] { 1.5f, 2.5f };
 			metadata.CurrentSpectralXRange = new msutils::Mathematics.RangeDouble(100, 1000);
@@ -83,6 +83,22 @@ namespace MFE.Tests
 			finally
 			{
 				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void FileOfUnknownPolarityIsReadBack()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "MfeTests_" + System.Guid.NewGuid().ToString("N") + ".mhd");
+			try
+			{
+				Save(path, M.MSPolarity.Unknown);
+				Assert.Equal(4, MfeFile.ReadSpectralPeakLists(path).TotalPeakCount);
+			}
+			finally
+			{
+				File.Delete(path);
+				File.Delete(path + ".tmp");
 			}
 		}
 

@@ -98,6 +98,8 @@ namespace PersistanceFiles {
                 case 2:
                     metadata.Ionization.ThePolarity = SpectrumSetMetadata.MSPolarity.Negative;
                     break;
+                case 0:
+                    break;
                 default:
                     reader.Close();
                     throw (new Exception());
@@ -154,7 +156,7 @@ namespace PersistanceFiles {
             if (calibCoefficientLists != null && calibCoefficientLists[0] != null) {
                 coeffCount = (short)calibCoefficientLists[0].Length;
             }
-            int specCount = calibCoefficientLists.Count;
+            int specCount = calibCoefficientLists != null ? calibCoefficientLists.Count : metadata.ScanTimes.Length;
             float[] scanTimes = metadata.ScanTimes;
             int paramLength = 28 + specCount*(4 + 8*coeffCount);
             writer.Write(paramLength);
