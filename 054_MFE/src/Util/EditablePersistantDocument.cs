@@ -143,25 +143,11 @@ namespace Util
                 return true;
             }
 
-            string docName = m_fileName.Trim();
-            if (docName == null || docName == string.Empty)
-            {
-                docName = "Current " + m_documentType.ToLower();
-            }
-            else
-            {
-                docName = m_documentType + " \"" + docName + "\"";
-            }
-
-            // The break is "\r\r\n" as written; the text is shown as a message box body.
-            string message = docName + " has been changed. " + "\r" + "\r" + "\n" + "Do you want to save the changes?";
-
-
             // Repeats until the user picks a path or answers No or Cancel, so a cancelled Save As
             // dialog never loses the choice.
             while (true)
             {
-                DialogResult rt = MessageBox.Show(message, Application.ProductName, MessageBoxButtons.YesNoCancel);
+                DialogResult rt = this.Confirm();
                 if (rt == DialogResult.Cancel)
                 {
                     return false;
@@ -246,8 +232,8 @@ namespace Util
 
 
         /// <summary>
-        /// Builds the same message as SaveEditing(). Only a Yes answer reaches FurtherConfirmation,
-        /// whose result is returned as is.
+        /// Shows the save prompt of both SaveEditing overloads. Only a Yes answer reaches
+        /// FurtherConfirmation, whose result is returned as is.
         /// </summary>
         private DialogResult Confirm()
         {
