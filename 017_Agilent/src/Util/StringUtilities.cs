@@ -33,7 +33,7 @@ namespace Util
                 {
                     iT *= 1000;
                 }
-                if (iAbs >= iT)
+                if (iAbs >= iT || sResult != string.Empty)
                 {
                     // The first group printed gets no padding; every later group needs "d3" so
                     // 1,005 does not come out as 1,5.

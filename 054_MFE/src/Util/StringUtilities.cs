@@ -26,7 +26,7 @@ namespace Util
                 {
                     div *= 1000;
                 }
-                if (x >= div)
+                if (x >= div || result != string.Empty)
                 {
                     string format = (result == string.Empty) ? "" : "d3";
                     result += (x / div).ToString(format) + ",";
