@@ -272,7 +272,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
             {
                 node.Symbol.Shape = new RotatedTriangle();
             }
-            else if (lowerName.EndsWith("n"))
+            else if (lowerName.EndsWith("n") && !lowerName.EndsWith("man"))
             {
                 node.Symbol.Shape = new DiagonalSquare();
             }
