@@ -100,7 +100,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
             darkpts[2] = new PointF(rect.X + rect.Width, rect.Y + rect.Height);
             ig.FillPolygon(new SolidBrush(c), darkpts);
             if (pen != null)
-                ig.DrawPolygon(new Pen(c, 10), darkpts);
+                ig.DrawPolygon(pen, darkpts);
 
             PointF[] lightpts = new PointF[3];
             lightpts[0] = new PointF(rect.X, rect.Y);
