@@ -77,6 +77,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure {
 
 		internal GlycanStructure(GlycanStructure source) : this() {
 			structureSpec = (string) source.structureSpec.Clone();
+			ParseStructureSpec();
 			SymbolSize = source.SymbolSize;
 			useSymbols = source.useSymbols;
 		}
