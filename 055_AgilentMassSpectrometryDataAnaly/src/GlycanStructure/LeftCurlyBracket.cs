@@ -59,18 +59,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 			// Create points that define curve.
 			PointF[] shape1 =
 				{
-					new PointF (2*(rect.Width/2+2*rect.Width/8), 0),
+					new PointF (rect.Width/2+2*rect.Width/8, 0),
 					new PointF (rect.Width/2+rect.Width/8, rect.Height/10),
-					new PointF (2*(rect.Width/2+rect.Width/8), 4*rect.Height/10),
+					new PointF (rect.Width/2+rect.Width/8, 4*rect.Height/10),
 					new PointF (rect.Width/2, rect.Height / 2),
 				};
 
 			PointF[] shape2 =
 				{
 					new PointF (rect.Width/2, rect.Height / 2),
-					new PointF (2*(rect.Width/2+rect.Width/8), 6*rect.Height/10),
+					new PointF (rect.Width/2+rect.Width/8, 6*rect.Height/10),
 					new PointF (rect.Width/2+rect.Width/8, 9*rect.Height/10),
-					new PointF (2*(rect.Width/2+2*rect.Width/8), rect.Height),
+					new PointF (rect.Width/2+2*rect.Width/8, rect.Height),
 				};
 
 			// Draw curve to screen.
