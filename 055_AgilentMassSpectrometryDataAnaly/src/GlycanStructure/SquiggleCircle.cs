@@ -54,7 +54,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 				{
 					new PointF (rect.Width/2, 0),
 					new PointF (rect.Width/2-rect.Width/7, rect.Height / 4),
+					new PointF (rect.Width/2-rect.Width/7, rect.Height / 4),
 					new PointF (rect.Width/2, rect.Height / 2),
+					new PointF (rect.Width/2+rect.Width/7, 3*rect.Height / 4),
 					new PointF (rect.Width/2+rect.Width/7, 3*rect.Height / 4),
 					new PointF (rect.Width/2, rect.Height)
 				};
