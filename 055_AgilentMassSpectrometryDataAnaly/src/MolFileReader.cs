@@ -158,9 +158,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
                 {
                     string type = line.Substring(6, 3).Trim();
                     bond.Type = (BondType)Int32.Parse(type, CultureInfo.InvariantCulture);
-                    // Each optional field is read only when the line runs past the field's end. A
-                    // line exactly as long as the field's end is treated as lacking it.
-                    string stero = line.Length > 12 ? line.Substring(9, 3).Trim() : string.Empty;
+                    // The stereo field is read when the line reaches its end. Each later optional
+                    // field is read only when the line runs past the field's end.
+                    string stero = line.Length >= 12 ? line.Substring(9, 3).Trim() : string.Empty;
                     bond.Stereo = (BondStereo)(String.IsNullOrEmpty(stero) ? 0 : Int32.Parse(stero, CultureInfo.InvariantCulture));
                     string topology = line.Length > 15 ? line.Substring(12, 3).Trim() : string.Empty;
                     bond.Topology = (BondTopology)(String.IsNullOrEmpty(topology) ? 0 : Int32.Parse(topology, CultureInfo.InvariantCulture));
