@@ -733,11 +733,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
         {
             // Assumes a chain of at least two bonds: the first bond is oriented by the atom it
             // shares with this[1], so that atom is placed second and the traversal continues from
-            // there. With fewer than two bonds this[1] throws. If the first two bonds share no
-            // atom, neither branch adds anything.
+            // there. A single bond yields its two atom indices in stored order. If the first two
+            // bonds share no atom, neither branch adds anything.
             Dictionary<int, bool> atomIndicesDict = new Dictionary<int, bool>(this.Count / 2);
             List<int> atomIndices = new List<int>(this.Count / 2);
             bool firstBond = true;
+
+            if (this.Count == 1)
+            {
+                atomIndices.Add(this[0].IndexAtom1);
+                atomIndices.Add(this[0].IndexAtom2);
+                return atomIndices;
+            }
 
             foreach (Bond bond in this)
             {
