@@ -68,12 +68,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
                     StructureFieldInfo info = ReadFieldInfo(line);
                     if (info != null)
                     {
-                        string value = ReadDataValue(sr);
+                        bool recordEnded;
+                        string value = ReadDataValue(sr, out recordEnded);
                         // On duplicate field keys, the first value is kept, under whatever
                         // equality StructureFieldInfo defines.
                         if (!structure.ExtendedProperties.ContainsKey(info))
                         {
                             structure.ExtendedProperties.Add(info, value);
+                        }
+                        if (recordEnded)
+                        {
+                            break;
                         }
                     }
                 }
@@ -144,10 +149,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
             }
         }
 
-        private static string ReadDataValue(TextReader sr)
+        private static string ReadDataValue(TextReader sr, out bool recordEnded)
         {
             string line;
             string value = string.Empty;
+            recordEnded = false;
             while ((line = sr.ReadLine()) != null)
             {
                 line = line.Trim();
@@ -156,6 +162,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
                 if (line.StartsWith("$$$$", System.StringComparison.Ordinal) || String.IsNullOrEmpty(line))
                 {
                     // End of data section
+                    recordEnded = line.StartsWith("$$$$", System.StringComparison.Ordinal);
                     break;
                 }
                 if (string.IsNullOrEmpty(value))
