@@ -160,7 +160,11 @@ namespace Agilent.MassSpectrometry
 
             // CheckIons compares the file's m/z values position by position against this list, so
             // the list must be in ascending order.
-            listIons.Sort();
+            double[] ionsArray = listIons.ToArray();
+            string[] labelsArray = labelsForIons.ToArray();
+            Array.Sort (ionsArray, labelsArray);
+            listIons = new List<double> (ionsArray);
+            labelsForIons = new List<string> (labelsArray);
             ionsForSIMGroups.Add (listIons);
             labelsForIonsForSIMGroups.Add (labelsForIons);
          }
@@ -743,7 +747,7 @@ namespace Agilent.MassSpectrometry
       {
          int numScanRecords = 0;
             // continue to count until the scan file RT is greater than or equal to the SIM file time
-         while (scanDataRecordCursorOneBased < msdchemDATA_MSFile.NumberOfSpectra)
+         while (scanDataRecordCursorOneBased <= msdchemDATA_MSFile.NumberOfSpectra)
          {
             double dSpectrumRetentionTime;
             int iScanNumber, iSpectrumResultBytes;
@@ -828,7 +832,7 @@ namespace Agilent.MassSpectrometry
          timeSegment[0] = new Timesegment();
          acqMSTimesForSIMGroups = null;
 
-         int i32NumberOfScans = msdchemDATA_MSFile.NumberOfSpectra;
+         int i32NumberOfScans = (null != msdchemDATA_MSFile) ? msdchemDATA_MSFile.NumberOfSpectra : 0;
          timeSegment[0].NumberOfScans = i32NumberOfScans;
          if (null != msdchemDATASIM_MSFile)
             timeSegment[0].NumberOfScans += msdchemDATASIM_MSFile.NumberOfSpectra;
@@ -838,15 +842,17 @@ namespace Agilent.MassSpectrometry
          if ( 0 == timeSegment[0].NumberOfScans)
             throw new ApplicationException ("This MSD ChemStation Data file has no spectral records!");
 
-         double dStartTime;
-         msdchemDATA_MSFile.GetSpectrumByIndex1Based (1,                      out dStartTime);
+         double dStartTime = double.MaxValue;
+         double dEndTime = double.MinValue;
+         if (0 < i32NumberOfScans)
+         {
+            msdchemDATA_MSFile.GetSpectrumByIndex1Based (1,                      out dStartTime);
+            msdchemDATA_MSFile.GetSpectrumByIndex1Based (i32NumberOfScans, out dEndTime);
+         }
          timeSegment[0].Starttime = dStartTime;
-
-         double dEndTime;
-         msdchemDATA_MSFile.GetSpectrumByIndex1Based (i32NumberOfScans, out dEndTime);
          timeSegment[0].Endtime = dEndTime;
 
-         if (null != msdchemDATASIM_MSFile)
+         if (null != msdchemDATASIM_MSFile && 0 < msdchemDATASIM_MSFile.NumberOfSpectra)
          {
             msdchemDATASIM_MSFile.GetSpectrumByIndex1Based (1, out dStartTime);
             if (dStartTime < timeSegment[0].Starttime)
