@@ -300,11 +300,11 @@ namespace Agilent.MassSpectrometry.MSDChem
         {
             // Returns true when the entry is missing or empty, because zero characters were
             // copied; dDefault is then used. When text is present the result is false even if
-            // parsing fails, and the value becomes 0 from TryParse. Parsing uses the current
-            // culture, while saving uses the invariant culture.
+            // parsing fails, and the value becomes 0 from TryParse. Parsing and saving both use
+            // the invariant culture.
             bool bReturn;
             uint ui32Temp;
-            StringBuilder sbTest = new StringBuilder();
+            StringBuilder sbTest = new StringBuilder(256);
 
             ui32Temp = AcqMSFile.GetPrivateProfileString(
                 strSection,
@@ -324,7 +324,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             else
             {
                 // Assume we read in the value.
-                double.TryParse(sbTest.ToString(), out dReturnValue);
+                double.TryParse(sbTest.ToString(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dReturnValue);
                 bReturn = false;
             }
 
@@ -764,6 +764,12 @@ namespace Agilent.MassSpectrometry.MSDChem
             // and a double. Fields that fail to parse become 0.
             string[] astrEvent = sbTest.ToString().Split(',');
 
+            // Missing trailing fields also become 0.
+            if (astrEvent.Length < inNumberOfParametersInEvent)
+            {
+                Array.Resize(ref astrEvent, inNumberOfParametersInEvent);
+            }
+
             // An entry with more than five fields yields null, and the caller adds that null to
             // the list as well.
             if (inNumberOfParametersInEvent < astrEvent.Length)
@@ -773,7 +779,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
 
             double dTimeInMinutes;
-            double.TryParse(astrEvent[0], out dTimeInMinutes);
+            double.TryParse(astrEvent[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dTimeInMinutes);
 
             short i16ValueType;
             short.TryParse(astrEvent[1], out i16ValueType);
@@ -785,7 +791,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             short.TryParse(astrEvent[3], out i16Val2);
 
             double dVal3;
-            double.TryParse(astrEvent[4], out dVal3);
+            double.TryParse(astrEvent[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dVal3);
 
             // The second field is the control action code. Codes that are not listed map to None.
             TimedEventType timedEventType = this.DecodeEventType(i16ValueType);
@@ -1186,7 +1192,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                             }
                             else
                             {
-                                double.TryParse(acIonEntry[0], out dIonDwell);
+                                double.TryParse(acIonEntry[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dIonDwell);
                             }
 
 			                short i16IonDwell;
@@ -1197,7 +1203,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                             }
                             else
                             {
-                                double.TryParse(acIonEntry[1], out tempDouble);
+                                double.TryParse(acIonEntry[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempDouble);
                                 // The dwell is parsed as a double and then cast, which truncates
                                 // toward zero: 99.9 becomes 99.
                                 i16IonDwell = (short) tempDouble;
@@ -1317,26 +1323,35 @@ namespace Agilent.MassSpectrometry.MSDChem
                         strGroupSection + m_strMethodUseSIMTSEMVSetting,
                         simGroup.UseTimeSegmentEMVParameter ? "true" : "false");
 
-	                // Plot Index keys are numbered 1, 2, 3 and so on over the plotted ions only.
-	                // The value written is the zero-based count of plotted ions so far, not the
-	                // ion's position in the list.
+	                // Plot Index keys are numbered by the ion's one-based position in the list;
+	                // keys of ions that are not plotted are removed. The value written is the
+	                // zero-based count of plotted ions so far.
 	                k = 1;
 	                short j = 0;
                     
                     foreach (SIMIon simIon in simGroup.simIons)
                     {
+		                string key = string.Format (KeyNamePlotIndexN, k);
+		                k++;
+
 		                if ( simIon.bPlotThisIon )
 		                {
 			                short i16Val = j;
-			                string key = string.Format (KeyNamePlotIndexN, k);
-                			
-			                k++;
 			                j++;
 
 			                Method.MSDChemSetMethodScalar(
 				                fullPath,
 				                strGroupSection + key,
 				                i16Val);
+		                }
+		                else if (Method.GetString(
+			                fullPath,
+			                strGroupSection + key,
+			                out strIonsN))
+		                {
+			                Method.RemoveItem(
+				                fullPath,
+				                strGroupSection + key);
 		                }
 	                }
 
@@ -1404,6 +1419,11 @@ namespace Agilent.MassSpectrometry.MSDChem
                     iIndex++;
                 }
 
+                // MSD_GROUP_IONS
+                Method.MSDChemSetMethodScalar(
+                    fullPath,
+                    @"acq.ms/" + KeyNameGeneral + @"/" + KeyNameGroupIons,
+                    iIndex);
             }
         }
 
