@@ -166,7 +166,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                     {
                         if( null != CP_Crashed_Event )
                             CP_Crashed_Event.Invoke( this, new CPCrashedEventArgs( e ) );
-                        break;
+                        continue;
                     }
                     finally
                     {
