@@ -106,6 +106,27 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void ChromatogramSignalAtThreeHertzKeepsItsSampleInterval()
+        {
+            string dotD = Path.Combine(m_dir, "FAST.D");
+            Directory.CreateDirectory(dotD);
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            Assert.True(writer.OpenWrite(Path.Combine(dotD, "DATA.MS")));
+            for (int i = 0; i < 4; i++)
+            {
+                writer.AppendSpectrum(new double[] { 50, 69 }, new double[] { 100, 200 }, 1.0 + i / 180.0);
+            }
+            writer.Close(true);
+
+            MSDChemDataMSFile.ToCHFile(dotD);
+            GC7890DataFile signal = new GC7890DataFile();
+            Assert.True(signal.OpenRead(Directory.GetFiles(dotD, "*.ch").Single()));
+            double[] minutes = signal.GetXArray();
+            // 3 points per second: 333.33 ms apart, so the fourth point lies one second after the first.
+            Assert.Equal(1.0 / 60, minutes[3] - minutes[0], 6);
+        }
+
+        [Fact]
         public void QuantResultsAreSavedAndLoadedBack()
         {
             string path = Path.Combine(m_dir, "RSLT.RES");

@@ -456,22 +456,19 @@ namespace Gcf7890
             this.m_br.BaseStream.Seek((long)OFFSET_BUNCHPOWER_CHEMPORT32, SeekOrigin.Begin);
             ushort swapped = Swab16(this.m_br.ReadUInt16());
             ushort swapped2 = Swab16(this.m_br.ReadUInt16());
-            uint time_span_msec;
+            double time_span_msec;
             if (swapped2 != 0)
             {
-                // The time delta is 1000 times the first field divided by the second, truncated to
-                // whole milliseconds. Example: fields 5 and 100 give 5000/100 = 50 ms. Fields 1
-                // and 3 give 333 ms, losing the fraction. The multiplication is done in int before
-                // the cast to uint.
-                time_span_msec = (uint)(swapped * 1000) / swapped2;
+                // The time delta is 1000 times the first field divided by the second, keeping
+                // fractional milliseconds. Example: fields 5 and 100 give 5000/100 = 50 ms. Fields 1
+                // and 3 give 333.33 ms.
+                time_span_msec = (swapped * 1000.0) / swapped2;
 		    }
 		    else
 		    {
                 time_span_msec = 1;
 		    } // Here ends FmtSet
 
-            // Because the value was truncated, summed times drift by the lost fraction at every
-            // step.
             return time_span_msec;
         }
 

@@ -339,12 +339,12 @@ namespace Agilent.MassSpectrometry.MSDChem
             // the numerator.
             uint bunchPowerNumerator = ByteDanceUtils.Swab16(binaryReader.ReadUInt16());
             uint bunchPowerDenominator = ByteDanceUtils.Swab16(binaryReader.ReadUInt16());
-            uint dwTimeInterval;
+            double dwTimeInterval;
             if (bunchPowerDenominator != 0)
             {
-                // Integer division truncates: (1000 * 80) / 1 = 80. A zero denominator falls back
+                // Floating-point division keeps fractional milliseconds. A zero denominator falls back
                 // to 1.
-                dwTimeInterval = (1000 * bunchPowerNumerator) / bunchPowerDenominator;
+                dwTimeInterval = (1000.0 * bunchPowerNumerator) / bunchPowerDenominator;
             }
             else
             {
@@ -526,16 +526,15 @@ namespace Agilent.MassSpectrometry.MSDChem
             //check item for delay time
             try
             {
-                // This loop runs over the whole array, but the min/max scan and the point count
-                // use only nPoints.
-                for (int k = 0; k < pPoints.Length; k++)
+                // This loop, the min/max scan and the point count use only the first nPoints.
+                for (int k = 0; k < nPoints; k++)
                 {
                     if (m_File != null)
                     {
                         if (dDelayMinutes > 0)
                         {
                             // When a delay is set, points are dropped until the run time reaches
-                            // it, yet they still count toward the min/max and the point total.
+                            // it, yet they still count toward the min/max.
                             if ((dTheRunTime > dDelayMinutes) || (dTheRunTime == dDelayMinutes))
                             {
                                 m_File.Write(pPoints[k]);
@@ -554,7 +553,10 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
 
             // The count drives the NumRecords field and the end time.
-            m_dwNumCumulativePoints += (UInt32)nPoints;
+            if (!(dDelayMinutes > 0) || (dTheRunTime >= dDelayMinutes))
+            {
+                m_dwNumCumulativePoints += (UInt32)nPoints;
+            }
             return true;
         }
 

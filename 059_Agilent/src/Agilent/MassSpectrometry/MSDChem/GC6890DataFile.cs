@@ -180,7 +180,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                 }
 
                 // Milliseconds between consecutive points. Its value comes from signal 0 only.
-                uint lTimeDelta = GetTimeDelta();
+                double lTimeDelta = GetTimeDelta();
 
                 // Absolute starting level of the delta decoding. It is taken from signal 0's Zero
                 // field.
@@ -254,10 +254,10 @@ namespace Agilent.MassSpectrometry.MSDChem
        
         /// <summary>
         /// Derives the point spacing from BunchPower as 1000 times the high word divided by the low
-        /// word, using integer division. For example, 0x00010014 gives 1000*1/20 = 50 ms. A zero
+        /// word, keeping fractional milliseconds. For example, 0x00010014 gives 1000*1/20 = 50 ms. A zero
         /// low word falls back to 1 ms.
         /// </summary>
-        uint GetTimeDelta()
+        double GetTimeDelta()
         {
             ushort usLo;
             ushort usHi;
@@ -265,10 +265,10 @@ namespace Agilent.MassSpectrometry.MSDChem
             usLo = LOWORD(m_SH.m_signal[0].BunchPower);
             usHi = HIWORD(m_SH.m_signal[0].BunchPower);
 
-            uint uiTimeDelta = 1;
+            double uiTimeDelta = 1;
             if (usLo != 0)
             {
-                uiTimeDelta = (uint)((1000 * usHi) / usLo);
+                uiTimeDelta = (1000.0 * usHi) / usLo;
             }
 
             return uiTimeDelta;
