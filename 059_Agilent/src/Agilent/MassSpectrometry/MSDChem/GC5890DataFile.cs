@@ -339,8 +339,8 @@ namespace Agilent.MassSpectrometry.MSDChem
             u8len = binaryReader.ReadByte();
             ReadUnicodeString(binaryReader, out m_FH.Inlet, u8len, 20);
 
-            // Here too the length byte is discarded, so MethodFile uses the Inlet length.
-            binaryReader.ReadByte();
+            // MethodFile uses its own length byte.
+            u8len = binaryReader.ReadByte();
             ReadUnicodeString(binaryReader, out m_FH.MethodFile, u8len, 255);
             
 
