@@ -223,6 +223,10 @@ namespace Agilent.MassSpectrometry.MSDChem
                     // previous ones, but they are not stored.
                     if (rt < gTimePt[0])
                     {
+                        if (!gap)
+                        {
+                            rt += lTimeDelta;
+                        }
                         continue;
                     }
                     if (rt > gTimePt[1])
