@@ -127,6 +127,26 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void DataMSWithoutTheExtendedHeaderKeepsItsBottleNumber()
+        {
+            string path = Path.Combine(m_dir, "DATA.MS");
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            writer.ALSBottle = "200";
+            Assert.True(writer.OpenWrite(path));
+            writer.AppendSpectrum(new double[] { 50, 69 }, new double[] { 100, 200 }, 1.0);
+            writer.Close(true);
+            // An older file has no extended header: its marker at byte 298 is absent.
+            byte[] bytes = File.ReadAllBytes(path);
+            Array.Clear(bytes, 298, 4);
+            File.WriteAllBytes(path, bytes);
+
+            MSDChemDataMSFile reader = new MSDChemDataMSFile();
+            Assert.True(reader.OpenRead(path));
+            Assert.Equal("200", reader.ALSBottle);
+            reader.Close();
+        }
+
+        [Fact]
         public void QuantResultsAreSavedAndLoadedBack()
         {
             string path = Path.Combine(m_dir, "RSLT.RES");

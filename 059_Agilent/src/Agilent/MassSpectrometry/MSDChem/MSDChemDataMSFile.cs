@@ -389,8 +389,8 @@ namespace Agilent.MassSpectrometry.MSDChem
             //
             uint xx = (uint)(MAKELONG(m_FH3.m_wLoDirOffset, m_FH3.m_wHiDirOffset)) + (m_FH3.PersistedSizeInBytes / 2);
             // xx above is the directory offset moved past the extended header by its size in words
-            // (2835 / 2 = 1417 by integer division); the data offset moves the same way, e.g. 2885
-            // becomes 4302. FH2 was already written by OpenWrite, so its new values reach the file
+            // (5470 / 2 = 2735); the data offset moves the same way, e.g. 2885
+            // becomes 5620. FH2 was already written by OpenWrite, so its new values reach the file
             // only when WriteAllHeaders runs again from Close(true).
             m_FH3.m_wLoDirOffset = m_FH2.m_wLoDirOffset = LOWORD(xx);
             m_FH3.m_wHiDirOffset = m_FH2.m_wHiDirOffset = HIWORD(xx);
@@ -1141,7 +1141,7 @@ namespace Agilent.MassSpectrometry.MSDChem
         /// <returns>swapped value</returns>
         protected static short Swab16(short i)
         {
-            return (short)((0xFF & i) << 8 | (i >> 8));
+            return (short)((0xFF & i) << 8 | ((i >> 8) & 0xFF));
         }
 
         protected static ushort Swab16(ushort u)
@@ -1604,8 +1604,8 @@ namespace Agilent.MassSpectrometry.MSDChem
                 dIntensities[i - 1] = fAbund;
             } // for
 
-            dMinX = fMinMZ / 20.0;
-            dMaxX = fMaxMZ / 20.0;
+            dMinX = fMinMZ;
+            dMaxX = fMaxMZ;
             // With zero pairs the loop never runs and dMaxY stays float.MinValue.
             dMaxY = fMaxAbund;
 
@@ -3113,7 +3113,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             {
                 get
                 {
-                    return 274;
+                    return 248;
                 }
             }
         }
@@ -3588,7 +3588,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             {
                 get
                 {
-                    return 2835;
+                    return 5470;
                 }
             }
         }
