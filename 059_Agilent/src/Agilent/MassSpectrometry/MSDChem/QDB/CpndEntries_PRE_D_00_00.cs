@@ -45,7 +45,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         /// </summary>
         internal byte[] filler2 = new byte[PRE_D_00_00_DBFILE_MAIN_REC_OFFSET - (PRE_D_00_00_DBFILE_ATTR_OFFSET + 2) - PRE_D_00_00_INDEXENTRY.GetSize() * PRE_D_00_00_MAX_NUMBER_OF_COMPOUNDS];
 
-        internal QUANT_CPNDENTRY_PRE_D_00_00[] dbRec = new QUANT_CPNDENTRY_PRE_D_00_00[10];
+        internal QUANT_CPNDENTRY_PRE_D_00_00[] dbRec = new QUANT_CPNDENTRY_PRE_D_00_00[PRE_D_00_00_MAX_NUMBER_OF_COMPOUNDS];
 
         /// <summary>
         /// Reads strictly in file order: environment, filler1, count, all 250 index slots, filler2,
@@ -75,6 +75,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
             {
                 for (int i = 0; i < (int)size_in_entries; i++)
                 {
+                    dbRec[i] = new QUANT_CPNDENTRY_PRE_D_00_00();
                     dbRec[i].ReadPre_D_00_00_Format(br);
                 }
             }
