@@ -169,5 +169,22 @@ namespace MSDChem.Tests
             Assert.Equal(4711.5, read.rslt.primaryHit.response);
             Assert.Equal("Calibration run", loaded.header.env.title);
         }
+
+        [Fact]
+        public void QuantResultStringsOf255AndMoreCharactersAreLoadedBack()
+        {
+            string path = Path.Combine(m_dir, "LONG.RES");
+            QUANT_RSLTFILE_MEMMAP results = new QUANT_RSLTFILE_MEMMAP(path);
+            results.header.env.title = new string('T', 255);
+            results.header.env.db_timestamp = new string('D', 511);
+            results.header.env.defUnitsStr = "ng/ul";
+            results.Save();
+
+            QUANT_RSLTFILE_MEMMAP loaded = new QUANT_RSLTFILE_MEMMAP(path);
+            loaded.Load();
+            Assert.Equal(new string('T', 255), loaded.header.env.title);
+            Assert.Equal(new string('D', 511), loaded.header.env.db_timestamp);
+            Assert.Equal("ng/ul", loaded.header.env.defUnitsStr);
+        }
     }
 }

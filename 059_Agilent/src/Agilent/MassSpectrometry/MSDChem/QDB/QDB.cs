@@ -23,7 +23,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
 
       // Lengths of 65536 or more write no length bytes, but all the characters are still written,
       // and the result cannot be read back.
-      if (0x100 > length)
+      if (0xFF > length)
       {
         bw.Write((byte)(length));
       }
@@ -47,12 +47,12 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
       br.ReadUInt16(); //0xFEFF;
       int length = (0);
       StringBuilder sBuilder = new StringBuilder();
-      byte lengthByte;
+      byte lengthByte = 0;
       short lengthCount = 0;
       // Counts leading 0xFF bytes: one means a single length byte follows; two means a 2-byte
-      // little-endian length follows. The loop stops on the first byte that is not 0xFF, and that
-      // byte is the low length byte.
-      while (0xFF == (lengthByte = br.ReadByte()))
+      // little-endian length follows. The loop stops after two markers, or on the first byte that
+      // is not 0xFF, in which case that byte is the single length byte.
+      while (2 > lengthCount && 0xFF == (lengthByte = br.ReadByte()))
       {
         ++lengthCount;
       }
@@ -63,7 +63,7 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
       else if (2 == lengthCount)
       {
         // For example, length bytes 0x2C then 0x01 give 44 + 256*1 = 300 characters.
-        length = ((int)lengthByte) + (256 * (int)br.ReadByte());
+        length = ((int)br.ReadByte()) + (256 * (int)br.ReadByte());
       }
       for (int i = 0; i < length; ++i)
       {
