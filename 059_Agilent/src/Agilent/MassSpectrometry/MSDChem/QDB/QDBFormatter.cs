@@ -25,9 +25,11 @@ namespace Agilent.MassSpectrometry.MSDChem.QDB
         public QUANT_LEVEL_ID(String str)
         {
             Encoding ascii = new ASCIIEncoding();
-            // The constructor stores as many bytes as the string has, and token_form reads only
-            // the first four; a string shorter than four characters makes that read throw.
+            // The constructor stores as many bytes as the string has, padded with NULs to at least
+            // four, and token_form reads only the first four.
             this.string_form = ascii.GetBytes(str);
+            if (this.string_form.Length < GetSize())
+                Array.Resize(ref this.string_form, GetSize());
         }
 
         public void GetID(out string rID)
