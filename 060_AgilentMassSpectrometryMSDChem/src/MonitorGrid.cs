@@ -59,12 +59,12 @@ namespace Agilent.MassSpectrometry.MSDChem
       // Now, how many rows do I have in the grid, and how many columns?
 
       Int32 iRows;
-      // An origin coordinate of zero gives zero rows or columns, so nothing fits in the grid and
+      // A cell size of zero gives zero rows or columns, so nothing fits in the grid and
       // the gadget goes to the lower right.
-      if (pointOrigin.Y != 0) iRows = (Int32)(Math.Ceiling((double)lX / (double)sizeSpace.Height));
+      if (sizeSpace.Height != 0) iRows = (Int32)(Math.Ceiling((double)lX / (double)sizeSpace.Height));
       else iRows = 0;
       Int32 iColumns;
-      if (pointOrigin.X != 0) iColumns = (Int32)(Math.Ceiling((double)lY / (double)sizeSpace.Width));
+      if (sizeSpace.Width != 0) iColumns = (Int32)(Math.Ceiling((double)lY / (double)sizeSpace.Width));
       else iColumns = 0;
 
       Boolean[,] boolsFreeSpace = new Boolean[iRows, iColumns];
