@@ -74,8 +74,13 @@ namespace Agilent.MassSpectrometry.MSDChem
           "<OutputFormat>EMF</OutputFormat>" +
           "</DeviceInfo>";
       Warning[] warnings = null;
-      // Rendering fills m_streamList through CreateStream. A second call adds more pages to the
-      // ones already held.
+      // Rendering fills m_streamList through CreateStream. Pages held from an earlier call are
+      // released first.
+      for (int i = 0; i < m_streamList.Count; i++)
+      {
+        m_streamList[i].Dispose ();
+      }
+      m_streamList.Clear ();
       viewer.LocalReport.Render ("Image", deviceInfo,
         new CreateStreamCallback (CreateStream), out warnings);
 
