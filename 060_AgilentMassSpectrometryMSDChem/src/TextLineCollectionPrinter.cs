@@ -40,6 +40,27 @@ namespace Agilent.MassSpectrometry.MSDChem
         private int tabulatePageNum;
 
 
+        /// <summary>
+        /// The printer whose handler each document holds; callers make a new printer for each job.
+        /// </summary>
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<PrintDocument, TextLineCollectionPrinter> subscribed =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<PrintDocument, TextLineCollectionPrinter>();
+
+        /// <summary>
+        /// Hands the document to this printer, replacing the handler of an earlier printer on it.
+        /// </summary>
+        private void Subscribe(PrintDocument pd)
+        {
+            TextLineCollectionPrinter previous;
+            if (subscribed.TryGetValue(pd, out previous))
+            {
+                pd.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(previous.TabulateToPrinter);
+                subscribed.Remove(pd);
+            }
+            subscribed.Add(pd, this);
+            pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(TabulateToPrinter);
+        }
+
         public TextLineCollectionPrinter(Font tabulateFont, string FooterString, int tabulatePageNum)
         {
             this.tabulateFont = tabulateFont;
@@ -67,7 +88,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                 FooterString = FooterString.Substring(0, Math.Min(FooterString.Length, 75)); ;
             }
 
-            pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(TabulateToPrinter);
+            Subscribe(pd);
             pd.Print();
         }
 
@@ -80,7 +101,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             // The footer is always on here, without the empty-text, zero-page or length checks.
             // Nothing prints until the caller prints or previews pd.
             DoFooter = true;
-            pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(TabulateToPrinter);
+            Subscribe(pd);
         }
 
 
@@ -96,7 +117,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             // Logic:
             // Sequentially print each {line}, until "Bottom" runs off the page
 
-            float bottommost = e.MarginBounds.Height / tabulateFont.GetHeight(e.Graphics);
+            float bottommost = (float)Math.Floor(e.MarginBounds.Height / tabulateFont.GetHeight(e.Graphics));
             int idx = 0;
             string currentLine = null;
             float yPos;
