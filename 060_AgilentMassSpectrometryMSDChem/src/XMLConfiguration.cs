@@ -266,6 +266,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
             catch (System.Xml.XmlException)
             {
+                m_bReloadNeeded = true;
                 return false;
             }
             // Example: XML Configuration File GUIDefault PCS/CurveOverBackground
@@ -612,6 +613,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
             catch (System.Xml.XmlException)
             {
+                m_bReloadNeeded = true;
                 return false;
             }
             try
@@ -735,6 +737,10 @@ namespace Agilent.MassSpectrometry.MSDChem
                 theParentNode = theParentNodeList.Item(0);
             }
             catch (System.Xml.XmlException)
+            {
+                return false;
+            }
+            if (theParentNode == null)
             {
                 return false;
             }
