@@ -149,6 +149,8 @@ namespace Agilent.MassSpectrometry.MSDChem
                     else if ((tok) != LEDUT_NOTELEMENT)
                     {
                         element = 1;
+                        right = m_AllocNo++;
+                        m_ParseRec.Add(new ELEMENT_PARSE());
                     }
                 }
                 else
@@ -231,7 +233,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                         len = LexElement(inputStr.Substring(pos), prIndex);
                         if (len != 0)
                         {
-                            return strPos += len;
+                            return strPos = (Int16)(pos + len);
                         }
                     }
                     break;
@@ -239,25 +241,25 @@ namespace Agilent.MassSpectrometry.MSDChem
                     if (pos < inputStr.Length && inputStr[pos] >= '0' && inputStr[pos] <= '9')
                     {
                         len = LexNumber(inputStr.Substring(pos), (ushort)prIndex);
-                        return strPos += len;
+                        return strPos = (Int16)(pos + len);
                     }
                     break;
                 case (Int16)LEDUT_LEX_LPAREN:
                     if (pos < inputStr.Length && inputStr[pos] == '(')
                     {
-                        return strPos += 1;
+                        return strPos = (Int16)(pos + 1);
                     }
                     break;
                 case (Int16)LEDUT_LEX_RPAREN:
                     if (pos < inputStr.Length && inputStr[pos] == ')')
                     {
-                        return strPos += 1;
+                        return strPos = (Int16)(pos + 1);
                     }
                     break;
                 case (Int16)LEDUT_LEX_EOI:
                     if (pos == inputStr.Length)
                     {
-                        return strPos += 1;
+                        return strPos = (Int16)(pos + 1);
                     }
                     break;
             }
