@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
@@ -34,11 +35,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       short?[] qualifierIds = new short?[num];  // always null as the command only applies to targets
       m_xStart = new double[num];
       m_xEnd = new double[num];
+      List<int> usable = new List<int>();
       for (int i = 0; i < num; ++i)
       {
         Compound targetCompound = BatchAnalysisContext.GetCompound(new TargetCompoundRowId(m_batchId, m_sampleIds[i], m_compoundIds[i]));
-        // Without an ISTD, or without a usable ISTD peak and window, the item keeps the default
-        // window 0..0 and is still passed to the snap.
+        // Without an ISTD, or without a usable ISTD peak and window, the item is left out of the snap.
         if (targetCompound.HasISTD())
         {
           itsdCompoundIds[i] = targetCompound.CompoundRow.ISTDCompoundID;
@@ -51,6 +52,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
               m_xStart[i] = peakRow.IntegrationStartTime;
               m_xEnd[i] = peakRow.IntegrationEndTime;
+              usable.Add(i);
             }
           }
         }
@@ -58,6 +60,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
           itsdCompoundIds[i] = null;
         }
+      }
+
+      if (usable.Count < num)
+      {
+        m_sampleIds = usable.ConvertAll(k => m_sampleIds[k]).ToArray();
+        m_compoundIds = usable.ConvertAll(k => m_compoundIds[k]).ToArray();
+        m_xStart = usable.ConvertAll(k => m_xStart[k]).ToArray();
+        m_xEnd = usable.ConvertAll(k => m_xEnd[k]).ToArray();
+        qualifierIds = new short?[usable.Count];
       }
 
       // The inner command shares these arrays by reference, so later changes to m_xStart or m_xEnd

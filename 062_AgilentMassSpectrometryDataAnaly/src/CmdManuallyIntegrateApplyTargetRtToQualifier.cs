@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
@@ -35,11 +36,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       int num = m_sampleIds.Length;
       m_xStart = new double[num];
       m_xEnd = new double[num];
+      List<int> usable = new List<int>();
       for (int i = 0; i < num; ++i)
       {
         Compound targetCompound = BatchAnalysisContext.GetCompound(new TargetCompoundRowId(m_batchId, m_sampleIds[i], m_compoundIds[i]));
-        // A target with no primary hit, or a peak with no start or end time, keeps the default
-        // window 0..0.
+        // A target with no primary hit, or a peak with no start or end time, leaves the qualifier
+        // out of the snap.
         if (!targetCompound.CompoundRow.IsPrimaryHitPeakIDNull())
         {
           QuantitationDataSet.PeakRow peakRow = targetCompound.Quantifier.PeakRow;
@@ -49,8 +51,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // qualifier at the same index.
             m_xStart[i] = peakRow.IntegrationStartTime;
             m_xEnd[i] = peakRow.IntegrationEndTime;
+            usable.Add(i);
           }
         }
+      }
+
+      if (usable.Count < num)
+      {
+        m_sampleIds = usable.ConvertAll(k => m_sampleIds[k]).ToArray();
+        m_compoundIds = usable.ConvertAll(k => m_compoundIds[k]).ToArray();
+        m_qualifierIds = usable.ConvertAll(k => m_qualifierIds[k]).ToArray();
+        m_xStart = usable.ConvertAll(k => m_xStart[k]).ToArray();
+        m_xEnd = usable.ConvertAll(k => m_xEnd[k]).ToArray();
       }
       // The window arrays are captured here at construction, so a target change made after this
       // point is not applied.

@@ -327,6 +327,19 @@ namespace QuantApp.Tests
         }
 
         [Fact]
+        public void IstdWindowIsNotAppliedToATargetWithoutIstd()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            double area = Peak(ctx, batchId, "unk").Area;
+
+            ctx.Invoke(new CmdManuallyIntegrateApplyIstdRtToTarget(ctx, batchId, new[] { SampleId(ctx, batchId, "unk") }, new short[] { 1 }));
+            Assert.False(Peak(ctx, batchId, "unk").ManuallyIntegrated);
+            Assert.Equal(area, Peak(ctx, batchId, "unk").Area, 6);
+        }
+
+        [Fact]
         public void ClearResultsRemovesPeaksAndCalibration()
         {
             var ctx = NewContext();
