@@ -143,6 +143,30 @@ namespace BrilaTro.Tests
         }
 
         [Fact]
+        public void SpectraOfMergedPeaksAreSummedByAbsoluteIntensity()
+        {
+            // Peak.Merge sums the spectra of the merged peaks: 2000 + 500 at m/z 41, 0 + 1000 at 43.
+            var tall = new SpectrumPoints(new[] { 41.0, 43.0 }, new[] { 2000.0, 0 }, 100);
+            var low = new SpectrumPoints(new[] { 41.0, 43.0 }, new[] { 500.0, 1000 }, 100);
+
+            var sum = SpectrumPoints.Sum(new[] { tall, low }, 100);
+
+            Assert.Equal(new ushort[] { 1000, 400 }, sum.NormPoints.Select(p => p.Y));
+            Assert.Equal(2500, sum.Height);
+        }
+
+        [Fact]
+        public void RelativeDataPathOfASiblingFolderKeepsItsName()
+        {
+            // Sample.DataPath stores the data folder relative to the batch folder.
+            var batch = Path.Combine(Path.GetTempPath(), "Data");
+            var sep = Path.DirectorySeparatorChar;
+            Assert.Equal($"..{sep}DataOld{sep}Oil3.D", PathExtensions.MakeRelativePath(batch, Path.Combine(Path.GetTempPath(), "DataOld", "Oil3.D")));
+            Assert.Equal("Oil3.D", PathExtensions.MakeRelativePath(batch, Path.Combine(batch, "Oil3.D")));
+            Assert.Equal(".", PathExtensions.MakeRelativePath(batch, batch));
+        }
+
+        [Fact]
         public void NoiseRangesMergeAndExclude()
         {
             var merged = DataRange.Merge(new[] { new DataRange(5, 7), new DataRange(1, 3), new DataRange(2, 4), new DataRange(4, 5) }).ToList();

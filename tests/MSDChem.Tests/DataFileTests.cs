@@ -106,6 +106,47 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void ChromatogramSignalAtThreeHertzKeepsItsSampleInterval()
+        {
+            string dotD = Path.Combine(m_dir, "FAST.D");
+            Directory.CreateDirectory(dotD);
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            Assert.True(writer.OpenWrite(Path.Combine(dotD, "DATA.MS")));
+            for (int i = 0; i < 4; i++)
+            {
+                writer.AppendSpectrum(new double[] { 50, 69 }, new double[] { 100, 200 }, 1.0 + i / 180.0);
+            }
+            writer.Close(true);
+
+            MSDChemDataMSFile.ToCHFile(dotD);
+            GC7890DataFile signal = new GC7890DataFile();
+            Assert.True(signal.OpenRead(Directory.GetFiles(dotD, "*.ch").Single()));
+            double[] minutes = signal.GetXArray();
+            // 3 points per second: 333.33 ms apart, so the fourth point lies one second after the first.
+            Assert.Equal(1.0 / 60, minutes[3] - minutes[0], 6);
+        }
+
+        [Fact]
+        public void DataMSWithoutTheExtendedHeaderKeepsItsBottleNumber()
+        {
+            string path = Path.Combine(m_dir, "DATA.MS");
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            writer.ALSBottle = "200";
+            Assert.True(writer.OpenWrite(path));
+            writer.AppendSpectrum(new double[] { 50, 69 }, new double[] { 100, 200 }, 1.0);
+            writer.Close(true);
+            // An older file has no extended header: its marker at byte 298 is absent.
+            byte[] bytes = File.ReadAllBytes(path);
+            Array.Clear(bytes, 298, 4);
+            File.WriteAllBytes(path, bytes);
+
+            MSDChemDataMSFile reader = new MSDChemDataMSFile();
+            Assert.True(reader.OpenRead(path));
+            Assert.Equal("200", reader.ALSBottle);
+            reader.Close();
+        }
+
+        [Fact]
         public void QuantResultsAreSavedAndLoadedBack()
         {
             string path = Path.Combine(m_dir, "RSLT.RES");
@@ -127,6 +168,23 @@ namespace MSDChem.Tests
             Assert.Equal(123500u, read.rslt.AdjustedExpectedRetentionTime);
             Assert.Equal(4711.5, read.rslt.primaryHit.response);
             Assert.Equal("Calibration run", loaded.header.env.title);
+        }
+
+        [Fact]
+        public void QuantResultStringsOf255AndMoreCharactersAreLoadedBack()
+        {
+            string path = Path.Combine(m_dir, "LONG.RES");
+            QUANT_RSLTFILE_MEMMAP results = new QUANT_RSLTFILE_MEMMAP(path);
+            results.header.env.title = new string('T', 255);
+            results.header.env.db_timestamp = new string('D', 511);
+            results.header.env.defUnitsStr = "ng/ul";
+            results.Save();
+
+            QUANT_RSLTFILE_MEMMAP loaded = new QUANT_RSLTFILE_MEMMAP(path);
+            loaded.Load();
+            Assert.Equal(new string('T', 255), loaded.header.env.title);
+            Assert.Equal(new string('D', 511), loaded.header.env.db_timestamp);
+            Assert.Equal("ng/ul", loaded.header.env.defUnitsStr);
         }
     }
 }
