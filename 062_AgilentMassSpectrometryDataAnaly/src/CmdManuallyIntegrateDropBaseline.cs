@@ -126,6 +126,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				else // qualifier integration
 				{
 					short qualifierId = m_qualifierIds[i].Value;
+					qualifier = null;
 
 					try
 					{
@@ -138,7 +139,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         qualifier = BatchAnalysisContext.GetQualifier(qualifierRowId);
                         sampleName = qualifier.Compound.Sample.SampleRow.IsSampleNameNull() ? string.Empty : qualifier.Compound.Sample.SampleRow.SampleName;
                         compoundName = qualifier.Compound.CompoundRow.CompoundName;
-                        qualifierName = qualifier.TargetQualifierRow.Transition.ToString();
+                        qualifierName = qualifier.TargetQualifierRow.IsTransitionNull() ? string.Empty : qualifier.TargetQualifierRow.Transition.ToString();
 
                         qualifier.DropBaseline(m_y[i]);
 					}
@@ -274,8 +275,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			string actionString = null;
 
             QualifierIon qualifier = BatchAnalysisContext.GetQualifier(qualifierRowId);
-            // A null transition becomes empty text here. The error path in Do calls
-            // Transition.ToString() without this check.
+            // A null transition becomes empty text here. Do applies the same
+            // check.
             string qualifierName = qualifier.TargetQualifierRow.IsTransitionNull() ? string.Empty : qualifier.TargetQualifierRow.Transition;
             string compoundName = qualifier.Compound.CompoundRow.CompoundName;
             string sampleName = qualifier.Compound.Sample.SampleRow.DataFileName;

@@ -97,7 +97,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				{
 					sampleName = qualifier.Compound.Sample.SampleRow.IsSampleNameNull() ? string.Empty : qualifier.Compound.Sample.SampleRow.SampleName;
 					compoundName = qualifier.Compound.CompoundRow.CompoundName;
-					transition = qualifier.TargetQualifierRow.Transition.ToString();
+					transition = qualifier.TargetQualifierRow.IsTransitionNull() ? string.Empty : qualifier.TargetQualifierRow.Transition;
 				}
 
 				throw new ApplicationCommandException(String.Format(ExceptionMessages.QualifierManualIntegrationFailed, transition, compoundName, sampleName), ex);

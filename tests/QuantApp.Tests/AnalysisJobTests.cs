@@ -327,6 +327,21 @@ namespace QuantApp.Tests
         }
 
         [Fact]
+        public void BaselineOfAQualifierWithoutTransitionIsDropped()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            short unk = SampleId(ctx, batchId, "unk");
+            var qualifier = ctx.BatchDataSet.TargetQualifier.Single(q => q.BatchID == batchId && q.SampleID == unk);
+            qualifier.SetTransitionNull(); // as for a qualifier given without its selected m/z
+
+            ctx.Invoke(new CmdManuallyIntegrateDropBaseline(ctx, batchId, new[] { unk }, new short[] { 1 }, new short?[] { qualifier.QualifierID }, new[] { 0.0 }));
+
+            Assert.True(ctx.BatchDataSet.PeakQualifier.Single(q => q.BatchID == batchId && q.SampleID == unk).ManuallyIntegrated);
+        }
+
+        [Fact]
         public void IstdWindowIsNotAppliedToATargetWithoutIstd()
         {
             var ctx = NewContext();
