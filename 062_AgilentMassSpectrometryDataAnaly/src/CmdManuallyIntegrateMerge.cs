@@ -145,6 +145,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 else
                 {
                     short qualifierId = m_qualifierIds[i].Value;
+                    curQualifierResult = null;
 
                     try
                     {
@@ -157,7 +158,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         curQualifierResult = BatchAnalysisContext.GetQualifier(uniqueKey);
                         sampleName = curQualifierResult.Compound.Sample.SampleRow.IsSampleNameNull() ? string.Empty : curQualifierResult.Compound.Sample.SampleRow.SampleName;
                         compoundName = curQualifierResult.Compound.CompoundRow.CompoundName;
-                        transition = curQualifierResult.TargetQualifierRow.Transition.ToString();
+                        transition = curQualifierResult.TargetQualifierRow.IsTransitionNull() ? string.Empty : curQualifierResult.TargetQualifierRow.Transition;
                             
                         curQualifierResult.MergePeak(m_withLeft, m_snap);
                     }
@@ -287,8 +288,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             string actionString = null;
             QualifierIon qualifierResult = BatchAnalysisContext.GetQualifier(qualifierRowId);
-            // The transition is read with a null check here. In Do, Transition is read without
-            // one, so a null transition there ends up in the failure path.
+            // The transition is read with a null check here, the same way as in Do.
             string qualifierTransition = qualifierResult.TargetQualifierRow.IsTransitionNull() ? string.Empty : qualifierResult.TargetQualifierRow.Transition;
             string compoundName = qualifierResult.Compound.CompoundRow.CompoundName;
             string sampleName = qualifierResult.Compound.Sample.SampleRow.DataFileName;
