@@ -121,6 +121,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
           // calculate for qualifier
           short qualifierId = m_qualifierIds[i].Value;
+          qualifier = null;
           try
           {
             TargetQualifierRowId qualifierRowId = new TargetQualifierRowId(m_batchId, sampleId, compoundId, qualifierId);
@@ -129,7 +130,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             qualifier = BatchAnalysisContext.GetQualifier(qualifierRowId);
             sampleName = qualifier.Compound.Sample.SampleRow.IsSampleNameNull() ? String.Empty : qualifier.Compound.Sample.SampleRow.SampleName;
             compoundName = qualifier.Compound.CompoundRow.CompoundName;
-            qualifierName = qualifier.TargetQualifierRow.Transition.ToString();
+            qualifierName = qualifier.TargetQualifierRow.IsTransitionNull() ? string.Empty : qualifier.TargetQualifierRow.Transition;
 
             ((qualifier)).SnapBaseline(m_xStart[i], m_xEnd[i]);
           }
@@ -267,8 +268,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     {
       string retString = null;
       QualifierIon qualifier = BatchAnalysisContext.GetQualifier(qualifierRowId);
-      // A missing transition gives an empty name here, while Do calls Transition.ToString()
-      // directly.
+      // A missing transition gives an empty name here, as it does in Do.
       string qualifierName = qualifier.TargetQualifierRow.IsTransitionNull() ? string.Empty : qualifier.TargetQualifierRow.Transition;
       string compoundName = qualifier.Compound.CompoundRow.CompoundName;
       string sampleName = qualifier.Compound.Sample.SampleRow.DataFileName;
