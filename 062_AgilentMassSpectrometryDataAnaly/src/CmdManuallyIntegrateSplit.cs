@@ -138,6 +138,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 else
                 {
                     short qualifierId = m_qualifierIds[i].Value;
+                    curQualifierResult = null;
 
                     try
                     {
@@ -149,7 +150,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         curQualifierResult = BatchAnalysisContext.GetQualifier(uniqueKey);
                         sampleName = curQualifierResult.Compound.Sample.SampleRow.IsSampleNameNull() ? string.Empty : curQualifierResult.Compound.Sample.SampleRow.SampleName;
                         compoundName = curQualifierResult.Compound.CompoundRow.CompoundName;
-                        transition = curQualifierResult.TargetQualifierRow.Transition.ToString();
+                        transition = curQualifierResult.TargetQualifierRow.IsTransitionNull() ? string.Empty : curQualifierResult.TargetQualifierRow.Transition.ToString();
 
                         curQualifierResult.SplitPeak(m_keepLeft, m_snap);
                     }
@@ -280,8 +281,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             string actionString = null;
             QualifierIon qualifierResult = BatchAnalysisContext.GetQualifier(qualifierRowId);
-            // The transition is read with a null check here. Do reads it without one, so a null
-            // transition there goes down the failure path.
+            // The transition is read with a null check here, as it is in Do.
             string qualifierTransition = qualifierResult.TargetQualifierRow.IsTransitionNull() ? string.Empty : qualifierResult.TargetQualifierRow.Transition;
             string compoundName = qualifierResult.Compound.CompoundRow.CompoundName;
             string sampleName = qualifierResult.Compound.Sample.SampleRow.DataFileName;
