@@ -197,12 +197,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				{
 					MethodSetupSession.GetInstance(context).EndMethodSetup(true);
 				}
+
+				// As in CmdOpenAndApplyMethodFromFile, the batch is reopened and outlier auto
+				// updates are turned back on whether or not import or apply succeeded.
+				if (batchId == -1 && batchDataSet.Batch.Count > 0)
+					batchId = ((QuantitationDataSet.BatchRow)batchDataSet.Batch.Select()[0]).BatchID;
+				try
+				{
+					BatchAnalysisContext.OpenBatch(context, batchId);
+				}
+				finally
+				{
+					outlierDetector.EnableAutoUpdates();
+				}
 			}
-
-            BatchAnalysisContext.OpenBatch(context, batchId);
-
-            outlierDetector.EnableAutoUpdates();
-
         }
 
         public override object[] GetParameters()

@@ -130,11 +130,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					MethodSetupSession.GetInstance(Context).EndMethodSetup(true);
 				}
 				BatchAnalysisContext.OpenBatch(Context, batchId);
+				outlierDetector.EnableAutoUpdates();
 			}
 
-			// Skipped when an exception leaves Do, so automatic outlier updates then stay
-			// disabled.
-			outlierDetector.EnableAutoUpdates();
 			outlierDetector.AutoUpdateCCTime();
 
 			// Returns the ids of the samples added, in the order of the imported rows.

@@ -117,13 +117,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
                 if (MethodSetupSession.IsActive(context))
                     MethodSetupSession.GetInstance(context).EndMethodSetup(true);
+
+                // The batch is reopened and outlier auto updates are turned back on whether or
+                // not import or apply succeeded. An import that fails before the loop has chosen
+                // no batch yet, so the first batch row's is taken as the loop would.
+                if (batchId == -1 && batchDataSet.Batch.Count > 0)
+                    batchId = ((QuantitationDataSet.BatchRow)batchDataSet.Batch.Select()[0]).BatchID;
+                try
+                {
+                    BatchAnalysisContext.OpenBatch(context, batchId);
+                }
+                finally
+                {
+                    outlierDetector.EnableAutoUpdates();
+                }
             }
-
-            // Reached only on success; on failure the batch is not reopened and outlier auto
-            // updates stay disabled.
-            BatchAnalysisContext.OpenBatch(context, batchId);
-
-            outlierDetector.EnableAutoUpdates();
         }
 
         public override object[] GetParameters()

@@ -342,6 +342,22 @@ namespace QuantApp.Tests
         }
 
         [Fact]
+        public void BatchIsReopenedWhenTheMethodFileCannotBeRead()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+            ctx.Invoke(new CmdAnalyze(ctx, batchId));
+            string method = Path.Combine(m_dir, "broken.m");
+            Directory.CreateDirectory(method);
+            File.WriteAllText(Path.Combine(method, "method.xml"), "not a method");
+
+            Assert.ThrowsAny<Exception>(() => ctx.Invoke(new CmdOpenAndApplyMethodFromFile(ctx, Path.Combine(method, "method.xml"))));
+
+            ctx.Invoke(new CmdManuallyIntegratePeak(ctx, batchId, SampleId(ctx, batchId, "unk"), 1, 0.9, 0.0, 1.1, 0.0));
+            Assert.True(Peak(ctx, batchId, "unk").ManuallyIntegrated);
+        }
+
+        [Fact]
         public void IstdWindowIsNotAppliedToATargetWithoutIstd()
         {
             var ctx = NewContext();
