@@ -65,32 +65,38 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public override object Do()
         {
             // Auto updates stay off while the solver clears data and are switched back on at the
-            // end; an exception in between leaves them off.
+            // end, also when it throws.
             OutlierDetector outlierDetector = OutlierDetector.GetInstance((QuantitationDataSet)Context.BatchDataSet);
             // Disable OutlierDetector before calling the solver
             outlierDetector.DisableAutoUpdates();
-            // Mark batch state as dirty
-            Context.SetBatchDirty(batchId, true);
-
-            Context.PrepareForQuantitation(batchId);
-
-            // Force activation of the desired batch.
-            BatchAnalysisContext.ValidateActiveBatch(batchId);
-
-            // Clear calibration
-            if (null == compoundIds && null == levelNames)
+            try
             {
-                BatchAnalysisContext.CurrentBatch.ClearCalibration();
-                // Clear batch from batch status table
-                Context.SetBatchCleared(batchId);
+                // Mark batch state as dirty
+                Context.SetBatchDirty(batchId, true);
+
+                Context.PrepareForQuantitation(batchId);
+
+                // Force activation of the desired batch.
+                BatchAnalysisContext.ValidateActiveBatch(batchId);
+
+                // Clear calibration
+                if (null == compoundIds && null == levelNames)
+                {
+                    BatchAnalysisContext.CurrentBatch.ClearCalibration();
+                    // Clear batch from batch status table
+                    Context.SetBatchCleared(batchId);
+                }
+                else
+                {
+                    BatchAnalysisContext.CurrentBatch.ClearCalibration(compoundIds, levelNames, levelTypes);
+                    // Clear compounds from batch status table
+                    Context.SetBatchCleared(batchId);
+                }
             }
-            else
+            finally
             {
-                BatchAnalysisContext.CurrentBatch.ClearCalibration(compoundIds, levelNames, levelTypes);
-                // Clear compounds from batch status table
-                Context.SetBatchCleared(batchId);
+                outlierDetector.EnableAutoUpdates();
             }
-            outlierDetector.EnableAutoUpdates();
             return null;
         }
 

@@ -72,27 +72,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             // Disable auto-update of outlier for efficiency.
             OutlierDetector.GetInstance(Context.BatchDataSet).DisableAutoUpdates();
-
-            // Marks the batch dirty before any check runs, so it stays dirty even when the
-            // active-batch validation below throws.
-            Context.SetBatchDirty(this.batchId, true);
-            // Prepare to perform batch analysis to remove calibration
-            this.Context.PrepareForQuantitation(this.batchId);
-
-            // Validate the batch is active
-            BatchAnalysisContext.ValidateActiveBatch(this.batchId);
-
-            // Only clear calibration when compounds and levels are given
-            if (this.compoundIds != null && this.levelNames != null)
+            try
             {
-                // Remove the calibration level or levels that were specified
-                Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis.BatchAnalysisContext.CurrentBatch.RemoveCalibration(this.compoundIds, this.levelNames, this.levelTypes);
+                // Marks the batch dirty before any check runs, so it stays dirty even when the
+                // active-batch validation below throws.
+                Context.SetBatchDirty(this.batchId, true);
+                // Prepare to perform batch analysis to remove calibration
+                this.Context.PrepareForQuantitation(this.batchId);
 
-                // flag batch as cleared
-                Context.SetBatchCleared(this.batchId);
+                // Validate the batch is active
+                BatchAnalysisContext.ValidateActiveBatch(this.batchId);
+
+                // Only clear calibration when compounds and levels are given
+                if (this.compoundIds != null && this.levelNames != null)
+                {
+                    // Remove the calibration level or levels that were specified
+                    Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis.BatchAnalysisContext.CurrentBatch.RemoveCalibration(this.compoundIds, this.levelNames, this.levelTypes);
+
+                    // flag batch as cleared
+                    Context.SetBatchCleared(this.batchId);
+                }
             }
-            // Enable auto-update of outlier
-            OutlierDetector.GetInstance(Context.BatchDataSet).EnableAutoUpdates();
+            finally
+            {
+                // Enable auto-update of outlier
+                OutlierDetector.GetInstance(Context.BatchDataSet).EnableAutoUpdates();
+            }
 
             return null;
         }
