@@ -36,9 +36,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
         public override Object[] GetParameters()
         {
-            // Holds only the user, domain and lock flag; the batch id is not included, unlike the
-            // base command's parameters.
-            return new Object[] { m_userName, m_domain, m_isLocked };
+            return new Object[] { m_batchId, m_userName, m_domain, m_isLocked };
         }
 
         public override string GetActionString()

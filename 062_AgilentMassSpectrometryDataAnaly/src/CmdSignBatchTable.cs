@@ -74,7 +74,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public override object[] GetParameters()
         {
             return new object[] {
-                m_userName, m_domain, m_level, m_levelName, m_meaning, m_isLocked
+                m_batchId, m_userName, m_domain, m_level, m_levelName, m_meaning, m_isLocked
             };
         }
 
