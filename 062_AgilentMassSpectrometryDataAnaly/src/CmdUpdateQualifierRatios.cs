@@ -184,9 +184,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         public override object[] GetParameters()
         {
-            // qualifierId is not included, so rebuilding from these values goes through the
-            // three-id constructor and gets -1, meaning all qualifiers.
-            return new object[] { batchId, sampleId, compoundIds };
+            // qualifierId is included, so rebuilding from these values goes through the
+            // command entry constructor and keeps the single qualifier.
+            return new object[] { batchId, sampleId, compoundIds, qualifierId };
         }
 
         /// <summary>
