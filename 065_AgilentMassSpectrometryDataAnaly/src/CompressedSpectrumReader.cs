@@ -122,6 +122,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     _reader.Dispose();
                 }
 
+                this._memoryStream.Dispose();
                 this._mappedFile.Dispose();
             }
         }
@@ -174,7 +175,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     // For DEFLATE a new stream is created over the view at its current position on
                     // every call. _compressedByteCount affects only the mapping check.
                     this._reader = new DeflateStream(this._memoryStream, CompressionMode.Decompress);
-                    this._reader.Read(outbuf, 0, count);    
+                    int total = 0, n;
+                    while (total < count && (n = this._reader.Read(outbuf, total, count - total)) > 0)
+                    {
+                        total += n;
+                    }
                     break;
             }
             return outbuf;
@@ -206,7 +211,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     break;
                 case CompressionScheme.DEFLATE:
                     this._reader = new DeflateStream(this._memoryStream, CompressionMode.Decompress);
-                    this._reader.Read(array, 0, array.Length);
+                    int total = 0, n;
+                    while (total < array.Length && (n = this._reader.Read(array, total, array.Length - total)) > 0)
+                    {
+                        total += n;
+                    }
                     break;
             } }
 
@@ -262,6 +271,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     this._viewSize = Math.Min(this._viewSize, this._fileSize - this._viewOffset);  // viewSize can only go down
 
                     // map newly viewSize into memory
+                    this._memoryStream.Dispose();
                     this._memoryStream = this._mappedFile.CreateViewStream(this._viewOffset, this._viewSize, MemoryMappedFileAccess.Read);
 
                     // set file offset
@@ -301,6 +311,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
 
                 // The size is clipped to the bytes that remain in the file from the new offset.
+                this._memoryStream.Dispose();
                 this._viewSize = Math.Min(this._viewSize, this._fileSize - this._viewOffset);  // viewSize can only go down
                 this._memoryStream = this._mappedFile.CreateViewStream(this._viewOffset, this._viewSize, MemoryMappedFileAccess.Read);
             }
