@@ -701,7 +701,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public void WriteRuntimeMassCal(double[] aArray, double[] t0Array)
         {
             string massCalFilePath = Path.Combine(this.dataDirectory, ACQ_DATA_DIR, "MSMassCal.bin.centroid");
-            this.massCal.RuntimeMassCal.Write(massCalFilePath, aArray, t0Array);
+            MassCalibration runtimeCalOwner = this.massCal ?? new MassCalibration();
+            runtimeCalOwner.RuntimeMassCal.Write(massCalFilePath, aArray, t0Array);
             // Runtime calibration entries are laid out at a fixed stride: the first sits at byte
             // 76 of the calibration file and each next one is 20 bytes further on. Three records
             // get offsets 76, 96 and 116.
