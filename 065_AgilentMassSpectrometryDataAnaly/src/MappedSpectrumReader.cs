@@ -22,6 +22,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private long _fileSize;
         private long _viewOffset;
         private long _viewSize;
+        private long _requestedViewSize;
         private long _viewEndOffset;
         private long _currentOffset;
 
@@ -41,7 +42,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             _spectrumFilePath = spectrumFilePath;
             _fileSize = new FileInfo(spectrumFilePath).Length;
             _viewOffset = viewOffset;
-            _viewSize = Math.Min(viewSize, _fileSize);
+            _requestedViewSize = viewSize;
+            _viewSize = Math.Min(viewSize, _fileSize - viewOffset);
             _viewEndOffset = viewOffset + viewSize;
             _currentOffset = 0;
 
@@ -235,9 +237,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 _viewOffset += _currentOffset;
                 _currentOffset = 0;
                 // Capped to what remains of the file so the view never extends past its end.
-                // Because the previous size is the other bound, the view size never grows back
-                // after shrinking.
-                _viewSize = Math.Min(_viewSize, _fileSize - _viewOffset);
+                // The requested size is the other bound, so the view size grows back after
+                // shrinking.
+                _viewSize = Math.Min(_requestedViewSize, _fileSize - _viewOffset);
+                _view.Dispose();
                 _view = _mappedFile.CreateViewAccessor(_viewOffset, _viewSize, MemoryMappedFileAccess.Read);
             }
         }
