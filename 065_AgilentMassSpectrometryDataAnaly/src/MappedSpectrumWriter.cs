@@ -83,7 +83,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             using (MemoryMappedViewAccessor viewAccessor = this._mappedFile.CreateViewAccessor(this._viewOffset, this._viewSize))
             {
                 // Offsets restart at zero for each batch. The offsets written into the spectrum
-                // headers are therefore relative to this batch's view, not to the start of the
+                // headers add the view offset, so they are relative to the start of the
                 // file.
                 this._currentOffset = 0;
                 foreach (BufferedSpectrum spectrum in spectrumBuffer)
@@ -120,7 +120,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             scanRecord.WriteScanRecordHeader(scanData, basePeakMz, basePeakAbundance);
 
             // update spectrum record info
-            scanRecord.CreateCentroidSpectrumHeader(scanData, spectrum.PointCount, this._currentOffset,
+            scanRecord.CreateCentroidSpectrumHeader(scanData, spectrum.PointCount, this._viewOffset + this._currentOffset,
                  mzRange, new DoubleRange(0, basePeakAbundance));
             
             scanRecord.WriteSpectrumHeaders(scanData);
