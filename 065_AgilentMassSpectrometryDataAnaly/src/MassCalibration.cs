@@ -149,7 +149,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             if (m_runtimeMassCal != null)
             {
                 // Runtime returns null when its converter has A = 0. This includes the case where
-                // the ID's offset equals the current stream position and nothing is read.
+                // the ID's offset is 0 and nothing is read.
                 ttmc = m_runtimeMassCal.GetTimeToMassConversion(massCalID);
                 if (ttmc != null)
                 {

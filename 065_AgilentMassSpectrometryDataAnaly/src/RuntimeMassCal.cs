@@ -96,7 +96,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
             // Calculate the offset to go from the current position in the file to the new position:
             Int64 offsetDelta = massCalID.MassCalOffset - m_br.BaseStream.Position;
-            if (offsetDelta != 0)
+            if (massCalID.MassCalOffset != 0)
             {
                 // Move the current file position:
                 m_br.BaseStream.Seek(offsetDelta, SeekOrigin.Current);

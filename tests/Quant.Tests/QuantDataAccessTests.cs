@@ -101,6 +101,33 @@ namespace Quant.Tests
             Assert.Equal(3.2f, y[2], 4);
         }
 
+        private class MassCalId : IMassCalibrationID
+        {
+            public int ScanID { get { return 1; } }
+            public int CalibrationID { get { return 1; } }
+            public long MassCalOffset { get { return 76; } }   // the first record RuntimeMassCal.Write puts down
+        }
+
+        [Fact]
+        public void RuntimeMassCal_SameRecordAskedTwice_GivesItBothTimes()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var cal = new RuntimeMassCal();
+            try
+            {
+                cal.Write(Path.Combine(dir, RuntimeMassCal.RUNTIME_MASS_CAL_FILE), new[] { 0.5 }, new[] { 0.1 });
+                Assert.True(cal.ReadMassCalibration(dir));
+                Assert.Equal(0.5, cal.GetTimeToMassConversion(new MassCalId()).A);
+                Assert.Equal(0.5, cal.GetTimeToMassConversion(new MassCalId()).A);
+            }
+            finally
+            {
+                cal.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void OpenDataFile_WithoutMSScanBin_Throws()
         {
