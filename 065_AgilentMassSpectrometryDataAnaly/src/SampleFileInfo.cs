@@ -106,8 +106,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     public bool IsMSDataPresent()
     {
             // Only the low four bits of ScanTypes count as MS data. This goes through the
-            // non-recreating property, so it fails after Clear.
-            return ((int)this.ScanFileInfo.ScanTypes & 0x0f) != 0;
+            // recreating property, so it also works after Clear.
+            return ((int)this.MSScanFileInformation.ScanTypes & 0x0f) != 0;
     }
 
     public bool IsNonMSDataPresent()
