@@ -194,6 +194,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                 spectrumFormats.Add(centroidSpectrumFormat);
                 }
+            numSpectrumFormats = spectrumFormats.Count;
             return centroidSpectrumFormat;
             }
 
