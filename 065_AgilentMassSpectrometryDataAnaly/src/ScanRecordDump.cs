@@ -89,9 +89,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       _optionalFields.Add(ScanRecordField.IsCollisionEnergyDynamic, new ScanRecordFieldInfo("DynCE", isCollisionEnergyDynamic, "{0,5:D}"));
       string isFragmentorDynamic = v1 ? "int" : "short";
       _optionalFields.Add(ScanRecordField.IsFragmentorDynamic, new ScanRecordFieldInfo("DynFV", isFragmentorDynamic, "{0,5:D}"));
-      // MassCalOffset is sized by file version here, but SchemaBasedScanRecordFields.Read sizes it
-      // by IsMassCalOffset32bit.
-      string massCalOffsetField = v1 ? "int" : "long";
+      // MassCalOffset is sized by IsMassCalOffset32bit, as in SchemaBasedScanRecordFields.Read.
+      string massCalOffsetField = _sampleData.ScanRecordSchema.IsMassCalOffset32bit ? "int" : "long";
       _optionalFields.Add(ScanRecordField.MassCalOffset, new ScanRecordFieldInfo("MassCalOff", massCalOffsetField, "{0,10:D}"));
       _optionalFields.Add(ScanRecordField.MeasuredMassRangeMin, new ScanRecordFieldInfo("MinMZ", "double", mzFormat));
       _optionalFields.Add(ScanRecordField.MeasuredMassRangeMax, new ScanRecordFieldInfo("MaxMZ", "double", mzFormat));
