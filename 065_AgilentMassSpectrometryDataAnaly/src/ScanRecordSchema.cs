@@ -218,6 +218,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         fieldList.Add(field);
                         if (ScanRecordField.CycleNumber == field)
                             hasCycleNumber = true;
+                        else if (ScanRecordField.MassCalOffset == field)
+                            isMassCalOffset32bit = element.SchemaTypeName.Name == "int";
+                        else if (ScanRecordField.ActualsOffset == field)
+                            isActualsOffset32bit = element.SchemaTypeName.Name == "int";
                     }
                 }
             }
@@ -260,20 +264,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // SpectrumParamValues element.
                 if (foundSpectrumParamsType)
                 {
-                    buf = buf.Substring(buf.IndexOf("name=\"SpectrumParamsType\">"));
+                    buf = schema.Substring(schema.IndexOf("name=\"SpectrumParamsType\">"));
                     buf = buf.Substring(buf.IndexOf("<xs:element"));
                     bool foundSpectrumParamValues;
-                    FastParseSequence(sr, buf, optionalSpectrumFields, out foundSpectrumParamValues, out foundSpectrumParamValues);
+                    FastParseSequence(new StringReader(buf), buf, optionalSpectrumFields, out foundSpectrumParamValues, out foundSpectrumParamValues);
                     RemoveRequiredSpectrumFields();
                 }
                 // Data-dependent fields go into the same list as the record fields, so they count
                 // toward the scan record header size.
                 if (foundDataDependentScanParamType)
                 {
-                    buf = buf.Substring(buf.IndexOf("name=\"DataDependentScanParamType\">"));
+                    buf = schema.Substring(schema.IndexOf("name=\"DataDependentScanParamType\">"));
                     buf = buf.Substring(buf.IndexOf("<xs:element"));
                     bool unused;
-                    FastParseSequence(sr, buf, fields, out unused, out unused);
+                    FastParseSequence(new StringReader(buf), buf, fields, out unused, out unused);
                 }
             }
             catch (Exception)
@@ -282,6 +286,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // reparsing; otherwise fields would be counted twice.
                 fields.Clear();
                 optionalSpectrumFields.Clear();
+                isMassCalOffset32bit = false;
+                isActualsOffset32bit = false;
                 ParseSchema();
             }
         }

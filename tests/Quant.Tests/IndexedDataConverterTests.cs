@@ -8,7 +8,7 @@ namespace Quant.Tests
 {
     public class IndexedDataConverterTests
     {
-        private static void Copy(string from, string to)
+        internal static void Copy(string from, string to)
         {
             Directory.CreateDirectory(to);
             foreach (string f in Directory.GetFiles(from))

@@ -129,6 +129,32 @@ namespace Quant.Tests
         }
 
         [Fact]
+        public void Tic_WithAnotherTypeBetweenRecordAndSpectrumTypesOfTheSchema()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".d");
+            IndexedDataConverterTests.Copy(Sample, dir);
+            string xsd = Path.Combine(dir, "AcqData", "MSScan.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("  <xs:complexType name=\"SpectrumParamsType\">",
+                "  <xs:complexType name=\"NoteType\">\n    <xs:sequence>\n      <xs:element name=\"Note\" type=\"xs:int\" />\n" +
+                "    </xs:sequence>\n  </xs:complexType>\n  <xs:complexType name=\"SpectrumParamsType\">"));
+            try
+            {
+                using (var da = new QuantDataAccess(new Formats()))
+                {
+                    Assert.True(da.OpenDataFile(dir));
+                    var tic = new PSetExtractChrom { ChromatogramType = ChromType.TotalIon, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed, ScanRange = new MinMaxRange(0.0, 10.0) };
+                    IChromatogram[] tics = da.ReadChromatogram(tic);
+                    Assert.Equal(5, tics[0].Count);
+                    Assert.Equal(5f + 100f + 2f, tics[0].XYStore.GetY(2), 3);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void OpenDataFile_WithoutMSScanBin_Throws()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".d");
