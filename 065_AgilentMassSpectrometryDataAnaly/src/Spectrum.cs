@@ -233,9 +233,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             Limits.Capacity = count;
             Limits.Count = count;
 
-            // Scan data is drawn as discrete points, while MRM and SIM data is drawn as a
-            // continuous curve.
-            DefaultDrawingMode = isScan ? DrawingMode.Discrete : DrawingMode.Continuous;
+            // Scan data is drawn as a continuous curve, while MRM and SIM data is drawn as
+            // discrete points.
+            DefaultDrawingMode = isScan ? DrawingMode.Continuous : DrawingMode.Discrete;
 
             IDataUnits datUnits = new DataUnits();
             datUnits.XUnit = DataUnit.MassToChargeRatio;
