@@ -36,11 +36,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // 102.5).
                 int start = (int)Math.Ceiling((range.Min - mzStart) / mzStep);
                 int end = (int)Math.Floor((range.Max - mzStart) / mzStep);
-                // A range that runs past either end of the data is skipped entirely, not clipped.
+                // A range that runs past either end of the data is clipped to the data.
                 // Overlapping ranges count shared points twice.
-                if (start >= 0 && end < this.Count)
+                if (start < this.Count && end >= 0)
                 {
-                    for (int j = start; j <= end; j++)
+                    for (int j = Math.Max(start, 0); j <= Math.Min(end, this.Count - 1); j++)
                         uvalue += this[j];
                 }
             }
