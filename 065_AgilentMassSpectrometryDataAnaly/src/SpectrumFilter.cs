@@ -105,9 +105,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         internal bool IncludesIgnoringRT(ScanRecord scanRecord)
         {
             // The scan type is tested as a bit mask, so a filter value that combines several types
-            // accepts any of them; polarity must match exactly unless the filter is Ambiguous.
+            // accepts any of them; polarity must match exactly unless the filter is Ambiguous or Both.
             bool result =  (scanTypeValue & scanRecord.ScanType) != 0
-                        && (IonPolarityIntValue == scanRecord.IonPolarity || this.IonPolarity == IonPolarity.Ambiguous);
+                        && (IonPolarityIntValue == scanRecord.IonPolarity || this.IonPolarity == IonPolarity.Ambiguous
+                            || this.IonPolarity == IonPolarity.Both);
 
             if (result)
             {
