@@ -53,9 +53,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public int MaxPower
         {
             get { return m_maxPower; }
-            // Values above MAX_POWER are stored as MAX_POWER. A negative value makes the
+            // Values at or above MAX_POWER are stored as MAX_POWER - 1. A negative value makes the
             // polynomial loop skip, so the correction is 0.
-            set { m_maxPower = (value <= MAX_POWER) ? value : MAX_POWER; }
+            set { m_maxPower = (value < MAX_POWER) ? value : MAX_POWER - 1; }
         }
 
         #region ITimeToMassConversion
