@@ -48,15 +48,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     switch (pointValueFormat.DataType)
                     {
                         case DataFileValueDataType.DFVT_SINGLE:
-                            numBytesToRead = numDataPoints * 4;
+                        {
+                            float[] singleArray = new float[numDataPoints];
+                            ReadArrayAsFloat32(singleArray, br);
+                            for (int i = 0; i < numDataPoints; ++i)
+                            {
+                                xArray[i] = singleArray[i];
+                            }
                             break;
+                        }
                         case DataFileValueDataType.DFVT_DOUBLE:
                             numBytesToRead = numDataPoints * 8;
+                            ReadArrayBytes(xArray, numBytesToRead, br);
                             break;
                         default:
                             throw new ApplicationException("Unsupported X data type: " + pointValueFormat.DataType);
                     }
-                    ReadArrayBytes(xArray, numBytesToRead, br);
                     break;
                 }
                 default:

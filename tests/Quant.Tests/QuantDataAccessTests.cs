@@ -155,6 +155,47 @@ namespace Quant.Tests
         }
 
         [Fact]
+        public void UVSpectrum_WithSinglePrecisionXArray()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".d");
+            IndexedDataConverterTests.Copy(Sample, dir);
+            try
+            {
+                var sd = new SpectrumDirFileReader(dir, "DAD1");
+                Assert.True(sd.Read());
+                // The X format's data type and storage scheme follow version, checksum, device,
+                // ordinal, point id, value type and scale factor (92 bytes) in the .sd header.
+                using (var w = new BinaryWriter(File.OpenWrite(Path.Combine(dir, "AcqData", "DAD1.sd"))))
+                {
+                    w.Seek(92, SeekOrigin.Begin);
+                    w.Write((int)DataFileValueDataType.DFVT_SINGLE);
+                    w.Write((int)PointValueStorageScheme.PSS_ArrayOfXyValues);
+                }
+                // Four floats take the 16 bytes of the stored X start and step of each spectrum.
+                using (var w = new BinaryWriter(File.OpenWrite(Path.Combine(dir, "AcqData", "DAD1.sp"))))
+                {
+                    foreach (SpectrumRecord record in sd.SpectrumRecords)
+                    {
+                        w.Seek((int)record.SpectrumOffset, SeekOrigin.Begin);
+                        foreach (float x in new[] { 200f, 201f, 202f, 203f })
+                            w.Write(x);
+                    }
+                }
+                sd = new SpectrumDirFileReader(dir, "DAD1");
+                Assert.True(sd.Read());
+                double[] xs = null; float[] ys = null;
+                using (var sp = new SpectrumFileReader(dir, "DAD1"))
+                    sp.ReadSpectrum(sd.Header, sd.SpectrumRecords[1], ref xs, ref ys);
+                Assert.Equal(new[] { 200.0, 201.0, 202.0, 203.0 }, xs);
+                Assert.Equal(3.2f, ys[2], 4);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void OpenDataFile_WithoutMSScanBin_Throws()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".d");
