@@ -230,6 +230,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal.UI
         {
             if (Logon != null)
                 Logon(this, e);
+            // A handler that refuses the logon may set Message; it is shown while the dialog
+            // stays open for another try.
+            if (e.Cancel && !string.IsNullOrEmpty(Message))
+                UIUtils.Utilities.ShowMessage(m_dialog, Message, null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         /// <summary>
