@@ -145,7 +145,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
                   infos.Add(new Compliance.FileInfo()
                   {
                      Name = files[i],
-                     Path = Path.Combine( folder, files[i] ),
+                     Path = FileUtilities.GetBatchFilePath( folder, files[i] ),
                      DateCreated = info.CreationTime,
                      DateModified = info.LastWriteTime,
                      DateUploaded = null,

@@ -201,7 +201,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
                     // DateUploaded stays null because nothing is uploaded from local disk. File
                     // length is never negative, so the cast to ulong keeps its value. Times are in
                     // local time.
-                    fileinfos.Add(new Compliance.FileInfo() { Name = file.Name, Path = Path.Combine(folder, file.Name), DateCreated = file.CreationTime, DateModified = file.LastWriteTime, DateUploaded = null, Size = (ulong)file.Length }
+                    fileinfos.Add(new Compliance.FileInfo() { Name = file.Name, Path = Path.Combine(unknownsResultsPath, file.Name), DateCreated = file.CreationTime, DateModified = file.LastWriteTime, DateUploaded = null, Size = (ulong)file.Length }
                         );
                 }
                 return fileinfos.ToArray();
