@@ -1004,6 +1004,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             /// </summary>
             public void AddBatchDataRow(BatchRow row)
             {
+                if (_index == null)
+                    _index = new OptimizedQuantDataSet.BatchRowIndex(_rows);
                 if (_index.AddRow(row))
                     _rows.Add(row);
                 else
@@ -1015,6 +1017,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             /// </summary>
             public void RemoveBatchRow(BatchRow row)
             {
+                if (_index == null)
+                    _index = new OptimizedQuantDataSet.BatchRowIndex(_rows);
                 if (_rows.Remove(row))
                     _index.RemoveRow(row);
             }
