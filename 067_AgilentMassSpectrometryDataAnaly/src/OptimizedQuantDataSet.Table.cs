@@ -457,13 +457,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
          }
 
          /// <summary>
-         /// Only the list is changed; the index entry for this row stays.
+         /// The row is removed from both the list and the index.
          /// </summary>
          public void RemoveTargetCompoundRow (TargetCompoundRow row)
          {
             if(_rows.Contains(row))
             {
                _rows.Remove(row);
+               _index.RemoveRow(row);
             }
          }
 
