@@ -492,7 +492,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private void CopyNonPeakResultsTo(QuantitationDataSet dataSet)
         {
             // Select() returns a snapshot array, so the loop does not depend on the live row
-            // collection while other threads add rows to other tables.
+            // collection.
             foreach (QuantitationDataSet.BatchRow apexSampleRow in dataSet.Batch.Select())
             {
                 var sampleRow = _sampleRowTable.FindByBatchIDSampleID(apexSampleRow.BatchID, apexSampleRow.SampleID);
@@ -585,7 +585,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
         /// <summary>
         /// Three worker threads each append to a single table (Peak, PeakQualifier or Calibration)
-        /// across all sample sets. Meanwhile the calling thread writes result columns into Batch,
+        /// across all sample sets, run one after another in that order, so parents are added before
+        /// their children. Afterwards the calling thread writes result columns into Batch,
         /// TargetCompound and TargetQualifier rows. No two threads ever add rows to the same table.
         /// </summary>
         public static void ParallelCopyResultsTo(List<OptimizedQuantDataSet> sampleDataSets, QuantitationDataSet dataSet)
@@ -600,8 +601,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             Thread calibrationRowsThread = new Thread(mergeCalibrationRowsStart);
 
             peakRowsThread.Start(args);
+            peakRowsThread.Join();
             peakQualifierRowsThread.Start(args);
+            peakQualifierRowsThread.Join();
             calibrationRowsThread.Start(args);
+            calibrationRowsThread.Join();
 
             try
             {
