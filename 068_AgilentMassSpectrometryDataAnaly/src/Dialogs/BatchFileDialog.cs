@@ -252,6 +252,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 			catch (XmlException)
 			{
 			}
+			catch (FormatException)
+			{
+			}
+			catch (OverflowException)
+			{
+			}
 
 			return false;
 		}
