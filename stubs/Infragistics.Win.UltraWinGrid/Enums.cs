@@ -20,6 +20,8 @@ namespace Infragistics.Win.UltraWinGrid
 
     public enum ScrollStyle { Deferred, Immediate }
 
+    public enum RefreshRow { ReloadData }
+
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
 
     public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }

@@ -861,8 +861,17 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>The rows shown (group rows and data rows), in display order.</summary>
     public class RowsCollection : ReadOnlyCollection<UltraGridRow>
     {
-        internal RowsCollection(IList<UltraGridRow> rows) : base(rows)
+        private readonly UltraGrid m_grid;
+
+        internal RowsCollection(IList<UltraGridRow> rows, UltraGrid grid) : base(rows)
         {
+            m_grid = grid;
+        }
+
+        /// <summary>Every action rebuilds the rows from the bound list, as ReloadData does.</summary>
+        public void Refresh(RefreshRow action)
+        {
+            m_grid.Rebuild();
         }
 
         /// <summary>The data rows that pass the filters.</summary>

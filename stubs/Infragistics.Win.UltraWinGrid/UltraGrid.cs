@@ -117,7 +117,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>The rows shown (group rows and data rows), in display order.</summary>
         public RowsCollection Rows
         {
-            get { return new RowsCollection(m_rows); }
+            get { return new RowsCollection(m_rows, this); }
         }
 
         public DefaultableBoolean UseFlatMode { get; set; }

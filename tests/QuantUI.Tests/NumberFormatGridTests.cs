@@ -66,6 +66,28 @@ namespace QuantUI.Tests
         }
     
         [Fact]
+        public void NumberFormatControl_shows_formats_assigned_after_the_mode_and_the_last_mode_chosen()
+        {
+            using (var form = new Form())
+            using (var control = new NumberFormatControl { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.SetNumberMode();
+                control.Formats = Columns();
+                Application.DoEvents();
+
+                var grid = FileDialogTests.Find<UltraGrid>(control, "m_grid");
+                Assert.Equal(new[] { "MZ", "RetentionTime" },
+                    grid.Rows.Where(r => !(r is UltraGridGroupByRow)).Select(r => ((NumberFormatColumn)r.ListObject).Name));
+
+                control.SetDateTimeMode(); // the date mode replaces the number mode's filter
+                Assert.Equal(new[] { "AcqDateTime" },
+                    grid.Rows.Where(r => !(r is UltraGridGroupByRow)).Select(r => ((NumberFormatColumn)r.ListObject).Name));
+            }
+        }
+
+        [Fact]
         public void NumberFormatDialog_quick_setting_changes_the_grid_and_ok_hands_the_formats_to_the_ui_state()
         {
             var formats = new NumberFormats(true);

@@ -91,6 +91,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
                 m_formats.Clear();
                 if ( value != null )
                     m_formats.AddRange( value );
+                m_grid.Rows.Refresh( RefreshRow.ReloadData );
                 }
         }   
 
@@ -144,7 +145,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
             groupBand.Columns[ "Format" ].Hidden = true;
             groupBand.Columns[ "FormatPattern" ].Hidden = false;
             groupBand.Columns[ "Precision" ].Hidden = false;
-            // Hides DateTime rows; like the date mode, this keeps earlier conditions on Category.
+            // Hides DateTime rows; like the date mode, this replaces earlier conditions on Category.
+            groupBand.ColumnFilters[ "Category" ].FilterConditions.Clear();
             groupBand.ColumnFilters[ "Category" ].FilterConditions.Add(
                 FilterComparisionOperator.NotEquals, "DateTime" );
         }
@@ -158,14 +160,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
             groupBand.Columns[ "Format" ].Hidden = false;
             groupBand.Columns[ "FormatPattern" ].Hidden = true;
             groupBand.Columns[ "Precision" ].Hidden = true;
-            // Each call adds to the existing Category conditions and this control never clears
-            // them, so every mode call adds another condition.
+            // Each call replaces the existing Category conditions, so only the current mode's
+            // condition applies.
+            groupBand.ColumnFilters[ "Category" ].FilterConditions.Clear();
             groupBand.ColumnFilters[ "Category" ].FilterConditions.Add(
                 FilterComparisionOperator.Equals, "DateTime" );
 
             // populate a value list of available date time formats
             ValueList valueList = new ValueList();
-            string[] formats = UIConfiguration.AvailableDateTimeFormats;
+            string[] formats = UIConfiguration.AvailableDateTimeFormats ?? new string[0];
             // A fixed sample moment for the previews: day 25 cannot be mistaken for a month and
             // hour 17 cannot be mistaken for a 12-hour value, so each format's field order and
             // clock style show in the text.
