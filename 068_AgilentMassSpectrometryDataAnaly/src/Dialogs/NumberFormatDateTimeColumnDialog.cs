@@ -64,7 +64,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
             List<KeyValuePair<string, string>> dateTimeFormats = new List<KeyValuePair<string, string>>();
 
             // Get the available date time formats.
-            string[] availableDateTimeFormats = UIConfiguration.AvailableDateTimeFormats;
+            string[] availableDateTimeFormats = UIConfiguration.AvailableDateTimeFormats ?? new string[0];
             // The first available format is the default, or null when none are configured.
             m_defaultValue = (null == availableDateTimeFormats || 0 >= availableDateTimeFormats.Length) ? null : availableDateTimeFormats[0];
 
