@@ -162,8 +162,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
             }
             else
             {
-                // Must lie within Minimum..Maximum (0..20 from the designer, or 1..20 after
-                // SignificantFigures), or NumericUpDown throws.
+                // Must lie within Minimum..Maximum (0..20, or 1..20 for SignificantFigures),
+                // or NumericUpDown throws. Minimum is matched to the pattern first, as in SetFormat.
+                upDown.Minimum = (NumberFormatPattern.SignificantFigures == column.FormatPattern) ? 1 : 0;
                 upDown.Value = column.Precision.Value;
             }
         }
