@@ -476,6 +476,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
             // Every extension of every filter is tried, not only the selected file type. The first
             // candidate that exists with the filter's kind (folder or file) is accepted.
             string path = GetPathName();
+            if (null == path)
+            {
+                e.Cancel = true;
+                return;
+            }
             for (int i = 0; i < m_filters.Count; i++)
             {
                 foreach (ShellFileDialogFilter filter in m_filters[i].Filters)
