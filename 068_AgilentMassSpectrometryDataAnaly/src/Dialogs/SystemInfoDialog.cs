@@ -544,8 +544,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
         foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
         {
           // Dynamic assemblies have no file location, so they are keyed by full name and repeats
-          // are skipped. File-backed ones are keyed by lowercased path, and a repeated path makes
-          // Add throw.
+          // are skipped. File-backed ones are keyed by lowercased path, and repeated paths are
+          // skipped as well.
           if (a.IsDynamic)
           {
             if (!assemblies.ContainsKey(a.FullName))
@@ -553,7 +553,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
               assemblies.Add(a.FullName, a);
             }
           }
-          else
+          else if (!assemblies.ContainsKey(a.Location.ToLower(culture)))
           {
             assemblies.Add(a.Location.ToLower(culture), a);
           }
