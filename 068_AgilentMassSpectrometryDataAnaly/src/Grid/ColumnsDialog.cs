@@ -587,8 +587,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 
         /// <summary>
         /// Rebuilds both lists for the selected band. Visible columns keep their config order, and
-        /// the available list is sorted by caption. Throws if the selection has no band config,
-        /// because the indexer is used directly.
+        /// the available list is sorted by caption. Clears both lists if the selection has no
+        /// band config.
         /// </summary>
         private void InitListBoxes()
         {
@@ -601,7 +601,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 
             // Get the band key.
 
-            BandConfig band = m_configLocal[kc.Key];
+            BandConfig band = GetCurrentBandConfig();
+            if (null == band)
+            {
+                m_listBoxFrom.Items.Clear();
+                m_listBoxTo.Items.Clear();
+                return;
+            }
 
             // Get the visible columns as a lookup table for subsequent passes.
 
