@@ -686,6 +686,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 				if ( columnEditor != null && editor != null ) {
 					UrlColumnAction urlColumnAction = columnEditor.Tag as UrlColumnAction;
 					if ( urlColumnAction != null ) {
+						editor.LinkClicked -= new Infragistics.Win.FormattedLinkLabel.LinkClickedEventHandler( urlColumnAction.OnLinkClicked );
 						editor.LinkClicked += new Infragistics.Win.FormattedLinkLabel.LinkClickedEventHandler( urlColumnAction.OnLinkClicked );
 					}
 				}
