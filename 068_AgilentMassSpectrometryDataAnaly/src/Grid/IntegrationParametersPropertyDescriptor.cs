@@ -40,7 +40,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 
         public override bool IsReadOnly
         {
-            get { return m_descriptor.IsReadOnly; }
+            get { return true; }
         }
 
         public override Type PropertyType

@@ -36,7 +36,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
         {
             get
             {
-                return m_descriptor.IsReadOnly;
+                return true;
             }
         }
         /// <summary>
@@ -55,8 +55,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
             throw new NotSupportedException();
         }
         /// <summary>
-        /// Writes are refused even when the wrapped IsReadOnly reports false, so editing the cell
-        /// raises NotSupportedException.
+        /// Writes are refused even when the wrapped IsReadOnly reports false, so this descriptor
+        /// reports itself read-only and SetValue raises NotSupportedException.
         /// </summary>
         public override void SetValue(object component, Object value)
         {
