@@ -110,11 +110,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             m_signalToNoise = peak.IsSignalToNoiseRatioNull() ?
                               (double?)null :
                               peak.SignalToNoiseRatio;
-            // ExpectedRetentionTime is filled from the RetentionTime column, the same source as
-            // m_rt.
-            m_expectedRetentionTime = peak.IsRetentionTimeNull() ?
+            // ExpectedRetentionTime is filled from the target compound's RetentionTime column, not
+            // the peak's measured one.
+            m_expectedRetentionTime = compound.IsRetentionTimeNull() ?
                                       (double?)null :
-                                      peak.RetentionTime;
+                                      compound.RetentionTime;
             // A null ManuallyIntegrated column reads as false, so the property is never null.
             m_manuallyIntegrated = !peak.IsManuallyIntegratedNull() &&
                                     peak.ManuallyIntegrated;
