@@ -160,6 +160,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             // page size.
             base.OnBeginPrint(e);
             Clear();
+            if (PrintRange.SomePages == PrinterSettings.PrintRange && 0 < PrinterSettings.FromPage)
+            {
+                m_currPage = PrinterSettings.FromPage - 1;
+            }
         }
 
         /// <summary>
@@ -206,8 +210,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                 height += m_grid.ColumnHeadersHeight;
             }
 
-            // A grid with no rows still produces header-only pages.
-            if (0 == m_grid.Rows.Count)
+            // A grid with no visible rows still produces header-only pages.
+            if (0 == m_grid.Rows.GetRowCount(DataGridViewElementStates.Visible))
             {
                 InitPages(rows.ToArray(), left, right);
                 return;
@@ -216,13 +220,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             // start calculateing which rows and columns should be displayed for each page
             for (int iRow = 0; iRow < m_grid.Rows.Count; iRow++)
             {
+                if (!m_grid.Rows[iRow].Visible)
+                {
+                    continue;
+                }
+
                 int rowHeight = m_grid.Rows[iRow].Height;
 
                 rows.Add(iRow);
                 height += rowHeight;
 
+                int nextRow = m_grid.Rows.GetNextRow(iRow, DataGridViewElementStates.Visible);
                 // is this the last row or will the height of next row will exceed page height
-                if (iRow == m_grid.Rows.Count -1 || height + m_grid.Rows[iRow + 1].Height > bottom) // if new row height is going to exceed the page height
+                if (-1 == nextRow || height + m_grid.Rows[nextRow].Height > bottom) // if new row height is going to exceed the page height
                 {
                     InitPages(rows.ToArray(), left, right);
                     rows.Clear(); // start a new row page
@@ -324,6 +334,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             base.OnPrintPage(e);
 
             PrintPage(e, 0, true);
+            if (PrintRange.SomePages == PrinterSettings.PrintRange && m_currPage >= PrinterSettings.ToPage)
+            {
+                e.HasMorePages = false;
+            }
         }
 
         /// <summary>
@@ -352,6 +366,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                 {
                     InitPages(e.Graphics, e.MarginBounds, 0);
                 }
+                // a page range that starts past the last page prints the last page
+                m_currPage = Math.Min(m_currPage, m_pages.Count - 1);
             }
 
             int y = e.MarginBounds.Top;
@@ -505,11 +521,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             DrawCellBackground(graphics, cell, x, y, w, h);
 
             CheckBoxState checkBoxState = CheckBoxState.UncheckedNormal;
-            // A bool value gives checked or unchecked. Any other value, including null, shows as
-            // mixed only for three-state cells.
+            // A bool or check state value gives the matching state. Any other value, including
+            // null, shows as mixed only for three-state cells.
             if (content is bool)
             {
                 checkBoxState = (bool)content ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal;
+            }
+            else if (content is CheckState)
+            {
+                CheckState state = (CheckState)content;
+                checkBoxState = CheckState.Checked == state ? CheckBoxState.CheckedNormal
+                    : CheckState.Unchecked == state ? CheckBoxState.UncheckedNormal : CheckBoxState.MixedNormal;
             }
             else if (((DataGridViewCheckBoxCell)cell).ThreeState)
             {
