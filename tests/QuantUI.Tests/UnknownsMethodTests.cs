@@ -189,5 +189,69 @@ namespace QuantUI.Tests
                 Assert.Equal(new[] { "b.cdb" }, ds.LibrarySearchMethod.Select(r => r.LibraryFile).ToArray());
             }
         }
+
+        [Fact]
+        public void LibrarySearchControl_adds_a_library_after_the_last_one_when_an_earlier_one_was_removed()
+        {
+            using (var ds = new UnknownsAnalysisDataSet())
+            using (var form = new Form())
+            {
+                var defaults = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>();
+                MethodUtils.GetDefaultLibrarySearchMethods(defaults);
+                int order = 0;
+                foreach (var lib in new[] { "a.L", "b.cdb", "c.L" })
+                {
+                    var row = ds.LibrarySearchMethod.NewLibrarySearchMethodRow();
+                    foreach (var kv in defaults[0]) row[kv.Key] = kv.Value;
+                    row.BatchID = 0; row.SampleID = 0; row.IdentificationMethodID = 0; row.LibrarySearchMethodID = order;
+                    row.LibraryPath = "/libs"; row.LibraryFile = lib; row.LibraryType = "NistOriginal"; row.SearchOrder = order++;
+                    ds.LibrarySearchMethod.AddLibrarySearchMethodRow(row);
+                }
+                var dialog = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceUI.ILibraryDialog>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+                    {
+                        { "AllowReferenceLibrary", a => null }, { "set_InitialFolder", a => null },
+                        { "ShowDialog", a => DialogResult.OK }, { "PathName", a => "/libs/d.L" }, { "Dispose", a => null },
+                    });
+                var ui = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceUI.IComplianceUI>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>> { { "CreateLibraryDialog", a => dialog } });
+                var streams = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.IWorkAreaStreamProvider>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+                    {
+                        { "Combine", a => a.Length == 1 && a[0] is string[] ? System.IO.Path.Combine((string[])a[0]) : System.IO.Path.Combine((string)a[0], (string)a[1]) },
+                    });
+                var storage = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.IDataStorage>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+                    {
+                        { "StreamProvider", a => streams },
+                        { "GetFolderPathName", a => System.IO.Path.GetDirectoryName((string)a[0]) },
+                        { "GetFileName", a => System.IO.Path.GetFileName((string)a[0]) },
+                        { "FolderExists", a => false },
+                    });
+                var compliance = Fake<Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.ICompliance>.Create(
+                    new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+                    {
+                        { "DataStorage", a => storage }, { "GetUI", a => ui },
+                    });
+
+                var control = new LibrarySearchControl();
+                form.Controls.Add(control);
+                control.Initialize(compliance, ds.LibrarySearchMethod, 0, 0, 0);
+                form.Show();
+                Application.DoEvents();
+                ((ListBox)control.Controls.Find("m_listBox", true)[0]).SelectedIndex = 0;
+                ((Button)control.Controls.Find("m_buttonRemove", true)[0]).PerformClick();
+                // the add remembers the library folder for later dialogs; it is put back for the other tests
+                string lastLibraryPath = Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration.UIConfiguration.LastLibraryPath;
+                ((Button)control.Controls.Find("m_buttonAdd", true)[0]).PerformClick();
+                Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration.UIConfiguration.LastLibraryPath = lastLibraryPath;
+                control.ApplyTo(ds.LibrarySearchMethod);
+
+                // the new library comes last, with a search order of its own
+                Assert.Equal(new[] { "b.cdb", "c.L", "d.L" },
+                    ds.LibrarySearchMethod.Select("", "SearchOrder").Cast<UnknownsAnalysisDataSet.LibrarySearchMethodRow>().Select(r => r.LibraryFile).ToArray());
+                Assert.Equal(3, ds.LibrarySearchMethod.Select(r => r.SearchOrder).Distinct().Count());
+            }
+        }
     }
 }

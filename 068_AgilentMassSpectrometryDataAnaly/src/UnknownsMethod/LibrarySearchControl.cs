@@ -592,9 +592,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
       row.LibraryFile = storage.GetFileName(pathName);            
       row.LibraryType = format.ToString();
 
-      // Appends the row at the end of the search order. This assumes the existing orders are
-      // 0..Count-1, as Initialize leaves them.
-      row[m_table.SearchOrderColumn.ColumnName] = m_table.Count;
+      // Appends the row at the end of the search order. The view is sorted by SearchOrder, so its
+      // last row holds the highest order, even after removals have left gaps.
+      row[m_table.SearchOrderColumn.ColumnName] = (0 == m_view.Count) ? 0 : (int) m_view[m_view.Count - 1][m_table.SearchOrderColumn.ColumnName] + 1;
 
       m_table.AddLibrarySearchMethodRow(row);
 
