@@ -234,7 +234,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             get { return s_MultiThreadedAnalysis; }
         }
 		/// <summary>
-		/// This is physical memory minus the OS reserve. It is computed once and cached in
+		/// This is physical memory minus the OS reserve, or all physical memory when it does not
+		/// exceed the reserve. It is computed once and cached in
 		/// s_totalAvailableRAM.
 		/// </summary>
 		public static long TotalAvailableApplicationRAM
@@ -247,8 +248,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					// TotalPhysicalMemory is an unsigned byte count, so it is cast to long before
 					// the subtraction.
 					ComputerInfo mycomp = new ComputerInfo();
-					// subtract out RAM_REQUIRED_FOR_OS
-					s_totalAvailableRAM = (long)mycomp.TotalPhysicalMemory - RAM_REQUIRED_FOR_OS;
+					// subtract out RAM_REQUIRED_FOR_OS when physical memory exceeds it
+					long physicalRAM = (long)mycomp.TotalPhysicalMemory;
+					s_totalAvailableRAM = physicalRAM > RAM_REQUIRED_FOR_OS ? physicalRAM - RAM_REQUIRED_FOR_OS : physicalRAM;
 				}
 				return s_totalAvailableRAM ;
 
