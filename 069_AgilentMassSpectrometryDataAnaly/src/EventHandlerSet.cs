@@ -91,11 +91,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // A missing key returns null instead of throwing KeyNotFoundException.
             get
             {
-                if (!m_events.ContainsKey(key))
+                lock (lockObject)
                 {
-                    return null;
+                    if (!m_events.ContainsKey(key))
+                    {
+                        return null;
+                    }
+                    return m_events[key];
                 }
-                return m_events[key];
             }
             set
             {
