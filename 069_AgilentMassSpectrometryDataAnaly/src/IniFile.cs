@@ -21,7 +21,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             _filePath = path;
             string contents = null;
 
-            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (StreamReader sr = new StreamReader(fs))
             {
                 contents = sr.ReadToEnd();
