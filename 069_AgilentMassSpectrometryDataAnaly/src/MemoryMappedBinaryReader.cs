@@ -18,6 +18,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private long _fileSize;
         private long _viewOffset;
         private long _viewSize;
+        private long _windowSize;
         private long _viewEndOffset;
         private long _currentOffset;
         private bool _mapLessThanFileSize;
@@ -36,6 +37,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             _fileSize = stream.Length;
             _viewOffset = viewOffset; 
             _viewSize = Math.Min(viewSize, _fileSize);
+            _windowSize = _viewSize;
             _viewEndOffset = viewOffset + viewSize;
             _currentOffset = 0;
             // The map covers the whole file so later views can be moved anywhere in it without
@@ -198,11 +200,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // the mapping is likely aligned to a block size).
                 _viewOffset += _currentOffset;
                 _currentOffset = 0;
-                // The new view keeps the old size but is cut so it ends at or before the end of
+                // The new view takes the first window's size but is cut so it ends at or before the end of
                 // the file. For example, with a 100-byte file, a 40-byte view and a new start of
                 // 80, only 20 bytes are mapped.
-                _viewSize = Math.Min(_viewSize, _fileSize - _viewOffset); // ensure new view fits within the file
+                _viewSize = Math.Min(_windowSize, _fileSize - _viewOffset); // ensure new view fits within the file
 
+                _view.Dispose();
                 _view = _mappedFile.CreateViewAccessor(_viewOffset, _viewSize, MemoryMappedFileAccess.Read);
             }
         }
