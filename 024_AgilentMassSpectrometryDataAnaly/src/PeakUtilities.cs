@@ -200,15 +200,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		/// Calculates RP SST properties. 
 		/// This function calculates the width between 
 		/// the two inflection points of the given peak. 
-		/// The width is calculated between the front inflection 
-		/// point and the tail inflection point in both X and Y directions,
-		/// hence the "diagonal line" between these points. 
+		/// The width is calculated along X between the front inflection 
+		/// point and the tail inflection point. 
 		/// This function does not return sigma. To get 
 		/// sigma, see GetSigma.
 		/// </summary>
 		/// <param name="fxData">Given IFXData for peak grid</param>
 		/// <param name="peakID">PeakID of the peak of interest</param>
-		/// <returns>Diagonal distance between the two inflection points.</returns>
+		/// <returns>Distance along X between the two inflection points.</returns>
 		public static double GetWidthBetweenInflectionPoints(IFXData fxData, int peakID)
 		{
 			// Only CenterX is used, as the starting point of the inflection search.
@@ -230,12 +229,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
 			// Get Width
 			double xDiff = Math.Abs(xAry[frontInd] - xAry[tailInd]);
-			double yDiff = Math.Abs(yAry[frontInd] - yAry[tailInd]);
-			// X and Y differences are combined as a straight-line distance, so the result mixes
-			// both axes. For example, dx 3 and dy 4 give 5.
-			double diagWidth = Math.Sqrt(xDiff * xDiff + yDiff * yDiff);
 			
-			return diagWidth;
+			return xDiff;
 		}
 
 		/// <summary>
@@ -249,7 +244,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		/// <returns>Sigma for the peak of interest based on the peak width</returns>
 		public static double GetSigma(IFXData fxData, int peakID)
 		{
-			// Sigma is half the diagonal inflection width. For example, a width of 0.4 gives sigma
+			// Sigma is half the inflection width. For example, a width of 0.4 gives sigma
 			// 0.2.
 			double width = GetWidthBetweenInflectionPoints(fxData, peakID);
 			// sigma is half the width
@@ -432,9 +427,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 				case Pharmacopoeia.JP:
 				case Pharmacopoeia.EP:
 				case Pharmacopoeia.DAB:
-					// Front over tail: front 0.1 and tail 0.2 give 0.5, so values below 1 mean the
+					// Tail over front: front 0.1 and tail 0.2 give 2, so values above 1 mean the
 					// tail half is wider.
-					return (frontWidth / tailWidth);
+					return (tailWidth / frontWidth);
 				default:
 					throw new ArgumentException( BaseUtilities.GetResourceString( "PeakUtilities_SymmetryNotCompuForPharmacop", true ) + pharmacopoeia.ToString() );
 			}

@@ -235,12 +235,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // to the caller.
             GetInflectionPoints(ddyArray, centerIndex, out fPtIdx, out tPtIdx);
 
-            // This is the straight-line distance between the two inflection points in X-Y space,
-            // so Y differences add to the width whenever the two points lie at different heights.
+            // This is the distance along X between the two inflection points, so the result is a
+            // width in X units whatever the heights of the two points.
             double deltaX = Math.Abs(xArray[fPtIdx] - xArray[tPtIdx]);
-            double deltaY = Math.Abs(yArray[fPtIdx] - yArray[tPtIdx]);
 
-            return Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
+            return deltaX;
         }
 
         /// <summary>
@@ -381,7 +380,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     {
                         case Pharmacopoeia.MicromolarUS:
                         case Pharmacopoeia.EPFR:
-                            resolution = ((crtRT - nxtRT) / 2.0) * (preSigma + crtSigma);
+                            resolution = (crtRT - nxtRT) / (2.0 * (preSigma + crtSigma));
                             break;
                         case Pharmacopoeia.UnitedStatesPharmacopoeia:
                             // For peaks at 5.0 and 4.0 minutes with tangent widths 0.2 and 0.3,
@@ -452,12 +451,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             double frontWidth, tailWidth;
 
             // The width is measured at 10 percent of the peak height, and the returned value
-            // divides the front width by the tail width.
+            // divides the tail width by the front width.
             GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 10, out frontWidth, out tailWidth);
             if ((pharmacopoeia == Pharmacopoeia.UnitedStatesPharmacopoeia) || (pharmacopoeia == Pharmacopoeia.BritishPharmacopoeia) || (pharmacopoeia == Pharmacopoeia.EuropeanPharmacopoeia) || (pharmacopoeia == Pharmacopoeia.JapanMOH))
             {
-                // A zero tail width gives infinity or NaN rather than an exception.
-                return frontWidth / tailWidth;
+                // A zero front width gives infinity or NaN rather than an exception.
+                return tailWidth / frontWidth;
             }
             else
             {
