@@ -184,9 +184,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 return 0.0;
             }
             p = 0;
-            // The denominator search is capped at a / (2*precision), so small a values allow few
-            // tries; e.g. a = 0.5, precision 0.1 allows q < 3 (rounded cap 2.5 -> 2).
-            int maxPrecision = (int) Math.Round(a/(2d*precision));
+            // The denominator search is capped at 1/precision, which always leaves a denominator
+            // whose rounding error is within precision; e.g. precision 0.1 allows q <= 10.
+            int maxPrecision = (int) Math.Round(1d/precision) + 1;
 
             q = 1;
             while (q < maxPrecision)
