@@ -54,6 +54,25 @@ namespace Quant.Tests
             Assert.Equal(truth[2], Math.Abs(lm.FitParams[2]), 5);
         }
 
+        [Fact]
+        public void LevenbergMarquardt_RecoversGaussianOnLinearBaseline()
+        {
+            double[] truth = { 50.0, 10.0, 1000.0, 5.0, 0.2 };
+            double[] x = new double[60], y = new double[60];
+            double[] d = new double[5];
+            for (int i = 0; i < x.Length; i++)
+            {
+                x[i] = 4.0 + i * (2.0 / x.Length);
+                y[i] = Gaussian.LinearBaselineEval(x[i], truth, d);
+            }
+            double[] a = { 40.0, 8.0, 800.0, 4.9, 0.3 };
+            var lm = new LevenbergMarquardt(x, y, null, a, Gaussian.LinearBaselineEval, 1e-8);
+            lm.Fit();
+            Assert.Equal(truth[2], lm.FitParams[2], 3);
+            Assert.Equal(truth[3], lm.FitParams[3], 5);
+            Assert.Equal(truth[4], Math.Abs(lm.FitParams[4]), 5);
+        }
+
         private class Sqrt2 : INewtonRaphsonFunc
         {
             public double Value(double x) { return x * x - 2.0; }

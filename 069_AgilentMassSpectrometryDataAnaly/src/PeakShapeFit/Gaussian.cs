@@ -53,8 +53,8 @@ public class Gaussian
   dyda[2] = ex;
 
   double s = a[2]*ex*arg;
-  // The sign of the center derivative is taken as -a2*ex*arg/sigma.
-  dyda[3] = -s/h;
+  // The center derivative is a2*ex*arg/sigma.
+  dyda[3] = s/h;
   dyda[4] = s*arg/h;
 
   return y;
@@ -79,8 +79,7 @@ public class Gaussian
   int n_terms = a.Length;
   double sum = 0;
   double deriv;
-  // The last element is skipped as the baseline, but it is never added to sum and dyda[a.Length-1]
-  // is never written.
+  // The last element is skipped in the loop and added afterwards as the baseline.
   for (int i=0; i<n_terms-1; i+=3)
   {
    double h = a[i+2];
@@ -92,6 +91,8 @@ public class Gaussian
    dyda[i+1] = deriv/a[i+2];
    dyda[i+2] = deriv*arg/a[i+2];
   }
+  sum += a[n_terms-1];
+  dyda[n_terms-1] = 1.0;
   return sum;
  }
 }
