@@ -305,7 +305,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public static void WriteElement(StreamWriter sw, string indent,
                                         string elementName, object value)
         {
-            // The "G" format gives the general string form of numbers, using the writer's current
+            // The "G" format gives the general string form of numbers, using the invariant
             // culture.
             WriteElement(sw, indent, elementName, value, "G");
         }
@@ -326,7 +326,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 // The value is written unescaped, so characters such as '<' or '&' produce XML
                 // that is not well formed.
-                sw.WriteLine("{0}<{1}>{2}</{1}>", indent, elementName, value);
+                sw.WriteLine(string.Format(CultureInfo.InvariantCulture,
+                                           "{0}<{1}>{2}</{1}>", indent, elementName, value));
             }
             else
             {
@@ -334,7 +335,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // "{0}<{1}>{2:F2}</{1}>".
                 string formatex = string.Format("{{0}}<{{1}}>{{2:{0}}}</{{1}}>",
                                                 format);
-                sw.WriteLine(formatex, indent, elementName, value);
+                sw.WriteLine(string.Format(CultureInfo.InvariantCulture,
+                                           formatex, indent, elementName, value));
             }
         }
     }
