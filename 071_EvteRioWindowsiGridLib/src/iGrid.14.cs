@@ -431,10 +431,13 @@ namespace EvteRio.Windows.iGridLib
 				return;
 
 
+			// The header being edited is captured now because closing the drop-down recomputes it.
+			iGColHdrNavigator editedHdr = fColHdrDrawnHot;
+
 			// Close drop-down control.
 			if(CloseColHdrDropDown())
 				// Do it now, when the drop-down control really hides...
-				DoColHdrComboCancel(fColHdrDrawnHot.RowIndex, fColHdrDrawnHot.ColIndex);
+				DoColHdrComboCancel(editedHdr.RowIndex, editedHdr.ColIndex);
 		}
 
 		/// <summary>
