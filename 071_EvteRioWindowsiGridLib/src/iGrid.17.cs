@@ -528,6 +528,8 @@ namespace EvteRio.Windows.iGridLib {
       // The first move of a resize drag sets up the state that the later moves use.
       if (!fIsColResizing) {
         BeginColResize();
+        if (fMouseData.IsEmpty)
+          return;
         fIsColResizing = true;
       }
       bool rightToLeft = RightToLeft == RightToLeft.Yes;
@@ -574,7 +576,6 @@ namespace EvteRio.Windows.iGridLib {
           else
             d.LastRight = fMouseData.CellBounds.Right + adjustedDelta - 1;
           DrawVResizeLine(d.LastRight);
-          adjustedDelta = fMouseData.CellBounds.Width - adjustedDelta;
           newWidth = fMouseData.CellBounds.Width + adjustedDelta;
         }
         if (adjustedDelta != 0) {

@@ -224,5 +224,40 @@ namespace iGrid.Tests
                 Assert.Equal("Print Preview", caption);
             }
         }
+
+        private class MouseGrid : EvteRio.Windows.iGridLib.iGrid
+        {
+            public void Move(int x, int y, MouseButtons buttons) { OnMouseMove(new MouseEventArgs(buttons, 0, x, y, 0)); }
+            public void Down(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+            public void Up(int x, int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+        }
+
+        [Fact]
+        public void DelayedColResize_ReportsAndAppliesTheDraggedWidth()
+        {
+            using (var form = new Form())
+            {
+                var grid = new MouseGrid { Dock = DockStyle.Fill, ImmediateColResizing = false };
+                grid.FillWithData(Compounds());
+                form.Controls.Add(grid);
+                form.Show();
+                Application.DoEvents();
+                // The resize cursor shows where the first column's header edge is.
+                Cursor normal = grid.Cursor;
+                int edge = 0;
+                while (grid.Cursor == normal && edge < 200)
+                    grid.Move(++edge, 8, MouseButtons.None);
+                int width = grid.Cols[0].Width;
+                var widths = new List<int>();
+                grid.ColWidthChanging += (s, e) => widths.Add(e.Width);
+
+                grid.Down(edge, 8);
+                grid.Move(edge + 15, 8, MouseButtons.Left);
+                grid.Move(edge + 30, 8, MouseButtons.Left);
+                grid.Up(edge + 30, 8);
+                Assert.Equal(new[] { width + 15, width + 30 }, widths);
+                Assert.Equal(width + 30, grid.Cols[0].Width);
+            }
+        }
     }
 }
