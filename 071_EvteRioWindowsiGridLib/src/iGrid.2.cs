@@ -68,9 +68,6 @@ namespace EvteRio.Windows.iGridLib
 			// list is checked, so that check sees the current descriptors.
 			GroupSummaries_Init(levelCount);
 
-			if (fGroupSummaryDescs.Count == 0)
-				return;
-
 			// Rows are walked from last to first so each group's accumulated totals are complete
 			// when its auto group row, which sits above its member rows, is reached. There the
 			// totals are flushed and reset for the next group at the same level.
