@@ -407,6 +407,7 @@ namespace EvteRio.Windows.iGridLib
 					fEnterMergedCellColOrder = czPrevColOrder;
 					break;
 				}
+				czRowIndex = czPrevRowIndex;
 			}
 		}
 

@@ -259,5 +259,31 @@ namespace iGrid.Tests
                 Assert.Equal(width + 30, grid.Cols[0].Width);
             }
         }
+
+        [Fact]
+        public void GoFirstRow_StepsOverAMergedCellThatCannotBeSelected()
+        {
+            // The move runs on a thread of its own, so a move that never ends fails the test.
+            int curRow = -1;
+            Exception error = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    var grid = Filled(1);
+                    grid.Cells[0, 0].SpanRows = 2;
+                    grid.Cells[0, 0].Style = new iGCellStyle { Selectable = iGBool.False };
+                    grid.SetCurCell(3, 0);
+                    grid.PerformAction(iGActions.GoFirstRow);
+                    curRow = grid.CurCell.RowIndex;
+                }
+                catch (Exception e) { error = e; }
+            }) { IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(10000), "GoFirstRow did not return");
+            Assert.Null(error);
+            Assert.Equal(2, curRow);
+        }
     }
 }
