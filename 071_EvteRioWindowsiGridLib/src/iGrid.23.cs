@@ -44,7 +44,7 @@ namespace EvteRio.Windows.iGridLib
             }
             else
             {
-                newRowIndex = GetRowIndexOfFirstCellToNavigateInCol(colIndex);
+                newRowIndex = GetRowIndexOfFirstCellToNavigateInCol(newColIndex);
                 if (newRowIndex < 0)
                     newRowIndex = 0;
             }
@@ -520,7 +520,9 @@ namespace EvteRio.Windows.iGridLib
                 if (colIndex < 0)
                     return false;
 
-                IfMergedCellSetRowColToRoot(ref rowIndex, ref colIndex);
+                int colOrder = GetColOrder(colIndex);
+                IfMergedCellSetRowColToRoot(ref rowIndex, ref colOrder);
+                colIndex = fColIdxFromOrd[colOrder];
             }
             else
             {
