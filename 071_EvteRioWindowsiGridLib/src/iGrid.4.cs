@@ -314,9 +314,6 @@ namespace EvteRio.Windows.iGridLib
             fColIdxFromOrd = (int[])iGArrayManager.ExtendArray(fColIdxFromOrd, typeof(int), colBeforeOrder, count, fColCount, false);
             fColCount += count;
 
-            // The old index is kept so that fLastVisibleColOrder is looked up again only when the
-            // last visible column actually changed.
-            int oldLastVisibleColIndex = fLastVisibleColIndex;
             for (int i = 0; i < count; i++)
             {
                 fColIdxFromOrd[colBeforeOrder + i] = colBeforeIndex + i;
@@ -369,7 +366,8 @@ namespace EvteRio.Windows.iGridLib
                         SetNewColumnsHeaderStyle(colBeforeIndex + i);
                 }
             }
-            if (fLastVisibleColIndex != oldLastVisibleColIndex)
+            // Insertions can shift the last visible column's order, so it is looked up again.
+            if (fLastVisibleColIndex >= 0)
                 fLastVisibleColOrder = GetColOrder(fLastVisibleColIndex);
 
             // Existing pages receive the new columns after fDefaultCells already holds the new
@@ -616,9 +614,10 @@ namespace EvteRio.Windows.iGridLib
             {
                 UpdateLastVisibleColVars();
             }
-            else if (fLastVisibleColIndex > colIndex)
+            else if (fLastVisibleColIndex >= 0)
             {
-                fLastVisibleColIndex -= count;
+                if (fLastVisibleColIndex > colIndex)
+                    fLastVisibleColIndex -= count;
                 fLastVisibleColOrder = GetColOrder(fLastVisibleColIndex);
             }
 
