@@ -630,6 +630,7 @@ namespace EvteRio.Windows.iGridLib
 			IntPtr startDC = g.GetHdc();
 			IntPtr cachedBitmap;
 			IntPtr bitmapDC;
+			IntPtr oldBitmap = IntPtr.Zero;
 			try
 			{
 				cachedBitmap = iGNativeMethods.CreateCompatibleBitmap(startDC, bounds.Width, bounds.Height);
@@ -643,7 +644,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				// The content is painted into an off-screen bitmap and then blended onto g through
 				// the alpha matrix.
-				iGNativeMethods.SelectObject(bitmapDC, cachedBitmap);
+				oldBitmap = iGNativeMethods.SelectObject(bitmapDC, cachedBitmap);
 
 				using (Graphics g2 = Graphics.FromHdc(bitmapDC))
 				{
@@ -658,7 +659,9 @@ namespace EvteRio.Windows.iGridLib
 			finally
 			{
 				// Both GDI objects are deleted even if painting or blending throws.
-				iGNativeMethods.DeleteObject(bitmapDC);
+				if (oldBitmap != IntPtr.Zero)
+					iGNativeMethods.SelectObject(bitmapDC, oldBitmap);
+				iGNativeMethods.DeleteDC(bitmapDC);
 				iGNativeMethods.DeleteObject(cachedBitmap);
 			}
 		}

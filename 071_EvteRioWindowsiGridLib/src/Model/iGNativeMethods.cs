@@ -47,6 +47,7 @@ namespace EvteRio.Windows.iGridLib {
 		[DllImport("gdi32.dll", EntryPoint = "DeleteObject")] private static extern bool NativeDeleteObject(IntPtr hObject);
 		[DllImport("gdi32.dll")] internal static extern IntPtr SelectObject(IntPtr hdc, IntPtr hObject);
 		[DllImport("gdi32.dll")] internal static extern IntPtr CreateCompatibleDC(IntPtr hdc);
+		[DllImport("gdi32.dll")] internal static extern bool DeleteDC(IntPtr hdc);
 		[DllImport("gdi32.dll")] internal static extern IntPtr CreateCompatibleBitmap(IntPtr hdc, int width, int height);
 		[DllImport("user32.dll", EntryPoint = "SendMessage")] private static extern IntPtr NativeSendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 		[DllImport("user32.dll", EntryPoint = "GetUpdateRect")] private static extern bool NativeGetUpdateRect(IntPtr hWnd, IntPtr lpRect, bool erase);
