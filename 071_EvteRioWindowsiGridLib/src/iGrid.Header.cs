@@ -634,7 +634,7 @@ namespace EvteRio.Windows.iGridLib {
             // check merged cells (for cells which are spanned to other columns)
             if (fMergedCellCountHorz > 0) {
                 // In body cells, a negative SpanCols in the first source column fails the move.
-                if (srcColIdx > 1) {
+                if (srcColIdx > 0) {
                     for (int i = 0; i < fRowCount; i++) {
                         if (GetCellDataInternal(i, srcColIdx).SpanCols < 0) {
                             // break

@@ -285,5 +285,15 @@ namespace iGrid.Tests
             Assert.Null(error);
             Assert.Equal(2, curRow);
         }
+
+        [Fact]
+        public void MovingAColumnOutOfAMergedCell_IsRefused()
+        {
+            var grid = Filled();
+            grid.Cols["Name"].Order = 2;            // Mass, Ok, Name
+            grid.Cells[0, "Ok"].SpanCols = 2;       // Ok and Name merged in the first row
+            Assert.Throws<ArgumentException>(() => grid.Cols["Name"].Order = 0);
+            Assert.Equal(2, grid.Cols["Name"].Order);
+        }
     }
 }
