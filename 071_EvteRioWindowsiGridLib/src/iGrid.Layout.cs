@@ -322,6 +322,7 @@ namespace EvteRio.Windows.iGridLib
                 iGIndent dummy2;
                 bool dummy3, dummy4;
                 GetHeaderDrawParams(true, out dummy1, out dummy1b, out dummy2, out dummy3, out dummy4);
+                headerHasBorder = dummy3;
             }
 
             // A header drawn with a border has no grid lines of its own, so the width is 0.
@@ -350,6 +351,7 @@ namespace EvteRio.Windows.iGridLib
                 iGIndent dummy2;
                 bool dummy3, dummy4;
                 GetHeaderDrawParams(true, out dummy1, out dummy1b, out dummy2, out dummy3, out dummy4);
+                headerHasBorder = dummy3;
             }
 
             if (headerHasBorder.Value)
