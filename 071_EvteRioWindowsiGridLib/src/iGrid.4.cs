@@ -600,7 +600,7 @@ namespace EvteRio.Windows.iGridLib
             if (mustRegroup)
                 Group();
             else if (mustResort)
-                SortInternal();
+                SortInternal(0, fRowCount);
 
             if (fAutoResizeCols)
                 DoAutoResizeCols(0, 0, false, !ShallHeaderAutoHeightOnEvent(iGAutoHeightEvents.OnRemoveCol), !ShallFooterAutoHeightOnEvent(iGAutoHeightEvents.OnRemoveCol));

@@ -325,11 +325,11 @@ namespace EvteRio.Windows.iGridLib
 		{
 			CheckSortGroupBreakMergedCells();
 
-			SortInternal();
+			SortInternal(0, fRowCount);
 		}
 		
 		/// <summary>
-		/// Checks the specified row range and re-sorts the grid.
+		/// Sorts the specified row range.
 		/// </summary>
 		/// <param name="rowIndex">index of first row</param>
 		/// <param name="rowCount">number of rows</param>
@@ -338,11 +338,11 @@ namespace EvteRio.Windows.iGridLib
 			CheckRowIndexAndCount(rowIndex, rowCount, "rowCount");
 			CheckSortGroupBreakMergedCells();
 
-			SortInternal();
+			SortInternal(rowIndex, rowCount);
 		}
 		
 		/// <summary>
-		/// Checks the specified row range and re-sorts the grid.
+		/// Sorts the specified row range.
 		/// </summary>
 		/// <param name="rowKey">key of first row</param>
 		/// <param name="rowCount">number of rows</param>
@@ -413,13 +413,13 @@ namespace EvteRio.Windows.iGridLib
 			OnAfterContentsGrouped(EventArgs.Empty);
 		}
 		
-		private void SortInternal()
+		private void SortInternal(int rowIndex, int rowCount)
 		{
 			OnBeforeContentsSorted(EventArgs.Empty);
 			
 			iGSortData[] groupData;
 			iGRowNavigatorMapItem[] map;
-			SortInternalCore(0, fRowCount, out groupData, false, out map);
+			SortInternalCore(rowIndex, rowCount, out groupData, false, out map);
 			
 			OnAfterContentsSorted(EventArgs.Empty);
 			

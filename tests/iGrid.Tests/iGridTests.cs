@@ -295,5 +295,14 @@ namespace iGrid.Tests
             Assert.Throws<ArgumentException>(() => grid.Cols["Name"].Order = 0);
             Assert.Equal(2, grid.Cols["Name"].Order);
         }
+
+        [Fact]
+        public void SortOfARowRange_LeavesTheOtherRowsInPlace()
+        {
+            var grid = Filled();
+            grid.SortObject.Add("Name", iGSortOrder.Descending);
+            grid.Sort(1, 2);
+            Assert.Equal(new[] { "Caffeine", "Glucose", "Aspirin" }, Names(grid));
+        }
     }
 }

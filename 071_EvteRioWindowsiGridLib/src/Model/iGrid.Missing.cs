@@ -88,7 +88,7 @@ namespace EvteRio.Windows.iGridLib {
 		internal iGHScrollBar fHScrollBar;
 		internal bool fAdjustDrawingForPrinter;
 		/// <summary>Keeps the rows sorted by SortObject when rows are added or cells change.</summary>
-		public bool StaySorted { get { return fStaySorted; } set { fStaySorted = value; if (value && IsGridSorted()) SortInternal(); } }
+		public bool StaySorted { get { return fStaySorted; } set { fStaySorted = value; if (value && IsGridSorted()) SortInternal(0, fRowCount); } }
 
 		/// <summary>The columns the grid is sorted by (Sort() and StaySorted use it).</summary>
 		public iGSortObject SortObject { get { AdjustSortObject(); return fSortObject; } }
