@@ -562,8 +562,8 @@ namespace EvteRio.Windows.iGridLib
                   if (!header.Visible) continue;
                   var mapIndex = rowIndex_ * fColCount + colIndex;
                   globalIndex = fHeaderSpanMap[mapIndex];
-                  // stop at the first header row that belongs to the same row-spanned header as the previous one
-                  if (globalIndex == lastGlobalIndex) break;
+                  // skip a header row that belongs to the same row-spanned header as the previous one
+                  if (globalIndex == lastGlobalIndex) continue;
                   lastGlobalIndex = globalIndex;
                   if (colOrder > 0 && globalIndex == fHeaderSpanMap[rowIndex_ * fColCount + fColIdxFromOrd[colOrder - 1]]) continue;
                   if (colOrder < fColCount - 1 && globalIndex == fHeaderSpanMap[rowIndex_ * fColCount + fColIdxFromOrd[colOrder + 1]]) continue;
@@ -702,12 +702,18 @@ namespace EvteRio.Windows.iGridLib
       internal void AutoWidthCols(bool checkRowParms, int rowIndex, int rowCount)
       {
          BeginUpdate();
-         // Columns are fitted from last to first and the column at index 0 last; with automatic
-         // column resizing, index 0 is left for that resize to fill.
-         for (var i = fColCount - 1; i >= 1; i--)
-            AutoWidthCol(i, checkRowParms, rowIndex, rowCount, true, iGRowTextKinds.All);
-         if (!fAutoResizeCols) AutoWidthCol(0, checkRowParms, rowIndex, rowCount, false, iGRowTextKinds.All);
-         EndUpdate();
+         try
+         {
+            // Columns are fitted from last to first and the column at index 0 last; with automatic
+            // column resizing, index 0 is left for that resize to fill.
+            for (var i = fColCount - 1; i >= 1; i--)
+               AutoWidthCol(i, checkRowParms, rowIndex, rowCount, true, iGRowTextKinds.All);
+            if (!fAutoResizeCols) AutoWidthCol(0, checkRowParms, rowIndex, rowCount, false, iGRowTextKinds.All);
+         }
+         finally
+         {
+            EndUpdate();
+         }
       }
       #endregion Internal Auto Height Methods
 
