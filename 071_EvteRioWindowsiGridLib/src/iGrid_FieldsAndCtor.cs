@@ -336,9 +336,9 @@ namespace EvteRio.Windows.iGridLib {
                 // aux value. The image index is taken from that item only when one is found.
                 if (CanEditCellWithDropDown(drawType, dropDownControl)) {
                     object auxValue = dropDownControl.GetItemByValue(value, false);
-                    SetCellAuxValueAndInvalidateGrid(rowIndex, colIndex, auxValue, ensureVisible);
+                    rowIndex = SetCellAuxValueAndInvalidateGrid(rowIndex, colIndex, auxValue, ensureVisible);
                     if (auxValue != null) {
-                        SetCellImageIndexAndInvalidateGrid(rowIndex, colIndex, dropDownControl.GetItemImageIndex(auxValue), ensureVisible);
+                        rowIndex = SetCellImageIndexAndInvalidateGrid(rowIndex, colIndex, dropDownControl.GetItemImageIndex(auxValue), ensureVisible);
                     }
                 }
             }
@@ -758,7 +758,7 @@ namespace EvteRio.Windows.iGridLib {
                 newFirstColIndex = fColIdxFromOrd[srcOrder];
             } else {
                 firstOrder = srcOrder;
-                newFirstColIndex = fColIdxFromOrd[srcOrder + 1];
+                newFirstColIndex = fColIdxFromOrd[srcOrder + count];
             }
             for (int i = fromHeaderRowIndex; i < fHeaderRowCount; i++) {
                 if (Span__IsRoot(iGGridSection.Header, i, firstOrder)) {
