@@ -23,10 +23,15 @@ namespace UpVers
 				string xpath;
 				XmlNode sourceRange, targetRange;
 
-				// A missing target gets a verbatim copy of the source, even for REMOVE, and exits
-				// 0 without parsing either file.
+				// A missing target gets a verbatim copy of the source for UPDATE and exits
+				// 0 without parsing either file; for REMOVE there is nothing to remove.
 				if(!File.Exists(vcTarget))
 				{
+					 if(DO_REMOVE == action)
+					 {
+						  Console.WriteLine("UpVers successful operation");
+						  return 0;
+					 }
 					 File.Copy(vcSource, vcTarget);
 					 Console.WriteLine("UpVers successful copy");
 					 return 0;
@@ -57,6 +62,16 @@ namespace UpVers
 					 xpath = string.Format(".//versionedapps/versioncommand[@app='{0}']", "GCMS");
 					 sourceRange = xmlSource.SelectSingleNode(xpath);
 					 targetRange = xmlTarget.SelectSingleNode(xpath);
+					 if(null == sourceRange)
+					 {
+						  Console.WriteLine(string.Format("Source .XML file '{0}' has no GCMS versioncommand element", vcSource));
+						  return 10;
+					 }
+					 if(null == targetRange)
+					 {
+						  Console.WriteLine(string.Format("Target .XML file '{0}' has no GCMS versioncommand element", vcTarget));
+						  return 11;
+					 }
 					 // Only products under the GCMS versioncommand element are merged, each
 					 // matched to the target by its name attribute.
 					 foreach(XmlNode sourceChild in sourceRange.ChildNodes)
@@ -65,7 +80,12 @@ namespace UpVers
 						  // Get source node attributes
 						  //
 						  XmlAttributeCollection sourceAttribs = sourceChild.Attributes;
-						  string sourceName = sourceAttribs.GetNamedItem("name").InnerText;
+						  XmlNode sourceNameAttrib = (null == sourceAttribs) ? null : sourceAttribs.GetNamedItem("name");
+						  if(null == sourceNameAttrib)
+						  {
+								continue;
+						  }
+						  string sourceName = sourceNameAttrib.InnerText;
 
 						  //
 						  // Find the node to update in the target tree

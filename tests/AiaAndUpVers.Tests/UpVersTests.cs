@@ -76,8 +76,25 @@ namespace AiaAndUpVers.Tests
         public void MissingTargetGetsACopyOfTheSource()
         {
             string src = Write("src.xml", Source), dst = Path.Combine(dir, "new.xml");
-            Assert.Equal(0, Main("REMOVE", src, dst));
+            Assert.Equal(0, Main("UPDATE", src, dst));
             Assert.Equal(Source, File.ReadAllText(dst));
+        }
+
+        [Fact]
+        public void RemoveFromAMissingTargetCreatesNoFile()
+        {
+            string src = Write("src.xml", Source), dst = Path.Combine(dir, "new.xml");
+            Assert.Equal(0, Main("REMOVE", src, dst));
+            Assert.False(File.Exists(dst));
+        }
+
+        [Fact]
+        public void ACommentAmongTheSourceProductsIsSkipped()
+        {
+            string src = Write("src.xml", Source.Replace("<product name='Qual'>", "<!-- qual --><product name='Qual'>"));
+            string dst = Write("dst.xml", Target);
+            Assert.Equal(0, Main("UPDATE", src, dst));
+            Assert.Equal("C.01", Load(dst).SelectSingleNode("//versioncommand[@app='GCMS']/product[@name='Qual']").InnerText);
         }
 
         [Fact]
@@ -91,11 +108,10 @@ namespace AiaAndUpVers.Tests
         }
 
         [Fact]
-        public void ATargetWithoutAGcmsVersionCommandEndsWithANullReference()
+        public void ATargetWithoutAGcmsVersionCommandGivesExitCode11()
         {
             string src = Write("src.xml", Source), dst = Write("dst.xml", "<root><versionedapps><versioncommand app='LC'/></versionedapps></root>");
-            var e = Assert.Throws<TargetInvocationException>(() => Main("UPDATE", src, dst));
-            Assert.IsType<NullReferenceException>(e.InnerException);
+            Assert.Equal(11, Main("UPDATE", src, dst));
         }
     }
 }
