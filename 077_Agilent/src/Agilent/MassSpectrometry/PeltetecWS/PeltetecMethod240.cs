@@ -377,7 +377,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                     }
                     lNativePolarity = (MS4000.MSPolarity)(*(int*)(lSegment + PolarityOffset));
                     // The polarity field is used only for CI_Neg and the ion types after it.
-                    // EI_Pos, CI_Pos and EI_Neg always report Positive, and an unrecognised ion
+                    // EI_Pos and CI_Pos always report Positive, EI_Neg always reports Negative, and an unrecognised ion
                     // type reports Unspecified. Both fields are range checked first, so a
                     // truncated buffer returns Unspecified.
                     switch ((MS4000.MSIonType)(*(int*)(lSegment + IonTypeOffset))) {
@@ -388,7 +388,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                             lResult = PeltetecPolarity.Positive;
                             break;
                         case MS4000.MSIonType.EI_Neg:
-                            lResult = PeltetecPolarity.Positive;
+                            lResult = PeltetecPolarity.Negative;
                             break;
                         case MS4000.MSIonType.CI_Neg:
                             lResult = ConvertPolarity(lNativePolarity);
@@ -546,10 +546,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                 unsafe {
                     byte* lSegment;
                     
-                    // The charge state is read at a per-segment offset only. The scan function
-                    // index is checked for validity but does not move the address, so every
-                    // function in a segment reports the same value.
-                    lSegment = (byte*)mMethod + aZeroBasedSegmentIndex*SegmentSize;
+                    lSegment = (byte*)mMethod + aZeroBasedSegmentIndex*SegmentSize + aZeroBasedScanFunctionIndex*ScanFunctionSize;
                     if (IsWithinMethod(lSegment + ChargeStateOffset,sizeof(ushort))) {
                         lChargeState = *(ushort*)(lSegment + ChargeStateOffset);
                     }
@@ -826,7 +823,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                             lResult = PeltetecPolarity.Positive;
                             break;
                         case MS4000.MSIonType.EI_Neg:
-                            lResult = PeltetecPolarity.Positive;
+                            lResult = PeltetecPolarity.Negative;
                             break;
                         case MS4000.MSIonType.CI_Neg:
                             lResult = ConvertPolarity(lNativePolarity);
@@ -969,7 +966,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                 unsafe {
                     byte* lSegment;
                     
-                    lSegment = (byte*)mMethod + aZeroBasedSegmentIndex*SegmentSize;
+                    lSegment = (byte*)mMethod + aZeroBasedSegmentIndex*SegmentSize + aZeroBasedScanFunctionIndex*ScanFunctionSize;
                     if (IsWithinMethod(lSegment + ChargeStateOffset,sizeof(ushort))) {
                         lChargeState = *(ushort*)(lSegment + ChargeStateOffset);
                     }
