@@ -294,9 +294,10 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             if ((mMethod != null) && ScanFunctionIndexIsValid(aZeroBasedSegmentIndex, aZeroBasedScanFunctionIndex))
             {
                 byte *target = (byte *)mMethod + aZeroBasedSegmentIndex * SegmentSize;
-                if (IsInsideMethod(target + ChargeStateOffset, sizeof(ushort)))
+                byte *sfcn = target + aZeroBasedScanFunctionIndex * ScanFunctionSize;
+                if (IsInsideMethod(sfcn + ChargeStateOffset, sizeof(ushort)))
                 {
-                    charge = *(ushort *)(target + ChargeStateOffset);
+                    charge = *(ushort *)(sfcn + ChargeStateOffset);
                 }
 
             }
