@@ -84,8 +84,8 @@ namespace Agilent.MassSpectrometry.PeltetecWS {
 			get {
 				int lastScan = this.mLastScanNumberInSegment;
 				int firstScan = this.mFirstScanNumberInSegment;
-				// Equal first and last numbers give 0, not 1, because the comparison is strict.
-				return firstScan < lastScan ? lastScan - firstScan + 1 : 0;
+				// Equal first and last numbers give 1, because the comparison includes equality.
+				return firstScan <= lastScan ? lastScan - firstScan + 1 : 0;
 			}
 		}
 
