@@ -101,6 +101,100 @@ namespace Quant.Tests
             Assert.Equal(3.2f, y[2], 4);
         }
 
+        private class MassCalId : IMassCalibrationID
+        {
+            public int ScanID { get { return 1; } }
+            public int CalibrationID { get { return 1; } }
+            public long MassCalOffset { get { return 76; } }   // the first record RuntimeMassCal.Write puts down
+        }
+
+        [Fact]
+        public void RuntimeMassCal_SameRecordAskedTwice_GivesItBothTimes()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var cal = new RuntimeMassCal();
+            try
+            {
+                cal.Write(Path.Combine(dir, RuntimeMassCal.RUNTIME_MASS_CAL_FILE), new[] { 0.5 }, new[] { 0.1 });
+                Assert.True(cal.ReadMassCalibration(dir));
+                Assert.Equal(0.5, cal.GetTimeToMassConversion(new MassCalId()).A);
+                Assert.Equal(0.5, cal.GetTimeToMassConversion(new MassCalId()).A);
+            }
+            finally
+            {
+                cal.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void Tic_WithAnotherTypeBetweenRecordAndSpectrumTypesOfTheSchema()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".d");
+            IndexedDataConverterTests.Copy(Sample, dir);
+            string xsd = Path.Combine(dir, "AcqData", "MSScan.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("  <xs:complexType name=\"SpectrumParamsType\">",
+                "  <xs:complexType name=\"NoteType\">\n    <xs:sequence>\n      <xs:element name=\"Note\" type=\"xs:int\" />\n" +
+                "    </xs:sequence>\n  </xs:complexType>\n  <xs:complexType name=\"SpectrumParamsType\">"));
+            try
+            {
+                using (var da = new QuantDataAccess(new Formats()))
+                {
+                    Assert.True(da.OpenDataFile(dir));
+                    var tic = new PSetExtractChrom { ChromatogramType = ChromType.TotalIon, MSScanTypeFilter = MSScanType.All, IonPolarityFilter = IonPolarity.Mixed, ScanRange = new MinMaxRange(0.0, 10.0) };
+                    IChromatogram[] tics = da.ReadChromatogram(tic);
+                    Assert.Equal(5, tics[0].Count);
+                    Assert.Equal(5f + 100f + 2f, tics[0].XYStore.GetY(2), 3);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void UVSpectrum_WithSinglePrecisionXArray()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".d");
+            IndexedDataConverterTests.Copy(Sample, dir);
+            try
+            {
+                var sd = new SpectrumDirFileReader(dir, "DAD1");
+                Assert.True(sd.Read());
+                // The X format's data type and storage scheme follow version, checksum, device,
+                // ordinal, point id, value type and scale factor (92 bytes) in the .sd header.
+                using (var w = new BinaryWriter(File.OpenWrite(Path.Combine(dir, "AcqData", "DAD1.sd"))))
+                {
+                    w.Seek(92, SeekOrigin.Begin);
+                    w.Write((int)DataFileValueDataType.DFVT_SINGLE);
+                    w.Write((int)PointValueStorageScheme.PSS_ArrayOfXyValues);
+                }
+                // Four floats take the 16 bytes of the stored X start and step of each spectrum.
+                using (var w = new BinaryWriter(File.OpenWrite(Path.Combine(dir, "AcqData", "DAD1.sp"))))
+                {
+                    foreach (SpectrumRecord record in sd.SpectrumRecords)
+                    {
+                        w.Seek((int)record.SpectrumOffset, SeekOrigin.Begin);
+                        foreach (float x in new[] { 200f, 201f, 202f, 203f })
+                            w.Write(x);
+                    }
+                }
+                sd = new SpectrumDirFileReader(dir, "DAD1");
+                Assert.True(sd.Read());
+                double[] xs = null; float[] ys = null;
+                using (var sp = new SpectrumFileReader(dir, "DAD1"))
+                    sp.ReadSpectrum(sd.Header, sd.SpectrumRecords[1], ref xs, ref ys);
+                Assert.Equal(new[] { 200.0, 201.0, 202.0, 203.0 }, xs);
+                Assert.Equal(3.2f, ys[2], 4);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void OpenDataFile_WithoutMSScanBin_Throws()
         {

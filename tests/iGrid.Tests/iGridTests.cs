@@ -224,5 +224,85 @@ namespace iGrid.Tests
                 Assert.Equal("Print Preview", caption);
             }
         }
+
+        private class MouseGrid : EvteRio.Windows.iGridLib.iGrid
+        {
+            public void Move(int x, int y, MouseButtons buttons) { OnMouseMove(new MouseEventArgs(buttons, 0, x, y, 0)); }
+            public void Down(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+            public void Up(int x, int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+        }
+
+        [Fact]
+        public void DelayedColResize_ReportsAndAppliesTheDraggedWidth()
+        {
+            using (var form = new Form())
+            {
+                var grid = new MouseGrid { Dock = DockStyle.Fill, ImmediateColResizing = false };
+                grid.FillWithData(Compounds());
+                form.Controls.Add(grid);
+                form.Show();
+                Application.DoEvents();
+                // The resize cursor shows where the first column's header edge is.
+                Cursor normal = grid.Cursor;
+                int edge = 0;
+                while (grid.Cursor == normal && edge < 200)
+                    grid.Move(++edge, 8, MouseButtons.None);
+                int width = grid.Cols[0].Width;
+                var widths = new List<int>();
+                grid.ColWidthChanging += (s, e) => widths.Add(e.Width);
+
+                grid.Down(edge, 8);
+                grid.Move(edge + 15, 8, MouseButtons.Left);
+                grid.Move(edge + 30, 8, MouseButtons.Left);
+                grid.Up(edge + 30, 8);
+                Assert.Equal(new[] { width + 15, width + 30 }, widths);
+                Assert.Equal(width + 30, grid.Cols[0].Width);
+            }
+        }
+
+        [Fact]
+        public void GoFirstRow_StepsOverAMergedCellThatCannotBeSelected()
+        {
+            // The move runs on a thread of its own, so a move that never ends fails the test.
+            int curRow = -1;
+            Exception error = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    var grid = Filled(1);
+                    grid.Cells[0, 0].SpanRows = 2;
+                    grid.Cells[0, 0].Style = new iGCellStyle { Selectable = iGBool.False };
+                    grid.SetCurCell(3, 0);
+                    grid.PerformAction(iGActions.GoFirstRow);
+                    curRow = grid.CurCell.RowIndex;
+                }
+                catch (Exception e) { error = e; }
+            }) { IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(10000), "GoFirstRow did not return");
+            Assert.Null(error);
+            Assert.Equal(2, curRow);
+        }
+
+        [Fact]
+        public void MovingAColumnOutOfAMergedCell_IsRefused()
+        {
+            var grid = Filled();
+            grid.Cols["Name"].Order = 2;            // Mass, Ok, Name
+            grid.Cells[0, "Ok"].SpanCols = 2;       // Ok and Name merged in the first row
+            Assert.Throws<ArgumentException>(() => grid.Cols["Name"].Order = 0);
+            Assert.Equal(2, grid.Cols["Name"].Order);
+        }
+
+        [Fact]
+        public void SortOfARowRange_LeavesTheOtherRowsInPlace()
+        {
+            var grid = Filled();
+            grid.SortObject.Add("Name", iGSortOrder.Descending);
+            grid.Sort(1, 2);
+            Assert.Equal(new[] { "Caffeine", "Glucose", "Aspirin" }, Names(grid));
+        }
     }
 }
