@@ -868,7 +868,7 @@ namespace Infragistics.Win.UltraWinGrid
             m_grid = grid;
         }
 
-        /// <summary>Every action rebuilds the rows from the bound list, as ReloadData does.</summary>
+        /// <summary>Rebuilds the rows from the bound list (ReloadData).</summary>
         public void Refresh(RefreshRow action)
         {
             m_grid.Rebuild();
