@@ -285,7 +285,7 @@ namespace EvteRio.Windows.iGridLib {
 		/// The designer's initialization block is wrapped in BeginUpdate/EndUpdate, so property
 		/// sets made from InitializeComponent do not each trigger a layout or redraw.
 		/// </summary>
-#if IGRID_V11_INIT // 071/iGrid.27.cs holds ISupportInitialize (the copy built)
+#if IGRID_V11_INIT // 071/iGrid.TypeDescriptorAndInnerTypes.cs holds ISupportInitialize (the copy built)
 		void ISupportInitialize.BeginInit()
 		{
 			BeginUpdate();
@@ -459,7 +459,7 @@ namespace EvteRio.Windows.iGridLib {
 		/// -1 means no column is set as the tree column.
 		/// </summary>
 		private int fTreeColIndex = -1;
-#if IGRID_V11_SELECTION // 071/iGrid.24.cs holds these selection properties and events (v12, the copy built)
+#if IGRID_V11_SELECTION // 071/iGrid.SelectionPropertiesAndEvents.cs holds these selection properties and events (v12, the copy built)
 
 		[Category("Appearance")]
 		[Description("The second color of the focus rectangle.")]

@@ -207,7 +207,7 @@ namespace EvteRio.Windows.iGridLib {
 
 		#region Span Inner struct
 
-#if IGRID_REPEAT // iGrid.7.cs holds the same struct (the copy built)
+#if IGRID_REPEAT // iGrid.ScrollBarEventsAndSpanProperties.cs holds the same struct (the copy built)
 		private struct Span__SectionRowInfo {
 			public bool Visible;
 			public int Height;
@@ -345,7 +345,7 @@ namespace EvteRio.Windows.iGridLib {
 			public CheckState CheckState;
 		}
 
-#if IGRID_REPEAT // iGrid.6.cs holds the same enum (the copy built)
+#if IGRID_REPEAT // iGrid.MergedCellsAndScrollBars.cs holds the same enum (the copy built)
 		private enum iGCellKindAsMerged {
 			Normal,
 			MergedRoot,

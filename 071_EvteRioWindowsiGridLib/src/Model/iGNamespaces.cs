@@ -1,4 +1,4 @@
-// Namespaces that iGrid.17 and iGrid.23 import. The design-time types (designers, serializers,
+// Namespaces that iGrid.CellAndColHdrMouseEvents.cs and iGrid.CurCellAndSelection.cs import. The design-time types (designers, serializers,
 // converters) live in a separate design assembly that the run time does not need; the layout's
 // XML serialization is in iGLayout.
 namespace EvteRio.Windows.iGridLib.Design { internal static class iGDesignNamespace { } }
