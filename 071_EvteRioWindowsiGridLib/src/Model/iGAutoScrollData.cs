@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGAutoScrollData {
-		public iGAutoScrollData(iGAutoScrollDirections scrollDirections, int p1, int p2) { Direction = scrollDirections; DX = p1; DY = p2; }
+		public iGAutoScrollData(iGAutoScrollDirections scrollDirections, int dx, int dy) { Direction = scrollDirections; DX = dx; DY = dy; }
 		public int DX;
 		public int DY;
 		public iGAutoScrollDirections Direction;

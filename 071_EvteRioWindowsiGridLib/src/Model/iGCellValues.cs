@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGCellValues {
-		public iGCellValues(iGrid p0) { }
+		public iGCellValues(iGrid grid) { }
 	}
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib {
 	public class iGDefaultAutoGroupRow {
 		public int Height;
-		public iGDefaultAutoGroupRow(iGrid p0) { }
+		public iGDefaultAutoGroupRow(iGrid grid) { }
 		public bool Expanded;
 		public iGTreeButtonState TreeButton;
 	}

@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterCellCollection {
-		public iGFooterCellCollection(iGrid p0) { }
+		public iGFooterCellCollection(iGrid grid) { }
 	}
 }

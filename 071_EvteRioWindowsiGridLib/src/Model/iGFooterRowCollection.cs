@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGFooterRowCollection {
-		public iGFooterRowCollection(iGrid p0) { }
+		public iGFooterRowCollection(iGrid grid) { }
 	}
 }

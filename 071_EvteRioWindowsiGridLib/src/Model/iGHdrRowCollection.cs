@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGHdrRowCollection {
-		public iGHdrRowCollection(iGrid p0) { }
+		public iGHdrRowCollection(iGrid grid) { }
 	}
 }

@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGScrollBarSettings {
-		public iGScrollBarSettings(iGrid p0) { }
+		public iGScrollBarSettings(iGrid grid) { }
 	}
 }

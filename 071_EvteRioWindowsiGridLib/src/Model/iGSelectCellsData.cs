@@ -11,7 +11,7 @@ namespace EvteRio.Windows.iGridLib {
 		public int AutoScrollDY;
 		public int OldHScrollValue;
 		public int OldVScrollValue;
-		public iGSelectCellsData(int endRowIndex, int endColOrder, System.Drawing.Rectangle p2, System.Drawing.Rectangle p3, int p4, int p5, object value, object value7) { EndRowIndex = endRowIndex; EndColOrder = endColOrder; EndBounds = p2; CellsAreaBounds = p3; AutoScrollDX = p4; AutoScrollDY = p5; OldHScrollValue = (int)value; OldVScrollValue = (int)value7; }
+		public iGSelectCellsData(int endRowIndex, int endColOrder, System.Drawing.Rectangle endBounds, System.Drawing.Rectangle cellsAreaBounds, int autoScrollDX, int autoScrollDY, object oldHScrollValue, object oldVScrollValue) { EndRowIndex = endRowIndex; EndColOrder = endColOrder; EndBounds = endBounds; CellsAreaBounds = cellsAreaBounds; AutoScrollDX = autoScrollDX; AutoScrollDY = autoScrollDY; OldHScrollValue = (int)oldHScrollValue; OldVScrollValue = (int)oldVScrollValue; }
 		public System.Drawing.Rectangle CellsAreaBounds;
 		public System.Drawing.Rectangle EndBounds;
 	}

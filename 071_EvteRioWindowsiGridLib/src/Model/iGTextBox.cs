@@ -5,6 +5,6 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGTextBox : TextBox {
-		public iGTextBox(iGrid p0) { }
+		public iGTextBox(iGrid grid) { }
 	}
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib {
 	public class iGUIStrings {
-		public iGUIStrings(iGrid p0) { }
+		public iGUIStrings(iGrid grid) { }
 		public string fGroupValueTextSelected;
 		public string fGroupValueTextNotSelected;
 		public string fGroupBoxHintText;
