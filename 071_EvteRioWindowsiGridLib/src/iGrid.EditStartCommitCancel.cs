@@ -1004,12 +1004,12 @@ namespace EvteRio.Windows.iGridLib
 		{
 			// Focus is read before hiding, because hiding the editor moves it. The grid takes
 			// focus back only if the editor had it.
-			bool b = fCellEditControl != null && fCellEditControl.Focused;
+			bool editorHadFocus = fCellEditControl != null && fCellEditControl.Focused;
 
 			HideTextBox();
 			HideAutoCompleteControl(true);
 
-			if(b)
+			if(editorHadFocus)
 				Focus();
 		}
 

@@ -586,21 +586,21 @@ namespace EvteRio.Windows.iGridLib {
         /// fRowTextEndColFar - 1; for example, 6 columns, start 2 and end 1 give orders 2..4.
         /// </summary>
         internal bool ColContainsRowText(int colIndex) {
-            bool b = false;
+            bool containsRowText = false;
             if (IsRowTextDisplayed()) {
                 int colOrder = GetColOrder(colIndex);
                 bool nearEnabled = (fRowTextStartColNear == 1);
                 bool farEnabled = (fRowTextEndColFar == 0);
                 if (nearEnabled && farEnabled)
-                    b = true;
+                    containsRowText = true;
                 else if (nearEnabled)
-                    b = (colOrder < fColCount - fRowTextEndColFar);
+                    containsRowText = (colOrder < fColCount - fRowTextEndColFar);
                 else if (farEnabled)
-                    b = (fRowTextStartColNear <= colOrder);
+                    containsRowText = (fRowTextStartColNear <= colOrder);
                 else
-                    b = (fRowTextStartColNear <= colOrder && colOrder < fColCount - fRowTextEndColFar);
+                    containsRowText = (fRowTextStartColNear <= colOrder && colOrder < fColCount - fRowTextEndColFar);
             }
-            return b;
+            return containsRowText;
         }
 
         /// <summary>

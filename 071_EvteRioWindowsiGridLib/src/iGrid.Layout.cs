@@ -320,9 +320,9 @@ namespace EvteRio.Windows.iGridLib
                 IiGControlPaint dummy1;
                 IiGControlPaint dummy1b;
                 iGIndent dummy2;
-                bool dummy3, dummy4;
-                GetHeaderDrawParams(true, out dummy1, out dummy1b, out dummy2, out dummy3, out dummy4);
-                headerHasBorder = dummy3;
+                bool hasBorder, dummy4;
+                GetHeaderDrawParams(true, out dummy1, out dummy1b, out dummy2, out hasBorder, out dummy4);
+                headerHasBorder = hasBorder;
             }
 
             // A header drawn with a border has no grid lines of its own, so the width is 0.
@@ -349,9 +349,9 @@ namespace EvteRio.Windows.iGridLib
                 IiGControlPaint dummy1;
                 IiGControlPaint dummy1b;
                 iGIndent dummy2;
-                bool dummy3, dummy4;
-                GetHeaderDrawParams(true, out dummy1, out dummy1b, out dummy2, out dummy3, out dummy4);
-                headerHasBorder = dummy3;
+                bool hasBorder, dummy4;
+                GetHeaderDrawParams(true, out dummy1, out dummy1b, out dummy2, out hasBorder, out dummy4);
+                headerHasBorder = hasBorder;
             }
 
             if (headerHasBorder.Value)

@@ -558,24 +558,24 @@ namespace EvteRio.Windows.iGridLib
 
 		private void DrawVResizeLine(int x)
 		{
-			var b = GetCellsAndRowHeaderAreaBounds(true);
+			var areaBounds = GetCellsAndRowHeaderAreaBounds(true);
 			// Positions outside the cells and row header area draw nothing. Because the line is
 			// reversible, drawing it again at the same x erases it, so callers must use matching
 			// positions.
-			if (x < b.Left || x >= b.Right)
+			if (x < areaBounds.Left || x >= areaBounds.Right)
 				return;
-			ControlPaint.DrawReversibleLine(PointToScreen(new Point(x, b.Top)),
-											PointToScreen(new Point(x, b.Bottom)),
+			ControlPaint.DrawReversibleLine(PointToScreen(new Point(x, areaBounds.Top)),
+											PointToScreen(new Point(x, areaBounds.Bottom)),
 											Color.Black);
 		}
 
 		private void DrawHResizeLine(int y)
 		{
-			var b = GetCellsAndRowHeaderAreaBounds(true);
-			if (y < b.Top || y >= b.Bottom)
+			var areaBounds = GetCellsAndRowHeaderAreaBounds(true);
+			if (y < areaBounds.Top || y >= areaBounds.Bottom)
 				return;
-			ControlPaint.DrawReversibleLine(PointToScreen(new Point(b.Left, y)),
-											PointToScreen(new Point(b.Right, y)),
+			ControlPaint.DrawReversibleLine(PointToScreen(new Point(areaBounds.Left, y)),
+											PointToScreen(new Point(areaBounds.Right, y)),
 											Color.Black);
 		}
 

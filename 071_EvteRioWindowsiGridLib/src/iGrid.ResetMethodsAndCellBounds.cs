@@ -867,10 +867,10 @@ namespace EvteRio.Windows.iGridLib
         internal bool GetColFromX(int x, out int colIndex, out int colX, out int colWidth)
         {
             int colOrder;
-            bool b = GetColFromXInternal(x, GetGroupObjectColCount(), false, out colOrder, out colX, out colWidth);
-            if (b) colIndex = fColIdxFromOrd[colOrder];
+            bool found = GetColFromXInternal(x, GetGroupObjectColCount(), false, out colOrder, out colX, out colWidth);
+            if (found) colIndex = fColIdxFromOrd[colOrder];
             else colIndex = colOrder;
-            return b;
+            return found;
         }
 
         /// <summary>
@@ -1327,10 +1327,10 @@ namespace EvteRio.Windows.iGridLib
             // Column order is turned into an index only on a hit. On a miss, colIndex passes on
             // whatever the internal call left in colOrder.
             int colOrder;
-            bool b = GetCellFromPointInternal(x, y, includeLevel, out rowIndex, out colOrder, out bounds);
-            if (b) colIndex = fColIdxFromOrd[colOrder];
+            bool found = GetCellFromPointInternal(x, y, includeLevel, out rowIndex, out colOrder, out bounds);
+            if (found) colIndex = fColIdxFromOrd[colOrder];
             else colIndex = colOrder;
-            return b;
+            return found;
         }
         #endregion
         #endregion
