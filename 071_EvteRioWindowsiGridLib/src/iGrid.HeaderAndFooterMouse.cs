@@ -204,7 +204,7 @@ namespace EvteRio.Windows.iGridLib
                     }
                 }
                 finally
-                { if (graphics != null) ((IDisposable)graphics).Dispose(); }
+                { if (graphics != null) graphics.Dispose(); }
             }
             else
             {

@@ -6,7 +6,7 @@ namespace EvteRio.Windows.iGridLib {
 
 		public iGScrollBar(iGrid grid, bool vertical) { fGrid = grid; fVertical = vertical; }
 
-		private iGScrollBarControl Bar { get { return fVertical ? (iGScrollBarControl)fGrid.fVScrollBar : fGrid.fHScrollBar; } }
+		private iGScrollBarControl Bar { get { return fVertical ? fGrid.fVScrollBar : fGrid.fHScrollBar; } }
 
 		public iGScrollBarVisibility Visibility {
 			get { return fVertical ? fGrid.fVScrollBarVisibility : fGrid.fHScrollBarVisibility; }

@@ -23,7 +23,7 @@ namespace EvteRio.Windows.iGridLib {
 
 		protected iGScrollBarControl(bool vertical) {
 			fVertical = vertical;
-			fBar = vertical ? (ScrollBar)new VScrollBar() : new HScrollBar();
+			fBar = vertical ? new VScrollBar() : new HScrollBar();
 			fBar.Dock = DockStyle.Fill;
 			fBar.Minimum = 0;
 			fBar.Scroll += Bar_Scroll;

@@ -170,9 +170,9 @@ namespace EvteRio.Windows.iGridLib {
 				}
 				switch (fc.SummaryType) {
 					case iGSummaryType.Sum: fc.Value = sum; break;
-					case iGSummaryType.Average: fc.Value = count == 0 ? (object)null : sum / count; break;
-					case iGSummaryType.Min: fc.Value = count == 0 ? (object)null : min; break;
-					case iGSummaryType.Max: fc.Value = count == 0 ? (object)null : max; break;
+					case iGSummaryType.Average: fc.Value = count == 0 ? null : sum / count; break;
+					case iGSummaryType.Min: fc.Value = count == 0 ? null : min; break;
+					case iGSummaryType.Max: fc.Value = count == 0 ? null : max; break;
 					case iGSummaryType.Count: fc.Value = count; break;
 				}
 				fc.Total = fc.Value;
