@@ -285,7 +285,7 @@ namespace EvteRio.Windows.iGridLib.Filtering
         {
           iGFilterValueType type = (iGFilterValueType)Enum.Parse(typeof(iGFilterValueType), (string)item.Attribute("Type"));
           string value = (string)item.Attribute("Value");
-          object stored = type == iGFilterValueType.CheckState ? (object)(CheckState)int.Parse((string)item.Attribute("Text"), CultureInfo.InvariantCulture) : value;
+          object stored = type == iGFilterValueType.CheckState ? (CheckState)int.Parse((string)item.Attribute("Text"), CultureInfo.InvariantCulture) : value;
           c.SelectedItems[(int)type][(string)item.Attribute("Text")] = stored;
         }
         foreach (XElement cond in root.Elements("Condition"))
@@ -311,7 +311,7 @@ namespace EvteRio.Windows.iGridLib.Filtering
         iGCell cell = fGrid.Cells[r, colIndex];
         iGFilterValueType type = FilterValueTypeForValue(cell.Value);
         string key = type == iGFilterValueType.CheckState ? CheckStateToCollectionKey(ToCheckState(cell.Value)) : cell.Text ?? "";
-        items[key] = new KeyValuePair<iGFilterValueType, object>(type, type == iGFilterValueType.CheckState ? (object)ToCheckState(cell.Value) : cell.Value);
+        items[key] = new KeyValuePair<iGFilterValueType, object>(type, type == iGFilterValueType.CheckState ? ToCheckState(cell.Value) : cell.Value);
       }
 
       Form box = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Size = new Size(220, 260), Text = string.Format(fUIStrings.MainControlsTexts.FilterBoxCaptionTemplate, fGrid.Cols[colIndex].Text) };
