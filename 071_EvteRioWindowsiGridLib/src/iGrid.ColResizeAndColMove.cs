@@ -22,24 +22,24 @@ namespace EvteRio.Windows.iGridLib
 				return 0;
 			}
 			// The delta is split evenly over p columns and the rest goes to the first one. With
-			// delta -7 and p 3, increment is -3 and reminder 2, so the first column gets -1 and
+			// delta -7 and p 3, increment is -3 and remainder 2, so the first column gets -1 and
 			// the others -3, which adds up to -7.
 			int increment = (int) Math.Floor(((double) delta) / ((double) p));
-			int reminder;
+			int remainder;
 			if (delta > 0) {
-				reminder = delta % p;
+				remainder = delta % p;
 			} else {
 				// Math.Floor rounds toward negative infinity, so for a negative delta this
-				// reminder is zero or positive.
-				reminder = -increment * p + delta;
+				// remainder is zero or positive.
+				remainder = -increment * p + delta;
 			}
 
 			int totalWidthDelta = 0;
 			bool first = true;
-			// A column that hits its min or max width passes the excess in reminder to the next
+			// A column that hits its min or max width passes the excess in remainder to the next
 			// eligible column. Passes repeat until the excess is used up or a whole pass clamps
 			// every column.
-			while (reminder != 0 || first) {
+			while (remainder != 0 || first) {
 				int resizableCount = p;
 				for (int i = colOrder, c = 0; c < p && i < fColCount; ++i) {
 					int colIndex = fColIdxFromOrd[i];
@@ -57,9 +57,9 @@ namespace EvteRio.Windows.iGridLib
 							// The first pass starts from the widths saved when the drag began, so
 							// repeated calls never add up rounding. Later passes add only the
 							// carried excess to the current width.
-							newWidth = oldWidths[i - colOrder] + increment + reminder;
+							newWidth = oldWidths[i - colOrder] + increment + remainder;
 						} else {
-							newWidth = oldWidth + reminder;
+							newWidth = oldWidth + remainder;
 						}
 						int minWidth = colData.MinWidth;
 						// A negative MinWidth counts as zero, and a MaxWidth of zero or less means
@@ -70,13 +70,13 @@ namespace EvteRio.Windows.iGridLib
 
 						int maxWidth = colData.MaxWidth;
 						if (newWidth <= minWidth) {
-							reminder = newWidth - minWidth;
+							remainder = newWidth - minWidth;
 							newWidth = minWidth;
 						} else if (maxWidth > 0 && newWidth >= maxWidth) {
-							reminder = newWidth - maxWidth;
+							remainder = newWidth - maxWidth;
 							newWidth = maxWidth;
 						} else {
-							reminder = 0;
+							remainder = 0;
 							resizableCount--;
 						}
 
