@@ -57,7 +57,7 @@ namespace EvteRio.Windows.iGridLib {
 							currX += fDisplayCellValuesInGroupsTotalWidth;
 					} else {
 						// Here r holds a width, not a right edge, because GetColFromXInternal's
-						// last out value is assigned to currWidth at line 58.
+						// last out value is assigned to currWidth below.
 						currX = l;
 						currWidth = r;
 					}
@@ -143,7 +143,7 @@ namespace EvteRio.Windows.iGridLib {
 								if (!aboveRowText || i == firstRowTextColOrder) {
 									rowTextWidth += GetGroupLevelsExtraWidth();
 									// The group-levels margin is added, then the level indent is
-									// removed to match the trimming done at line 97.
+									// removed to match the trimming of the cell itself above.
 									if (!includeLevel && rowIndex >= fFrozenRowCount)
 										rowTextWidth -= rowData.Level*fLevelIndent;
 								}
@@ -176,7 +176,7 @@ namespace EvteRio.Windows.iGridLib {
 								}
 							}
 						}
-						// Mirror of line 133: in RTL the far-side columns lie to the left.
+						// Mirror of the near-side case above: in RTL the far-side columns lie to the left.
 						if (rightToLeft)
 							currX -= rowTextWidth;
 						currWidth += rowTextWidth;
