@@ -7,7 +7,7 @@ using Xunit;
 namespace QualCore.Tests
 {
     /// <summary>
-    /// J024.4 and J024.3: feature switches, permissions and customer-home paths. They share the
+    /// Feature switches, permissions and customer-home paths. They share the
     /// process-wide feature configuration, so they stay in one class (run one after the other).
     /// </summary>
     public class AppFeatureConfigTests

@@ -8,7 +8,7 @@ using QualDataAccess = Agilent.MassSpectrometry.DataAnalysis.DataAccess.DataAcce
 
 namespace QualCore.Tests
 {
-    /// <summary>J023: the Qual data-access fragment reading a .d written by the data writer (016).</summary>
+    /// <summary>The Qual data-access fragment reading a .d written by the data writer (016).</summary>
     public class DataAccessTests
     {
         private static string Sample

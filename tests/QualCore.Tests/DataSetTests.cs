@@ -7,7 +7,7 @@ using Xunit;
 
 namespace QualCore.Tests
 {
-    /// <summary>J024.3: a result table turned into a DataSet the way the result views do.</summary>
+    /// <summary>A result table turned into a DataSet the way the result views do.</summary>
     public class DataSetTests
     {
         private static IResultAttributes Row(int id, double height, string name)

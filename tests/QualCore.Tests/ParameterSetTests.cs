@@ -40,7 +40,7 @@ namespace QualCore.Tests
         }
     }
 
-    /// <summary>J024.2: parameter sets (clone, compare, XML), range collections, precision library.</summary>
+    /// <summary>Parameter sets (clone, compare, XML), range collections, precision library.</summary>
     public class ParameterSetTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace QualCore.Tests
 {
-    /// <summary>J024.1: peak figures of merit of a chromatogram with Gaussian peaks (sigma 0.05 min).</summary>
+    /// <summary>Peak figures of merit of a chromatogram with Gaussian peaks (sigma 0.05 min).</summary>
     public class PeakUtilitiesTests
     {
         private delegate void GetPointCallback(int index, out double x, out double y);
