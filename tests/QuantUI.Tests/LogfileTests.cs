@@ -12,7 +12,7 @@ namespace QuantUI.Tests
 {
     public class LogfileTests
     {
-        // J068.9: a program starts logging at its top, traces, and cleans up at its bottom.
+        // A program starts logging at its top, traces, and cleans up at its bottom.
         [Fact]
         public void TraceLinesGoToTheLogfileInTheLogFolder()
         {
@@ -41,7 +41,7 @@ namespace QuantUI.Tests
             }
         }
 
-        // J068.9: a DataGridView printed on pages: rows split into page bands, columns into page tiles.
+        // A DataGridView printed on pages: rows split into page bands, columns into page tiles.
         [Fact]
         public void GridPrintSplitsRowsAndColumnsIntoPages()
         {

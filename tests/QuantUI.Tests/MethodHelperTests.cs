@@ -14,7 +14,7 @@ using Xunit;
 
 namespace QuantUI.Tests
 {
-    /// <summary>J068.1 SaveExitMethodHelper on a 014 AppCommandContext over local files; J068.3 AddinsDialog.</summary>
+    /// <summary>SaveExitMethodHelper on a 014 AppCommandContext over local files; the AddinsDialog.</summary>
     public class MethodHelperTests : IDisposable
     {
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "quantui-method-" + Guid.NewGuid().ToString("N"));

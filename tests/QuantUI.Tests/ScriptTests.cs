@@ -13,7 +13,7 @@ using Xunit;
 namespace QuantUI.Tests
 {
     /// <summary>
-    /// J068.9 scripting: the script class compile the Quant UI prepares for its command scripts (ScriptUtils) and the
+    /// Scripting: the script class compile the Quant UI prepares for its command scripts (ScriptUtils) and the
     /// script tool handler that runs a toolbar tool's Python expressions in the main window's script engine.
     /// </summary>
     public class ScriptTests : IDisposable
