@@ -358,8 +358,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                 // 2 gives "2".
                 if (num > 0)
                 {
-                    int num2 = num;
-                    result = num2.ToString();
+                    result = num.ToString();
                 }
                 else
                 {
@@ -499,8 +498,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                 // default, give an empty string.
                 if (num >= 0)
                 {
-                    int num2 = num;
-                    result = num2.ToString();
+                    result = num.ToString();
                 }
                 else
                 {
@@ -519,8 +517,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                 string result;
                 if (num >= 0)
                 {
-                    int num2 = num;
-                    result = num2.ToString();
+                    result = num.ToString();
                 }
                 else
                 {
