@@ -82,7 +82,7 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         public bool IsOpen()
         {
             bool result;
-            int num;
+            int handleIsOpen;
 
             unsafe
             {
@@ -91,16 +91,16 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             
                 if (0 != (nint)fileHandle)
                 {
-                    num = 1;
+                    handleIsOpen = 1;
                 }
                 else
                 {
-                    num = 0;
+                    handleIsOpen = 0;
                 }
 
             }
 
-            if ((byte)num != 0)
+            if ((byte)handleIsOpen != 0)
             {
                 result = true;
             }
@@ -124,8 +124,8 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                     // The close result is checked only by the assertion, which is compiled in
                     // because DEBUG is defined at the top of the file. The handle is cleared
                     // whether or not closing reported an error, so a later Close does not retry.
-                    byte num = ((MSRetCode)PeltetecFile.MS_CloseAcquSection(fileHandle) == MSRetCode.MSERR_None) ? (byte)1 : (byte)0;
-                    Debug.Assert(num != 0);
+                    byte closedWithoutError = ((MSRetCode)PeltetecFile.MS_CloseAcquSection(fileHandle) == MSRetCode.MSERR_None) ? (byte)1 : (byte)0;
+                    Debug.Assert(closedWithoutError != 0);
                     mFileHandle = null;
                 }
             }
@@ -147,8 +147,8 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                 bool result;
                 // Any data type other than ms_peak counts as profile, including the ms_profile
                 // default.
-                byte b = DataStorageModeIsCentroid ? (byte)0 : (byte)1;
-                if (b != 0)
+                byte isProfile = DataStorageModeIsCentroid ? (byte)0 : (byte)1;
+                if (isProfile != 0)
                 {
                     result = true;
                 }
@@ -167,8 +167,8 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             get
             {
                 bool result;
-                byte b = (mDataType == MassDataType.ms_peak) ? (byte)1 : (byte)0;
-                if (b != 0)
+                byte isCentroid = (mDataType == MassDataType.ms_peak) ? (byte)1 : (byte)0;
+                if (isCentroid != 0)
                 {
                     result = true;
                 }
@@ -193,9 +193,9 @@ namespace Agilent.MassSpectrometry.PeltetecWS
                     // mHasTurboDDSSegments, and any nonzero value means true. Like the other
                     // getters that read the record, it must not be called after Dispose, which
                     // frees the record and sets its pointer to null.
-                    byte b = (*(ushort*)((nint)mAcquisitionInformation + 2540) != 0u) ? (byte)1 : (byte)0;
+                    byte hasTurboDdsSegments = (*(ushort*)((nint)mAcquisitionInformation + 2540) != 0u) ? (byte)1 : (byte)0;
                     
-                if (b != 0)
+                if (hasTurboDdsSegments != 0)
                     {
                         result = true;
                     }
@@ -266,13 +266,13 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             get
             {
                 PeltetecSampleType result = PeltetecSampleType.Unspecified;
-                int num = mSampleType;
+                int sampleTypeCode = mSampleType;
 
                 // Only 0 to 3 map to a type. The -1 default and any other value give Unspecified.
-                if (num >= 0)
+                if (sampleTypeCode >= 0)
                 {
 
-                    switch (num)
+                    switch (sampleTypeCode)
                     {
                         case 0:
                             result = PeltetecSampleType.Baseline;
@@ -353,12 +353,12 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             get
             {
                 string result;
-                int num = mCalibrationLevelOneBased;
+                int calibrationLevel = mCalibrationLevelOneBased;
                 // The level is one-based, so 0 and the -1 default both give an empty string, while
                 // 2 gives "2".
-                if (num > 0)
+                if (calibrationLevel > 0)
                 {
-                    result = num.ToString();
+                    result = calibrationLevel.ToString();
                 }
                 else
                 {
@@ -492,13 +492,13 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         {
             get
             {
-                int num = mRack;
+                int rack = mRack;
                 string result;
                 // Zero is a valid rack and prints as "0". Only negative values, such as the -1
                 // default, give an empty string.
-                if (num >= 0)
+                if (rack >= 0)
                 {
-                    result = num.ToString();
+                    result = rack.ToString();
                 }
                 else
                 {
@@ -513,11 +513,11 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         {
             get
             {
-                int num = mVialNumber;
+                int vialNumber = mVialNumber;
                 string result;
-                if (num >= 0)
+                if (vialNumber >= 0)
                 {
-                    result = num.ToString();
+                    result = vialNumber.ToString();
                 }
                 else
                 {
@@ -560,11 +560,11 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             get
             {
                 double result;
-                double num = mInjectionVolumeInMicroLiter;
+                double injectionVolume = mInjectionVolumeInMicroLiter;
                 // A negative volume, including the -1 default, is reported as 0.0.
-                if (num >= 0.0)
+                if (injectionVolume >= 0.0)
                 {
-                    result = num;
+                    result = injectionVolume;
                 }
                 else
                 {
@@ -712,37 +712,37 @@ namespace Agilent.MassSpectrometry.PeltetecWS
             // Requires mTimeSegments to hold at least mNumberOfTimeSegments entries, with each
             // array position equal to the method's zero-based segment index. Each segment's
             // ScanFunctions must also hold NumberOfScanFunctions entries.
-            int num = 0;
+            int segmentIndex = 0;
             if(0 < mNumberOfTimeSegments)
             {
                 do
                 {
-                    mTimeSegments[num].ScanTypeGroup = mAcquisitionMethod.SegmentScanType(num);
-                    mTimeSegments[num].MassThreshold = mAcquisitionMethod.MassThreshold(num);
+                    mTimeSegments[segmentIndex].ScanTypeGroup = mAcquisitionMethod.SegmentScanType(segmentIndex);
+                    mTimeSegments[segmentIndex].MassThreshold = mAcquisitionMethod.MassThreshold(segmentIndex);
 
-                    int num2 = 0;
-                    if(0 < mTimeSegments[num].NumberOfScanFunctions)
+                    int scanFunctionIndex = 0;
+                    if(0 < mTimeSegments[segmentIndex].NumberOfScanFunctions)
                     {
                         do
                         {
-                            SetScanType(num, num2);
-                            mTimeSegments[num].ScanFunctions[num2].mPrecursorIon = mAcquisitionMethod.PrecursorIon(
-                                                                                    num, num2);
-                            mTimeSegments[num].ScanFunctions[num2].mIonizationMode = mAcquisitionMethod.IonizationMode(
-                                                                                        num, num2);
-                            mTimeSegments[num].ScanFunctions[num2].mPolarity = mAcquisitionMethod.Polarity(
-                                                                                        num, num2);
-                            mTimeSegments[num].ScanFunctions[num2].mFragmentorVoltage = 
-                                                                    mAcquisitionMethod.FragmentorVoltage(num, num2);
-                            mTimeSegments[num].ScanFunctions[num2].mChargeState = mAcquisitionMethod.ChargeState(
-                                                                                        num, num2);
-                            num2++;
+                            SetScanType(segmentIndex, scanFunctionIndex);
+                            mTimeSegments[segmentIndex].ScanFunctions[scanFunctionIndex].mPrecursorIon = mAcquisitionMethod.PrecursorIon(
+                                                                                    segmentIndex, scanFunctionIndex);
+                            mTimeSegments[segmentIndex].ScanFunctions[scanFunctionIndex].mIonizationMode = mAcquisitionMethod.IonizationMode(
+                                                                                        segmentIndex, scanFunctionIndex);
+                            mTimeSegments[segmentIndex].ScanFunctions[scanFunctionIndex].mPolarity = mAcquisitionMethod.Polarity(
+                                                                                        segmentIndex, scanFunctionIndex);
+                            mTimeSegments[segmentIndex].ScanFunctions[scanFunctionIndex].mFragmentorVoltage = 
+                                                                    mAcquisitionMethod.FragmentorVoltage(segmentIndex, scanFunctionIndex);
+                            mTimeSegments[segmentIndex].ScanFunctions[scanFunctionIndex].mChargeState = mAcquisitionMethod.ChargeState(
+                                                                                        segmentIndex, scanFunctionIndex);
+                            scanFunctionIndex++;
                         }
-                        while(num2 < mTimeSegments[num].NumberOfScanFunctions);
+                        while(scanFunctionIndex < mTimeSegments[segmentIndex].NumberOfScanFunctions);
                     }
-                    num++;
+                    segmentIndex++;
                 }
-                while(num < mNumberOfTimeSegments);
+                while(segmentIndex < mNumberOfTimeSegments);
             }
 
             return true;
@@ -833,11 +833,11 @@ namespace Agilent.MassSpectrometry.PeltetecWS
 
         #region Virtual functions
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // Both paths go through OnFinalize, so the record is freed and the sections are closed
             // either way.
-            if (A_0)
+            if (disposing)
             {
                 OnDispose();
             }

@@ -42,9 +42,9 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         /// either way.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 OnDispose();
             }
@@ -245,20 +245,20 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         protected bool SegmentIndexIsValid(int aSegmentIndex)
         {
             bool result;
-            int num;
+            int segmentIsValid;
 
             // The valid range is zero up to NumberOfTimeSegments minus one. With 3 segments,
             // indexes 0, 1 and 2 pass, while -1 and 3 fail.
             if (aSegmentIndex >= 0 && aSegmentIndex < NumberOfTimeSegments)
             {
-                num = 1;
+                segmentIsValid = 1;
             }
             else
             {
-                num = 0;
+                segmentIsValid = 0;
             }
 
-            if ((byte)num != 0)
+            if ((byte)segmentIsValid != 0)
             {
                 result = true;
             }
@@ -274,32 +274,32 @@ namespace Agilent.MassSpectrometry.PeltetecWS
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         protected bool ScanFunctionIndexIsValid(int aSegmentIndex, int aScanFunctionIndex)
         {
-            int i;
+            int indexesAreValid;
             bool result;
 
-            int num2;
+            int segmentIsValid;
 
             if (aSegmentIndex >= 0 && aSegmentIndex < NumberOfTimeSegments)
             {
-                num2 = 1;
+                segmentIsValid = 1;
             }
             else
             {
-                num2 = 0;
+                segmentIsValid = 0;
             }
 
             // The segment is checked first and && short-circuits, so NumberOfScanFunctions is only
             // asked about a valid segment index.
-            if ((byte)num2 != 0 && aScanFunctionIndex >= 0 && aScanFunctionIndex < NumberOfScanFunctions(aSegmentIndex))
+            if ((byte)segmentIsValid != 0 && aScanFunctionIndex >= 0 && aScanFunctionIndex < NumberOfScanFunctions(aSegmentIndex))
             {
-                i = 1;
+                indexesAreValid = 1;
             }
             else
             {
-                i = 0;
+                indexesAreValid = 0;
             }
 
-            if ((byte)i != 0)
+            if ((byte)indexesAreValid != 0)
             {
                 result = true;
             }
