@@ -258,19 +258,19 @@ namespace BasicTypes
                 }
 
                 double average = AverageMZ;
-                double enumerator = 0, total = 0;
+                double numerator = 0, total = 0;
 
                 foreach (Peak pk in Peaks)
                 {
                     float height = pk.Height;
                     double deviation = pk.Location - average;
 
-                    enumerator += height * deviation * deviation;
+                    numerator += height * deviation * deviation;
                     total += height;
                 }
 
                 // Height-weighted standard deviation of m/z around AverageMZ.
-                return (float)Math.Sqrt(enumerator / total);
+                return (float)Math.Sqrt(numerator / total);
             }
         }
 
@@ -412,10 +412,10 @@ namespace BasicTypes
             // next derived value uses it.
             set
             {
-                int num = value;
-                if (num < 0)        // need trim peaks
+                int count = value;
+                if (count < 0)        // need trim peaks
                 {
-                    TrimLeadingPeaks(-num);
+                    TrimLeadingPeaks(-count);
                     m_missingLeadingPeakCount = 0;
                 }
                 else
@@ -423,7 +423,7 @@ namespace BasicTypes
                     // Clear also resets the count, so it must run before the assignment and not
                     // after.
                     Clear();
-                    m_missingLeadingPeakCount = num;
+                    m_missingLeadingPeakCount = count;
                 }
             }
             get
@@ -664,7 +664,7 @@ namespace BasicTypes
         {
             get
             {
-                bool flag = false;
+                bool anySaturated = false;
 
                 if (_peaks[0] is Peak3D)
                 {
@@ -672,13 +672,13 @@ namespace BasicTypes
                     {
                         if (pk.Saturated)
                         {
-                            flag = true;
+                            anySaturated = true;
                             break;
                         }
                     }
                 }
 
-                return flag;
+                return anySaturated;
             }
         }
 
@@ -1758,18 +1758,18 @@ namespace BasicTypes
             }
             else
             {
-                float enumerator = 0;
+                float numerator = 0;
                 float total = 0;
 
                 foreach (Peak3D p in Peaks)
                 {
                     float height = p.Height;
                     float rt = p.RT;
-                    enumerator += height * rt;
+                    numerator += height * rt;
                     total += height;
                 }
 
-                return enumerator / total;
+                return numerator / total;
             }
         }
 

@@ -325,8 +325,8 @@ namespace CommonAlgorithms
             do
             {
                 needTrim = false;
-                int num = allPeaks.Count;
-                for (int i = 1; i < num; i++)
+                int peakCount = allPeaks.Count;
+                for (int i = 1; i < peakCount; i++)
                 {
                     int distance = allPeaks.Keys[i] - allPeaks.Keys[i - 1];
                     if (distance < tooClosedPeakDistance)

@@ -84,8 +84,8 @@ namespace CorrelationNormalizationEngine3
             {
                 // Assumes the other object is also a DualInterfaceObject; any other implementation
                 // throws InvalidCastException.
-                DualInterfaceObject obj2 = (DualInterfaceObject) other;
-                return m_inputObject.GetMetadataSquaredDistance(obj2.m_inputObject, parameters);
+                DualInterfaceObject otherObject = (DualInterfaceObject) other;
+                return m_inputObject.GetMetadataSquaredDistance(otherObject.m_inputObject, parameters);
             }
      }
 }

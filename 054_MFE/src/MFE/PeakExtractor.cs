@@ -18,9 +18,9 @@ namespace Mfe
         public IList<PeakAdapter> FindPeaks(float[] spectrum, IList<Event> events, IFunction peakWidthModel, float minDistance,
             float maxValleyHeightForDecoupled, IFunction heightThreshold, bool rejectOverlappingPeaks)
         {
-            int num = events.Count;
-            TaskEngine[] tasks = new TaskEngine[num];
-            for (int i = 0; i < num; ++i)
+            int eventCount = events.Count;
+            TaskEngine[] tasks = new TaskEngine[eventCount];
+            for (int i = 0; i < eventCount; ++i)
             {
                 tasks[i] = new TaskEngine(
                     events[i],
@@ -634,10 +634,10 @@ namespace Mfe
 
             static IList<Peak> PeakFit(float[] data, IFunction peakWidthmodel, IFunction heightThreshold, int startIndexOfdata, IList<Peak> rawPeaks, int startPeakIndex, int endPeakIndex)
             {
-                int num = endPeakIndex - startPeakIndex + 1;
-                Peak[] peaks = new Peak[num];
+                int peakCount = endPeakIndex - startPeakIndex + 1;
+                Peak[] peaks = new Peak[peakCount];
                 bool hasInterestingPeak = false;
-                for (int j = 0; j < num; ++j)
+                for (int j = 0; j < peakCount; ++j)
                 {
                     peaks[j] = rawPeaks[j + startPeakIndex].Clone();
                     hasInterestingPeak = hasInterestingPeak || peaks[j].Interesting;
@@ -649,7 +649,7 @@ namespace Mfe
                     return new Peak[0];
                 }
                 IList<Peak> resPeaks = PeakFit(data, peaks, peakWidthmodel, startIndexOfdata);
-                List<Peak> retPeaks = new List<Peak>(num);
+                List<Peak> retPeaks = new List<Peak>(peakCount);
                 foreach (Peak p in resPeaks)
                 {
                     if (p.Height < heightThreshold.Y(startIndexOfdata + p.Location))

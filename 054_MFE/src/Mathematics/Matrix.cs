@@ -352,21 +352,21 @@ namespace Mathematics
                 // Each singular value gets at most 30 QR sweeps; the exception follows after the
                 // thirtieth without convergence.
                 for ( int its = 0; its < 30; its++ ) {
-                    bool flag = true;
+                    bool needsCancellation = true;
                     for ( l = k; l >= 0; l-- ) {
                         nm = l - 1;
                         // Adding to anorm without change means the value is negligible compared to
                         // the matrix scale. rv1[0] is always 0, so the search stops at l = 0
                         // before reading W[-1].
                         if ( Math.Abs( rv1[l] ) + anorm == anorm ) {
-                            flag = false;
+                            needsCancellation = false;
                             break;
                         }
                         if ( Math.Abs( W[nm] ) + anorm == anorm ) break;
                     }
                     // A negligible W[nm] means the superdiagonal entry is removed by Givens
                     // rotations applied to U.
-                    if ( flag ) {
+                    if ( needsCancellation ) {
                         c = 0; s = 1;
                         for ( int i = l; i <= k; i++ ) {
                             f = s * rv1[i];
@@ -504,7 +504,7 @@ namespace Mathematics
             }
             //index record and calculation
             #region
-            int[] colMove = new int[size] , rowMove = new int[size] , flag = new int[size];
+            int[] colMove = new int[size] , rowMove = new int[size] , pivotUseCount = new int[size];
             int pivotRow = -1 , pivotCol = -1 , mm;
             double pivotV;
             int index;
@@ -513,11 +513,11 @@ namespace Mathematics
             for ( mm = 0; mm < size; mm++ ) {
                 pivotV = 0;
                 for ( j = 0; j < size; j++ ) {
-                    // flag marks columns already used as pivots; a count above 1 is a singular
-                    // matrix and throws.
-                    if ( flag[j] != 1 ) {
+                    // pivotUseCount marks columns already used as pivots; a count above 1 is a
+                    // singular matrix and throws.
+                    if ( pivotUseCount[j] != 1 ) {
                         for ( int k = 0; k < size; k++ ) {
-                            if ( flag[k] == 0 ) {
+                            if ( pivotUseCount[k] == 0 ) {
                                 // >= so that a pivot is found even when every candidate is 0; the
                                 // zero pivot is then rejected below.
                                 if ( Math.Abs( copy[j , k] ) >= pivotV ) {
@@ -525,12 +525,12 @@ namespace Mathematics
                                     pivotRow = j;
                                     pivotCol = k;
                                 }
-                            } else if ( flag[k] > 1 )
+                            } else if ( pivotUseCount[k] > 1 )
                                 throw new Exception();
                         }
                     }
                 }
-                flag[pivotCol]++;
+                pivotUseCount[pivotCol]++;
                 // The pivot is moved onto the diagonal; the swap is undone on columns after the
                 // loop.
                 if ( pivotRow != pivotCol )

@@ -825,12 +825,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 				addressAttribute = calibrationStandardListElement.Attributes.GetNamedItem(anStandardArrayLength) as System.Xml.XmlAttribute;
 				length = int.Parse(addressAttribute.Value);
 
-				Calibrant[] array = null;
-				// A length of zero gives null, not an empty array, so a saved empty list loads
+				Calibrant[] standards = null;
+				// A length of zero gives null, not an empty standards, so a saved empty list loads
 				// back the same as no standards.
 				if (length > 0)
 				{
-					array = new Calibrant[length];
+					standards = new Calibrant[length];
 					for (int i = 0; i < length; i++)
 					{
 						Calibrant aStandard = new Calibrant();
@@ -877,10 +877,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 							(anNameElement + i) as System.Xml.XmlAttribute;
 						aStandard.IdName = addressAttribute.Value;
 
-						array[i] = aStandard;
+						standards[i] = aStandard;
 					}
 				}
-				return array;
+				return standards;
 			}
 			#endregion // -------Serialization and Deserialization--------
 
@@ -909,12 +909,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 				else
 				{
 					int length = m_standards.Length;
-					Calibrant[] array = new Calibrant[length];
+					Calibrant[] standardsCopy = new Calibrant[length];
 					for (int i = 0; i < length; i++)
 					{
-						array[i] = this.m_standards[i].Clone();
+						standardsCopy[i] = this.m_standards[i].Clone();
 					}
-					product.m_standards = array;
+					product.m_standards = standardsCopy;
 				}
 
 				return product;

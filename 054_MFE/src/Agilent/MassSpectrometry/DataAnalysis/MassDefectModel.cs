@@ -107,17 +107,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         public static bool IsValidMolModificationUnit(string formula)
         {
-            bool flag = false;
+            bool isValid = false;
 
             try
             {
                 Molecule gain;
                 Molecule loss;
-                flag = ParseModificationUnit(formula, out gain, out loss);
+                isValid = ParseModificationUnit(formula, out gain, out loss);
             }
             catch { }
 
-            return flag;
+            return isValid;
         }
 
         #region public methods
