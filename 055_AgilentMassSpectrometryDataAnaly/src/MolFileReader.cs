@@ -261,18 +261,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
         internal class PropertyInvoker<T>
         {
             private PropertyInfo propInfo;
-            private object obj;
+            private object target;
 
             internal PropertyInvoker(string PropertyName, object o)
             {
-                this.obj = o;
+                this.target = o;
                 this.propInfo = o.GetType().GetProperty(PropertyName);
             }
 
             internal T Property
             {
-                get { return (T)this.propInfo.GetValue(this.obj, null); }
-                set { this.propInfo.SetValue(this.obj, value, null); }
+                get { return (T)this.propInfo.GetValue(this.target, null); }
+                set { this.propInfo.SetValue(this.target, value, null); }
             }
 
             internal T GetProperty()

@@ -188,10 +188,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure {
 			OnChangeOrientation(null, null);
 		}
 
-		private void OnMouseUp(object obj, MouseEventArgs args) {
+		private void OnMouseUp(object sender, MouseEventArgs args) {
 			if (args.Button == MouseButtons.Right) {
-				if (obj is MolecularStructureViewer) { //If in a msviewer?
-					MolecularStructure structure = ((MolecularStructureViewer)obj).Structure;
+				if (sender is MolecularStructureViewer) { //If in a msviewer?
+					MolecularStructure structure = ((MolecularStructureViewer)sender).Structure;
 					if (structure is GlycanStructure) { // Does it contain a glycanstructure.
 						if (s_AllowShowMenu) {
 							// The menu is shown one menu height plus 10 pixels below the click.

@@ -14,17 +14,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 			{
 				throw new ArgumentNullException("structureSpec");
 			}
-			string text = structureSpec.TrimStart();
+			string trimmedSpec = structureSpec.TrimStart();
 			GlycanParser parser;
-			if (text.StartsWith("RES", StringComparison.Ordinal))
+			if (trimmedSpec.StartsWith("RES", StringComparison.Ordinal))
 			{
 				parser = new GlycanGlycoCTParser();
 			}
-			else if (text.StartsWith("ENTRY", StringComparison.Ordinal) || text.Contains("\nNODE"))
+			else if (trimmedSpec.StartsWith("ENTRY", StringComparison.Ordinal) || trimmedSpec.Contains("\nNODE"))
 			{
 				parser = new GlycanKeggParser();
 			}
-			else if (text.StartsWith("[", StringComparison.Ordinal))
+			else if (trimmedSpec.StartsWith("[", StringComparison.Ordinal))
 			{
 				parser = new GlycanLinucsParser();
 			}
@@ -32,7 +32,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 			{
 				throw new FormatException("Unknown glycan structure notation");
 			}
-			return parser.ParseStructureSpec(text);
+			return parser.ParseStructureSpec(trimmedSpec);
 		}
 	}
 }
