@@ -153,7 +153,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
         {
             // Returns a new Peak and leaves this instance unchanged. A missing file gives null
             // rather than an exception.
-            Peak peak2 = null;
+            Peak loadedPeak = null;
 
             if (File.Exists(xmlDataFile))
             {
@@ -172,7 +172,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
                     settings.XmlResolver = null;
                     using (XmlReader reader = XmlReader.Create(fileStream, settings))
                     {
-                        peak2 = (Peak)serializer.Deserialize(reader);
+                        loadedPeak = (Peak)serializer.Deserialize(reader);
                     }
                 }
                 catch (NullReferenceException exception)
@@ -199,7 +199,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.DataStructure
                     fileStream.Close();
                 }
             }
-            return peak2;
+            return loadedPeak;
         }
 
         #endregion Methods 
