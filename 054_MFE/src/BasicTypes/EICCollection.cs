@@ -866,14 +866,12 @@ namespace BasicTypes
 
         public int FindBin(double mz) 
         {
-            int i = BinarySearch.GetIndexLeftOf(_signalBinBoundaries, (float)mz);
-            return i;
+            return BinarySearch.GetIndexLeftOf(_signalBinBoundaries, (float)mz);
         }
 
         public int FindResolutionBin(double mz)
         {
-            int i = BinarySearch.GetIndexLeftOf(_resolutionBinStarts, (float)mz);
-            return i;
+            return BinarySearch.GetIndexLeftOf(_resolutionBinStarts, (float)mz);
         }
 
         public float GetResolutionBinUpperBoundary(double mz)

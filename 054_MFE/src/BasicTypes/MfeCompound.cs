@@ -667,8 +667,7 @@ namespace BasicTypes
             {
                 // Both objects must be MfeCompound, otherwise the cast throws.
                 MfeCompound c1 = (MfeCompound)o1, c2 = (MfeCompound)o2;
-                int ret = Compare(c1, c2);
-                return ret;
+                return Compare(c1, c2);
             }
 
             public int Compare(MfeCompound c1, MfeCompound c2)

@@ -101,8 +101,7 @@ namespace Biochemistry
         {
             Dictionary<byte, float> elementCount = GetElementCounts(m0);
             int peakCount = GetPeakCount(m0);
-            IIsotopePattern iso = new IsotopePatternCalculatorAlgebra(elementCount, peakCount, m0, userParameter);
-            return iso;
+            return new IsotopePatternCalculatorAlgebra(elementCount, peakCount, m0, userParameter);
         }
 
         public double GetAverageMassFromLowestMass(double lowestMass)

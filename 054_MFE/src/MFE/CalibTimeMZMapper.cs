@@ -31,8 +31,7 @@ namespace Mfe
 
 		public IFunction GetScaledPeakWidthFunction(float scale)
 		{
-			ScaledPeakWidthFunction f = new ScaledPeakWidthFunction(m_calib, m_peakWidthFunctionInMZ, scale, m_tofDataTimeInterval, m_x0);
-			return f;
+			return new ScaledPeakWidthFunction(m_calib, m_peakWidthFunctionInMZ, scale, m_tofDataTimeInterval, m_x0);
 		}
 
 		private class ScaledPeakWidthFunction : IFunction

@@ -442,8 +442,7 @@ namespace Mfe {
             string squiffleStream = GetLineContent(line);
             byte[] ba = Convert.FromBase64String(squiffleStream);
             var output = DecompressByteArray(ba, size);
-            string str = ArrayToString(output);
-            return str;
+            return ArrayToString(output);
         }
 
         /// <summary>

@@ -25,8 +25,7 @@ namespace Mfe
 		}
 		public IFunction GetScaledPeakWidthFunction(float scale)
 		{
-			ScaledPeakWidthFunction f = new ScaledPeakWidthFunction(m_peakWidthFunctionInMZ, scale, m_deltaX, m_x0);
-			return f;
+			return new ScaledPeakWidthFunction(m_peakWidthFunctionInMZ, scale, m_deltaX, m_x0);
 		}
 		#endregion
 		private class ScaledPeakWidthFunction : IFunction

@@ -53,8 +53,7 @@ namespace Mfe
         {
             get
             {
-                RangeDouble r = new RangeDouble(m_retentionTimeRange.Min * 60.0, m_retentionTimeRange.Max * 60.0);
-                return r;
+                return new RangeDouble(m_retentionTimeRange.Min * 60.0, m_retentionTimeRange.Max * 60.0);
             }
 
             set

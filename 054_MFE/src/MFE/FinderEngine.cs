@@ -239,8 +239,7 @@ namespace Mfe
 			}
 
 			List<CommonAlgorithms.Apex> trimmedApexList = ApexTrimmer.TrimOvercrowdedAppexes(filteredApexList, peakWidthModel, minDistance);
-			IList<Event> r = DetectEvents(data, trimmedApexList, thresholdLevel);
-			return r;
+			return DetectEvents(data, trimmedApexList, thresholdLevel);
 		}
 
 		/// <summary>

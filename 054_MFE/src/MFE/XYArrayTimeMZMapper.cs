@@ -23,8 +23,7 @@ namespace Mfe
 
         public IFunction GetScaledPeakWidthFunction(float scale)
         {
-            ScaledPeakWidthFunction function = new ScaledPeakWidthFunction(m_mzArray, m_peakWidthFunctionInMZ, scale);
-            return function;
+            return new ScaledPeakWidthFunction(m_mzArray, m_peakWidthFunctionInMZ, scale);
         }
 
         private class ScaledPeakWidthFunction : IFunction
