@@ -83,8 +83,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure {
 		}
 		
         internal override MolecularStructure Clone() {
-            GlycanStructure value = new GlycanStructure(this);
-            return value;
+            return new GlycanStructure(this);
         }
 
         internal override void Initialize() 
