@@ -1070,8 +1070,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
       /// </summary>
       public TimedEvent GetTimedEventByPos(int position)
       {
-          TimedEvent timedEvent = m_TimeEventCollection[position];
-          return timedEvent;
+          return m_TimeEventCollection[position];
       }
 
       /// <summary>
