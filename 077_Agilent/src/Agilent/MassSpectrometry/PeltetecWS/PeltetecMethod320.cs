@@ -212,14 +212,12 @@ namespace Agilent.MassSpectrometry.PeltetecWS
 
         public override double FragmentorVoltage(int aZeroBasedSegmentIndex, int aZeroBasedScanFunctionIndex)
         {
-            double voltage = 0.0;
-            return voltage;
+            return 0.0;
         }
 
         public override double MassThreshold(int aZeroBasedSegmentIndex)
         {
-            double threshold = 0.0;
-            return threshold;
+            return 0.0;
         }
 
         public override unsafe int ChargeState(int aZeroBasedSegmentIndex, int aZeroBasedScanFunctionIndex)
@@ -262,14 +260,12 @@ namespace Agilent.MassSpectrometry.PeltetecWS
 
         protected PeltetecScanType ConvertNativeScanType(int a320MSNativeScanType)
         {
-            PeltetecScanType vst = PeltetecScanType.Unspecified;
-            return vst;
+            return PeltetecScanType.Unspecified;
         }
 
         protected PeltetecIonizationMode ConvertNativeIonType(int a320MSNativeIonType)
         {
-            PeltetecIonizationMode ionmode = PeltetecIonizationMode.Unspecified;
-            return ionmode;
+            return PeltetecIonizationMode.Unspecified;
         }
 
         protected unsafe void HardInitializeOverride(SCAN_DESCRIPTION *segd, int id, int ion_mode)
