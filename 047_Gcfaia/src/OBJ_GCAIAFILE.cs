@@ -2149,7 +2149,7 @@ namespace Gcf_aia
             Dispose();
             GC.SuppressFinalize(this);
         }
-        // Bug518 ToString affects how object is displayed in variable pane.
+        // ToString affects how object is displayed in variable pane.
         public override String ToString()
         {
             return String.Format(Resources.IDS_GC_AIA_FILE_ID, m_dispFileName);
