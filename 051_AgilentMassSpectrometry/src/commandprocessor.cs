@@ -149,7 +149,7 @@ namespace Agilent.MassSpectrometry
         {
 			CommandProcessor cp = cpClient.CP;
 
-			if ( ! cp.IsMacroRunning() )			//#079006 ELSE an error if not a macro.
+			if ( ! cp.IsMacroRunning() )			// ELSE an error if not a macro.
 			{
 				throw new CommandProcessorException("ERR_CP_MACRO_ONLY", string.Format(Resources.ERR_CP_MACRO_ONLY, "ELSE")); // "ELSE instruction not legal outside of a macro.");
 			}
@@ -167,7 +167,7 @@ namespace Agilent.MassSpectrometry
         {
 			CommandProcessor cp = cpClient.CP;
 
-			if ( ! cp.IsMacroRunning() )	//#079006 ENDIF an error if not a macro.
+			if ( ! cp.IsMacroRunning() )	// ENDIF an error if not a macro.
 			{
                 throw new CommandProcessorException("ERR_CP_MACRO_ONLY", string.Format(Resources.ERR_CP_MACRO_ONLY, "ENDIF"));
 			}
