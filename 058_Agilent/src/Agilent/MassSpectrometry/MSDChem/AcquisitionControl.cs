@@ -100,7 +100,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             return (int)Math.Round( value );
         }
 
-        #region QC3287: new variables for multiple inlets/turrets
+        #region Variables for multiple inlets/turrets
 
         static public readonly string CPVar_FrontTurretAvailable = "_TURRETFRONTAVAIL";
         static public readonly string CPVar_RearTurretAvailable = "_TURRETREARAVAIL";

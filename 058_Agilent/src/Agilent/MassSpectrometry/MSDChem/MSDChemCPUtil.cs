@@ -281,7 +281,7 @@ namespace Agilent.MassSpectrometry.MSDChem
                     global::MSDChemCPUtil.Properties.Resources.IDS_HELP_FILE_MISSING );
             }
 
-            // return the string (this preserves QC2553)
+            // return the help path joined with the localized help file name
             return System.IO.Path.Combine( strTemp, strHelpFileName );
         }
 
@@ -659,7 +659,7 @@ namespace Agilent.MassSpectrometry.MSDChem
         }
         #endregion
 
-        #region QC3122
+        #region Switched user of record
         /// <summary>
         /// returns the user name of the user who last logged in
         /// </summary>
@@ -684,7 +684,7 @@ namespace Agilent.MassSpectrometry.MSDChem
         }
         #endregion
 
-        #region QC3133 - Utility to stuff DateTime components and then UTC offset - Theory is to prevent any future DateTime calculation
+        #region Utility to stuff DateTime components and then UTC offset - Theory is to prevent any future DateTime calculation
         /// <summary>
         /// C# utility to stuff DateTime information into a _hyd variable for use by CP.NET macros to read.
         /// Only DateTime components are stuffed - no date calculation of any kind (except for UTC offset).
@@ -719,7 +719,7 @@ namespace Agilent.MassSpectrometry.MSDChem
         }
 
         #endregion
-        #region QC3287 - Utility functions for checking if various hardware exist
+        #region Utility functions for checking if various hardware exist
 
         static public bool IsGCBarcodeReaderAvailable( CommandProcessor cp )
         {
@@ -765,7 +765,7 @@ namespace Agilent.MassSpectrometry.MSDChem
 
         #endregion
 
-        #region QC3287 - Functions for extracting sequence and xml lines from variables set by sequence table gadget
+        #region Functions for extracting sequence and xml lines from variables set by sequence table gadget
 
         /// <summary>
         /// Returns the last locked sequence line, or the default when it is not set
