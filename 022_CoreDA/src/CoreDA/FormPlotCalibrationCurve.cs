@@ -222,7 +222,7 @@ namespace CoreDA
 
 			Pane pane = m_PlotCalibrationCurve.Panes[0, 0];
 			int i = 0;
-			double num;
+			double concentration;
 
 			// Reads points until the array ends or the first negative abscissa, which marks the
 			// end of the data. Ordinate must be at least as long as the part of Abscissa that is
@@ -233,13 +233,13 @@ namespace CoreDA
 				{
 					break;
 				}
-				num = calibPlotData.Abscissa[i];
-				if (0.0 > num)
+				concentration = calibPlotData.Abscissa[i];
+				if (0.0 > concentration)
 				{
 					break;
 				}
-				double num2 = calibPlotData.Ordinate[i];
-				calibrationPointPeakData.AddPoint(num, num2);
+				double response = calibPlotData.Ordinate[i];
+				calibrationPointPeakData.AddPoint(concentration, response);
 				i++;
 			}
 			double minConcentration = calibrationPointPeakData.MinConcentration;
@@ -254,16 +254,16 @@ namespace CoreDA
 			}
 			// Coefficients are padded to three with zeros so one quadratic formula serves linear
 			// fits too. Index 0 is the intercept, 1 the linear term, 2 the squared term.
-			var list = new List<double>(3);
+			var coefficients = new List<double>(3);
 			for (int j = 0; j < 3; j++)
 			{
 				if (j < calibPlotData.coeff.Length)
 				{
-					list.Add(calibPlotData.coeff[j]);
+					coefficients.Add(calibPlotData.coeff[j]);
 				}
 				else
 				{
-					list.Add(0.0);
+					coefficients.Add(0.0);
 				}
 			}
 			this.calibrationCurvePlotData.SetCurveFitType(calibPlotData.plottype);
@@ -278,8 +278,8 @@ namespace CoreDA
 				// usually not plotted.
 				for (double n = minConcentration; n < maxConcentration; n += (maxConcentration - minConcentration) / 100.0)
 				{
-					double num3 = n * n * list[2] + n * list[1] + list[0];
-					this.calibrationCurvePlotData.AddPoint(n, num3);
+					double curveResponse = n * n * coefficients[2] + n * coefficients[1] + coefficients[0];
+					this.calibrationCurvePlotData.AddPoint(n, curveResponse);
 				}
 			}
 			string title = calibPlotData.compound_name;

@@ -114,10 +114,10 @@ namespace CoreDA
             }
         }
 
-        private void ShowQualTimeItems(bool flag)
+        private void ShowQualTimeItems(bool bShow)
         {
-            textBoxMinutes.Visible = flag;
-            labelMinutes.Visible = flag;
+            textBoxMinutes.Visible = bShow;
+            labelMinutes.Visible = bShow;
         }
 
         /// <summary>

@@ -260,10 +260,10 @@ namespace CoreDA
                 {
                     continue;
                 }
-                object obj = dataGridViewCalibrationTable.Rows[i].Cells[1].Value;
-                if (obj != null)
+                object cellValue = dataGridViewCalibrationTable.Rows[i].Cells[1].Value;
+                if (cellValue != null)
                 {
-                    string strConc = (obj == null) ? string.Empty : obj.ToString();
+                    string strConc = (cellValue == null) ? string.Empty : cellValue.ToString();
                     DataGridViewRow row;
                     if (iRow >= m_CalibTableDisplay.Rows.Count)
                     {
@@ -285,8 +285,8 @@ namespace CoreDA
                     }
                     row.Cells[1].Value = strConc;
 
-                    obj = dataGridViewCalibrationTable.Rows[i].Cells[2].Value;
-                    string strResponse = (obj == null) ? string.Empty : obj.ToString();
+                    cellValue = dataGridViewCalibrationTable.Rows[i].Cells[2].Value;
+                    string strResponse = (cellValue == null) ? string.Empty : cellValue.ToString();
                     row.Cells[2].Value = strResponse;
                 }
                 iRow++;
@@ -606,10 +606,10 @@ namespace CoreDA
 
                 DataGridViewRow dataRow = dgvCalibrationPoints.Rows[index];
 
-                object obj = dataRow.Cells[1].Value;
-                if (obj != null)
+                object cellValue = dataRow.Cells[1].Value;
+                if (cellValue != null)
                 {
-                    strValue = obj.ToString();
+                    strValue = cellValue.ToString();
                 }
 
                 if (string.IsNullOrEmpty(strValue))
@@ -623,12 +623,12 @@ namespace CoreDA
                     double.TryParse(strValue, out pdConcentration);
                 }
 
-                obj = dataRow.Cells[2].Value;
+                cellValue = dataRow.Cells[2].Value;
 
                 string strValue2 = null;
-                if (obj != null)
+                if (cellValue != null)
                 {
-                    strValue2 = obj.ToString();
+                    strValue2 = cellValue.ToString();
                 }
                 // An empty response cell keeps the null response marker while any concentration
                 // already parsed is still returned.

@@ -229,9 +229,9 @@ namespace CoreDA
             }
 
             // Index 3 is the detail single item, the only style that takes a compound number.
-            bool flag = qEnvironment.outputType == 3;
+            bool bDetailSingle = qEnvironment.outputType == 3;
 
-            ShowCompoundNumberItems(flag);
+            ShowCompoundNumberItems(bDetailSingle);
 
             EnableReportDestinationBasedOnReportStyle();
 
@@ -255,10 +255,10 @@ namespace CoreDA
         }
 
 
-        private void ShowCompoundNumberItems(bool flag)
+        private void ShowCompoundNumberItems(bool bShow)
         {
-            textBoxCompoundNumber.Visible = flag;
-            labelCompoundNumber.Visible = flag;
+            textBoxCompoundNumber.Visible = bShow;
+            labelCompoundNumber.Visible = bShow;
         }
 
         private void comboBoxReportStyle_SelectedIndexChanged(object sender, EventArgs e)
@@ -269,9 +269,9 @@ namespace CoreDA
 
             string outputType = cb.Items[selectIndex].ToString();
 
-            bool flag = string.Compare(outputType, Resources.IDS_QUANT_DETAIL_SINGLE) == 0;
+            bool bDetailSingle = string.Compare(outputType, Resources.IDS_QUANT_DETAIL_SINGLE) == 0;
 
-            ShowCompoundNumberItems(flag);
+            ShowCompoundNumberItems(bDetailSingle);
 
             EnableReportDestinationBasedOnReportStyle();
         }

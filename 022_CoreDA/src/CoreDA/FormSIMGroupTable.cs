@@ -284,24 +284,24 @@ namespace CoreDA
                         sTemp = sheet.Cells[i,j].Text;
                         if (sTemp.Length > 0)
                         {
-                            int num;
+                            int partCount;
                             // Ion cells read "mass" or "mass:dwell". "69.00:50" is mass 69 at
                             // dwell 50, and "131" is mass 131 at the row's default dwell. A part
                             // that fails to parse reads as 0, since TryParse zeroes its out value.
                             // Split always yields at least one part, so the first branch always
                             // runs.
                             string[] pv = sTemp.Split(':');
-                            num = pv.Length;
-                            if (0 < num)
+                            partCount = pv.Length;
+                            if (0 < partCount)
                             {
                                 double.TryParse(pv[0], out mass);
                             }
 
-                            if (1 < num)
+                            if (1 < partCount)
                             {
                                 double.TryParse(pv[1], out dwell);
                             }
-                            else if (num < 2)
+                            else if (partCount < 2)
                             {
                                 dwell = def;
                             }
@@ -636,18 +636,18 @@ namespace CoreDA
                             if (String.Empty != sTemp)
                             {
                                 // We have another ion value.
-                                int num;
+                                int partCount;
                                 string[] pv = sTemp.Split(':');
-                                num = pv.Length;
-                                if (0 < num)
+                                partCount = pv.Length;
+                                if (0 < partCount)
                                 {
                                     double.TryParse(pv[0], out t);
                                 }
-                                if (1 < num)
+                                if (1 < partCount)
                                 {
                                     double.TryParse(pv[1], out dwell);
                                 }
-                                else if (num<2)
+                                else if (partCount<2)
                                 {
                                     // Ions without their own dwell are stored with the row
                                     // default, so every stored ion has an explicit dwell.
@@ -715,7 +715,7 @@ namespace CoreDA
 
 	        string sTemp;
 
-	        int j,num,nIons;
+	        int j,partCount,nIons;
 	        double m=0;
 
 	        double bSort=0;
@@ -756,18 +756,18 @@ namespace CoreDA
 				        if (String.Empty != sTemp)
 				        {
                             string[] pv = sTemp.Split(':');
-                            num = pv.Length;
-                            if (0 < num)
+                            partCount = pv.Length;
+                            if (0 < partCount)
                             {
                                 double.TryParse(pv[0], out value);
                             }
-                            if (1 < num)
+                            if (1 < partCount)
                             {
                                 double.TryParse(pv[1], out dwell);
                             }
                             sheet.Cells[i+1,j].Value = value;
 					        // Copy the dwell cells too...
-					        if (num > 1)
+					        if (partCount > 1)
 					        {
 						        // Only "mass:dwell" cells leave a dwell in the scratch row; bare
 						        // masses keep the row default.
@@ -973,7 +973,7 @@ namespace CoreDA
             double iValue=0;
             double dwell=0;
             double inc;
-            int i,num=0;
+            int i,partCount=0;
             int number;
             string sTemp;
             rStart = cr.Row;
@@ -988,12 +988,12 @@ namespace CoreDA
             {
                 // Maybe we are on a dwell? Look for mass:dwell format
                 string[] pv = rString.Split(':');
-                num = pv.Length;
-                if (0 < num)
+                partCount = pv.Length;
+                if (0 < partCount)
                 {
                     double.TryParse(pv[0], out iValue);
                 }
-                if (1 < num)
+                if (1 < partCount)
                 {
                     double.TryParse(pv[1], out dwell);
                 }
@@ -1009,7 +1009,7 @@ namespace CoreDA
                 for (i = (cStart+1); i <= (number+cStart); i++)
                 {
                     iValue += inc;
-                    if (num < 2)
+                    if (partCount < 2)
                     {
                         sheet.Cells[rStart,i].Value = iValue;
                     }

@@ -157,10 +157,10 @@ namespace CoreDA
             {
                 // see if there is a .CH file
                 // The placeholder item or a vanished folder has no files to look at.
-                string[] array = Directory.Exists(strDataDir) ? Directory.GetFiles(strDataDir, "*.ch") : new string[0];
-                if (array.Length != 0)
+                string[] chFiles = Directory.Exists(strDataDir) ? Directory.GetFiles(strDataDir, "*.ch") : new string[0];
+                if (chFiles.Length != 0)
                 {
-                    strPathName = Path.Combine(strDataDir, array[0]);
+                    strPathName = Path.Combine(strDataDir, chFiles[0]);
                     uint ut = (uint)MSDChemUtil.ChromatographFileType(strPathName);
                     // The chromatograph file type picks the client. Any other value leaves client
                     // null, so the run is reported as having no data.

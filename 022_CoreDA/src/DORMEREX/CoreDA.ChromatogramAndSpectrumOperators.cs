@@ -551,13 +551,13 @@ namespace DORMEREX
 
         private void MassSpectrumScalarMultiply(CommandProcessor cp, OBJ_SCALAR scaleFactor, OBJ_MS objMS, out OBJ_MS cpResult)
 		{
-            double num = scaleFactor.Value;
-			if (num == 0.0)
+            double dScaleFactor = scaleFactor.Value;
+			if (dScaleFactor == 0.0)
 			{
 				throw new CommandProcessorException("IDS_APLIC_ILL_TO_MULTBY0", global::CoreDA.Properties.Resources.IDS_APLIC_ILL_TO_MULTBY0);
 			}
 			double mzResolutionInAMU = DataFileUtilities.GetMZResolutionInAMU(cp);
-			MassSpectrumScalingOp(mzResolutionInAMU, objMS, out cpResult, num, 0.0, 0, 1);
+			MassSpectrumScalingOp(mzResolutionInAMU, objMS, out cpResult, dScaleFactor, 0.0, 0, 1);
         }
 
         private void MassSpectrumScalingOp(double dMZResolutionInAMU, OBJ_MS objMSOperand, out OBJ_MS objMSResult, double scalar, double offset, short xfmFlag, short operation)

@@ -152,18 +152,18 @@ namespace DORMEREX
 
                 case 3:  // RESULT
                     {
-                        int num;
+                        int hitNumber;
                         if(null != OBJ_BASECLASS.CP_PARAM(args, 3))
                         {
-                            num = (int)Math.Round(OBJ_SCALAR.CP_SCALARPARAM(args, 3));
+                            hitNumber = (int)Math.Round(OBJ_SCALAR.CP_SCALARPARAM(args, 3));
                         }
                         else
                         {
                             // With no hit number, the first (best listed) hit is reported.
-                            num = 1;
+                            hitNumber = 1;
                         }
 
-                        PbmGetScalarResults(pActiveMS.m_PbmSearchResults, num, results);
+                        PbmGetScalarResults(pActiveMS.m_PbmSearchResults, hitNumber, results);
                         cp.SetScalar("NUM_HITS", results.numHits);
                         cp.SetScalar("QUALITY", results.maxQual);
                         cp.SetScalar(g_Melt_Pt, results.meltPt);
@@ -172,14 +172,14 @@ namespace DORMEREX
                         cp.SetScalar(g_Ret_Index, results.RetIx);
                         cp.SetScalar("ENTRY_NUM", results.libEntryNum);
                         string szFormat = g_CasFormat;
-                        int num1;
-                        short num2, num3;
+                        int cas1;
+                        short cas2, cas3;
                         // The CAS number is split into three parts and printed with g_CasFormat.
                         ExplodeCASNumber(results.CASNo,
-                         out num1, out num2, out num3);
+                         out cas1, out cas2, out cas3);
 
-                        string text = string.Format(szFormat, num1, num2, num3);
-                        cp.SetString(g_Cas_NumDollar, text);
+                        string strCasNumber = string.Format(szFormat, cas1, cas2, cas3);
+                        cp.SetString(g_Cas_NumDollar, strCasNumber);
                         string pHitString = results.hitName;
                         cp.SetString(g_Hit_NameDollar, pHitString);
                         cp.SetString("LIB$", results.libName);

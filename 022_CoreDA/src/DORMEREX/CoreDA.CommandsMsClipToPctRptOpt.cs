@@ -167,8 +167,8 @@ namespace DORMEREX
             {
                 n2MZValues = 0;
                 double rgValue;
-                int num = srcMSObj.pMassSpectra[s].GetSize();
-                for (int i = 0; i < num; i++)
+                int numPoints = srcMSObj.pMassSpectra[s].GetSize();
+                for (int i = 0; i < numPoints; i++)
                 {
                     srcMSObj.pMassSpectra[s].GetXData(i, out rgValue);
                     if (rgValue > hiMass)
@@ -186,9 +186,9 @@ namespace DORMEREX
                 // Attributes come from the matching source spectrum and are tagged "CLIP".
                 MsAttributeInherit(outObjMSRslt.pMassSpectra[s], new MassSpectrum[] { srcMSObj.pMassSpectra[s] }, "CLIP");
                 OBJ_MS msObmsRslt = outObjMSRslt;
-                msObmsRslt.pMassSpectra[s].SetNumPoints((uint)(num - n2MZValues));
+                msObmsRslt.pMassSpectra[s].SetNumPoints((uint)(numPoints - n2MZValues));
                 msObmsRslt.pMassSpectra[s].InitPut();
-                for (int j = 0; j < num; j++)
+                for (int j = 0; j < numPoints; j++)
                 {
                     srcMSObj.pMassSpectra[s].GetXData(j, out rgValue);
                     if (rgValue < loMass || rgValue > hiMass)
@@ -356,10 +356,10 @@ namespace DORMEREX
                 throw new CommandProcessorException("ERR_CP_NULL_PARAM", string.Format(Properties.Resources.ERR_CP_NULL_PARAM, 2));
             }
 
-            bool flag = OBJ_SCALAR.CP_SCALARPARAM(args, 1) != 0.0;
+            bool bOnOff = OBJ_SCALAR.CP_SCALARPARAM(args, 1) != 0.0;
             double time = OBJ_SCALAR.CP_SCALARPARAM(args, 2);
 
-            coreDA.da_command_negpeaks(cp, flag, time);
+            coreDA.da_command_negpeaks(cp, bOnOff, time);
         }
 
         /// <summary>
@@ -666,22 +666,22 @@ namespace DORMEREX
         {
             CommandProcessor cp = cpClient.CP;
             CoreDA coreDA = cpClient.DORMEREXModule as CoreDA;
-            bool flag = OBJ_BASECLASS.CP_PARAM(args, 1) == null;
+            bool bP1Null = OBJ_BASECLASS.CP_PARAM(args, 1) == null;
             double p1 = OBJ_SCALAR.CP_SCALARPARAMDEFAULT(args, 1, 0.0);
-            bool flag2 = OBJ_BASECLASS.CP_PARAM(args, 2) == null;
+            bool bP2Null = OBJ_BASECLASS.CP_PARAM(args, 2) == null;
             double p2 = OBJ_SCALAR.CP_SCALARPARAMDEFAULT(args, 2, 0.0);
-            bool flag3 = OBJ_BASECLASS.CP_PARAM(args, 3) == null;
+            bool bP3Null = OBJ_BASECLASS.CP_PARAM(args, 3) == null;
             double p3 = OBJ_SCALAR.CP_SCALARPARAMDEFAULT(args, 3, 0.0);
-            bool flag4 = OBJ_BASECLASS.CP_PARAM(args, 4) == null;
+            bool bP4Null = OBJ_BASECLASS.CP_PARAM(args, 4) == null;
             double p4 = OBJ_SCALAR.CP_SCALARPARAMDEFAULT(args, 4, 0.0);
-            bool flag5 = OBJ_BASECLASS.CP_PARAM(args, 5) == null;
+            bool bP5Null = OBJ_BASECLASS.CP_PARAM(args, 5) == null;
             string p5 = OBJ_STRING.CP_STRINGPARAMDEFAULT(args, 5, string.Empty);
-            bool flag6 = OBJ_BASECLASS.CP_PARAM(args, 6) == null;
+            bool bP6Null = OBJ_BASECLASS.CP_PARAM(args, 6) == null;
             double p6 = OBJ_SCALAR.CP_SCALARPARAMDEFAULT(args, 6, 0.0);
             bool p7 = OBJ_BASECLASS.CP_PARAM(args, 7) == null;
             bool p8 = OBJ_BASECLASS.CP_PARAM(args, 8) == null;
             string p9 = OBJ_STRING.CP_STRINGPARAMDEFAULT(args, 8, string.Empty);
-            coreDA.da_command_pctrptopt(cp, flag, p1, flag2, p2, flag3, p3, flag4, p4, flag5, p5, flag6, p6, p7, p8, p9);
+            coreDA.da_command_pctrptopt(cp, bP1Null, p1, bP2Null, p2, bP3Null, p3, bP4Null, p4, bP5Null, p5, bP6Null, p6, p7, p8, p9);
         }
 
         #endregion

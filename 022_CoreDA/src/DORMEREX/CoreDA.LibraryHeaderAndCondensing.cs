@@ -716,12 +716,12 @@ namespace DORMEREX
                 }
 
                 char nextChar = formula[0];
-                string num = ExtractIntegerNumeral( formula );
-                if ( 0 < num.Length ) // it was a number
+                string strNumeral = ExtractIntegerNumeral( formula );
+                if ( 0 < strNumeral.Length ) // it was a number
                 {
                     short count;
                     // A numeral that does not fit in a short leaves count at 0.
-                    short.TryParse( num, out count );
+                    short.TryParse( strNumeral, out count );
                     result += count;
                 }
                 else

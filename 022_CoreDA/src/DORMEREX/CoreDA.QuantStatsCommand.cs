@@ -88,13 +88,13 @@ namespace DORMEREX
                 dCRSE.Add(cc.PercentRSE());
             }
 
-            OBJ_SCALARARRAY array;
-            OBJ_SCALARARRAY.OBJOP_CREATE(dCRSE.Count, out array);
+            OBJ_SCALARARRAY crseArray;
+            OBJ_SCALARARRAY.OBJOP_CREATE(dCRSE.Count, out crseArray);
 
             for (int i = 0; i < dCRSE.Count; i++)
-                array[i] = dCRSE[i];
+                crseArray[i] = dCRSE[i];
 
-            cp.SetObject("CRSE", array);
+            cp.SetObject("CRSE", crseArray);
         }
     }
 }

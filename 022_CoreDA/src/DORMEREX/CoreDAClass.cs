@@ -519,7 +519,7 @@ namespace DORMEREX
 
             string key = g_MsCont;
 
-            string text;
+            string strMessage;
             double drawContinuous;
 
             // With a parameter, any non-zero value turns drawing on and zero turns it off; without
@@ -530,12 +530,12 @@ namespace DORMEREX
 
                 if (1 == drawCont)
                 {
-                    text = Resources.IDS_DRAWCONT_ON;
+                    strMessage = Resources.IDS_DRAWCONT_ON;
                     drawContinuous = g_dOne;
                 }
                 else
                 {
-                    text = Resources.IDS_DRAWCONT_OFF;
+                    strMessage = Resources.IDS_DRAWCONT_OFF;
                     drawContinuous = g_dZero;
                 }
             }
@@ -546,23 +546,23 @@ namespace DORMEREX
                 if (!cp.TryGetScalar(key, out drawContinuous))
                 {
                     drawContinuous = g_dOne;
-                    text = Resources.IDS_DRAWCONT_ON;
+                    strMessage = Resources.IDS_DRAWCONT_ON;
                 }
                 else if (g_dZero == drawContinuous)
                 {
                     drawContinuous = g_dOne;
-                    text = Resources.IDS_DRAWCONT_ON;
+                    strMessage = Resources.IDS_DRAWCONT_ON;
                 }
                 else
                 {
                     drawContinuous = g_dZero;
-                    text = Resources.IDS_DRAWCONT_OFF;
+                    strMessage = Resources.IDS_DRAWCONT_OFF;
                 }
             }
 
             // The scalar is always written, so after this call it exists and holds exactly 0 or 1.
             cp.SetScalar(key, drawContinuous);
-            cp.PutMsg(0, text);
+            cp.PutMsg(0, strMessage);
         }
 
         private int IDAnnAlign { get; set; }
@@ -736,10 +736,10 @@ namespace DORMEREX
                     string userFontSpec = string.Format("{0},{1},{2},{3}", fontFaceName, fontSize, fontEscapement, fontWeight);
                     cp.SetString(key, userFontSpec);
 
-                    string text;
+                    string faceName;
                     int textSize, escapement, weight;
-                    MSDChemCPUtil.GetUserFontInfo(cp, key, out text, out textSize, out escapement, out weight);
-                    container.SetUserAnnotationFont(textSize, escapement, weight, text);
+                    MSDChemCPUtil.GetUserFontInfo(cp, key, out faceName, out textSize, out escapement, out weight);
+                    container.SetUserAnnotationFont(textSize, escapement, weight, faceName);
                 }
             }
 
