@@ -157,7 +157,7 @@ namespace CommandProcessorEx
                 }
             }
 
-            OBJ_SCALAR.OBJOP_CREATE(bResult ? (double)1.0 : (double)0.0, out OBJ_SCALAR p);
+            OBJ_SCALAR.OBJOP_CREATE(bResult ? 1.0 : 0.0, out OBJ_SCALAR p);
 
             cpResult = p;
         }
@@ -191,7 +191,7 @@ namespace CommandProcessorEx
                 }
             }
 
-            OBJ_SCALAR.OBJOP_CREATE(bResult ? (double)1.0 : (double)0.0, out OBJ_SCALAR p);
+            OBJ_SCALAR.OBJOP_CREATE(bResult ? 1.0 : 0.0, out OBJ_SCALAR p);
 
             cpResult = p;
         }

@@ -712,7 +712,7 @@ namespace DORMEREX
                 for (nIndex = 0; nIndex < NUM_ARRAYSTAT_RESULTS; nIndex++)
                 {
                     // Shouldn't really contain garbage
-                    objArrayArgs[nIndex] = (double)0.0;
+                    objArrayArgs[nIndex] = 0.0;
                 }
                 return;
             }
@@ -761,7 +761,7 @@ namespace DORMEREX
             if (nElements < 2)
             {
                 // Only takes on sensible value with W as input
-                objArrayArgs[1] = (double)0.0;
+                objArrayArgs[1] = 0.0;
             }
             else
             {
@@ -778,7 +778,7 @@ namespace DORMEREX
                 // deviation.
                 if (dDenominator <= MINDBL)
                 {
-                    objArrayArgs[1] = (double)0.0;
+                    objArrayArgs[1] = 0.0;
                 }
                 else
                 {
@@ -791,7 +791,7 @@ namespace DORMEREX
             double varianceN = Math.Abs(dTemp - dGlobalScratch);
             if (varianceN <= MINDBL)
             {
-                objArrayArgs[2] = (double)0.0;
+                objArrayArgs[2] = 0.0;
             }
             else
             {
