@@ -410,25 +410,25 @@ namespace CoreDA
 			{
 				if (-1 == quantWith)
 				{
-					cbo1.SelectedIndex = (int)2;	// SCAN_ION combo
+					cbo1.SelectedIndex = 2;	// SCAN_ION combo
 					quantWith = 0;					// EIC 
 				}
 				else if (-2 == quantWith)
 				{
-					cbo1.SelectedIndex = (int)3;	// SIM_TIC combo
+					cbo1.SelectedIndex = 3;	// SIM_TIC combo
 					quantWith = 1;					// EIC 
 				}
 				else if (0 == quantWith)
 				{
-					cbo1.SelectedIndex = (int)0;	// TIC combo
+					cbo1.SelectedIndex = 0;	// TIC combo
 				}
 				else if (1 == quantWith)
 				{
-					cbo1.SelectedIndex = (int)2;	// SCAN_ION combo
+					cbo1.SelectedIndex = 2;	// SCAN_ION combo
 				}
 				else if (2 == quantWith)
 				{
-					cbo1.SelectedIndex = (int)4;	// SIM_GC1 combo
+					cbo1.SelectedIndex = 4;	// SIM_GC1 combo
 				}
 			}
 			else

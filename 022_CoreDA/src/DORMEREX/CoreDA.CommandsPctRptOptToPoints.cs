@@ -132,10 +132,10 @@ namespace DORMEREX
                 string helpFilePath = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetHelpPathName(cp);
 
                 // Each stored option is read within 0..1 and falls back to 0.
-                int Type = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Type, 0, 1, (int)0);
-                bool GenerateToScreen = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Screen, 0, 1, (int)0) != 0 ? true : false;
-                bool GenerateToPrinter = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Printer, 0, 1, (int)0) != 0 ? true : false;
-                bool GenerateToFile = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_ToFile, 0, 1, (int)0) != 0 ? true : false;
+                int Type = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Type, 0, 1, 0);
+                bool GenerateToScreen = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Screen, 0, 1, 0) != 0 ? true : false;
+                bool GenerateToPrinter = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_Printer, 0, 1, 0) != 0 ? true : false;
+                bool GenerateToFile = Agilent.MassSpectrometry.MSDChem.MSDChemCPUtil.GetLongFromCP(cp, g_Percent_ToFile, 0, 1, 0) != 0 ? true : false;
 
                 String FileNameForSave;
                 cp.TryGetString(g_Percent_FileDollar, out FileNameForSave);

@@ -397,7 +397,7 @@ namespace DORMEREX
 			Agilent.MassSpectrometry.MSDChem.MSDChemUtil.SetBusyCursor(cp.ClientMainWindow, true);
 			tp.Sheets[0].LoadTextFile(tp_strFile, TextFileFlags.None);
 			cp.GetString("_DATAFILE$", out t_strDataFile);
-			save_BIFF(tp, (int)8, 1, 4, t_strDataFile);
+			save_BIFF(tp, 8, 1, 4, t_strDataFile);
 			cp.GetString("_OPERATOR$", out t_OperString);
 			save_BIFF(tp, 8, 1, 5, t_OperString);
 			cp.GetString("_DATAPATH$", out t_DataPath);
@@ -413,10 +413,10 @@ namespace DORMEREX
 			save_BIFF(tp, 8, 2, 4, DatePart); // date acq
 			save_BIFF(tp, 8, 2, 7, tp_strTmp);
 			cp.GetString("_ORGMETHFILE$", out t_AcqMeth);
-			save_BIFF(tp, (int)8, 2, 5, t_AcqMeth);
+			save_BIFF(tp, 8, 2, 5, t_AcqMeth);
 			cp.GetScalar("_ALSBOTTLE", out t_AlsBottle);
 			// The ALS bottle is the only numeric cell written, using type code 4 instead of 8.
-			save_BIFF(tp, (int)4, 2, 6, (double)t_AlsBottle);
+			save_BIFF(tp, 4, 2, 6, (double)t_AlsBottle);
 			cp.GetString("_DATANAME$", out t_DataName);
 			save_BIFF(tp, 8, 3, 4, t_DataName);
 			cp.GetString("_MISCINFO$", out t_MiscInfo);

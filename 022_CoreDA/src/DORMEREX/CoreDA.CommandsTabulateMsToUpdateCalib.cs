@@ -943,7 +943,7 @@ namespace DORMEREX
             MSDChemUtil.SeparateInput(/* Skip over _XFM */ parser.GetInputLine(), out Temp);
             /* Make sure that at least 4 parameters are present. */
             
-            for (int i = Temp.Count; i < (int)4; ++i)
+            for (int i = Temp.Count; i < 4; ++i)
             {
                 Temp.Add(string.Empty);
             }

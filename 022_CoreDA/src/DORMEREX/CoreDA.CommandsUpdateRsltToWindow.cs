@@ -633,7 +633,7 @@ namespace DORMEREX {
             // Opcode 6 together with m_oTabParam chooses the text-result layout for
             // avotb_ScrollFile. Both must be set before the call.
             m_sTabOpCode = 6;
-            m_oTabParam = (object)tabulatedResults;
+            m_oTabParam = tabulatedResults;
             avotb_ScrollFile(cp, global::CoreDA.Properties.Resources.IDS_TRSLT_TITLE, null);
             // CloseLibrary is not reached if avotb_ScrollFile throws.
             pLCFSDB.CloseLibrary();
