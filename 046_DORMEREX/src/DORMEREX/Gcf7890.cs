@@ -146,7 +146,7 @@ namespace DORMEREX
                 }
             }
             // There wasn't a match.
-            return (int)0;
+            return 0;
         }
         #endregion
 
