@@ -1055,7 +1055,7 @@ namespace Msf_aia
             {
                 // Peaks are held as integer twentieths of a mass unit, so dividing by 20 restores
                 // m/z. For example, 1141 becomes 57.05.
-                dMZs[i] = avgInfo.mhSum.GetMz20ths(i) / (double)20.0;
+                dMZs[i] = avgInfo.mhSum.GetMz20ths(i) / 20.0;
                 dIntensities[i] = avgInfo.mhSum.GetAbundance(i);
             }
 
