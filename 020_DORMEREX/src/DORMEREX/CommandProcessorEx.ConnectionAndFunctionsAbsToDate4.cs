@@ -971,7 +971,7 @@ namespace DORMEREX
         private static void CheckCPClass(CommandProcessor cp, string strClassName, string strObjectName, out OBJ_BASECLASS cpResult)
         {
             OBJ_BASECLASS pParam;
-            double flag = 0;
+            double dIsMatch = 0;
 
             bool foundObject = cp.GetObject(strObjectName, out pParam);
             // The class name compared is the full runtime type name, including its namespace.
@@ -981,26 +981,26 @@ namespace DORMEREX
             /// the supplied class name (case-insensitive).
             if (foundObject && (String.Compare(strTemp, strClassName, true) == 0))
             {
-                flag = 1;
+                dIsMatch = 1;
             }
 
             OBJ_SCALAR result;
-            OBJ_SCALAR.OBJOP_CREATE(flag, out result);
+            OBJ_SCALAR.OBJOP_CREATE(dIsMatch, out result);
             cpResult = result;
         }
 
         private static void CheckVarType(CommandProcessor cp, string name, Type type, out OBJ_BASECLASS cpResult)
         {
             OBJ_BASECLASS pObject;
-            bool flag = cp.GetObject(name, out pObject);
+            bool bTypeMatches = cp.GetObject(name, out pObject);
             // Only an exact type match counts; a derived type reports 0.
-            if (flag && pObject.GetType() != type)
+            if (bTypeMatches && pObject.GetType() != type)
             {
-                flag = false;
+                bTypeMatches = false;
             }
 
             OBJ_SCALAR result;
-            OBJ_SCALAR.OBJOP_CREATE(flag ? 1 : 0, out result);
+            OBJ_SCALAR.OBJOP_CREATE(bTypeMatches ? 1 : 0, out result);
             cpResult = result;
         }
 
