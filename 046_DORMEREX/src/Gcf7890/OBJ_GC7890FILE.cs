@@ -278,30 +278,30 @@ namespace Gcf7890
         /// </summary>
         public void GetHeaderInteger(HeaderIntegerCodes integerCode, out int integerResult)
         {
-            bool flag;
+            bool bInt16Field;
             int offset;
 
             switch (integerCode)
             {
                 default:
-                    flag = false;
+                    bInt16Field = false;
                     offset = ID_FILE_TYPE;
                     break;
                 case HeaderIntegerCodes.VIAL_NUMBER:
-                    flag = true;
+                    bInt16Field = true;
                     offset = ID_ALS_BOTTLE;
                     break;
                 case HeaderIntegerCodes.ACQSEQNUM:
-                    flag = true;
+                    bInt16Field = true;
                     offset = ID_SEQ_INDEX;
                     break;
                 case HeaderIntegerCodes.REPLICATE:
-                    flag = true;
+                    bInt16Field = true;
                     offset = ID_REPLICATE;
                     break;
             }
 
-            if (flag)
+            if (bInt16Field)
             {
                 short i16;
                 this.GetHeaderInt16(offset, out i16);
