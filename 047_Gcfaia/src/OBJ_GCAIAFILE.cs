@@ -1227,23 +1227,23 @@ namespace Gcf_aia
             // advance past leading whitespace, if any
             for (; (index < strDateTime.Length) && (' ' == strDateTime[index]); ++index) ;
 
-            int num;
+            int fieldValue;
             if ((index != strDateTime.Length) && ((strDateTime[index] >= '0') && (strDateTime[index] <= '9')))
             {
-                num = getnumfromstring(strDateTime, ref index);
-                if ((num > 0) && (index < strDateTime.Length))
+                fieldValue = getnumfromstring(strDateTime, ref index);
+                if ((fieldValue > 0) && (index < strDateTime.Length))
                 {
-                    tdt.day = num;
+                    tdt.day = fieldValue;
 
                     // advance past whitespace
                     for (; (index < strDateTime.Length) && (' ' == strDateTime[index]); ++index) ;
 
-                    num = matchmonth(strDateTime, index);
+                    fieldValue = matchmonth(strDateTime, index);
                     // A C# string has no terminating '\0'. The check only stops at a real NUL
                     // character and otherwise throws past the end.
-                    if ((num > 0) && (strDateTime[index + 3] != '\0'))
+                    if ((fieldValue > 0) && (strDateTime[index + 3] != '\0'))
                     {
-                        tdt.month = num;
+                        tdt.month = fieldValue;
                         index += 3;
 
                         // advance past whitespace
@@ -1251,46 +1251,46 @@ namespace Gcf_aia
 
                         if ((index != strDateTime.Length) && ((strDateTime[index] >= '0') && (strDateTime[index] <= '9')))
                         {
-                            num = getnumfromstring(strDateTime, ref index);
-                            if ((num >= 0) && (index != strDateTime.Length))
+                            fieldValue = getnumfromstring(strDateTime, ref index);
+                            if ((fieldValue >= 0) && (index != strDateTime.Length))
                             {
                                 // Two-digit years: 00–69 become 2000–2069 and 70–99 become
                                 // 1970–1999. Values from 100 to 1899 get 1900 added.
-                                if (num < 100)
+                                if (fieldValue < 100)
                                 {
-                                    if (num < 70)
-                                        num += 2000;
+                                    if (fieldValue < 70)
+                                        fieldValue += 2000;
                                     else
-                                        num += 1900;
+                                        fieldValue += 1900;
                                 }
-                                else if (num < 1900)
+                                else if (fieldValue < 1900)
                                 {
-                                    num += 1900;
+                                    fieldValue += 1900;
                                 }
 
-                                tdt.year = num;
+                                tdt.year = fieldValue;
 
                                 // advance past whitespace
                                 for (; (index < strDateTime.Length) && (' ' == strDateTime[index]); ++index) ;
 
                                 if ((index != strDateTime.Length) && ((strDateTime[index] >= '0') && (strDateTime[index] <= '9')))
                                 {
-                                    num = getnumfromstring(strDateTime, ref index);
+                                    fieldValue = getnumfromstring(strDateTime, ref index);
                                     // A 0 hour is rejected here, so "0:15" is not parsed; the
                                     // 12-hour am/pm form is what is expected.
-                                    if ((num > 0) && (strDateTime[index] != '\0'))
+                                    if ((fieldValue > 0) && (strDateTime[index] != '\0'))
                                     {
-                                        tdt.hour = num;
+                                        tdt.hour = fieldValue;
                                         ++index;
 
                                         // The instrument essentially gives us an HH:MM:SS ... I'm going to enforce correct
                                         // processing here.
                                         if ((strDateTime[index - 1] == ':') && (index != strDateTime.Length) && ((strDateTime[index] >= '0') && (strDateTime[index] <= '9')))
                                         {
-                                            num = getnumfromstring(strDateTime, ref index);
-                                            if ((num >= 0) && (index != strDateTime.Length))
+                                            fieldValue = getnumfromstring(strDateTime, ref index);
+                                            if ((fieldValue >= 0) && (index != strDateTime.Length))
                                             {
-                                                tdt.minute = num;
+                                                tdt.minute = fieldValue;
                                                 tdt.second = 0;
 
                                                 // advance past whitespace
@@ -1685,7 +1685,7 @@ namespace Gcf_aia
         /// </summary>
         static private bool ConvertSlashFormatDate(string strDate, GC_Date_Time dt)
         {
-            int num;
+            int fieldValue;
             int index = 0;
 
             // advance past leading whitespace, if any
@@ -1694,18 +1694,18 @@ namespace Gcf_aia
             // integer month verification
             if ((index == strDate.Length) || ((strDate[index] < '0') || (strDate[index] > '9')))
                 return false;
-            num = getnumfromstring(strDate, ref index);
-            if ((num <= 0) || (index == strDate.Length))
+            fieldValue = getnumfromstring(strDate, ref index);
+            if ((fieldValue <= 0) || (index == strDate.Length))
                 return false;
-            dt.month = num;
+            dt.month = fieldValue;
 
             // advance past / characters
             for (; ('/' == strDate[index]) && (index < strDate.Length); ++index) ;
 
             // integer day verification
-            num = getnumfromstring(strDate, ref index);
-            dt.day = num;
-            if ((num <= 0) || (index >= strDate.Length))
+            fieldValue = getnumfromstring(strDate, ref index);
+            dt.day = fieldValue;
+            if ((fieldValue <= 0) || (index >= strDate.Length))
                 return false;
 
             for (; ('/' == strDate[index]) && (index < strDate.Length); ++index) ;
@@ -1713,23 +1713,23 @@ namespace Gcf_aia
             // integer year verification
             if ((index == strDate.Length) || ((strDate[index] < '0') || (strDate[index] > '9')))
                 return false;
-            num = getnumfromstring(strDate, ref index);
-            if ((num < 0) || (index == strDate.Length))
+            fieldValue = getnumfromstring(strDate, ref index);
+            if ((fieldValue < 0) || (index == strDate.Length))
                 return false;
 
-            if (num < 100)
+            if (fieldValue < 100)
             {
-                if (num < 70)
-                    num += 2000;
+                if (fieldValue < 70)
+                    fieldValue += 2000;
                 else
-                    num += 1900;
+                    fieldValue += 1900;
             }
-            else if (num < 1900)
+            else if (fieldValue < 1900)
             {
-                num += 1900;
+                fieldValue += 1900;
             }
 
-            dt.year = num;
+            dt.year = fieldValue;
 
             // advance past whitespace
             for (; (index < strDate.Length) && (' ' == strDate[index]); ++index) ;
@@ -1737,11 +1737,11 @@ namespace Gcf_aia
             // integer hour verification
             if ((index == strDate.Length) || ((strDate[index] < '0') || (strDate[index] > '9')))
                 return false;
-            num = getnumfromstring(strDate, ref index);
+            fieldValue = getnumfromstring(strDate, ref index);
             // A 0 hour is rejected, so only 12-hour clock values are accepted.
-            if ((num <= 0) || (index == strDate.Length))
+            if ((fieldValue <= 0) || (index == strDate.Length))
                 return false;
-            dt.hour = num;
+            dt.hour = fieldValue;
 
             ++index;
 
@@ -1750,10 +1750,10 @@ namespace Gcf_aia
             {
                 return false;
             }
-            num = getnumfromstring(strDate, ref index);
-            if ((num < 0) || (index == strDate.Length))
+            fieldValue = getnumfromstring(strDate, ref index);
+            if ((fieldValue < 0) || (index == strDate.Length))
                 return false;
-            dt.minute = num;
+            dt.minute = fieldValue;
 
             ++index;
 
@@ -1762,10 +1762,10 @@ namespace Gcf_aia
             {
                 return false;
             }
-            num = getnumfromstring(strDate, ref index);
-            if ((num < 0) || (index == strDate.Length))
+            fieldValue = getnumfromstring(strDate, ref index);
+            if ((fieldValue < 0) || (index == strDate.Length))
                 return false;
-            dt.second = num;
+            dt.second = fieldValue;
 
             for (; ((' ' == strDate[index]) && (index < strDate.Length)); ++index) ;
 
