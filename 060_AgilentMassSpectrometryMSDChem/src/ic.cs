@@ -552,15 +552,15 @@ namespace Agilent.MassSpectrometry.MSDChem
             string availableSourceNames = ic.GetInstrConfigString(i32InstrumentNumber, InstConfigItem.IC_AVAILABLE_SOURCES);
             // Available sources are stored as a comma list; matching is exact and case-sensitive,
             // so spaces around commas stop an entry from matching.
-            string[] array = availableSourceNames.Split(',');
+            string[] availableSources = availableSourceNames.Split(',');
 
             foreach (string item in queriedSourceNames)
             {
                 bool bIsAvailable = false;
 
-                foreach (var arrayItem in array)
+                foreach (var availableSource in availableSources)
                 {
-                    if (0 == String.Compare(item, arrayItem))
+                    if (0 == String.Compare(item, availableSource))
                     {
                         bIsAvailable = true;
                     }
