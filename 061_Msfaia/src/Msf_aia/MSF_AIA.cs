@@ -1245,8 +1245,8 @@ namespace Msf_aia
             // The current spectrum is loaded into the addend buffer, which msavg_Accumulate adds
             // to the sum; its peaks are cleared first.
             avgInfo.mhAddend.ClearPeaks();
-            int num = (int)nMasses;
-                for (int i = 0; i < num; ++i)
+            int iNumMasses = (int)nMasses;
+                for (int i = 0; i < iNumMasses; ++i)
                 {
                     // m/z is rounded to the nearest twentieth. For example, 57.04 × 20 = 1140.8,
                     // which becomes 1141.
