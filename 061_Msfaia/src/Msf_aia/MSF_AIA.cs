@@ -1055,7 +1055,7 @@ namespace Msf_aia
             {
                 // Peaks are held as integer twentieths of a mass unit, so dividing by 20 restores
                 // m/z. For example, 1141 becomes 57.05.
-                dMZs[i] = avgInfo.mhSum.GetMz20ths(i) / (double)20.0;
+                dMZs[i] = avgInfo.mhSum.GetMz20ths(i) / 20.0;
                 dIntensities[i] = avgInfo.mhSum.GetAbundance(i);
             }
 
@@ -1245,8 +1245,8 @@ namespace Msf_aia
             // The current spectrum is loaded into the addend buffer, which msavg_Accumulate adds
             // to the sum; its peaks are cleared first.
             avgInfo.mhAddend.ClearPeaks();
-            int num = (int)nMasses;
-                for (int i = 0; i < num; ++i)
+            int iNumMasses = (int)nMasses;
+                for (int i = 0; i < iNumMasses; ++i)
                 {
                     // m/z is rounded to the nearest twentieth. For example, 57.04 × 20 = 1140.8,
                     // which becomes 1141.
