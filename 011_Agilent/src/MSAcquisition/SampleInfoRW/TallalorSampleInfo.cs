@@ -1883,7 +1883,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
             string sPrefix = "TallalorSampleInfo.IsFieldAlreadyExist";
             Log4NetHelper log = new Log4NetHelper(s_log, sPrefix);
 
-            bool flag = false;
+            bool fieldExists = false;
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
 
@@ -1899,7 +1899,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                     {
                         if (element.InnerText == DisplayName)
                         {
-                            flag = true;
+                            fieldExists = true;
                             break;
                         }
                     }
@@ -1919,7 +1919,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
 
             }
 
-            return flag;
+            return fieldExists;
         }
         /// <summary>
         /// this method will validate the raw sampleInfoXML against the cached schema
@@ -1931,7 +1931,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
             string sPrefix = "TallalorSampleInfo.IsSampleInfoXmlValid";
             Log4NetHelper log = new Log4NetHelper(s_log, sPrefix);
 
-            bool flag = false;
+            bool isValid = false;
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.XmlResolver = null;
 
@@ -1981,21 +1981,21 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                     xmlDocument.Schemas.ValidationEventHandler += new System.Xml.Schema.ValidationEventHandler(SmpSchemas_ValidationEventHandler);
                     xmlDocument.Schemas.Add(null, schema);
                     xmlDocument.Validate(new System.Xml.Schema.ValidationEventHandler(SmpSchemas_ValidationEventHandler));
-                    flag = true;
+                    isValid = true;
                 }
                 else
                 {
                     // Although SampleInfo.xsd does not exist,
                     // we still need to report the IsSampleInfoValid = true.
 
-                    flag = true;
+                    isValid = true;
                 }
             }
             catch (Exception ex)
             {
                 if (log.IsErrorEnabled)
                     log.Error(ex);
-                flag = false;
+                isValid = false;
             }
             finally
             {
@@ -2004,7 +2004,7 @@ namespace Agilent.MSAcquisition.SampleInfoRW
                 xmlDocument = null;
             }
 
-            return flag;
+            return isValid;
         }
         #endregion
 
