@@ -282,13 +282,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     {
                         string value = XmlUtil.GetElementText(n.ParentNode, "Value", false);
 
-                        bool flag;
+                        bool completed;
 
                         // Only literal true/false text parses; any other value leaves Completed as
                         // the sequence file set it.
-                        if (value != String.Empty && bool.TryParse(value, out flag))
+                        if (value != String.Empty && bool.TryParse(value, out completed))
                         {
-                            sampleRow.Completed = flag;
+                            sampleRow.Completed = completed;
                         }
                     }
                     else if (n.InnerText.StartsWith("Inj Vol"))
