@@ -623,7 +623,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             string[] xmlReadOnlyType = null;
 
             ITallalorSampleInfoWriter sampleInfoWriter = null;
-            TallalorSampleInfo obj = null;
+            TallalorSampleInfo tallalorSampleInfo = null;
 
             // Sample info may be written at any time from BeginStoringData until the run ends.
             if ((m_CurrentStep < this.C_BEGIN_STORING_DATA) || (m_CurrentStep >= this.C_END_STORING_DATA))
@@ -712,14 +712,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
                 if (sampleInfo.CustomAttributes != null)
                 {
-                    foreach (SampleCustomAttribute obj1 in sampleInfo.CustomAttributes)
+                    foreach (SampleCustomAttribute customAttribute in sampleInfo.CustomAttributes)
                     {
                         // A random suffix is added to each custom system name so that repeated
                         // calls do not produce duplicate names in sample_info.xml.
-                        string system = obj1.SystemNamePrefix  + m_rand.Next();
+                        string system = customAttribute.SystemNamePrefix  + m_rand.Next();
                         lxmlAttributes.Add(system);
-                        lxmlValues.Add(obj1.AttributeValue);
-                        lxmlDisplayValues.Add(obj1.AttributeName);
+                        lxmlValues.Add(customAttribute.AttributeValue);
+                        lxmlDisplayValues.Add(customAttribute.AttributeName);
                     }
                 }
                 lxmlAttributes.Add("OperatorName");
@@ -756,12 +756,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 xmlValues = lxmlValues.ToArray();
                 xmlDisplayValues = lxmlDisplayValues.ToArray();
 
-                obj = new TallalorSampleInfo();
+                tallalorSampleInfo = new TallalorSampleInfo();
                 // The three arrays are parallel: index i in each gives the system name, the
                 // display name and the value of one field.
-                if (null != obj)
+                if (null != tallalorSampleInfo)
                 {
-                    sampleInfoWriter = obj as ITallalorSampleInfoWriter;
+                    sampleInfoWriter = tallalorSampleInfo as ITallalorSampleInfoWriter;
                     sampleInfoWriter.SaveSampleInfo(m_DataFilePath, "AcqData", ref xmlAttributes,
                        ref xmlDisplayValues, ref xmlValues, ref xmlCharSet, ref xmlReadOnlyType);
                 }
@@ -785,9 +785,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     lxmlValues = null;
                 }
 
-                if (null != obj)
+                if (null != tallalorSampleInfo)
                 {
-                    obj = null;
+                    tallalorSampleInfo = null;
                 }
 
                 if (null != sampleInfoWriter)
@@ -1385,14 +1385,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 XmlNode node = newNode.FirstChild;
                 // Only the first MASSES child is kept in the prototype. It later serves as the
                 // template for each mass row.
-                bool flag = false;
+                bool firstMassesKept = false;
                 while (node != null)
                 {
                     if ((node.NodeType == XmlNodeType.Element) && (node.Name.ToUpperInvariant() == masses))
                     {
-                        if (!flag)
+                        if (!firstMassesKept)
                         {
-                            flag = true;    //Just to keep very very first instance of it. All others to remove
+                            firstMassesKept = true;    //Just to keep very very first instance of it. All others to remove
                             node = node.NextSibling;
                             continue;
                         }
