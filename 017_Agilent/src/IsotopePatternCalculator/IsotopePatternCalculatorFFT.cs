@@ -192,8 +192,8 @@ namespace IsotopePatternCalculator
 			for (int i = 0; i < count; i++)
 			{
 				double val = spectrum[i];
-				double num = (i - _mzCentroid);
-				_mzStandardDeviationSquared += val*num*num;
+				double deviation = (i - _mzCentroid);
+				_mzStandardDeviationSquared += val*deviation*deviation;
 			}
 			_mzStandardDeviationSquared /= tot;
 			_mzCentroid = _mzCentroid*_deltaM + _m0;
@@ -553,8 +553,8 @@ namespace IsotopePatternCalculator
 			}
 			if (tooCrowded) return true;
 
-			int num = _peaks.Length;
-			for (int i = index + 1; i < num; i++)
+			int peakCount = _peaks.Length;
+			for (int i = index + 1; i < peakCount; i++)
 			{
 				BasicTypes.Peak peak = _peaks[i];
 				if (peak.Location > end)
