@@ -328,8 +328,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public ITimeSegment[] GetTimeSegments()
         {
             // Returns a copy, so callers cannot add or remove segments.
-            ITimeSegment[] array = timeSegments.ToArray();
-            return array;
+            return timeSegments.ToArray();
         }
 
         /// <summary>
