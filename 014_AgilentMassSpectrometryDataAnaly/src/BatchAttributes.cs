@@ -1427,8 +1427,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     // Using "as" turns a value that is not a string into null instead of throwing,
                     // so this catch only covers failures from the lookup itself.
-                    string result = dataSet.ExtendedProperties[name] as string;
-                    return result;
+                    return dataSet.ExtendedProperties[name] as string;
                 }
                 catch (Exception ex)
                 {

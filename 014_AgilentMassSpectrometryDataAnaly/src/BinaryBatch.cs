@@ -708,8 +708,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             if (65568 > schemaVersion)
             {
                 // Previous versions did not support time zone; time was recorded according to local time zone
-                DateTime dt = DateTime.FromBinary(lval);
-                return dt;
+                return DateTime.FromBinary(lval);
             }
             else
             {

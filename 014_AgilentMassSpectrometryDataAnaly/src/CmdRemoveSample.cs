@@ -33,9 +33,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public override object Undo()
         {
             // Adds nothing to the base restore; the base result is returned unchanged.
-            object result = base.Undo();
-
-            return result;
+            return base.Undo();
         }
 
         /// <summary>
