@@ -84,8 +84,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <returns>returns a copy of DDParams</returns>
         public DataDependentParams Clone()
         {
-            DataDependentParams s = new DataDependentParams(this);
-            return s;
+            return new DataDependentParams(this);
         }
 
         #region Public Properties

@@ -260,8 +260,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             // lookup.
             if (m_SpectraParamsList.ContainsKey(key) == true)
             {
-                SpectrumParams spectrumParam = (SpectrumParams)(m_SpectraParamsList[key]);
-                return spectrumParam;
+                return m_SpectraParamsList[key];
             }
             else
             {
@@ -297,8 +296,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         {
             if (m_SpectraParamsList.ContainsKey(spectraID) == true)
             {
-                SpectrumParams spectrumParam = (SpectrumParams)(m_SpectraParamsList[spectraID]);
-                return spectrumParam;
+                return m_SpectraParamsList[spectraID];
             }
             else
             {

@@ -171,8 +171,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         {
             if (m_SpectraFormatList.ContainsKey(formatid))
             {
-                SpectrumFormat value = m_SpectraFormatList[formatid];
-                return value;
+                return m_SpectraFormatList[formatid];
             }
             return null;
         }

@@ -109,8 +109,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public SpectrumParams Clone()
         {
             // All fields are value types, so this copy shares no state with the original.
-            SpectrumParams s = new SpectrumParams(this);
-            return s;
+            return new SpectrumParams(this);
         }
         #region Public Properties
 
