@@ -334,8 +334,7 @@ namespace Agilent.MassSpectrometry
         }
         private static System.IO.BinaryWriter DoCreateFileWriter(String strFileName)
         {
-            System.IO.BinaryWriter sw = new System.IO.BinaryWriter(new System.IO.FileStream(strFileName, FileMode.Create));
-            return sw;
+            return new System.IO.BinaryWriter(new System.IO.FileStream(strFileName, FileMode.Create));
         }
         private static biobuf new_biobuf(String path, FileShare fileShare, Int32 fmode, Boolean bRead, Boolean bWrite)
         {
