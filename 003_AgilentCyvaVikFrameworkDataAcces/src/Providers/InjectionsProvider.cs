@@ -1987,9 +1987,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
                 this.LookupCache.SetDirty("InjectionMeasDataResultDictionary");
             }
 
-            var result = new InjectionContainer(injectionMeasData, this.DocId) { InjectionResult = injectionResultType };
-
-            return result;
+            return new InjectionContainer(injectionMeasData, this.DocId) { InjectionResult = injectionResultType };
         }
 
         private IInjectionMetaData CreateInjectionsMetaData(Guid injectionId)

@@ -771,9 +771,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers
         sampleMeas = ObjectFactory.CreateSampleMeasDataType(Guid.NewGuid(), sampleSetup.GetGuid(), null, null, null);  // Create dynamic sample meas object.
       }
 
-      SampleContainer sampleContainer = new SampleContainer(sampleSetup, DocId) { SampleMeasData = sampleMeas }; ;
-
-      return sampleContainer;
+      return new SampleContainer(sampleSetup, DocId) { SampleMeasData = sampleMeas };
     }
 
     /// <summary>
