@@ -941,7 +941,7 @@ namespace Agilent.MassSpectrometry
                     int i32 = sp;
                     return XDR_PUTLONG(xdrs, i32);
                 case xdr_op.XDR_DECODE:
-                    i32 = (int)0;
+                    i32 = 0;
                     if (XDR_GETLONG(xdrs, ref i32) == false)
                         return (false);
                     sp = (Int16)i32;
