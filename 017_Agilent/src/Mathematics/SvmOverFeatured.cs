@@ -259,7 +259,7 @@ namespace Mathematics
                     iCount += 1;
             }
             double[] sortedD = new double[iDimension];
-            d.CopyTo(sortedD, (int)0);
+            d.CopyTo(sortedD, 0);
             Array.Sort(sortedD);
             // The keep ratio falls as the sample count grows and is floored at 0.7. For example,
             // 10 vectors give 0.8 and 50 vectors give 0.7.

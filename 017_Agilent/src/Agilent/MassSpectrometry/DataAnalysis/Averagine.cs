@@ -96,7 +96,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
         default:
           // Beyond index 5, each further peak adds a flat 1.0024. For example, index 7 at m0 = 0
           // gives 5.0124 + 2 × 1.0024 = 7.0172.
-          delta = 5.012400 - 1e-7 * (double)m0 + (double)(isotopeIndex - 5) * (double)1.002400;
+          delta = 5.012400 - 1e-7 * (double)m0 + (double)(isotopeIndex - 5) * 1.002400;
           break;
       }
       return (float)delta;
