@@ -65,14 +65,14 @@ namespace BrilaTro
                 // "5.1235\t1501".
                 for (var index = 0; index < ms.Length; ++index)
                 {
-                    var num = retentionTimes[index];
+                    var retentionTime = retentionTimes[index];
                     var dataPoints = ms[index].DataPoints;
-                    streamWriter.Write(string.Format("{0:0.0000}", (object)num));
+                    streamWriter.Write(string.Format("{0:0.0000}", (object)retentionTime));
                     foreach (var dataPoint in dataPoints)
                         streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.X));
 
                     streamWriter.WriteLine();
-                    streamWriter.Write(string.Format("{0:0.0000}", (object)num));
+                    streamWriter.Write(string.Format("{0:0.0000}", (object)retentionTime));
                     foreach (var dataPoint in dataPoints)
                         streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
 
@@ -216,7 +216,7 @@ namespace BrilaTro
                 foreach (var peak in _sample.Tic.Peaks)
                 {
                     // Counts the hit spectra actually written for this peak.
-                    var num = 0;
+                    var writtenHitCount = 0;
                     if (peak.Hits != null)
                     {
                         foreach (var hit in peak.Hits)
@@ -234,7 +234,7 @@ namespace BrilaTro
                                 foreach (var dataPoint in dataPoints)
                                     streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
                                 streamWriter.WriteLine();
-                                ++num;
+                                ++writtenHitCount;
                             }
                         }
                     }
@@ -242,7 +242,7 @@ namespace BrilaTro
                     // A peak with no written hit spectrum still gets two lines holding only its
                     // Rt. This way every peak appears in order and readers can take lines two at a
                     // time.
-                    if (num <= 0)
+                    if (writtenHitCount <= 0)
                     {
                         streamWriter.WriteLine(string.Format("{0:0.000}", (object)peak.Rt));
                         streamWriter.WriteLine(string.Format("{0:0.000}", (object)peak.Rt));

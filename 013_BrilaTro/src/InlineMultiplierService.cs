@@ -23,18 +23,18 @@ namespace BrilaTro
       selectedPeaks.RemoveAll((Peak p) => p.ChromatogramType != ChromatogramType.Sample);
       selectedPeaks.RemoveAll((Peak p) => !p.Deconvoluted);
       selectedPeaks.RemoveAll((Peak p) => !p.HasSpectrum);
-      List<Peak> list = selectedPeaks.Where((Peak p) => p.Chromatogram.Sample == current.Chromatogram.Sample).ToList();
+      List<Peak> masterPeaks = selectedPeaks.Where((Peak p) => p.Chromatogram.Sample == current.Chromatogram.Sample).ToList();
       selectedPeaks.RemoveAll((Peak p) => p.Chromatogram.Sample == current.Chromatogram.Sample);
-      foreach (Peak master in list)
+      foreach (Peak master in masterPeaks)
       {
-        List<Peak> list2 = selectedPeaks.Where((Peak p) => p.Lineup == master.Lineup).ToList();
-        if (!list2.Any())
+        List<Peak> lineupPeaks = selectedPeaks.Where((Peak p) => p.Lineup == master.Lineup).ToList();
+        if (!lineupPeaks.Any())
         {
           Logging.Logging.Warning("No valid peaks to calculate multiplier on", "CalculateMultiplier");
         }
 
         master.Multiplier = 1.0;
-        foreach (Peak item in list2)
+        foreach (Peak item in lineupPeaks)
         {
           // Cleared first, so a peak skipped below keeps no stale multiplier.
           item.Multiplier = null;
@@ -62,17 +62,17 @@ namespace BrilaTro
           }
 
           item.MultiplierMass = mass;
-          double num = masterPoints.Sum((DataPoint p) => p.Y);
+          double masterTotal = masterPoints.Sum((DataPoint p) => p.Y);
           // Intensities within 0.001 of the chosen mass are summed, allowing for tiny floating
           // point differences.
-          double num2 = masterPoints.Where((DataPoint p) => Math.Abs(p.X - mass) < 0.001).Sum((DataPoint p) => p.Y);
-          double num3 = peakPoints.Sum((DataPoint p) => p.Y);
-          double num4 = peakPoints.Where((DataPoint p) => Math.Abs(p.X - mass) < 0.001).Sum((DataPoint p) => p.Y);
+          double masterAtMass = masterPoints.Where((DataPoint p) => Math.Abs(p.X - mass) < 0.001).Sum((DataPoint p) => p.Y);
+          double peakTotal = peakPoints.Sum((DataPoint p) => p.Y);
+          double peakAtMass = peakPoints.Where((DataPoint p) => Math.Abs(p.X - mass) < 0.001).Sum((DataPoint p) => p.Y);
           Logging.Logging.Info($"Peak @ {item.Rt:F2}min multiplier based om mass {mass}. Master @ {master.Rt:F2}min", "CalculateMultiplier");
           // Scales the peak by its mass share relative to the master's: (masterTotal /
           // masterAtMass) / peakTotal * peakAtMass. Master total 1000 with 200 at mass gives 5;
           // peak total 500 with 50 at mass gives 0.1; multiplier 0.5.
-          item.Multiplier = num / num2 / num3 * num4;
+          item.Multiplier = masterTotal / masterAtMass / peakTotal * peakAtMass;
         }
       }
     }

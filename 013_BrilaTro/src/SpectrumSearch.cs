@@ -120,12 +120,12 @@ namespace BrilaTro
 
 		public List<LibEntryValues> DoSearch(ColumnPhaseType columnPhaseType, SpectrumPoints spectrumPoints, double ri)
 		{
-			var list = new List<LibEntryValues>();
+			var libraryHits = new List<LibEntryValues>();
 
 			if (!AppSettings.IsMassHunterWorkstationInstalled)
 			{
 				Logging.Logging.Warning("Agilent MassHunter Workstation software is not installed, cannot search spectra", "DoSearch");
-				return list;
+				return libraryHits;
 			}
 
 			// Rounds half up for non-negative values: 1234.5 gives 1235.
@@ -348,9 +348,9 @@ namespace BrilaTro
 							// Hits outside the max riDelta are ignored
 							if (!ld.UseMaxRiDelta || Math.Abs(vals.LibRi - pkRi) <= ld.MaxRiDelta)
 							{
-								lock (list)
+								lock (libraryHits)
 								{
-									list.Add(vals);
+									libraryHits.Add(vals);
 								}
 							}
 						}
@@ -369,7 +369,7 @@ namespace BrilaTro
 				}
 			});
 
-			return list;
+			return libraryHits;
 		}
 	}
 }
