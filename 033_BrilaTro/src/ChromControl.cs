@@ -594,17 +594,17 @@ namespace BrilaTro {
 				.Where( ld => ld.AllowEdit ).OrderBy( ld => ld.Priority ).ToList() ) {
 				// GetFileNameWithoutExtension is applied twice, so two trailing extensions are
 				// removed. For example, "name.a.b" shows as "name".
-				var item1 = new ToolStripMenuItem( Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( libraryDefinition.FileName ) ) ) { Tag = libraryDefinition };
-				tsmiAddApprovedToLibrary.DropDownItems.Add( item1 );
-				item1.Click += tsmiAppendApprovedToSelectedLibrary_Click;
+				var approvedItem = new ToolStripMenuItem( Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( libraryDefinition.FileName ) ) ) { Tag = libraryDefinition };
+				tsmiAddApprovedToLibrary.DropDownItems.Add( approvedItem );
+				approvedItem.Click += tsmiAppendApprovedToSelectedLibrary_Click;
 
-				var item2 = new ToolStripMenuItem( Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( libraryDefinition.FileName ) ) ) { Tag = libraryDefinition };
-				tsmiAddTentativeToLibrary.DropDownItems.Add( item2 );
-				item2.Click += tsmiAppendTentativeToSelectedLibrary_Click;
+				var tentativeItem = new ToolStripMenuItem( Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( libraryDefinition.FileName ) ) ) { Tag = libraryDefinition };
+				tsmiAddTentativeToLibrary.DropDownItems.Add( tentativeItem );
+				tentativeItem.Click += tsmiAppendTentativeToSelectedLibrary_Click;
 
-				var item3 = new ToolStripMenuItem( Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( libraryDefinition.FileName ) ) ) { Tag = libraryDefinition };
-				tsmiAddUnknownToLibrary.DropDownItems.Add( item3 );
-				item3.Click += tsmiAppendUnknownToSelectedLibrary_Click;
+				var unknownItem = new ToolStripMenuItem( Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( libraryDefinition.FileName ) ) ) { Tag = libraryDefinition };
+				tsmiAddUnknownToLibrary.DropDownItems.Add( unknownItem );
+				unknownItem.Click += tsmiAppendUnknownToSelectedLibrary_Click;
 			}
 		}
 

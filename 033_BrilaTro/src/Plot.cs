@@ -151,19 +151,19 @@ namespace BrilaTro
 
         public TextObj CreateInfoObject(GraphPane pane)
         {
-            TextObj obj = new TextObj("Info", 0, 0, CoordType.ChartFraction)
+            TextObj infoText = new TextObj("Info", 0, 0, CoordType.ChartFraction)
             {
                 Location = {AlignH = AlignH.Left, AlignV = AlignV.Top},
                 IsClippedToChartRect = true,
                 IsVisible = false,
                 ZOrder = ZOrder.A_InFront
             };
-            obj.FontSpec.Border.Color = Color.LightGray;
-            obj.FontSpec.Border.IsVisible = false;
-            obj.FontSpec.Size = FontSize;
+            infoText.FontSpec.Border.Color = Color.LightGray;
+            infoText.FontSpec.Border.IsVisible = false;
+            infoText.FontSpec.Size = FontSize;
 
-            pane.GraphObjList.Add(obj);
-            return obj;
+            pane.GraphObjList.Add(infoText);
+            return infoText;
         }
 
         public void InitPane(GraphPane pane, float fontSize)
@@ -1283,8 +1283,8 @@ namespace BrilaTro
                 return;
             }
 
-            TextObj obj = objs.FirstOrDefault();
-            if (obj == null)
+            TextObj firstLabel = objs.FirstOrDefault();
+            if (firstLabel == null)
             {
                 return;
             }
@@ -1293,7 +1293,7 @@ namespace BrilaTro
             {
                 // The font scale factor comes from the control's main GraphPane, not from the pane
                 // argument, and all labels are measured with the first label's font.
-                Font font = obj.FontSpec.GetFont(GraphPane.CalcScaleFactor());
+                Font font = firstLabel.FontSpec.GetFont(GraphPane.CalcScaleFactor());
 
                 DataRect scaleRect = GetScaleRect(pane);
 
@@ -1319,9 +1319,9 @@ namespace BrilaTro
             // 900, 400 and 50 are tested in that order.
             objs.Sort((l, r) => Math.Sign(Math.Abs(r.Location.Y) - Math.Abs(l.Location.Y)));
             var regions = new List<RectangleF>();
-            foreach (TextObj obj2 in objs)
+            foreach (TextObj label in objs)
             {
-                GraphObj obj1 = obj2;
+                GraphObj obj1 = label;
 
                 {
                     Location location = obj1.Location;

@@ -448,45 +448,45 @@ namespace BrilaTro
 
         PeakLabelObj label = labelObj;
         
-        List < string > text = new List<string>();
+        List < string > labelParts = new List<string>();
         switch (AppSettings.Instance.User.PeakLabel)
         {
           case PeakLabels.Name:
             // When PeakLabelName is on, the name is appended at the end instead. Skipping it here
             // avoids showing it twice.
             if (!AppSettings.Instance.User.PeakLabelName && !string.IsNullOrWhiteSpace(peak.Name))
-              text.Add(peak.Name);
+              labelParts.Add(peak.Name);
             break;
           case PeakLabels.CompoundName:
             if (!AppSettings.Instance.User.PeakLabelName && !string.IsNullOrWhiteSpace(peak.CompoundName))
-              text.Add(peak.CompoundName);
+              labelParts.Add(peak.CompoundName);
             break;
           case PeakLabels.RetentionTime:
-            text.Add($"{peak.Rt:0.00}");
+            labelParts.Add($"{peak.Rt:0.00}");
             break;
           case PeakLabels.Ri:
             if (peak.Ri > 1)
-              text.Add($"{peak.Ri:0}");
+              labelParts.Add($"{peak.Ri:0}");
             break;
           case PeakLabels.Height:
-            text.Add($"{peak.Response:0}");
+            labelParts.Add($"{peak.Response:0}");
             break;
           case PeakLabels.Response:
-            text.Add($"{peak.ResponsePercent:0.000}");
+            labelParts.Add($"{peak.ResponsePercent:0.000}");
             break;
           case PeakLabels.Area:
-            text.Add($"{peak.MultipliedArea:0}");
+            labelParts.Add($"{peak.MultipliedArea:0}");
             break;
           case PeakLabels.SimpleArea:
-            text.Add($"{peak.Height:0}");
+            labelParts.Add($"{peak.Height:0}");
             break;
           case PeakLabels.Amount:
-            text.Add($"{peak.Amount:0.0000}");
+            labelParts.Add($"{peak.Amount:0.0000}");
             break;
         }
         if (AppSettings.Instance.User.PeakLabelName && !string.IsNullOrWhiteSpace(peak.Name))
-          text.Add(peak.Name);
-        label.Text = string.Join("  ", text);
+          labelParts.Add(peak.Name);
+        label.Text = string.Join("  ", labelParts);
         GraphObjList.Add(label);
       }
     }
