@@ -1321,10 +1321,8 @@ namespace BrilaTro
             var regions = new List<RectangleF>();
             foreach (TextObj label in objs)
             {
-                GraphObj obj1 = label;
-
                 {
-                    Location location = obj1.Location;
+                    Location location = label.Location;
                     RectangleF rect = location.Rect;
                     if (location.AlignV == AlignV.Top)
                     {
@@ -1334,7 +1332,7 @@ namespace BrilaTro
                     }
 
                     bool isIntersected = regions.Any(r => r.IntersectsWith(rect));
-                    obj1.IsVisible = !isIntersected;
+                    label.IsVisible = !isIntersected;
                     if (!isIntersected)
                     {
                         regions.Add(rect);

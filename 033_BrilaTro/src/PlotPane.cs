@@ -421,7 +421,7 @@ namespace BrilaTro
         }
 
         // The anchor text (RI when calibration is valid and positive, otherwise Rt) is replaced
-        // below by label.Text. It still sets up the object.
+        // below by labelObj.Text. It still sets up the object.
         PeakLabelObj labelObj = new PeakLabelObj(hasValidRi && peak.Ri > 0 ? $"{peak.Ri:F0}" : $"{peak.Rt:F2}", Chromatogram.GetTicEquivalentFidRt(peak.Rt), labelHeight)
         {
           IsClippedToChartRect = true,
@@ -446,8 +446,6 @@ namespace BrilaTro
         labelObj.FontSpec.IsDropShadow = false;
         labelObj.FontSpec.Family = "Tahoma";
 
-        PeakLabelObj label = labelObj;
-        
         List < string > labelParts = new List<string>();
         switch (AppSettings.Instance.User.PeakLabel)
         {
@@ -486,8 +484,8 @@ namespace BrilaTro
         }
         if (AppSettings.Instance.User.PeakLabelName && !string.IsNullOrWhiteSpace(peak.Name))
           labelParts.Add(peak.Name);
-        label.Text = string.Join("  ", labelParts);
-        GraphObjList.Add(label);
+        labelObj.Text = string.Join("  ", labelParts);
+        GraphObjList.Add(labelObj);
       }
     }
 
