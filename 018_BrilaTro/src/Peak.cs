@@ -1373,54 +1373,54 @@ namespace BrilaTro
 				// Takes one point before the nearest start index and two past the nearest end
 				// index, so the boundaries are bracketed even when the nearest sample lies inside
 				// the range. Example: indices 10..14 give Skip(9).Take(7), points 9..15.
-				var list = cp.DataPoints.Skip(indexStartX - 1).Take(indexEndX - indexStartX + 3).ToList();
+				var points = cp.DataPoints.Skip(indexStartX - 1).Take(indexEndX - indexStartX + 3).ToList();
 
 				// Adjust on startX
-				int startSplitNextIndex = list.FindLastIndex(p => p.X < StartX - 0.00000001);
+				int startSplitNextIndex = points.FindLastIndex(p => p.X < StartX - 0.00000001);
 				if (startSplitNextIndex > -1)
 				{
 					// The next sample lies on StartX within 1e-8, so it becomes the first point as
 					// is.
-					if (list[startSplitNextIndex + 1].X < StartX + 0.00000001)
+					if (points[startSplitNextIndex + 1].X < StartX + 0.00000001)
 					{
-						list.RemoveRange(0, startSplitNextIndex + 1);
+						points.RemoveRange(0, startSplitNextIndex + 1);
 					}
 					else
 					{
 						// StartX lies between two samples: keep the one before, then replace it
 						// with a point on the straight line to its neighbour at StartX. Example:
 						// (1.0, 100) and (1.2, 200) give y = 150 at StartX 1.1.
-						list.RemoveRange(0, startSplitNextIndex);
-						double yat = list[0].Y + (list[1].Y - list[0].Y) / (list[1].X - list[0].X) * (StartX - list[0].X);
-						list[0] = new DataPoint(StartX, yat);
+						points.RemoveRange(0, startSplitNextIndex);
+						double yat = points[0].Y + (points[1].Y - points[0].Y) / (points[1].X - points[0].X) * (StartX - points[0].X);
+						points[0] = new DataPoint(StartX, yat);
 					}
 				}
 
 				// Adjust on endX
-				int endSplitNextIndex = list.FindIndex(p => p.X > EndX + 0.00000001);
+				int endSplitNextIndex = points.FindIndex(p => p.X > EndX + 0.00000001);
 				if (endSplitNextIndex > -1)
 				{
 					// The previous sample lies on EndX within 1e-8, so everything from the first
 					// point past it is dropped.
-					if (list[endSplitNextIndex - 1].X > EndX - 0.00000001)
+					if (points[endSplitNextIndex - 1].X > EndX - 0.00000001)
 					{
-						list.RemoveRange(endSplitNextIndex, list.Count - endSplitNextIndex);
+						points.RemoveRange(endSplitNextIndex, points.Count - endSplitNextIndex);
 					}
 					else
 					{
 						// EndX lies between two samples: keep the first point past it, then move
 						// it onto EndX with a linearly interpolated y.
-						list.RemoveRange(endSplitNextIndex + 1, list.Count - endSplitNextIndex - 1);
-						double yat = list[endSplitNextIndex - 1].Y + (list[endSplitNextIndex].Y - list[endSplitNextIndex - 1].Y) / (list[endSplitNextIndex].X - list[endSplitNextIndex - 1].X) * (EndX - list[endSplitNextIndex - 1].X);
-						list[endSplitNextIndex] = new DataPoint(EndX, yat);
+						points.RemoveRange(endSplitNextIndex + 1, points.Count - endSplitNextIndex - 1);
+						double yat = points[endSplitNextIndex - 1].Y + (points[endSplitNextIndex].Y - points[endSplitNextIndex - 1].Y) / (points[endSplitNextIndex].X - points[endSplitNextIndex - 1].X) * (EndX - points[endSplitNextIndex - 1].X);
+						points[endSplitNextIndex] = new DataPoint(EndX, yat);
 					}
 				}
 
 				// The baseline end points are added after the signal points, so the result runs
 				// baseline start, signal, baseline end.
-				list.Insert(0, new DataPoint(StartX, StartBl));
-				list.Add(new DataPoint(EndX, EndBl));
-				return _chromatogramPoints = new ChromatogramPoints(list.Select(p => p.X).ToArray(), list.Select(p => p.Y).ToArray());
+				points.Insert(0, new DataPoint(StartX, StartBl));
+				points.Add(new DataPoint(EndX, EndBl));
+				return _chromatogramPoints = new ChromatogramPoints(points.Select(p => p.X).ToArray(), points.Select(p => p.Y).ToArray());
 			}
 			set
 			{
