@@ -32,8 +32,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.DataAccess
         /// <summary>The resource text of the key, formatted with the arguments (none when null); the key when it has no text.</summary>
         public static string FormatMessageString(string key, object[] args)
         {
-            string text = Resources.ResourceManager.GetString(key, Resources.Culture) ?? key;
-            return args == null || args.Length == 0 ? text : string.Format(CultureInfo.CurrentCulture, text, args);
+            string message = Resources.ResourceManager.GetString(key, Resources.Culture) ?? key;
+            return args == null || args.Length == 0 ? message : string.Format(CultureInfo.CurrentCulture, message, args);
         }
     }
 }
