@@ -1359,7 +1359,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
         public static Boolean ColExists (IntPtr TabId, string sColName)
         {
             Boolean ret = false;
-            Int16 num;
+            Int16 errorCode;
             IntPtr  memid = new IntPtr(0);
             UInt16 Index = 0;
             IntPtr lpBuffer = Marshal.StringToCoTaskMemUni(sColName);
@@ -1368,14 +1368,14 @@ namespace Agilent.ChemStation.Util.DopApiLib
             {
                 // Any failure on the way, or an exception, gives false. A table that cannot be
                 // opened looks the same as a missing column.
-                num = _NdrGetMemId (TabId, (Int16)AccessMode.FULL_ACCESS, ref memid);
-                if (num == (Int16)TabErrorCode.TAB_NO_ERROR)
+                errorCode = _NdrGetMemId (TabId, (Int16)AccessMode.FULL_ACCESS, ref memid);
+                if (errorCode == (Int16)TabErrorCode.TAB_NO_ERROR)
                 {
-                    num = TabIncFreezeTabDesc (memid, ref tabdesc);
-                    if (num == (Int16)TabErrorCode.TAB_NO_ERROR)
+                    errorCode = TabIncFreezeTabDesc (memid, ref tabdesc);
+                    if (errorCode == (Int16)TabErrorCode.TAB_NO_ERROR)
                     {
-                        num = TabGetColumn (tabdesc, lpBuffer, true, ref Index);
-                        if (num == (Int16)TabErrorCode.TAB_NO_ERROR)
+                        errorCode = TabGetColumn (tabdesc, lpBuffer, true, ref Index);
+                        if (errorCode == (Int16)TabErrorCode.TAB_NO_ERROR)
                         {
                             ret = true;
                         }
