@@ -1471,12 +1471,12 @@ namespace BrilaTro.Grid
                     // every row formats to blank.
                     format = "{0:" + format + "}";
 
-                    string text = Rows
+                    string firstShownValue = Rows
                         .Cast<iGRow>()
                         .Select(rw => string.Format(format, GetValue(rw.Index, col.Index)))
                         .FirstOrDefault(tx => !string.IsNullOrWhiteSpace(tx));
 
-                    col.Visible = !string.IsNullOrWhiteSpace(text);
+                    col.Visible = !string.IsNullOrWhiteSpace(firstShownValue);
 
                     // Columns narrower than 5 pixels are treated as collapsed and are auto-sized
                     // when shown again.
@@ -1779,7 +1779,7 @@ namespace BrilaTro.Grid
                 return;
             }
 
-            var text = string.Empty;
+            var clipboardText = string.Empty;
             int[] rows = SelectedCellsRows;
 
             if (rows.Length < 1)
@@ -1798,17 +1798,17 @@ namespace BrilaTro.Grid
                 foreach (int c in colIdxs)
                 {
                     iGCol col = Cols[c];
-                    text += col.Text?.ToString();
-                    text += "\t";
+                    clipboardText += col.Text?.ToString();
+                    clipboardText += "\t";
                     anyColumn = true;
                 }
 
                 // The trailing tab and the final newline are removed, so the text ends exactly at
                 // the last value. Example: two columns and two rows give "a\tb\r\nc\td".
                 if (anyColumn)
-                    text = text.Substring(0, text.Length - 1);
+                    clipboardText = clipboardText.Substring(0, clipboardText.Length - 1);
 
-                text += Environment.NewLine;
+                clipboardText += Environment.NewLine;
                 added = true;
             }
 
@@ -1823,27 +1823,27 @@ namespace BrilaTro.Grid
                     iGCol col = Cols[c];
 
                     if (Cells[rowAt, col.Index].Selected)
-                        text += GetValue(rowAt, col.Index)?.ToString();
+                        clipboardText += GetValue(rowAt, col.Index)?.ToString();
 
-                    text += "\t";
+                    clipboardText += "\t";
                     anyColumn = true;
                 }
 
                 if (anyColumn)
-                    text = text.Substring(0, text.Length - 1);
+                    clipboardText = clipboardText.Substring(0, clipboardText.Length - 1);
 
-                text += Environment.NewLine;
+                clipboardText += Environment.NewLine;
                 added = true;
             }
 
             if (added)
-                text = text.Substring(0, text.Length - Environment.NewLine.Length);
+                clipboardText = clipboardText.Substring(0, clipboardText.Length - Environment.NewLine.Length);
 
             // A blank result clears the clipboard instead of putting whitespace on it.
-            if (string.IsNullOrWhiteSpace(text))
+            if (string.IsNullOrWhiteSpace(clipboardText))
                 Clipboard.Clear();
             else
-                Clipboard.SetText(text, TextDataFormat.UnicodeText);
+                Clipboard.SetText(clipboardText, TextDataFormat.UnicodeText);
 
             Invalidate();
         }
