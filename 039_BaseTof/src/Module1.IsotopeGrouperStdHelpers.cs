@@ -598,10 +598,10 @@ internal partial class Module1
         float exPeakHeight = (float)(((double)prevHeight + (double)thisPeakHeight) * 0.15000000596046448);
         // The cap keeps the slack at or below bsk times this peak's height, however tall the
         // previous peak is.
-        double num = (double)bsk * (double)thisPeakHeight;
-        if ((double)exPeakHeight > num)
+        double heightCap = (double)bsk * (double)thisPeakHeight;
+        if ((double)exPeakHeight > heightCap)
         {
-            exPeakHeight = (float)num;
+            exPeakHeight = (float)heightCap;
         }
         // Without the cap, previous 100 and this 50 give slack 22.5 and ratio 72.5/100 = 0.725. A
         // previous height of 0 gives +∞, which passes, when the numerator is positive, and NaN,
