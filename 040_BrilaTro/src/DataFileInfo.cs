@@ -283,11 +283,11 @@ namespace BrilaTro
             if (!File.Exists(sequenceFile)) return;
 
             SequenceDataSet sequenceDataSet = new SequenceDataSet();
-            string text = File.ReadAllText(sequenceFile);
+            string sequenceXml = File.ReadAllText(sequenceFile);
             // DataSet.ReadXml follows xs:boolean, which accepts only lowercase true and false. The
             // capitalised values in the file would make the read fail without this replacement.
-            text = text.Replace("\"False\"", "\"false\"").Replace("\"True\"", "\"true\"");
-            using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)))
+            sequenceXml = sequenceXml.Replace("\"False\"", "\"false\"").Replace("\"True\"", "\"true\"");
+            using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(sequenceXml)))
             {
                 try
                 {
