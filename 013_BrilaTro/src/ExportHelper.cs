@@ -67,14 +67,14 @@ namespace BrilaTro
                 {
                     var retentionTime = retentionTimes[index];
                     var dataPoints = ms[index].DataPoints;
-                    streamWriter.Write(string.Format("{0:0.0000}", (object)retentionTime));
+                    streamWriter.Write(string.Format("{0:0.0000}", retentionTime));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.X));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.X));
 
                     streamWriter.WriteLine();
-                    streamWriter.Write(string.Format("{0:0.0000}", (object)retentionTime));
+                    streamWriter.Write(string.Format("{0:0.0000}", retentionTime));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
 
                     streamWriter.WriteLine();
                 }
@@ -98,7 +98,7 @@ namespace BrilaTro
                 // One line per point, time with three decimals and intensity as a whole number,
                 // for example "4.250\t15320".
                 foreach (var chromatogramPoint in _sample.Tic.ChromatogramPoints.DataPoints)
-                    streamWriter.WriteLine(string.Format("{0:0.000}\t{1:0}", (object)chromatogramPoint.X, (object)chromatogramPoint.Y));
+                    streamWriter.WriteLine(string.Format("{0:0.000}\t{1:0}", chromatogramPoint.X, chromatogramPoint.Y));
                 streamWriter.Close();
             }
         }
@@ -120,13 +120,13 @@ namespace BrilaTro
                 foreach (var peak in _sample.Tic.Peaks)
                 {
                     var dataPoints = peak.ChromatogramPoints.DataPoints;
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0.000}", (object)dataPoint.X));
+                        streamWriter.Write(string.Format("\t{0:0.000}", dataPoint.X));
                     streamWriter.WriteLine();
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
                     streamWriter.WriteLine();
                 }
 
@@ -152,15 +152,15 @@ namespace BrilaTro
                 // row.
                 foreach (var hit in _sample.Tic.Peaks.Where(p => p.Hits != null).SelectMany(p => p.Hits))
                 {
-                    streamWriter.Write(string.Format("{0}", (object)hit.Peak.ReportIndex));
-                    streamWriter.Write(string.Format("\t{0:0.000}", (object)hit.Peak.Rt));
-                    streamWriter.Write(string.Format("\t{0:0}", (object)hit.Peak.Ri));
+                    streamWriter.Write(string.Format("{0}", hit.Peak.ReportIndex));
+                    streamWriter.Write(string.Format("\t{0:0.000}", hit.Peak.Rt));
+                    streamWriter.Write(string.Format("\t{0:0}", hit.Peak.Ri));
                     // Name and Cas are written unescaped, so a tab or line break inside them would
                     // shift the columns.
                     streamWriter.Write("\t" + hit.Name);
                     streamWriter.Write("\t" + hit.Cas);
-                    streamWriter.Write(string.Format("\t{0:0}", (object)hit.Match));
-                    streamWriter.Write(string.Format("\t{0:0}", (object)hit.LibRi));
+                    streamWriter.Write(string.Format("\t{0:0}", hit.Match));
+                    streamWriter.Write(string.Format("\t{0:0}", hit.LibRi));
                     streamWriter.WriteLine();
                 }
 
@@ -185,14 +185,14 @@ namespace BrilaTro
                     // Same two-line layout, using the peak's spectrum. Masses and intensities are
                     // both rounded to whole numbers.
                     var dataPoints = peak.Spectrum.SpectrumPoints.DataPoints;
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.X));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.X));
 
                     streamWriter.WriteLine();
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
 
                     streamWriter.WriteLine();
                 }
@@ -226,13 +226,13 @@ namespace BrilaTro
                             if (hit?.SpectrumPoints?.DataPoints != null && hit.SpectrumPoints.DataPoints.Length != 0)
                             {
                                 var dataPoints = hit.SpectrumPoints.DataPoints;
-                                streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                                streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                                 foreach (var dataPoint in dataPoints)
-                                    streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.X));
+                                    streamWriter.Write(string.Format("\t{0:0}", dataPoint.X));
                                 streamWriter.WriteLine();
-                                streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                                streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                                 foreach (var dataPoint in dataPoints)
-                                    streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                                    streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
                                 streamWriter.WriteLine();
                                 ++writtenHitCount;
                             }
@@ -244,8 +244,8 @@ namespace BrilaTro
                     // time.
                     if (writtenHitCount <= 0)
                     {
-                        streamWriter.WriteLine(string.Format("{0:0.000}", (object)peak.Rt));
-                        streamWriter.WriteLine(string.Format("{0:0.000}", (object)peak.Rt));
+                        streamWriter.WriteLine(string.Format("{0:0.000}", peak.Rt));
+                        streamWriter.WriteLine(string.Format("{0:0.000}", peak.Rt));
                     }
                 }
 

@@ -129,7 +129,7 @@ namespace BrilaTro
                 return;
 
             // Available MBytes is divided by 1000, so 8192 MB shows as "8.2GB".
-            PerformanceText.Text = string.Format("{0} CPUs {1:F0}% used, RAM {2:F1}GB free", (object)Environment.ProcessorCount, (object)cpuCounter.NextValue(), (object)(ramCounter.NextValue() / 1000f));
+            PerformanceText.Text = string.Format("{0} CPUs {1:F0}% used, RAM {2:F1}GB free", Environment.ProcessorCount, cpuCounter.NextValue(), ramCounter.NextValue() / 1000f);
             foreach (iGRow row in grid.Rows)
             {
                 var analyze = grid.GetItem<Analyzer>(row.Index);

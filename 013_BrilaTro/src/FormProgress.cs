@@ -104,7 +104,7 @@ namespace BrilaTro
                 return;
 
             _lastPerformanceCounter = DateTime.Now;
-            PerformanceText.Text = string.Format("{0} CPUs {1:F0}% used, RAM {2:F1}GB free", (object)Environment.ProcessorCount, (object)cpuCounter.NextValue(), (object)(ramCounter.NextValue() / 1000f));
+            PerformanceText.Text = string.Format("{0} CPUs {1:F0}% used, RAM {2:F1}GB free", Environment.ProcessorCount, cpuCounter.NextValue(), ramCounter.NextValue() / 1000f);
         }
 
         /// <summary>
