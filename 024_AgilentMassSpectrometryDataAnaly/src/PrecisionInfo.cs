@@ -73,7 +73,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
     bool IPrecisionInfo.Equals(IPrecisionInfo other)
       {
-      PrecisionInfo pi = (object)other as PrecisionInfo;
+      PrecisionInfo pi = other as PrecisionInfo;
       return this.Equals(pi);
       }
 
