@@ -1686,7 +1686,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                         Int32 tempInt=(Int16)ovalue;
                         if(tempInt==-1)
                             tempInt=NULL_REFERENCE;
-                        ovalue=(object)tempInt;
+                        ovalue=tempInt;
 
                         lpInutVal = (IntPtr)VarPtr (ovalue,ref gcHandle);
                     } else
@@ -1878,47 +1878,47 @@ namespace Agilent.ChemStation.Util.DopApiLib
                     // This is the reverse of the mapping in SetNVValue: a stored 65535 becomes -1.
                     if (lngOutputVal==NULL_REFERENCE)
                         lngOutputVal = -1;
-                    ovalue=(object)lngOutputVal;
+                    ovalue=lngOutputVal;
                     break;
                 // The unsigned value comes back as a signed Int32, so values above 2147483647
                 // appear negative.
                 case ((Int16)NvType.NV_ULONG):
                     TabGetNVULongEx (tabdesc, rowdesc, NVIndex, ref lngOutputVal);
-                    ovalue=(object)lngOutputVal;
+                    ovalue=lngOutputVal;
                     break;
                 case ((Int16)NvType.NV_BOOL):
                     TabGetNVBoolEx (tabdesc, rowdesc, NVIndex, ref boolOutputVal);
-                    ovalue = (object)boolOutputVal;
+                    ovalue = boolOutputVal;
                     break;
                 case ((Int16)NvType.NV_INT):
                     TabGetNVIntEx (tabdesc, rowdesc, NVIndex, ref lngOutputVal);
-                    ovalue = (object)lngOutputVal;
+                    ovalue = lngOutputVal;
                     break;
                 case ((Int16)NvType.NV_SHORT):
                     TabGetNVShortEx (tabdesc, rowdesc, NVIndex, ref shortOutputVal);
-                    ovalue = (object)shortOutputVal;
+                    ovalue = shortOutputVal;
                     break;
                 // The unsigned short is read into a signed Int16. For example, 65535 reads as -1.
                 case ((Int16)NvType.NV_USHORT):
                     TabGetNVUShortEx (tabdesc, rowdesc, NVIndex, ref shortOutputVal);
-                    ovalue = (object)shortOutputVal;
+                    ovalue = shortOutputVal;
                     break;
                 case ((Int16)NvType.NV_CHAR):
                     TabGetNVCharEx (tabdesc, rowdesc, NVIndex, ref chOutputVal);
-                    ovalue=(object)chOutputVal;
+                    ovalue=chOutputVal;
                     break;
                 case ((Int16)NvType.NV_UCHAR):
                     TabGetNVUCharEx (tabdesc, rowdesc, NVIndex, ref chOutputVal);
-                    ovalue = (object)chOutputVal;
+                    ovalue = chOutputVal;
                     break;
                 case ((Int16)NvType.NV_TIME_T):
                     TabGetNVTime_tEx (tabdesc, rowdesc, NVIndex, ref temp_time_t);
-                    ovalue=(object)temp_time_t;
+                    ovalue=temp_time_t;
                     break;
                 case ((Int16)NvType.NV_DATE):
                     TabGetNVDateEx (tabdesc, rowdesc, NVIndex, ref dOutputVal);
                     // This is the reverse of ToOADate; for example, 36526.0 becomes 2000-01-01.
-                    ovalue=(object)System.DateTime.FromOADate(dOutputVal);
+                    ovalue=System.DateTime.FromOADate(dOutputVal);
                     break;
                 case ((Int16)NvType.NV_DONT_CARE):
                     // This type can be passed as a variable size array of type byte
@@ -1936,7 +1936,7 @@ namespace Agilent.ChemStation.Util.DopApiLib
                         arrayOut[m] = Marshal.ReadByte(tempArr,m);
                     }
                     Marshal.FreeCoTaskMem(tempArr);
-                    ovalue = (object)arrayOut;
+                    ovalue = arrayOut;
                     break;
                 default:
                     // Types with no case here, such as NV_TABLE, produce null rather than an
