@@ -66,11 +66,11 @@ namespace Agilent.ChemStation.Util.DopFacade
 				// MoveNext.
 				if ( m_code == TABLE_CODE )
 				{
-					returnobj = (object) m_tab ;
+					returnobj = m_tab ;
 				}
 				else
 				{
-					returnobj = (object) m_ndr ;
+					returnobj = m_ndr ;
 				}
 				return returnobj ;
 			}
