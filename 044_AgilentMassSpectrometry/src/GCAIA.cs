@@ -2923,7 +2923,7 @@ namespace Agilent.MassSpectrometry
                        (int)vars.ordinate_values_id,
                        corner,
                        edges,
-                       (object)tic))
+                       tic))
             {
                 tic = null;
                 rTime = null;
@@ -2940,7 +2940,7 @@ namespace Agilent.MassSpectrometry
                           vars.raw_data_retention_id,
                            corner,
                            edges,
-                           (object)rTime))
+                           rTime))
                 {
                     tic = null;
                     rTime = null;
@@ -3228,7 +3228,7 @@ namespace Agilent.MassSpectrometry
             corner[0] = 0;
             // The five scalar values are written at index 0. This needs data mode, which both
             // ms_open_write and ms_write_global leave the file in.
-            if (MS_ERROR == AIACommon.ncvarput1(cdfid, vars.actual_run_time_id, corner, (object)fRun))
+            if (MS_ERROR == AIACommon.ncvarput1(cdfid, vars.actual_run_time_id, corner, fRun))
             {
                 return MS_ERROR;
             }
