@@ -38,10 +38,10 @@ internal partial class Module1 {
     }
 
     internal static unsafe IsotopeGrouper.HeightCheckResult CheckClusterHeight(IsotopeGrouper.IsotopeCluster* cluster, int z, IsotopeGrouper.IsotopeCharacteristics isotopeCharacteristics, float height, int maxCarbonCount, int minCarbonCount, std.gj* maxRatiosToMinus2Peak, int missingLeadingPeakCount, float maxTruncationError, int SCount) {
-      if (!eih(cluster, isotopeCharacteristics, height, maxCarbonCount, maxRatiosToMinus2Peak, missingLeadingPeakCount, SCount)) {
+      if (!PassesUpperHeightLimit(cluster, isotopeCharacteristics, height, maxCarbonCount, maxRatiosToMinus2Peak, missingLeadingPeakCount, SCount)) {
         return IsotopeGrouper.HeightCheckResult.TooHigh;
       }
-      if (!eit(cluster, height, minCarbonCount, missingLeadingPeakCount, maxTruncationError)) {
+      if (!PassesLowerHeightLimit(cluster, height, minCarbonCount, missingLeadingPeakCount, maxTruncationError)) {
         // Only Inorganic clusters get through a failed lower-limit check; every other
         // characteristic is rejected as too low.
         if (isotopeCharacteristics != IsotopeGrouper.IsotopeCharacteristics.Inorganic) {
@@ -53,7 +53,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe IsotopeGrouper.PeakInClusterStatus GetPeakInClusterStatus(IsotopeGrouper.IsotopeCluster* cluster, IsotopeGrouper.Peak* pk, float A2AnomalyFactor, float locationError) {
-      float error = eik(cluster, pk, A2AnomalyFactor);
+      float error = GetLocationError(cluster, pk, A2AnomalyFactor);
       if (error >= -locationError && error <= locationError) {
         return IsotopeGrouper.PeakInClusterStatus.InWindow;
       }
@@ -160,7 +160,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void GetCarbonCountLimits(IsotopeGrouper* grouper, float mass, float maxMassSpan, IsotopeGrouper.IsotopeCharacteristics isotopeCharacteristics, int* minCarbonCount, int* maxCarbonCount) {
-      *maxCarbonCount = eic(mass, maxMassSpan);
+      *maxCarbonCount = GetMaxCarbonCount(mass, maxMassSpan);
       *minCarbonCount = 1;
       // For other characteristics, the minimum depends on mass: 10% above 800 (1200 gives 10), 5%
       // but at least 2 from 300, and 1 below that.

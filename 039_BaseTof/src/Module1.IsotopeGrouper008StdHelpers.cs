@@ -49,7 +49,7 @@ partial class Module1
     /// <summary>
     /// Allocates room for _Count FirstFollower elements of 4 bytes each. The ghd limit is
     /// ulong.MaxValue / 4, so _Count * 4 cannot wrap. If the count exceeds that limit or the
-    /// allocation fails, hue is called and null is returned. A zero count returns null without
+    /// allocation fails, ThrowBadAlloc is called and null is returned. A zero count returns null without
     /// allocating.
     /// </summary>
     internal static unsafe IsotopeGrouper_008.FirstFollower* ghc(std.lq* allocator, ulong _Count)
@@ -57,7 +57,7 @@ partial class Module1
         ulong _Size = ghd(allocator);
         if (_Size < _Count)
         {
-            hue();
+            ThrowBadAlloc();
             return null;
         }
 
@@ -67,7 +67,7 @@ partial class Module1
             _Ptr = @new(_Count * 4);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -94,7 +94,7 @@ partial class Module1
         ulong _Size = gjn(allocator);
         if (_Size < _Count)
         {
-            hue();
+            ThrowBadAlloc();
             return null;
         }
 
@@ -104,7 +104,7 @@ partial class Module1
             _Ptr = @new(_Count * 24);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -140,7 +140,7 @@ partial class Module1
         ulong _Size = gjo(allocator);
         if (_Size < _Count)
         {
-            hue();
+            ThrowBadAlloc();
             return null;
         }
 
@@ -150,7 +150,7 @@ partial class Module1
             _Ptr = @new(_Count * 24);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -307,7 +307,7 @@ partial class Module1
 
     /// <summary>
     /// Allocates _Count Peak* slots of 8 bytes each. The bound ulong.MaxValue / 8 keeps _Count * 8
-    /// from wrapping. Past that bound, or when allocation fails, hue is called and null is
+    /// from wrapping. Past that bound, or when allocation fails, ThrowBadAlloc is called and null is
     /// returned. hint is not used, and a zero count gives null.
     /// </summary>
     internal static unsafe IsotopeGrouper_008.Peak** gir(ulong _Count, IsotopeGrouper_008.Peak** hint)
@@ -317,14 +317,14 @@ partial class Module1
         {
             if (2305843009213693951ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 8);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -343,14 +343,14 @@ partial class Module1
         {
             if (768614336404564650ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 24);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -373,14 +373,14 @@ partial class Module1
         {
             if (1152921504606846975ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 16);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -402,14 +402,14 @@ partial class Module1
         {
             if (2305843009213693951ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 8);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -427,14 +427,14 @@ partial class Module1
         {
             if (2305843009213693951ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 8);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -452,14 +452,14 @@ partial class Module1
         {
             if (2305843009213693951ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 8);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -496,14 +496,14 @@ partial class Module1
         {
             if (4611686018427387903ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 4);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -521,14 +521,14 @@ partial class Module1
         {
             if (768614336404564650ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 24);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1110,7 +1110,7 @@ partial class Module1
     /// each bool as a single byte.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool gqg(IsotopeGrouper2005.IsotopeCluster* cluster, int z, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool carbonIsotopeAssumed, float height)
+    internal static unsafe bool ClusterFitsCharge(IsotopeGrouper2005.IsotopeCluster* cluster, int z, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool carbonIsotopeAssumed, float height)
     {
         if (!gqj(cluster, z, carbonIsotopeAssumed, height))
             return false;
@@ -1137,7 +1137,7 @@ partial class Module1
     /// 1.56, so the radius is 1. For 0.04, sqrt(101) ≈ 10.05, which gives 4. Exactly 0.5 gives
     /// sqrt(9) = 3 and so 1. Anything above 0.5 gives 0.
     /// </summary>
-    internal static int gqm(float locationError)
+    internal static int GetSearchRadius(float locationError)
     {
         // A smaller error gives a wider radius. locationError is expected to be positive. At zero
         // the intermediate is infinite, and some negative values give NaN; casting either to int
@@ -1299,14 +1299,14 @@ partial class Module1
         {
             if (1152921504606846975ul < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
 
             _Ptr = @new(_Count * 16);
             if (_Ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }

@@ -454,7 +454,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool fxv(double mass)
+    internal static bool IsPeptideMassDefectInWindow(double mass)
     {
         // Above this mass the half-width pts reaches 0.5 (2307.69 × 0.00013 = 0.3, plus 0.2), so
         // the window spans a whole unit and every fractional part passes. NaN fails this
@@ -524,22 +524,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The cluster passes only when both fye and fyh accept it. fyh is not called once fye rejects
+    /// The cluster passes only when both PassesUpperHeightLimit and PassesLowerHeightLimit accept it. PassesLowerHeightLimit is not called once PassesUpperHeightLimit rejects
     /// it.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool fyd(IsotopeGrouper_008.IsotopeCluster* cluster, int z,
+    internal static unsafe bool ClusterPassesHeightChecks(IsotopeGrouper_008.IsotopeCluster* cluster, int z,
         [MarshalAs(UnmanagedType.U1)] bool carbonIsotopeAssumed,
         float height, int maxCarbonCount, int minCarbonCount, int maxBromineCount)
     {
         bool result;
-        if (!fye(cluster, carbonIsotopeAssumed, height, maxCarbonCount, maxBromineCount))
+        if (!PassesUpperHeightLimit(cluster, carbonIsotopeAssumed, height, maxCarbonCount, maxBromineCount))
         {
             result = false;
         }
         else
         {
-            if (fyh(cluster, height, minCarbonCount))
+            if (PassesLowerHeightLimit(cluster, height, minCarbonCount))
             {
                 result = true;
             }
@@ -748,13 +748,13 @@ internal partial class Module1
             // _Count × 8 below cannot wrap.
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -808,13 +808,13 @@ internal partial class Module1
             // bytes per cluster). One more element would make _Count × 24 wrap.
             if (0xAAAAAAAAAAAAAAAuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 24uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -873,13 +873,13 @@ internal partial class Module1
             // byte size cannot wrap.
             if (0xFFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 16uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -935,19 +935,19 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void gdf(std.lg* self)
+    internal static unsafe void OrphanAll(std.lg* self)
     {
-        htz((std._Container_base12*)self);
+        OrphanAll((std._Container_base12*)self);
     }
 
-    internal static unsafe void gdg(std.li* self)
+    internal static unsafe void OrphanAll(std.li* self)
     {
-        htz((std._Container_base12*)self);
+        OrphanAll((std._Container_base12*)self);
     }
 
-    internal static unsafe void gdh(std.lp* self)
+    internal static unsafe void OrphanAll(std.lp* self)
     {
-        htz((std._Container_base12*)self);
+        OrphanAll((std._Container_base12*)self);
     }
 
     internal static unsafe void gdl(std.ko* self, std.ky* _Pnode)
@@ -967,13 +967,13 @@ internal partial class Module1
             // The same 8-byte bound as gay keeps _Count × 8 from wrapping.
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1032,13 +1032,13 @@ internal partial class Module1
         {
             if (0xAAAAAAAAAAAAAAAuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 24uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1046,12 +1046,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// hua runs on the container before its buffer is released. Zeroing the pointer afterwards
+    /// ReleaseProxy runs on the container before its buffer is released. Zeroing the pointer afterwards
     /// leaves no stale buffer address behind.
     /// </summary>
     internal static unsafe void gee(std.lb* self)
     {
-        hua((std._Container_base12*)self);
+        ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }
@@ -1077,13 +1077,13 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1106,7 +1106,7 @@ internal partial class Module1
 
     internal static unsafe void geq(std.lh* self)
     {
-        hua((std._Container_base12*)self);
+        ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }
@@ -1122,13 +1122,13 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1163,13 +1163,13 @@ internal partial class Module1
         {
             if (0xFFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 16uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1178,7 +1178,7 @@ internal partial class Module1
 
     internal static unsafe void gfc(std.lk* self)
     {
-        hua((std._Container_base12*)self);
+        ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }
@@ -1204,13 +1204,13 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1290,9 +1290,9 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.ky* gfz(std.kr* self)
+    internal static unsafe std.ky* BuyNode(std.kr* self)
     {
-        return ggw(self, 0L, 0L);
+        return BuyNode(self, 0L, 0L);
     }
 
     internal static unsafe std.me* gga(std.kr* self, std.me* result)
@@ -1336,13 +1336,13 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1365,13 +1365,13 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1404,13 +1404,13 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1439,13 +1439,13 @@ internal partial class Module1
             // 0x3FFFFFFFFFFFFFFF × 4 = 2^64 - 4, so the 4-byte-per-entry size cannot wrap.
             if (0x3FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 4uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }

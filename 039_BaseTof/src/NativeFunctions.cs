@@ -37,31 +37,31 @@ internal static unsafe partial class Module1
 	}
 
 	/// <summary>std::_Xbad_alloc: allocation failed.</summary>
-	internal static void hue()
+	internal static void ThrowBadAlloc()
 	{
 		throw new OutOfMemoryException();
 	}
 
 	/// <summary>_Container_base12::_Orphan_all (debug iterators only).</summary>
-	internal static void htz(std._Container_base12* self)
+	internal static void OrphanAll(std._Container_base12* self)
 	{
 	}
 
 	/// <summary>_Container_base12 proxy release (debug iterators only).</summary>
-	internal static void hua(std._Container_base12* self)
+	internal static void ReleaseProxy(std._Container_base12* self)
 	{
 	}
 
 	internal static bool ega(IsotopeGrouper.SimpleMassDefectModel* model, double mz) { throw Native("ega"); }
 	internal static bool egj(double a, double b, double c, double mass) { throw Native("egj"); }
 	internal static bool egw(IsotopeGrouper.IsotopeCluster* c1, IsotopeGrouper.IsotopeCluster* c2) { throw Native("egw"); }
-	internal static int eic(float mass, float maxMassSpan) { throw Native("eic"); }
-	internal static bool eih(IsotopeGrouper.IsotopeCluster* cluster, IsotopeGrouper.IsotopeCharacteristics characteristics, float height, int maxCarbonCount, std.gj* maxRatios, int missingLeadingPeakCount, int sCount) { throw Native("eih"); }
-	internal static float eik(IsotopeGrouper.IsotopeCluster* cluster, IsotopeGrouper.Peak* pk, float a2AnomalyFactor) { throw Native("eik"); }
-	internal static bool eit(IsotopeGrouper.IsotopeCluster* cluster, float height, int minCarbonCount, int missingLeadingPeakCount, float maxTruncationError) { throw Native("eit"); }
+	internal static int GetMaxCarbonCount(float mass, float maxMassSpan) { throw Native("GetMaxCarbonCount"); }
+	internal static bool PassesUpperHeightLimit(IsotopeGrouper.IsotopeCluster* cluster, IsotopeGrouper.IsotopeCharacteristics characteristics, float height, int maxCarbonCount, std.gj* maxRatios, int missingLeadingPeakCount, int sCount) { throw Native("PassesUpperHeightLimit"); }
+	internal static float GetLocationError(IsotopeGrouper.IsotopeCluster* cluster, IsotopeGrouper.Peak* pk, float a2AnomalyFactor) { throw Native("GetLocationError"); }
+	internal static bool PassesLowerHeightLimit(IsotopeGrouper.IsotopeCluster* cluster, float height, int minCarbonCount, int missingLeadingPeakCount, float maxTruncationError) { throw Native("PassesLowerHeightLimit"); }
 	internal static IsotopeGrouper.IsotopeCluster* fuz(std.jq* self) { throw Native("fuz"); }
-	internal static bool fye(IsotopeGrouper_008.IsotopeCluster* cluster, bool carbonIsotopeAssumed, float height, int maxCarbonCount, int maxBromineCount) { throw Native("fye"); }
-	internal static bool fyh(IsotopeGrouper_008.IsotopeCluster* cluster, float height, int minCarbonCount) { throw Native("fyh"); }
+	internal static bool PassesUpperHeightLimit(IsotopeGrouper_008.IsotopeCluster* cluster, bool carbonIsotopeAssumed, float height, int maxCarbonCount, int maxBromineCount) { throw Native("PassesUpperHeightLimit"); }
+	internal static bool PassesLowerHeightLimit(IsotopeGrouper_008.IsotopeCluster* cluster, float height, int minCarbonCount) { throw Native("PassesLowerHeightLimit"); }
 	internal static void fyk(std.kk* ptr, std.kk* val) { throw Native("fyk"); }
 	internal static IsotopeGrouper_008.IsotopeCluster* fzj(std.kd* self) { throw Native("fzj"); }
 	internal static void gbi(std.ke* self) { throw Native("gbi"); }
@@ -69,7 +69,7 @@ internal static unsafe partial class Module1
 	internal static IsotopeGrouper_008.PeakList* gcp(std.ki* self) { throw Native("gcp"); }
 	internal static void gcz(std.kj* self) { throw Native("gcz"); }
 	internal static void gdk(std.kk* self) { throw Native("gdk"); }
-	internal static std.ky* ggw(std.kr* self, long a, long b) { throw Native("ggw"); }
+	internal static std.ky* BuyNode(std.kr* self, long a, long b) { throw Native("BuyNode"); }
 	internal static void gkh(IsotopeGrouper_008.FirstFollower* first, ulong count, std.ls* al, void* unused, std._Nonscalar_ptr_iterator_tag tag) { throw Native("gkh"); }
 	internal static void gny(std.jz first, std.jz mid, std.jz last, void* a, void* b) { throw Native("gny"); }
 	internal static IsotopeGrouper_008.FirstFollower* gof(IsotopeGrouper_008.FirstFollower* first, IsotopeGrouper_008.FirstFollower* last, IsotopeGrouper_008.FirstFollower* dest, std.ls* al, void* unused, std._Nonscalar_ptr_iterator_tag tag) { throw Native("gof"); }
@@ -82,5 +82,5 @@ internal static unsafe partial class Module1
 	internal static IsotopeGrouper2005.IsotopeCluster* gtk(std.mw* self) { throw Native("gtk"); }
 	internal static void gtr(std.mx* self) { throw Native("gtr"); }
 	internal static void gug(std.my* self) { throw Native("gug"); }
-	internal static std.ni* gwq(std.nf* self, void* a, void* b) { throw Native("gwq"); }
+	internal static std.ni* BuyNode(std.nf* self, void* a, void* b) { throw Native("BuyNode"); }
 }

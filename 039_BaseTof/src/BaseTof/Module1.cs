@@ -21,8 +21,8 @@ namespace BaseTof
                 // be detected afterwards.
                 if (768614336404564650UL < _Count)
                 {
-                    // Both an oversized count and a failed @new call hue and then return null.
-                    hue();
+                    // Both an oversized count and a failed @new call ThrowBadAlloc and then return null.
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -30,7 +30,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -108,15 +108,15 @@ namespace BaseTof
         {
             return _Val;
         }
-        internal unsafe static void guc(std.nr* self)
+        internal unsafe static void OrphanAll(std.nr* self)
         {
-            // Passes the container to htz through its _Container_base12 view, which relies on that
+            // Passes the container to OrphanAll through its _Container_base12 view, which relies on that
             // base being at offset zero.
-            htz((std._Container_base12*)self);
+            OrphanAll((std._Container_base12*)self);
         }
-        internal unsafe static void gud(std.ny* self)
+        internal unsafe static void OrphanAll(std.ny* self)
         {
-            htz((std._Container_base12*)self);
+            OrphanAll((std._Container_base12*)self);
         }
         internal unsafe static void guh(std.nc* self, std.ni* _Pnode)
         {
@@ -155,7 +155,7 @@ namespace BaseTof
             {
                 if (1152921504606846975UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -163,7 +163,7 @@ namespace BaseTof
                     ptr = @new(_Count * 16UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -171,14 +171,14 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList*)ptr;
         }
         /// <summary>
-        /// Calls hua on the container base before freeing the buffer. The slot is then set to null
+        /// Calls ReleaseProxy on the container base before freeing the buffer. The slot is then set to null
         /// so it no longer points at freed memory.
         /// </summary>
         internal unsafe static void gus(std.nk* self)
         {
             // This step must stay ahead of the delete, because it still reads the container while
             // its buffer is valid.
-            hua((std._Container_base12*)self);
+            ReleaseProxy((std._Container_base12*)self);
             delete(*(void**)self);
             *(void**)self = null;
         }
@@ -201,7 +201,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -209,7 +209,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -231,7 +231,7 @@ namespace BaseTof
         }
         /// <summary>
         /// Same as gte, for a different allocator type: 24-byte IsotopeCluster slots, null for
-        /// zero, hue and null on overflow or failure.
+        /// zero, ThrowBadAlloc and null on overflow or failure.
         /// </summary>
         internal unsafe static IsotopeGrouper2005.IsotopeCluster* gvc(std.ns* self, ulong _Count)
         {
@@ -240,7 +240,7 @@ namespace BaseTof
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -248,7 +248,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -256,12 +256,12 @@ namespace BaseTof
             return (IsotopeGrouper2005.IsotopeCluster*)ptr;
         }
         /// <summary>
-        /// Same order as gus: hua runs on the live buffer, then the buffer is freed, then the slot
+        /// Same order as gus: ReleaseProxy runs on the live buffer, then the buffer is freed, then the slot
         /// is cleared.
         /// </summary>
         internal unsafe static void gve(std.nt* self)
         {
-            hua((std._Container_base12*)self);
+            ReleaseProxy((std._Container_base12*)self);
             delete(*(void**)self);
             *(void**)self = null;
         }
@@ -283,7 +283,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -291,7 +291,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -341,11 +341,11 @@ namespace BaseTof
             delete((void*)_Ptr);
         }
         /// <summary>
-        /// Passes null for both of gwq's pointer arguments.
+        /// Passes null for both pointer arguments of the three-argument BuyNode.
         /// </summary>
-        internal unsafe static std.ni* gvx(std.nf* self)
+        internal unsafe static std.ni* BuyNode(std.nf* self)
         {
-            return Module1.gwq(self, null, null);
+            return Module1.BuyNode(self, null, null);
         }
         internal unsafe static std.oj* gvy(std.nf* self, std.oj* result)
         {
@@ -361,7 +361,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -369,7 +369,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -403,7 +403,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -411,7 +411,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -437,7 +437,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -445,7 +445,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -466,7 +466,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -474,7 +474,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -516,7 +516,7 @@ namespace BaseTof
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -524,7 +524,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -550,7 +550,7 @@ namespace BaseTof
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -558,7 +558,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -665,7 +665,7 @@ namespace BaseTof
             {
                 if (1152921504606846975UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -673,7 +673,7 @@ namespace BaseTof
                     ptr = @new(_Count * 16UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -690,7 +690,7 @@ namespace BaseTof
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -698,7 +698,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -715,7 +715,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -723,7 +723,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -738,7 +738,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -746,7 +746,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -760,7 +760,7 @@ namespace BaseTof
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -768,7 +768,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -792,7 +792,7 @@ namespace BaseTof
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -800,7 +800,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }

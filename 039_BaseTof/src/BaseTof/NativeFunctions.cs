@@ -13,11 +13,11 @@ namespace BaseTof
         internal static void* @new(ulong size) { return global::Module1.@new(size); }
         internal static void delete(void* ptr) { global::Module1.delete(ptr); }
         internal static void delete(void* ptr, void* place) { global::Module1.delete(ptr, place); }
-        internal static void hue() { global::Module1.hue(); }
-        internal static void htz(std._Container_base12* self) { global::Module1.htz(self); }
-        internal static void hua(std._Container_base12* self) { global::Module1.hua(self); }
+        internal static void ThrowBadAlloc() { global::Module1.ThrowBadAlloc(); }
+        internal static void OrphanAll(std._Container_base12* self) { global::Module1.OrphanAll(self); }
+        internal static void ReleaseProxy(std._Container_base12* self) { global::Module1.ReleaseProxy(self); }
         internal static void gqo(std.my* ptr, std.my* val) { global::Module1.gqo(ptr, val); }
         internal static IsotopeGrouper2005.IsotopeCluster* gtk(std.mw* self) { return global::Module1.gtk(self); }
-        internal static std.ni* gwq(std.nf* self, void* a, void* b) { return global::Module1.gwq(self, a, b); }
+        internal static std.ni* BuyNode(std.nf* self, void* a, void* b) { return global::Module1.BuyNode(self, a, b); }
     }
 }
