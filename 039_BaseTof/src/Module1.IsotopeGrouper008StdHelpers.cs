@@ -3,7 +3,7 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 4: the largest count whose size in 4-byte elements still fits in a ulong.
     /// </summary>
-    internal static unsafe ulong ggv(std.ls* allocator)
+    internal static unsafe ulong MaxSize(std.ls* allocator)
     {
         return 4611686018427387903ul;
     }
@@ -11,7 +11,7 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 8, the matching limit for 8-byte elements.
     /// </summary>
-    internal static unsafe ulong ggx(std.kq* _Al)
+    internal static unsafe ulong MaxSize(std.kq* _Al)
     {
         return 2305843009213693951ul;
     }
@@ -25,7 +25,7 @@ partial class Module1
     /// Frees the whole block. count is not used, so _Ptr must be the block start returned by the
     /// matching allocation.
     /// </summary>
-    internal static unsafe void ggz(std.mi* allocator, std.ky* _Ptr, ulong count)
+    internal static unsafe void DeallocateListNodes(std.mi* allocator, std.ky* _Ptr, ulong count)
     {
         delete((void*)_Ptr);
     }
@@ -33,7 +33,7 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 24, rounded down, the limit for 24-byte elements.
     /// </summary>
-    internal static unsafe ulong gha(std.la* _Al)
+    internal static unsafe ulong MaxSize(std.la* _Al)
     {
         return 768614336404564650ul;
     }
@@ -41,20 +41,20 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 16, the limit for 16-byte elements.
     /// </summary>
-    internal static unsafe ulong ghb(std.lj* _Al)
+    internal static unsafe ulong MaxSize(std.lj* _Al)
     {
         return 1152921504606846975ul;
     }
 
     /// <summary>
-    /// Allocates room for _Count FirstFollower elements of 4 bytes each. The ghd limit is
+    /// Allocates room for _Count FirstFollower elements of 4 bytes each. The MaxSize limit is
     /// ulong.MaxValue / 4, so _Count * 4 cannot wrap. If the count exceeds that limit or the
     /// allocation fails, ThrowBadAlloc is called and null is returned. A zero count returns null without
     /// allocating.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.FirstFollower* ghc(std.lq* allocator, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(std.lq* allocator, ulong _Count)
     {
-        ulong _Size = ghd(allocator);
+        ulong _Size = MaxSize(allocator);
         if (_Size < _Count)
         {
             ThrowBadAlloc();
@@ -75,7 +75,7 @@ partial class Module1
         return (IsotopeGrouper_008.FirstFollower*)_Ptr;
     }
 
-    internal static unsafe ulong ghd(std.lq* _Al)
+    internal static unsafe ulong MaxSize(std.lq* _Al)
     {
         return 4611686018427387903ul;
     }
@@ -86,12 +86,12 @@ partial class Module1
     }
 
     /// <summary>
-    /// Same scheme for 24-byte ky elements, bounded by gjn (ulong.MaxValue / 24) so that _Count *
+    /// Same scheme for 24-byte ky elements, bounded by MaxSize (ulong.MaxValue / 24) so that _Count *
     /// 24 cannot wrap.
     /// </summary>
-    internal static unsafe std.ky* ghf(std.me* allocator, ulong _Count)
+    internal static unsafe std.ky* AllocateListNodes(std.me* allocator, ulong _Count)
     {
-        ulong _Size = gjn(allocator);
+        ulong _Size = MaxSize(allocator);
         if (_Size < _Count)
         {
             ThrowBadAlloc();
@@ -133,11 +133,11 @@ partial class Module1
     }
 
     /// <summary>
-    /// Same as ghf, with the bound taken from gjo.
+    /// Same as the std.me overload, with the bound taken from the std.mi MaxSize.
     /// </summary>
-    internal static unsafe std.ky* ghk(std.mi* allocator, ulong _Count)
+    internal static unsafe std.ky* AllocateListNodes(std.mi* allocator, ulong _Count)
     {
-        ulong _Size = gjo(allocator);
+        ulong _Size = MaxSize(allocator);
         if (_Size < _Count)
         {
             ThrowBadAlloc();
@@ -173,7 +173,7 @@ partial class Module1
     /// still counts as constructed. The flag is set only after the copy, so if the copy throws, the
     /// finally block releases the slot and the exception keeps propagating.
     /// </summary>
-    internal static unsafe void ghr(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -193,7 +193,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Same copy as ghr, but without the release on failure.
+    /// Same copy as ConstructPeakPointer, but without the release on failure.
     /// </summary>
     internal static unsafe void ghs(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
@@ -205,7 +205,7 @@ partial class Module1
     /// Copy-constructs a PeakList in place through fyk. If fyk throws, constructed is still false
     /// and the storage at _Ptr is released before the exception leaves.
     /// </summary>
-    internal static unsafe void ghu(std.ll* allocator, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
+    internal static unsafe void ConstructPeakList(std.ll* allocator, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
     {
         IsotopeGrouper_008.PeakList* _Ptr1 = _Ptr;
         bool constructed = false;
@@ -236,7 +236,7 @@ partial class Module1
     /// <summary>
     /// Destroying a range of raw Peak pointers needs no work, because pointers have no destructors.
     /// </summary>
-    internal static unsafe void ghw(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.ks* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.ks* _Al)
     {
     }
 
@@ -248,11 +248,11 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe void gia(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.lz* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.lz* _Al)
     {
     }
 
-    internal static unsafe void gib(std.lc* allocator, IsotopeGrouper_008.IsotopeCluster** _Ptr)
+    internal static unsafe void DestroyIsotopeClusterPointer(std.lc* allocator, IsotopeGrouper_008.IsotopeCluster** _Ptr)
     {
     }
 
@@ -261,11 +261,11 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe void gif(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.mb* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.mb* _Al)
     {
     }
 
-    internal static unsafe void gig(std.ks* allocator, IsotopeGrouper_008.Peak*** _Ptr)
+    internal static unsafe void DestroyPeakPointerPointer(std.ks* allocator, IsotopeGrouper_008.Peak*** _Ptr)
     {
     }
 
@@ -274,11 +274,11 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe void gik(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.mc* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.mc* _Al)
     {
     }
 
-    internal static unsafe void gil(std.ll* allocator, IsotopeGrouper_008.PeakList** _Ptr)
+    internal static unsafe void DestroyPeakListPointer(std.ll* allocator, IsotopeGrouper_008.PeakList** _Ptr)
     {
     }
 
@@ -297,11 +297,11 @@ partial class Module1
         return _Val;
     }
 
-    internal static unsafe void gip(std.me* allocator, std.ky** _Ptr)
+    internal static unsafe void DestroyListNodePointer(std.me* allocator, std.ky** _Ptr)
     {
     }
 
-    internal static unsafe void giq(std.me* allocator, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.me* allocator, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
@@ -310,7 +310,7 @@ partial class Module1
     /// from wrapping. Past that bound, or when allocation fails, ThrowBadAlloc is called and null is
     /// returned. hint is not used, and a zero count gives null.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.Peak** gir(ulong _Count, IsotopeGrouper_008.Peak** hint)
+    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(ulong _Count, IsotopeGrouper_008.Peak** hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -334,9 +334,9 @@ partial class Module1
 
     /// <summary>
     /// 24-byte IsotopeCluster elements, bounded by ulong.MaxValue / 24. Failure handling is the
-    /// same as gir.
+    /// same as AllocatePeakPointers.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* giu(ulong _Count, IsotopeGrouper_008.IsotopeCluster* hint)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(ulong _Count, IsotopeGrouper_008.IsotopeCluster* hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -358,15 +358,15 @@ partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster*)_Ptr;
     }
 
-    internal static unsafe void giv(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
     /// <summary>
     /// 16-byte PeakList elements, bounded by ulong.MaxValue / 16. Failure handling is the same as
-    /// gir.
+    /// AllocatePeakPointers.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.PeakList* gix(ulong _Count, IsotopeGrouper_008.PeakList* hint)
+    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(ulong _Count, IsotopeGrouper_008.PeakList* hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -388,14 +388,14 @@ partial class Module1
         return (IsotopeGrouper_008.PeakList*)_Ptr;
     }
 
-    internal static unsafe void giy(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.ls* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.ls* _Al)
     {
     }
 
     /// <summary>
-    /// 8-byte IsotopeCluster* slots, with the same bound and failure handling as gir.
+    /// 8-byte IsotopeCluster* slots, with the same bound and failure handling as AllocatePeakPointers.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** gja(ulong _Count, IsotopeGrouper_008.IsotopeCluster** hint)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(ulong _Count, IsotopeGrouper_008.IsotopeCluster** hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -418,9 +418,9 @@ partial class Module1
     }
 
     /// <summary>
-    /// 8-byte Peak** slots, with the same bound and failure handling as gir.
+    /// 8-byte Peak** slots, with the same bound and failure handling as AllocatePeakPointers.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.Peak*** gjb(ulong _Count, IsotopeGrouper_008.Peak*** hint)
+    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(ulong _Count, IsotopeGrouper_008.Peak*** hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -443,9 +443,9 @@ partial class Module1
     }
 
     /// <summary>
-    /// 8-byte PeakList* slots, with the same bound and failure handling as gir.
+    /// 8-byte PeakList* slots, with the same bound and failure handling as AllocatePeakPointers.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.PeakList** gjc(ulong _Count, IsotopeGrouper_008.PeakList** hint)
+    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(ulong _Count, IsotopeGrouper_008.PeakList** hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -467,7 +467,7 @@ partial class Module1
         return (IsotopeGrouper_008.PeakList**)_Ptr;
     }
 
-    internal static unsafe void gjd(std.me* allocator, std.ky** _Ptr, std.ky** _Val)
+    internal static unsafe void ConstructListNodePointer(std.me* allocator, std.ky** _Ptr, std.ky** _Val)
     {
         std.ky** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -489,7 +489,7 @@ partial class Module1
     /// <summary>
     /// 4-byte FirstFollower elements, bounded by ulong.MaxValue / 4.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.FirstFollower* gje(ulong _Count, IsotopeGrouper_008.FirstFollower* hint)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(ulong _Count, IsotopeGrouper_008.FirstFollower* hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -514,7 +514,7 @@ partial class Module1
     /// <summary>
     /// 24-byte ky elements, bounded by ulong.MaxValue / 24.
     /// </summary>
-    internal static unsafe std.ky* gjf(ulong _Count, std.ky* hint)
+    internal static unsafe std.ky* AllocateListNodes(ulong _Count, std.ky* hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -536,17 +536,17 @@ partial class Module1
         return (std.ky*)_Ptr;
     }
 
-    internal static unsafe ulong gjl(std.kk* self)
+    internal static unsafe ulong MaxSize(std.kk* self)
     {
         return 768614336404564650ul;
     }
 
-    internal static unsafe ulong gjn(std.me* allocator)
+    internal static unsafe ulong MaxSize(std.me* allocator)
     {
         return 768614336404564650ul;
     }
 
-    internal static unsafe ulong gjo(std.mi* _Al)
+    internal static unsafe ulong MaxSize(std.mi* _Al)
     {
         return 768614336404564650ul;
     }
@@ -577,7 +577,7 @@ partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void gjz(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -613,9 +613,9 @@ partial class Module1
     }
 
     /// <summary>
-    /// Same in-place PeakList construction with release on failure as ghu.
+    /// Same in-place PeakList construction with release on failure as the std.ll overload.
     /// </summary>
-    internal static unsafe void gke(std.lj* _Al, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
+    internal static unsafe void ConstructPeakList(std.lj* _Al, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
     {
         IsotopeGrouper_008.PeakList* _Ptr1 = _Ptr;
         bool constructed = false;
@@ -645,7 +645,7 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void ghw(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.ks* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.ks* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -679,11 +679,11 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void gia(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.lz* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.lz* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void gkp(std.la* _Al, IsotopeGrouper_008.IsotopeCluster** _Ptr)
+    internal static unsafe void DestroyIsotopeClusterPointer(std.la* _Al, IsotopeGrouper_008.IsotopeCluster** _Ptr)
     {
     }
 
@@ -714,11 +714,11 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void gif(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.mb* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.mb* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void gkx(std.kq* _Al, IsotopeGrouper_008.Peak*** _Ptr)
+    internal static unsafe void DestroyPeakPointerPointer(std.kq* _Al, IsotopeGrouper_008.Peak*** _Ptr)
     {
     }
 
@@ -749,27 +749,27 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void gik(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.mc* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.mc* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void glf(std.lj* _Al, IsotopeGrouper_008.PeakList** _Ptr)
+    internal static unsafe void DestroyPeakListPointer(std.lj* _Al, IsotopeGrouper_008.PeakList** _Ptr)
     {
     }
 
-    internal static unsafe void glg(std.mi* _Al, std.ky** _Ptr)
+    internal static unsafe void DestroyListNodePointer(std.mi* _Al, std.ky** _Ptr)
     {
     }
 
-    internal static unsafe void glh(std.mi* _Al, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.mi* _Al, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
-    internal static unsafe void glk(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
-    internal static unsafe void giy(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.ls* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.ls* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
     }
 
@@ -784,7 +784,7 @@ partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void glo(std.mi* _Al, std.ky** _Ptr, std.ky** _Val)
+    internal static unsafe void ConstructListNodePointer(std.mi* _Al, std.ky** _Ptr, std.ky** _Val)
     {
         std.ky** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -880,7 +880,7 @@ partial class Module1
         gny(_First, _Mid, _Last, null, null);
     }
 
-    internal static unsafe void gmc(std.me* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.me* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -929,7 +929,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe void gmj(std.ls* allocator, IsotopeGrouper_008.FirstFollower* _Ptr)
+    internal static unsafe void DestroyFirstFollower(std.ls* allocator, IsotopeGrouper_008.FirstFollower* _Ptr)
     {
     }
 
@@ -1019,7 +1019,7 @@ partial class Module1
 
     internal static unsafe IsotopeGrouper_008.IsotopeCluster* gnx(std.jz iterator) => null;
 
-    internal static unsafe void gob(std.mi* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.mi* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -1044,7 +1044,7 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void god(std.lq* _Al, IsotopeGrouper_008.FirstFollower* _Ptr)
+    internal static unsafe void DestroyFirstFollower(std.lq* _Al, IsotopeGrouper_008.FirstFollower* _Ptr)
     {
     }
 
@@ -1244,7 +1244,7 @@ partial class Module1
     /// Frees the block whose pointer is the first field of self. The field is left unchanged, so
     /// the block must not be freed again through self.
     /// </summary>
-    internal static unsafe void gsg(std.nc* self)
+    internal static unsafe void FreeHeadNode(std.nc* self)
     {
         delete(*(void**)self);
     }
@@ -1265,7 +1265,7 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe void gsn(std.nf* self)
+    internal static unsafe void FreeHeadNode(std.nf* self)
     {
         delete(*(void**)self);
     }
@@ -1289,10 +1289,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// 16-byte PeakList elements, with the same bound and failure handling as gix. The allocator
+    /// 16-byte PeakList elements, with the same bound and failure handling as the hint-taking overload. The allocator
     /// argument is never read.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.PeakList* gsw(std.nm* allocator, ulong _Count)
+    internal static unsafe IsotopeGrouper2005.PeakList* AllocatePeakLists(std.nm* allocator, ulong _Count)
     {
         void* _Ptr = null;
         if (_Count != 0UL)

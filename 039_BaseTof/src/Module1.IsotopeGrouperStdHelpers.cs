@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe void fsj(std.jm* self, IsotopeGrouper.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.jm* self, IsotopeGrouper.Peak** _Ptr)
     {
     }
 
@@ -215,12 +215,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void fur(std.ci* self, std.da* _Pnode)
+    internal static unsafe void FreeNode(std.ci* self, std.da* _Pnode)
     {
         delete((void*)_Pnode);
     }
 
-    internal static unsafe void fuu(std.gt* self, std.il* _Pnode)
+    internal static unsafe void FreeNode(std.gt* self, std.il* _Pnode)
     {
         delete((void*)_Pnode);
     }
@@ -247,7 +247,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void fvk(std.jb* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void ConstructPeakPointer(std.jb* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         IsotopeGrouper.Peak** ptr = _Ptr;
         bool done = false;
@@ -268,7 +268,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvl(std.jc* self, IsotopeGrouper.IsotopeCluster** _Ptr, IsotopeGrouper.IsotopeCluster** value)
+    internal static unsafe void ConstructIsotopeClusterPointer(std.jc* self, IsotopeGrouper.IsotopeCluster** _Ptr, IsotopeGrouper.IsotopeCluster** value)
     {
         IsotopeGrouper.IsotopeCluster** ptr = _Ptr;
         bool done = false;
@@ -289,11 +289,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvm(std.hl* self, IsotopeGrouper.FirstFollower* _Ptr)
+    internal static unsafe void DestroyFirstFollower(std.hl* self, IsotopeGrouper.FirstFollower* _Ptr)
     {
     }
 
-    internal static unsafe void fvn(std.dz* self, int* _Ptr, int* value)
+    internal static unsafe void ConstructInt(std.dz* self, int* _Ptr, int* value)
     {
         int* ptr = _Ptr;
         bool done = false;
@@ -314,7 +314,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvo(std.ji* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void ConstructPeakPointer(std.ji* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         IsotopeGrouper.Peak** ptr = _Ptr;
         bool done = false;
@@ -387,7 +387,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void fvy(std.ef* self, int* _Ptr, int* value)
+    internal static unsafe void ConstructInt(std.ef* self, int* _Ptr, int* value)
     {
         int* ptr = _Ptr;
         bool done = false;
@@ -408,7 +408,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvz(std.jm* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void ConstructPeakPointer(std.jm* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         IsotopeGrouper.Peak** ptr = _Ptr;
         bool done = false;
@@ -702,7 +702,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
     }
 
-    internal static unsafe void gap(std.ko* self)
+    internal static unsafe void FreeHeadNode(std.ko* self)
     {
         delete((void*)(*(long*)self));
     }
@@ -723,7 +723,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void gaw(std.kr* self)
+    internal static unsafe void FreeHeadNode(std.kr* self)
     {
         delete((void*)(*(long*)self));
     }
@@ -733,7 +733,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gay(std.ks* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.ks* self, ulong _Count)
     {
         void* ptr;
         // A zero count returns null without allocating. Callers must therefore read null as an
@@ -772,7 +772,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void gbf(std.ke* self, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last)
+    internal static unsafe void DestroyRange(std.ke* self, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last)
     {
     }
 
@@ -795,7 +795,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gbs(std.lc* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.lc* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -860,7 +860,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* gcm(std.ll* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.ll* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -950,12 +950,12 @@ internal partial class Module1
         OrphanAll((std._Container_base12*)self);
     }
 
-    internal static unsafe void gdl(std.ko* self, std.ky* _Pnode)
+    internal static unsafe void FreeNode(std.ko* self, std.ky* _Pnode)
     {
         delete((void*)_Pnode);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gdm(std.kq* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.kq* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -964,7 +964,7 @@ internal partial class Module1
         }
         else
         {
-            // The same 8-byte bound as gay keeps _Count × 8 from wrapping.
+            // The same 8-byte bound as the std.ks overload keeps _Count × 8 from wrapping.
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
                 ThrowBadAlloc();
@@ -980,7 +980,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)ptr;
     }
 
-    internal static unsafe void gdo(std.kr* self, std.ky* _Pnode)
+    internal static unsafe void FreeNode(std.kr* self, std.ky* _Pnode)
     {
         delete((void*)_Pnode);
     }
@@ -995,7 +995,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void gdq(std.ks* self, IsotopeGrouper_008.Peak** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakPointers(std.ks* self, IsotopeGrouper_008.Peak** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1008,7 +1008,7 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 8-byte allocators.
     /// </summary>
-    internal static unsafe ulong gdt(std.ke* self)
+    internal static unsafe ulong MaxSize(std.ke* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
@@ -1016,12 +1016,12 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 24-byte cluster allocators.
     /// </summary>
-    internal static unsafe ulong gdy(std.kb* self)
+    internal static unsafe ulong MaxSize(std.kb* self)
     {
         return 0xAAAAAAAAAAAAAAAuL;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gec(std.la* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.la* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1049,7 +1049,7 @@ internal partial class Module1
     /// ReleaseProxy runs on the container before its buffer is released. Zeroing the pointer afterwards
     /// leaves no stale buffer address behind.
     /// </summary>
-    internal static unsafe void gee(std.lb* self)
+    internal static unsafe void FreeStorage(std.lb* self)
     {
         ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
@@ -1061,12 +1061,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void geg(std.lc* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateIsotopeClusters(std.lc* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** geh(std.lz* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.lz* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1090,7 +1090,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster**)ptr;
     }
 
-    internal static unsafe void gei(std.lz* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateIsotopeClusterPointers(std.lz* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1099,19 +1099,19 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe ulong gel(std.km* self)
+    internal static unsafe ulong MaxSize(std.km* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void geq(std.lh* self)
+    internal static unsafe void FreeStorage(std.lh* self)
     {
         ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** ger(std.mb* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.mb* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1135,7 +1135,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak***)ptr;
     }
 
-    internal static unsafe void ges(std.mb* self, IsotopeGrouper_008.Peak*** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakPointerPointers(std.mb* self, IsotopeGrouper_008.Peak*** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1147,12 +1147,12 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 16-byte PeakList allocators.
     /// </summary>
-    internal static unsafe ulong gew(std.kn* self)
+    internal static unsafe ulong MaxSize(std.kn* self)
     {
         return 0xFFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* gfa(std.lj* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.lj* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1176,7 +1176,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList*)ptr;
     }
 
-    internal static unsafe void gfc(std.lk* self)
+    internal static unsafe void FreeStorage(std.lk* self)
     {
         ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
@@ -1188,12 +1188,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void gfe(std.ll* self, IsotopeGrouper_008.PeakList* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakLists(std.ll* self, IsotopeGrouper_008.PeakList* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** gff(std.mc* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.mc* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1217,7 +1217,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList**)ptr;
     }
 
-    internal static unsafe void gfg(std.mc* self, IsotopeGrouper_008.PeakList** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakListPointers(std.mc* self, IsotopeGrouper_008.PeakList** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1243,12 +1243,12 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 4-byte FirstFollower allocator.
     /// </summary>
-    internal static unsafe ulong gfn(std.kj* self)
+    internal static unsafe ulong MaxSize(std.kj* self)
     {
         return 0x3FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void gfo(std.kj* self, IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last)
+    internal static unsafe void DestroyRange(std.kj* self, IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last)
     {
     }
 
@@ -1257,7 +1257,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void gft(std.ls* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateFirstFollowers(std.ls* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1285,7 +1285,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void gfy(std.kq* self, IsotopeGrouper_008.Peak** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakPointers(std.kq* self, IsotopeGrouper_008.Peak** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -1300,32 +1300,32 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe ulong ggb(std.ks* self)
+    internal static unsafe ulong MaxSize(std.ks* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void ggc(std.me* self, std.ky* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateListNodes(std.me* self, std.ky* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void ggg(std.la* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateIsotopeClusters(std.la* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe ulong ggh(std.lc* self)
+    internal static unsafe ulong MaxSize(std.lc* self)
     {
         return 0xAAAAAAAAAAAAAAAuL;
     }
 
-    internal static unsafe void ggi(std.mf* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateIsotopeClusterPointers(std.mf* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** ggj(std.mf* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.mf* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1349,12 +1349,12 @@ internal partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster**)ptr;
     }
 
-    internal static unsafe void ggk(std.mg* self, IsotopeGrouper_008.Peak*** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakPointerPointers(std.mg* self, IsotopeGrouper_008.Peak*** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** ggl(std.mg* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.mg* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1378,22 +1378,22 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak***)ptr;
     }
 
-    internal static unsafe void ggm(std.lj* self, IsotopeGrouper_008.PeakList* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakLists(std.lj* self, IsotopeGrouper_008.PeakList* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe ulong ggn(std.ll* self)
+    internal static unsafe ulong MaxSize(std.ll* self)
     {
         return 0xFFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void ggo(std.mh* self, IsotopeGrouper_008.PeakList** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakListPointers(std.mh* self, IsotopeGrouper_008.PeakList** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** ggp(std.mh* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.mh* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1422,12 +1422,12 @@ internal partial class Module1
         return (std.ky*)(*(long*)self);
     }
 
-    internal static unsafe void ggt(std.lq* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateFirstFollowers(std.lq* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* ggu(std.ls* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(std.ls* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)

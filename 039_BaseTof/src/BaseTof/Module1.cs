@@ -10,7 +10,7 @@ namespace BaseTof
         /// byte size fits in a ulong. 768614336404564650 * 24 = 18446744073709551600, but one more
         /// element would wrap past 2^64 - 1 and request a tiny block.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gte(std.nu* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.nu* self, ulong _Count)
         {
             // A zero count skips @new and returns null, so callers must treat null as a valid
             // empty buffer.
@@ -58,7 +58,7 @@ namespace BaseTof
         /// Peak* elements are raw pointers with no destructor, so destroying this range has nothing
         /// to do.
         /// </summary>
-        internal unsafe static void gto(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        internal unsafe static void DestroyRange(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
         {
         }
         internal unsafe static void gts(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
@@ -94,7 +94,7 @@ namespace BaseTof
         }
         /// <summary>
         /// Returns the address of the Peak* stored in a node. The value sits at byte offset 16, so
-        /// with an 8-byte pointer it fills a node to the 24 bytes that gwx and gxb allocate.
+        /// with an 8-byte pointer it fills a node to the 24 bytes that AllocateListNodes allocates.
         /// </summary>
         internal unsafe static IsotopeGrouper2005.Peak** gty(std.na* self)
         {
@@ -118,12 +118,12 @@ namespace BaseTof
         {
             OrphanAll((std._Container_base12*)self);
         }
-        internal unsafe static void guh(std.nc* self, std.ni* _Pnode)
+        internal unsafe static void FreeNode(std.nc* self, std.ni* _Pnode)
         {
             // Frees the node's memory only. Whatever the node holds is not destroyed here.
             delete((void*)_Pnode);
         }
-        internal unsafe static void guj(std.nf* self, std.ni* _Pnode)
+        internal unsafe static void FreeNode(std.nf* self, std.ni* _Pnode)
         {
             delete((void*)_Pnode);
         }
@@ -131,24 +131,24 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void gul(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakPointers(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
         /// Maximum element count for 16-byte elements: floor((2^64 - 1) / 16) = 2^60 - 1 =
-        /// 1152921504606846975. It must stay equal to the limit in guq, gyb and the other 16-byte
+        /// 1152921504606846975. It must stay equal to the limit in AllocatePeakLists and the other 16-byte
         /// allocators.
         /// </summary>
-        internal unsafe static ulong gum(std.nb* self)
+        internal unsafe static ulong MaxSize(std.nb* self)
         {
             return 1152921504606846975UL;
         }
         /// <summary>
-        /// Allocator for 16-byte PeakList slots. It uses the same zero and overflow rules as gte,
+        /// Allocator for 16-byte PeakList slots. It uses the same zero and overflow rules as AllocateIsotopeClusters,
         /// with the limit 2^60 - 1, since (2^60 - 1) * 16 = 2^64 - 16 still fits.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList* guq(std.nj* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList* AllocatePeakLists(std.nj* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -174,7 +174,7 @@ namespace BaseTof
         /// Calls ReleaseProxy on the container base before freeing the buffer. The slot is then set to null
         /// so it no longer points at freed memory.
         /// </summary>
-        internal unsafe static void gus(std.nk* self)
+        internal unsafe static void FreeStorage(std.nk* self)
         {
             // This step must stay ahead of the delete, because it still reads the container while
             // its buffer is valid.
@@ -186,7 +186,7 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void guu(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakLists(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -194,7 +194,7 @@ namespace BaseTof
         /// Allocator for arrays of 8-byte PeakList pointers. The limit 2305843009213693951 is
         /// floor((2^64 - 1) / 8) = 2^61 - 1, and (2^61 - 1) * 8 = 2^64 - 8.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList** guv(std.og* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.og* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -217,23 +217,23 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList**)ptr;
 
         }
-        internal unsafe static void guw(std.og* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakListPointers(std.og* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
-        /// Same 24-byte limit as gte. Every max-size routine must agree with the check in the
+        /// Same 24-byte limit as AllocateIsotopeClusters. Every max-size routine must agree with the check in the
         /// allocator it pairs with, or a count this routine accepts could be refused at allocation.
         /// </summary>
-        internal unsafe static ulong guy(std.ms* self)
+        internal unsafe static ulong MaxSize(std.ms* self)
         {
             return 768614336404564650UL;
         }
         /// <summary>
-        /// Same as gte, for a different allocator type: 24-byte IsotopeCluster slots, null for
+        /// Same as the std.nu overload, for a different allocator type: 24-byte IsotopeCluster slots, null for
         /// zero, ThrowBadAlloc and null on overflow or failure.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gvc(std.ns* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.ns* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -256,10 +256,10 @@ namespace BaseTof
             return (IsotopeGrouper2005.IsotopeCluster*)ptr;
         }
         /// <summary>
-        /// Same order as gus: ReleaseProxy runs on the live buffer, then the buffer is freed, then the slot
+        /// Same order as the std.nk overload: ReleaseProxy runs on the live buffer, then the buffer is freed, then the slot
         /// is cleared.
         /// </summary>
-        internal unsafe static void gve(std.nt* self)
+        internal unsafe static void FreeStorage(std.nt* self)
         {
             ReleaseProxy((std._Container_base12*)self);
             delete(*(void**)self);
@@ -269,14 +269,14 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void gvg(std.nu* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusters(std.nu* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
         /// Allocator for 8-byte IsotopeCluster pointer slots, limited to 2^61 - 1 elements.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gvh(std.oh* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.oh* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -298,7 +298,7 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.IsotopeCluster**)ptr;
         }
-        internal unsafe static void gvi(std.oh* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusterPointers(std.oh* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -322,7 +322,7 @@ namespace BaseTof
         /// <summary>
         /// 2^61 - 1, the largest count of 8-byte elements whose size fits in a ulong.
         /// </summary>
-        internal unsafe static ulong gvq(std.mx* self)
+        internal unsafe static ulong MaxSize(std.mx* self)
         {
             return 2305843009213693951UL;
         }
@@ -336,7 +336,7 @@ namespace BaseTof
             *(std.ni**)self = _Pnode;
             return self;
         }
-        internal unsafe static void gvw(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakPointers(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -354,7 +354,7 @@ namespace BaseTof
         /// <summary>
         /// Allocator for Peak* slots of 8 bytes each, limited to 2^61 - 1 elements.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.Peak** gvz(std.oa* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.oa* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -376,27 +376,27 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static ulong gwa(std.oa* self)
+        internal unsafe static ulong MaxSize(std.oa* self)
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static void gwb(std.oj* self, std.ni* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateListNodes(std.oj* self, std.ni* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static void gwe(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakLists(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong gwf(std.nm* self)
+        internal unsafe static ulong MaxSize(std.nm* self)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static void gwg(std.ok* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakListPointers(std.ok* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static IsotopeGrouper2005.PeakList** gwh(std.ok* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.ok* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -418,19 +418,19 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.PeakList**)ptr;
         }
-        internal unsafe static void gwi(std.ns* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusters(std.ns* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong gwj(std.nu* self)
+        internal unsafe static ulong MaxSize(std.nu* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static void gwk(std.ol* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusterPointers(std.ol* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gwl(std.ol* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.ol* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -459,7 +459,7 @@ namespace BaseTof
         {
             return *(std.ni**)self;
         }
-        internal unsafe static IsotopeGrouper2005.Peak** gwp(std.ne* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.ne* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -489,7 +489,7 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void gwt(std.oo* self, std.ni* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateListNodes(std.oo* self, std.ni* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -501,7 +501,7 @@ namespace BaseTof
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gww(std.ne* self)
+        internal unsafe static ulong MaxSize(std.ne* self)
         {
             return 2305843009213693951UL;
         }
@@ -509,7 +509,7 @@ namespace BaseTof
         /// Allocates 24-byte std.ni nodes, the size that matches the Peak* field at offset 16 read
         /// by gty.
         /// </summary>
-        internal unsafe static std.ni* gwx(std.oj* self, ulong _Count)
+        internal unsafe static std.ni* AllocateListNodes(std.oj* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -535,15 +535,15 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static ulong gwz(std.nj* self)
+        internal unsafe static ulong MaxSize(std.nj* self)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static ulong gxa(std.ns* self)
+        internal unsafe static ulong MaxSize(std.ns* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static std.ni* gxb(std.oo* self, ulong _Count)
+        internal unsafe static std.ni* AllocateListNodes(std.oo* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -577,7 +577,7 @@ namespace BaseTof
         /// Copy-constructs a PeakList in place at _Ptr from _Val via gqo. A null _Ptr skips
         /// construction entirely.
         /// </summary>
-        internal unsafe static void gxf(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void ConstructPeakList(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
@@ -599,7 +599,7 @@ namespace BaseTof
         /// Constructs a Peak* in place by plain copy. A null destination is skipped and nothing is
         /// written.
         /// </summary>
-        internal unsafe static void gxi(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -617,23 +617,23 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void gxn(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al)
         {
         }
-        internal unsafe static void gxo(std.nm* self, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void DestroyPeakListPointer(std.nm* self, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
         internal unsafe static std.oh* gxp(std.oh* self, std.nu* _Right)
         {
             return self;
         }
-        internal unsafe static void gxs(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al)
         {
         }
-        internal unsafe static void gxt(std.nu* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void DestroyIsotopeClusterPointer(std.nu* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void gxu(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al)
         {
         }
         internal unsafe static IsotopeGrouper2005.IsotopeCluster* gxv(IsotopeGrouper2005.IsotopeCluster* _Val)
@@ -648,17 +648,17 @@ namespace BaseTof
         {
             return _Val;
         }
-        internal unsafe static void gxy(std.oj* self, std.ni** _Ptr)
+        internal unsafe static void DestroyListNodePointer(std.oj* self, std.ni** _Ptr)
         {
         }
-        internal unsafe static void gxz(std.oj* self, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void DestroyPeakPointer(std.oj* self, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
         /// <summary>
         /// The hint argument is never read; size limits and zero and overflow handling are the same
-        /// as guq.
+        /// as the std.nj overload.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList* gyb(ulong _Count, IsotopeGrouper2005.PeakList* hint)
+        internal unsafe static IsotopeGrouper2005.PeakList* AllocatePeakLists(ulong _Count, IsotopeGrouper2005.PeakList* hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -681,9 +681,9 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList*)ptr;
         }
         /// <summary>
-        /// Same rules as gyd's 24-byte counterparts; hint is ignored.
+        /// Same rules as the other 24-byte AllocateIsotopeClusters overloads; hint is ignored.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gyd(ulong _Count, IsotopeGrouper2005.IsotopeCluster* hint)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(ulong _Count, IsotopeGrouper2005.IsotopeCluster* hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -708,7 +708,7 @@ namespace BaseTof
         /// <summary>
         /// Same rules as the 8-byte allocators; hint is ignored.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList** gyf(ulong _Count, IsotopeGrouper2005.PeakList** hint)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(ulong _Count, IsotopeGrouper2005.PeakList** hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -731,7 +731,7 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList**)ptr;
 
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gyg(ulong _Count, IsotopeGrouper2005.IsotopeCluster** hint)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(ulong _Count, IsotopeGrouper2005.IsotopeCluster** hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -753,7 +753,7 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.IsotopeCluster**)ptr;
         }
-        internal unsafe static IsotopeGrouper2005.Peak** gyh(ulong _Count, IsotopeGrouper2005.Peak** hint)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(ulong _Count, IsotopeGrouper2005.Peak** hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -775,7 +775,7 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static void gyi(std.oj* self, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void ConstructListNodePointer(std.oj* self, std.ni** _Ptr, std.ni** _Val)
         {
             if (_Ptr != null)
             {
@@ -785,7 +785,7 @@ namespace BaseTof
         /// <summary>
         /// Node allocator with hint ignored. The 24-byte limit keeps _Count * 24 within a ulong.
         /// </summary>
-        internal unsafe static std.ni* gyj(ulong _Count, std.ni* hint)
+        internal unsafe static std.ni* AllocateListNodes(ulong _Count, std.ni* hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -810,11 +810,11 @@ namespace BaseTof
         /// <summary>
         /// The 24-byte element limit, floor((2^64 - 1) / 24).
         /// </summary>
-        internal unsafe static ulong gyl(std.my* self)
+        internal unsafe static ulong MaxSize(std.my* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gym(std.oj* self)
+        internal unsafe static ulong MaxSize(std.oj* self)
         {
             return 768614336404564650UL;
         }
@@ -822,7 +822,7 @@ namespace BaseTof
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gyo(std.oo* self)
+        internal unsafe static ulong MaxSize(std.oo* self)
         {
             return 768614336404564650UL;
         }
@@ -916,7 +916,7 @@ namespace BaseTof
         /// Overload chosen by the scalar-pointer tag. Destroying raw pointers needs no work, so it
         /// is empty.
         /// </summary>
-        internal unsafe static void gxn(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
         internal unsafe static void gzi(std.nj* _Al, IsotopeGrouper2005.PeakList** _Ptr)
@@ -944,13 +944,13 @@ namespace BaseTof
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
         }
-        internal unsafe static void gxs(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
         internal unsafe static void gzq(std.ns* _Al, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void gxu(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
         internal unsafe static void gzr(std.oo* _Al, std.ni** _Ptr)
@@ -970,7 +970,7 @@ namespace BaseTof
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void gzy(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -978,10 +978,10 @@ namespace BaseTof
             }
         }
         /// <summary>
-        /// Same in-place copy as gxf. When gqo throws, the slot goes to the two-argument delete and
+        /// Same in-place copy as the std.nm overload. When gqo throws, the slot goes to the two-argument delete and
         /// the exception propagates.
         /// </summary>
-        internal unsafe static void gzz(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void ConstructPeakList(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
@@ -1025,7 +1025,7 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void hae(std.oj* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.oj* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -1039,16 +1039,16 @@ namespace BaseTof
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void haj(std.nj* self, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void DestroyPeakListPointer(std.nj* self, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
-        internal unsafe static void ham(std.ns* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void DestroyIsotopeClusterPointer(std.ns* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void han(std.oo* self, std.ni** _Ptr)
+        internal unsafe static void DestroyListNodePointer(std.oo* self, std.ni** _Ptr)
         {
         }
-        internal unsafe static void hao(std.oo* self, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void DestroyPeakPointer(std.oo* self, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
         internal unsafe static IsotopeGrouper2005.Peak** har(IsotopeGrouper2005.Peak** _Src)
@@ -1060,7 +1060,7 @@ namespace BaseTof
             *_Dest = _Src;
             return _Dest;
         }
-        internal unsafe static void hau(std.oo* self, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void ConstructListNodePointer(std.oo* self, std.ni** _Ptr, std.ni** _Val)
         {
             if (_Ptr != null)
             {
@@ -1091,7 +1091,7 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void hbh(std.oo* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.oo* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -1162,7 +1162,7 @@ namespace BaseTof
         {
             return *(SPeakLoc**)self;
         }
-        internal unsafe static void hbx(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
+        internal unsafe static void DestroyRange(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
         {
         }
         internal unsafe static void hcb(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
