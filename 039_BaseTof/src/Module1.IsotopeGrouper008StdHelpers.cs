@@ -561,12 +561,12 @@ partial class Module1
         return _Arg;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gjv(IsotopeGrouper_008.Peak** ptr)
+    internal static unsafe IsotopeGrouper_008.Peak** ValueTypeOf(IsotopeGrouper_008.Peak** ptr)
     {
         return null;
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag gjw(IsotopeGrouper_008.Peak** first, IsotopeGrouper_008.Peak** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper_008.Peak** first, IsotopeGrouper_008.Peak** last)
     {
         std._Scalar_ptr_iterator_tag _Unused = default(std._Scalar_ptr_iterator_tag);
         return _Unused;
@@ -634,12 +634,12 @@ partial class Module1
         }
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* gkf(IsotopeGrouper_008.FirstFollower* ptr)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* ValueTypeOf(IsotopeGrouper_008.FirstFollower* ptr)
     {
         return null;
     }
 
-    internal static unsafe std._Nonscalar_ptr_iterator_tag gkg(IsotopeGrouper_008.FirstFollower* first, IsotopeGrouper_008.FirstFollower* last)
+    internal static unsafe std._Nonscalar_ptr_iterator_tag PointerCategory(IsotopeGrouper_008.FirstFollower* first, IsotopeGrouper_008.FirstFollower* last)
     {
         std._Nonscalar_ptr_iterator_tag _Unused = default(std._Nonscalar_ptr_iterator_tag);
         return _Unused;
@@ -654,7 +654,7 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** gkj(IsotopeGrouper_008.IsotopeCluster** _Src)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** UncheckedIterator(IsotopeGrouper_008.IsotopeCluster** _Src)
     {
         return _Src;
     }
@@ -662,18 +662,18 @@ partial class Module1
     /// <summary>
     /// Stores _Src through _Dest and returns _Dest, so calls can be chained on the destination.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster*** gkl(IsotopeGrouper_008.IsotopeCluster*** _Dest, IsotopeGrouper_008.IsotopeCluster** _Src)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster*** RecheckIterator(IsotopeGrouper_008.IsotopeCluster*** _Dest, IsotopeGrouper_008.IsotopeCluster** _Src)
     {
         *_Dest = _Src;
         return _Dest;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** gkm(IsotopeGrouper_008.IsotopeCluster** ptr)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** ValueTypeOf(IsotopeGrouper_008.IsotopeCluster** ptr)
     {
         return null;
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag gkn(IsotopeGrouper_008.IsotopeCluster** first, IsotopeGrouper_008.IsotopeCluster** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper_008.IsotopeCluster** first, IsotopeGrouper_008.IsotopeCluster** last)
     {
         std._Scalar_ptr_iterator_tag _Unused = default(std._Scalar_ptr_iterator_tag);
         return _Unused;
@@ -692,23 +692,23 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** gkr(IsotopeGrouper_008.Peak*** _Src)
+    internal static unsafe IsotopeGrouper_008.Peak*** UncheckedIterator(IsotopeGrouper_008.Peak*** _Src)
     {
         return _Src;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak**** gkt(IsotopeGrouper_008.Peak**** _Dest, IsotopeGrouper_008.Peak*** _Src)
+    internal static unsafe IsotopeGrouper_008.Peak**** RecheckIterator(IsotopeGrouper_008.Peak**** _Dest, IsotopeGrouper_008.Peak*** _Src)
     {
         *_Dest = _Src;
         return _Dest;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** gku(IsotopeGrouper_008.Peak*** ptr)
+    internal static unsafe IsotopeGrouper_008.Peak*** ValueTypeOf(IsotopeGrouper_008.Peak*** ptr)
     {
         return null;
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag gkv(IsotopeGrouper_008.Peak*** first, IsotopeGrouper_008.Peak*** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper_008.Peak*** first, IsotopeGrouper_008.Peak*** last)
     {
         std._Scalar_ptr_iterator_tag _Unused = default(std._Scalar_ptr_iterator_tag);
         return _Unused;
@@ -727,23 +727,23 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** gkz(IsotopeGrouper_008.PeakList** _Src)
+    internal static unsafe IsotopeGrouper_008.PeakList** UncheckedIterator(IsotopeGrouper_008.PeakList** _Src)
     {
         return _Src;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList*** glb(IsotopeGrouper_008.PeakList*** _Dest, IsotopeGrouper_008.PeakList** _Src)
+    internal static unsafe IsotopeGrouper_008.PeakList*** RecheckIterator(IsotopeGrouper_008.PeakList*** _Dest, IsotopeGrouper_008.PeakList** _Src)
     {
         *_Dest = _Src;
         return _Dest;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** glc(IsotopeGrouper_008.PeakList** ptr)
+    internal static unsafe IsotopeGrouper_008.PeakList** ValueTypeOf(IsotopeGrouper_008.PeakList** ptr)
     {
         return null;
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag gld(IsotopeGrouper_008.PeakList** first, IsotopeGrouper_008.PeakList** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper_008.PeakList** first, IsotopeGrouper_008.PeakList** last)
     {
         std._Scalar_ptr_iterator_tag _Unused = default(std._Scalar_ptr_iterator_tag);
         return _Unused;
@@ -899,12 +899,12 @@ partial class Module1
         }
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gme(IsotopeGrouper_008.Peak** _Src)
+    internal static unsafe IsotopeGrouper_008.Peak** UncheckedIterator(IsotopeGrouper_008.Peak** _Src)
     {
         return _Src;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** gmg(IsotopeGrouper_008.Peak*** _Dest, IsotopeGrouper_008.Peak** _Src)
+    internal static unsafe IsotopeGrouper_008.Peak*** RecheckIterator(IsotopeGrouper_008.Peak*** _Dest, IsotopeGrouper_008.Peak** _Src)
     {
         *_Dest = _Src;
         return _Dest;
@@ -957,7 +957,7 @@ partial class Module1
     {
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* gmz(IsotopeGrouper_008.FirstFollower* _Src)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* UncheckedIterator(IsotopeGrouper_008.FirstFollower* _Src)
     {
         return _Src;
     }
@@ -968,7 +968,7 @@ partial class Module1
         return gof(_First, _Last, _Dest, _Al, null, tag);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower** gnb(IsotopeGrouper_008.FirstFollower** _Dest, IsotopeGrouper_008.FirstFollower* _Src)
+    internal static unsafe IsotopeGrouper_008.FirstFollower** RecheckIterator(IsotopeGrouper_008.FirstFollower** _Dest, IsotopeGrouper_008.FirstFollower* _Src)
     {
         *_Dest = _Src;
         return _Dest;
@@ -1010,14 +1010,14 @@ partial class Module1
     /// <summary>
     /// Reads the first field of self as a Peak**.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.Peak** gnl(std.jy* self)
+    internal static unsafe IsotopeGrouper_008.Peak** Dereference(std.jy* self)
     {
         return *(IsotopeGrouper_008.Peak***)self;
     }
 
-    internal static unsafe long* gnw(std.jz iterator) => null;
+    internal static unsafe long* DistanceTypeOf(std.jz iterator) => null;
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gnx(std.jz iterator) => null;
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* ValueTypeOf(std.jz iterator) => null;
 
     internal static unsafe void ConstructPeakPointer(std.mi* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
@@ -1165,7 +1165,7 @@ partial class Module1
     /// first field of self. For example, _Pos 3 gives base + 72. _Pos must be below the element
     /// count, because it is not checked.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.Peak* grd(std.mr* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper2005.Peak* ElementAt(std.mr* self, ulong _Pos)
     {
         return (IsotopeGrouper2005.Peak*)((long)(_Pos * 24) + *(long*)self);
     }
@@ -1199,13 +1199,13 @@ partial class Module1
     /// Address of the Peak* slot at _Pos. Slots are 8 bytes, so _Pos 3 gives base + 24. The index
     /// is not checked.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.Peak** grz(std.mx* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper2005.Peak** ElementAt(std.mx* self, ulong _Pos)
     {
         return (IsotopeGrouper2005.Peak**)((long)(_Pos * 8UL) + *(long*)self);
     }
 
     /// <summary>
-    /// Same address calculation as grz.
+    /// Same address calculation as ElementAt.
     /// </summary>
     internal static unsafe IsotopeGrouper2005.Peak** iij(std.mx* self, ulong _Pos)
     {
@@ -1213,9 +1213,9 @@ partial class Module1
     }
 
     /// <summary>
-    /// Clears the stored position to null. gsf then reports two cleared positions as equal.
+    /// Clears the stored position to null. IteratorNotEquals then reports two cleared positions as equal.
     /// </summary>
-    internal static unsafe std.mq* gsc(std.mq* self)
+    internal static unsafe std.mq* InitIterator(std.mq* self)
     {
         *(long*)self = 0L;
         return self;
@@ -1225,7 +1225,7 @@ partial class Module1
     /// Returns the address 16 bytes past the pointer held in self, which is where the Peak* is read
     /// from. The held pointer must not be null.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.Peak** gsd(std.mq* self)
+    internal static unsafe IsotopeGrouper2005.Peak** Dereference(std.mq* self)
     {
         return (IsotopeGrouper2005.Peak**)(*(long*)self + 16L);
     }
@@ -1235,7 +1235,7 @@ partial class Module1
     /// bytes is compared.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool gsf(std.mq* self, std.mq* _Right)
+    internal static unsafe bool IteratorNotEquals(std.mq* self, std.mq* _Right)
     {
         return *(long*)self != *(long*)_Right;
     }
@@ -1273,7 +1273,7 @@ partial class Module1
     /// <summary>
     /// Reinterprets the node pointer as a pointer to its own first field.
     /// </summary>
-    internal static unsafe std.ni** gso(std.ni* _Pnode)
+    internal static unsafe std.ni** NextNodeField(std.ni* _Pnode)
     {
         return (std.ni**)_Pnode;
     }

@@ -76,12 +76,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint* fso(uint* _Src)
+    internal static unsafe uint* UncheckedIterator(uint* _Src)
     {
         return _Src;
     }
 
-    internal static unsafe uint** fsq(uint** _Dest, uint* _Src)
+    internal static unsafe uint** RecheckIterator(uint** _Dest, uint* _Src)
     {
         *_Dest = _Src;
         return _Dest;
@@ -119,34 +119,34 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe IsotopeGrouper.Peak** ftb(std.fq* self)
+    internal static unsafe IsotopeGrouper.Peak** Dereference(std.fq* self)
     {
         return (IsotopeGrouper.Peak**)(*(long*)self);
     }
 
-    internal static unsafe float* ftc(std.fs* self)
+    internal static unsafe float* Dereference(std.fs* self)
     {
         return (float*)(*(long*)self);
     }
 
-    internal static unsafe void ftp(IsotopeGrouper.IsotopeCluster** _Left, IsotopeGrouper.IsotopeCluster** _Right)
+    internal static unsafe void Swap(IsotopeGrouper.IsotopeCluster** _Left, IsotopeGrouper.IsotopeCluster** _Right)
     {
         IsotopeGrouper.IsotopeCluster* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe long* ftr(IsotopeGrouper.IsotopeCluster** arg)
+    internal static unsafe long* DistanceTypeOf(IsotopeGrouper.IsotopeCluster** arg)
     {
         return null;
     }
 
-    internal static unsafe long* ftw(std.fv arg)
+    internal static unsafe long* DistanceTypeOf(std.fv arg)
     {
         return null;
     }
 
-    internal static unsafe IsotopeGrouper.IsotopeCluster* ftx(std.fv arg)
+    internal static unsafe IsotopeGrouper.IsotopeCluster* ValueTypeOf(std.fv arg)
     {
         return null;
     }
@@ -196,7 +196,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag ihy(IsotopeGrouper.Peak** first, IsotopeGrouper.Peak** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper.Peak** first, IsotopeGrouper.Peak** last)
     {
         return default(std._Scalar_ptr_iterator_tag);
     }
@@ -205,7 +205,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag iie(float* first, float* last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(float* first, float* last)
     {
         return default(std._Scalar_ptr_iterator_tag);
     }
@@ -626,7 +626,7 @@ internal partial class Module1
         gbi(self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** fyw(std.ke* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak** ElementAt(std.ke* self, ulong _Pos)
     {
         // The stride is 8 bytes, one pointer per slot. There is no bounds check, so _Pos must be
         // below the element count.
@@ -638,7 +638,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)((long)(_Pos * 8uL) + *(long*)self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak* fza(std.ka* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak* ElementAt(std.ka* self, ulong _Pos)
     {
         // Peaks here are 24 bytes apart. _Pos is not checked against the size.
         return (IsotopeGrouper_008.Peak*)((long)(_Pos * 24uL) + *(long*)self);
@@ -667,20 +667,20 @@ internal partial class Module1
     /// <summary>
     /// A stored 0 marks the iterator as pointing at no node.
     /// </summary>
-    internal static unsafe std.jx* gah(std.jx* self)
+    internal static unsafe std.jx* InitIterator(std.jx* self)
     {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gai(std.jx* self)
+    internal static unsafe IsotopeGrouper_008.Peak** Dereference(std.jx* self)
     {
         // The stored value sits 16 bytes into the node, after the node's leading fields.
         return (IsotopeGrouper_008.Peak**)(*(long*)self + 16L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool gak(std.jx* self, std.jx* _Right)
+    internal static unsafe bool IteratorNotEquals(std.jx* self, std.jx* _Right)
     {
         // Iterators compare by node address only.
         return *(long*)self != *(long*)_Right;
@@ -691,7 +691,7 @@ internal partial class Module1
         gcz(self);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* gao(std.kj* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* ElementAt(std.kj* self, ulong _Pos)
     {
         // FirstFollower entries are 4 bytes apart. _Pos is not checked against the size.
         return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
@@ -761,7 +761,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)ptr;
     }
 
-    internal static unsafe std.ky** gaz(std.ky* _Pnode)
+    internal static unsafe std.ky** NextNodeField(std.ky* _Pnode)
     {
         return (std.ky**)(_Pnode);
     }
@@ -886,31 +886,31 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList*)ptr;
     }
 
-    internal static unsafe std.jx* gah(std.jx* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.jx* InitIterator(std.jx* self, std.ky* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool gcr(std.jx* self, std.jx* _Right)
+    internal static unsafe bool IteratorEquals(std.jx* self, std.jx* _Right)
     {
         return *(long*)self == *(long*)_Right;
     }
 
-    internal static unsafe std.jw* gcs(std.jw* self)
+    internal static unsafe std.jw* InitIterator(std.jw* self)
     {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe std.kl* gct(std.kl* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.kl* InitIterator(std.kl* self, std.ky* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gcu(std.kl* self)
+    internal static unsafe IsotopeGrouper_008.Peak** Dereference(std.kl* self)
     {
         return (IsotopeGrouper_008.Peak**)(*(long*)self + 16L);
     }
@@ -1234,7 +1234,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.jw* gcs(std.jw* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.jw* InitIterator(std.jw* self, std.ky* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
@@ -1262,13 +1262,13 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.kp* gfv(std.kp* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.kp* InitIterator(std.kp* self, std.ky* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
     }
 
-    internal static unsafe std.jy* gfw(std.jy* self, IsotopeGrouper_008.Peak** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.jy* InitIterator(std.jy* self, IsotopeGrouper_008.Peak** _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -1417,7 +1417,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList**)ptr;
     }
 
-    internal static unsafe std.ky* ggr(std.jw* self)
+    internal static unsafe std.ky* GetNode(std.jw* self)
     {
         return (std.ky*)(*(long*)self);
     }

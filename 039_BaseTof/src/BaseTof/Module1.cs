@@ -72,22 +72,22 @@ namespace BaseTof
         /// Stores only the node pointer; _Plist is accepted for signature compatibility and never
         /// read.
         /// </summary>
-        internal unsafe static std.mq* gsc(std.mq* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.mq* InitIterator(std.mq* self, std.ni* _Pnode, std.ng* _Plist)
         {
             *(std.ni**)self = _Pnode;
             return self;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool gtv(std.mq* self, std.mq* _Right)
+        internal unsafe static bool IteratorEquals(std.mq* self, std.mq* _Right)
         {
             return *(void**)self == *(void**)_Right;
         }
-        internal unsafe static std.mp* gtw(std.mp* self)
+        internal unsafe static std.mp* InitIterator(std.mp* self)
         {
             *(void**)self = null;
             return self;
         }
-        internal unsafe static std.na* gtx(std.na* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.na* InitIterator(std.na* self, std.ni* _Pnode, std.ng* _Plist)
         {
             *(std.ni**)self = _Pnode;
             return self;
@@ -96,7 +96,7 @@ namespace BaseTof
         /// Returns the address of the Peak* stored in a node. The value sits at byte offset 16, so
         /// with an 8-byte pointer it fills a node to the 24 bytes that AllocateListNodes allocates.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.Peak** gty(std.na* self)
+        internal unsafe static IsotopeGrouper2005.Peak** Dereference(std.na* self)
         {
             return (IsotopeGrouper2005.Peak**)(*(byte**)self + 16);
         }
@@ -326,12 +326,12 @@ namespace BaseTof
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static std.mp* gtw(std.mp* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.mp* InitIterator(std.mp* self, std.ni* _Pnode, std.ng* _Plist)
         {
             *(std.ni**)self = _Pnode;
             return self;
         }
-        internal unsafe static std.nd* gvv(std.nd* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.nd* InitIterator(std.nd* self, std.ni* _Pnode, std.ng* _Plist)
         {
             *(std.ni**)self = _Pnode;
             return self;
@@ -453,9 +453,9 @@ namespace BaseTof
             return (IsotopeGrouper2005.IsotopeCluster**)ptr;
         }
         /// <summary>
-        /// Reads back the node pointer stored by gtw or gsc.
+        /// Reads back the node pointer stored by the std.mp or std.mq InitIterator.
         /// </summary>
-        internal unsafe static std.ni* gwo(std.mp* self)
+        internal unsafe static std.ni* GetNode(std.mp* self)
         {
             return *(std.ni**)self;
         }
@@ -507,7 +507,7 @@ namespace BaseTof
         }
         /// <summary>
         /// Allocates 24-byte std.ni nodes, the size that matches the Peak* field at offset 16 read
-        /// by gty.
+        /// by Dereference.
         /// </summary>
         internal unsafe static std.ni* AllocateListNodes(std.oj* self, ulong _Count)
         {
@@ -856,7 +856,7 @@ namespace BaseTof
         /// <summary>
         /// Returns null whatever _Ptr holds.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.Peak** gyv(IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static IsotopeGrouper2005.Peak** ValueTypeOf(IsotopeGrouper2005.Peak** _Ptr)
         {
             return null;
         }
@@ -864,7 +864,7 @@ namespace BaseTof
         /// Returns an empty tag value that selects the scalar-pointer overload. Its contents carry
         /// no data.
         /// </summary>
-        internal unsafe static std._Scalar_ptr_iterator_tag gyw(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        internal unsafe static std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
         {
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
@@ -891,23 +891,23 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static IsotopeGrouper2005.PeakList** gzc(IsotopeGrouper2005.PeakList** _Src)
+        internal unsafe static IsotopeGrouper2005.PeakList** UncheckedIterator(IsotopeGrouper2005.PeakList** _Src)
         {
             return _Src;
         }
         /// <summary>
         /// Writes _Src through _Dest and returns _Dest, so the call can be chained.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList*** gze(IsotopeGrouper2005.PeakList*** _Dest, IsotopeGrouper2005.PeakList** _Src)
+        internal unsafe static IsotopeGrouper2005.PeakList*** RecheckIterator(IsotopeGrouper2005.PeakList*** _Dest, IsotopeGrouper2005.PeakList** _Src)
         {
             *_Dest = _Src;
             return _Dest;
         }
-        internal unsafe static IsotopeGrouper2005.PeakList** gzf(IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static IsotopeGrouper2005.PeakList** ValueTypeOf(IsotopeGrouper2005.PeakList** _Ptr)
         {
             return null;
         }
-        internal unsafe static std._Scalar_ptr_iterator_tag gzg(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last)
+        internal unsafe static std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last)
         {
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
@@ -926,20 +926,20 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gzk(IsotopeGrouper2005.IsotopeCluster** _Src)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** UncheckedIterator(IsotopeGrouper2005.IsotopeCluster** _Src)
         {
             return _Src;
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster*** gzm(IsotopeGrouper2005.IsotopeCluster*** _Dest, IsotopeGrouper2005.IsotopeCluster** _Src)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster*** RecheckIterator(IsotopeGrouper2005.IsotopeCluster*** _Dest, IsotopeGrouper2005.IsotopeCluster** _Src)
         {
             *_Dest = _Src;
             return _Dest;
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gzn(IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** ValueTypeOf(IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
             return null;
         }
-        internal unsafe static std._Scalar_ptr_iterator_tag gzo(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last)
+        internal unsafe static std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last)
         {
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
@@ -1051,11 +1051,11 @@ namespace BaseTof
         internal unsafe static void DestroyPeakPointer(std.oo* self, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
-        internal unsafe static IsotopeGrouper2005.Peak** har(IsotopeGrouper2005.Peak** _Src)
+        internal unsafe static IsotopeGrouper2005.Peak** UncheckedIterator(IsotopeGrouper2005.Peak** _Src)
         {
             return _Src;
         }
-        internal unsafe static IsotopeGrouper2005.Peak*** hat(IsotopeGrouper2005.Peak*** _Dest, IsotopeGrouper2005.Peak** _Src)
+        internal unsafe static IsotopeGrouper2005.Peak*** RecheckIterator(IsotopeGrouper2005.Peak*** _Dest, IsotopeGrouper2005.Peak** _Src)
         {
             *_Dest = _Src;
             return _Dest;
@@ -1146,15 +1146,15 @@ namespace BaseTof
             *(void**)result = *(void**)self;
             return result;
         }
-        internal unsafe static std.ou* hbs(std.ou* self)
+        internal unsafe static std.ou* InitIterator(std.ou* self)
         {
             *(void**)self = null;
             return self;
         }
         /// <summary>
-        /// hbt and hbu both return the raw SPeakLoc pointer held in the position.
+        /// Dereference and hbu both return the raw SPeakLoc pointer held in the position.
         /// </summary>
-        internal unsafe static SPeakLoc* hbt(std.ou* self)
+        internal unsafe static SPeakLoc* Dereference(std.ou* self)
         {
             return *(SPeakLoc**)self;
         }
@@ -1175,7 +1175,7 @@ namespace BaseTof
         /// <summary>
         /// Stores only the element pointer; _Pvector is not read.
         /// </summary>
-        internal unsafe static std.ou* hbs(std.ou* self, SPeakLoc* _Parg, std._Container_base0* _Pvector)
+        internal unsafe static std.ou* InitIterator(std.ou* self, SPeakLoc* _Parg, std._Container_base0* _Pvector)
         {
             *(SPeakLoc**)self = _Parg;
             return self;
@@ -1184,17 +1184,17 @@ namespace BaseTof
         /// Moves to the next element. The 56-byte stride is taken here as the size of one SPeakLoc,
         /// and it must change if that struct's size changes.
         /// </summary>
-        internal unsafe static std.ou* hbv(std.ou* self)
+        internal unsafe static std.ou* Increment(std.ou* self)
         {
             *(byte**)self += 56;
             return self;
         }
-        internal unsafe static std.pb* hcd(std.pb* self)
+        internal unsafe static std.pb* InitIterator(std.pb* self)
         {
             *(void**)self = null;
             return self;
         }
-        internal unsafe static SPeakLoc* hce(std.pb* self)
+        internal unsafe static SPeakLoc* Dereference(std.pb* self)
         {
             return *(SPeakLoc**)self;
         }
