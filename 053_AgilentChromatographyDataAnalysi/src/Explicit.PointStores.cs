@@ -20,7 +20,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
         public override void SetValues(double* values, uint size)
         {
             this.ReleaseValues();
-            m_Values = (std.eg*)Marshal.AllocHGlobal(sizeof(std.eg));
+            m_Values = (std.VectorOfDouble*)Marshal.AllocHGlobal(sizeof(std.VectorOfDouble));
             m_Values->size = size;
             m_Values->data = (double*)Marshal.AllocHGlobal((int)(size * sizeof(double)));
             Buffer.MemoryCopy(values, m_Values->data, size * sizeof(double), size * sizeof(double));

@@ -5,7 +5,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
 
     public unsafe partial class Explicit : Points, IDisposable
     {
-        private unsafe std.eg* m_Values;
+        private unsafe std.VectorOfDouble* m_Values;
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool AreEqual(double element, double value)

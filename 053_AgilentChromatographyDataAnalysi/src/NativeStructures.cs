@@ -41,7 +41,7 @@ namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator
 namespace Agilent.Chromatography.DataAnalysis.TwelveToneIntegrator.std
 {
     /// <summary>A vector of doubles in unmanaged memory.</summary>
-    public unsafe struct eg
+    public unsafe struct VectorOfDouble
     {
         public double* data;
         public uint size;
