@@ -3,7 +3,7 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 4: the largest count whose size in 4-byte elements still fits in a ulong.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.ls* allocator)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfFirstFollower008* allocator)
     {
         return 4611686018427387903ul;
     }
@@ -11,12 +11,12 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 8, the matching limit for 8-byte elements.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.kq* _Al)
+    internal static unsafe ulong MaxSize(std.AllocatorOfPeakPointer008* _Al)
     {
         return 2305843009213693951ul;
     }
 
-    internal static unsafe std.me* ggy(std.me* self)
+    internal static unsafe std.WrappedAllocatorOfListNode008* ggy(std.WrappedAllocatorOfListNode008* self)
     {
         return self;
     }
@@ -25,7 +25,7 @@ partial class Module1
     /// Frees the whole block. count is not used, so _Ptr must be the block start returned by the
     /// matching allocation.
     /// </summary>
-    internal static unsafe void DeallocateListNodes(std.mi* allocator, std.ky* _Ptr, ulong count)
+    internal static unsafe void DeallocateListNodes(std.AllocatorOfListNode008* allocator, std.ListNodeOfPeakPointer008* _Ptr, ulong count)
     {
         delete((void*)_Ptr);
     }
@@ -33,7 +33,7 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 24, rounded down, the limit for 24-byte elements.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.la* _Al)
+    internal static unsafe ulong MaxSize(std.AllocatorOfIsotopeCluster008* _Al)
     {
         return 768614336404564650ul;
     }
@@ -41,7 +41,7 @@ partial class Module1
     /// <summary>
     /// ulong.MaxValue / 16, the limit for 16-byte elements.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.lj* _Al)
+    internal static unsafe ulong MaxSize(std.AllocatorOfPeakList008* _Al)
     {
         return 1152921504606846975ul;
     }
@@ -52,7 +52,7 @@ partial class Module1
     /// allocation fails, ThrowBadAlloc is called and null is returned. A zero count returns null without
     /// allocating.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(std.lq* allocator, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(std.AllocatorOfFirstFollower008* allocator, ulong _Count)
     {
         ulong _Size = MaxSize(allocator);
         if (_Size < _Count)
@@ -75,21 +75,21 @@ partial class Module1
         return (IsotopeGrouper_008.FirstFollower*)_Ptr;
     }
 
-    internal static unsafe ulong MaxSize(std.lq* _Al)
+    internal static unsafe ulong MaxSize(std.AllocatorOfFirstFollower008* _Al)
     {
         return 4611686018427387903ul;
     }
 
-    internal static unsafe ulong ghe(std.kq* allocator)
+    internal static unsafe ulong ghe(std.AllocatorOfPeakPointer008* allocator)
     {
         return 2305843009213693951ul;
     }
 
     /// <summary>
-    /// Same scheme for 24-byte ky elements, bounded by MaxSize (ulong.MaxValue / 24) so that _Count *
+    /// Same scheme for 24-byte list-node elements, bounded by MaxSize (ulong.MaxValue / 24) so that _Count *
     /// 24 cannot wrap.
     /// </summary>
-    internal static unsafe std.ky* AllocateListNodes(std.me* allocator, ulong _Count)
+    internal static unsafe std.ListNodeOfPeakPointer008* AllocateListNodes(std.WrappedAllocatorOfListNode008* allocator, ulong _Count)
     {
         ulong _Size = MaxSize(allocator);
         if (_Size < _Count)
@@ -109,33 +109,33 @@ partial class Module1
             }
         }
 
-        return (std.ky*)_Ptr;
+        return (std.ListNodeOfPeakPointer008*)_Ptr;
     }
 
-    internal static unsafe std.mi* ghg(std.mi* self)
+    internal static unsafe std.AllocatorOfListNode008* ghg(std.AllocatorOfListNode008* self)
     {
         return self;
     }
 
-    internal static unsafe ulong ghh(std.la* allocator)
+    internal static unsafe ulong ghh(std.AllocatorOfIsotopeCluster008* allocator)
     {
         return 768614336404564650ul;
     }
 
-    internal static unsafe ulong ghi(std.lj* allocator)
+    internal static unsafe ulong ghi(std.AllocatorOfPeakList008* allocator)
     {
         return 1152921504606846975ul;
     }
 
-    internal static unsafe ulong ghj(std.lq* allocator)
+    internal static unsafe ulong ghj(std.AllocatorOfFirstFollower008* allocator)
     {
         return 4611686018427387903ul;
     }
 
     /// <summary>
-    /// Same as the std.me overload, with the bound taken from the std.mi MaxSize.
+    /// Same as the std.WrappedAllocatorOfListNode008 overload, with the bound taken from the std.AllocatorOfListNode008 MaxSize.
     /// </summary>
-    internal static unsafe std.ky* AllocateListNodes(std.mi* allocator, ulong _Count)
+    internal static unsafe std.ListNodeOfPeakPointer008* AllocateListNodes(std.AllocatorOfListNode008* allocator, ulong _Count)
     {
         ulong _Size = MaxSize(allocator);
         if (_Size < _Count)
@@ -155,7 +155,7 @@ partial class Module1
             }
         }
 
-        return (std.ky*)_Ptr;
+        return (std.ListNodeOfPeakPointer008*)_Ptr;
     }
 
     internal static unsafe IsotopeGrouper_008.Peak** ghn(IsotopeGrouper_008.Peak** _Val)
@@ -173,7 +173,7 @@ partial class Module1
     /// still counts as constructed. The flag is set only after the copy, so if the copy throws, the
     /// finally block releases the slot and the exception keeps propagating.
     /// </summary>
-    internal static unsafe void ConstructPeakPointer(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.WrappedAllocatorOfPeakPointer008* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -195,7 +195,7 @@ partial class Module1
     /// <summary>
     /// Same copy as ConstructPeakPointer, but without the release on failure.
     /// </summary>
-    internal static unsafe void ghs(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ghs(std.WrappedAllocatorOfPeakPointer008* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         if (_Ptr != null)
             *(long*)_Ptr = *(long*)_Val;
@@ -205,14 +205,14 @@ partial class Module1
     /// Copy-constructs a PeakList in place through fyk. If fyk throws, constructed is still false
     /// and the storage at _Ptr is released before the exception leaves.
     /// </summary>
-    internal static unsafe void ConstructPeakList(std.ll* allocator, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
+    internal static unsafe void ConstructPeakList(std.WrappedAllocatorOfPeakList008* allocator, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
     {
         IsotopeGrouper_008.PeakList* _Ptr1 = _Ptr;
         bool constructed = false;
         try
         {
             if (_Ptr != null)
-                fyk((std.kk*)_Ptr, (std.kk*)_Val);
+                fyk((std.ListOfPeakPointer008*)_Ptr, (std.ListOfPeakPointer008*)_Val);
             constructed = true;
         }
         finally
@@ -227,7 +227,7 @@ partial class Module1
     /// <summary>
     /// Passes a non-scalar tag so that gkh's non-scalar overload is chosen.
     /// </summary>
-    internal static unsafe void ghv(IsotopeGrouper_008.FirstFollower* _First, ulong _Count, std.ls* _Al)
+    internal static unsafe void ghv(IsotopeGrouper_008.FirstFollower* _First, ulong _Count, std.WrappedAllocatorOfFirstFollower008* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         gkh(_First, _Count, _Al, null, tag);
@@ -236,49 +236,49 @@ partial class Module1
     /// <summary>
     /// Destroying a range of raw Peak pointers needs no work, because pointers have no destructors.
     /// </summary>
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.ks* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.WrappedAllocatorOfPeakPointer008* _Al)
     {
     }
 
     /// <summary>
     /// No state is taken from _Right; the result is always self.
     /// </summary>
-    internal static unsafe std.lz* ghx(std.lz* self, std.lc* _Right)
+    internal static unsafe std.WrappedAllocatorOfIsotopeClusterPointer008* ghx(std.WrappedAllocatorOfIsotopeClusterPointer008* self, std.WrappedAllocatorOfIsotopeCluster008* _Right)
     {
         return self;
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.lz* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.WrappedAllocatorOfIsotopeClusterPointer008* _Al)
     {
     }
 
-    internal static unsafe void DestroyIsotopeClusterPointer(std.lc* allocator, IsotopeGrouper_008.IsotopeCluster** _Ptr)
+    internal static unsafe void DestroyIsotopeClusterPointer(std.WrappedAllocatorOfIsotopeCluster008* allocator, IsotopeGrouper_008.IsotopeCluster** _Ptr)
     {
     }
 
-    internal static unsafe std.mb* gic(std.mb* self, std.ks* _Right)
-    {
-        return self;
-    }
-
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.mb* _Al)
-    {
-    }
-
-    internal static unsafe void DestroyPeakPointerPointer(std.ks* allocator, IsotopeGrouper_008.Peak*** _Ptr)
-    {
-    }
-
-    internal static unsafe std.mc* gih(std.mc* self, std.ll* _Right)
+    internal static unsafe std.WrappedAllocatorOfPeakPointerPointer008* gic(std.WrappedAllocatorOfPeakPointerPointer008* self, std.WrappedAllocatorOfPeakPointer008* _Right)
     {
         return self;
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.mc* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.WrappedAllocatorOfPeakPointerPointer008* _Al)
     {
     }
 
-    internal static unsafe void DestroyPeakListPointer(std.ll* allocator, IsotopeGrouper_008.PeakList** _Ptr)
+    internal static unsafe void DestroyPeakPointerPointer(std.WrappedAllocatorOfPeakPointer008* allocator, IsotopeGrouper_008.Peak*** _Ptr)
+    {
+    }
+
+    internal static unsafe std.WrappedAllocatorOfPeakListPointer008* gih(std.WrappedAllocatorOfPeakListPointer008* self, std.WrappedAllocatorOfPeakList008* _Right)
+    {
+        return self;
+    }
+
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.WrappedAllocatorOfPeakListPointer008* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyPeakListPointer(std.WrappedAllocatorOfPeakList008* allocator, IsotopeGrouper_008.PeakList** _Ptr)
     {
     }
 
@@ -292,16 +292,16 @@ partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.ky** gio(std.ky** _Val)
+    internal static unsafe std.ListNodeOfPeakPointer008** gio(std.ListNodeOfPeakPointer008** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void DestroyListNodePointer(std.me* allocator, std.ky** _Ptr)
+    internal static unsafe void DestroyListNodePointer(std.WrappedAllocatorOfListNode008* allocator, std.ListNodeOfPeakPointer008** _Ptr)
     {
     }
 
-    internal static unsafe void DestroyPeakPointer(std.me* allocator, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.WrappedAllocatorOfListNode008* allocator, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
@@ -358,7 +358,7 @@ partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster*)_Ptr;
     }
 
-    internal static unsafe void DestroyPeakPointer(std.ks* allocator, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.WrappedAllocatorOfPeakPointer008* allocator, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
@@ -388,7 +388,7 @@ partial class Module1
         return (IsotopeGrouper_008.PeakList*)_Ptr;
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.ls* _Al)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.WrappedAllocatorOfFirstFollower008* _Al)
     {
     }
 
@@ -467,9 +467,9 @@ partial class Module1
         return (IsotopeGrouper_008.PeakList**)_Ptr;
     }
 
-    internal static unsafe void ConstructListNodePointer(std.me* allocator, std.ky** _Ptr, std.ky** _Val)
+    internal static unsafe void ConstructListNodePointer(std.WrappedAllocatorOfListNode008* allocator, std.ListNodeOfPeakPointer008** _Ptr, std.ListNodeOfPeakPointer008** _Val)
     {
-        std.ky** _Ptr1 = _Ptr;
+        std.ListNodeOfPeakPointer008** _Ptr1 = _Ptr;
         bool constructed = false;
         try
         {
@@ -512,9 +512,9 @@ partial class Module1
     }
 
     /// <summary>
-    /// 24-byte ky elements, bounded by ulong.MaxValue / 24.
+    /// 24-byte list-node elements, bounded by ulong.MaxValue / 24.
     /// </summary>
-    internal static unsafe std.ky* AllocateListNodes(ulong _Count, std.ky* hint)
+    internal static unsafe std.ListNodeOfPeakPointer008* AllocateListNodes(ulong _Count, std.ListNodeOfPeakPointer008* hint)
     {
         void* _Ptr = null;
         if (_Count != 0)
@@ -533,25 +533,25 @@ partial class Module1
             }
         }
 
-        return (std.ky*)_Ptr;
+        return (std.ListNodeOfPeakPointer008*)_Ptr;
     }
 
-    internal static unsafe ulong MaxSize(std.kk* self)
+    internal static unsafe ulong MaxSize(std.ListOfPeakPointer008* self)
     {
         return 768614336404564650ul;
     }
 
-    internal static unsafe ulong MaxSize(std.me* allocator)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfListNode008* allocator)
     {
         return 768614336404564650ul;
     }
 
-    internal static unsafe ulong MaxSize(std.mi* _Al)
+    internal static unsafe ulong MaxSize(std.AllocatorOfListNode008* _Al)
     {
         return 768614336404564650ul;
     }
 
-    internal static unsafe ulong gjp(std.mi* allocator)
+    internal static unsafe ulong gjp(std.AllocatorOfListNode008* allocator)
     {
         return 768614336404564650ul;
     }
@@ -577,7 +577,7 @@ partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void ConstructPeakPointer(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.AllocatorOfPeakPointer008* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -596,7 +596,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe void gka(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void gka(std.AllocatorOfPeakPointer008* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         if (_Ptr != null)
             *(long*)_Ptr = *(long*)_Val;
@@ -613,16 +613,16 @@ partial class Module1
     }
 
     /// <summary>
-    /// Same in-place PeakList construction with release on failure as the std.ll overload.
+    /// Same in-place PeakList construction with release on failure as the std.WrappedAllocatorOfPeakList008 overload.
     /// </summary>
-    internal static unsafe void ConstructPeakList(std.lj* _Al, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
+    internal static unsafe void ConstructPeakList(std.AllocatorOfPeakList008* _Al, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
     {
         IsotopeGrouper_008.PeakList* _Ptr1 = _Ptr;
         bool constructed = false;
         try
         {
             if (_Ptr != null)
-                fyk((std.kk*)_Ptr, (std.kk*)_Val);
+                fyk((std.ListOfPeakPointer008*)_Ptr, (std.ListOfPeakPointer008*)_Val);
             constructed = true;
         }
         finally
@@ -645,11 +645,11 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.ks* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last, std.WrappedAllocatorOfPeakPointer008* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe std.mf* gki(std.mf* self, std.la* right)
+    internal static unsafe std.AllocatorOfIsotopeClusterPointer008* gki(std.AllocatorOfIsotopeClusterPointer008* self, std.AllocatorOfIsotopeCluster008* right)
     {
         return self;
     }
@@ -679,15 +679,15 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.lz* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.IsotopeCluster** _First, IsotopeGrouper_008.IsotopeCluster** _Last, std.WrappedAllocatorOfIsotopeClusterPointer008* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void DestroyIsotopeClusterPointer(std.la* _Al, IsotopeGrouper_008.IsotopeCluster** _Ptr)
+    internal static unsafe void DestroyIsotopeClusterPointer(std.AllocatorOfIsotopeCluster008* _Al, IsotopeGrouper_008.IsotopeCluster** _Ptr)
     {
     }
 
-    internal static unsafe std.mg* gkq(std.mg* self, std.kq* right)
+    internal static unsafe std.AllocatorOfPeakPointerPointer008* gkq(std.AllocatorOfPeakPointerPointer008* self, std.AllocatorOfPeakPointer008* right)
     {
         return self;
     }
@@ -714,15 +714,15 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.mb* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.Peak*** _First, IsotopeGrouper_008.Peak*** _Last, std.WrappedAllocatorOfPeakPointerPointer008* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void DestroyPeakPointerPointer(std.kq* _Al, IsotopeGrouper_008.Peak*** _Ptr)
+    internal static unsafe void DestroyPeakPointerPointer(std.AllocatorOfPeakPointer008* _Al, IsotopeGrouper_008.Peak*** _Ptr)
     {
     }
 
-    internal static unsafe std.mh* gky(std.mh* self, std.lj* right)
+    internal static unsafe std.AllocatorOfPeakListPointer008* gky(std.AllocatorOfPeakListPointer008* self, std.AllocatorOfPeakList008* right)
     {
         return self;
     }
@@ -749,44 +749,44 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.mc* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.PeakList** _First, IsotopeGrouper_008.PeakList** _Last, std.WrappedAllocatorOfPeakListPointer008* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void DestroyPeakListPointer(std.lj* _Al, IsotopeGrouper_008.PeakList** _Ptr)
+    internal static unsafe void DestroyPeakListPointer(std.AllocatorOfPeakList008* _Al, IsotopeGrouper_008.PeakList** _Ptr)
     {
     }
 
-    internal static unsafe void DestroyListNodePointer(std.mi* _Al, std.ky** _Ptr)
+    internal static unsafe void DestroyListNodePointer(std.AllocatorOfListNode008* _Al, std.ListNodeOfPeakPointer008** _Ptr)
     {
     }
 
-    internal static unsafe void DestroyPeakPointer(std.mi* _Al, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.AllocatorOfListNode008* _Al, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
-    internal static unsafe void DestroyPeakPointer(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.AllocatorOfPeakPointer008* _Al, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
-    internal static unsafe void DestroyRange(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.ls* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, std.WrappedAllocatorOfFirstFollower008* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* glm(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, IsotopeGrouper_008.FirstFollower* _Dest, std.ls* _Al)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* glm(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, IsotopeGrouper_008.FirstFollower* _Dest, std.WrappedAllocatorOfFirstFollower008* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return gof(_First, _Last, _Dest, _Al, null, tag);
     }
 
-    internal static unsafe std.ky** gln(std.ky** _Arg)
+    internal static unsafe std.ListNodeOfPeakPointer008** gln(std.ListNodeOfPeakPointer008** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void ConstructListNodePointer(std.mi* _Al, std.ky** _Ptr, std.ky** _Val)
+    internal static unsafe void ConstructListNodePointer(std.AllocatorOfListNode008* _Al, std.ListNodeOfPeakPointer008** _Ptr, std.ListNodeOfPeakPointer008** _Val)
     {
-        std.ky** _Ptr1 = _Ptr;
+        std.ListNodeOfPeakPointer008** _Ptr1 = _Ptr;
         bool constructed = false;
         try
         {
@@ -803,20 +803,20 @@ partial class Module1
         }
     }
 
-    internal static unsafe void glp(std.kq* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void glp(std.AllocatorOfPeakPointer008* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         if (_Ptr != null)
             *(long*)_Ptr = *(long*)_Val;
     }
 
-    internal static unsafe void glr(std.lj* _Al, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
+    internal static unsafe void glr(std.AllocatorOfPeakList008* _Al, IsotopeGrouper_008.PeakList* _Ptr, IsotopeGrouper_008.PeakList* _Val)
     {
         IsotopeGrouper_008.PeakList* _Ptr1 = _Ptr;
         bool constructed = false;
         try
         {
             if (_Ptr != null)
-                fyk((std.kk*)_Ptr, (std.kk*)_Val);
+                fyk((std.ListOfPeakPointer008*)_Ptr, (std.ListOfPeakPointer008*)_Val);
             constructed = true;
         }
         finally
@@ -834,35 +834,35 @@ partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe IsotopeGrouper_008.PeakList* fxc(IsotopeGrouper_008.PeakList* self, IsotopeGrouper_008.PeakList* r)
     {
-        fyk((std.kk*)self, (std.kk*)r);
+        fyk((std.ListOfPeakPointer008*)self, (std.ListOfPeakPointer008*)r);
         return self;
     }
 
     /// <summary>
     /// Returns b, not self.
     /// </summary>
-    internal static unsafe std.me* glt(std.me* self, std.me* b)
+    internal static unsafe std.WrappedAllocatorOfListNode008* glt(std.WrappedAllocatorOfListNode008* self, std.WrappedAllocatorOfListNode008* b)
     {
         return b;
     }
 
-    internal static unsafe std.me* ggy(std.me* self, std.mi* r)
+    internal static unsafe std.WrappedAllocatorOfListNode008* ggy(std.WrappedAllocatorOfListNode008* self, std.AllocatorOfListNode008* r)
     {
         return self;
     }
 
-    internal static unsafe std.mi* glu(std.mi* self, std.mi* _Al)
+    internal static unsafe std.AllocatorOfListNode008* glu(std.AllocatorOfListNode008* self, std.AllocatorOfListNode008* _Al)
     {
         return self;
     }
 
-    internal static unsafe std.mi* glv(std.mi* self, std.mi* b)
+    internal static unsafe std.AllocatorOfListNode008* glv(std.AllocatorOfListNode008* self, std.AllocatorOfListNode008* b)
     {
         return b;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.mi* ghg(std.mi* self, std.mi* r)
+    internal static unsafe std.AllocatorOfListNode008* ghg(std.AllocatorOfListNode008* self, std.AllocatorOfListNode008* r)
     {
         return self;
     }
@@ -880,7 +880,7 @@ partial class Module1
         gny(_First, _Mid, _Last, null, null);
     }
 
-    internal static unsafe void ConstructPeakPointer(std.me* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.WrappedAllocatorOfListNode008* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -910,7 +910,7 @@ partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void gmi(std.kq* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void gmi(std.AllocatorOfPeakPointer008* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -929,31 +929,31 @@ partial class Module1
         }
     }
 
-    internal static unsafe void DestroyFirstFollower(std.ls* allocator, IsotopeGrouper_008.FirstFollower* _Ptr)
+    internal static unsafe void DestroyFirstFollower(std.WrappedAllocatorOfFirstFollower008* allocator, IsotopeGrouper_008.FirstFollower* _Ptr)
     {
     }
 
-    internal static unsafe void gmm(std.la* allocator, IsotopeGrouper_008.IsotopeCluster** _Ptr)
+    internal static unsafe void gmm(std.AllocatorOfIsotopeCluster008* allocator, IsotopeGrouper_008.IsotopeCluster** _Ptr)
     {
     }
 
-    internal static unsafe void gmp(std.kq* allocator, IsotopeGrouper_008.Peak*** _Ptr)
+    internal static unsafe void gmp(std.AllocatorOfPeakPointer008* allocator, IsotopeGrouper_008.Peak*** _Ptr)
     {
     }
 
-    internal static unsafe void gms(std.lj* allocator, IsotopeGrouper_008.PeakList** _Ptr)
+    internal static unsafe void gms(std.AllocatorOfPeakList008* allocator, IsotopeGrouper_008.PeakList** _Ptr)
     {
     }
 
-    internal static unsafe void gmt(std.mi* allocator, std.ky** _Ptr)
+    internal static unsafe void gmt(std.AllocatorOfListNode008* allocator, std.ListNodeOfPeakPointer008** _Ptr)
     {
     }
 
-    internal static unsafe void gmu(std.mi* allocator, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void gmu(std.AllocatorOfListNode008* allocator, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
-    internal static unsafe void gmx(std.kq* allocator, IsotopeGrouper_008.Peak** _Ptr)
+    internal static unsafe void gmx(std.AllocatorOfPeakPointer008* allocator, IsotopeGrouper_008.Peak** _Ptr)
     {
     }
 
@@ -962,7 +962,7 @@ partial class Module1
         return _Src;
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* gna(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, IsotopeGrouper_008.FirstFollower* _Dest, std.ls* _Al)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* gna(IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last, IsotopeGrouper_008.FirstFollower* _Dest, std.WrappedAllocatorOfFirstFollower008* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return gof(_First, _Last, _Dest, _Al, null, tag);
@@ -974,9 +974,9 @@ partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void gnc(std.mi* allocator, std.ky** _Ptr, std.ky** _Val)
+    internal static unsafe void gnc(std.AllocatorOfListNode008* allocator, std.ListNodeOfPeakPointer008** _Ptr, std.ListNodeOfPeakPointer008** _Val)
     {
-        std.ky** _Ptr1 = _Ptr;
+        std.ListNodeOfPeakPointer008** _Ptr1 = _Ptr;
         bool constructed = false;
         try
         {
@@ -993,7 +993,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe std.kq* gne(std.kq* self, std.mi* r)
+    internal static unsafe std.AllocatorOfPeakPointer008* gne(std.AllocatorOfPeakPointer008* self, std.AllocatorOfListNode008* r)
     {
         return self;
     }
@@ -1019,7 +1019,7 @@ partial class Module1
 
     internal static unsafe IsotopeGrouper_008.IsotopeCluster* ValueTypeOf(std.jz iterator) => null;
 
-    internal static unsafe void ConstructPeakPointer(std.mi* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void ConstructPeakPointer(std.AllocatorOfListNode008* _Al, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -1044,7 +1044,7 @@ partial class Module1
         return _Unused;
     }
 
-    internal static unsafe void DestroyFirstFollower(std.lq* _Al, IsotopeGrouper_008.FirstFollower* _Ptr)
+    internal static unsafe void DestroyFirstFollower(std.AllocatorOfFirstFollower008* _Al, IsotopeGrouper_008.FirstFollower* _Ptr)
     {
     }
 
@@ -1055,7 +1055,7 @@ partial class Module1
         return gop((std.mn*)self);
     }
 
-    internal static unsafe void got(std.mi* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
+    internal static unsafe void got(std.AllocatorOfListNode008* allocator, IsotopeGrouper_008.Peak** _Ptr, IsotopeGrouper_008.Peak** _Val)
     {
         IsotopeGrouper_008.Peak** _Ptr1 = _Ptr;
         bool constructed = false;
@@ -1074,7 +1074,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe void gou(std.lq* allocator, IsotopeGrouper_008.FirstFollower* _Ptr)
+    internal static unsafe void gou(std.AllocatorOfFirstFollower008* allocator, IsotopeGrouper_008.FirstFollower* _Ptr)
     {
     }
 
@@ -1148,13 +1148,13 @@ partial class Module1
     /// <summary>
     /// Copies the first 8 bytes of self into b.
     /// </summary>
-    internal static unsafe std.na* gqr(std.my* self, std.na* b)
+    internal static unsafe std.na* gqr(std.ListOfPeakPointer2005* self, std.na* b)
     {
         *(long*)b = *(long*)self;
         return b;
     }
 
-    internal static unsafe std.mq* gqr(std.my* self, std.mq* b)
+    internal static unsafe std.mq* gqr(std.ListOfPeakPointer2005* self, std.mq* b)
     {
         *(long*)b = *(long*)self;
         return b;
@@ -1165,7 +1165,7 @@ partial class Module1
     /// first field of self. For example, _Pos 3 gives base + 72. _Pos must be below the element
     /// count, because it is not checked.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.Peak* ElementAt(std.mr* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper2005.Peak* ElementAt(std.VectorOfPeak2005* self, ulong _Pos)
     {
         return (IsotopeGrouper2005.Peak*)((long)(_Pos * 24) + *(long*)self);
     }
@@ -1190,7 +1190,7 @@ partial class Module1
         return gtk(self);
     }
 
-    internal static unsafe void grw(std.mx* self)
+    internal static unsafe void grw(std.VectorOfPeakPointer2005* self)
     {
         gtr(self);
     }
@@ -1199,7 +1199,7 @@ partial class Module1
     /// Address of the Peak* slot at _Pos. Slots are 8 bytes, so _Pos 3 gives base + 24. The index
     /// is not checked.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.Peak** ElementAt(std.mx* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper2005.Peak** ElementAt(std.VectorOfPeakPointer2005* self, ulong _Pos)
     {
         return (IsotopeGrouper2005.Peak**)((long)(_Pos * 8UL) + *(long*)self);
     }
@@ -1207,7 +1207,7 @@ partial class Module1
     /// <summary>
     /// Same address calculation as ElementAt.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.Peak** iij(std.mx* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper2005.Peak** iij(std.VectorOfPeakPointer2005* self, ulong _Pos)
     {
         return (IsotopeGrouper2005.Peak**)((long)(_Pos * 8UL) + *(long*)self);
     }
@@ -1249,18 +1249,18 @@ partial class Module1
         delete(*(void**)self);
     }
 
-    internal static unsafe std.nd* gsi(std.my* self, std.nd* b)
+    internal static unsafe std.nd* gsi(std.ListOfPeakPointer2005* self, std.nd* b)
     {
         *(long*)b = *(long*)self;
         return b;
     }
 
-    internal static unsafe void gsk(std.my* self)
+    internal static unsafe void gsk(std.ListOfPeakPointer2005* self)
     {
         gug(self);
     }
 
-    internal static unsafe std.ne* gsm(std.ne* self)
+    internal static unsafe std.AllocatorOfPeakPointer2005* gsm(std.AllocatorOfPeakPointer2005* self)
     {
         return self;
     }
@@ -1273,17 +1273,17 @@ partial class Module1
     /// <summary>
     /// Reinterprets the node pointer as a pointer to its own first field.
     /// </summary>
-    internal static unsafe std.ni** NextNodeField(std.ni* _Pnode)
+    internal static unsafe std.ListNodeOfPeakPointer2005** NextNodeField(std.ListNodeOfPeakPointer2005* _Pnode)
     {
-        return (std.ni**)_Pnode;
+        return (std.ListNodeOfPeakPointer2005**)_Pnode;
     }
 
-    internal static unsafe std.nj* gss(std.nj* self)
+    internal static unsafe std.AllocatorOfPeakList2005* gss(std.AllocatorOfPeakList2005* self)
     {
         return self;
     }
 
-    internal static unsafe std.nm* gsv(std.nk* self, std.nm* b)
+    internal static unsafe std.WrappedAllocatorOfPeakList2005* gsv(std.nk* self, std.WrappedAllocatorOfPeakList2005* b)
     {
         return b;
     }
@@ -1292,7 +1292,7 @@ partial class Module1
     /// 16-byte PeakList elements, with the same bound and failure handling as the hint-taking overload. The allocator
     /// argument is never read.
     /// </summary>
-    internal static unsafe IsotopeGrouper2005.PeakList* AllocatePeakLists(std.nm* allocator, ulong _Count)
+    internal static unsafe IsotopeGrouper2005.PeakList* AllocatePeakLists(std.WrappedAllocatorOfPeakList2005* allocator, ulong _Count)
     {
         void* _Ptr = null;
         if (_Count != 0UL)
@@ -1314,12 +1314,12 @@ partial class Module1
         return (IsotopeGrouper2005.PeakList*)_Ptr;
     }
 
-    internal static unsafe std.ns* gta(std.ns* self)
+    internal static unsafe std.AllocatorOfIsotopeCluster2005* gta(std.AllocatorOfIsotopeCluster2005* self)
     {
         return self;
     }
 
-    internal static unsafe std.nu* gtd(std.nt* self, std.nu* b)
+    internal static unsafe std.WrappedAllocatorOfIsotopeCluster2005* gtd(std.nt* self, std.WrappedAllocatorOfIsotopeCluster2005* b)
     {
         return b;
     }

@@ -609,36 +609,36 @@ internal partial class Module1
         return (double)(float)(((double)exPeakHeight + (double)thisPeakHeight) / (double)prevHeight) >= (double)minPredictedRatio;
     }
 
-    internal static unsafe std.kl* fyn(std.kk* self, std.kl* target)
+    internal static unsafe std.kl* fyn(std.ListOfPeakPointer008* self, std.kl* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.jx* fyn(std.kk* self, std.jx* target)
+    internal static unsafe std.jx* fyn(std.ListOfPeakPointer008* self, std.jx* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe void fyt(std.ke* self)
+    internal static unsafe void fyt(std.VectorOfPeakPointer008* self)
     {
         gbi(self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** ElementAt(std.ke* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak** ElementAt(std.VectorOfPeakPointer008* self, ulong _Pos)
     {
         // The stride is 8 bytes, one pointer per slot. There is no bounds check, so _Pos must be
         // below the element count.
         return (IsotopeGrouper_008.Peak**)((long)(_Pos * 8uL) + *(long*)self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** iig(std.ke* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak** iig(std.VectorOfPeakPointer008* self, ulong _Pos)
     {
         return (IsotopeGrouper_008.Peak**)((long)(_Pos * 8uL) + *(long*)self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak* ElementAt(std.ka* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak* ElementAt(std.VectorOfPeak008* self, ulong _Pos)
     {
         // Peaks here are 24 bytes apart. _Pos is not checked against the size.
         return (IsotopeGrouper_008.Peak*)((long)(_Pos * 24uL) + *(long*)self);
@@ -686,18 +686,18 @@ internal partial class Module1
         return *(long*)self != *(long*)_Right;
     }
 
-    internal static unsafe void gam(std.kj* self)
+    internal static unsafe void gam(std.VectorOfFirstFollower008* self)
     {
         gcz(self);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* ElementAt(std.kj* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* ElementAt(std.VectorOfFirstFollower008* self, ulong _Pos)
     {
         // FirstFollower entries are 4 bytes apart. _Pos is not checked against the size.
         return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* iih(std.kj* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* iih(std.VectorOfFirstFollower008* self, ulong _Pos)
     {
         return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
     }
@@ -707,18 +707,18 @@ internal partial class Module1
         delete((void*)(*(long*)self));
     }
 
-    internal static unsafe std.kp* gar(std.kk* self, std.kp* target)
+    internal static unsafe std.kp* gar(std.ListOfPeakPointer008* self, std.kp* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe void gat(std.kk* self)
+    internal static unsafe void gat(std.ListOfPeakPointer008* self)
     {
         gdk(self);
     }
 
-    internal static unsafe std.kq* gav(std.kq* self)
+    internal static unsafe std.AllocatorOfPeakPointer008* gav(std.AllocatorOfPeakPointer008* self)
     {
         return self;
     }
@@ -728,12 +728,12 @@ internal partial class Module1
         delete((void*)(*(long*)self));
     }
 
-    internal static unsafe std.ks* gax(std.ks* self, std.ks* result)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gax(std.WrappedAllocatorOfPeakPointer008* self, std.WrappedAllocatorOfPeakPointer008* result)
     {
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.ks* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.WrappedAllocatorOfPeakPointer008* self, ulong _Count)
     {
         void* ptr;
         // A zero count returns null without allocating. Callers must therefore read null as an
@@ -761,41 +761,41 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)ptr;
     }
 
-    internal static unsafe std.ky** NextNodeField(std.ky* _Pnode)
+    internal static unsafe std.ListNodeOfPeakPointer008** NextNodeField(std.ListNodeOfPeakPointer008* _Pnode)
     {
-        return (std.ky**)(_Pnode);
+        return (std.ListNodeOfPeakPointer008**)(_Pnode);
     }
 
-    internal static unsafe std.jy* gbb(std.ke* self, std.jy* target)
+    internal static unsafe std.jy* gbb(std.VectorOfPeakPointer008* self, std.jy* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe void DestroyRange(std.ke* self, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last)
+    internal static unsafe void DestroyRange(std.VectorOfPeakPointer008* self, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last)
     {
     }
 
-    internal static unsafe void gbj(std.ke* self, IsotopeGrouper_008.Peak** first, IsotopeGrouper_008.Peak** last)
+    internal static unsafe void gbj(std.VectorOfPeakPointer008* self, IsotopeGrouper_008.Peak** first, IsotopeGrouper_008.Peak** last)
     {
     }
 
-    internal static unsafe std.ks* gbl(std.kz* self, std.ks* result)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gbl(std.kz* self, std.WrappedAllocatorOfPeakPointer008* result)
     {
         return result;
     }
 
-    internal static unsafe std.la* gbo(std.la* self)
+    internal static unsafe std.AllocatorOfIsotopeCluster008* gbo(std.AllocatorOfIsotopeCluster008* self)
     {
         return self;
     }
 
-    internal static unsafe std.lc* gbr(std.lb* self, std.lc* result)
+    internal static unsafe std.WrappedAllocatorOfIsotopeCluster008* gbr(std.lb* self, std.WrappedAllocatorOfIsotopeCluster008* result)
     {
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.lc* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -837,7 +837,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ks* gcb(std.lh* self, std.ks* result)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gcb(std.lh* self, std.WrappedAllocatorOfPeakPointer008* result)
     {
         return result;
     }
@@ -850,17 +850,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lj* gci(std.lj* self)
+    internal static unsafe std.AllocatorOfPeakList008* gci(std.AllocatorOfPeakList008* self)
     {
         return self;
     }
 
-    internal static unsafe std.ll* gcl(std.lk* self, std.ll* result)
+    internal static unsafe std.WrappedAllocatorOfPeakList008* gcl(std.lk* self, std.WrappedAllocatorOfPeakList008* result)
     {
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.ll* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.WrappedAllocatorOfPeakList008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -886,7 +886,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList*)ptr;
     }
 
-    internal static unsafe std.jx* InitIterator(std.jx* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.jx* InitIterator(std.jx* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
@@ -904,7 +904,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.kl* InitIterator(std.kl* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.kl* InitIterator(std.kl* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
@@ -915,12 +915,12 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)(*(long*)self + 16L);
     }
 
-    internal static unsafe std.lq* gda(std.lq* self)
+    internal static unsafe std.AllocatorOfFirstFollower008* gda(std.AllocatorOfFirstFollower008* self)
     {
         return self;
     }
 
-    internal static unsafe std.ls* gdc(std.lr* self, std.ls* result)
+    internal static unsafe std.WrappedAllocatorOfFirstFollower008* gdc(std.lr* self, std.WrappedAllocatorOfFirstFollower008* result)
     {
         return result;
     }
@@ -950,12 +950,12 @@ internal partial class Module1
         OrphanAll((std._Container_base12*)self);
     }
 
-    internal static unsafe void FreeNode(std.ko* self, std.ky* _Pnode)
+    internal static unsafe void FreeNode(std.ko* self, std.ListNodeOfPeakPointer008* _Pnode)
     {
         delete((void*)_Pnode);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.kq* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.AllocatorOfPeakPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -964,7 +964,7 @@ internal partial class Module1
         }
         else
         {
-            // The same 8-byte bound as the std.ks overload keeps _Count × 8 from wrapping.
+            // The same 8-byte bound as the std.WrappedAllocatorOfPeakPointer008 overload keeps _Count × 8 from wrapping.
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
                 ThrowBadAlloc();
@@ -980,27 +980,27 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)ptr;
     }
 
-    internal static unsafe void FreeNode(std.kr* self, std.ky* _Pnode)
+    internal static unsafe void FreeNode(std.kr* self, std.ListNodeOfPeakPointer008* _Pnode)
     {
         delete((void*)_Pnode);
     }
 
-    internal static unsafe std.ks* gdp(std.ks* self)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gdp(std.WrappedAllocatorOfPeakPointer008* self)
     {
         return self;
     }
 
-    internal static unsafe std.ks* gdp(std.ks* self, std.kq* _Right)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gdp(std.WrappedAllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* _Right)
     {
         return self;
     }
 
-    internal static unsafe void DeallocatePeakPointers(std.ks* self, IsotopeGrouper_008.Peak** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakPointers(std.WrappedAllocatorOfPeakPointer008* self, IsotopeGrouper_008.Peak** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.kq* gdr(std.kq* self, std.kq* _Al)
+    internal static unsafe std.AllocatorOfPeakPointer008* gdr(std.AllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* _Al)
     {
         return self;
     }
@@ -1008,7 +1008,7 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 8-byte allocators.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.ke* self)
+    internal static unsafe ulong MaxSize(std.VectorOfPeakPointer008* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
@@ -1021,7 +1021,7 @@ internal partial class Module1
         return 0xAAAAAAAAAAAAAAAuL;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.la* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.AllocatorOfIsotopeCluster008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1056,17 +1056,17 @@ internal partial class Module1
         *(long*)self = 0L;
     }
 
-    internal static unsafe std.lc* gef(std.lc* self)
+    internal static unsafe std.WrappedAllocatorOfIsotopeCluster008* gef(std.WrappedAllocatorOfIsotopeCluster008* self)
     {
         return self;
     }
 
-    internal static unsafe void DeallocateIsotopeClusters(std.lc* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster008* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.lz* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1090,7 +1090,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster**)ptr;
     }
 
-    internal static unsafe void DeallocateIsotopeClusterPointers(std.lz* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer008* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1111,7 +1111,7 @@ internal partial class Module1
         *(long*)self = 0L;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.mb* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.WrappedAllocatorOfPeakPointerPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1135,7 +1135,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak***)ptr;
     }
 
-    internal static unsafe void DeallocatePeakPointerPointers(std.mb* self, IsotopeGrouper_008.Peak*** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakPointerPointers(std.WrappedAllocatorOfPeakPointerPointer008* self, IsotopeGrouper_008.Peak*** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1152,7 +1152,7 @@ internal partial class Module1
         return 0xFFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.lj* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.AllocatorOfPeakList008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1183,17 +1183,17 @@ internal partial class Module1
         *(long*)self = 0L;
     }
 
-    internal static unsafe std.ll* gfd(std.ll* self)
+    internal static unsafe std.WrappedAllocatorOfPeakList008* gfd(std.WrappedAllocatorOfPeakList008* self)
     {
         return self;
     }
 
-    internal static unsafe void DeallocatePeakLists(std.ll* self, IsotopeGrouper_008.PeakList* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakLists(std.WrappedAllocatorOfPeakList008* self, IsotopeGrouper_008.PeakList* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.mc* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1217,7 +1217,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList**)ptr;
     }
 
-    internal static unsafe void DeallocatePeakListPointers(std.mc* self, IsotopeGrouper_008.PeakList** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer008* self, IsotopeGrouper_008.PeakList** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1234,7 +1234,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.jw* InitIterator(std.jw* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.jw* InitIterator(std.jw* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
@@ -1243,26 +1243,26 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 4-byte FirstFollower allocator.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.kj* self)
+    internal static unsafe ulong MaxSize(std.VectorOfFirstFollower008* self)
     {
         return 0x3FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void DestroyRange(std.kj* self, IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last)
+    internal static unsafe void DestroyRange(std.VectorOfFirstFollower008* self, IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last)
     {
     }
 
-    internal static unsafe std.ls* gfs(std.ls* self)
+    internal static unsafe std.WrappedAllocatorOfFirstFollower008* gfs(std.WrappedAllocatorOfFirstFollower008* self)
     {
         return self;
     }
 
-    internal static unsafe void DeallocateFirstFollowers(std.ls* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateFirstFollowers(std.WrappedAllocatorOfFirstFollower008* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.kp* InitIterator(std.kp* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.kp* InitIterator(std.kp* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
@@ -1274,58 +1274,58 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.kq* gfx(std.kq* self, std.kq* result)
+    internal static unsafe std.AllocatorOfPeakPointer008* gfx(std.AllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* result)
     {
         return result;
     }
 
     [SpecialName]
-    internal static unsafe std.kq* gav(std.kq* self, std.kq* other)
+    internal static unsafe std.AllocatorOfPeakPointer008* gav(std.AllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* other)
     {
         return self;
     }
 
-    internal static unsafe void DeallocatePeakPointers(std.kq* self, IsotopeGrouper_008.Peak** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakPointers(std.AllocatorOfPeakPointer008* self, IsotopeGrouper_008.Peak** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.ky* BuyNode(std.kr* self)
+    internal static unsafe std.ListNodeOfPeakPointer008* BuyNode(std.kr* self)
     {
         return BuyNode(self, 0L, 0L);
     }
 
-    internal static unsafe std.me* gga(std.kr* self, std.me* result)
+    internal static unsafe std.WrappedAllocatorOfListNode008* gga(std.kr* self, std.WrappedAllocatorOfListNode008* result)
     {
         return result;
     }
 
-    internal static unsafe ulong MaxSize(std.ks* self)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfPeakPointer008* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void DeallocateListNodes(std.me* self, std.ky* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateListNodes(std.WrappedAllocatorOfListNode008* self, std.ListNodeOfPeakPointer008* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void DeallocateIsotopeClusters(std.la* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateIsotopeClusters(std.AllocatorOfIsotopeCluster008* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe ulong MaxSize(std.lc* self)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfIsotopeCluster008* self)
     {
         return 0xAAAAAAAAAAAAAAAuL;
     }
 
-    internal static unsafe void DeallocateIsotopeClusterPointers(std.mf* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer008* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.mf* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1349,12 +1349,12 @@ internal partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster**)ptr;
     }
 
-    internal static unsafe void DeallocatePeakPointerPointers(std.mg* self, IsotopeGrouper_008.Peak*** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakPointerPointers(std.AllocatorOfPeakPointerPointer008* self, IsotopeGrouper_008.Peak*** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.mg* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.AllocatorOfPeakPointerPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1378,22 +1378,22 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak***)ptr;
     }
 
-    internal static unsafe void DeallocatePeakLists(std.lj* self, IsotopeGrouper_008.PeakList* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakLists(std.AllocatorOfPeakList008* self, IsotopeGrouper_008.PeakList* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe ulong MaxSize(std.ll* self)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfPeakList008* self)
     {
         return 0xFFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void DeallocatePeakListPointers(std.mh* self, IsotopeGrouper_008.PeakList** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakListPointers(std.AllocatorOfPeakListPointer008* self, IsotopeGrouper_008.PeakList** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.mh* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.AllocatorOfPeakListPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1417,17 +1417,17 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList**)ptr;
     }
 
-    internal static unsafe std.ky* GetNode(std.jw* self)
+    internal static unsafe std.ListNodeOfPeakPointer008* GetNode(std.jw* self)
     {
-        return (std.ky*)(*(long*)self);
+        return (std.ListNodeOfPeakPointer008*)(*(long*)self);
     }
 
-    internal static unsafe void DeallocateFirstFollowers(std.lq* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateFirstFollowers(std.AllocatorOfFirstFollower008* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(std.ls* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(std.WrappedAllocatorOfFirstFollower008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)

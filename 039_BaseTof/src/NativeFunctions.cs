@@ -62,25 +62,25 @@ internal static unsafe partial class Module1
 	internal static IsotopeGrouper.IsotopeCluster* fuz(std.jq* self) { throw Native("fuz"); }
 	internal static bool PassesUpperHeightLimit(IsotopeGrouper_008.IsotopeCluster* cluster, bool carbonIsotopeAssumed, float height, int maxCarbonCount, int maxBromineCount) { throw Native("PassesUpperHeightLimit"); }
 	internal static bool PassesLowerHeightLimit(IsotopeGrouper_008.IsotopeCluster* cluster, float height, int minCarbonCount) { throw Native("PassesLowerHeightLimit"); }
-	internal static void fyk(std.kk* ptr, std.kk* val) { throw Native("fyk"); }
+	internal static void fyk(std.ListOfPeakPointer008* ptr, std.ListOfPeakPointer008* val) { throw Native("fyk"); }
 	internal static IsotopeGrouper_008.IsotopeCluster* fzj(std.kd* self) { throw Native("fzj"); }
-	internal static void gbi(std.ke* self) { throw Native("gbi"); }
+	internal static void gbi(std.VectorOfPeakPointer008* self) { throw Native("gbi"); }
 	internal static void gbn(std.kb* self) { throw Native("gbn"); }
 	internal static IsotopeGrouper_008.PeakList* gcp(std.ki* self) { throw Native("gcp"); }
-	internal static void gcz(std.kj* self) { throw Native("gcz"); }
-	internal static void gdk(std.kk* self) { throw Native("gdk"); }
-	internal static std.ky* BuyNode(std.kr* self, long a, long b) { throw Native("BuyNode"); }
-	internal static void gkh(IsotopeGrouper_008.FirstFollower* first, ulong count, std.ls* al, void* unused, std._Nonscalar_ptr_iterator_tag tag) { throw Native("gkh"); }
+	internal static void gcz(std.VectorOfFirstFollower008* self) { throw Native("gcz"); }
+	internal static void gdk(std.ListOfPeakPointer008* self) { throw Native("gdk"); }
+	internal static std.ListNodeOfPeakPointer008* BuyNode(std.kr* self, long a, long b) { throw Native("BuyNode"); }
+	internal static void gkh(IsotopeGrouper_008.FirstFollower* first, ulong count, std.WrappedAllocatorOfFirstFollower008* al, void* unused, std._Nonscalar_ptr_iterator_tag tag) { throw Native("gkh"); }
 	internal static void gny(std.jz first, std.jz mid, std.jz last, void* a, void* b) { throw Native("gny"); }
-	internal static IsotopeGrouper_008.FirstFollower* gof(IsotopeGrouper_008.FirstFollower* first, IsotopeGrouper_008.FirstFollower* last, IsotopeGrouper_008.FirstFollower* dest, std.ls* al, void* unused, std._Nonscalar_ptr_iterator_tag tag) { throw Native("gof"); }
+	internal static IsotopeGrouper_008.FirstFollower* gof(IsotopeGrouper_008.FirstFollower* first, IsotopeGrouper_008.FirstFollower* last, IsotopeGrouper_008.FirstFollower* dest, std.WrappedAllocatorOfFirstFollower008* al, void* unused, std._Nonscalar_ptr_iterator_tag tag) { throw Native("gof"); }
 	internal static IsotopeGrouper_008.IsotopeCluster* gop(std.mn* self) { throw Native("gop"); }
 	internal static bool gqh(IsotopeGrouper2005.IsotopeCluster* cluster, int z, bool carbonIsotopeAssumed, float height) { throw Native("gqh"); }
 	internal static bool gqj(IsotopeGrouper2005.IsotopeCluster* cluster, int z, bool carbonIsotopeAssumed, float height) { throw Native("gqj"); }
-	internal static void gqo(std.my* ptr, std.my* val) { throw Native("gqo"); }
+	internal static void gqo(std.ListOfPeakPointer2005* ptr, std.ListOfPeakPointer2005* val) { throw Native("gqo"); }
 	internal static void gsz(std.ms* self) { throw Native("gsz"); }
 	internal static IsotopeGrouper2005.PeakList* gth(std.mv* self) { throw Native("gth"); }
 	internal static IsotopeGrouper2005.IsotopeCluster* gtk(std.mw* self) { throw Native("gtk"); }
-	internal static void gtr(std.mx* self) { throw Native("gtr"); }
-	internal static void gug(std.my* self) { throw Native("gug"); }
-	internal static std.ni* BuyNode(std.nf* self, void* a, void* b) { throw Native("BuyNode"); }
+	internal static void gtr(std.VectorOfPeakPointer2005* self) { throw Native("gtr"); }
+	internal static void gug(std.ListOfPeakPointer2005* self) { throw Native("gug"); }
+	internal static std.ListNodeOfPeakPointer2005* BuyNode(std.nf* self, void* a, void* b) { throw Native("BuyNode"); }
 }

@@ -1,5 +1,6 @@
 // Stand-ins for the native (C++) types of BaseTof that this C++/CLI fragment handles only through
-// pointers: STL containers and iterators (mangled names), the three isotope grouper generations and
+// pointers: STL containers, allocators and iterators (named by element and grouper generation where
+// their use shows it, the rest under their mangled names), the three isotope grouper generations and
 // SPeakLoc. Empty unmanaged structs; the native code that fills them is not part of the repository.
 #pragma warning disable 0169
 
@@ -36,84 +37,84 @@ namespace std
 	internal struct jx { }
 	internal struct jy { }
 	internal struct jz { }
-	internal struct ka { }
+	internal struct VectorOfPeak008 { }
 	internal struct kb { }
 	internal struct kc { }
 	internal struct kd { }
-	internal struct ke { }
+	internal struct VectorOfPeakPointer008 { }
 	internal struct kf { }
 	internal struct kg { }
 	internal struct kh { }
 	internal struct ki { }
-	internal struct kj { }
-	internal struct kk { }
+	internal struct VectorOfFirstFollower008 { }
+	internal struct ListOfPeakPointer008 { }
 	internal struct kl { }
 	internal struct km { }
 	internal struct kn { }
 	internal struct ko { }
 	internal struct kp { }
-	internal struct kq { }
+	internal struct AllocatorOfPeakPointer008 { }
 	internal struct kr { }
-	internal struct ks { }
+	internal struct WrappedAllocatorOfPeakPointer008 { }
 	internal struct kx { }
-	internal struct ky { }
+	internal struct ListNodeOfPeakPointer008 { }
 	internal struct kz { }
-	internal struct la { }
+	internal struct AllocatorOfIsotopeCluster008 { }
 	internal struct lb { }
-	internal struct lc { }
+	internal struct WrappedAllocatorOfIsotopeCluster008 { }
 	internal struct lg { }
 	internal struct lh { }
 	internal struct li { }
-	internal struct lj { }
+	internal struct AllocatorOfPeakList008 { }
 	internal struct lk { }
-	internal struct ll { }
+	internal struct WrappedAllocatorOfPeakList008 { }
 	internal struct lp { }
-	internal struct lq { }
+	internal struct AllocatorOfFirstFollower008 { }
 	internal struct lr { }
-	internal struct ls { }
-	internal struct lz { }
-	internal struct mb { }
-	internal struct mc { }
-	internal struct me { }
-	internal struct mf { }
-	internal struct mg { }
-	internal struct mh { }
-	internal struct mi { }
+	internal struct WrappedAllocatorOfFirstFollower008 { }
+	internal struct WrappedAllocatorOfIsotopeClusterPointer008 { }
+	internal struct WrappedAllocatorOfPeakPointerPointer008 { }
+	internal struct WrappedAllocatorOfPeakListPointer008 { }
+	internal struct WrappedAllocatorOfListNode008 { }
+	internal struct AllocatorOfIsotopeClusterPointer008 { }
+	internal struct AllocatorOfPeakPointerPointer008 { }
+	internal struct AllocatorOfPeakListPointer008 { }
+	internal struct AllocatorOfListNode008 { }
 	internal struct mn { }
 	internal struct mp { }
 	internal struct mq { }
-	internal struct mr { }
+	internal struct VectorOfPeak2005 { }
 	internal struct ms { }
 	internal struct mt { }
 	internal struct mu { }
 	internal struct mv { }
 	internal struct mw { }
-	internal struct mx { }
-	internal struct my { }
+	internal struct VectorOfPeakPointer2005 { }
+	internal struct ListOfPeakPointer2005 { }
 	internal struct na { }
 	internal struct nb { }
 	internal struct nc { }
 	internal struct nd { }
-	internal struct ne { }
+	internal struct AllocatorOfPeakPointer2005 { }
 	internal struct nf { }
 	internal struct ng { }
-	internal struct ni { }
-	internal struct nj { }
+	internal struct ListNodeOfPeakPointer2005 { }
+	internal struct AllocatorOfPeakList2005 { }
 	internal struct nk { }
-	internal struct nm { }
+	internal struct WrappedAllocatorOfPeakList2005 { }
 	internal struct nr { }
-	internal struct ns { }
+	internal struct AllocatorOfIsotopeCluster2005 { }
 	internal struct nt { }
-	internal struct nu { }
+	internal struct WrappedAllocatorOfIsotopeCluster2005 { }
 	internal struct ny { }
 	internal struct nz { }
-	internal struct oa { }
-	internal struct og { }
-	internal struct oh { }
-	internal struct oj { }
-	internal struct ok { }
-	internal struct ol { }
-	internal struct oo { }
+	internal struct WrappedAllocatorOfPeakPointer2005 { }
+	internal struct WrappedAllocatorOfPeakListPointer2005 { }
+	internal struct WrappedAllocatorOfIsotopeClusterPointer2005 { }
+	internal struct WrappedAllocatorOfListNode2005 { }
+	internal struct AllocatorOfPeakListPointer2005 { }
+	internal struct AllocatorOfIsotopeClusterPointer2005 { }
+	internal struct AllocatorOfListNode2005 { }
 	internal struct ou { }
 	internal struct ov { }
 	internal struct ow { }

@@ -10,7 +10,7 @@ namespace BaseTof
         /// byte size fits in a ulong. 768614336404564650 * 24 = 18446744073709551600, but one more
         /// element would wrap past 2^64 - 1 and request a tiny block.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.nu* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster2005* self, ulong _Count)
         {
             // A zero count skips @new and returns null, so callers must treat null as a valid
             // empty buffer.
@@ -58,13 +58,13 @@ namespace BaseTof
         /// Peak* elements are raw pointers with no destructor, so destroying this range has nothing
         /// to do.
         /// </summary>
-        internal unsafe static void DestroyRange(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        internal unsafe static void DestroyRange(std.VectorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
         {
         }
-        internal unsafe static void gts(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        internal unsafe static void gts(std.VectorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
         {
         }
-        internal unsafe static std.oa* gtu(std.nz* self, std.oa* result)
+        internal unsafe static std.WrappedAllocatorOfPeakPointer2005* gtu(std.nz* self, std.WrappedAllocatorOfPeakPointer2005* result)
         {
             return result;
         }
@@ -72,9 +72,9 @@ namespace BaseTof
         /// Stores only the node pointer; _Plist is accepted for signature compatibility and never
         /// read.
         /// </summary>
-        internal unsafe static std.mq* InitIterator(std.mq* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.mq* InitIterator(std.mq* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
         [return: MarshalAs(UnmanagedType.U1)]
@@ -87,9 +87,9 @@ namespace BaseTof
             *(void**)self = null;
             return self;
         }
-        internal unsafe static std.na* InitIterator(std.na* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.na* InitIterator(std.na* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
         /// <summary>
@@ -118,20 +118,20 @@ namespace BaseTof
         {
             OrphanAll((std._Container_base12*)self);
         }
-        internal unsafe static void FreeNode(std.nc* self, std.ni* _Pnode)
+        internal unsafe static void FreeNode(std.nc* self, std.ListNodeOfPeakPointer2005* _Pnode)
         {
             // Frees the node's memory only. Whatever the node holds is not destroyed here.
             delete((void*)_Pnode);
         }
-        internal unsafe static void FreeNode(std.nf* self, std.ni* _Pnode)
+        internal unsafe static void FreeNode(std.nf* self, std.ListNodeOfPeakPointer2005* _Pnode)
         {
             delete((void*)_Pnode);
         }
-        internal unsafe static std.oa* guk(std.oa* self)
+        internal unsafe static std.WrappedAllocatorOfPeakPointer2005* guk(std.WrappedAllocatorOfPeakPointer2005* self)
         {
             return self;
         }
-        internal unsafe static void DeallocatePeakPointers(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakPointers(std.WrappedAllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -148,7 +148,7 @@ namespace BaseTof
         /// Allocator for 16-byte PeakList slots. It uses the same zero and overflow rules as AllocateIsotopeClusters,
         /// with the limit 2^60 - 1, since (2^60 - 1) * 16 = 2^64 - 16 still fits.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList* AllocatePeakLists(std.nj* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList* AllocatePeakLists(std.AllocatorOfPeakList2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -182,11 +182,11 @@ namespace BaseTof
             delete(*(void**)self);
             *(void**)self = null;
         }
-        internal unsafe static std.nm* gut(std.nm* self)
+        internal unsafe static std.WrappedAllocatorOfPeakList2005* gut(std.WrappedAllocatorOfPeakList2005* self)
         {
             return self;
         }
-        internal unsafe static void DeallocatePeakLists(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakLists(std.WrappedAllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -194,7 +194,7 @@ namespace BaseTof
         /// Allocator for arrays of 8-byte PeakList pointers. The limit 2305843009213693951 is
         /// floor((2^64 - 1) / 8) = 2^61 - 1, and (2^61 - 1) * 8 = 2^64 - 8.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.og* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -217,7 +217,7 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList**)ptr;
 
         }
-        internal unsafe static void DeallocatePeakListPointers(std.og* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer2005* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -230,10 +230,10 @@ namespace BaseTof
             return 768614336404564650UL;
         }
         /// <summary>
-        /// Same as the std.nu overload, for a different allocator type: 24-byte IsotopeCluster slots, null for
+        /// Same as the std.WrappedAllocatorOfIsotopeCluster2005 overload, for a different allocator type: 24-byte IsotopeCluster slots, null for
         /// zero, ThrowBadAlloc and null on overflow or failure.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.ns* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.AllocatorOfIsotopeCluster2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -265,18 +265,18 @@ namespace BaseTof
             delete(*(void**)self);
             *(void**)self = null;
         }
-        internal unsafe static std.nu* gvf(std.nu* self)
+        internal unsafe static std.WrappedAllocatorOfIsotopeCluster2005* gvf(std.WrappedAllocatorOfIsotopeCluster2005* self)
         {
             return self;
         }
-        internal unsafe static void DeallocateIsotopeClusters(std.nu* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
         /// Allocator for 8-byte IsotopeCluster pointer slots, limited to 2^61 - 1 elements.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.oh* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -298,7 +298,7 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.IsotopeCluster**)ptr;
         }
-        internal unsafe static void DeallocateIsotopeClusterPointers(std.oh* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -322,39 +322,39 @@ namespace BaseTof
         /// <summary>
         /// 2^61 - 1, the largest count of 8-byte elements whose size fits in a ulong.
         /// </summary>
-        internal unsafe static ulong MaxSize(std.mx* self)
+        internal unsafe static ulong MaxSize(std.VectorOfPeakPointer2005* self)
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static std.mp* InitIterator(std.mp* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.mp* InitIterator(std.mp* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
-        internal unsafe static std.nd* InitIterator(std.nd* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.nd* InitIterator(std.nd* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
-        internal unsafe static void DeallocatePeakPointers(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakPointers(std.AllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
         /// Passes null for both pointer arguments of the three-argument BuyNode.
         /// </summary>
-        internal unsafe static std.ni* BuyNode(std.nf* self)
+        internal unsafe static std.ListNodeOfPeakPointer2005* BuyNode(std.nf* self)
         {
             return Module1.BuyNode(self, null, null);
         }
-        internal unsafe static std.oj* gvy(std.nf* self, std.oj* result)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* gvy(std.nf* self, std.WrappedAllocatorOfListNode2005* result)
         {
             return result;
         }
         /// <summary>
         /// Allocator for Peak* slots of 8 bytes each, limited to 2^61 - 1 elements.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.oa* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.WrappedAllocatorOfPeakPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -376,27 +376,27 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static ulong MaxSize(std.oa* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfPeakPointer2005* self)
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static void DeallocateListNodes(std.oj* self, std.ni* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateListNodes(std.WrappedAllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static void DeallocatePeakLists(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakLists(std.AllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong MaxSize(std.nm* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfPeakList2005* self)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static void DeallocatePeakListPointers(std.ok* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakListPointers(std.AllocatorOfPeakListPointer2005* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.ok* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.AllocatorOfPeakListPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -418,19 +418,19 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.PeakList**)ptr;
         }
-        internal unsafe static void DeallocateIsotopeClusters(std.ns* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusters(std.AllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong MaxSize(std.nu* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfIsotopeCluster2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static void DeallocateIsotopeClusterPointers(std.ol* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.ol* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -455,11 +455,11 @@ namespace BaseTof
         /// <summary>
         /// Reads back the node pointer stored by the std.mp or std.mq InitIterator.
         /// </summary>
-        internal unsafe static std.ni* GetNode(std.mp* self)
+        internal unsafe static std.ListNodeOfPeakPointer2005* GetNode(std.mp* self)
         {
-            return *(std.ni**)self;
+            return *(std.ListNodeOfPeakPointer2005**)self;
         }
-        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.ne* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.AllocatorOfPeakPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -481,35 +481,35 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static ulong gwr(std.ne* _Al)
+        internal unsafe static ulong gwr(std.AllocatorOfPeakPointer2005* _Al)
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static std.oj* gws(std.oj* self)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* gws(std.WrappedAllocatorOfListNode2005* self)
         {
             return self;
         }
-        internal unsafe static void DeallocateListNodes(std.oo* self, std.ni* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateListNodes(std.AllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong gwu(std.nj* _Al)
+        internal unsafe static ulong gwu(std.AllocatorOfPeakList2005* _Al)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static ulong gwv(std.ns* _Al)
+        internal unsafe static ulong gwv(std.AllocatorOfIsotopeCluster2005* _Al)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong MaxSize(std.ne* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfPeakPointer2005* self)
         {
             return 2305843009213693951UL;
         }
         /// <summary>
-        /// Allocates 24-byte std.ni nodes, the size that matches the Peak* field at offset 16 read
+        /// Allocates 24-byte std.ListNodeOfPeakPointer2005 nodes, the size that matches the Peak* field at offset 16 read
         /// by Dereference.
         /// </summary>
-        internal unsafe static std.ni* AllocateListNodes(std.oj* self, ulong _Count)
+        internal unsafe static std.ListNodeOfPeakPointer2005* AllocateListNodes(std.WrappedAllocatorOfListNode2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -529,21 +529,21 @@ namespace BaseTof
                     }
                 }
             }
-            return (std.ni*)ptr;
+            return (std.ListNodeOfPeakPointer2005*)ptr;
         }
-        internal unsafe static std.oo* gwy(std.oo* self)
+        internal unsafe static std.AllocatorOfListNode2005* gwy(std.AllocatorOfListNode2005* self)
         {
             return self;
         }
-        internal unsafe static ulong MaxSize(std.nj* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfPeakList2005* self)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static ulong MaxSize(std.ns* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfIsotopeCluster2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static std.ni* AllocateListNodes(std.oo* self, ulong _Count)
+        internal unsafe static std.ListNodeOfPeakPointer2005* AllocateListNodes(std.AllocatorOfListNode2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -563,7 +563,7 @@ namespace BaseTof
                     }
                 }
             }
-            return (std.ni*)ptr;
+            return (std.ListNodeOfPeakPointer2005*)ptr;
         }
         internal unsafe static IsotopeGrouper2005.Peak** gxd(IsotopeGrouper2005.Peak** _Val)
         {
@@ -577,13 +577,13 @@ namespace BaseTof
         /// Copy-constructs a PeakList in place at _Ptr from _Val via gqo. A null _Ptr skips
         /// construction entirely.
         /// </summary>
-        internal unsafe static void ConstructPeakList(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void ConstructPeakList(std.WrappedAllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
                 try
                 {
-                    gqo((std.my*)_Ptr, (std.my*)_Val);
+                    gqo((std.ListOfPeakPointer2005*)_Ptr, (std.ListOfPeakPointer2005*)_Val);
                 }
                 catch
                 {
@@ -599,41 +599,41 @@ namespace BaseTof
         /// Constructs a Peak* in place by plain copy. A null destination is skipped and nothing is
         /// written.
         /// </summary>
-        internal unsafe static void ConstructPeakPointer(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.WrappedAllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void gxj(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void gxj(std.WrappedAllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static std.og* gxk(std.og* self, std.nm* _Right)
+        internal unsafe static std.WrappedAllocatorOfPeakListPointer2005* gxk(std.WrappedAllocatorOfPeakListPointer2005* self, std.WrappedAllocatorOfPeakList2005* _Right)
         {
             return self;
         }
-        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.WrappedAllocatorOfPeakListPointer2005* _Al)
         {
         }
-        internal unsafe static void DestroyPeakListPointer(std.nm* self, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void DestroyPeakListPointer(std.WrappedAllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
-        internal unsafe static std.oh* gxp(std.oh* self, std.nu* _Right)
+        internal unsafe static std.WrappedAllocatorOfIsotopeClusterPointer2005* gxp(std.WrappedAllocatorOfIsotopeClusterPointer2005* self, std.WrappedAllocatorOfIsotopeCluster2005* _Right)
         {
             return self;
         }
-        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.WrappedAllocatorOfIsotopeClusterPointer2005* _Al)
         {
         }
-        internal unsafe static void DestroyIsotopeClusterPointer(std.nu* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void DestroyIsotopeClusterPointer(std.WrappedAllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.WrappedAllocatorOfPeakPointer2005* _Al)
         {
         }
         internal unsafe static IsotopeGrouper2005.IsotopeCluster* gxv(IsotopeGrouper2005.IsotopeCluster* _Val)
@@ -644,19 +644,19 @@ namespace BaseTof
         {
             return _Val;
         }
-        internal unsafe static std.ni** gxx(std.ni** _Val)
+        internal unsafe static std.ListNodeOfPeakPointer2005** gxx(std.ListNodeOfPeakPointer2005** _Val)
         {
             return _Val;
         }
-        internal unsafe static void DestroyListNodePointer(std.oj* self, std.ni** _Ptr)
+        internal unsafe static void DestroyListNodePointer(std.WrappedAllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr)
         {
         }
-        internal unsafe static void DestroyPeakPointer(std.oj* self, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void DestroyPeakPointer(std.WrappedAllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
         /// <summary>
         /// The hint argument is never read; size limits and zero and overflow handling are the same
-        /// as the std.nj overload.
+        /// as the std.AllocatorOfPeakList2005 overload.
         /// </summary>
         internal unsafe static IsotopeGrouper2005.PeakList* AllocatePeakLists(ulong _Count, IsotopeGrouper2005.PeakList* hint)
         {
@@ -775,7 +775,7 @@ namespace BaseTof
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static void ConstructListNodePointer(std.oj* self, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void ConstructListNodePointer(std.WrappedAllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr, std.ListNodeOfPeakPointer2005** _Val)
         {
             if (_Ptr != null)
             {
@@ -785,7 +785,7 @@ namespace BaseTof
         /// <summary>
         /// Node allocator with hint ignored. The 24-byte limit keeps _Count * 24 within a ulong.
         /// </summary>
-        internal unsafe static std.ni* AllocateListNodes(ulong _Count, std.ni* hint)
+        internal unsafe static std.ListNodeOfPeakPointer2005* AllocateListNodes(ulong _Count, std.ListNodeOfPeakPointer2005* hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
@@ -805,24 +805,24 @@ namespace BaseTof
                     }
                 }
             }
-            return (std.ni*)ptr;
+            return (std.ListNodeOfPeakPointer2005*)ptr;
         }
         /// <summary>
         /// The 24-byte element limit, floor((2^64 - 1) / 24).
         /// </summary>
-        internal unsafe static ulong MaxSize(std.my* self)
+        internal unsafe static ulong MaxSize(std.ListOfPeakPointer2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong MaxSize(std.oj* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfListNode2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gyn(std.oo* _Al)
+        internal unsafe static ulong gyn(std.AllocatorOfListNode2005* _Al)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong MaxSize(std.oo* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfListNode2005* self)
         {
             return 768614336404564650UL;
         }
@@ -834,13 +834,13 @@ namespace BaseTof
         {
             return _Arg;
         }
-        internal unsafe static void gys(std.nj* _Al, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void gys(std.AllocatorOfPeakList2005* _Al, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
                 try
                 {
-                    Module1.gqo((std.my*)_Ptr, (std.my*)_Val);
+                    Module1.gqo((std.ListOfPeakPointer2005*)_Ptr, (std.ListOfPeakPointer2005*)_Val);
                 }
                 catch
                 {
@@ -873,21 +873,21 @@ namespace BaseTof
         {
             return _Arg;
         }
-        internal unsafe static void gyz(std.ne* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void gyz(std.AllocatorOfPeakPointer2005* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void gza(std.ne* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void gza(std.AllocatorOfPeakPointer2005* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static std.ok* gzb(std.ok* self, std.nj* other)
+        internal unsafe static std.AllocatorOfPeakListPointer2005* gzb(std.AllocatorOfPeakListPointer2005* self, std.AllocatorOfPeakList2005* other)
         {
             return self;
         }
@@ -916,13 +916,13 @@ namespace BaseTof
         /// Overload chosen by the scalar-pointer tag. Destroying raw pointers needs no work, so it
         /// is empty.
         /// </summary>
-        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.WrappedAllocatorOfPeakListPointer2005* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
-        internal unsafe static void gzi(std.nj* _Al, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void gzi(std.AllocatorOfPeakList2005* _Al, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
-        internal unsafe static std.ol* gzj(std.ol* self, std.ns* other)
+        internal unsafe static std.AllocatorOfIsotopeClusterPointer2005* gzj(std.AllocatorOfIsotopeClusterPointer2005* self, std.AllocatorOfIsotopeCluster2005* other)
         {
             return self;
         }
@@ -944,33 +944,33 @@ namespace BaseTof
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
         }
-        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.WrappedAllocatorOfIsotopeClusterPointer2005* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
-        internal unsafe static void gzq(std.ns* _Al, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void gzq(std.AllocatorOfIsotopeCluster2005* _Al, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.WrappedAllocatorOfPeakPointer2005* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
-        internal unsafe static void gzr(std.oo* _Al, std.ni** _Ptr)
+        internal unsafe static void gzr(std.AllocatorOfListNode2005* _Al, std.ListNodeOfPeakPointer2005** _Ptr)
         {
         }
-        internal unsafe static void gzs(std.oo* _Al, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void gzs(std.AllocatorOfListNode2005* _Al, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
-        internal unsafe static std.ni** gzw(std.ni** _Arg)
+        internal unsafe static std.ListNodeOfPeakPointer2005** gzw(std.ListNodeOfPeakPointer2005** _Arg)
         {
             return _Arg;
         }
-        internal unsafe static void gzx(std.oo* _Al, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void gzx(std.AllocatorOfListNode2005* _Al, std.ListNodeOfPeakPointer2005** _Ptr, std.ListNodeOfPeakPointer2005** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void ConstructPeakPointer(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.AllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -978,16 +978,16 @@ namespace BaseTof
             }
         }
         /// <summary>
-        /// Same in-place copy as the std.nm overload. When gqo throws, the slot goes to the two-argument delete and
+        /// Same in-place copy as the std.WrappedAllocatorOfPeakList2005 overload. When gqo throws, the slot goes to the two-argument delete and
         /// the exception propagates.
         /// </summary>
-        internal unsafe static void ConstructPeakList(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void ConstructPeakList(std.AllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
                 try
                 {
-                    gqo((std.my*)_Ptr, (std.my*)_Val);
+                    gqo((std.ListOfPeakPointer2005*)_Ptr, (std.ListOfPeakPointer2005*)_Val);
                 }
                 catch
                 {
@@ -1002,53 +1002,53 @@ namespace BaseTof
         /// </summary>
         internal unsafe static IsotopeGrouper2005.PeakList* gpo(IsotopeGrouper2005.PeakList* self, IsotopeGrouper2005.PeakList* _Right)
         {
-            gqo((std.my*)self, (std.my*)_Right);
+            gqo((std.ListOfPeakPointer2005*)self, (std.ListOfPeakPointer2005*)_Right);
             return self;
         }
-        internal unsafe static std.oj* hab(std.oj* self, std.oj* result)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* hab(std.WrappedAllocatorOfListNode2005* self, std.WrappedAllocatorOfListNode2005* result)
         {
             return result;
         }
-        internal unsafe static std.oj* gws(std.oj* self, std.oo* _Right)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* gws(std.WrappedAllocatorOfListNode2005* self, std.AllocatorOfListNode2005* _Right)
         {
             return self;
         }
-        internal unsafe static std.oo* hac(std.oo* self, std.oo* _Al)
+        internal unsafe static std.AllocatorOfListNode2005* hac(std.AllocatorOfListNode2005* self, std.AllocatorOfListNode2005* _Al)
         {
             return self;
         }
-        internal unsafe static std.oo* had(std.oo* self, std.oo* result)
+        internal unsafe static std.AllocatorOfListNode2005* had(std.AllocatorOfListNode2005* self, std.AllocatorOfListNode2005* result)
         {
             return result;
         }
-        internal unsafe static std.oo* gwy(std.oo* self, std.oo* other)
+        internal unsafe static std.AllocatorOfListNode2005* gwy(std.AllocatorOfListNode2005* self, std.AllocatorOfListNode2005* other)
         {
             return self;
         }
-        internal unsafe static void ConstructPeakPointer(std.oj* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.WrappedAllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void hag(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void hag(std.AllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void DestroyPeakListPointer(std.nj* self, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void DestroyPeakListPointer(std.AllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
-        internal unsafe static void DestroyIsotopeClusterPointer(std.ns* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void DestroyIsotopeClusterPointer(std.AllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void DestroyListNodePointer(std.oo* self, std.ni** _Ptr)
+        internal unsafe static void DestroyListNodePointer(std.AllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr)
         {
         }
-        internal unsafe static void DestroyPeakPointer(std.oo* self, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void DestroyPeakPointer(std.AllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
         internal unsafe static IsotopeGrouper2005.Peak** UncheckedIterator(IsotopeGrouper2005.Peak** _Src)
@@ -1060,14 +1060,14 @@ namespace BaseTof
             *_Dest = _Src;
             return _Dest;
         }
-        internal unsafe static void ConstructListNodePointer(std.oo* self, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void ConstructListNodePointer(std.AllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr, std.ListNodeOfPeakPointer2005** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static std.ne* hav(std.ne* self, std.oo* other)
+        internal unsafe static std.AllocatorOfPeakPointer2005* hav(std.AllocatorOfPeakPointer2005* self, std.AllocatorOfListNode2005* other)
         {
             return self;
         }
@@ -1080,7 +1080,7 @@ namespace BaseTof
             *(void**)result = *(void**)self;
             return result;
         }
-        internal unsafe static void hbb(std.oo* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void hbb(std.AllocatorOfListNode2005* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -1091,7 +1091,7 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void ConstructPeakPointer(std.oo* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.AllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {

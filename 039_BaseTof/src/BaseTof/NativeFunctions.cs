@@ -16,8 +16,8 @@ namespace BaseTof
         internal static void ThrowBadAlloc() { global::Module1.ThrowBadAlloc(); }
         internal static void OrphanAll(std._Container_base12* self) { global::Module1.OrphanAll(self); }
         internal static void ReleaseProxy(std._Container_base12* self) { global::Module1.ReleaseProxy(self); }
-        internal static void gqo(std.my* ptr, std.my* val) { global::Module1.gqo(ptr, val); }
+        internal static void gqo(std.ListOfPeakPointer2005* ptr, std.ListOfPeakPointer2005* val) { global::Module1.gqo(ptr, val); }
         internal static IsotopeGrouper2005.IsotopeCluster* gtk(std.mw* self) { return global::Module1.gtk(self); }
-        internal static std.ni* BuyNode(std.nf* self, void* a, void* b) { return global::Module1.BuyNode(self, a, b); }
+        internal static std.ListNodeOfPeakPointer2005* BuyNode(std.nf* self, void* a, void* b) { return global::Module1.BuyNode(self, a, b); }
     }
 }
