@@ -10,7 +10,7 @@ namespace BaseTof
         /// byte size fits in a ulong. 768614336404564650 * 24 = 18446744073709551600, but one more
         /// element would wrap past 2^64 - 1 and request a tiny block.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gte(std.nu* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster2005* self, ulong _Count)
         {
             // A zero count skips @new and returns null, so callers must treat null as a valid
             // empty buffer.
@@ -21,8 +21,8 @@ namespace BaseTof
                 // be detected afterwards.
                 if (768614336404564650UL < _Count)
                 {
-                    // Both an oversized count and a failed @new call hue and then return null.
-                    hue();
+                    // Both an oversized count and a failed @new call ThrowBadAlloc and then return null.
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -30,7 +30,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -58,13 +58,13 @@ namespace BaseTof
         /// Peak* elements are raw pointers with no destructor, so destroying this range has nothing
         /// to do.
         /// </summary>
-        internal unsafe static void gto(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        internal unsafe static void DestroyRange(std.VectorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
         {
         }
-        internal unsafe static void gts(std.mx* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        internal unsafe static void gts(std.VectorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
         {
         }
-        internal unsafe static std.oa* gtu(std.nz* self, std.oa* result)
+        internal unsafe static std.WrappedAllocatorOfPeakPointer2005* gtu(std.nz* self, std.WrappedAllocatorOfPeakPointer2005* result)
         {
             return result;
         }
@@ -72,31 +72,31 @@ namespace BaseTof
         /// Stores only the node pointer; _Plist is accepted for signature compatibility and never
         /// read.
         /// </summary>
-        internal unsafe static std.mq* gsc(std.mq* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.mq* InitIterator(std.mq* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool gtv(std.mq* self, std.mq* _Right)
+        internal unsafe static bool IteratorEquals(std.mq* self, std.mq* _Right)
         {
             return *(void**)self == *(void**)_Right;
         }
-        internal unsafe static std.mp* gtw(std.mp* self)
+        internal unsafe static std.mp* InitIterator(std.mp* self)
         {
             *(void**)self = null;
             return self;
         }
-        internal unsafe static std.na* gtx(std.na* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.na* InitIterator(std.na* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
         /// <summary>
         /// Returns the address of the Peak* stored in a node. The value sits at byte offset 16, so
-        /// with an 8-byte pointer it fills a node to the 24 bytes that gwx and gxb allocate.
+        /// with an 8-byte pointer it fills a node to the 24 bytes that AllocateListNodes allocates.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.Peak** gty(std.na* self)
+        internal unsafe static IsotopeGrouper2005.Peak** Dereference(std.na* self)
         {
             return (IsotopeGrouper2005.Peak**)(*(byte**)self + 16);
         }
@@ -108,54 +108,54 @@ namespace BaseTof
         {
             return _Val;
         }
-        internal unsafe static void guc(std.nr* self)
+        internal unsafe static void OrphanAll(std.nr* self)
         {
-            // Passes the container to htz through its _Container_base12 view, which relies on that
+            // Passes the container to OrphanAll through its _Container_base12 view, which relies on that
             // base being at offset zero.
-            htz((std._Container_base12*)self);
+            OrphanAll((std._Container_base12*)self);
         }
-        internal unsafe static void gud(std.ny* self)
+        internal unsafe static void OrphanAll(std.ny* self)
         {
-            htz((std._Container_base12*)self);
+            OrphanAll((std._Container_base12*)self);
         }
-        internal unsafe static void guh(std.nc* self, std.ni* _Pnode)
+        internal unsafe static void FreeNode(std.nc* self, std.ListNodeOfPeakPointer2005* _Pnode)
         {
             // Frees the node's memory only. Whatever the node holds is not destroyed here.
             delete((void*)_Pnode);
         }
-        internal unsafe static void guj(std.nf* self, std.ni* _Pnode)
+        internal unsafe static void FreeNode(std.nf* self, std.ListNodeOfPeakPointer2005* _Pnode)
         {
             delete((void*)_Pnode);
         }
-        internal unsafe static std.oa* guk(std.oa* self)
+        internal unsafe static std.WrappedAllocatorOfPeakPointer2005* guk(std.WrappedAllocatorOfPeakPointer2005* self)
         {
             return self;
         }
-        internal unsafe static void gul(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakPointers(std.WrappedAllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
         /// Maximum element count for 16-byte elements: floor((2^64 - 1) / 16) = 2^60 - 1 =
-        /// 1152921504606846975. It must stay equal to the limit in guq, gyb and the other 16-byte
+        /// 1152921504606846975. It must stay equal to the limit in AllocatePeakLists and the other 16-byte
         /// allocators.
         /// </summary>
-        internal unsafe static ulong gum(std.nb* self)
+        internal unsafe static ulong MaxSize(std.nb* self)
         {
             return 1152921504606846975UL;
         }
         /// <summary>
-        /// Allocator for 16-byte PeakList slots. It uses the same zero and overflow rules as gte,
+        /// Allocator for 16-byte PeakList slots. It uses the same zero and overflow rules as AllocateIsotopeClusters,
         /// with the limit 2^60 - 1, since (2^60 - 1) * 16 = 2^64 - 16 still fits.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList* guq(std.nj* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList* AllocatePeakLists(std.AllocatorOfPeakList2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (1152921504606846975UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -163,7 +163,7 @@ namespace BaseTof
                     ptr = @new(_Count * 16UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -171,22 +171,22 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList*)ptr;
         }
         /// <summary>
-        /// Calls hua on the container base before freeing the buffer. The slot is then set to null
+        /// Calls ReleaseProxy on the container base before freeing the buffer. The slot is then set to null
         /// so it no longer points at freed memory.
         /// </summary>
-        internal unsafe static void gus(std.nk* self)
+        internal unsafe static void FreeStorage(std.nk* self)
         {
             // This step must stay ahead of the delete, because it still reads the container while
             // its buffer is valid.
-            hua((std._Container_base12*)self);
+            ReleaseProxy((std._Container_base12*)self);
             delete(*(void**)self);
             *(void**)self = null;
         }
-        internal unsafe static std.nm* gut(std.nm* self)
+        internal unsafe static std.WrappedAllocatorOfPeakList2005* gut(std.WrappedAllocatorOfPeakList2005* self)
         {
             return self;
         }
-        internal unsafe static void guu(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakLists(std.WrappedAllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -194,14 +194,14 @@ namespace BaseTof
         /// Allocator for arrays of 8-byte PeakList pointers. The limit 2305843009213693951 is
         /// floor((2^64 - 1) / 8) = 2^61 - 1, and (2^61 - 1) * 8 = 2^64 - 8.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList** guv(std.og* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -209,7 +209,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -217,30 +217,30 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList**)ptr;
 
         }
-        internal unsafe static void guw(std.og* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer2005* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
-        /// Same 24-byte limit as gte. Every max-size routine must agree with the check in the
+        /// Same 24-byte limit as AllocateIsotopeClusters. Every max-size routine must agree with the check in the
         /// allocator it pairs with, or a count this routine accepts could be refused at allocation.
         /// </summary>
-        internal unsafe static ulong guy(std.ms* self)
+        internal unsafe static ulong MaxSize(std.ms* self)
         {
             return 768614336404564650UL;
         }
         /// <summary>
-        /// Same as gte, for a different allocator type: 24-byte IsotopeCluster slots, null for
-        /// zero, hue and null on overflow or failure.
+        /// Same as the std.WrappedAllocatorOfIsotopeCluster2005 overload, for a different allocator type: 24-byte IsotopeCluster slots, null for
+        /// zero, ThrowBadAlloc and null on overflow or failure.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gvc(std.ns* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(std.AllocatorOfIsotopeCluster2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -248,7 +248,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -256,34 +256,34 @@ namespace BaseTof
             return (IsotopeGrouper2005.IsotopeCluster*)ptr;
         }
         /// <summary>
-        /// Same order as gus: hua runs on the live buffer, then the buffer is freed, then the slot
+        /// Same order as the std.nk overload: ReleaseProxy runs on the live buffer, then the buffer is freed, then the slot
         /// is cleared.
         /// </summary>
-        internal unsafe static void gve(std.nt* self)
+        internal unsafe static void FreeStorage(std.nt* self)
         {
-            hua((std._Container_base12*)self);
+            ReleaseProxy((std._Container_base12*)self);
             delete(*(void**)self);
             *(void**)self = null;
         }
-        internal unsafe static std.nu* gvf(std.nu* self)
+        internal unsafe static std.WrappedAllocatorOfIsotopeCluster2005* gvf(std.WrappedAllocatorOfIsotopeCluster2005* self)
         {
             return self;
         }
-        internal unsafe static void gvg(std.nu* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
         /// Allocator for 8-byte IsotopeCluster pointer slots, limited to 2^61 - 1 elements.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gvh(std.oh* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -291,14 +291,14 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
             return (IsotopeGrouper2005.IsotopeCluster**)ptr;
         }
-        internal unsafe static void gvi(std.oh* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
@@ -322,46 +322,46 @@ namespace BaseTof
         /// <summary>
         /// 2^61 - 1, the largest count of 8-byte elements whose size fits in a ulong.
         /// </summary>
-        internal unsafe static ulong gvq(std.mx* self)
+        internal unsafe static ulong MaxSize(std.VectorOfPeakPointer2005* self)
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static std.mp* gtw(std.mp* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.mp* InitIterator(std.mp* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
-        internal unsafe static std.nd* gvv(std.nd* self, std.ni* _Pnode, std.ng* _Plist)
+        internal unsafe static std.nd* InitIterator(std.nd* self, std.ListNodeOfPeakPointer2005* _Pnode, std.ng* _Plist)
         {
-            *(std.ni**)self = _Pnode;
+            *(std.ListNodeOfPeakPointer2005**)self = _Pnode;
             return self;
         }
-        internal unsafe static void gvw(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakPointers(std.AllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
         /// <summary>
-        /// Passes null for both of gwq's pointer arguments.
+        /// Passes null for both pointer arguments of the three-argument BuyNode.
         /// </summary>
-        internal unsafe static std.ni* gvx(std.nf* self)
+        internal unsafe static std.ListNodeOfPeakPointer2005* BuyNode(std.nf* self)
         {
-            return Module1.gwq(self, null, null);
+            return Module1.BuyNode(self, null, null);
         }
-        internal unsafe static std.oj* gvy(std.nf* self, std.oj* result)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* gvy(std.nf* self, std.WrappedAllocatorOfListNode2005* result)
         {
             return result;
         }
         /// <summary>
         /// Allocator for Peak* slots of 8 bytes each, limited to 2^61 - 1 elements.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.Peak** gvz(std.oa* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.WrappedAllocatorOfPeakPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -369,41 +369,41 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static ulong gwa(std.oa* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfPeakPointer2005* self)
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static void gwb(std.oj* self, std.ni* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateListNodes(std.WrappedAllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static void gwe(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakLists(std.AllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong gwf(std.nm* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfPeakList2005* self)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static void gwg(std.ok* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
+        internal unsafe static void DeallocatePeakListPointers(std.AllocatorOfPeakListPointer2005* self, IsotopeGrouper2005.PeakList** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static IsotopeGrouper2005.PeakList** gwh(std.ok* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(std.AllocatorOfPeakListPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -411,33 +411,33 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
             return (IsotopeGrouper2005.PeakList**)ptr;
         }
-        internal unsafe static void gwi(std.ns* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusters(std.AllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong gwj(std.nu* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfIsotopeCluster2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static void gwk(std.ol* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
+        internal unsafe static void DeallocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gwl(std.ol* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -445,7 +445,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -453,20 +453,20 @@ namespace BaseTof
             return (IsotopeGrouper2005.IsotopeCluster**)ptr;
         }
         /// <summary>
-        /// Reads back the node pointer stored by gtw or gsc.
+        /// Reads back the node pointer stored by the std.mp or std.mq InitIterator.
         /// </summary>
-        internal unsafe static std.ni* gwo(std.mp* self)
+        internal unsafe static std.ListNodeOfPeakPointer2005* GetNode(std.mp* self)
         {
-            return *(std.ni**)self;
+            return *(std.ListNodeOfPeakPointer2005**)self;
         }
-        internal unsafe static IsotopeGrouper2005.Peak** gwp(std.ne* self, ulong _Count)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(std.AllocatorOfPeakPointer2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -474,49 +474,49 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static ulong gwr(std.ne* _Al)
+        internal unsafe static ulong gwr(std.AllocatorOfPeakPointer2005* _Al)
         {
             return 2305843009213693951UL;
         }
-        internal unsafe static std.oj* gws(std.oj* self)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* gws(std.WrappedAllocatorOfListNode2005* self)
         {
             return self;
         }
-        internal unsafe static void gwt(std.oo* self, std.ni* _Ptr, ulong _Count)
+        internal unsafe static void DeallocateListNodes(std.AllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005* _Ptr, ulong _Count)
         {
             delete((void*)_Ptr);
         }
-        internal unsafe static ulong gwu(std.nj* _Al)
+        internal unsafe static ulong gwu(std.AllocatorOfPeakList2005* _Al)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static ulong gwv(std.ns* _Al)
+        internal unsafe static ulong gwv(std.AllocatorOfIsotopeCluster2005* _Al)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gww(std.ne* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfPeakPointer2005* self)
         {
             return 2305843009213693951UL;
         }
         /// <summary>
-        /// Allocates 24-byte std.ni nodes, the size that matches the Peak* field at offset 16 read
-        /// by gty.
+        /// Allocates 24-byte std.ListNodeOfPeakPointer2005 nodes, the size that matches the Peak* field at offset 16 read
+        /// by Dereference.
         /// </summary>
-        internal unsafe static std.ni* gwx(std.oj* self, ulong _Count)
+        internal unsafe static std.ListNodeOfPeakPointer2005* AllocateListNodes(std.WrappedAllocatorOfListNode2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -524,33 +524,33 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
-            return (std.ni*)ptr;
+            return (std.ListNodeOfPeakPointer2005*)ptr;
         }
-        internal unsafe static std.oo* gwy(std.oo* self)
+        internal unsafe static std.AllocatorOfListNode2005* gwy(std.AllocatorOfListNode2005* self)
         {
             return self;
         }
-        internal unsafe static ulong gwz(std.nj* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfPeakList2005* self)
         {
             return 1152921504606846975UL;
         }
-        internal unsafe static ulong gxa(std.ns* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfIsotopeCluster2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static std.ni* gxb(std.oo* self, ulong _Count)
+        internal unsafe static std.ListNodeOfPeakPointer2005* AllocateListNodes(std.AllocatorOfListNode2005* self, ulong _Count)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -558,12 +558,12 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
-            return (std.ni*)ptr;
+            return (std.ListNodeOfPeakPointer2005*)ptr;
         }
         internal unsafe static IsotopeGrouper2005.Peak** gxd(IsotopeGrouper2005.Peak** _Val)
         {
@@ -577,13 +577,13 @@ namespace BaseTof
         /// Copy-constructs a PeakList in place at _Ptr from _Val via gqo. A null _Ptr skips
         /// construction entirely.
         /// </summary>
-        internal unsafe static void gxf(std.nm* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void ConstructPeakList(std.WrappedAllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
                 try
                 {
-                    gqo((std.my*)_Ptr, (std.my*)_Val);
+                    gqo((std.ListOfPeakPointer2005*)_Ptr, (std.ListOfPeakPointer2005*)_Val);
                 }
                 catch
                 {
@@ -599,41 +599,41 @@ namespace BaseTof
         /// Constructs a Peak* in place by plain copy. A null destination is skipped and nothing is
         /// written.
         /// </summary>
-        internal unsafe static void gxi(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.WrappedAllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void gxj(std.oa* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void gxj(std.WrappedAllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static std.og* gxk(std.og* self, std.nm* _Right)
+        internal unsafe static std.WrappedAllocatorOfPeakListPointer2005* gxk(std.WrappedAllocatorOfPeakListPointer2005* self, std.WrappedAllocatorOfPeakList2005* _Right)
         {
             return self;
         }
-        internal unsafe static void gxn(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.WrappedAllocatorOfPeakListPointer2005* _Al)
         {
         }
-        internal unsafe static void gxo(std.nm* self, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void DestroyPeakListPointer(std.WrappedAllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
-        internal unsafe static std.oh* gxp(std.oh* self, std.nu* _Right)
+        internal unsafe static std.WrappedAllocatorOfIsotopeClusterPointer2005* gxp(std.WrappedAllocatorOfIsotopeClusterPointer2005* self, std.WrappedAllocatorOfIsotopeCluster2005* _Right)
         {
             return self;
         }
-        internal unsafe static void gxs(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.WrappedAllocatorOfIsotopeClusterPointer2005* _Al)
         {
         }
-        internal unsafe static void gxt(std.nu* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void DestroyIsotopeClusterPointer(std.WrappedAllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void gxu(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.WrappedAllocatorOfPeakPointer2005* _Al)
         {
         }
         internal unsafe static IsotopeGrouper2005.IsotopeCluster* gxv(IsotopeGrouper2005.IsotopeCluster* _Val)
@@ -644,28 +644,28 @@ namespace BaseTof
         {
             return _Val;
         }
-        internal unsafe static std.ni** gxx(std.ni** _Val)
+        internal unsafe static std.ListNodeOfPeakPointer2005** gxx(std.ListNodeOfPeakPointer2005** _Val)
         {
             return _Val;
         }
-        internal unsafe static void gxy(std.oj* self, std.ni** _Ptr)
+        internal unsafe static void DestroyListNodePointer(std.WrappedAllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr)
         {
         }
-        internal unsafe static void gxz(std.oj* self, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void DestroyPeakPointer(std.WrappedAllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
         /// <summary>
         /// The hint argument is never read; size limits and zero and overflow handling are the same
-        /// as guq.
+        /// as the std.AllocatorOfPeakList2005 overload.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList* gyb(ulong _Count, IsotopeGrouper2005.PeakList* hint)
+        internal unsafe static IsotopeGrouper2005.PeakList* AllocatePeakLists(ulong _Count, IsotopeGrouper2005.PeakList* hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (1152921504606846975UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -673,7 +673,7 @@ namespace BaseTof
                     ptr = @new(_Count * 16UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -681,16 +681,16 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList*)ptr;
         }
         /// <summary>
-        /// Same rules as gyd's 24-byte counterparts; hint is ignored.
+        /// Same rules as the other 24-byte AllocateIsotopeClusters overloads; hint is ignored.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster* gyd(ulong _Count, IsotopeGrouper2005.IsotopeCluster* hint)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster* AllocateIsotopeClusters(ulong _Count, IsotopeGrouper2005.IsotopeCluster* hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -698,7 +698,7 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -708,14 +708,14 @@ namespace BaseTof
         /// <summary>
         /// Same rules as the 8-byte allocators; hint is ignored.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList** gyf(ulong _Count, IsotopeGrouper2005.PeakList** hint)
+        internal unsafe static IsotopeGrouper2005.PeakList** AllocatePeakListPointers(ulong _Count, IsotopeGrouper2005.PeakList** hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -723,7 +723,7 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
@@ -731,14 +731,14 @@ namespace BaseTof
             return (IsotopeGrouper2005.PeakList**)ptr;
 
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gyg(ulong _Count, IsotopeGrouper2005.IsotopeCluster** hint)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** AllocateIsotopeClusterPointers(ulong _Count, IsotopeGrouper2005.IsotopeCluster** hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -746,21 +746,21 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
             return (IsotopeGrouper2005.IsotopeCluster**)ptr;
         }
-        internal unsafe static IsotopeGrouper2005.Peak** gyh(ulong _Count, IsotopeGrouper2005.Peak** hint)
+        internal unsafe static IsotopeGrouper2005.Peak** AllocatePeakPointers(ulong _Count, IsotopeGrouper2005.Peak** hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (2305843009213693951UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -768,14 +768,14 @@ namespace BaseTof
                     ptr = @new(_Count * 8UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
             return (IsotopeGrouper2005.Peak**)ptr;
         }
-        internal unsafe static void gyi(std.oj* self, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void ConstructListNodePointer(std.WrappedAllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr, std.ListNodeOfPeakPointer2005** _Val)
         {
             if (_Ptr != null)
             {
@@ -785,14 +785,14 @@ namespace BaseTof
         /// <summary>
         /// Node allocator with hint ignored. The 24-byte limit keeps _Count * 24 within a ulong.
         /// </summary>
-        internal unsafe static std.ni* gyj(ulong _Count, std.ni* hint)
+        internal unsafe static std.ListNodeOfPeakPointer2005* AllocateListNodes(ulong _Count, std.ListNodeOfPeakPointer2005* hint)
         {
             void* ptr = null;
             if (_Count != 0UL)
             {
                 if (768614336404564650UL < _Count)
                 {
-                    hue();
+                    ThrowBadAlloc();
                     return null;
                 }
                 else
@@ -800,29 +800,29 @@ namespace BaseTof
                     ptr = @new(_Count * 24UL);
                     if (ptr == null)
                     {
-                        hue();
+                        ThrowBadAlloc();
                         return null;
                     }
                 }
             }
-            return (std.ni*)ptr;
+            return (std.ListNodeOfPeakPointer2005*)ptr;
         }
         /// <summary>
         /// The 24-byte element limit, floor((2^64 - 1) / 24).
         /// </summary>
-        internal unsafe static ulong gyl(std.my* self)
+        internal unsafe static ulong MaxSize(std.ListOfPeakPointer2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gym(std.oj* self)
+        internal unsafe static ulong MaxSize(std.WrappedAllocatorOfListNode2005* self)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gyn(std.oo* _Al)
+        internal unsafe static ulong gyn(std.AllocatorOfListNode2005* _Al)
         {
             return 768614336404564650UL;
         }
-        internal unsafe static ulong gyo(std.oo* self)
+        internal unsafe static ulong MaxSize(std.AllocatorOfListNode2005* self)
         {
             return 768614336404564650UL;
         }
@@ -834,13 +834,13 @@ namespace BaseTof
         {
             return _Arg;
         }
-        internal unsafe static void gys(std.nj* _Al, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void gys(std.AllocatorOfPeakList2005* _Al, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
                 try
                 {
-                    Module1.gqo((std.my*)_Ptr, (std.my*)_Val);
+                    Module1.gqo((std.ListOfPeakPointer2005*)_Ptr, (std.ListOfPeakPointer2005*)_Val);
                 }
                 catch
                 {
@@ -856,7 +856,7 @@ namespace BaseTof
         /// <summary>
         /// Returns null whatever _Ptr holds.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.Peak** gyv(IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static IsotopeGrouper2005.Peak** ValueTypeOf(IsotopeGrouper2005.Peak** _Ptr)
         {
             return null;
         }
@@ -864,7 +864,7 @@ namespace BaseTof
         /// Returns an empty tag value that selects the scalar-pointer overload. Its contents carry
         /// no data.
         /// </summary>
-        internal unsafe static std._Scalar_ptr_iterator_tag gyw(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
+        internal unsafe static std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last)
         {
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
@@ -873,41 +873,41 @@ namespace BaseTof
         {
             return _Arg;
         }
-        internal unsafe static void gyz(std.ne* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void gyz(std.AllocatorOfPeakPointer2005* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void gza(std.ne* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void gza(std.AllocatorOfPeakPointer2005* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static std.ok* gzb(std.ok* self, std.nj* other)
+        internal unsafe static std.AllocatorOfPeakListPointer2005* gzb(std.AllocatorOfPeakListPointer2005* self, std.AllocatorOfPeakList2005* other)
         {
             return self;
         }
-        internal unsafe static IsotopeGrouper2005.PeakList** gzc(IsotopeGrouper2005.PeakList** _Src)
+        internal unsafe static IsotopeGrouper2005.PeakList** UncheckedIterator(IsotopeGrouper2005.PeakList** _Src)
         {
             return _Src;
         }
         /// <summary>
         /// Writes _Src through _Dest and returns _Dest, so the call can be chained.
         /// </summary>
-        internal unsafe static IsotopeGrouper2005.PeakList*** gze(IsotopeGrouper2005.PeakList*** _Dest, IsotopeGrouper2005.PeakList** _Src)
+        internal unsafe static IsotopeGrouper2005.PeakList*** RecheckIterator(IsotopeGrouper2005.PeakList*** _Dest, IsotopeGrouper2005.PeakList** _Src)
         {
             *_Dest = _Src;
             return _Dest;
         }
-        internal unsafe static IsotopeGrouper2005.PeakList** gzf(IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static IsotopeGrouper2005.PeakList** ValueTypeOf(IsotopeGrouper2005.PeakList** _Ptr)
         {
             return null;
         }
-        internal unsafe static std._Scalar_ptr_iterator_tag gzg(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last)
+        internal unsafe static std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last)
         {
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
@@ -916,61 +916,61 @@ namespace BaseTof
         /// Overload chosen by the scalar-pointer tag. Destroying raw pointers needs no work, so it
         /// is empty.
         /// </summary>
-        internal unsafe static void gxn(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.og* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.PeakList** _First, IsotopeGrouper2005.PeakList** _Last, std.WrappedAllocatorOfPeakListPointer2005* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
-        internal unsafe static void gzi(std.nj* _Al, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void gzi(std.AllocatorOfPeakList2005* _Al, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
-        internal unsafe static std.ol* gzj(std.ol* self, std.ns* other)
+        internal unsafe static std.AllocatorOfIsotopeClusterPointer2005* gzj(std.AllocatorOfIsotopeClusterPointer2005* self, std.AllocatorOfIsotopeCluster2005* other)
         {
             return self;
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gzk(IsotopeGrouper2005.IsotopeCluster** _Src)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** UncheckedIterator(IsotopeGrouper2005.IsotopeCluster** _Src)
         {
             return _Src;
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster*** gzm(IsotopeGrouper2005.IsotopeCluster*** _Dest, IsotopeGrouper2005.IsotopeCluster** _Src)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster*** RecheckIterator(IsotopeGrouper2005.IsotopeCluster*** _Dest, IsotopeGrouper2005.IsotopeCluster** _Src)
         {
             *_Dest = _Src;
             return _Dest;
         }
-        internal unsafe static IsotopeGrouper2005.IsotopeCluster** gzn(IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static IsotopeGrouper2005.IsotopeCluster** ValueTypeOf(IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
             return null;
         }
-        internal unsafe static std._Scalar_ptr_iterator_tag gzo(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last)
+        internal unsafe static std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last)
         {
             std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
             return result;
         }
-        internal unsafe static void gxs(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.oh* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.IsotopeCluster** _First, IsotopeGrouper2005.IsotopeCluster** _Last, std.WrappedAllocatorOfIsotopeClusterPointer2005* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
-        internal unsafe static void gzq(std.ns* _Al, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void gzq(std.AllocatorOfIsotopeCluster2005* _Al, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void gxu(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.oa* _Al, std._Scalar_ptr_iterator_tag tag)
+        internal unsafe static void DestroyRange(IsotopeGrouper2005.Peak** _First, IsotopeGrouper2005.Peak** _Last, std.WrappedAllocatorOfPeakPointer2005* _Al, std._Scalar_ptr_iterator_tag tag)
         {
         }
-        internal unsafe static void gzr(std.oo* _Al, std.ni** _Ptr)
+        internal unsafe static void gzr(std.AllocatorOfListNode2005* _Al, std.ListNodeOfPeakPointer2005** _Ptr)
         {
         }
-        internal unsafe static void gzs(std.oo* _Al, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void gzs(std.AllocatorOfListNode2005* _Al, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
-        internal unsafe static std.ni** gzw(std.ni** _Arg)
+        internal unsafe static std.ListNodeOfPeakPointer2005** gzw(std.ListNodeOfPeakPointer2005** _Arg)
         {
             return _Arg;
         }
-        internal unsafe static void gzx(std.oo* _Al, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void gzx(std.AllocatorOfListNode2005* _Al, std.ListNodeOfPeakPointer2005** _Ptr, std.ListNodeOfPeakPointer2005** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void gzy(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.AllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -978,16 +978,16 @@ namespace BaseTof
             }
         }
         /// <summary>
-        /// Same in-place copy as gxf. When gqo throws, the slot goes to the two-argument delete and
+        /// Same in-place copy as the std.WrappedAllocatorOfPeakList2005 overload. When gqo throws, the slot goes to the two-argument delete and
         /// the exception propagates.
         /// </summary>
-        internal unsafe static void gzz(std.nj* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
+        internal unsafe static void ConstructPeakList(std.AllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList* _Ptr, IsotopeGrouper2005.PeakList* _Val)
         {
             if (_Ptr != null)
             {
                 try
                 {
-                    gqo((std.my*)_Ptr, (std.my*)_Val);
+                    gqo((std.ListOfPeakPointer2005*)_Ptr, (std.ListOfPeakPointer2005*)_Val);
                 }
                 catch
                 {
@@ -1002,72 +1002,72 @@ namespace BaseTof
         /// </summary>
         internal unsafe static IsotopeGrouper2005.PeakList* gpo(IsotopeGrouper2005.PeakList* self, IsotopeGrouper2005.PeakList* _Right)
         {
-            gqo((std.my*)self, (std.my*)_Right);
+            gqo((std.ListOfPeakPointer2005*)self, (std.ListOfPeakPointer2005*)_Right);
             return self;
         }
-        internal unsafe static std.oj* hab(std.oj* self, std.oj* result)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* hab(std.WrappedAllocatorOfListNode2005* self, std.WrappedAllocatorOfListNode2005* result)
         {
             return result;
         }
-        internal unsafe static std.oj* gws(std.oj* self, std.oo* _Right)
+        internal unsafe static std.WrappedAllocatorOfListNode2005* gws(std.WrappedAllocatorOfListNode2005* self, std.AllocatorOfListNode2005* _Right)
         {
             return self;
         }
-        internal unsafe static std.oo* hac(std.oo* self, std.oo* _Al)
+        internal unsafe static std.AllocatorOfListNode2005* hac(std.AllocatorOfListNode2005* self, std.AllocatorOfListNode2005* _Al)
         {
             return self;
         }
-        internal unsafe static std.oo* had(std.oo* self, std.oo* result)
+        internal unsafe static std.AllocatorOfListNode2005* had(std.AllocatorOfListNode2005* self, std.AllocatorOfListNode2005* result)
         {
             return result;
         }
-        internal unsafe static std.oo* gwy(std.oo* self, std.oo* other)
+        internal unsafe static std.AllocatorOfListNode2005* gwy(std.AllocatorOfListNode2005* self, std.AllocatorOfListNode2005* other)
         {
             return self;
         }
-        internal unsafe static void hae(std.oj* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.WrappedAllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void hag(std.ne* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void hag(std.AllocatorOfPeakPointer2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static void haj(std.nj* self, IsotopeGrouper2005.PeakList** _Ptr)
+        internal unsafe static void DestroyPeakListPointer(std.AllocatorOfPeakList2005* self, IsotopeGrouper2005.PeakList** _Ptr)
         {
         }
-        internal unsafe static void ham(std.ns* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
+        internal unsafe static void DestroyIsotopeClusterPointer(std.AllocatorOfIsotopeCluster2005* self, IsotopeGrouper2005.IsotopeCluster** _Ptr)
         {
         }
-        internal unsafe static void han(std.oo* self, std.ni** _Ptr)
+        internal unsafe static void DestroyListNodePointer(std.AllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr)
         {
         }
-        internal unsafe static void hao(std.oo* self, IsotopeGrouper2005.Peak** _Ptr)
+        internal unsafe static void DestroyPeakPointer(std.AllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr)
         {
         }
-        internal unsafe static IsotopeGrouper2005.Peak** har(IsotopeGrouper2005.Peak** _Src)
+        internal unsafe static IsotopeGrouper2005.Peak** UncheckedIterator(IsotopeGrouper2005.Peak** _Src)
         {
             return _Src;
         }
-        internal unsafe static IsotopeGrouper2005.Peak*** hat(IsotopeGrouper2005.Peak*** _Dest, IsotopeGrouper2005.Peak** _Src)
+        internal unsafe static IsotopeGrouper2005.Peak*** RecheckIterator(IsotopeGrouper2005.Peak*** _Dest, IsotopeGrouper2005.Peak** _Src)
         {
             *_Dest = _Src;
             return _Dest;
         }
-        internal unsafe static void hau(std.oo* self, std.ni** _Ptr, std.ni** _Val)
+        internal unsafe static void ConstructListNodePointer(std.AllocatorOfListNode2005* self, std.ListNodeOfPeakPointer2005** _Ptr, std.ListNodeOfPeakPointer2005** _Val)
         {
             if (_Ptr != null)
             {
                 *_Ptr = *_Val;
             }
         }
-        internal unsafe static std.ne* hav(std.ne* self, std.oo* other)
+        internal unsafe static std.AllocatorOfPeakPointer2005* hav(std.AllocatorOfPeakPointer2005* self, std.AllocatorOfListNode2005* other)
         {
             return self;
         }
@@ -1080,7 +1080,7 @@ namespace BaseTof
             *(void**)result = *(void**)self;
             return result;
         }
-        internal unsafe static void hbb(std.oo* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void hbb(std.AllocatorOfListNode2005* _Al, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -1091,7 +1091,7 @@ namespace BaseTof
         {
             return self;
         }
-        internal unsafe static void hbh(std.oo* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
+        internal unsafe static void ConstructPeakPointer(std.AllocatorOfListNode2005* self, IsotopeGrouper2005.Peak** _Ptr, IsotopeGrouper2005.Peak** _Val)
         {
             if (_Ptr != null)
             {
@@ -1146,15 +1146,15 @@ namespace BaseTof
             *(void**)result = *(void**)self;
             return result;
         }
-        internal unsafe static std.ou* hbs(std.ou* self)
+        internal unsafe static std.ou* InitIterator(std.ou* self)
         {
             *(void**)self = null;
             return self;
         }
         /// <summary>
-        /// hbt and hbu both return the raw SPeakLoc pointer held in the position.
+        /// Dereference and hbu both return the raw SPeakLoc pointer held in the position.
         /// </summary>
-        internal unsafe static SPeakLoc* hbt(std.ou* self)
+        internal unsafe static SPeakLoc* Dereference(std.ou* self)
         {
             return *(SPeakLoc**)self;
         }
@@ -1162,7 +1162,7 @@ namespace BaseTof
         {
             return *(SPeakLoc**)self;
         }
-        internal unsafe static void hbx(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
+        internal unsafe static void DestroyRange(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
         {
         }
         internal unsafe static void hcb(std.ow* self, SPeakLoc* _First, SPeakLoc* _Last)
@@ -1175,7 +1175,7 @@ namespace BaseTof
         /// <summary>
         /// Stores only the element pointer; _Pvector is not read.
         /// </summary>
-        internal unsafe static std.ou* hbs(std.ou* self, SPeakLoc* _Parg, std._Container_base0* _Pvector)
+        internal unsafe static std.ou* InitIterator(std.ou* self, SPeakLoc* _Parg, std._Container_base0* _Pvector)
         {
             *(SPeakLoc**)self = _Parg;
             return self;
@@ -1184,17 +1184,17 @@ namespace BaseTof
         /// Moves to the next element. The 56-byte stride is taken here as the size of one SPeakLoc,
         /// and it must change if that struct's size changes.
         /// </summary>
-        internal unsafe static std.ou* hbv(std.ou* self)
+        internal unsafe static std.ou* Increment(std.ou* self)
         {
             *(byte**)self += 56;
             return self;
         }
-        internal unsafe static std.pb* hcd(std.pb* self)
+        internal unsafe static std.pb* InitIterator(std.pb* self)
         {
             *(void**)self = null;
             return self;
         }
-        internal unsafe static SPeakLoc* hce(std.pb* self)
+        internal unsafe static SPeakLoc* Dereference(std.pb* self)
         {
             return *(SPeakLoc**)self;
         }
