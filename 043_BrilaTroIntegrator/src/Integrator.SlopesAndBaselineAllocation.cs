@@ -394,13 +394,13 @@ namespace BrilaTro.Integrator
                 al_bl.time_baseline = 0;
                 al_bl.NrFrontShoulders = 0;
                 al_bl.NrRearShoulders = 0;
-                ObjectWrap peakWrap = new ObjectWrap(al_bl.peak);
+                ObjectWrap tempVar = new ObjectWrap(al_bl.peak);
                 // Records are read in file order until read_cp_data runs out or a header record
                 // (type 13) clears cp_status. The header is therefore the last record acted on,
                 // and it is never passed to done_with_cp_rec.
-                while (al_bl.cp_status && read_cp_data(peakWrap, al_bl.this_cp_rec_no))
+                while (al_bl.cp_status && read_cp_data(tempVar, al_bl.this_cp_rec_no))
                 {
-                    al_bl.peak = (DescriptorRecord)peakWrap.obj;
+                    al_bl.peak = (DescriptorRecord)tempVar.obj;
                     switch (al_bl.peak.peak_type)
                     {
 

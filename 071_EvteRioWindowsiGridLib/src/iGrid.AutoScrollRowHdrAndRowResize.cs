@@ -391,12 +391,12 @@ namespace EvteRio.Windows.iGridLib
       if (RightToLeft == RightToLeft.Yes)
         x = Width - x - 1;
 
-      int borderWidth = GetEffectiveBorderWidth();
+      int tmp = GetEffectiveBorderWidth();
       int rowHeaderAreaWidth = fRowHeader.EffectiveWidth();
       // The level area starts right after the border and row header and is Level * fLevelIndent
       // wide. With border 1, header 20, level 2 and indent 16, only 21 < x < 53 matches; level 0
       // never matches.
-      if (x <= borderWidth + rowHeaderAreaWidth)
+      if (x <= tmp + rowHeaderAreaWidth)
         return false;
 
       int index, rowTop, rowBottom;
@@ -405,7 +405,7 @@ namespace EvteRio.Windows.iGridLib
 
       iGRowData rd = GetRowDataInternal(index);
       int rowLevelAreaWidth = rd.Level*fLevelIndent;
-      if (x >= rowLevelAreaWidth + borderWidth + rowHeaderAreaWidth)
+      if (x >= rowLevelAreaWidth + tmp + rowHeaderAreaWidth)
         return false;
       
       rowIndex = index;

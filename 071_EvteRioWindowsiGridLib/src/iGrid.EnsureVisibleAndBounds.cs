@@ -57,7 +57,7 @@ namespace EvteRio.Windows.iGridLib {
 							currX += fDisplayCellValuesInGroupsTotalWidth;
 					} else {
 						// Here r holds a width, not a right edge, because GetColFromXInternal's
-						// last out value is assigned to currWidth below.
+						// last out value is assigned to currWidth at line 58.
 						currX = l;
 						currWidth = r;
 					}
@@ -124,7 +124,7 @@ namespace EvteRio.Windows.iGridLib {
 						currY += rowData.NormalCellHeight;
 						currHeight = rowData.Height - rowData.NormalCellHeight;
 						// Row text before
-						int rowTextWidth = 0;
+						int temp = 0;
 						iGColData colData;
 						for (int i = colOrder - 1; i >= 0; i--) {
 							if (i < fRowTextStartColNear)
@@ -133,7 +133,7 @@ namespace EvteRio.Windows.iGridLib {
 							colData = fColDatas[realIdx];
 							if (!IsColVisible(colData.Visible, colData.ShowWhenGrouped, realIdx))
 								continue;
-							rowTextWidth += colData.Width;
+							temp += colData.Width;
 							bool conditionCell;
 							if (IsTreeColSpecified())
 								conditionCell = IsTreeCol(realIdx);
@@ -141,20 +141,20 @@ namespace EvteRio.Windows.iGridLib {
 								conditionCell = firstVisibleColOrder == i;
 							if (conditionCell) {
 								if (!aboveRowText || i == firstRowTextColOrder) {
-									rowTextWidth += GetGroupLevelsExtraWidth();
+									temp += GetGroupLevelsExtraWidth();
 									// The group-levels margin is added, then the level indent is
-									// removed to match the trimming of the cell itself above.
+									// removed to match the trimming done at line 97.
 									if (!includeLevel && rowIndex >= fFrozenRowCount)
-										rowTextWidth -= rowData.Level*fLevelIndent;
+										temp -= rowData.Level*fLevelIndent;
 								}
 							}
 						}
 						// In LTR the columns on the near side lie to the left, so x moves left. In
 						// RTL they lie to the right, so only the width grows.
 						if (!rightToLeft)
-							currX -= rowTextWidth;
-						currWidth += rowTextWidth;
-						rowTextWidth = 0;
+							currX -= temp;
+						currWidth += temp;
+						temp = 0;
 						// Row text after
 						int rowTextEndColOrder = GetRowTextEndColOrder();
 						for (int i = colOrder + 1; i <= rowTextEndColOrder; i++) {
@@ -162,7 +162,7 @@ namespace EvteRio.Windows.iGridLib {
 							colData = fColDatas[realIdx];
 							if (!IsColVisible(colData.Visible, colData.ShowWhenGrouped, colIndex))
 								continue;
-							rowTextWidth += colData.Width;
+							temp += colData.Width;
 							bool conditionCell;
 							if (IsTreeColSpecified())
 								conditionCell = IsTreeCol(realIdx);
@@ -170,16 +170,16 @@ namespace EvteRio.Windows.iGridLib {
 								conditionCell = firstVisibleColOrder == i;
 							if (conditionCell) {
 								if (!aboveRowText || i == firstRowTextColOrder) {
-									rowTextWidth += GetGroupLevelsExtraWidth();
+									temp += GetGroupLevelsExtraWidth();
 									if (!includeLevel && rowIndex >= fFrozenRowCount)
-										rowTextWidth -= rowData.Level*fLevelIndent;
+										temp -= rowData.Level*fLevelIndent;
 								}
 							}
 						}
-						// Mirror of the near-side case above: in RTL the far-side columns lie to the left.
+						// Mirror of line 133: in RTL the far-side columns lie to the left.
 						if (rightToLeft)
-							currX -= rowTextWidth;
-						currWidth += rowTextWidth;
+							currX -= temp;
+						currWidth += temp;
 						colOrder = 0;
 					}
 				}

@@ -844,7 +844,7 @@ namespace EvteRio.Windows.iGridLib
             DrawHeader(e.Graphics, x, y, w, e.ClipRectangle);
             DrawBorder(e.Graphics, r.X, r.Y, r.Width, r.Height);
             DrawScrollBars(e.Graphics);
-            if (IsAutoScroll() && (fCursor != null))
+            if (IsAutoScroll() && (fCursor != (Cursor)null))
                 DrawAutoScrollBitmap(e.Graphics);
             if (fPostPaintEnabled)
                 DoPostPaint(e.Graphics, e.ClipRectangle);
@@ -893,7 +893,7 @@ namespace EvteRio.Windows.iGridLib
         {
             GESTURENOTIFYSTRUCT strGesture;
             strGesture = (GESTURENOTIFYSTRUCT)Marshal.PtrToStructure(m.LParam, typeof(GESTURENOTIFYSTRUCT));
-            Point ptTarget = new Point(strGesture.ptsLocation.x, strGesture.ptsLocation.y);
+            Point ptTarget = new Point((int)strGesture.ptsLocation.x, (int)strGesture.ptsLocation.y);
             Point ptClient = PointToClient(ptTarget);
             GESTURECONFIG gc = new GESTURECONFIG();
             int gcSize = Marshal.SizeOf(gc);
@@ -938,14 +938,14 @@ namespace EvteRio.Windows.iGridLib
                 case GID_PAN:
                     if (gi.dwFlags == GF_BEGIN)
                     {
-                        _ptFirst.X = gi.ptsLocation.x;
-                        _ptFirst.Y = gi.ptsLocation.y;
+                        _ptFirst.X = (int)gi.ptsLocation.x;
+                        _ptFirst.Y = (int)gi.ptsLocation.y;
                         _ptFirst = PointToClient(_ptFirst);
                     }
                     else
                     {
-                        _ptSecond.X = gi.ptsLocation.x;
-                        _ptSecond.Y = gi.ptsLocation.y;
+                        _ptSecond.X = (int)gi.ptsLocation.x;
+                        _ptSecond.Y = (int)gi.ptsLocation.y;
                         _ptSecond = PointToClient(_ptSecond);
                         // The delta is subtracted so the content follows the finger. Dragging from
                         // Y = 100 to Y = 130 lowers the vertical scroll value by 30.

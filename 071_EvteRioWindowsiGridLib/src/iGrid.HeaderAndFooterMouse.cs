@@ -204,7 +204,7 @@ namespace EvteRio.Windows.iGridLib
                     }
                 }
                 finally
-                { if (graphics != null) graphics.Dispose(); }
+                { if (graphics != null) ((IDisposable)graphics).Dispose(); }
             }
             else
             {

@@ -88,13 +88,13 @@ namespace DORMEREX
                 dCRSE.Add(cc.PercentRSE());
             }
 
-            OBJ_SCALARARRAY crseArray;
-            OBJ_SCALARARRAY.OBJOP_CREATE(dCRSE.Count, out crseArray);
+            OBJ_SCALARARRAY array;
+            OBJ_SCALARARRAY.OBJOP_CREATE(dCRSE.Count, out array);
 
             for (int i = 0; i < dCRSE.Count; i++)
-                crseArray[i] = dCRSE[i];
+                array[i] = dCRSE[i];
 
-            cp.SetObject("CRSE", crseArray);
+            cp.SetObject("CRSE", array);
         }
     }
 }

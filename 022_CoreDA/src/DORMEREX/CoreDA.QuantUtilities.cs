@@ -29,15 +29,15 @@ namespace DORMEREX
         /// instantiate state variables having to do with quantitation
         /// </summary>
         /// <param name="cp"></param>
-        internal void quant_SetCPStateVars(CommandProcessor cp, int stateVarsMask)
+        internal void quant_SetCPStateVars(CommandProcessor cp, int flag)
         {
             // set Integration refrence info from environment structure
 
             QUANT_ENVIRONMENT env = m_Qdb.GetQuantDB.env;
 
-            // Each mask bit publishes one group of settings, so callers can refresh only part of
+            // Each flag bit publishes one group of settings, so callers can refresh only part of
             // them.
-            if ((stateVarsMask & (int)QUANTITATE_SV_FLAG.QUANT_FLAGS) != 0)
+            if ((flag & (int)QUANTITATE_SV_FLAG.QUANT_FLAGS) != 0)
             {
                 cp.SetScalar(g_RefWin_Tp, (double)env.refWinType);
                 // Scan-width windows are stored in ms and shown in minutes (divide by 60000).
@@ -50,7 +50,7 @@ namespace DORMEREX
                 cp.SetScalar(g_DefSampAmt, env.defSampleAmt);
             }
 
-            if ((stateVarsMask & (int)QUANTITATE_SV_FLAG.QUANT_REPORT) != 0)
+            if ((flag & (int)QUANTITATE_SV_FLAG.QUANT_REPORT) != 0)
             {
                 cp.SetScalar(g_Quant_Detailed, (double)env.outputType);
                 cp.SetScalar(g_Quant_Screen, (double)env.toScreen);
@@ -63,7 +63,7 @@ namespace DORMEREX
 
             // Always exactly 20 calibration file names and level IDs are published, empty ones
             // included.
-            if ((stateVarsMask & (int)QUANTITATE_SV_FLAG.QUANT_CALFILES) != 0)
+            if ((flag & (int)QUANTITATE_SV_FLAG.QUANT_CALFILES) != 0)
             {
                 OBJ_STRINGARRAY fname_ptrs;
                 OBJ_STRINGARRAY.OBJOP_CREATE(20, out fname_ptrs);
@@ -81,7 +81,7 @@ namespace DORMEREX
                 cp.SetObject(g_ClIDDollar, level_id_ptrs);
             }
 
-            if ((stateVarsMask & (int)QUANTITATE_SV_FLAG.QUANT_EXTRAS) != 0)
+            if ((flag & (int)QUANTITATE_SV_FLAG.QUANT_EXTRAS) != 0)
             {
                 cp.SetString(g_Cal_TitleDollar, env.title);
 
@@ -93,7 +93,7 @@ namespace DORMEREX
                 cp.SetScalar(g_RT_Delta, env.rt_radius / 60000.0);
             }
 
-            // The timestamp is published whatever the mask holds.
+            // The timestamp is published whatever the flag holds.
             cp.SetString(g_Cal_UpdTimeDollar, env.db_timestamp.ToString());
         }
 

@@ -47,7 +47,7 @@ namespace DORMEREX
             ySum = 0.0;
             xySum = 0.0;
             xSqSum = 0.0;
-            double dNumPoints = (double)numPoints;
+            double num = (double)numPoints;
 
             // accumulate sums
             for (i = 0; i < numPoints; i++)
@@ -59,17 +59,17 @@ namespace DORMEREX
             }
 
             // calculate average x and y values
-            xAvg = xSum / dNumPoints;
-            yAvg = ySum / dNumPoints;
+            xAvg = xSum / num;
+            yAvg = ySum / num;
 
             // denominator = n*sum[x^2] - sum[x]*sum[x] 
-            denom = dNumPoints * xSqSum - xSum * xSum;
+            denom = num * xSqSum - xSum * xSum;
 
             // Denom is zero when every x is equal, which gives a vertical line; in that case the
             // coefficients are zeroed and false is returned.
             if (denom != 0)
             {
-                coeff[1] = slope = (dNumPoints * xySum - xSum * ySum) / denom;
+                coeff[1] = slope = (num * xySum - xSum * ySum) / denom;
                 coeff[0] = intercept = yAvg - slope * xAvg;
                 return true;
             }
@@ -92,7 +92,7 @@ namespace DORMEREX
             double xSum, ySum, wySum, wSum, denom;
             double slope;
             double intercept;
-            double dNumPoints;
+            double num;
 
             strError = string.Empty;
             short i;
@@ -110,7 +110,7 @@ namespace DORMEREX
                 ySum = 0.0;
                 wySum = 0.0;
                 wSum = 0.0;
-                dNumPoints = (double)numPoints;
+                num = (double)numPoints;
 
                 // accumulate sums
                 for (i = 0; i < numPoints; i++)
@@ -130,12 +130,12 @@ namespace DORMEREX
                 // rejects the whole fit.
                 if (i == numPoints)
                 {
-                    denom = wSum * xSum - dNumPoints * dNumPoints;
+                    denom = wSum * xSum - num * num;
 
                     if (denom != 0)
                     {
-                        coeff[1] = slope = (wSum * ySum - dNumPoints * wySum) / denom;
-                        coeff[0] = intercept = (wySum * xSum - dNumPoints * ySum) / denom;
+                        coeff[1] = slope = (wSum * ySum - num * wySum) / denom;
+                        coeff[0] = intercept = (wySum * xSum - num * ySum) / denom;
                         return true;
                     }
                 }
@@ -157,7 +157,7 @@ namespace DORMEREX
             double xSum, ySum, wySum, wSum, wwSum, wwySum, denom;
             double slope;
             double intercept;
-            double dNumPoints;
+            double num;
 
             strError = string.Empty;
             short i;
@@ -177,7 +177,7 @@ namespace DORMEREX
                 wSum = 0.0;
                 wwSum = 0.0;
                 wwySum = 0.0;
-                dNumPoints = (double)numPoints;
+                num = (double)numPoints;
 
                 // accumulate sums
                 for (i = 0; i < numPoints; i++)
@@ -199,12 +199,12 @@ namespace DORMEREX
                 {
                     // Normal-equation determinant for the 1/x squared weights. It is zero when all
                     // x are equal.
-                    denom = dNumPoints * wwSum - wSum * wSum;
+                    denom = num * wwSum - wSum * wSum;
 
                     if (denom != 0)
                     {
                         coeff[1] = slope = (wwSum * wySum - wwySum * wSum) / denom;
-                        coeff[0] = intercept = (dNumPoints * wwySum - wSum * wySum) / denom;
+                        coeff[0] = intercept = (num * wwySum - wSum * wySum) / denom;
                         return true;
                     }
                 }

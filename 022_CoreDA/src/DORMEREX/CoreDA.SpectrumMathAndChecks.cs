@@ -248,7 +248,7 @@ namespace DORMEREX
             for (int nIndex = 0, nLimit = mhAddend.nPeaks;
                 nIndex < nLimit; nIndex++)
             {
-                mhSum.AppendPeak(mhAddend.GetMz20ths(nIndex), 0.0);
+                mhSum.AppendPeak(mhAddend.GetMz20ths(nIndex), (double)0.0);
             }
         }
 
@@ -693,7 +693,7 @@ namespace DORMEREX
                 throw new CommandProcessorException("IDS_GIEVT_INVALID_AREAREJ", Properties.Resources.IDS_GIEVT_INVALID_AREAREJ);
             }
             // The upper limit for area reject is 1e14.
-            if (value > 100000000000000.0)
+            if (value > (double)100000000000000.0)
             {
                 violatedBound = 100000000000000.0;
                 throw new CommandProcessorException("IDS_GIEVT_INVALID_AREAREJ", Properties.Resources.IDS_GIEVT_INVALID_AREAREJ);
