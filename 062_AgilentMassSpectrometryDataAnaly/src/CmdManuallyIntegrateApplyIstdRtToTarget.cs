@@ -29,14 +29,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       m_compoundIds = compoundIds;
 
       // retrieve the integration time window of the ISTD compounds
-      int num = m_sampleIds.Length;
-      short?[] itsdCompoundIds = new short?[num];
+      int sampleCount = m_sampleIds.Length;
+      short?[] itsdCompoundIds = new short?[sampleCount];
       // Every entry is left null so the inner command treats each item as a compound quantifier.
-      short?[] qualifierIds = new short?[num];  // always null as the command only applies to targets
-      m_xStart = new double[num];
-      m_xEnd = new double[num];
+      short?[] qualifierIds = new short?[sampleCount];  // always null as the command only applies to targets
+      m_xStart = new double[sampleCount];
+      m_xEnd = new double[sampleCount];
       List<int> usable = new List<int>();
-      for (int i = 0; i < num; ++i)
+      for (int i = 0; i < sampleCount; ++i)
       {
         Compound targetCompound = BatchAnalysisContext.GetCompound(new TargetCompoundRowId(m_batchId, m_sampleIds[i], m_compoundIds[i]));
         // Without an ISTD, or without a usable ISTD peak and window, the item is left out of the snap.
@@ -62,7 +62,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
       }
 
-      if (usable.Count < num)
+      if (usable.Count < sampleCount)
       {
         m_sampleIds = usable.ConvertAll(k => m_sampleIds[k]).ToArray();
         m_compoundIds = usable.ConvertAll(k => m_compoundIds[k]).ToArray();

@@ -33,11 +33,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       m_qualifierIds = qualifierIds;
 
       // retrieve the integration time window of the target compounds
-      int num = m_sampleIds.Length;
-      m_xStart = new double[num];
-      m_xEnd = new double[num];
+      int sampleCount = m_sampleIds.Length;
+      m_xStart = new double[sampleCount];
+      m_xEnd = new double[sampleCount];
       List<int> usable = new List<int>();
-      for (int i = 0; i < num; ++i)
+      for (int i = 0; i < sampleCount; ++i)
       {
         Compound targetCompound = BatchAnalysisContext.GetCompound(new TargetCompoundRowId(m_batchId, m_sampleIds[i], m_compoundIds[i]));
         // A target with no primary hit, or a peak with no start or end time, leaves the qualifier
@@ -56,7 +56,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
       }
 
-      if (usable.Count < num)
+      if (usable.Count < sampleCount)
       {
         m_sampleIds = usable.ConvertAll(k => m_sampleIds[k]).ToArray();
         m_compoundIds = usable.ConvertAll(k => m_compoundIds[k]).ToArray();
