@@ -160,11 +160,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     // The two ends and the base peak are calibrated in one call. Their order in
                     // the array fixes which result is which on return.
-                    double[] array = { mzRange.Min, mzRange.Max, basePeakMz};
-                    scanData.ApplyMassCalToXValues(scanRecord, array);
-                    mzRange = new DoubleRange(array[0], array[1]);
+                    double[] mzValues = { mzRange.Min, mzRange.Max, basePeakMz};
+                    scanData.ApplyMassCalToXValues(scanRecord, mzValues);
+                    mzRange = new DoubleRange(mzValues[0], mzValues[1]);
 
-                    basePeakMz = array[2];
+                    basePeakMz = mzValues[2];
                 }
             }
             else

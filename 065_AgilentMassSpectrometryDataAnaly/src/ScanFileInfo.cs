@@ -68,9 +68,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             get
             {
-                double[] array = new double[collisionEnergies.Count];
-                collisionEnergies.CopyTo(array,0);
-                return array;
+                double[] energies = new double[collisionEnergies.Count];
+                collisionEnergies.CopyTo(energies,0);
+                return energies;
             }
         }
 
@@ -93,9 +93,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             get 
             {
-                double[] array = new double[fragmentorVoltages.Count];
-                fragmentorVoltages.CopyTo(array, 0);
-                return array;
+                double[] voltages = new double[fragmentorVoltages.Count];
+                fragmentorVoltages.CopyTo(voltages, 0);
+                return voltages;
             }
         }
 
