@@ -40,13 +40,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     using (StreamReader streamReader = new StreamReader(stream))
                     {
-                        string line = streamReader.ReadToEnd();
+                        string devicesXml = streamReader.ReadToEnd();
                         streamReader.Close();
                         
                         // get first node <Name> tag inside document root node = <name of device></Name>
                         // there can be several device lists in this file and names can be repeated
-                        string result = line.Substring(line.IndexOf("<Name>") + "<Name>".Length);
-                        instrumentType = result.Substring(0, result.IndexOf("</Name>"));
+                        string afterNameTag = devicesXml.Substring(devicesXml.IndexOf("<Name>") + "<Name>".Length);
+                        instrumentType = afterNameTag.Substring(0, afterNameTag.IndexOf("</Name>"));
                         // Only this device name is mapped to a constant; any other name is
                         // returned verbatim.
                         if ("TandemQuadrupole" == instrumentType)
@@ -75,15 +75,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     using (StreamReader streamReader = new StreamReader(stream))
                     {
-                        string line = streamReader.ReadToEnd();
+                        string devicesXml = streamReader.ReadToEnd();
                         streamReader.Close();
 
                         // take the first <ModelNumber> and <SerialNumber> tags in the file
-                        string result = line.Substring(line.IndexOf("<ModelNumber>") + "<ModelNumber>".Length);
-                        modelNumber = result.Substring(0, result.IndexOf("</ModelNumber>"));
+                        string afterModelNumberTag = devicesXml.Substring(devicesXml.IndexOf("<ModelNumber>") + "<ModelNumber>".Length);
+                        modelNumber = afterModelNumberTag.Substring(0, afterModelNumberTag.IndexOf("</ModelNumber>"));
 
-                        string result2 = line.Substring(line.IndexOf("<SerialNumber>") + "<SerialNumber>".Length);
-                        serialNumber = result2.Substring(0, result2.IndexOf("</SerialNumber>"));
+                        string afterSerialNumberTag = devicesXml.Substring(devicesXml.IndexOf("<SerialNumber>") + "<SerialNumber>".Length);
+                        serialNumber = afterSerialNumberTag.Substring(0, afterSerialNumberTag.IndexOf("</SerialNumber>"));
 
                         
                     }
@@ -293,11 +293,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     using (StreamReader streamReader = new StreamReader(stream))
                     {
-                        string line = streamReader.ReadToEnd();
+                        string contentsXml = streamReader.ReadToEnd();
                         // Exact text match: whitespace inside the element or another status value
                         // counts as not completed. A missing Contents.xml gives false, but open or
                         // read errors propagate.
-                        if (line.Contains("<AcqStatus>2</AcqStatus>"))
+                        if (contentsXml.Contains("<AcqStatus>2</AcqStatus>"))
                         {
                             completed = true;
                         }
