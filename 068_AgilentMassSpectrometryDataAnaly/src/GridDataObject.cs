@@ -89,11 +89,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
                         UltraGridCell cell = row.Cells[column];
                         object val = cell.Value;
-                        string text = cell.Text;
+                        string cellText = cell.Text;
 
                         // Positions are visible indexes, so the order follows the grid as
                         // displayed after sorting or column moves.
-                        m_cells.Add(new Cell(row.VisibleIndex, column.Header.VisiblePositionWithinBand, text, val));
+                        m_cells.Add(new Cell(row.VisibleIndex, column.Header.VisiblePositionWithinBand, cellText, val));
                     }
                 }
             }
@@ -103,8 +103,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     UltraGridCell cell = grid.Selected.Cells[i]; 
                     object val = cell.Value;
-                    string text = cell.Text;
-                    m_cells.Add(new Cell(cell.Row.VisibleIndex, cell.Column.Header.VisiblePositionWithinBand, text, val));
+                    string cellText = cell.Text;
+                    m_cells.Add(new Cell(cell.Row.VisibleIndex, cell.Column.Header.VisiblePositionWithinBand, cellText, val));
                 }
             }
             m_cells.Sort(CompareCells);

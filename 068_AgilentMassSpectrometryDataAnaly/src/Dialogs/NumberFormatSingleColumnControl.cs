@@ -26,7 +26,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 		private void InitControls()
 		{
 			// Initialize the m_comboBox
-			List<EnumItem<NumberFormatPattern>> list = new List<EnumItem<NumberFormatPattern>>();
+			List<EnumItem<NumberFormatPattern>> patternItems = new List<EnumItem<NumberFormatPattern>>();
 			var resources = UIUtils.Properties.Resources.ResourceManager;
 			foreach (NumberFormatPattern format in Enum.GetValues(typeof(NumberFormatPattern)))
 			{
@@ -38,14 +38,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 
 				// The resource key is "NumberFormatPattern_" plus the enum name.
 				// ResourceManager.GetString returns null when the key is missing.
-				string text = resources.GetString("NumberFormatPattern_" + format);
-				list.Add(new EnumItem<NumberFormatPattern>(format, text));
+				string caption = resources.GetString("NumberFormatPattern_" + format);
+				patternItems.Add(new EnumItem<NumberFormatPattern>(format, caption));
 			}
 			// The members are set before DataSource so the items bind by Value and DisplayText
 			// from the start.
 			m_comboBox.ValueMember = "Value";
 			m_comboBox.DisplayMember = "DisplayText";
-			m_comboBox.DataSource = list;
+			m_comboBox.DataSource = patternItems;
 		}
 
 		public NumberFormatPattern? FormatPattern

@@ -33,16 +33,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
         /// </summary>
         public ChromatogramPeakLabelType[] GetPeakLabelTypes()
         {
-            var list = new List<ChromatogramPeakLabelType>();
+            var labelTypes = new List<ChromatogramPeakLabelType>();
             for (int i = 0; i < m_listBox.Items.Count; i++)
             {
                 if (m_listBox.GetItemChecked(i))
                 {
-                    list.Add(((Item)m_listBox.Items[i]).Type);
+                    labelTypes.Add(((Item)m_listBox.Items[i]).Type);
                 }
             }
 
-            return list.ToArray();
+            return labelTypes.ToArray();
         }
 
         public bool ShowLabelNames => m_checkBoxLabelNames.Checked;
@@ -156,13 +156,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
                 m_listBox.BeginUpdate();
                 // Removing and reinserting drops the check state, so it is read first and restored
                 // after the insert.
-                bool flag = m_listBox.GetItemChecked(selectedIndex);
+                bool isChecked = m_listBox.GetItemChecked(selectedIndex);
                 var item = (Item)m_listBox.Items[selectedIndex];
                 m_listBox.Items.RemoveAt(selectedIndex);
                 m_listBox.Items.Insert(selectedIndex - 1, item);
-                // When flag is true this also raises ItemCheck, so PeakLabelsChanged can fire
+                // When isChecked is true this also raises ItemCheck, so PeakLabelsChanged can fire
                 // twice for one move.
-                m_listBox.SetItemChecked(selectedIndex - 1, flag);
+                m_listBox.SetItemChecked(selectedIndex - 1, isChecked);
                 // Setting the selection raises SelectedIndexChanged, which updates the move
                 // buttons.
                 m_listBox.SelectedIndex = selectedIndex - 1;
@@ -177,11 +177,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
             if (selectedIndex < m_listBox.Items.Count - 1)
             {
                 m_listBox.BeginUpdate();
-                bool flag = m_listBox.GetItemChecked(selectedIndex);
+                bool isChecked = m_listBox.GetItemChecked(selectedIndex);
                 var item = (Item)m_listBox.Items[selectedIndex];
                 m_listBox.Items.RemoveAt(selectedIndex);
                 m_listBox.Items.Insert(selectedIndex + 1, item);
-                m_listBox.SetItemChecked(selectedIndex + 1, flag);
+                m_listBox.SetItemChecked(selectedIndex + 1, isChecked);
                 m_listBox.SelectedIndex = selectedIndex + 1;
                 m_listBox.EndUpdate();
                 SetDirty();

@@ -48,12 +48,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
                 {
                     // The display text is the resource "PlotTitleElement_" plus the enum member
                     // name. A missing or empty entry falls back to that name.
-                    var text = resourceManager.GetString("PlotTitleElement_" + elements[i]);
-                    if (string.IsNullOrEmpty(text))
+                    var caption = resourceManager.GetString("PlotTitleElement_" + elements[i]);
+                    if (string.IsNullOrEmpty(caption))
                     {
-                        text = elements[i].ToString();
+                        caption = elements[i].ToString();
                     }
-                    var item = new EnumItem<PlotTitleElement>(elements[i], text);
+                    var item = new EnumItem<PlotTitleElement>(elements[i], caption);
                     m_checkedListBox.Items.Add(item, true);
                     if (elementsNotInList.Contains(elements[i]))
                     {
@@ -64,12 +64,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 
             foreach (var element in elementsNotInList)
             {
-                var text = resourceManager.GetString("PlotTitleElement_" + element);
-                if (string.IsNullOrEmpty(text))
+                var caption = resourceManager.GetString("PlotTitleElement_" + element);
+                if (string.IsNullOrEmpty(caption))
                 {
-                    text = element.ToString();
+                    caption = element.ToString();
                 }
-                var item = new EnumItem<PlotTitleElement>(element, text);
+                var item = new EnumItem<PlotTitleElement>(element, caption);
                 m_checkedListBox.Items.Add(item, false);
             }
 

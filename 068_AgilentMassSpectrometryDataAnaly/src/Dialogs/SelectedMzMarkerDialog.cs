@@ -113,14 +113,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
 		{
 			this.InitializeComponent();
 			this.m_comboBoxColor.Initialize(Controls2.ColorComboBoxItem.GetStandardColorItems());
-			List<SizeItem> list = new List<SizeItem>();
-			list.AddRange(new SizeItem[3]
+			List<SizeItem> sizeItems = new List<SizeItem>();
+			sizeItems.AddRange(new SizeItem[3]
 			{
 				new SizeItem(4, Quantitative.UIUtils.Properties.Resources.Label_Small),
 				new SizeItem(6, Quantitative.UIUtils.Properties.Resources.Label_Medium),
 				new SizeItem(8, Quantitative.UIUtils.Properties.Resources.Label_Large)
 			});
-			this.m_comboBoxSize.DataSource = list;
+			this.m_comboBoxSize.DataSource = sizeItems;
 			this.m_comboBoxSize.DisplayMember = "Label";
 			this.m_comboBoxSize.ValueMember = "Size";
 		}

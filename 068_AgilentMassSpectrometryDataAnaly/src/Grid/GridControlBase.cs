@@ -532,9 +532,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 				EditorWithText textEditor = activeCell.EditorResolved as EditorWithText;
 				if ( textEditor != null ) {
 					try {
-						string text = textEditor.CurrentEditText;
-						text += e.KeyChar.ToString();
-						textEditor.Value = text;
+						string editText = textEditor.CurrentEditText;
+						editText += e.KeyChar.ToString();
+						textEditor.Value = editText;
 						textEditor.SelectionStart = textEditor.TextLength;
 					}
 					catch ( FormatException ex ) {
@@ -746,17 +746,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid
 
 		protected virtual string GetHeaderTooltipText( HeaderBase header )
 		{
-			string text = null;
+			string tooltipText = null;
 			Infragistics.Win.UltraWinGrid.ColumnHeader columnHeader = header as Infragistics.Win.UltraWinGrid.ColumnHeader;
 			if ( columnHeader != null ) {
 				// Column text comes from the configuration by band and column key for this
 				// instrument type. The header caption is used when none is configured.
-				text = GridConfiguration.GetColumnTooltipText( "___", columnHeader.Band.Key, columnHeader.Column.Key, InstrumentType );
+				tooltipText = GridConfiguration.GetColumnTooltipText( "___", columnHeader.Band.Key, columnHeader.Column.Key, InstrumentType );
 			}
-			if ( text == null ) {
-				text = header.Caption;
+			if ( tooltipText == null ) {
+				tooltipText = header.Caption;
 			}
-			return text;
+			return tooltipText;
 		}
 
 		protected static int TooltipInitialDelay

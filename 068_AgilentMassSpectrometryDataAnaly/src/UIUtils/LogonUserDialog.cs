@@ -57,12 +57,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             {
                 // Logon handlers authenticate and may set Cancel to keep the dialog open, e.g.
                 // after a failed check they report themselves.
-                CancelEventArgs e2 = new CancelEventArgs();
+                CancelEventArgs logonArgs = new CancelEventArgs();
                 if (null != Logon)
                 {
-                    Logon(this, e2);
+                    Logon(this, logonArgs);
                 }
-                if (e2.Cancel)
+                if (logonArgs.Cancel)
                 {
                     return;
                 }

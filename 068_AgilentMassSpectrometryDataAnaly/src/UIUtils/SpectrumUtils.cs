@@ -31,18 +31,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                 return _defaultAvailableSpecies;
             }
             
-            string[] list = new string[]
+            string[] speciesFormulas = new string[]
             {
                 "M*+", "(M+H)+", "(M+Na)+", "(M+K)+", "(M+NH4)+",
                 "M*-", "(M-H)-", "(M+Cl)-", "(M+Br)-", "(M+HCOO)-", "(M+CH3COO)-", "(M+CF3COO)-",
             };
 
             List<string> result = new List<string>();
-            for (int i = 0; i < list.Length; ++i)
+            for (int i = 0; i < speciesFormulas.Length; ++i)
             {
                 // Each entry is normalised to the shorthand that SpeciesDefinition produces, so
                 // the list matches parsed user input.
-                var def = SpeciesDefinition.Parse(list[i]);
+                var def = SpeciesDefinition.Parse(speciesFormulas[i]);
                 result.Add(def.ShorthandSpeciesFormula);
             }
             

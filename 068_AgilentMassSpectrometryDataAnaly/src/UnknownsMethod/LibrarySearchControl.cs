@@ -353,15 +353,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
     /// <summary>
     /// Gets the next ID.
     /// </summary>
-    /// <param name="list">The list.</param>
+    /// <param name="sortedIds">The IDs in use, sorted ascending.</param>
     /// <returns>System.Int32.</returns>
-    private static int GetNextID(List<int> list)
+    private static int GetNextID(List<int> sortedIds)
     {
       // Returns the smallest non-negative integer not in the list. BinarySearch requires the list
       // to be sorted ascending. For example, {0, 1, 3} gives 2.
       int id = 0;
 
-      while (0 <= list.BinarySearch(id))
+      while (0 <= sortedIds.BinarySearch(id))
       {
         id++;
       }

@@ -274,16 +274,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
     /// </summary>
     internal static void InitEnumComboBox(ComboBox cb, Type type)
     {
-      List<EnumValue> list = new List<EnumValue>();
+      List<EnumValue> enumValues = new List<EnumValue>();
       foreach (object em in Enum.GetValues(type))
       {
         EnumValue ev = new EnumValue((Enum)em);
         Trace.WriteLineIf(false, ev.Text + ev.Value);
-        list.Add(ev);
+        enumValues.Add(ev);
       }
       cb.ValueMember = "Value";
       cb.DisplayMember = "Text";
-      cb.DataSource = list;
+      cb.DataSource = enumValues;
     }
 
 #region Component Designer generated code

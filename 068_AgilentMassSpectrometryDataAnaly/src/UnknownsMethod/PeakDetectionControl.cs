@@ -622,22 +622,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
 
          protected override void OnFormat( System.Windows.Forms.ConvertEventArgs cevent )
          {
-            string text = cevent.Value as string;
+            string rangesText = cevent.Value as string;
             // The column always holds the culture-independent form: comma-separated and parsed
             // with InvariantCulture. Only the text box shows the current culture's form.
-            DoubleRangeD[] mzs = MethodUtils.StringToDoubleRangeArray( text, ',', CultureInfo.InvariantCulture );
+            DoubleRangeD[] mzs = MethodUtils.StringToDoubleRangeArray( rangesText, ',', CultureInfo.InvariantCulture );
             if (null != mzs)
             {
                // For example, a stored "100.5,200" is shown as "100,5;200" in a culture that uses
                // a comma decimal separator.
-               text = MethodUtils.DoubleRangeArrayToString( mzs, m_arraySplitter, CultureInfo.CurrentCulture );
+               rangesText = MethodUtils.DoubleRangeArrayToString( mzs, m_arraySplitter, CultureInfo.CurrentCulture );
             }
             else
             {
                // Text that cannot be read as ranges is shown as an empty box.
-               text = null;
+               rangesText = null;
             }
-            cevent.Value = text;
+            cevent.Value = rangesText;
             base.OnFormat( cevent );
          }
 
@@ -645,10 +645,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsMethod
          {
             // Empty text, or text that cannot be parsed, is stored as DBNull.
             object value = System.DBNull.Value;
-            string text = cevent.Value as string;
-            if (!string.IsNullOrEmpty( text ))
+            string rangesText = cevent.Value as string;
+            if (!string.IsNullOrEmpty( rangesText ))
             {
-               DoubleRangeD[] mzs = MethodUtils.StringToDoubleRangeArray( text, m_arraySplitter, CultureInfo.CurrentCulture );
+               DoubleRangeD[] mzs = MethodUtils.StringToDoubleRangeArray( rangesText, m_arraySplitter, CultureInfo.CurrentCulture );
                if (null != mzs)
                {
                   // Convert back to the invariant form with comma separators, so the stored value
