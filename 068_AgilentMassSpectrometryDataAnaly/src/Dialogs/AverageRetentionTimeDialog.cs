@@ -41,11 +41,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
         {
             get
             {
-                double tempDouble;
-                if(Double.TryParse(m_textBoxWeight.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out tempDouble))
+                double percent;
+                if(Double.TryParse(m_textBoxWeight.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out percent))
                 {
-                    Double? nullable = 1 - (tempDouble / 100);
-                    return nullable;
+                    return 1 - (percent / 100);
                 }
 
                 return null;
