@@ -62,7 +62,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             try
             {
                 // Lookup by compound id alone; on failure the raw id is shown instead of the name.
-                String compoundName = ((QuantitationDataSet)Context.MethodDataSet).GetCompoundRow(-1, -1, compoundId).GetCompoundName();
+                String compoundName = Context.MethodDataSet.GetCompoundRow(-1, -1, compoundId).GetCompoundName();
                 actionString = String.Format(System.Globalization.CultureInfo.CurrentUICulture, ActionStrings.CmdAverageCalibrationReplicates, compoundName); 
             }
             catch (Exception)

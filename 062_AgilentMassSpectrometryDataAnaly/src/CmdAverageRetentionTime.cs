@@ -80,7 +80,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     // Passing -1 for the first two keys looks the compound up by its id alone in
                     // the method data set; any failure falls back to a generic description.
-                    String compoundName = ((QuantitationDataSet)Context.MethodDataSet).GetCompoundRow(-1, -1, compoundId).GetCompoundName();
+                    String compoundName = Context.MethodDataSet.GetCompoundRow(-1, -1, compoundId).GetCompoundName();
                     actionString = String.Format(System.Globalization.CultureInfo.CurrentUICulture, ActionStrings.CmdAverageRetentionTime, compoundName);
                 }
                 catch (Exception)

@@ -57,7 +57,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 // Any failure in the cast, the row lookup or the name read, including a null row,
                 // falls back to the id-based description below.
-                string compoundName = ((QuantitationDataSet)Context.MethodDataSet).GetCompoundRow(-1, -1, this.compoundId).GetCompoundName();
+                string compoundName = Context.MethodDataSet.GetCompoundRow(-1, -1, this.compoundId).GetCompoundName();
 
                 // Uses the UI culture because the text is shown to the user.
                 result = string.Format(System.Globalization.CultureInfo.CurrentUICulture,
@@ -131,7 +131,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     // Any failure while reading the name falls back to the id-based description,
                     // so this method never throws.
-                    string compoundName = ((QuantitationDataSet)Context.MethodDataSet).GetCompoundRow(-1, -1, this.compoundId).GetCompoundName();
+                    string compoundName = Context.MethodDataSet.GetCompoundRow(-1, -1, this.compoundId).GetCompoundName();
 
                     result = string.Format(System.Globalization.CultureInfo.CurrentUICulture,
                         ActionStrings.CmdCreateDynamicQuantTargetsForCompound, compoundName);

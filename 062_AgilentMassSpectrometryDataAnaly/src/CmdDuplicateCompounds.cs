@@ -46,7 +46,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			{
 				// Looks each compound up with batch and sample ids of -1, meaning the method row
 				// rather than a batch sample row.
-				QuantitationDataSet.TargetCompoundRow compoundRow = Context.MethodDataSet.GetCompoundRow((short)-1, (short)-1, id);
+				QuantitationDataSet.TargetCompoundRow compoundRow = Context.MethodDataSet.GetCompoundRow(-1, -1, id);
 				// Every name, including the last, is followed by "; ".
 				compoundNamesString += compoundRow.GetCompoundName() + "; ";
 			}

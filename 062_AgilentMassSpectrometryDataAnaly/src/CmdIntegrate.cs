@@ -27,7 +27,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// <param name="batchId">Batch id of the data to integrate.</param>
 		public CmdIntegrate(AppCommandContext context,
 			short batchId)
-			: this(context, batchId, (short)-1)
+			: this(context, batchId, -1)
 		{
 		}
 
@@ -40,7 +40,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		public CmdIntegrate(AppCommandContext context,
 			short batchId,
 			short sampleId)
-			: this(context, batchId, sampleId, (short)-1)
+			: this(context, batchId, sampleId, -1)
 		{
 		}
 

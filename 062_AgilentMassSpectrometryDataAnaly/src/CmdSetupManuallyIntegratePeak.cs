@@ -138,8 +138,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
             // Batch and sample ids of -1 select the method row; a missing compound throws here,
             // outside the try below.
-            QuantitationDataSet.TargetCompoundRow row = (QuantitationDataSet.TargetCompoundRow)
-                ((QuantitationDataSet)Context.MethodDataSet)
+            QuantitationDataSet.TargetCompoundRow row =
+                Context.MethodDataSet
                     .GetCompoundRow(-1, -1, this.compoundId);
             String compoundName = row.GetCompoundName();
 

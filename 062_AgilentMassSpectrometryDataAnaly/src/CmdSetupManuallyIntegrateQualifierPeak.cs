@@ -139,7 +139,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             String actionString = null;
 
             // A missing qualifier row throws here, outside the try block below.
-            QuantitationDataSet.TargetQualifierRow qualifierDataRow = ((QuantitationDataSet)Context.MethodDataSet)
+            QuantitationDataSet.TargetQualifierRow qualifierDataRow = Context.MethodDataSet
                     .GetTargetQualifierRow(-1, -1, compoundId, qualifierId);
             QuantitationDataSet.TargetCompoundRow compoundDataRow = qualifierDataRow.TargetCompoundRowParent;
 

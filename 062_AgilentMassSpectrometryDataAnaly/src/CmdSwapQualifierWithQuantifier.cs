@@ -74,8 +74,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             try
             {
                 // Batch and sample ids of -1 select the method rows.
-                QuantitationDataSet.TargetCompoundRow compoundDataRow = ((QuantitationDataSet)Context.MethodDataSet).GetCompoundRow(-1, -1, compoundId);
-                QuantitationDataSet.TargetQualifierRow qualifierDataRow = ((QuantitationDataSet)Context.MethodDataSet).GetTargetQualifierRow(-1, -1, compoundId, qualifierId);
+                QuantitationDataSet.TargetCompoundRow compoundDataRow = Context.MethodDataSet.GetCompoundRow(-1, -1, compoundId);
+                QuantitationDataSet.TargetQualifierRow qualifierDataRow = Context.MethodDataSet.GetTargetQualifierRow(-1, -1, compoundId, qualifierId);
 
                 // A null transition is passed as null, and String.Format prints it as empty.
                 string cmpdTransition = compoundDataRow.IsTransitionNull() ? null : compoundDataRow.Transition;

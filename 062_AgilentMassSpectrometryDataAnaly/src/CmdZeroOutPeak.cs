@@ -36,7 +36,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <param name="qualifierIds">array of qualifierIDs; array item can be null for compounds</param>
         [CommandEntry]
         public CmdZeroOutPeak(AppCommandContext context, short batchId, short[] sampleIds, short[] compoundIds, short?[] qualifierIds)
-            : this(context, batchId, sampleIds, compoundIds, (short[])null, qualifierIds)
+            : this(context, batchId, sampleIds, compoundIds, null, qualifierIds)
         {
             // These assignments repeat what the chained constructor already stored, so they change
             // nothing.
