@@ -152,7 +152,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         void InitChromatogram(MSScanData scanData, IPSetExtractChrom filter, List<double> rt, List<double> abundance)
         {
-            AcquisitionMetaData = (Agilent.MassSpectrometry.DataAnalysis.IAcqMetaData)scanData.AcquisitionMetaData;
+            AcquisitionMetaData = scanData.AcquisitionMetaData;
 
 
             IFXArrayStore fxStore = XYStore as IFXArrayStore;

@@ -624,7 +624,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			foreach (ScanRecord scanRecord in this.scanRecords)
 			{
 				// Scan durations are left at zero; only scan times are filled.
-				times[idx] = (double) scanRecord.ScanTime;
+				times[idx] = scanRecord.ScanTime;
 				++idx;
 			}
 			((IAcqMetaData)this.acqMetaData).SetData(times, scanDuration, timeCount);

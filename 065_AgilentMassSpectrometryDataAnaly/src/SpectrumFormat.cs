@@ -134,11 +134,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         internal void Write(BinaryWriter writer)
         {
-            writer.Write((int)this.spectrumID);
-            writer.Write((int)this.storageMode);
-            writer.Write((int)this.compression);
-            writer.Write((int)this.samplingType);
-            writer.Write((int)this.numValuesPerPoint);
+            writer.Write(this.spectrumID);
+            writer.Write(this.storageMode);
+            writer.Write(this.compression);
+            writer.Write(this.samplingType);
+            writer.Write(this.numValuesPerPoint);
             foreach (PointValueFormat pointValueFormat in pointValueFormats)
             {
                 pointValueFormat.Write(writer);
