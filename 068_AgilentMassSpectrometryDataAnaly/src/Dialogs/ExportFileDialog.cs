@@ -88,7 +88,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs
     /// </summary>
     public int FilterIndex
     {
-      get { return (int)m_dialog.SelectedFileTypeIndex; }
+      get { return m_dialog.SelectedFileTypeIndex; }
       set { m_selectedFileTypeIndex = (uint)value; }
     }
 

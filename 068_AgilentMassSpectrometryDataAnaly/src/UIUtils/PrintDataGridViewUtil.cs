@@ -97,7 +97,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                     {
                         // When the lookup returns no window, or its rectangle cannot be read, the
                         // dialog keeps its default size.
-                        IntPtr handle  = PrintUtils.GetAncestor(grid.Handle, (uint)2); // 2: ga_root
+                        IntPtr handle  = PrintUtils.GetAncestor(grid.Handle, 2); // 2: ga_root
                         if (IntPtr.Zero != handle)
                         {
                             PrintUtils.RECT rect = new PrintUtils.RECT();

@@ -208,7 +208,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
       }
       catch (Exception eats)
       {
-        System.Diagnostics.Trace.WriteLine((object)eats);
+        System.Diagnostics.Trace.WriteLine(eats);
       }
     }
 
