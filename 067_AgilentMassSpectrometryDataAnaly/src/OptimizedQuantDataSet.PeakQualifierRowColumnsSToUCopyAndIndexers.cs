@@ -405,7 +405,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         // DataTable's own missing-column error. It dereferences column.Table, so a
                         // column that belongs to no table throws NullReferenceException instead of
                         // this exception.
-                        default: throw new ArgumentException(string.Format("Cannot find column '{0}' in table '{1}'", column.ColumnName, column.Table.TableName));
+                        default: throw new ArgumentException(string.Format("Cannot find column '{0}' in table '{1}'", (object)column.ColumnName, (object)column.Table.TableName));
                     }
                 }
                 // Writes go through DBNull in the same way DataRow does. DBNull clears the flag
@@ -428,7 +428,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                                 this._batchID_HasValue = false;
                                 // The -1 sentinel makes a cleared key read back as -1 through the
                                 // getter above.
-                                this._batchID = -1;
+                                this._batchID = (short)-1;
                                 break;
                             }
                             // The value must be a boxed short exactly. Converting from another
@@ -440,7 +440,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._sampleID_HasValue = false;
-                                this._sampleID = -1;
+                                this._sampleID = (short)-1;
                                 break;
                             }
                             this._sampleID = (short)value;
@@ -450,7 +450,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._compoundID_HasValue = false;
-                                this._compoundID = -1;
+                                this._compoundID = (short)-1;
                                 break;
                             }
                             this._compoundID = (short)value;
@@ -460,7 +460,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._peakID_HasValue = false;
-                                this._peakID = -1;
+                                this._peakID = (short)-1;
                                 break;
                             }
                             this._peakID = (short)value;
@@ -470,7 +470,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._qualifierID_HasValue = false;
-                                this._qualifierID = -1;
+                                this._qualifierID = (short)-1;
                                 break;
                             }
                             this._qualifierID = (short)value;
@@ -595,7 +595,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                                 // String columns use null as the sentinel. A null read back
                                 // therefore cannot tell a DBNull write apart from a null reference
                                 // written as a present value.
-                                this._integrationMetricQualityFlags = null;
+                                this._integrationMetricQualityFlags = (string)null;
                                 break;
                             }
                             this._integrationMetricQualityFlags = (string)value;
@@ -605,7 +605,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._integrationQualityMetric_HasValue = false;
-                                this._integrationQualityMetric = null;
+                                this._integrationQualityMetric = (string)null;
                                 break;
                             }
                             this._integrationQualityMetric = (string)value;
@@ -679,7 +679,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._noiseRegions_HasValue = false;
-                                this._noiseRegions = null;
+                                this._noiseRegions = (string)null;
                                 break;
                             }
                             this._noiseRegions = (string)value;
@@ -689,7 +689,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierCoelutionScore_HasValue = false;
-                                this._outlierQualifierCoelutionScore = null;
+                                this._outlierQualifierCoelutionScore = (string)null;
                                 break;
                             }
                             this._outlierQualifierCoelutionScore = (string)value;
@@ -699,7 +699,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierFullWidthHalfMaximum_HasValue = false;
-                                this._outlierQualifierFullWidthHalfMaximum = null;
+                                this._outlierQualifierFullWidthHalfMaximum = (string)null;
                                 break;
                             }
                             this._outlierQualifierFullWidthHalfMaximum = (string)value;
@@ -709,7 +709,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierIntegrationQualityMetric_HasValue = false;
-                                this._outlierQualifierIntegrationQualityMetric = null;
+                                this._outlierQualifierIntegrationQualityMetric = (string)null;
                                 break;
                             }
                             this._outlierQualifierIntegrationQualityMetric = (string)value;
@@ -719,7 +719,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierMassAccuracy_HasValue = false;
-                                this._outlierQualifierMassAccuracy = null;
+                                this._outlierQualifierMassAccuracy = (string)null;
                                 break;
                             }
                             this._outlierQualifierMassAccuracy = (string)value;
@@ -729,7 +729,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierOutOfLimits_HasValue = false;
-                                this._outlierQualifierOutOfLimits = null;
+                                this._outlierQualifierOutOfLimits = (string)null;
                                 break;
                             }
                             this._outlierQualifierOutOfLimits = (string)value;
@@ -739,7 +739,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierResolutionFront_HasValue = false;
-                                this._outlierQualifierResolutionFront = null;
+                                this._outlierQualifierResolutionFront = (string)null;
                                 break;
                             }
                             this._outlierQualifierResolutionFront = (string)value;
@@ -749,7 +749,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierResolutionRear_HasValue = false;
-                                this._outlierQualifierResolutionRear = null;
+                                this._outlierQualifierResolutionRear = (string)null;
                                 break;
                             }
                             this._outlierQualifierResolutionRear = (string)value;
@@ -759,7 +759,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierSignalToNoiseRatio_HasValue = false;
-                                this._outlierQualifierSignalToNoiseRatio = null;
+                                this._outlierQualifierSignalToNoiseRatio = (string)null;
                                 break;
                             }
                             this._outlierQualifierSignalToNoiseRatio = (string)value;
@@ -769,7 +769,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierQualifierSymmetry_HasValue = false;
-                                this._outlierQualifierSymmetry = null;
+                                this._outlierQualifierSymmetry = (string)null;
                                 break;
                             }
                             this._outlierQualifierSymmetry = (string)value;
@@ -779,7 +779,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             if (value == System.DBNull.Value)
                             {
                                 this._outlierSaturationRecovery_HasValue = false;
-                                this._outlierSaturationRecovery = null;
+                                this._outlierSaturationRecovery = (string)null;
                                 break;
                             }
                             this._outlierSaturationRecovery = (string)value;
@@ -887,7 +887,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                             break;
                         // Same guard as the getter. Any ordinal without a backing field is
                         // rejected before anything is written.
-                        default: throw new ArgumentException(string.Format("Cannot find column '{0}' in table '{1}'", column.ColumnName, column.Table.TableName));
+                        default: throw new ArgumentException(string.Format("Cannot find column '{0}' in table '{1}'", (object)column.ColumnName, (object)column.Table.TableName));
                     }
                 }
             }
