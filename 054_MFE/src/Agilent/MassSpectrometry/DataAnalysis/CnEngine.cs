@@ -826,7 +826,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 				length = int.Parse(addressAttribute.Value);
 
 				Calibrant[] standards = null;
-				// A length of zero gives null, not an empty standards, so a saved empty list loads
+				// A length of zero gives null, not an empty array, so a saved empty list loads
 				// back the same as no standards.
 				if (length > 0)
 				{
