@@ -737,9 +737,9 @@ namespace DORMEREX
                     cp.SetString(key, userFontSpec);
 
                     string faceName;
-                    int textSize, escapement, weight;
-                    MSDChemCPUtil.GetUserFontInfo(cp, key, out faceName, out textSize, out escapement, out weight);
-                    container.SetUserAnnotationFont(textSize, escapement, weight, faceName);
+                    int userFontWeight, userFontHeight, userFontEscapement;
+                    MSDChemCPUtil.GetUserFontInfo(cp, key, out faceName, out userFontWeight, out userFontHeight, out userFontEscapement);
+                    container.SetUserAnnotationFont(userFontWeight, userFontHeight, userFontEscapement, faceName);
                 }
             }
 
