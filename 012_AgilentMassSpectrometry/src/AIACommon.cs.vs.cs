@@ -334,8 +334,7 @@ namespace Agilent.MassSpectrometry
         }
         private static System.IO.BinaryWriter DoCreateFileWriter(String strFileName)
         {
-            System.IO.BinaryWriter sw = new System.IO.BinaryWriter(new System.IO.FileStream(strFileName, FileMode.Create));
-            return sw;
+            return new System.IO.BinaryWriter(new System.IO.FileStream(strFileName, FileMode.Create));
         }
         private static biobuf new_biobuf(String path, FileShare fileShare, Int32 fmode, Boolean bRead, Boolean bWrite)
         {
@@ -942,7 +941,7 @@ namespace Agilent.MassSpectrometry
                     int i32 = sp;
                     return XDR_PUTLONG(xdrs, i32);
                 case xdr_op.XDR_DECODE:
-                    i32 = (int)0;
+                    i32 = 0;
                     if (XDR_GETLONG(xdrs, ref i32) == false)
                         return (false);
                     sp = (Int16)i32;

@@ -65,16 +65,16 @@ namespace BrilaTro
                 // "5.1235\t1501".
                 for (var index = 0; index < ms.Length; ++index)
                 {
-                    var num = retentionTimes[index];
+                    var retentionTime = retentionTimes[index];
                     var dataPoints = ms[index].DataPoints;
-                    streamWriter.Write(string.Format("{0:0.0000}", (object)num));
+                    streamWriter.Write(string.Format("{0:0.0000}", retentionTime));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.X));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.X));
 
                     streamWriter.WriteLine();
-                    streamWriter.Write(string.Format("{0:0.0000}", (object)num));
+                    streamWriter.Write(string.Format("{0:0.0000}", retentionTime));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
 
                     streamWriter.WriteLine();
                 }
@@ -98,7 +98,7 @@ namespace BrilaTro
                 // One line per point, time with three decimals and intensity as a whole number,
                 // for example "4.250\t15320".
                 foreach (var chromatogramPoint in _sample.Tic.ChromatogramPoints.DataPoints)
-                    streamWriter.WriteLine(string.Format("{0:0.000}\t{1:0}", (object)chromatogramPoint.X, (object)chromatogramPoint.Y));
+                    streamWriter.WriteLine(string.Format("{0:0.000}\t{1:0}", chromatogramPoint.X, chromatogramPoint.Y));
                 streamWriter.Close();
             }
         }
@@ -120,13 +120,13 @@ namespace BrilaTro
                 foreach (var peak in _sample.Tic.Peaks)
                 {
                     var dataPoints = peak.ChromatogramPoints.DataPoints;
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0.000}", (object)dataPoint.X));
+                        streamWriter.Write(string.Format("\t{0:0.000}", dataPoint.X));
                     streamWriter.WriteLine();
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
                     streamWriter.WriteLine();
                 }
 
@@ -152,15 +152,15 @@ namespace BrilaTro
                 // row.
                 foreach (var hit in _sample.Tic.Peaks.Where(p => p.Hits != null).SelectMany(p => p.Hits))
                 {
-                    streamWriter.Write(string.Format("{0}", (object)hit.Peak.ReportIndex));
-                    streamWriter.Write(string.Format("\t{0:0.000}", (object)hit.Peak.Rt));
-                    streamWriter.Write(string.Format("\t{0:0}", (object)hit.Peak.Ri));
+                    streamWriter.Write(string.Format("{0}", hit.Peak.ReportIndex));
+                    streamWriter.Write(string.Format("\t{0:0.000}", hit.Peak.Rt));
+                    streamWriter.Write(string.Format("\t{0:0}", hit.Peak.Ri));
                     // Name and Cas are written unescaped, so a tab or line break inside them would
                     // shift the columns.
                     streamWriter.Write("\t" + hit.Name);
                     streamWriter.Write("\t" + hit.Cas);
-                    streamWriter.Write(string.Format("\t{0:0}", (object)hit.Match));
-                    streamWriter.Write(string.Format("\t{0:0}", (object)hit.LibRi));
+                    streamWriter.Write(string.Format("\t{0:0}", hit.Match));
+                    streamWriter.Write(string.Format("\t{0:0}", hit.LibRi));
                     streamWriter.WriteLine();
                 }
 
@@ -185,14 +185,14 @@ namespace BrilaTro
                     // Same two-line layout, using the peak's spectrum. Masses and intensities are
                     // both rounded to whole numbers.
                     var dataPoints = peak.Spectrum.SpectrumPoints.DataPoints;
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.X));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.X));
 
                     streamWriter.WriteLine();
-                    streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                    streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                     foreach (var dataPoint in dataPoints)
-                        streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                        streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
 
                     streamWriter.WriteLine();
                 }
@@ -216,7 +216,7 @@ namespace BrilaTro
                 foreach (var peak in _sample.Tic.Peaks)
                 {
                     // Counts the hit spectra actually written for this peak.
-                    var num = 0;
+                    var writtenHitCount = 0;
                     if (peak.Hits != null)
                     {
                         foreach (var hit in peak.Hits)
@@ -226,15 +226,15 @@ namespace BrilaTro
                             if (hit?.SpectrumPoints?.DataPoints != null && hit.SpectrumPoints.DataPoints.Length != 0)
                             {
                                 var dataPoints = hit.SpectrumPoints.DataPoints;
-                                streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                                streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                                 foreach (var dataPoint in dataPoints)
-                                    streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.X));
+                                    streamWriter.Write(string.Format("\t{0:0}", dataPoint.X));
                                 streamWriter.WriteLine();
-                                streamWriter.Write(string.Format("{0:0.000}", (object)peak.Rt));
+                                streamWriter.Write(string.Format("{0:0.000}", peak.Rt));
                                 foreach (var dataPoint in dataPoints)
-                                    streamWriter.Write(string.Format("\t{0:0}", (object)dataPoint.Y));
+                                    streamWriter.Write(string.Format("\t{0:0}", dataPoint.Y));
                                 streamWriter.WriteLine();
-                                ++num;
+                                ++writtenHitCount;
                             }
                         }
                     }
@@ -242,10 +242,10 @@ namespace BrilaTro
                     // A peak with no written hit spectrum still gets two lines holding only its
                     // Rt. This way every peak appears in order and readers can take lines two at a
                     // time.
-                    if (num <= 0)
+                    if (writtenHitCount <= 0)
                     {
-                        streamWriter.WriteLine(string.Format("{0:0.000}", (object)peak.Rt));
-                        streamWriter.WriteLine(string.Format("{0:0.000}", (object)peak.Rt));
+                        streamWriter.WriteLine(string.Format("{0:0.000}", peak.Rt));
+                        streamWriter.WriteLine(string.Format("{0:0.000}", peak.Rt));
                     }
                 }
 

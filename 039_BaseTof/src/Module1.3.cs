@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe void fsj(std.jm* self, IsotopeGrouper.Peak** _Ptr)
+    internal static unsafe void DestroyPeakPointer(std.jm* self, IsotopeGrouper.Peak** _Ptr)
     {
     }
 
@@ -76,12 +76,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint* fso(uint* _Src)
+    internal static unsafe uint* UncheckedIterator(uint* _Src)
     {
         return _Src;
     }
 
-    internal static unsafe uint** fsq(uint** _Dest, uint* _Src)
+    internal static unsafe uint** RecheckIterator(uint** _Dest, uint* _Src)
     {
         *_Dest = _Src;
         return _Dest;
@@ -119,34 +119,34 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe IsotopeGrouper.Peak** ftb(std.fq* self)
+    internal static unsafe IsotopeGrouper.Peak** Dereference(std.fq* self)
     {
         return (IsotopeGrouper.Peak**)(*(long*)self);
     }
 
-    internal static unsafe float* ftc(std.fs* self)
+    internal static unsafe float* Dereference(std.fs* self)
     {
         return (float*)(*(long*)self);
     }
 
-    internal static unsafe void ftp(IsotopeGrouper.IsotopeCluster** _Left, IsotopeGrouper.IsotopeCluster** _Right)
+    internal static unsafe void Swap(IsotopeGrouper.IsotopeCluster** _Left, IsotopeGrouper.IsotopeCluster** _Right)
     {
         IsotopeGrouper.IsotopeCluster* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe long* ftr(IsotopeGrouper.IsotopeCluster** arg)
+    internal static unsafe long* DistanceTypeOf(IsotopeGrouper.IsotopeCluster** arg)
     {
         return null;
     }
 
-    internal static unsafe long* ftw(std.fv arg)
+    internal static unsafe long* DistanceTypeOf(std.fv arg)
     {
         return null;
     }
 
-    internal static unsafe IsotopeGrouper.IsotopeCluster* ftx(std.fv arg)
+    internal static unsafe IsotopeGrouper.IsotopeCluster* ValueTypeOf(std.fv arg)
     {
         return null;
     }
@@ -196,7 +196,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag ihy(IsotopeGrouper.Peak** first, IsotopeGrouper.Peak** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(IsotopeGrouper.Peak** first, IsotopeGrouper.Peak** last)
     {
         return default(std._Scalar_ptr_iterator_tag);
     }
@@ -205,7 +205,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std._Scalar_ptr_iterator_tag iie(float* first, float* last)
+    internal static unsafe std._Scalar_ptr_iterator_tag PointerCategory(float* first, float* last)
     {
         return default(std._Scalar_ptr_iterator_tag);
     }
@@ -215,12 +215,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void fur(std.ci* self, std.da* _Pnode)
+    internal static unsafe void FreeNode(std.ci* self, std.da* _Pnode)
     {
         delete((void*)_Pnode);
     }
 
-    internal static unsafe void fuu(std.gt* self, std.il* _Pnode)
+    internal static unsafe void FreeNode(std.gt* self, std.il* _Pnode)
     {
         delete((void*)_Pnode);
     }
@@ -247,7 +247,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void fvk(std.jb* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void ConstructPeakPointer(std.jb* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         IsotopeGrouper.Peak** ptr = _Ptr;
         bool done = false;
@@ -268,7 +268,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvl(std.jc* self, IsotopeGrouper.IsotopeCluster** _Ptr, IsotopeGrouper.IsotopeCluster** value)
+    internal static unsafe void ConstructIsotopeClusterPointer(std.jc* self, IsotopeGrouper.IsotopeCluster** _Ptr, IsotopeGrouper.IsotopeCluster** value)
     {
         IsotopeGrouper.IsotopeCluster** ptr = _Ptr;
         bool done = false;
@@ -289,11 +289,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvm(std.hl* self, IsotopeGrouper.FirstFollower* _Ptr)
+    internal static unsafe void DestroyFirstFollower(std.hl* self, IsotopeGrouper.FirstFollower* _Ptr)
     {
     }
 
-    internal static unsafe void fvn(std.dz* self, int* _Ptr, int* value)
+    internal static unsafe void ConstructInt(std.dz* self, int* _Ptr, int* value)
     {
         int* ptr = _Ptr;
         bool done = false;
@@ -314,7 +314,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvo(std.ji* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void ConstructPeakPointer(std.ji* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         IsotopeGrouper.Peak** ptr = _Ptr;
         bool done = false;
@@ -387,7 +387,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void fvy(std.ef* self, int* _Ptr, int* value)
+    internal static unsafe void ConstructInt(std.ef* self, int* _Ptr, int* value)
     {
         int* ptr = _Ptr;
         bool done = false;
@@ -408,7 +408,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void fvz(std.jm* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void ConstructPeakPointer(std.jm* self, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         IsotopeGrouper.Peak** ptr = _Ptr;
         bool done = false;
@@ -454,7 +454,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool fxv(double mass)
+    internal static bool IsPeptideMassDefectInWindow(double mass)
     {
         // Above this mass the half-width pts reaches 0.5 (2307.69 × 0.00013 = 0.3, plus 0.2), so
         // the window spans a whole unit and every fractional part passes. NaN fails this
@@ -524,22 +524,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The cluster passes only when both fye and fyh accept it. fyh is not called once fye rejects
+    /// The cluster passes only when both PassesUpperHeightLimit and PassesLowerHeightLimit accept it. PassesLowerHeightLimit is not called once PassesUpperHeightLimit rejects
     /// it.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool fyd(IsotopeGrouper_008.IsotopeCluster* cluster, int z,
+    internal static unsafe bool ClusterPassesHeightChecks(IsotopeGrouper_008.IsotopeCluster* cluster, int z,
         [MarshalAs(UnmanagedType.U1)] bool carbonIsotopeAssumed,
         float height, int maxCarbonCount, int minCarbonCount, int maxBromineCount)
     {
         bool result;
-        if (!fye(cluster, carbonIsotopeAssumed, height, maxCarbonCount, maxBromineCount))
+        if (!PassesUpperHeightLimit(cluster, carbonIsotopeAssumed, height, maxCarbonCount, maxBromineCount))
         {
             result = false;
         }
         else
         {
-            if (fyh(cluster, height, minCarbonCount))
+            if (PassesLowerHeightLimit(cluster, height, minCarbonCount))
             {
                 result = true;
             }
@@ -598,10 +598,10 @@ internal partial class Module1
         float exPeakHeight = (float)(((double)prevHeight + (double)thisPeakHeight) * 0.15000000596046448);
         // The cap keeps the slack at or below bsk times this peak's height, however tall the
         // previous peak is.
-        double num = (double)bsk * (double)thisPeakHeight;
-        if ((double)exPeakHeight > num)
+        double heightCap = (double)bsk * (double)thisPeakHeight;
+        if ((double)exPeakHeight > heightCap)
         {
-            exPeakHeight = (float)num;
+            exPeakHeight = (float)heightCap;
         }
         // Without the cap, previous 100 and this 50 give slack 22.5 and ratio 72.5/100 = 0.725. A
         // previous height of 0 gives +∞, which passes, when the numerator is positive, and NaN,
@@ -609,36 +609,36 @@ internal partial class Module1
         return (double)(float)(((double)exPeakHeight + (double)thisPeakHeight) / (double)prevHeight) >= (double)minPredictedRatio;
     }
 
-    internal static unsafe std.kl* fyn(std.kk* self, std.kl* target)
+    internal static unsafe std.kl* fyn(std.ListOfPeakPointer008* self, std.kl* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.jx* fyn(std.kk* self, std.jx* target)
+    internal static unsafe std.jx* fyn(std.ListOfPeakPointer008* self, std.jx* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe void fyt(std.ke* self)
+    internal static unsafe void fyt(std.VectorOfPeakPointer008* self)
     {
         gbi(self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** fyw(std.ke* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak** ElementAt(std.VectorOfPeakPointer008* self, ulong _Pos)
     {
         // The stride is 8 bytes, one pointer per slot. There is no bounds check, so _Pos must be
         // below the element count.
         return (IsotopeGrouper_008.Peak**)((long)(_Pos * 8uL) + *(long*)self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** iig(std.ke* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak** iig(std.VectorOfPeakPointer008* self, ulong _Pos)
     {
         return (IsotopeGrouper_008.Peak**)((long)(_Pos * 8uL) + *(long*)self);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak* fza(std.ka* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.Peak* ElementAt(std.VectorOfPeak008* self, ulong _Pos)
     {
         // Peaks here are 24 bytes apart. _Pos is not checked against the size.
         return (IsotopeGrouper_008.Peak*)((long)(_Pos * 24uL) + *(long*)self);
@@ -667,73 +667,73 @@ internal partial class Module1
     /// <summary>
     /// A stored 0 marks the iterator as pointing at no node.
     /// </summary>
-    internal static unsafe std.jx* gah(std.jx* self)
+    internal static unsafe std.jx* InitIterator(std.jx* self)
     {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gai(std.jx* self)
+    internal static unsafe IsotopeGrouper_008.Peak** Dereference(std.jx* self)
     {
         // The stored value sits 16 bytes into the node, after the node's leading fields.
         return (IsotopeGrouper_008.Peak**)(*(long*)self + 16L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool gak(std.jx* self, std.jx* _Right)
+    internal static unsafe bool IteratorNotEquals(std.jx* self, std.jx* _Right)
     {
         // Iterators compare by node address only.
         return *(long*)self != *(long*)_Right;
     }
 
-    internal static unsafe void gam(std.kj* self)
+    internal static unsafe void gam(std.VectorOfFirstFollower008* self)
     {
         gcz(self);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* gao(std.kj* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* ElementAt(std.VectorOfFirstFollower008* self, ulong _Pos)
     {
         // FirstFollower entries are 4 bytes apart. _Pos is not checked against the size.
         return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* iih(std.kj* self, ulong _Pos)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* iih(std.VectorOfFirstFollower008* self, ulong _Pos)
     {
         return (IsotopeGrouper_008.FirstFollower*)((long)(_Pos * 4uL) + *(long*)self);
     }
 
-    internal static unsafe void gap(std.ko* self)
+    internal static unsafe void FreeHeadNode(std.ko* self)
     {
         delete((void*)(*(long*)self));
     }
 
-    internal static unsafe std.kp* gar(std.kk* self, std.kp* target)
+    internal static unsafe std.kp* gar(std.ListOfPeakPointer008* self, std.kp* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe void gat(std.kk* self)
+    internal static unsafe void gat(std.ListOfPeakPointer008* self)
     {
         gdk(self);
     }
 
-    internal static unsafe std.kq* gav(std.kq* self)
+    internal static unsafe std.AllocatorOfPeakPointer008* gav(std.AllocatorOfPeakPointer008* self)
     {
         return self;
     }
 
-    internal static unsafe void gaw(std.kr* self)
+    internal static unsafe void FreeHeadNode(std.kr* self)
     {
         delete((void*)(*(long*)self));
     }
 
-    internal static unsafe std.ks* gax(std.ks* self, std.ks* result)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gax(std.WrappedAllocatorOfPeakPointer008* self, std.WrappedAllocatorOfPeakPointer008* result)
     {
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gay(std.ks* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.WrappedAllocatorOfPeakPointer008* self, ulong _Count)
     {
         void* ptr;
         // A zero count returns null without allocating. Callers must therefore read null as an
@@ -748,54 +748,54 @@ internal partial class Module1
             // _Count × 8 below cannot wrap.
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.Peak**)ptr;
     }
 
-    internal static unsafe std.ky** gaz(std.ky* _Pnode)
+    internal static unsafe std.ListNodeOfPeakPointer008** NextNodeField(std.ListNodeOfPeakPointer008* _Pnode)
     {
-        return (std.ky**)(_Pnode);
+        return (std.ListNodeOfPeakPointer008**)(_Pnode);
     }
 
-    internal static unsafe std.jy* gbb(std.ke* self, std.jy* target)
+    internal static unsafe std.jy* gbb(std.VectorOfPeakPointer008* self, std.jy* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe void gbf(std.ke* self, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last)
+    internal static unsafe void DestroyRange(std.VectorOfPeakPointer008* self, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last)
     {
     }
 
-    internal static unsafe void gbj(std.ke* self, IsotopeGrouper_008.Peak** first, IsotopeGrouper_008.Peak** last)
+    internal static unsafe void gbj(std.VectorOfPeakPointer008* self, IsotopeGrouper_008.Peak** first, IsotopeGrouper_008.Peak** last)
     {
     }
 
-    internal static unsafe std.ks* gbl(std.kz* self, std.ks* result)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gbl(std.kz* self, std.WrappedAllocatorOfPeakPointer008* result)
     {
         return result;
     }
 
-    internal static unsafe std.la* gbo(std.la* self)
+    internal static unsafe std.AllocatorOfIsotopeCluster008* gbo(std.AllocatorOfIsotopeCluster008* self)
     {
         return self;
     }
 
-    internal static unsafe std.lc* gbr(std.lb* self, std.lc* result)
+    internal static unsafe std.WrappedAllocatorOfIsotopeCluster008* gbr(std.lb* self, std.WrappedAllocatorOfIsotopeCluster008* result)
     {
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gbs(std.lc* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -808,13 +808,13 @@ internal partial class Module1
             // bytes per cluster). One more element would make _Count × 24 wrap.
             if (0xAAAAAAAAAAAAAAAuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 24uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -837,7 +837,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ks* gcb(std.lh* self, std.ks* result)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gcb(std.lh* self, std.WrappedAllocatorOfPeakPointer008* result)
     {
         return result;
     }
@@ -850,17 +850,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lj* gci(std.lj* self)
+    internal static unsafe std.AllocatorOfPeakList008* gci(std.AllocatorOfPeakList008* self)
     {
         return self;
     }
 
-    internal static unsafe std.ll* gcl(std.lk* self, std.ll* result)
+    internal static unsafe std.WrappedAllocatorOfPeakList008* gcl(std.lk* self, std.WrappedAllocatorOfPeakList008* result)
     {
         return result;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* gcm(std.ll* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.WrappedAllocatorOfPeakList008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -873,54 +873,54 @@ internal partial class Module1
             // byte size cannot wrap.
             if (0xFFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 16uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.PeakList*)ptr;
     }
 
-    internal static unsafe std.jx* gah(std.jx* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.jx* InitIterator(std.jx* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool gcr(std.jx* self, std.jx* _Right)
+    internal static unsafe bool IteratorEquals(std.jx* self, std.jx* _Right)
     {
         return *(long*)self == *(long*)_Right;
     }
 
-    internal static unsafe std.jw* gcs(std.jw* self)
+    internal static unsafe std.jw* InitIterator(std.jw* self)
     {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe std.kl* gct(std.kl* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.kl* InitIterator(std.kl* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gcu(std.kl* self)
+    internal static unsafe IsotopeGrouper_008.Peak** Dereference(std.kl* self)
     {
         return (IsotopeGrouper_008.Peak**)(*(long*)self + 16L);
     }
 
-    internal static unsafe std.lq* gda(std.lq* self)
+    internal static unsafe std.AllocatorOfFirstFollower008* gda(std.AllocatorOfFirstFollower008* self)
     {
         return self;
     }
 
-    internal static unsafe std.ls* gdc(std.lr* self, std.ls* result)
+    internal static unsafe std.WrappedAllocatorOfFirstFollower008* gdc(std.lr* self, std.WrappedAllocatorOfFirstFollower008* result)
     {
         return result;
     }
@@ -935,27 +935,27 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void gdf(std.lg* self)
+    internal static unsafe void OrphanAll(std.lg* self)
     {
-        htz((std._Container_base12*)self);
+        OrphanAll((std._Container_base12*)self);
     }
 
-    internal static unsafe void gdg(std.li* self)
+    internal static unsafe void OrphanAll(std.li* self)
     {
-        htz((std._Container_base12*)self);
+        OrphanAll((std._Container_base12*)self);
     }
 
-    internal static unsafe void gdh(std.lp* self)
+    internal static unsafe void OrphanAll(std.lp* self)
     {
-        htz((std._Container_base12*)self);
+        OrphanAll((std._Container_base12*)self);
     }
 
-    internal static unsafe void gdl(std.ko* self, std.ky* _Pnode)
+    internal static unsafe void FreeNode(std.ko* self, std.ListNodeOfPeakPointer008* _Pnode)
     {
         delete((void*)_Pnode);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** gdm(std.kq* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak** AllocatePeakPointers(std.AllocatorOfPeakPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -964,43 +964,43 @@ internal partial class Module1
         }
         else
         {
-            // The same 8-byte bound as gay keeps _Count × 8 from wrapping.
+            // The same 8-byte bound as the std.WrappedAllocatorOfPeakPointer008 overload keeps _Count × 8 from wrapping.
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.Peak**)ptr;
     }
 
-    internal static unsafe void gdo(std.kr* self, std.ky* _Pnode)
+    internal static unsafe void FreeNode(std.kr* self, std.ListNodeOfPeakPointer008* _Pnode)
     {
         delete((void*)_Pnode);
     }
 
-    internal static unsafe std.ks* gdp(std.ks* self)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gdp(std.WrappedAllocatorOfPeakPointer008* self)
     {
         return self;
     }
 
-    internal static unsafe std.ks* gdp(std.ks* self, std.kq* _Right)
+    internal static unsafe std.WrappedAllocatorOfPeakPointer008* gdp(std.WrappedAllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* _Right)
     {
         return self;
     }
 
-    internal static unsafe void gdq(std.ks* self, IsotopeGrouper_008.Peak** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakPointers(std.WrappedAllocatorOfPeakPointer008* self, IsotopeGrouper_008.Peak** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.kq* gdr(std.kq* self, std.kq* _Al)
+    internal static unsafe std.AllocatorOfPeakPointer008* gdr(std.AllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* _Al)
     {
         return self;
     }
@@ -1008,7 +1008,7 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 8-byte allocators.
     /// </summary>
-    internal static unsafe ulong gdt(std.ke* self)
+    internal static unsafe ulong MaxSize(std.VectorOfPeakPointer008* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
@@ -1016,12 +1016,12 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 24-byte cluster allocators.
     /// </summary>
-    internal static unsafe ulong gdy(std.kb* self)
+    internal static unsafe ulong MaxSize(std.kb* self)
     {
         return 0xAAAAAAAAAAAAAAAuL;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* gec(std.la* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* AllocateIsotopeClusters(std.AllocatorOfIsotopeCluster008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1032,13 +1032,13 @@ internal partial class Module1
         {
             if (0xAAAAAAAAAAAAAAAuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 24uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -1046,27 +1046,27 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// hua runs on the container before its buffer is released. Zeroing the pointer afterwards
+    /// ReleaseProxy runs on the container before its buffer is released. Zeroing the pointer afterwards
     /// leaves no stale buffer address behind.
     /// </summary>
-    internal static unsafe void gee(std.lb* self)
+    internal static unsafe void FreeStorage(std.lb* self)
     {
-        hua((std._Container_base12*)self);
+        ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }
 
-    internal static unsafe std.lc* gef(std.lc* self)
+    internal static unsafe std.WrappedAllocatorOfIsotopeCluster008* gef(std.WrappedAllocatorOfIsotopeCluster008* self)
     {
         return self;
     }
 
-    internal static unsafe void geg(std.lc* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateIsotopeClusters(std.WrappedAllocatorOfIsotopeCluster008* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** geh(std.lz* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1077,20 +1077,20 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.IsotopeCluster**)ptr;
     }
 
-    internal static unsafe void gei(std.lz* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateIsotopeClusterPointers(std.WrappedAllocatorOfIsotopeClusterPointer008* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1099,19 +1099,19 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe ulong gel(std.km* self)
+    internal static unsafe ulong MaxSize(std.km* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void geq(std.lh* self)
+    internal static unsafe void FreeStorage(std.lh* self)
     {
-        hua((std._Container_base12*)self);
+        ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** ger(std.mb* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.WrappedAllocatorOfPeakPointerPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1122,20 +1122,20 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.Peak***)ptr;
     }
 
-    internal static unsafe void ges(std.mb* self, IsotopeGrouper_008.Peak*** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakPointerPointers(std.WrappedAllocatorOfPeakPointerPointer008* self, IsotopeGrouper_008.Peak*** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1147,12 +1147,12 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 16-byte PeakList allocators.
     /// </summary>
-    internal static unsafe ulong gew(std.kn* self)
+    internal static unsafe ulong MaxSize(std.kn* self)
     {
         return 0xFFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* gfa(std.lj* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList* AllocatePeakLists(std.AllocatorOfPeakList008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1163,37 +1163,37 @@ internal partial class Module1
         {
             if (0xFFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 16uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.PeakList*)ptr;
     }
 
-    internal static unsafe void gfc(std.lk* self)
+    internal static unsafe void FreeStorage(std.lk* self)
     {
-        hua((std._Container_base12*)self);
+        ReleaseProxy((std._Container_base12*)self);
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }
 
-    internal static unsafe std.ll* gfd(std.ll* self)
+    internal static unsafe std.WrappedAllocatorOfPeakList008* gfd(std.WrappedAllocatorOfPeakList008* self)
     {
         return self;
     }
 
-    internal static unsafe void gfe(std.ll* self, IsotopeGrouper_008.PeakList* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakLists(std.WrappedAllocatorOfPeakList008* self, IsotopeGrouper_008.PeakList* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** gff(std.mc* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1204,20 +1204,20 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.PeakList**)ptr;
     }
 
-    internal static unsafe void gfg(std.mc* self, IsotopeGrouper_008.PeakList** _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePeakListPointers(std.WrappedAllocatorOfPeakListPointer008* self, IsotopeGrouper_008.PeakList** _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
@@ -1234,7 +1234,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.jw* gcs(std.jw* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.jw* InitIterator(std.jw* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
@@ -1243,89 +1243,89 @@ internal partial class Module1
     /// <summary>
     /// Equals the count limit used by the 4-byte FirstFollower allocator.
     /// </summary>
-    internal static unsafe ulong gfn(std.kj* self)
+    internal static unsafe ulong MaxSize(std.VectorOfFirstFollower008* self)
     {
         return 0x3FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void gfo(std.kj* self, IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last)
+    internal static unsafe void DestroyRange(std.VectorOfFirstFollower008* self, IsotopeGrouper_008.FirstFollower* _First, IsotopeGrouper_008.FirstFollower* _Last)
     {
     }
 
-    internal static unsafe std.ls* gfs(std.ls* self)
+    internal static unsafe std.WrappedAllocatorOfFirstFollower008* gfs(std.WrappedAllocatorOfFirstFollower008* self)
     {
         return self;
     }
 
-    internal static unsafe void gft(std.ls* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateFirstFollowers(std.WrappedAllocatorOfFirstFollower008* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.kp* gfv(std.kp* self, std.ky* _Pnode, std.kx* _Plist)
+    internal static unsafe std.kp* InitIterator(std.kp* self, std.ListNodeOfPeakPointer008* _Pnode, std.kx* _Plist)
     {
         *(long*)self = (long)_Pnode;
         return self;
     }
 
-    internal static unsafe std.jy* gfw(std.jy* self, IsotopeGrouper_008.Peak** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.jy* InitIterator(std.jy* self, IsotopeGrouper_008.Peak** _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.kq* gfx(std.kq* self, std.kq* result)
+    internal static unsafe std.AllocatorOfPeakPointer008* gfx(std.AllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* result)
     {
         return result;
     }
 
     [SpecialName]
-    internal static unsafe std.kq* gav(std.kq* self, std.kq* other)
+    internal static unsafe std.AllocatorOfPeakPointer008* gav(std.AllocatorOfPeakPointer008* self, std.AllocatorOfPeakPointer008* other)
     {
         return self;
     }
 
-    internal static unsafe void gfy(std.kq* self, IsotopeGrouper_008.Peak** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakPointers(std.AllocatorOfPeakPointer008* self, IsotopeGrouper_008.Peak** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.ky* gfz(std.kr* self)
+    internal static unsafe std.ListNodeOfPeakPointer008* BuyNode(std.kr* self)
     {
-        return ggw(self, 0L, 0L);
+        return BuyNode(self, 0L, 0L);
     }
 
-    internal static unsafe std.me* gga(std.kr* self, std.me* result)
+    internal static unsafe std.WrappedAllocatorOfListNode008* gga(std.kr* self, std.WrappedAllocatorOfListNode008* result)
     {
         return result;
     }
 
-    internal static unsafe ulong ggb(std.ks* self)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfPeakPointer008* self)
     {
         return 0x1FFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void ggc(std.me* self, std.ky* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateListNodes(std.WrappedAllocatorOfListNode008* self, std.ListNodeOfPeakPointer008* _Ptr, ulong _Count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void ggg(std.la* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateIsotopeClusters(std.AllocatorOfIsotopeCluster008* self, IsotopeGrouper_008.IsotopeCluster* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe ulong ggh(std.lc* self)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfIsotopeCluster008* self)
     {
         return 0xAAAAAAAAAAAAAAAuL;
     }
 
-    internal static unsafe void ggi(std.mf* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer008* self, IsotopeGrouper_008.IsotopeCluster** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** ggj(std.mf* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** AllocateIsotopeClusterPointers(std.AllocatorOfIsotopeClusterPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1336,25 +1336,25 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.IsotopeCluster**)ptr;
     }
 
-    internal static unsafe void ggk(std.mg* self, IsotopeGrouper_008.Peak*** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakPointerPointers(std.AllocatorOfPeakPointerPointer008* self, IsotopeGrouper_008.Peak*** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** ggl(std.mg* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.Peak*** AllocatePeakPointerPointers(std.AllocatorOfPeakPointerPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1365,35 +1365,35 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.Peak***)ptr;
     }
 
-    internal static unsafe void ggm(std.lj* self, IsotopeGrouper_008.PeakList* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakLists(std.AllocatorOfPeakList008* self, IsotopeGrouper_008.PeakList* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe ulong ggn(std.ll* self)
+    internal static unsafe ulong MaxSize(std.WrappedAllocatorOfPeakList008* self)
     {
         return 0xFFFFFFFFFFFFFFFuL;
     }
 
-    internal static unsafe void ggo(std.mh* self, IsotopeGrouper_008.PeakList** _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocatePeakListPointers(std.AllocatorOfPeakListPointer008* self, IsotopeGrouper_008.PeakList** _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList** ggp(std.mh* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.PeakList** AllocatePeakListPointers(std.AllocatorOfPeakListPointer008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1404,30 +1404,30 @@ internal partial class Module1
         {
             if (0x1FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 8uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
         return (IsotopeGrouper_008.PeakList**)ptr;
     }
 
-    internal static unsafe std.ky* ggr(std.jw* self)
+    internal static unsafe std.ListNodeOfPeakPointer008* GetNode(std.jw* self)
     {
-        return (std.ky*)(*(long*)self);
+        return (std.ListNodeOfPeakPointer008*)(*(long*)self);
     }
 
-    internal static unsafe void ggt(std.lq* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateFirstFollowers(std.AllocatorOfFirstFollower008* self, IsotopeGrouper_008.FirstFollower* _Ptr, ulong __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* ggu(std.ls* self, ulong _Count)
+    internal static unsafe IsotopeGrouper_008.FirstFollower* AllocateFirstFollowers(std.WrappedAllocatorOfFirstFollower008* self, ulong _Count)
     {
         void* ptr;
         if (_Count == 0uL)
@@ -1439,13 +1439,13 @@ internal partial class Module1
             // 0x3FFFFFFFFFFFFFFF × 4 = 2^64 - 4, so the 4-byte-per-entry size cannot wrap.
             if (0x3FFFFFFFFFFFFFFFuL < _Count)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
             ptr = @new(_Count * 4uL);
             if (ptr == null)
             {
-                hue();
+                ThrowBadAlloc();
                 return null;
             }
         }
