@@ -111,10 +111,9 @@ namespace Agilent.MassSpectrometry.Acquisition
                 {
                     DeviceInfo existingDevice;
                     m_AddedDevices.TryGetValue(key, out existingDevice);
-                    // This compares the bitwise AND with 1, not with the new flags. So the update
-                    // is skipped only when both values share bit 0 and no other bit. When the
-                    // update runs, the OR keeps earlier flags.
-                    if ((existingDevice.StoredDataType & StoredDataType) == 1)
+                    // The update is skipped only when the device already holds every new flag.
+                    // When the update runs, the OR keeps earlier flags.
+                    if ((existingDevice.StoredDataType & StoredDataType) == StoredDataType)
                     {
                         TraceMe.TracePrint(1, "", "Stored Data Type is the same");
                     }

@@ -56,6 +56,29 @@ namespace AcqWriters.Tests
         }
 
         [Fact]
+        public void DeviceStartedAgain_AddsTheKindsOfDataOfItsSecondRun()
+        {
+            using (var t = new TempDir())
+            {
+                string d = t.DataFile("lc.D");
+                ILCDataWriter w = new LCDataWriter();
+                w.Open(d);
+                w.StartDevice("DAD", "G1315", 1, "SN1", (int)DeviceType.DiodeArrayDetector);
+                w.AddChromatogram("DAD1 A", "Sig=254", 0.0, 0.5, "mAU", new[] { 1.0, 2.0 });
+                w.EndDevice();
+                w.StartDevice("DAD", "G1315", 1, "SN1", (int)DeviceType.DiodeArrayDetector);
+                w.AddChromatogram("DAD1 B", "Sig=280", 0.0, 0.5, "mAU", new[] { 1.0, 2.0 });
+                w.AddSpectrum(0.1, 0.02, 200.0, new[] { 5.0, 6.0 });
+                w.EndDevice();
+                w.Close();
+
+                var doc = new XmlDocument();
+                doc.Load(Path.Combine(d, "AcqData", "Devices.xml"));
+                Assert.Equal("5", doc.SelectSingleNode("/Devices/Device[Name='DAD']/StoredDataType").InnerText);
+            }
+        }
+
+        [Fact]
         public void OpenRefusesMissingAcqData_AddWithoutOpenFails()
         {
             using (var t = new TempDir())
