@@ -234,7 +234,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
       if (assemblyType == null && psAssembly != null && psAssembly.Length > 0)
         {
-        Assembly assembly = Assembly.LoadFile(psAssembly);
+        // Only the file name counts: the library is taken from the program folder.
+        Assembly assembly = Assembly.LoadFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.IO.Path.GetFileName(psAssembly)));
         Type candidate = assembly.GetType(psClass);
         if (IsParameterSetType(candidate))
           assemblyType = candidate;

@@ -82,6 +82,29 @@ namespace QualCore.Tests
         }
 
         [Fact]
+        public void AssemblyNamedByItsPathOnAnotherInstall_IsTakenFromTheProgramFolder()
+        {
+            // A fresh domain, so that the integrator library is not loaded already.
+            AppDomain domain = AppDomain.CreateDomain("psets", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(InstantiateCoreAgileSettingsNamedByAnotherPath);
+                Assert.Equal("PSetCoreAgile", domain.GetData("pset"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void InstantiateCoreAgileSettingsNamedByAnotherPath()
+        {
+            IParameterSet ps = ParameterSet.InstantiateParameterSet("Agilent.MassSpectrometry.DataAnalysis.PSetCoreAgile",
+                Path.Combine(Path.GetTempPath(), "OtherInstall", "CoreAgileIntegrator.dll"));
+            AppDomain.CurrentDomain.SetData("pset", ps.GetType().Name);
+        }
+
+        [Fact]
         public void ValueEquals_AndChangeEvent_FollowTheParameters()
         {
             var settings = new IntegratorSettings();
