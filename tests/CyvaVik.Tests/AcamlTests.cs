@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure;
@@ -9,6 +10,7 @@ using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel.Utilities;
 using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
 using Agilent.CyvaVik.Framework.Infrastructure.DefaultServices;
 using Agilent.CyvaVik.RawData;
@@ -168,6 +170,30 @@ namespace CyvaVik.Tests
 			finally
 			{
 				NotificationService.Instance.Unsubscribe<AsyncFulltextIndexCompletedEvent, AsyncFulltextIndexCompletedEventArgs>(onIndexed);
+				AcamlReaderWriter.UnloadAcaml(acaml.Doc.GetGuid());
+			}
+		}
+
+		[Fact]
+		public void InjectionCompoundsByPeak_FollowAValidatedDataChange()
+		{
+			var peakRef = new PeakRefType { Id = Guid.NewGuid().ToString() };
+			var acaml = AcamlFactory.CreateSiAcamlWithPeaksAndInjectionCompounds(new[] { peakRef });
+			DataProviderFactory.Instance.RegisterAcaml(acaml, true);
+			try
+			{
+				var provider = DataProviderFactory.Instance.GetProvider<IInjectionsProvider>(acaml);
+				var injection = provider.Injections.Single();
+				Assert.Single(provider.GetInjectionCompoundsByPeak(peakRef.GetGuid(), injection));
+
+				AcamlFactory.AddInjectionCompound(acaml, acaml.Doc.Content.Injections.Results[0].GetGuid(), new PeakRefType { Id = peakRef.Id });
+				typeof(DataProviderFactory).GetMethod("FinalizeDataModification", BindingFlags.NonPublic | BindingFlags.Static)
+					.Invoke(null, new object[] { acaml.Doc.GetGuid(), DataChangeLevel.ValidatedDataChange });
+
+				Assert.Equal(2, provider.GetInjectionCompoundsByPeak(peakRef.GetGuid(), injection).Count());
+			}
+			finally
+			{
 				AcamlReaderWriter.UnloadAcaml(acaml.Doc.GetGuid());
 			}
 		}

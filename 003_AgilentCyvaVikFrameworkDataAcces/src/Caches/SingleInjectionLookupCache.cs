@@ -354,8 +354,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
             // Events for other documents are ignored.
             if (e == null || !e.DocId.Equals(DocId)) return;
 
-            // Only lighter changes and buffer swaps clear the caches; unvalidated and validated
-            // data changes and WrongData leave them untouched.
+            // Data changes of every weight and buffer swaps clear the caches; WrongData leaves
+            // them untouched.
             switch (e.ChangeLevel)
             {
                 case DataChangeLevel.None:
@@ -364,11 +364,11 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Caches
                 case DataChangeLevel.VolatileDataChange:
                 case DataChangeLevel.NonCriticalDataChange:
                 case DataChangeLevel.BufferChanged:
-                    Clear();
-                    break;
                 case DataChangeLevel.UnvalidatedDataChange:
                 case DataChangeLevel.ValidatedDataChange:
                 case DataChangeLevel.ValidatedCriticalDataChange:
+                    Clear();
+                    break;
                 case DataChangeLevel.WrongData:
                     break;
                 default:
