@@ -208,7 +208,7 @@ namespace CyvaVik.Tests
 		}
 
 		/// <summary>A .dx with the 2D signal DAD1A (2 Hz) and the spectra DAD1SPEC, written by 008.</summary>
-		private string WriteDx()
+		private string WriteDx(bool withSpectra = true)
 		{
 			var rawFile = Path.Combine(root, "inj.dx");
 			using (var stream = new FileStream(rawFile, FileMode.Create, FileAccess.ReadWrite))
@@ -216,8 +216,11 @@ namespace CyvaVik.Tests
 				var writer = new RawDataWriter(stream, new InjectionAcquisitionMetadata { SampleName = "S1", RunDateTime = DateTime.UtcNow });
 				writer.CreateSignal("DAD1A", "DAD", "1", "A", 2.0, "mAU", "Sig=254", 1.0, true);
 				writer.AddTo2DSignal("DAD1A", 0f, 0.05f, new[] { 1.0, 2.0, 3.0, 4.0 });
-				writer.CreateSpectra("DAD1SPEC", "DAD", "1", "Spectra", 1.0, "mAU");
-				writer.AddSpectraRecords("DAD1SPEC", SpectraDetectorType.Dad, new List<LCSpectrum> { new LCDadSpectrum { RetentionTime = 500, WavelengthFrom = 200, WavelengthTo = 204, WavelengthStep = 2, DataPoints = new[] { 5.0, 6.0, 7.0 } } });
+				if (withSpectra)
+				{
+					writer.CreateSpectra("DAD1SPEC", "DAD", "1", "Spectra", 1.0, "mAU");
+					writer.AddSpectraRecords("DAD1SPEC", SpectraDetectorType.Dad, new List<LCSpectrum> { new LCDadSpectrum { RetentionTime = 500, WavelengthFrom = 200, WavelengthTo = 204, WavelengthStep = 2, DataPoints = new[] { 5.0, 6.0, 7.0 } } });
+				}
 				writer.CloseFile();
 			}
 			return rawFile;
@@ -251,6 +254,20 @@ namespace CyvaVik.Tests
 				Assert.Equal(new[] { 5.0, 6.0, 7.0 }, spectrum.Data.YValues);
 				Assert.Equal(200.0, ((EquidistantData)spectrum.Data).XMin);
 				Assert.Equal(500.0, spectrum.Time);
+			}
+			finally
+			{
+				storage.GetWorkArea(workArea).CleanUp();
+			}
+		}
+
+		[Fact]
+		public void LoadSpectra_OfADxWithoutSpectra_GivesNull()
+		{
+			var workArea = "wa" + Guid.NewGuid().ToString("N");
+			try
+			{
+				Assert.Null(AcamlSignalLoader.LoadSpectra(storage, workArea, WriteDx(false)));
 			}
 			finally
 			{

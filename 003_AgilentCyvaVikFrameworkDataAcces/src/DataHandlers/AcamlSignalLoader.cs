@@ -98,8 +98,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers
             if (rawDataReader != null)
             {
                 EnsureRawDataFilesExistInWorkArea(storageProvider, path, workAreaName, rawDataReader);
-                // No trace id: the reader gives the spectra of the file.
-                result = rawDataReader.ReadSpectraRawData(storageProvider, path, null, workAreaName).SignalData;
+                // No trace id: the reader gives the spectra of the file, or null when it has none.
+                result = rawDataReader.ReadSpectraRawData(storageProvider, path, null, workAreaName)?.SignalData;
             }
             else
             {
