@@ -90,6 +90,21 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void Load_DefaultResultDilutionFactorTakesTheSetupValue()
+		{
+			var acaml = ResultSetBuilder.CreateAcaml();
+			foreach (var setup in acaml.Doc.Content.Samples.Setups)
+				setup.DAParam.DilutionFactors = new List<CorrectionFactorType> { new CorrectionFactorType { CorrectionFactor = new DoubleUnitType { Val = 2.5 } } };
+			foreach (var result in acaml.Doc.Content.Injections.Results)
+				result.DAParam.DilutionFactors = new List<CorrectionFactorType> { new CorrectionFactorType { CorrectionFactor = new DoubleUnitType { Val = -1 } } };
+			var readerWriter = new AcamlReaderWriter();
+
+			var loaded = Load(readerWriter, Save(readerWriter, acaml, "factors.acaml"));
+
+			Assert.All(loaded.Doc.Content.Injections.Results, r => Assert.Equal(2.5, r.DAParam.DilutionFactors[0].CorrectionFactor.Val));
+		}
+
+		[Fact]
 		public void Checksum_WrittenWhenOn_TamperedDocumentRefusedOnlyWhenChecked()
 		{
 			var path = Save(new AcamlReaderWriter(true, true), ResultSetBuilder.CreateAcaml(), "signed.acaml");

@@ -155,8 +155,12 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Utilities.Aca
                     }
                 }
 
-                changed = CompareAndReplaceCorrectionFactors(result.DAParam.DilutionFactors, result.DAParam.DilutionFactors);
-                changed |= CompareAndReplaceCorrectionFactors(result.DAParam.Multipliers, result.DAParam.Multipliers);
+                // The setup is the one of the sample whose measurement refers to the result's injection.
+                var setup = acaml.GetSampleSetups().FindById(acaml.GetSampleMeasData()
+                    .Where(m => m.InjectionMeasData_IDs != null && m.InjectionMeasData_IDs.Any(i => i.TryGetGuid() == result.InjectionMeasData_ID.TryGetGuid()))
+                    .Select(m => m.SampleSetup_ID.TryGetGuid()).FirstOrDefault());
+                changed |= CompareAndReplaceCorrectionFactors(setup?.DAParam?.DilutionFactors, result.DAParam.DilutionFactors);
+                changed |= CompareAndReplaceCorrectionFactors(setup?.DAParam?.Multipliers, result.DAParam.Multipliers);
             }
 
             return changed;
