@@ -15,8 +15,7 @@ namespace Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel
     public static int CountInjectionMeasDataRefItems(this ISamplesType samples)
     {
       var result = 0;
-      // Setups must also be non-null, or the count is zero even when measurement data exists.
-      if (samples != null && samples.Setups != null && samples.MeasData != null)
+      if (samples != null && samples.MeasData != null)
       {
         // Entries with a null ID list are skipped instead of throwing.
         result = samples.MeasData.Where(s => s.InjectionMeasData_IDs != null).ToList().Sum(s => s.InjectionMeasData_IDs.Count());

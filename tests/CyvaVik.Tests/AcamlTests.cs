@@ -105,6 +105,14 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void CountInjectionMeasDataRefItems_CountsWithoutSetups()
+		{
+			var samples = new SamplesType { MeasData = new List<SampleMeasDataType> { new SampleMeasDataType { InjectionMeasData_IDs = new List<InjectionMeasDataRefType> { new InjectionMeasDataRefType(), new InjectionMeasDataRefType() } } } };
+
+			Assert.Equal(2, samples.CountInjectionMeasDataRefItems());
+		}
+
+		[Fact]
 		public void Checksum_WrittenWhenOn_TamperedDocumentRefusedOnlyWhenChecked()
 		{
 			var path = Save(new AcamlReaderWriter(true, true), ResultSetBuilder.CreateAcaml(), "signed.acaml");
