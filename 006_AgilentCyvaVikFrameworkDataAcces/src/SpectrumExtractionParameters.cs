@@ -255,8 +255,8 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
         /// <param name="delta">time shift</param>
         protected override void DoShift(double delta)
         {
-            // A zero delta after a nonzero shift restores the originals. The live lists are then
-            // the backup lists themselves, so a later shift also changes the backups in place.
+            // A zero delta after a nonzero shift restores the originals. The live lists become
+            // copies of the backups, so a later shift leaves the backups as they are.
             if (System.Math.Abs(delta) <= 0 && this.timeShift != 0)
             {
                 // set MaxExtractionTime to originalMaxExtractionTime
@@ -266,10 +266,10 @@ namespace Agilent.CyvaVik.Framework.DataAccess.CoreTypes
                 this.minExtractionTime = this.originalMinExtractionTime;
 
                 // set ForegroundTimeRanges to originalForegroundTimeRanges
-                this.foregroundTimeRanges = this.originalForegroundTimeRanges;
+                this.foregroundTimeRanges = this.originalForegroundTimeRanges?.ToList();
 
                 // set BackgroundTimeRanges to originalBackgroundTimeRanges
-                this.backgroundTimeRanges = this.originalBackgroundTimeRanges;
+                this.backgroundTimeRanges = this.originalBackgroundTimeRanges?.ToList();
 
                 this.timeShift = delta;
             }

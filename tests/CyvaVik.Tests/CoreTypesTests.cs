@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
 using Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Math;
 using Agilent.CyvaVik.Framework.DataAccess.CoreTypes.Utilities;
@@ -36,6 +37,18 @@ namespace CyvaVik.Tests
 			var y = new[] { 3.0, 5.0, 7.0, 9.0 };
 			Assert.Equal(1.0, FloatingPointOperations.PearsonCorrelation(x, y), 9);
 			Assert.True(FloatingPointOperations.AreNumbersEqual(0.1 + 0.2, 0.3, NumericComparison.AbsolutePrecision, 1e-9));
+		}
+
+		[Fact]
+		public void SpectrumExtractionParameters_SecondShiftAndRestore_GivesTheOriginalRanges()
+		{
+			var parameters = new SpectrumExtractionParameters(TimeUnit.Minutes, 2.0) { ForegroundTimeRanges = new List<TimeRange> { new TimeRange(1.0, 3.0) } };
+
+			foreach (var delta in new[] { 0.5, 0, 0.5, 0 })
+				parameters.ShiftTimeValues(delta);
+
+			Assert.Equal(1.0, parameters.ForegroundTimeRanges[0].BeginTime);
+			Assert.Equal(2.0, parameters.MinExtractionTime);
 		}
 
 		[Fact]
