@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure;
@@ -9,6 +10,7 @@ using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.DataHandlers;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Interfaces;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlInfrastructure.Providers;
 using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel;
+using Agilent.CyvaVik.Framework.DataAccess.AcamlObjectModel.Utilities;
 using Agilent.CyvaVik.Framework.DataAccess.CoreTypes;
 using Agilent.CyvaVik.Framework.Infrastructure.DefaultServices;
 using Agilent.CyvaVik.RawData;
@@ -85,6 +87,29 @@ namespace CyvaVik.Tests
 			Assert.Equal(path, loaded.DocumentStoragePath);
 			// the legacy fixes ran on load: the document is stamped as written by this application
 			Assert.Equal(AgilentApplicationEnum.CyvaVik, ((AgilentAppType)loaded.Doc.DocInfo.CreatedByApplication.Item).Name);
+		}
+
+		[Fact]
+		public void Load_DefaultResultDilutionFactorTakesTheSetupValue()
+		{
+			var acaml = ResultSetBuilder.CreateAcaml();
+			foreach (var setup in acaml.Doc.Content.Samples.Setups)
+				setup.DAParam.DilutionFactors = new List<CorrectionFactorType> { new CorrectionFactorType { CorrectionFactor = new DoubleUnitType { Val = 2.5 } } };
+			foreach (var result in acaml.Doc.Content.Injections.Results)
+				result.DAParam.DilutionFactors = new List<CorrectionFactorType> { new CorrectionFactorType { CorrectionFactor = new DoubleUnitType { Val = -1 } } };
+			var readerWriter = new AcamlReaderWriter();
+
+			var loaded = Load(readerWriter, Save(readerWriter, acaml, "factors.acaml"));
+
+			Assert.All(loaded.Doc.Content.Injections.Results, r => Assert.Equal(2.5, r.DAParam.DilutionFactors[0].CorrectionFactor.Val));
+		}
+
+		[Fact]
+		public void CountInjectionMeasDataRefItems_CountsWithoutSetups()
+		{
+			var samples = new SamplesType { MeasData = new List<SampleMeasDataType> { new SampleMeasDataType { InjectionMeasData_IDs = new List<InjectionMeasDataRefType> { new InjectionMeasDataRefType(), new InjectionMeasDataRefType() } } } };
+
+			Assert.Equal(2, samples.CountInjectionMeasDataRefItems());
 		}
 
 		[Fact]
@@ -173,6 +198,30 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void InjectionCompoundsByPeak_FollowAValidatedDataChange()
+		{
+			var peakRef = new PeakRefType { Id = Guid.NewGuid().ToString() };
+			var acaml = AcamlFactory.CreateSiAcamlWithPeaksAndInjectionCompounds(new[] { peakRef });
+			DataProviderFactory.Instance.RegisterAcaml(acaml, true);
+			try
+			{
+				var provider = DataProviderFactory.Instance.GetProvider<IInjectionsProvider>(acaml);
+				var injection = provider.Injections.Single();
+				Assert.Single(provider.GetInjectionCompoundsByPeak(peakRef.GetGuid(), injection));
+
+				AcamlFactory.AddInjectionCompound(acaml, acaml.Doc.Content.Injections.Results[0].GetGuid(), new PeakRefType { Id = peakRef.Id });
+				typeof(DataProviderFactory).GetMethod("FinalizeDataModification", BindingFlags.NonPublic | BindingFlags.Static)
+					.Invoke(null, new object[] { acaml.Doc.GetGuid(), DataChangeLevel.ValidatedDataChange });
+
+				Assert.Equal(2, provider.GetInjectionCompoundsByPeak(peakRef.GetGuid(), injection).Count());
+			}
+			finally
+			{
+				AcamlReaderWriter.UnloadAcaml(acaml.Doc.GetGuid());
+			}
+		}
+
+		[Fact]
 		public void LoadChromatogram_WithoutReaderPlugin_GivesNoSignals()
 		{
 			var rawFile = Path.Combine(root, "signal.ch");
@@ -182,7 +231,7 @@ namespace CyvaVik.Tests
 		}
 
 		/// <summary>A .dx with the 2D signal DAD1A (2 Hz) and the spectra DAD1SPEC, written by 008.</summary>
-		private string WriteDx()
+		private string WriteDx(bool withSpectra = true)
 		{
 			var rawFile = Path.Combine(root, "inj.dx");
 			using (var stream = new FileStream(rawFile, FileMode.Create, FileAccess.ReadWrite))
@@ -190,8 +239,11 @@ namespace CyvaVik.Tests
 				var writer = new RawDataWriter(stream, new InjectionAcquisitionMetadata { SampleName = "S1", RunDateTime = DateTime.UtcNow });
 				writer.CreateSignal("DAD1A", "DAD", "1", "A", 2.0, "mAU", "Sig=254", 1.0, true);
 				writer.AddTo2DSignal("DAD1A", 0f, 0.05f, new[] { 1.0, 2.0, 3.0, 4.0 });
-				writer.CreateSpectra("DAD1SPEC", "DAD", "1", "Spectra", 1.0, "mAU");
-				writer.AddSpectraRecords("DAD1SPEC", SpectraDetectorType.Dad, new List<LCSpectrum> { new LCDadSpectrum { RetentionTime = 500, WavelengthFrom = 200, WavelengthTo = 204, WavelengthStep = 2, DataPoints = new[] { 5.0, 6.0, 7.0 } } });
+				if (withSpectra)
+				{
+					writer.CreateSpectra("DAD1SPEC", "DAD", "1", "Spectra", 1.0, "mAU");
+					writer.AddSpectraRecords("DAD1SPEC", SpectraDetectorType.Dad, new List<LCSpectrum> { new LCDadSpectrum { RetentionTime = 500, WavelengthFrom = 200, WavelengthTo = 204, WavelengthStep = 2, DataPoints = new[] { 5.0, 6.0, 7.0 } } });
+				}
 				writer.CloseFile();
 			}
 			return rawFile;
@@ -225,6 +277,20 @@ namespace CyvaVik.Tests
 				Assert.Equal(new[] { 5.0, 6.0, 7.0 }, spectrum.Data.YValues);
 				Assert.Equal(200.0, ((EquidistantData)spectrum.Data).XMin);
 				Assert.Equal(500.0, spectrum.Time);
+			}
+			finally
+			{
+				storage.GetWorkArea(workArea).CleanUp();
+			}
+		}
+
+		[Fact]
+		public void LoadSpectra_OfADxWithoutSpectra_GivesNull()
+		{
+			var workArea = "wa" + Guid.NewGuid().ToString("N");
+			try
+			{
+				Assert.Null(AcamlSignalLoader.LoadSpectra(storage, workArea, WriteDx(false)));
 			}
 			finally
 			{
