@@ -326,8 +326,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     case BatchAttrSchemaVersion:
                         // This overwrites the schema version that will be written next time with
-                        // the one found in the file.
-                        schemaVersion = int.Parse(reader.Value, CultureInfo.InvariantCulture);
+                        // the one found in the file, and records it as the version read.
+                        schemaVersionRead = schemaVersion = int.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case BatchAttrBatchState:

@@ -437,8 +437,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         if (this.batchAttributes.SchemaVersion != this.batchAttributes.AppSchemaVersion)
                         {
                             // The in-memory data is converted to the schema version the
-                            // application writes.
+                            // application writes, and is labelled with it from here on.
                             BatchSchemaUpgrade.ConvertDataSet(CommandContext.Compliance.DataStorage.StreamProvider, this, batchAttributes.SchemaVersion, batchAttributes.AppSchemaVersion);
+                            batchAttributes.SchemaVersion = batchAttributes.AppSchemaVersion;
                         }
                     }
                     catch (Exception e)

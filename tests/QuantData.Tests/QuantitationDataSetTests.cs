@@ -1,5 +1,6 @@
 using System.Data;
 using System.IO;
+using System.Xml;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Xunit;
 
@@ -59,6 +60,17 @@ namespace QuantData.Tests
             Assert.Equal("Caffeine", peak.TargetCompoundRowParent.CompoundName);
             Assert.Equal("S2", peak.TargetCompoundRowParent.BatchRowParent.SampleName);
             Assert.Single(back.TargetCompound.FindByBatchIDSampleIDCompoundID(0, 1, 0).GetCalibrationRows());
+        }
+
+        [Fact]
+        public void SchemaVersionOfTheFileIsRecordedAsRead()
+        {
+            var attributes = new BatchAttributes();
+            var reader = XmlReader.Create(new StringReader("<QuantitationDataSet SchemaVersion=\"65605\" />"));
+            reader.MoveToContent(); // as BatchReader and MethodReader hand over the root element
+            attributes.ReadXml(reader, null);
+
+            Assert.Equal(65605, attributes.SchemaVersionRead);
         }
 
         [Fact]
