@@ -13,6 +13,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     [CommandClass( "QuantSetMethodCalibrationAttribute" )]
     public sealed class CmdSetMethodCalibrationAttribute : CmdSetColumnValueBase
     {
+        private object m_oldLevelLastUpdateTime;
+        private object m_oldLevelResponseFactor;
+        private DateTime m_levelLastUpdateTime;
+
         /// <summary>
         /// Constructor for command object to insert values into
         /// the method DataSet at a particular RowID.
@@ -26,19 +30,53 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public CmdSetMethodCalibrationAttribute( AppCommandContext context, short compoundId, short levelId, String name, object value )
             : base( context, context.MethodDataSet, new CalibrationRowId( -1, -1, compoundId, levelId ), name, value )
         {
-            // A separate ID is built because the base constructor's ID cannot be reached from
-            // here.
-            RowIdBase rowid = new CalibrationRowId( -1, -1, compoundId, levelId );
+        }
 
-            // Set the Last Updated time
-            context.MethodDataSet.SetColumnValue( rowid, 
-                                                  "LevelLastUpdateTime",
-                                                  DateTime.Now );
+        /// <summary>
+        /// Sets the Last Updated time and clears the Level Response Factor before the column
+        /// itself is set; their values before are kept for Undo.
+        /// </summary>
+        public override object Do()
+        {
+            DataRow row = RowId.FindRow( DataSet );
+            m_oldLevelLastUpdateTime = row[ "LevelLastUpdateTime" ];
+            m_oldLevelResponseFactor = row[ "LevelResponseFactor" ];
+            m_levelLastUpdateTime = DateTime.Now;
+            SetLevelColumns( m_levelLastUpdateTime, null );
+            return base.Do();
+        }
 
-            // Clear out the Level Response Factor
-            context.MethodDataSet.SetColumnValue( rowid, 
-                                                  "LevelResponseFactor",
-                                                  null );
+        public override object Undo()
+        {
+            object oldValue = base.Undo();
+            SetLevelColumns( m_oldLevelLastUpdateTime, m_oldLevelResponseFactor );
+            return oldValue;
+        }
+
+        public override object Redo()
+        {
+            SetLevelColumns( m_levelLastUpdateTime, null );
+            return base.Redo();
+        }
+
+        private void SetLevelColumns( object levelLastUpdateTime, object levelResponseFactor )
+        {
+            // An edit made straight on the row runs this command while the data set is already
+            // changing itself, where SetColumnValue would write nothing.
+            bool selfChanging = DataSet.SelfChanging;
+            DataSet.SelfChanging = false;
+            try
+            {
+                // Set the Last Updated time
+                DataSet.SetColumnValue( RowId, "LevelLastUpdateTime", levelLastUpdateTime );
+
+                // Clear out the Level Response Factor, or put it back on Undo
+                DataSet.SetColumnValue( RowId, "LevelResponseFactor", levelResponseFactor );
+            }
+            finally
+            {
+                DataSet.SelfChanging = selfChanging;
+            }
         }
 
         /// <summary>

@@ -191,6 +191,25 @@ namespace QuantApp.Tests
             Assert.Equal(1.0, level.LevelConcentration);
         }
 
+        [Fact]
+        public void MethodLevelEditIsUndoneWithTheResponseFactorItCleared()
+        {
+            var ctx = NewContext();
+            short batchId = ctx.BatchDataSet.NewBatchTable(m_dir, "l.batch.bin", "1.0", false);
+            AddSample(ctx, batchId, "std1");
+            ctx.StartMethodEditing(true);
+            ctx.Invoke(new CmdAddMethodTargetCompound(ctx, 1, new[] { new NameValue("CompoundName", "caffeine") }));
+            ctx.Invoke(new CmdAddMethodCalibration(ctx, 1, 1, new[] { new NameValue("LevelName", "L1"), new NameValue("LevelConcentration", 1.0),
+                new NameValue("LevelResponseFactor", 2.5) }));
+            var level = ctx.MethodDataSet.Calibration.Single();
+
+            ctx.Invoke(new CmdSetMethodCalibrationAttribute(ctx, 1, 1, "LevelConcentration", 5.0));
+            Assert.True(level.IsLevelResponseFactorNull());
+            ctx.Undo();
+            Assert.Equal(1.0, level.LevelConcentration);
+            Assert.Equal(2.5, level.LevelResponseFactor);
+        }
+
         private static void CopyFolder(string from, string to)
         {
             Directory.CreateDirectory(to);
