@@ -58,5 +58,12 @@ namespace MsUtils.Tests
 			Assert.False(MSCalculator.FormulaIsValid("C6Xx12"));
 			Assert.Null(Molecule.Parse("C6Xx12"));
 		}
+
+		[Fact]
+		public void ExpressionWithABadTermGivesNull()
+		{
+			Assert.Equal("CH2", Molecule.CompactComplexExpression("C2H6 - CH4"));
+			Assert.Null(Molecule.CompactComplexExpression("C2H6 - Xx"));
+		}
 	}
 }

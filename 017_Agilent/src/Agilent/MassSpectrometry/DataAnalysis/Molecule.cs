@@ -1280,7 +1280,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <summary>
         /// Nets out a plus/minus expression element by element. The positive total is written in
         /// Hill form, and the negative total follows after a "-"; for example, "C2H6 - CH4" gives
-        /// "CH2".
+        /// "CH2". A term that does not parse gives null.
         /// </summary>
         public static string CompactComplexExpression(string formula)
         {
@@ -1293,7 +1293,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (moleculeCount == 1 && ranks[0] == 1)
             {
                 var molecule = Molecule.Parse(molecules[0]);
-                return molecule.HillFormula;
+                return molecule == null ? null : molecule.HillFormula;
             }
 
             var allElements = new Dictionary<string, int>();
@@ -1301,6 +1301,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             for (int m = 0; m < moleculeCount; m++)
             {
                 var molecule = Molecule.Parse(molecules[m]);
+                if (molecule == null) { return null; }
                 int rank = ranks[m];
 
                 foreach (string element in molecule.Elememts)
