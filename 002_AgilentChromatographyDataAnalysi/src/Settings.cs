@@ -112,6 +112,9 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
         {
             var item = ConfigurationSettings[key];
 
+            // A value set after Reset makes the next save write the file rather than delete it.
+            mustResetSettings = false;
+
             // The first write adds the key; later writes overwrite its value.
             if(item == null)
                 ConfigurationSettings.Add(key, value);
@@ -125,8 +128,8 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
 
         protected void SaveSettings()
         {
-            // Once Reset has run, the flag is never cleared, so every later save deletes the file
-            // instead of writing it.
+            // Once Reset has run, every later save deletes the file instead of writing it, until a
+            // value is set again.
             if(mustResetSettings)
                 File.Delete(configuration.FilePath);
             else
@@ -168,7 +171,8 @@ namespace Agilent.Chromatography.DataAnalysis.DefaultServices
         /// </summary>
         public override void Reset()
         {
-            // This empties only the in-memory values; the file goes away at the next SaveSettings.
+            // This empties only the in-memory values; the file goes away at the next SaveSettings
+            // unless a value is set before it.
             ConfigurationSettings.Clear();
             mustResetSettings = true;
         }

@@ -119,10 +119,12 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
       }
 
       /// <summary>
-      /// Adds the key if absent, otherwise overwrites it; nothing is written to disk here.
+      /// Adds the key if absent, otherwise overwrites it; nothing is written to disk here. A value
+      /// set after Reset makes the next save write the file rather than delete it.
       /// </summary>
       protected override void InternalSetValue(string key, string value)
       {
+         this.mustResetSettings = false;
          KeyValueConfigurationElement element = this.ConfigurationSettings[key];
          if (element == null)
          {
@@ -144,8 +146,9 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
 
       protected void SaveSettings()
       {
-         // After Reset the whole file is deleted rather than saved, taking any other sections in
-         // it too. The next open then finds no section and applies defaults again.
+         // After Reset, with no value set since, the whole file is deleted rather than saved,
+         // taking any other sections in it too. The next open then finds no section and applies
+         // defaults again.
          if (this.mustResetSettings)
          {
             File.Delete(this.configuration.FilePath);
@@ -187,7 +190,7 @@ namespace Agilent.CyvaVik.Framework.Infrastructure.DefaultServices
       }
 
       /// <summary>
-      /// Clears only in memory; the flag is never cleared, so every later save deletes the file.
+      /// Clears only in memory; every later save deletes the file until a value is set again.
       /// </summary>
       public override void Reset()
       {

@@ -35,6 +35,19 @@ namespace CyvaVik.Tests
 		}
 
 		[Fact]
+		public void CyvaVikServices_KeepValueSetAfterSettingsReset()
+		{
+			var key = "test." + Guid.NewGuid().ToString("N");
+			using (var services = new CyvaVikServices())
+			{
+				services.CurrentProject.Settings.Reset();
+				services.CurrentProject.Settings.SetValue(key, 42);
+			}
+			using (var services = new CyvaVikServices())
+				Assert.Equal(42, services.CurrentProject.Settings.GetValue(key, 0));
+		}
+
+		[Fact]
 		public void EventLog_WithoutEventSource_IsDisabledAndSilentLogPasses()
 		{
 			using (var services = new CyvaVikServices())
