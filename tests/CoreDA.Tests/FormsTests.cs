@@ -115,6 +115,21 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void TheQuantGlobalsDialogShowsTheStoredCurveFitAndWeighting()
+        {
+            QUANT_QDB_MEMMAP qdb = new QUANT_QDB_MEMMAP();
+            // Linear through the origin (2) in the low byte, 1/x weighting (1) in the high byte, as SETUPCALIB stores them.
+            qdb.env.defCurveFit = 0x0102;
+            using (Form form = (Form)Make("CoreDA.FormQuantGlobals", string.Empty, string.Empty, qdb, false))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(2, ((ComboBox)form.Controls.Find("comboBoxCurveFit", true).Single()).SelectedIndex);
+                Assert.Equal(1, ((ComboBox)form.Controls.Find("comboBoxWeight", true).Single()).SelectedIndex);
+            }
+        }
+
+        [Fact]
         public void TheEightDialogsWithFormResourcesOpenLaidOut()
         {
             CommandProcessor cp = Program.CreateCommandProcessor(TextWriter.Null);

@@ -141,14 +141,14 @@ namespace CoreDA
 			this.comboBoxCurveFit.Items.Add (Resources.IDS_QUANT_QUADR_ORIGIN);
 
 			// Items must be added before SelectedIndex is set. An index outside 0..4 makes the
-			// setter throw, so the order of the five items is the stored curve-fit code.
-			this.comboBoxCurveFit.SelectedIndex = env.defCurveFit;
+			// setter throw, so the order of the five items is the curve-fit code in the low byte.
+			this.comboBoxCurveFit.SelectedIndex = QUANT_CPNDENTRY.QUANT_GET_CF_TYPE (env.defCurveFit);
 			
 			this.comboBoxWeight.Items.Add (Resources.IDS_QUANT_NO_WEIGHT);
 			this.comboBoxWeight.Items.Add (Resources.IDS_QUANT_INV_WEIGHT);
 			this.comboBoxWeight.Items.Add (Resources.IDS_QUANT_INV_SQ_WEIGHT);
 
-			this.comboBoxWeight.SelectedIndex = env.defCurveFit;
+			this.comboBoxWeight.SelectedIndex = QUANT_CPNDENTRY.QUANT_GET_WT_TYPE (env.defCurveFit);
 
 			this.comboBoxMeasure.Items.Add (Resources.IDS_QUANT_BYAREA);
 			this.comboBoxMeasure.Items.Add (Resources.IDS_QUANT_BYHEIGHT);
