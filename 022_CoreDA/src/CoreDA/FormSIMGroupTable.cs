@@ -539,9 +539,9 @@ namespace CoreDA
 	        {
 		        return;
 	        }
-            sheet.AddSelection(iBlank,COL_START_TIME,(i-1), MAX_COLS);
+            sheet.AddSelection(iBlank,COL_START_TIME,(i-iBlank), MAX_COLS);
 	        sheet.ClipboardCut();
-            sheet.Rows.Remove(iBlank, (i - 1 - iBlank) );
+            sheet.Rows.Remove(iBlank, (i - iBlank) );
             // The cut block is pasted so it ends at MAX_ROWS, e.g. blanks in rows 4..5 (i = 6) are
             // pasted at rows 99..100.
             int n = MAX_ROWS - ((i - iBlank)) + 1;
