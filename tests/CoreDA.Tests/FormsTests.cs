@@ -130,6 +130,22 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void DeletingSimTableRowsMovesUpTheRowsBelowThem()
+        {
+            using (Form form = (Form)Make("CoreDA.FormSIMGroupTable", Program.CreateCommandProcessor(TextWriter.Null)))
+            {
+                form.Show();
+                Application.DoEvents();
+                FarPoint.Win.Spread.SheetView sheet = ((FarPoint.Win.Spread.FpSpread)form.Controls.Find("fpSpreadSimGrpTbl", true).Single()).ActiveSheet;
+                for (int row = 1; row <= 4; row++) sheet.Cells[row, 1].Value = (double)row;
+                // The user selects rows 2 and 3 and picks Delete Rows.
+                sheet.AddSelection(2, 1, 2, 1);
+                ((ToolStripMenuItem)form.GetType().GetField("toolStripMenuItemDeleteRows", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                Assert.Equal(4.0, Convert.ToDouble(sheet.Cells[2, 1].Value));
+            }
+        }
+
+        [Fact]
         public void TheEightDialogsWithFormResourcesOpenLaidOut()
         {
             CommandProcessor cp = Program.CreateCommandProcessor(TextWriter.Null);

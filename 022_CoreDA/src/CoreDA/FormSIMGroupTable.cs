@@ -889,7 +889,7 @@ namespace CoreDA
             cStart = cr.Column;
             cEnd = cr.Column + cr.ColumnCount - 1;
             // The selection is widened to every data column, so whole rows are cut.
-            sheet.AddSelection(rStart, COL_START_TIME, rEnd, MAX_COLS);
+            sheet.AddSelection(rStart, COL_START_TIME, cr.RowCount, MAX_COLS);
             sheet.Protect = false;
             sheet.ClipboardCut();
             sheet.Rows.Remove(cr.Row, cr.RowCount);
