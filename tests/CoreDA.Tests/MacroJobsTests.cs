@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry.MSDChem.QDB;
@@ -303,6 +304,39 @@ namespace CoreDA.Tests
             Assert.Matches(@"INITWIDTH\s+0\.025\s", events);
             Assert.Matches(@"INITTHRESH\s+14\.0\s", events);
             Assert.Matches(@"INITREJECT\s+7\.0\s", events);
+        }
+
+        [Fact]
+        public void TheBasicEventsDialogStartsFromAndKeepsTheInitialValues()
+        {
+            // As a host does: dialogs are shown by the main window's thread while the command runs on another.
+            using (Form main = new Form())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                IntPtr handle = main.Handle;
+                typeof(CommandProcessor).GetProperty("ClientMainWindow").GetSetMethod(true).Invoke(m_cp, new object[] { main });
+                m_cp.displayDialogDelegate = e => e.Dialog.ShowDialog();
+                string shown = null;
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "FormGenieParametersBasic");
+                    if (dialog == null) return;
+                    timer.Stop();
+                    Control threshold = dialog.Controls.Find("textBoxInitialThreshold", true).Single();
+                    shown = threshold.Text;
+                    threshold.Text = "20.0";
+                    ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+                };
+                Run("INITTHRESH 14");
+                timer.Start();
+                System.Threading.Thread command = new System.Threading.Thread(() => Run("EDITEVENTS"));
+                command.Start();
+                for (int i = 0; i < 400 && command.IsAlive; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                Assert.False(command.IsAlive);
+                Run("SAVEEVENTS \"" + m_dir + "/events.mac\"");
+                Assert.Equal("14.0", shown);
+                Assert.Matches(@"INITTHRESH\s+20\.0\s", Text("events.mac"));
+            }
         }
 
         [Fact]

@@ -713,13 +713,12 @@ namespace DORMEREX
 
         private void EditEventsBasic(CommandProcessor cp, string strTitle)
         {
-            // These starting values are passed to the basic dialog. The values read back after OK
-            // are not stored anywhere beyond these locals, so only MethodChanged records the
-            // change.
-            double initialThreshold = 12.0;
-            double initialPeakWidth = 0.02;
-            double initialAreaReject = 5.0;
-            bool initialShoulderDetection = false;
+            // The dialog starts from the integrator's current initial values, and OK stores the
+            // edited values back into it.
+            double initialThreshold = genie.m_pGenieGetAndSet.detect_threshold;
+            double initialPeakWidth = genie.m_pGenieGetAndSet.exp_pk_width;
+            double initialAreaReject = genie.m_pGenieGetAndSet.area_reject;
+            bool initialShoulderDetection = genie.m_pGenieGetAndSet.shoulders_enabled;
 
             //  Call up controlbox
             using (FormGenieParametersBasic pBox = new FormGenieParametersBasic(cp.IsMacroRunning(), initialThreshold, initialPeakWidth, initialAreaReject,
@@ -728,10 +727,10 @@ namespace DORMEREX
                 DialogResult dresult = cp.DisplayCPDialog(pBox, true);
                 if (DialogResult.OK == dresult)
                 {
-                    initialThreshold = pBox.InitialThreshold;
-                    initialAreaReject = pBox.InitialAreaReject;
-                    initialPeakWidth = pBox.InitialPeakWidth;
-                    initialShoulderDetection = pBox.ShoulderDetection;
+                    set_detect_threshold(pBox.InitialThreshold);
+                    set_area_reject(pBox.InitialAreaReject);
+                    set_exp_pk_width(pBox.InitialPeakWidth);
+                    set_shoulders_enabled(pBox.ShoulderDetection);
                     MSDChemCPUtil.MethodChanged(cp);
                 }
                 cp.SetScalar(g_Button, pBox.Button);
