@@ -864,9 +864,9 @@ namespace BrilaTro.Integrator
             bool keepGoing = true;
             for ( n = 0; n < size && keepGoing; ++n )
             {
-                // Times and values are rounded to whole numbers before integration. Fractional
-                // minute times would all round to the same few values.
-                int t = ( int ) Math.Round( signal.X[ n ] );
+                // Values are rounded to whole numbers before integration; times are kept as
+                // given, so fractional minutes stay apart.
+                double t = signal.X[ n ];
                 int val = ( int ) Math.Round( signal.Y[ n ] );
 
                 // Points before the start time are kept only as the last one seen. That point is
@@ -887,12 +887,12 @@ namespace BrilaTro.Integrator
                         // seems to be the trick	to get the first point right...
                         if ( t > loTimeMinutes )
                         {
-                            man_integrate( env, (double)lastVal * LARGE_ND_SCALE, (int)lastT );
+                            man_integrate( env, (double)lastVal * LARGE_ND_SCALE, lastT );
                         }
 
                         sawInitBC = false;
                     }
-                    man_integrate( env, (double)val * LARGE_ND_SCALE, (int)t );
+                    man_integrate( env, (double)val * LARGE_ND_SCALE, t );
                 }
 
                 // The point that reaches hiTimeMinutes is still integrated, and the loop stops

@@ -82,5 +82,21 @@ namespace BrilaTro.Tests
             definition.Threshold = 12;
             Assert.Equal(2.0, Assert.Single(Integrate(TwoPeaks(height2: 200), definition)).Rt, 2);
         }
+
+        [Fact]
+        public void ManualIntegrationOverFractionalMinutesGivesThePeakArea()
+        {
+            var points = TwoPeaks();
+            var integrator = new Integrator.Integrator();
+            integrator.ManualIntegrateChromatogram(new Integrator.Signal { X = points.Xs, Y = points.Ys }, 1.8, 100, 2.2, 100, false);
+
+            // The peak record the manual integrator writes; its area is in counts * minutes, values
+            // scaled by 10 and the area by 1/1000.
+            var records = (System.Collections.ArrayList)typeof(Integrator.Integrator)
+                .GetField("CardinalPointFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(integrator);
+            var peak = records.Cast<Integrator.DescriptorRecord>().Single(r => r.flag_peak != 0).PEAK;
+            Assert.Equal(2.0, peak.getRetention_time(), 2);
+            Assert.InRange(peak.getArea(), Area(10000) / 6000 * 0.98, Area(10000) / 6000 * 1.02);
+        }
     }
 }
