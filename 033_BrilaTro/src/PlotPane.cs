@@ -466,17 +466,20 @@ namespace BrilaTro
             if (peak.Ri > 1)
               labelParts.Add($"{peak.Ri:0}");
             break;
-          case PeakLabels.Height:
+          case PeakLabels.Response:
             labelParts.Add($"{peak.Response:0}");
             break;
-          case PeakLabels.Response:
+          case PeakLabels.RespPercent:
             labelParts.Add($"{peak.ResponsePercent:0.000}");
             break;
           case PeakLabels.Area:
             labelParts.Add($"{peak.MultipliedArea:0}");
             break;
-          case PeakLabels.SimpleArea:
+          case PeakLabels.Height:
             labelParts.Add($"{peak.Height:0}");
+            break;
+          case PeakLabels.SimpleArea:
+            labelParts.Add($"{peak.Area:0}");
             break;
           case PeakLabels.Amount:
             labelParts.Add($"{peak.Amount:0.0000}");

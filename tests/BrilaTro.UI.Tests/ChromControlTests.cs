@@ -140,5 +140,36 @@ namespace BrilaTro.UI.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void APeakLabelShowsTheValueTheUserPicked()
+        {
+            using (var folder = new TempFolder())
+            using (var form = new Form { ClientSize = new Size(800, 500) })
+            {
+                var batch = BatchTests.TwoSamples(folder.Path);
+                var peak = batch.SampleList[0].Tic.ManualIntegrate(2.8, 100, 3.2, 100);
+                var control = new ChromControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                control.Init(batch);
+                var pane = Field<ChromPlot>(control, "plot").VisiblePanes[0];
+                var saved = AppSettings.Instance.User.PeakLabel;
+                try
+                {
+                    foreach (var (label, value) in new[] { (PeakLabels.Height, peak.Height), (PeakLabels.SimpleArea, peak.Area) })
+                    {
+                        AppSettings.Instance.User.PeakLabel = label;
+                        pane.UpdatePeakLabels();
+                        Assert.Equal($"{value:0}", ((ZedGraph.TextObj)pane.GetGraphObjects(PeakGraphObjectType.Label).Single()).Text);
+                    }
+                }
+                finally
+                {
+                    AppSettings.Instance.User.PeakLabel = saved;
+                }
+                form.Close();
+            }
+        }
     }
 }
