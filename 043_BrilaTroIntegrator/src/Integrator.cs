@@ -182,7 +182,7 @@ namespace BrilaTro.Integrator
                 // chord, then smooths again so the correction spreads to neighboring points.
                 ForceBelowSignalLine(points, peaksArray, negativeWeight);
 
-                ForceTowardsNoise(points, peaksArray, noiseWeight);
+                ForceTowardsNoise(points, orgPoints, peaksArray, noiseWeight);
 
                 // smooth gaussian
                 Smooth(points, filterWidth, gaussianShape);
@@ -300,9 +300,9 @@ namespace BrilaTro.Integrator
             }
         }
 
-        private void ForceTowardsNoise(ChromatogramPoints points, PeakValues[] peaks, double noiseWeight)
+        private void ForceTowardsNoise(ChromatogramPoints points, ChromatogramPoints orgPoints, PeakValues[] peaks, double noiseWeight)
         {
-            var orgPointsYs = points.Ys;
+            var orgPointsYs = orgPoints.Ys;
             for (int i = 0; i < points.Xs.Length; ++i)
             {
                 var tt = points.Xs[i];

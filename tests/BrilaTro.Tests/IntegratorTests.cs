@@ -8,13 +8,13 @@ namespace BrilaTro.Tests
     {
         const double Sigma = 0.03; // min
 
-        // Two Gaussian peaks (apex 2.0 and 4.0 min, heights 10000 and 5000) on a baseline,
-        // sampled every 0.005 min from 0 to 6 min.
-        static ChromatogramPoints TwoPeaks(double baseline = 100, double height2 = 5000)
+        // Two Gaussian peaks (apex 2.0 and 4.0 min, heights 10000 and 5000) on a baseline rising
+        // by slope per min, sampled every 0.005 min from 0 to 6 min.
+        static ChromatogramPoints TwoPeaks(double baseline = 100, double height2 = 5000, double slope = 0)
         {
             var xs = Enumerable.Range(0, 1201).Select(i => i * 0.005).ToArray();
             double G(double x, double apex, double h) => h * Math.Exp(-(x - apex) * (x - apex) / (2 * Sigma * Sigma));
-            var ys = xs.Select(x => baseline + G(x, 2.0, 10000) + G(x, 4.0, height2)).ToArray();
+            var ys = xs.Select(x => baseline + slope * x + G(x, 2.0, 10000) + G(x, 4.0, height2)).ToArray();
             return new ChromatogramPoints(xs, ys, "TIC");
         }
 
@@ -58,6 +58,16 @@ namespace BrilaTro.Tests
             Assert.Equal(new[] { 2.0, 4.0 }, peaks.Select(p => Math.Round(p.Rt, 2)));
             Assert.All(peaks, p => Assert.Equal(300, p.BeginBl, 0));
             Assert.Equal(2.0, peaks[0].Area / peaks[1].Area, 2);
+        }
+
+        [Fact]
+        public void TheFollowedBaselineIsPulledOntoASlopingSignalBesideThePeaks()
+        {
+            var peaks = Integrate(TwoPeaks(slope: 100), Default());
+
+            Assert.All(peaks, p => Assert.InRange(p.BeginBl - (100 + 100 * p.BeginX), -1, 1));
+            Assert.All(peaks, p => Assert.InRange(p.EndBl - (100 + 100 * p.EndX), -1, 1));
+            Assert.InRange(peaks[1].Area, Area(5000) * 0.99, Area(5000) * 1.01);
         }
 
         [Fact]
