@@ -1343,9 +1343,7 @@ namespace Gcf_aia
             int val = 0;
             int pos = index;
 
-            // The bounds test comes after the indexing, so hitting the end of the string throws
-            // rather than stopping.
-            for (; (strNumeral[pos] >= '0') && (strNumeral[pos] <= '9') && (pos < strNumeral.Length); ++pos)
+            for (; (pos < strNumeral.Length) && (strNumeral[pos] >= '0') && (strNumeral[pos] <= '9'); ++pos)
             {
                 val = (val * 10) + (strNumeral[pos] - '0');
             }

@@ -66,11 +66,13 @@ namespace MSDChem.Tests
             return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
         }
 
-        /// <summary>A 6890 signal: type code, start and end time (ms, big-endian floats), zero value, 2/5 s interval, second differences.</summary>
-        private string Write6890(string name)
+        /// <summary>A 6890 signal: type code, start and end time (ms, big-endian floats), zero value, 2/5 s interval, second differences; the acquisition date as a Pascal string.</summary>
+        private string Write6890(string name, string date = "")
         {
             byte[] file = new byte[0x400 + 2 * Signal.Length];
             BigEndian(file, 0, 0x02383100, 4);
+            file[0xE4] = (byte)date.Length;
+            System.Text.Encoding.ASCII.GetBytes(date).CopyTo(file, 0xE5);
             BigEndian(file, 0x11A, Bits(60000f), 4);
             BigEndian(file, 0x11E, Bits(61600f), 4);
             BigEndian(file, 0x206, Bits((float)Signal[0]), 4);
@@ -186,6 +188,21 @@ namespace MSDChem.Tests
             aia.ms_close(id);
             Assert.Equal(Signal, tic.Take(n).Select(v => (double)v));
             Assert.Equal(SignalMinutes.Select(m => m * 60), seconds.Take(n).Select(v => (double)v), new ToleranceComparer(1e-4));
+        }
+
+        [Fact]
+        public void GcTranslateOfASignalDatedWithoutATimeWritesTheChromatogram()
+        {
+            string cdf = Path.Combine(m_dir, "signal.cdf");
+            Run("GCXLATE \"" + cdf + "\", \"" + Write6890("FID1A.ch", "7/10/1996") + "\"");
+
+            GCAIA aia = new GCAIA();
+            int id = aia.ms_open_read(cdf);
+            int n;
+            float[] tic, seconds;
+            Assert.Equal(0, aia.ms_read_TIC(id, out n, out tic, out seconds));
+            aia.ms_close(id);
+            Assert.Equal(Signal, tic.Take(n).Select(v => (double)v));
         }
 
         [Fact]
