@@ -685,10 +685,10 @@ namespace Agilent.MassSpectrometry
         }
 
         /// <summary>
-        /// Copies in_count elements between numeric arrays of the four supported formats. Float and
-        /// double sources that go to short or long are truncated toward zero unless round_flag adds
-        /// 0.5 before the cast, which rounds positive values to nearest. Narrowing to short takes
-        /// no range check.
+        /// Copies in_count elements between numeric arrays of the four supported formats; output is
+        /// a new array of out_type. Float and double sources that go to short or long are truncated
+        /// toward zero unless round_flag adds 0.5 before the cast, which rounds positive values to
+        /// nearest. Narrowing to short takes no range check.
         /// </summary>
         private void ms_copy_array(object input,
             ms_data_format_t in_type,
@@ -707,7 +707,7 @@ namespace Agilent.MassSpectrometry
             double[] d_output = null;
             int i;
 
-            output = null;
+            output = make_array(in_count, format_to_datatype(out_type, nc_type.NC_SHORT));
 
             if ((input == null) || (output == null) || (in_count <= 0))
             {

@@ -111,6 +111,60 @@ namespace AiaAndUpVers.Tests
             Assert.Equal(new[] { 2135.0, 8.0 }, tic);
         }
 
+        // An MS file of one scan (m/z 50 and 69), masses, times and intensities as floats.
+        static void WriteOneScan(string file, Action<GCMSAIA.MS_Raw_Per_Scan> setScan)
+        {
+            var aia = new GCMSAIA();
+            var admin = new GCMSAIA.MS_Admin_Data();
+            var sample = new GCMSAIA.MS_Sample_Data();
+            var test = new GCMSAIA.MS_Test_Data();
+            var raw = new GCMSAIA.MS_Raw_Data_Global();
+            aia.ms_init_global(0, admin, sample, test, raw);
+            raw.nscans = 1;
+            int id = aia.ms_open_write(file, GCMSAIA.ms_admin_expt_t.expt_centroid, 1, 1,
+                GCMSAIA.ms_data_format_t.data_float, GCMSAIA.ms_data_format_t.data_float,
+                GCMSAIA.ms_data_format_t.data_float, true, true);
+            Assert.Equal(0, aia.ms_write_global(id, admin, sample, test, raw));
+            var scan = new GCMSAIA.MS_Raw_Per_Scan();
+            aia.ms_init_per_scan(false, scan, null);
+            scan.scan_no = 0;
+            scan.actual_scan_no = 0;
+            scan.points = 2;
+            scan.masses = new[] { 50.0, 69.0 };
+            scan.intensities = new[] { 100.0, 2000.0 };
+            setScan(scan);
+            Assert.Equal(0, aia.ms_write_per_scan(id, scan, null));
+            aia.ms_close(id);
+        }
+
+        static GCMSAIA.MS_Raw_Per_Scan ReadFirstScan(string file)
+        {
+            var aia = new GCMSAIA();
+            int rid = aia.ms_open_read(file);
+            var scan = new GCMSAIA.MS_Raw_Per_Scan();
+            aia.ms_init_per_scan(false, scan, null);
+            scan.scan_no = 0;
+            Assert.Equal(0, aia.ms_read_per_scan(rid, scan, null));
+            aia.ms_close(rid);
+            return scan;
+        }
+
+        [Fact]
+        public void FlaggedPeaksOfAScanAreWrittenAndReadBack()
+        {
+            string file = Path.Combine(dir, "flags.cdf");
+            WriteOneScan(file, scan =>
+            {
+                scan.flags = 1;
+                scan.flag_peaks = new[] { 1 };
+                scan.flag_values = new short[] { 4 };
+            });
+
+            var read = ReadFirstScan(file);
+            Assert.Equal(new[] { 1 }, read.flag_peaks);
+            Assert.Equal(new short[] { 4 }, read.flag_values);
+        }
+
         [Fact]
         public void ShortHyperslabAcrossRowsIsReadIntoItsOwnPlaces()
         {
