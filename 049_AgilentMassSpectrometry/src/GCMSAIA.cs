@@ -1847,9 +1847,7 @@ namespace Agilent.MassSpectrometry
             }
 
             /// <summary>
-            /// Double fields accept a boxed float or a boxed double, since attribute defaults
-            /// arrive as MS_NULL_FLT, a float, while attributes read from the file arrive as
-            /// doubles.
+            /// Double fields accept a boxed float as well as a boxed double.
             /// </summary>
             public void AssignByOffset(uint offset, object objectToAssign)
             {
@@ -2042,8 +2040,7 @@ namespace Agilent.MassSpectrometry
                             delay_time = (double)objectToAssign;
                         }
                         break;
-                    // The uniform flag accepts a boxed int as well, because put_default passes
-                    // MS_NULL_INT for NC_SHORT attributes.
+                    // The uniform flag accepts a boxed int as well as a boxed short.
                     case OFFSET_MS_RAW_DATA_GLOBAL_UNIFORM_FLAG:
                         t = objectToAssign.GetType();
                         if (typeof(int) == t)
@@ -3770,8 +3767,8 @@ namespace Agilent.MassSpectrometry
         }
 
         /// <summary>
-        /// Stores the null marker for a numeric type. NC_SHORT also gets the int MS_NULL_INT, so
-        /// the target field must accept a boxed int. Text and unknown types are left unchanged.
+        /// Stores the null marker for a numeric type, boxed as that type. Text and unknown types
+        /// are left unchanged.
         /// </summary>
         private static void put_default(nc_type datatype, IAddressable values, uint offset)
         {
@@ -3781,7 +3778,7 @@ namespace Agilent.MassSpectrometry
                     values.AssignByOffset(offset, MS_NULL_BYTE);
                     break;
                 case nc_type.NC_SHORT:
-                    values.AssignByOffset(offset, MS_NULL_INT);
+                    values.AssignByOffset(offset, (short)MS_NULL_INT);
                     break;
                 case nc_type.NC_INT:
                     values.AssignByOffset(offset, MS_NULL_INT);
@@ -3790,7 +3787,7 @@ namespace Agilent.MassSpectrometry
                     values.AssignByOffset(offset, MS_NULL_FLT);
                     break;
                 case nc_type.NC_DOUBLE:
-                    values.AssignByOffset(offset, MS_NULL_FLT);
+                    values.AssignByOffset(offset, (double)MS_NULL_FLT);
                     break;
                 default:
                     break;

@@ -166,6 +166,21 @@ namespace AiaAndUpVers.Tests
         }
 
         [Fact]
+        public void AScanIsReadFromAFileWithoutItsOptionalDoubleAndShortVariables()
+        {
+            string file = Path.Combine(dir, "optional.cdf");
+            WriteOneScan(file, scan => { });
+            // As another producer writes it: no mass_range_min (double) nor a_d_coaddition_factor (short).
+            var latin1 = System.Text.Encoding.GetEncoding(28591);
+            string bytes = latin1.GetString(File.ReadAllBytes(file));
+            File.WriteAllBytes(file, latin1.GetBytes(bytes.Replace("mass_range_min", "MASS_RANGE_MIN").Replace("a_d_coaddition_factor", "A_D_COADDITION_FACTOR")));
+
+            var read = ReadFirstScan(file);
+            Assert.Equal(2, read.points);
+            Assert.Equal(-9999.0, read.mass_range_min);
+        }
+
+        [Fact]
         public void ShortHyperslabAcrossRowsIsReadIntoItsOwnPlaces()
         {
             string file = Path.Combine(dir, "slab.cdf");
