@@ -292,6 +292,24 @@ namespace GCMSTranslator.Tests
         }
 
         [Fact]
+        public void AnAcquisitionTimeWithAOneDigitHourIsWrittenToTheIntermediateMSFile()
+        {
+            string dotD = TranslateToDotD(m_dir, "RUN1.D");
+            string info = Path.Combine(dotD, "AcqData", "sample_info.xml");
+            File.WriteAllText(info, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(info),
+                @"(<Name>AcqTime</Name>\s*<DisplayName>[^<]*</DisplayName>\s*<Value>)[^<]*", "${1}15-Jul-2008 7:42:56 PM"));
+            string ms = Path.Combine(m_dir, "RUN1.ms");
+
+            // As the /AIACreate worker writes the .ms that HGXLATE reads.
+            new DataReader().TranslateToDataMS(dotD, ms);
+
+            MSDChemDataMSFile file = new MSDChemDataMSFile();
+            Assert.True(file.OpenRead(ms));
+            Assert.Equal(new DateTime(2008, 7, 15, 19, 42, 56), file.AcqDateTime);
+            file.Close();
+        }
+
+        [Fact]
         public void AIACreateOfAGCOnlyRunWritesAChromatogramPerSignal()
         {
             string dotD = MakeMSDChemRun(m_dir, "GCONLY.D", false);

@@ -140,11 +140,11 @@ namespace GCMSTranslator
                     {
                         DateTime acqDateTime;
                         // Only the first 23 characters are parsed, so trailing text is ignored. A
-                        // value of 22 characters or fewer, or one that fails to parse, leaves
-                        // AcqDateTime unchanged. For example, "15-Jul-2008 07:42:56 PM" is exactly
-                        // 23 characters and fits the format.
-                        if ((22 < fieldValue.Length) &&
-                            DateTime.TryParseExact(fieldValue.Substring(0, 23), "dd-MMM-yyyy hh:mm:ss tt",
+                        // value of 21 characters or fewer, or one that fails to parse, leaves
+                        // AcqDateTime unchanged. The hour has one or two digits: "15-Jul-2008 7:42:56 PM"
+                        // is 22 characters and "15-Jul-2008 07:42:56 PM" 23.
+                        if ((21 < fieldValue.Length) &&
+                            DateTime.TryParseExact(fieldValue.Substring(0, Math.Min(23, fieldValue.Length)).TrimEnd(), "dd-MMM-yyyy h:mm:ss tt",
                             System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out acqDateTime))
                             dataMSFile.AcqDateTime = acqDateTime;
                     }
