@@ -109,6 +109,22 @@ namespace GCMSTranslator.Tests
         }
 
         [Fact]
+        public void AFileThatFailsIsCountedAsFailedInTheTranslationLog()
+        {
+            Type formType = Type.GetType("GCMSTranslator.FormExportMSDChemDataParameters, GCMSTranslator");
+            using (Form form = (Form)Activator.CreateInstance(formType, Members, null, new object[] { string.Empty, new System.Collections.Generic.List<string>(), string.Empty, false }, null))
+            {
+                ((TextBox)formType.GetField("textBoxInputFolder", Members).GetValue(form)).Text = m_dir;
+                // A session of one file that fails, as the worker reports it.
+                formType.GetMethod("ReportStartOfFileTranslation").Invoke(form, new object[] { "RUN1.D" });
+                formType.GetMethod("ReportProblemWithFileTranslation").Invoke(form, new object[] { 0, "cannot read" });
+                formType.GetMethod("ReportEndOfTranslationSession", Members).Invoke(form, null);
+            }
+
+            Assert.Contains("1 files processed, 1 failed.", File.ReadAllText(Path.Combine(m_dir, "GCMS Data File Translation Log.txt")));
+        }
+
+        [Fact]
         public void GCSignalsOfTwoDetectorsWithTheSameChannelDoNotStopTheTranslation()
         {
             string input = MakeMSDChemRun(m_dir, "TWODET.D", false);

@@ -399,6 +399,7 @@ namespace GCMSTranslator
             row.Cells.Add(new DataGridViewCheckBoxCell(false));
             row.Cells.Add(new DataGridViewTextBoxCell());
             row.Cells.Add(new DataGridViewTextBoxCell());
+            row.Cells[SUCCEEDED_CHECKBOX_CELL].Value = false;
             row.Cells[FILENAME_CELL].Value = filename;
 
             dataGridViewStatusReport.Rows.Add(row);
