@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Agilent.MassSpectrometry;
+using Agilent.MassSpectrometry.MSDChem;
 using Agilent.MassSpectrometry.MSDChemCmd;
 using Xunit;
 
@@ -199,6 +200,23 @@ namespace MSDChem.Tests
         {
             Run("c = CHECK(\"OBJ_SCALAR\", \"nosuch\")");
             Assert.Equal(0, Scalar("c"));
+        }
+
+        [Fact]
+        public void SwapExchangesTheObjectsBoundToTwoNames()
+        {
+            CSymbolTable first = new CSymbolTable(m_cp, false);
+            CSymbolTable second = new CSymbolTable(m_cp, false);
+            OBJ_SCALAR one, two;
+            OBJ_SCALAR.OBJOP_CREATE(1, out one);
+            OBJ_SCALAR.OBJOP_CREATE(2, out two);
+            first.AddEntry("a", one);
+            second.AddEntry("b", two);
+
+            first.Swap("a", second, "b");
+
+            Assert.Same(two, first["a"]);
+            Assert.Same(one, second["b"]);
         }
 
         [Fact]

@@ -142,13 +142,12 @@ namespace Agilent.MassSpectrometry.MSDChem
 				}
 
 				if (objectPointerUsed1 != null) {
-					// Each object is stored under its own original name in the other table, not
-					// under the partner's key.
-					symTable2[key1] = objectPointerUsed1;
+					// Each object is stored under the partner's key in the other table.
+					symTable2[key2] = objectPointerUsed1;
 				}
 
 				if (objectPointerUsed2 != null) {
-					this[key2] = objectPointerUsed2;
+					this[key1] = objectPointerUsed2;
 				}
 
 			}
