@@ -109,6 +109,22 @@ namespace GCMSTranslator.Tests
         }
 
         [Fact]
+        public void AFileThatFailsIsCountedAsFailedInTheTranslationLog()
+        {
+            Type formType = Type.GetType("GCMSTranslator.FormExportMSDChemDataParameters, GCMSTranslator");
+            using (Form form = (Form)Activator.CreateInstance(formType, Members, null, new object[] { string.Empty, new System.Collections.Generic.List<string>(), string.Empty, false }, null))
+            {
+                ((TextBox)formType.GetField("textBoxInputFolder", Members).GetValue(form)).Text = m_dir;
+                // A session of one file that fails, as the worker reports it.
+                formType.GetMethod("ReportStartOfFileTranslation").Invoke(form, new object[] { "RUN1.D" });
+                formType.GetMethod("ReportProblemWithFileTranslation").Invoke(form, new object[] { 0, "cannot read" });
+                formType.GetMethod("ReportEndOfTranslationSession", Members).Invoke(form, null);
+            }
+
+            Assert.Contains("1 files processed, 1 failed.", File.ReadAllText(Path.Combine(m_dir, "GCMS Data File Translation Log.txt")));
+        }
+
+        [Fact]
         public void GCSignalsOfTwoDetectorsWithTheSameChannelDoNotStopTheTranslation()
         {
             string input = MakeMSDChemRun(m_dir, "TWODET.D", false);
@@ -289,6 +305,24 @@ namespace GCMSTranslator.Tests
             aia.ms_close(id);
             Assert.Equal(new double[] { 600, 700, 800, 900, 1000 }, tic.Take(count));
             Assert.Equal(60.0, times[0], 3);
+        }
+
+        [Fact]
+        public void AnAcquisitionTimeWithAOneDigitHourIsWrittenToTheIntermediateMSFile()
+        {
+            string dotD = TranslateToDotD(m_dir, "RUN1.D");
+            string info = Path.Combine(dotD, "AcqData", "sample_info.xml");
+            File.WriteAllText(info, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(info),
+                @"(<Name>AcqTime</Name>\s*<DisplayName>[^<]*</DisplayName>\s*<Value>)[^<]*", "${1}15-Jul-2008 7:42:56 PM"));
+            string ms = Path.Combine(m_dir, "RUN1.ms");
+
+            // As the /AIACreate worker writes the .ms that HGXLATE reads.
+            new DataReader().TranslateToDataMS(dotD, ms);
+
+            MSDChemDataMSFile file = new MSDChemDataMSFile();
+            Assert.True(file.OpenRead(ms));
+            Assert.Equal(new DateTime(2008, 7, 15, 19, 42, 56), file.AcqDateTime);
+            file.Close();
         }
 
         [Fact]
