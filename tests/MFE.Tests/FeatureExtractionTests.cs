@@ -119,6 +119,25 @@ namespace MFE.Tests
 		}
 
 		[Fact]
+		public void SpecialTimeAndPeakWidthFiltersKeepTheirSettingsThroughXml()
+		{
+			D.MassHunter.CompoundFilterParameters chosen = new D.MassHunter.CompoundFilterParameters();
+			chosen.SpecialTimeParameters.m_status = D.MassHunter.FilterStatus.PassOnlyThese;
+			chosen.SpecialTimeParameters.m_valueList = new double[] { 1.5 };
+			chosen.TimePeakWidthParameters.m_status = D.MassHunter.FilterStatus.Block;
+			chosen.TimePeakWidthParameters.m_maxWidth = 0.5f;
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.AppendChild(CompoundFilters.CompoundFilterXml.ToXml(doc, chosen));
+
+			D.MassHunter.CompoundFilterParameters back = new D.MassHunter.CompoundFilterParameters();
+			CompoundFilters.CompoundFilterXml.FromXml(doc.ChildNodes, back);
+
+			Assert.True(back.SpecialTimeParameters == chosen.SpecialTimeParameters);
+			Assert.Equal(D.MassHunter.FilterStatus.Block, back.TimePeakWidthParameters.FilterStatus);
+			Assert.Equal(0.5f, back.TimePeakWidthParameters.m_maxWidth);
+		}
+
+		[Fact]
 		public void SignalsPastTheTemplateBinsGoToTheLastBin()
 		{
 			// a sample's signals binned into the bins of a template (100..100.5..101), one above them

@@ -271,9 +271,11 @@ namespace CompoundFilters
             dataBlock.AppendChild(data.LocationRangeParameters.ToXml(doc));
             dataBlock.AppendChild(data.IsotopePatternParameters.ToXml(doc));
             dataBlock.AppendChild(data.SpecialMassParameters.ToXml(doc));
+            dataBlock.AppendChild(data.SpecialTimeParameters.ToXml(doc));
             dataBlock.AppendChild(data.MassDefectParameters.ToXml(doc));
             dataBlock.AppendChild(data.NeutralModificationParameters.ToXml(doc));
             dataBlock.AppendChild(data.QualityScoreParameters.ToXml(doc));
+            dataBlock.AppendChild(data.TimePeakWidthParameters.ToXml(doc));
             dataBlock.AppendChild(data.AbundanceParameters.ToXml(doc));
             return dataBlock;
         }
@@ -290,11 +292,14 @@ namespace CompoundFilters
             // Neutral modification and quality score elements are optional on load: if either is
             // missing, the exception is swallowed and the old values stay. If the neutral
             // modification element is missing, quality score is not read either, even when it is
-            // present.
+            // present. Special time and peak width follow them in the same way, so files saved
+            // without those two elements still load.
             try
             {
                 data.NeutralModificationParameters.FromXml(FindElement(dataBlock, data.NeutralModificationParameters.Name));
                 data.QualityScoreParameters.FromXml(FindElement(dataBlock, data.QualityScoreParameters.Name));
+                data.SpecialTimeParameters.FromXml(FindElement(dataBlock, data.SpecialTimeParameters.Name));
+                data.TimePeakWidthParameters.FromXml(FindElement(dataBlock, data.TimePeakWidthParameters.Name));
             }
             catch
             {

@@ -1,3 +1,4 @@
+using System.Xml;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
 
 namespace CompoundFilters
@@ -30,6 +31,10 @@ namespace CompoundFilters
             /// reports NotApplied.
             /// </summary>
             private const float BigNumber = (float)1e+25;
+            const string Title = "PeakRtWidthFilter";
+            const string anStatus = "Status";
+            const string anMinWidth = "MinWidth";
+            const string anMaxWidth = "MaxWidth";
             public FilterStatus m_status;
             public float m_minWidth;
             public float m_maxWidth = BigNumber;
@@ -44,6 +49,43 @@ namespace CompoundFilters
                         return FilterStatus.NotApplied;
                     return m_status;
                 }
+            }
+
+            public XmlElement ToXml(XmlDocument doc)
+            {
+                XmlElement element = doc.CreateElement(Title);
+                XmlAttribute attribute = doc.CreateAttribute(anStatus);
+                attribute.Value = ((byte)m_status).ToString();
+                element.Attributes.Append(attribute);
+
+                attribute = doc.CreateAttribute(anMinWidth);
+                attribute.Value = m_minWidth.ToString();
+                element.Attributes.Append(attribute);
+
+                attribute = doc.CreateAttribute(anMaxWidth);
+                attribute.Value = m_maxWidth.ToString();
+                element.Attributes.Append(attribute);
+                return element;
+            }
+
+            public string Name { get { return Title; } }
+
+            /// <summary>
+            /// A missing attribute leaves the current value unchanged.
+            /// </summary>
+            public void FromXml(XmlElement element)
+            {
+                XmlAttribute attribute = element.Attributes.GetNamedItem(anStatus) as XmlAttribute;
+                if (attribute != null)
+                    m_status = CompoundFilterXml.ParseStatus(attribute.Value);
+
+                attribute = element.Attributes.GetNamedItem(anMinWidth) as XmlAttribute;
+                if (attribute != null)
+                    m_minWidth = float.Parse(attribute.Value);
+
+                attribute = element.Attributes.GetNamedItem(anMaxWidth) as XmlAttribute;
+                if (attribute != null)
+                    m_maxWidth = float.Parse(attribute.Value);
             }
         }
     }
