@@ -161,5 +161,23 @@ namespace MFE.Tests
 			D.SpectralPeakFinder finder = new D.SpectralPeakFinder(new D.SpectralPeakFinderParameters(), new A.FunctionLinear(new double[] { 0, 4e-5 }));
 			Assert.Empty(finder.FindPeaks(mz, y, 1e7f));
 		}
+
+		[Fact]
+		public void SettingsReleaseTheirLockWhenAnotherThreadMadeTheValue()
+		{
+			// a second reader waits on the lock while the first one makes the value
+			object sync = typeof(MFE2005.Properties.Settings).GetField("m_SyncObject", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+			System.Threading.Thread second = new System.Threading.Thread(() => { MFE2005.Properties.Settings s = MFE2005.Properties.Settings.Value; });
+			System.Threading.Monitor.Enter(sync);
+			second.Start();
+			while ((second.ThreadState & System.Threading.ThreadState.WaitSleepJoin) == 0)
+				System.Threading.Thread.Sleep(10);
+			Assert.NotNull(MFE2005.Properties.Settings.Value);
+			System.Threading.Monitor.Exit(sync);
+			second.Join();
+
+			Assert.True(System.Threading.Monitor.TryEnter(sync, 1000));
+			System.Threading.Monitor.Exit(sync);
+		}
 	}
 }

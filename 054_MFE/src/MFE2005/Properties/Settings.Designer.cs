@@ -14,16 +14,16 @@ namespace MFE2005.Properties {
                 if( m_Value == null )
                 {
                     System.Threading.Monitor.Enter( m_SyncObject );
-                    if( m_Value == null )
+                    try
                     {
-                        try
+                        if( m_Value == null )
                         {
                             m_Value = new Settings();
                         }
-                        finally
-                        {
-                            System.Threading.Monitor.Exit( m_SyncObject );
-                        }
+                    }
+                    finally
+                    {
+                        System.Threading.Monitor.Exit( m_SyncObject );
                     }
                 }
                 return m_Value;
