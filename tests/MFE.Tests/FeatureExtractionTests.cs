@@ -119,6 +119,25 @@ namespace MFE.Tests
 		}
 
 		[Fact]
+		public void SpecialTimeAndPeakWidthFiltersKeepTheirSettingsThroughXml()
+		{
+			D.MassHunter.CompoundFilterParameters chosen = new D.MassHunter.CompoundFilterParameters();
+			chosen.SpecialTimeParameters.m_status = D.MassHunter.FilterStatus.PassOnlyThese;
+			chosen.SpecialTimeParameters.m_valueList = new double[] { 1.5 };
+			chosen.TimePeakWidthParameters.m_status = D.MassHunter.FilterStatus.Block;
+			chosen.TimePeakWidthParameters.m_maxWidth = 0.5f;
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.AppendChild(CompoundFilters.CompoundFilterXml.ToXml(doc, chosen));
+
+			D.MassHunter.CompoundFilterParameters back = new D.MassHunter.CompoundFilterParameters();
+			CompoundFilters.CompoundFilterXml.FromXml(doc.ChildNodes, back);
+
+			Assert.True(back.SpecialTimeParameters == chosen.SpecialTimeParameters);
+			Assert.Equal(D.MassHunter.FilterStatus.Block, back.TimePeakWidthParameters.FilterStatus);
+			Assert.Equal(0.5f, back.TimePeakWidthParameters.m_maxWidth);
+		}
+
+		[Fact]
 		public void SignalsPastTheTemplateBinsGoToTheLastBin()
 		{
 			// a sample's signals binned into the bins of a template (100..100.5..101), one above them
@@ -141,6 +160,24 @@ namespace MFE.Tests
 			double[] y = Enumerable.Repeat(25.0, 2000).ToArray();
 			D.SpectralPeakFinder finder = new D.SpectralPeakFinder(new D.SpectralPeakFinderParameters(), new A.FunctionLinear(new double[] { 0, 4e-5 }));
 			Assert.Empty(finder.FindPeaks(mz, y, 1e7f));
+		}
+
+		[Fact]
+		public void SettingsReleaseTheirLockWhenAnotherThreadMadeTheValue()
+		{
+			// a second reader waits on the lock while the first one makes the value
+			object sync = typeof(MFE2005.Properties.Settings).GetField("m_SyncObject", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+			System.Threading.Thread second = new System.Threading.Thread(() => { MFE2005.Properties.Settings s = MFE2005.Properties.Settings.Value; });
+			System.Threading.Monitor.Enter(sync);
+			second.Start();
+			while ((second.ThreadState & System.Threading.ThreadState.WaitSleepJoin) == 0)
+				System.Threading.Thread.Sleep(10);
+			Assert.NotNull(MFE2005.Properties.Settings.Value);
+			System.Threading.Monitor.Exit(sync);
+			second.Join();
+
+			Assert.True(System.Threading.Monitor.TryEnter(sync, 1000));
+			System.Threading.Monitor.Exit(sync);
 		}
 	}
 }
