@@ -83,8 +83,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // Validate the batch is active
                 BatchAnalysisContext.ValidateActiveBatch(this.batchId);
 
-                // Only clear calibration when compounds and levels are given
-                if (this.compoundIds != null && this.levelNames != null)
+                // Only clear calibration when levels are given; null compound ids mean all compounds
+                if (this.levelNames != null)
                 {
                     // Remove the calibration level or levels that were specified
                     Agilent.MassSpectrometry.DataAnalysis.Quantitative.Analysis.BatchAnalysisContext.CurrentBatch.RemoveCalibration(this.compoundIds, this.levelNames, this.levelTypes);

@@ -382,5 +382,17 @@ namespace QuantApp.Tests
             Assert.Empty(ctx.BatchDataSet.Peak.Where(p => p.BatchID == batchId));
             Assert.All(ctx.BatchDataSet.Calibration.Where(c => c.BatchID == batchId), c => Assert.True(c.IsLevelResponseNull()));
         }
+
+        [Fact]
+        public void BatchLevelRemovalRemovesTheLevelOfAllCompounds()
+        {
+            var ctx = NewContext();
+            short batchId = AnalyzableBatch(ctx);
+
+            ctx.Invoke(new CmdRemoveCalibration(ctx, batchId, null, new[] { "L1" }, new[] { "Calibration" }));
+
+            var levels = ctx.BatchDataSet.Calibration.Where(c => c.BatchID == batchId).Select(c => c.LevelName).Distinct().ToArray();
+            Assert.Equal(new[] { "L2" }, levels);
+        }
     }
 }
