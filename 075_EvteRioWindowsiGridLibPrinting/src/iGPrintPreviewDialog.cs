@@ -111,7 +111,7 @@ namespace EvteRio.Windows.iGridLib.Printing
         /// <summary>
         /// Runs on the deferred timer. The null check keeps a second queued timer from attaching
         /// the PrintPage/EndPrint handlers twice when several paints happened before the first
-        /// tick.
+        /// tick; every timer is disposed on its one tick.
         /// </summary>
         private void myTimer_Tick(object sender, EventArgs e)
         {
@@ -124,9 +124,8 @@ namespace EvteRio.Windows.iGridLib.Printing
                 fDocument.EndPrint += new PrintEventHandler(fDocument_EndPrint);
                 fPrintPreviewControl.Document = fDocument;
                 fPrintPreviewControl.InvalidatePreview();
-
-                (sender as System.Windows.Forms.Timer).Dispose();
             }
+            (sender as System.Windows.Forms.Timer).Dispose();
         }
 
         /// <summary>
