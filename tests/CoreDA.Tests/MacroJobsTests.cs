@@ -297,6 +297,20 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void TheFilterCommandsLeaveTheirOutputFileClosedEvenWhenTheyFail()
+        {
+            string run = WriteRun("STD1", 1);
+            foreach (string command in new[] { "FLTRBURST", "PKDT", "FLTR" })
+            {
+                CommandProcessor cp = Program.CreateCommandProcessor(m_messages);
+                string output = Path.Combine(m_dir, command + ".MS");
+                cp.PerformCmd("HGFILE \"" + run + "\"");
+                Record.Exception(() => cp.PerformCmd(command + " , \"" + output + "\""));
+                File.Open(output, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            }
+        }
+
+        [Fact]
         public void SavedEventsKeepEachInitialValueUnderItsKeyword()
         {
             Run("INITWIDTH 0.025", "INITTHRESH 14", "INITREJECT 7", "SAVEEVENTS \"" + m_dir + "/events.mac\"");

@@ -713,83 +713,92 @@ namespace DORMEREX
                 File.Delete(outputFileName);
             }
 
-            mfPOut.msdChemDataMSFile.OpenWrite(outputFileName);
-
-            inputChromFile.GetNumPoints(out var nRetentionPts);
-            // This check runs after the output file has been opened. A too-short input still
-            // leaves that file created.
-            if (nRetentionPts < u32NumTimeFilterPoints)
+            try
             {
-                throw new CommandProcessorException("IDS_GENIE_TOO_FEW_POINTS", Resources.IDS_GENIE_TOO_FEW_POINTS);
+                mfPOut.msdChemDataMSFile.OpenWrite(outputFileName);
+
+                inputChromFile.GetNumPoints(out var nRetentionPts);
+                // This check runs after the output file has been opened. A too-short input still
+                // leaves that file created.
+                if (nRetentionPts < u32NumTimeFilterPoints)
+                {
+                    throw new CommandProcessorException("IDS_GENIE_TOO_FEW_POINTS", Resources.IDS_GENIE_TOO_FEW_POINTS);
+                }
+
+                // slop is the half-width of the filter. With 5 points slop is 2, and with 100 scans
+                // the head covers scans 1-2, the middle 3-98 and the tail 99-100.
+                uint slop = u32NumTimeFilterPoints / 2;
+                CArrayCollectionN acTimeFilteredMassSpectra = new CArrayCollectionN();
+                // Both collections are primed from the same input so that each holds the leading scans
+                // before filtering starts.
+                PrimeThePump(cp, acTimeFilteredMassSpectra, inputSpectralFile, u32NumTimeFilterPoints);
+
+                CArrayCollectionN acTimeFilteredDoublyFilteredMassSpectra = new CArrayCollectionN();
+                PrimeThePump(cp, acTimeFilteredDoublyFilteredMassSpectra, inputSpectralFile, u32NumTimeFilterPoints);
+
+                uint u32Scan;
+                double[] pdTimeFilteredMassArray, pdTimeFilteredIntensityArray;
+                double dScanTime;
+
+                uint scanPoints = 0;
+
+                // Do the bookends
+                for (u32Scan = 1; u32Scan <= slop; u32Scan++)		// U32_SCAN IS 1 TO AVOID MSB RETURNING TIC ZEROS 
+                {
+                    // put the export data
+                    acTimeFilteredMassSpectra.GetPointArray(u32Scan, out pdTimeFilteredMassArray, out pdTimeFilteredIntensityArray);
+                    inputSpectralFile.ScanIndexToRetentionTime(out dScanTime, u32Scan);
+
+                    inputSpectralFile.GetScanNumberOfPoints(u32Scan, out scanPoints);
+                    var retTime = dScanTime;
+                    mfPOut.msdChemDataMSFile.AppendSpectrum(pdTimeFilteredMassArray, pdTimeFilteredIntensityArray, retTime);
+                }
+
+                // Scan u reads input scan u + slop. The last middle scan, nRetentionPts - slop,
+                // therefore reads scan nRetentionPts, the last one.
+                for (u32Scan = slop + 1; u32Scan <= (nRetentionPts - slop); u32Scan++)
+                {
+                    //// put the export data
+                    inputSpectralFile.GetScanByIndex(u32Scan + slop, out var base_mass_array, out var base_intensity_array, out _, out _);
+                    acTimeFilteredMassSpectra.SendInTheNextPointArray(base_mass_array, base_intensity_array);
+
+                    inputSpectralFile.GetScanByIndex(u32Scan + slop, out base_mass_array, out base_intensity_array, out _, out _);   // Reload original scan for multifilter, needs 2 iterations
+                    acTimeFilteredDoublyFilteredMassSpectra.SendInTheNextPointArray(base_mass_array, base_intensity_array);
+
+                    MassFilter(acTimeFilteredMassSpectra, acTimeFilteredDoublyFilteredMassSpectra, dTimeCoeffs, dMassCoeffs, 
+                        u32Scan, scanPoints, 
+                        u32NumMassFilterPoints, u32NumTimeFilterPoints);						// DO THE TIME FILTER
+
+                    // Middle scans come from the doubly filtered collection, while head and tail scans
+                    // come from the singly filtered one.
+                    acTimeFilteredDoublyFilteredMassSpectra.GetPointArray(u32Scan, out pdTimeFilteredMassArray, out pdTimeFilteredIntensityArray);
+                    inputSpectralFile.ScanIndexToRetentionTime(out dScanTime, u32Scan);
+                    inputSpectralFile.GetScanNumberOfPoints(u32Scan, out scanPoints);
+                    var retTime = dScanTime;
+                    mfPOut.msdChemDataMSFile.AppendSpectrum(pdTimeFilteredMassArray, pdTimeFilteredIntensityArray, retTime);
+                }
+
+                for (u32Scan = (nRetentionPts - slop + 1); u32Scan <= nRetentionPts; u32Scan++)
+                {
+                    // put the export data for the last few scans
+                    acTimeFilteredMassSpectra.GetPointArray(u32Scan, out pdTimeFilteredMassArray, out pdTimeFilteredIntensityArray);
+                    inputSpectralFile.ScanIndexToRetentionTime(out dScanTime, u32Scan);
+                    // Tail scan times are appended as returned,
+                    // like head and middle times.
+                    var dRetTime = dScanTime;
+                    inputSpectralFile.GetScanNumberOfPoints(u32Scan, out scanPoints);
+                    mfPOut.msdChemDataMSFile.AppendSpectrum(pdTimeFilteredMassArray, pdTimeFilteredIntensityArray, dRetTime);
+                }
+
+                // CLOSE THE SAVED DATA FILE; Close(true) stores the directory offset in the headers,
+                // which a file written from scratch needs to be read back.
+                mfPOut.msdChemDataMSFile.Close(true);
             }
-
-            // slop is the half-width of the filter. With 5 points slop is 2, and with 100 scans
-            // the head covers scans 1-2, the middle 3-98 and the tail 99-100.
-            uint slop = u32NumTimeFilterPoints / 2;
-            CArrayCollectionN acTimeFilteredMassSpectra = new CArrayCollectionN();
-            // Both collections are primed from the same input so that each holds the leading scans
-            // before filtering starts.
-            PrimeThePump(cp, acTimeFilteredMassSpectra, inputSpectralFile, u32NumTimeFilterPoints);
-
-            CArrayCollectionN acTimeFilteredDoublyFilteredMassSpectra = new CArrayCollectionN();
-            PrimeThePump(cp, acTimeFilteredDoublyFilteredMassSpectra, inputSpectralFile, u32NumTimeFilterPoints);
-
-            uint u32Scan;
-            double[] pdTimeFilteredMassArray, pdTimeFilteredIntensityArray;
-            double dScanTime;
-
-            uint scanPoints = 0;
-
-            // Do the bookends
-            for (u32Scan = 1; u32Scan <= slop; u32Scan++)		// U32_SCAN IS 1 TO AVOID MSB RETURNING TIC ZEROS 
+            finally
             {
-                // put the export data
-                acTimeFilteredMassSpectra.GetPointArray(u32Scan, out pdTimeFilteredMassArray, out pdTimeFilteredIntensityArray);
-                inputSpectralFile.ScanIndexToRetentionTime(out dScanTime, u32Scan);
-
-                inputSpectralFile.GetScanNumberOfPoints(u32Scan, out scanPoints);
-                var retTime = dScanTime;
-                mfPOut.msdChemDataMSFile.AppendSpectrum(pdTimeFilteredMassArray, pdTimeFilteredIntensityArray, retTime);
+                // Releases the file when a step above throws; after Close(true) it does nothing.
+                mfPOut.msdChemDataMSFile.Close();
             }
-
-            // Scan u reads input scan u + slop. The last middle scan, nRetentionPts - slop,
-            // therefore reads scan nRetentionPts, the last one.
-            for (u32Scan = slop + 1; u32Scan <= (nRetentionPts - slop); u32Scan++)
-            {
-                //// put the export data
-                inputSpectralFile.GetScanByIndex(u32Scan + slop, out var base_mass_array, out var base_intensity_array, out _, out _);
-                acTimeFilteredMassSpectra.SendInTheNextPointArray(base_mass_array, base_intensity_array);
-
-                inputSpectralFile.GetScanByIndex(u32Scan + slop, out base_mass_array, out base_intensity_array, out _, out _);   // Reload original scan for multifilter, needs 2 iterations
-                acTimeFilteredDoublyFilteredMassSpectra.SendInTheNextPointArray(base_mass_array, base_intensity_array);
-
-                MassFilter(acTimeFilteredMassSpectra, acTimeFilteredDoublyFilteredMassSpectra, dTimeCoeffs, dMassCoeffs, 
-                    u32Scan, scanPoints, 
-                    u32NumMassFilterPoints, u32NumTimeFilterPoints);						// DO THE TIME FILTER
-
-                // Middle scans come from the doubly filtered collection, while head and tail scans
-                // come from the singly filtered one.
-                acTimeFilteredDoublyFilteredMassSpectra.GetPointArray(u32Scan, out pdTimeFilteredMassArray, out pdTimeFilteredIntensityArray);
-                inputSpectralFile.ScanIndexToRetentionTime(out dScanTime, u32Scan);
-                inputSpectralFile.GetScanNumberOfPoints(u32Scan, out scanPoints);
-                var retTime = dScanTime;
-                mfPOut.msdChemDataMSFile.AppendSpectrum(pdTimeFilteredMassArray, pdTimeFilteredIntensityArray, retTime);
-            }
-
-            for (u32Scan = (nRetentionPts - slop + 1); u32Scan <= nRetentionPts; u32Scan++)
-            {
-                // put the export data for the last few scans
-                acTimeFilteredMassSpectra.GetPointArray(u32Scan, out pdTimeFilteredMassArray, out pdTimeFilteredIntensityArray);
-                inputSpectralFile.ScanIndexToRetentionTime(out dScanTime, u32Scan);
-                // Tail scan times are appended as returned,
-                // like head and middle times.
-                var dRetTime = dScanTime;
-                inputSpectralFile.GetScanNumberOfPoints(u32Scan, out scanPoints);
-                mfPOut.msdChemDataMSFile.AppendSpectrum(pdTimeFilteredMassArray, pdTimeFilteredIntensityArray, dRetTime);
-            }
-
-            // CLOSE THE SAVED DATA FILE
-            mfPOut.msdChemDataMSFile.Close();
         }
     }
 }

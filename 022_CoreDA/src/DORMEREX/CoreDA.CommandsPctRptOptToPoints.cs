@@ -614,41 +614,52 @@ namespace DORMEREX
                 System.IO.File.Delete(strOutputFileName);
             }
 
-            outQSFile.msdChemDataMSFile.OpenWrite(strOutputFileName);
-
-            uint u32NumOfPoint;
-            inputChromFile.GetNumPoints(out u32NumOfPoint);
-            
-            CoreDA.CArrayCollectionN sharedBefore = new CoreDA.CArrayCollectionN();
-            CoreDA.CArrayCollectionN sharedAfter = new CoreDA.CArrayCollectionN();
-
-            double[] x, y;
-            double dRetTIme; uint u32ScanNumber;
-            double dRetTimeAfter; uint u32ScanNumberAfter;
-
-            // Scan indexes are 1-based and run through the chromatogram point count, so there is
-            // one output spectrum for each input scan.
-            for (uint u32I = 1; u32I <= u32NumOfPoint; u32I++)
+            try
             {
-                inputSpecFile.GetScanByIndex(u32I, out x, out y, out dRetTIme, out u32ScanNumber);
-                sharedBefore.SendInTheNextPointArray(x, y);
-                uint u32InputNumMassSpecPoints = (uint)x.Length;
+                outQSFile.msdChemDataMSFile.OpenWrite(strOutputFileName);
+
+                uint u32NumOfPoint;
+                inputChromFile.GetNumPoints(out u32NumOfPoint);
+            
+                CoreDA.CArrayCollectionN sharedBefore = new CoreDA.CArrayCollectionN();
+                CoreDA.CArrayCollectionN sharedAfter = new CoreDA.CArrayCollectionN();
+
+                double[] x, y;
+                double dRetTIme; uint u32ScanNumber;
+                double dRetTimeAfter; uint u32ScanNumberAfter;
+
+                // Scan indexes are 1-based and run through the chromatogram point count, so there is
+                // one output spectrum for each input scan.
+                for (uint u32I = 1; u32I <= u32NumOfPoint; u32I++)
+                {
+                    inputSpecFile.GetScanByIndex(u32I, out x, out y, out dRetTIme, out u32ScanNumber);
+                    sharedBefore.SendInTheNextPointArray(x, y);
+                    uint u32InputNumMassSpecPoints = (uint)x.Length;
                 
-                // The same scan is read a second time so that sharedAfter holds its own arrays.
-                // PeakDetect overwrites those while it reads the untouched copy in sharedBefore.
-                inputSpecFile.GetScanByIndex(u32I, out x, out y, out dRetTimeAfter, out u32ScanNumberAfter);
-                sharedAfter.SendInTheNextPointArray(x, y);
+                    // The same scan is read a second time so that sharedAfter holds its own arrays.
+                    // PeakDetect overwrites those while it reads the untouched copy in sharedBefore.
+                    inputSpecFile.GetScanByIndex(u32I, out x, out y, out dRetTimeAfter, out u32ScanNumberAfter);
+                    sharedAfter.SendInTheNextPointArray(x, y);
 
-                uint discard;
-                PeakDetect(sharedBefore, sharedAfter, u32I, u32InputNumMassSpecPoints, dThreshold, iNumPeakDetectionPoints, out discard);
+                    uint discard;
+                    PeakDetect(sharedBefore, sharedAfter, u32I, u32InputNumMassSpecPoints, dThreshold, iNumPeakDetectionPoints, out discard);
 
-                // 截取原始的Arraycollection中，经过峰识别后的结果中的第u32I组数据
-                sharedAfter.GetPointArray(u32I, out x, out y);
+                    // 截取原始的Arraycollection中，经过峰识别后的结果中的第u32I组数据
+                    sharedAfter.GetPointArray(u32I, out x, out y);
 
-                // 将质谱图放入识别出的谱图 outQSFile 中
-                inputSpecFile.ScanIndexToRetentionTime(out dRetTIme, u32I);
-                double retentionTime = dRetTIme;
-                outQSFile.msdChemDataMSFile.AppendSpectrum(x, y, retentionTime);
+                    // 将质谱图放入识别出的谱图 outQSFile 中
+                    inputSpecFile.ScanIndexToRetentionTime(out dRetTIme, u32I);
+                    double retentionTime = dRetTIme;
+                    outQSFile.msdChemDataMSFile.AppendSpectrum(x, y, retentionTime);
+                }
+                // Close(true) stores the directory offset in the headers, which a file written from
+                // scratch needs to be read back.
+                outQSFile.msdChemDataMSFile.Close(true);
+            }
+            finally
+            {
+                // Releases the file when a step above throws; after Close(true) it does nothing.
+                outQSFile.msdChemDataMSFile.Close();
             }
         }
         /// <summary>

@@ -54,89 +54,100 @@ namespace DORMEREX
 
             if (File.Exists(pOutputFileName))
                 File.Delete(pOutputFileName);
-            outfile.msdChemDataMSFile.OpenWrite(pOutputFileName);
-
-            uint tpnts;
-            inputChromFile.GetNumPoints(out tpnts);
-            // At least one point is required. The loops below read scans 1 and 2 and scan tpnts,
-            // so an input with only one scan still asks for a second index.
-            if (tpnts < 1)
-                throw new CommandProcessorException("IDS_GENIE_TOO_FEW_POINTS", Properties.Resources.IDS_GENIE_TOO_FEW_POINTS);
-
-            double[] xVals, yVals;
-            double retTime;
-            uint u32I, msp, u32J;
-
-            CArrayCollectionN before = new CArrayCollectionN();
-            CArrayCollectionN after = new CArrayCollectionN();
-
-            // Scans 1 and 2 are preloaded into both collections. Each scan is read twice so that
-            // "before" and "after" hold separate arrays, and writing filtered values into "after"
-            // leaves the neighbours in "before" untouched.
-            for (u32I = 1; u32I <= 2; u32I++)
+            try
             {
-                inputSpecFile.GetScanByIndex(u32I, out xVals, out yVals, out retTime, out u32J);
+                outfile.msdChemDataMSFile.OpenWrite(pOutputFileName);
 
-                msp = (uint) xVals.Length;
-                MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
-                before.SendInTheNextPointArray(xVals, yVals);
+                uint tpnts;
+                inputChromFile.GetNumPoints(out tpnts);
+                // At least one point is required. The loops below read scans 1 and 2 and scan tpnts,
+                // so an input with only one scan still asks for a second index.
+                if (tpnts < 1)
+                    throw new CommandProcessorException("IDS_GENIE_TOO_FEW_POINTS", Properties.Resources.IDS_GENIE_TOO_FEW_POINTS);
 
-                inputSpecFile.GetScanByIndex(u32I, out xVals, out yVals, out retTime, out u32J);
+                double[] xVals, yVals;
+                double retTime;
+                uint u32I, msp, u32J;
 
-                msp = (uint) xVals.Length;
-                MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
-                after.SendInTheNextPointArray(xVals, yVals);
-            }
+                CArrayCollectionN before = new CArrayCollectionN();
+                CArrayCollectionN after = new CArrayCollectionN();
 
-            // The first scan has no earlier neighbour, so it is written with only the mass-domain
-            // filter applied.
-            before.GetPointArray(1, out xVals, out yVals);
+                // Scans 1 and 2 are preloaded into both collections. Each scan is read twice so that
+                // "before" and "after" hold separate arrays, and writing filtered values into "after"
+                // leaves the neighbours in "before" untouched.
+                for (u32I = 1; u32I <= 2; u32I++)
+                {
+                    inputSpecFile.GetScanByIndex(u32I, out xVals, out yVals, out retTime, out u32J);
 
-            inputSpecFile.ScanIndexToRetentionTime(out retTime, 1);
-            inputSpecFile.GetScanNumberOfPoints(1, out msp);
+                    msp = (uint) xVals.Length;
+                    MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
+                    before.SendInTheNextPointArray(xVals, yVals);
 
-            double pSpecTime = retTime;
-            outfile.msdChemDataMSFile.AppendSpectrum(xVals, yVals, pSpecTime);
+                    inputSpecFile.GetScanByIndex(u32I, out xVals, out yVals, out retTime, out u32J);
 
-            // Scan u32I + 1 is loaded before scan u32I is filtered, because the time filter needs
-            // scans u32I - 1, u32I and u32I + 1. For example, at u32I = 2 the collections hold
-            // scans 1, 2 and 3.
-            for (u32I = 2; u32I <= tpnts - 1; u32I++)
-            {
-                inputSpecFile.GetScanByIndex(u32I + 1, out xVals, out yVals, out retTime, out u32J);
+                    msp = (uint) xVals.Length;
+                    MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
+                    after.SendInTheNextPointArray(xVals, yVals);
+                }
 
-                msp = (uint) xVals.Length;
-                MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
-                before.SendInTheNextPointArray(xVals, yVals);
+                // The first scan has no earlier neighbour, so it is written with only the mass-domain
+                // filter applied.
+                before.GetPointArray(1, out xVals, out yVals);
 
-                inputSpecFile.GetScanByIndex(u32I + 1, out xVals, out yVals, out retTime, out u32J);
+                inputSpecFile.ScanIndexToRetentionTime(out retTime, 1);
+                inputSpecFile.GetScanNumberOfPoints(1, out msp);
 
-                msp = (uint) xVals.Length;
-                MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
-                after.SendInTheNextPointArray(xVals, yVals);
-
-                // msp is reset to the point count of scan u32I, which bounds the loop over scan
-                // u32I.
-                inputSpecFile.GetScanNumberOfPoints(u32I, out msp);
-                TimeDomainBurstFilter(before, after, dTimeBurstFilterThreshold, u32I, msp);
-                after.GetPointArray(u32I, out xVals, out yVals);
-                inputSpecFile.ScanIndexToRetentionTime(out retTime, u32I);
-                inputSpecFile.GetScanNumberOfPoints(u32I, out msp);
-                pSpecTime = retTime;
+                double pSpecTime = retTime;
                 outfile.msdChemDataMSFile.AppendSpectrum(xVals, yVals, pSpecTime);
 
+                // Scan u32I + 1 is loaded before scan u32I is filtered, because the time filter needs
+                // scans u32I - 1, u32I and u32I + 1. For example, at u32I = 2 the collections hold
+                // scans 1, 2 and 3.
+                for (u32I = 2; u32I <= tpnts - 1; u32I++)
+                {
+                    inputSpecFile.GetScanByIndex(u32I + 1, out xVals, out yVals, out retTime, out u32J);
+
+                    msp = (uint) xVals.Length;
+                    MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
+                    before.SendInTheNextPointArray(xVals, yVals);
+
+                    inputSpecFile.GetScanByIndex(u32I + 1, out xVals, out yVals, out retTime, out u32J);
+
+                    msp = (uint) xVals.Length;
+                    MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
+                    after.SendInTheNextPointArray(xVals, yVals);
+
+                    // msp is reset to the point count of scan u32I, which bounds the loop over scan
+                    // u32I.
+                    inputSpecFile.GetScanNumberOfPoints(u32I, out msp);
+                    TimeDomainBurstFilter(before, after, dTimeBurstFilterThreshold, u32I, msp);
+                    after.GetPointArray(u32I, out xVals, out yVals);
+                    inputSpecFile.ScanIndexToRetentionTime(out retTime, u32I);
+                    inputSpecFile.GetScanNumberOfPoints(u32I, out msp);
+                    pSpecTime = retTime;
+                    outfile.msdChemDataMSFile.AppendSpectrum(xVals, yVals, pSpecTime);
+
+                }
+
+                // The last scan has no later neighbour, so it gets no time filtering. msp is set to
+                // the point count for scan tpnts.
+                before.GetPointArray(tpnts, out xVals, out yVals);
+                msp = (uint) xVals.Length;
+                MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
+
+                inputSpecFile.ScanIndexToRetentionTime(out retTime, tpnts);
+                pSpecTime = retTime;
+                inputSpecFile.GetScanNumberOfPoints(tpnts, out msp);
+                outfile.msdChemDataMSFile.AppendSpectrum(xVals, yVals, pSpecTime);
+                // Close(true) stores the directory offset in the headers, which a file written from
+                // scratch needs to be read back.
+                outfile.msdChemDataMSFile.Close(true);
             }
-
-            // The last scan has no later neighbour, so it gets no time filtering. msp is set to
-            // the point count for scan tpnts.
-            before.GetPointArray(tpnts, out xVals, out yVals);
-            msp = (uint) xVals.Length;
-            MassDomainBurstFilter(xVals, yVals, msp, dMassBurstFilterThreshold);
-
-            inputSpecFile.ScanIndexToRetentionTime(out retTime, tpnts);
-            pSpecTime = retTime;
-            inputSpecFile.GetScanNumberOfPoints(tpnts, out msp);
-            outfile.msdChemDataMSFile.AppendSpectrum(xVals, yVals, pSpecTime);
+            finally
+            {
+                // Releases the file when a step above throws; after Close(true) it does nothing.
+                outfile.msdChemDataMSFile.Close();
+            }
         }
 
         /// <summary>
