@@ -133,6 +133,14 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void KeyNamesOfAnXmlFileWithoutIniEntriesAreReportedAsForAMissingIniFile()
+        {
+            string expected = Run("k$ = GETINISTRING$(\"" + Path.Combine(m_dir, "none.ini") + "\", \"App\", \"\")");
+            Assert.Contains("You must give a key", expected);
+            Assert.Equal(expected, Run("k$ = GETINISTRING$(\"" + File("other.xml", "<other/>") + "\", \"App\", \"\")"));
+        }
+
+        [Fact]
         public void ProtectedMacroRunsAndUnprotectsOnlyWithItsPassword()
         {
             string mac = File("secret.mac", "name secret\nanswer = 42\nreturn\n");

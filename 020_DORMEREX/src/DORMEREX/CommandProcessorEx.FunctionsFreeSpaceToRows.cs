@@ -324,6 +324,12 @@ namespace DORMEREX
             if (IsXMLFileName(lpFileName) == true)
             {
                 GetXMLProfileString(strAppName, lpDefault, out lpReturnedString, lpFileName);
+                // A malformed file or one without an inifile element gives no list, and is reported
+                // as the INI branch reports a missing file or section.
+                if (lpReturnedString == null)
+                    throw new CommandProcessorException("ERR_GETINISTRING_NO_KEY",
+                                                        String.Format(Resources.ERR_GETINISTRING_NO_KEY, strAppName,
+                                                                      lpFileName));
                 // The XML branch returns the number of names found, not a character count.
                 return (uint)lpReturnedString.Length;
             }
