@@ -153,11 +153,11 @@ namespace Agilent.ChemStation.Util.DopFacade
         public long Lock(bool bForWrite)
         {
             long signature = _lock(bForWrite ? DopApi.RegLockMode.WRITE : DopApi.RegLockMode.READ);
-            // The lock is left held on success; callers must call Unlock. On failure the count is
-            // forced to 0 without releasing the library lock.
+            // The lock is left held on success; callers must call Unlock. On failure it is
+            // released again before the exception.
             if (m_RegId == (IntPtr)0)
             {
-                m_LockCount = 0;
+                _unlock();
                 DopFacadeException e = new DopFacadeException("error locking reg " + ToString() + " => does not exist", (int)Exceptions.LOCKING);
                 e.Source = "Reg";
                 throw e;
