@@ -882,7 +882,16 @@ namespace Agilent.ChemStation.Util.DopFacade
 				m_LockMode = LockMode ;
 				if ( m_obj != null )
 				{
-					retval = m_obj._lock ( LockMode ) ;
+					try
+					{
+						retval = m_obj._lock ( LockMode ) ;
+					}
+					catch
+					{
+						// A lock that failed is not counted, so the next lock tries again.
+						m_LockCount-- ;
+						throw ;
+					}
 					m_LockSignature = retval ;
 					// Called after m_LockCount has been raised, so GetId's lock check succeeds and
 					// the id is refreshed.

@@ -992,7 +992,16 @@ namespace Agilent.ChemStation.Util.DopFacade
                 {
                     // ask the parent object to lock itself unless we have the lock
                     // already. We get the objects lock signature.
-                    lockSignature = m_reg._lock(LockMode);
+                    try
+                    {
+                        lockSignature = m_reg._lock(LockMode);
+                    }
+                    catch
+                    {
+                        // A lock that failed is not counted, so the next lock tries again.
+                        m_LockCount--;
+                        throw;
+                    }
                     m_LockSignature = lockSignature;
 
                     // our current objId may be outdated so we ask our parent for an

@@ -1130,7 +1130,16 @@ namespace Agilent.ChemStation.Util.DopFacade
                 m_LockMode = LockMode;
                 if (m_obj != null)
                 {
-                    lockSignature = m_obj._lock(LockMode);
+                    try
+                    {
+                        lockSignature = m_obj._lock(LockMode);
+                    }
+                    catch
+                    {
+                        // A lock that failed is not counted, so the next lock tries again.
+                        m_LockCount--;
+                        throw;
+                    }
                     m_LockSignature = lockSignature;
                     // GetId runs here after m_LockCount is already 1, so it passes its own lock
                     // check. It refreshes m_TabId from the parent when the parent's signature has

@@ -532,7 +532,16 @@ namespace Agilent.ChemStation.Util.DopFacade
                 m_LockMode = LockMode;
                 if (m_reglib != null)
                 {
-                    m_reglib.LockReg(m_name, ref m_rd, LockMode);
+                    try
+                    {
+                        m_reglib.LockReg(m_name, ref m_rd, LockMode);
+                    }
+                    catch
+                    {
+                        // A lock that failed is not counted, so the next lock tries again.
+                        m_LockCount--;
+                        throw;
+                    }
                     m_RegId = m_rd.RegisterId;
                     // Each library lock session gets a new signature from the clock ticks.
                     // Standalone registers keep signature 0.
