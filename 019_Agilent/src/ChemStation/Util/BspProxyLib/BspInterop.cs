@@ -12,10 +12,10 @@ namespace Agilent.ChemStation.Util.BspProxyLib
 	public class BspInterop: MarshalByRefObject
 	{
  		/// <summary>
- 		/// Resolved once, when the class is first touched; a server started later is not picked up,
- 		/// and each call checks the stored handle with IsWindow before use.
+ 		/// Resolved on each use, so a server started or restarted later is picked up; each call
+ 		/// checks the handle with IsWindow before use.
  		/// </summary>
- 		internal static readonly IntPtr serverHandle = BspGetWindowHandle();
+ 		internal static IntPtr serverHandle { get { return BspGetWindowHandle(); } }
 		/// <summary>
 		/// Byte size of the buffer allocated for a native subject; also passed as the in/out length
 		/// to BspStringToExtSubDesc.
