@@ -139,11 +139,11 @@ namespace Agilent.ChemStation.Util.BspProxyLib
 			}			
 			// Only CPVAR subjects carry a chip property handle; other types go through with
 			// IntPtr.Zero.
-			if (subject1.Type == (uint)BspTypes.SubjectType.CPVAR)
+			if (subject1.Type == (uint)Subjects.SELECT_CP_VAR_SUBJECT)
 			{
 				hCp1 = subject1.m_cpvar.hCp;
 			}
-			if (subject2.Type == (uint)BspTypes.SubjectType.CPVAR)
+			if (subject2.Type == (uint)Subjects.SELECT_CP_VAR_SUBJECT)
 			{
 				hCp2 = subject2.m_cpvar.hCp;
 			}

@@ -957,9 +957,8 @@ namespace Agilent.ChemStation.Util.BspProxyLib.BspTypes
 			if (sub.Invalid)
 				return;
 			
-			// The Cp handle is only passed when the type equals STR_CPVAR exactly;
-			// SubjectCpVar.Type also sets STR_CPVAR_FORM, so a combined value does not match.
-			if (sub.Type == (UInt32)SubjectType.STR_CPVAR)
+			// The Cp handle is passed for a variable subject, whose type is STR_CPVAR | STR_CPVAR_FORM.
+			if (sub.Type == (UInt32)Subjects.SELECT_CP_VAR_SUBJECT)
 				hCp = sub.m_cpvar.hCp;
 			
 			try
