@@ -100,9 +100,12 @@ namespace Agilent.MassSpectrometry.Acquisition
                 string key = Name + OrdinalNumber.ToString();
                 if (!m_AddedDevices.ContainsKey(key))
                 {
-                    // IDs continue from the count of devices already in the file. With 3 in the
-                    // file, the first new device gets 4.
-                    DeviceInfo deviceInfo = new DeviceInfo(++m_DevicesCount, Name, ModelNumber, OrdinalNumber,
+                    // A device already in the file keeps its ID there. Other IDs continue from the
+                    // count of devices in the file. With 3 in the file, the first new device gets 4.
+                    int deviceID;
+                    if (!m_FileDeviceIDs.TryGetValue(key, out deviceID))
+                        deviceID = ++m_DevicesCount;
+                    DeviceInfo deviceInfo = new DeviceInfo(deviceID, Name, ModelNumber, OrdinalNumber,
                         SerialNumber, Type, StoredDataType, Delay, VendorId, DriverVersion, FirmwareVersion);
                     m_AddedDevices.Add(key, deviceInfo);
                     m_bIsDirty = true;
@@ -188,6 +191,9 @@ namespace Agilent.MassSpectrometry.Acquisition
                     m_AddedDevices.TryGetValue(key, out deviceInfo);
                     return deviceInfo.DeviceID;
                 }
+                int deviceID;
+                if (m_FileDeviceIDs.TryGetValue(key, out deviceID))
+                    return deviceID;
                 // The next device to be added gets this ID
                 return m_DevicesCount + 1;
             }
@@ -350,6 +356,11 @@ namespace Agilent.MassSpectrometry.Acquisition
                     // IDs come from this count, not from the largest ID in the file. If entries
                     // were deleted by hand, the next new ID can repeat an existing one.
                     m_DevicesCount++;
+                    // Each device's ID is kept by name and ordinal, so that adding it again reuses it.
+                    XPathNavigator device = deviceIterator.Current;
+                    int deviceID;
+                    if (Int32.TryParse(device.GetAttribute("DeviceID", String.Empty), out deviceID))
+                        m_FileDeviceIDs[device.SelectSingleNode("Name")?.Value + device.SelectSingleNode("OrdinalNumber")?.Value] = deviceID;
                 }
             }
             catch (Exception e)
@@ -602,6 +613,7 @@ namespace Agilent.MassSpectrometry.Acquisition
         private bool m_bIsDirty;
         private string m_SchemasDefaultDir;
         private Dictionary<string, DeviceInfo> m_AddedDevices;
+        private Dictionary<string, int> m_FileDeviceIDs = new Dictionary<string, int>();
         #endregion
     }
 }

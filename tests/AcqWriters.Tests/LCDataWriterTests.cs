@@ -79,6 +79,33 @@ namespace AcqWriters.Tests
         }
 
         [Fact]
+        public void DeviceAddedInALaterSession_KeepsItsIdFromDevicesXml()
+        {
+            using (var t = new TempDir())
+            {
+                string d = t.DataFile("lc.D");
+                for (int session = 0; session < 2; session++)
+                {
+                    ILCDataWriter w = new LCDataWriter();
+                    w.Open(d);
+                    w.StartDevice("DAD", "G1315", 1, "SN1", (int)DeviceType.DiodeArrayDetector);
+                    w.AddChromatogram("DAD1 A", "Sig=254", 0.0, 0.5, "mAU", new[] { 1.0, 2.0 });
+                    w.EndDevice();
+                    w.Close();
+                }
+
+                var doc = new XmlDocument();
+                doc.Load(Path.Combine(d, "AcqData", "Devices.xml"));
+                Assert.Equal("1", doc.SelectSingleNode("/Devices/Device[Name='DAD']/@DeviceID").Value);
+                using (var br = new BinaryReader(File.OpenRead(Path.Combine(d, "AcqData", "DAD1.cd"))))
+                {
+                    br.ReadInt32(); br.ReadBytes(64);
+                    Assert.Equal(1, br.ReadInt32());
+                }
+            }
+        }
+
+        [Fact]
         public void OpenRefusesMissingAcqData_AddWithoutOpenFails()
         {
             using (var t = new TempDir())
