@@ -124,9 +124,10 @@ namespace Agilent.ChemStation.Util.DopFacade
             {
                 if (!bDisposing)
                     Trace.Assert(false, "finalizing: register \"" + ToString() + "\" locked (should be unlocked!)");
-                // The count is not reset here. Disposing twice while locked would call UnlockReg a
-                // second time.
+                // The count is reset, so a second Dispose or the finalizer does not call UnlockReg
+                // a second time.
                 m_reglib.UnlockReg(ref m_rd, m_name);
+                m_LockCount = 0;
             }
         }
 
