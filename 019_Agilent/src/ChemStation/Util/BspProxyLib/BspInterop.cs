@@ -12,10 +12,10 @@ namespace Agilent.ChemStation.Util.BspProxyLib
 	public class BspInterop: MarshalByRefObject
 	{
  		/// <summary>
- 		/// Resolved once, when the class is first touched; a server started later is not picked up,
- 		/// and each call checks the stored handle with IsWindow before use.
+ 		/// Resolved on each use, so a server started or restarted later is picked up; each call
+ 		/// checks the handle with IsWindow before use.
  		/// </summary>
- 		internal static readonly IntPtr serverHandle = BspGetWindowHandle();
+ 		internal static IntPtr serverHandle { get { return BspGetWindowHandle(); } }
 		/// <summary>
 		/// Byte size of the buffer allocated for a native subject; also passed as the in/out length
 		/// to BspStringToExtSubDesc.
@@ -139,11 +139,11 @@ namespace Agilent.ChemStation.Util.BspProxyLib
 			}			
 			// Only CPVAR subjects carry a chip property handle; other types go through with
 			// IntPtr.Zero.
-			if (subject1.Type == (uint)BspTypes.SubjectType.CPVAR)
+			if (subject1.Type == (uint)Subjects.SELECT_CP_VAR_SUBJECT)
 			{
 				hCp1 = subject1.m_cpvar.hCp;
 			}
-			if (subject2.Type == (uint)BspTypes.SubjectType.CPVAR)
+			if (subject2.Type == (uint)Subjects.SELECT_CP_VAR_SUBJECT)
 			{
 				hCp2 = subject2.m_cpvar.hCp;
 			}
