@@ -124,9 +124,10 @@ namespace Agilent.ChemStation.Util.DopFacade
             {
                 if (!bDisposing)
                     Trace.Assert(false, "finalizing: register \"" + ToString() + "\" locked (should be unlocked!)");
-                // The count is not reset here. Disposing twice while locked would call UnlockReg a
-                // second time.
+                // The count is reset, so a second Dispose or the finalizer does not call UnlockReg
+                // a second time.
                 m_reglib.UnlockReg(ref m_rd, m_name);
+                m_LockCount = 0;
             }
         }
 
@@ -153,11 +154,11 @@ namespace Agilent.ChemStation.Util.DopFacade
         public long Lock(bool bForWrite)
         {
             long signature = _lock(bForWrite ? DopApi.RegLockMode.WRITE : DopApi.RegLockMode.READ);
-            // The lock is left held on success; callers must call Unlock. On failure the count is
-            // forced to 0 without releasing the library lock.
+            // The lock is left held on success; callers must call Unlock. On failure it is
+            // released again before the exception.
             if (m_RegId == (IntPtr)0)
             {
-                m_LockCount = 0;
+                _unlock();
                 DopFacadeException e = new DopFacadeException("error locking reg " + ToString() + " => does not exist", (int)Exceptions.LOCKING);
                 e.Source = "Reg";
                 throw e;
@@ -532,7 +533,16 @@ namespace Agilent.ChemStation.Util.DopFacade
                 m_LockMode = LockMode;
                 if (m_reglib != null)
                 {
-                    m_reglib.LockReg(m_name, ref m_rd, LockMode);
+                    try
+                    {
+                        m_reglib.LockReg(m_name, ref m_rd, LockMode);
+                    }
+                    catch
+                    {
+                        // A lock that failed is not counted, so the next lock tries again.
+                        m_LockCount--;
+                        throw;
+                    }
                     m_RegId = m_rd.RegisterId;
                     // Each library lock session gets a new signature from the clock ticks.
                     // Standalone registers keep signature 0.
