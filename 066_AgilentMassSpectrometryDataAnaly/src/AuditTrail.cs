@@ -161,6 +161,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.DataStorageLocal
         catch( IOException ex )
         {
           Trace.WriteLineIf(TraceLevels.TraceError, ex, CatError);
+          throw;
         }
       }
     }

@@ -178,5 +178,19 @@ namespace QuantData.Tests
                 Assert.False(trail.IsAuditTrailing);
             }
         }
+
+        [Fact]
+        public void AuditTrailSaveReportsAMissingBatchFile()
+        {
+            string batch = SavedBatch();
+            var command = new BatchCommand { Name = "CmdSetSampleAttribute", ActionString = "Set comment of S1 to checked", EntityName = batch };
+            using (var compliance = (IDisposable)LocalCompliance(new Command { Name = command.Name, Roles = new string[0] }))
+            {
+                IAuditTrail trail = ((ICompliance)compliance).GetService<IAuditTrail>();
+                trail.AddEntry(command, null);
+                File.Delete(batch);
+                Assert.Throws<FileNotFoundException>(() => trail.SaveAuditTrail());
+            }
+        }
     }
 }
