@@ -2264,8 +2264,8 @@ namespace Agilent.MassSpectrometry
         // ms_string_to_enum() looks entries up by binary search over this table.
         static EnumLiteral[] ms_enums =
         {
-            new EnumLiteral("Arbitrary Mass Units",81 ), 
             new EnumLiteral("Arbitrary Intensity Units",  90 ),
+            new EnumLiteral("Arbitrary Mass Units",81 ), 
             new EnumLiteral("Arbitrary Time Units",  84), 
             new EnumLiteral("Atmospheric Pressure Chemical Ionization", 48 ),
             new EnumLiteral("Atmospheric Pressure Chemical Ionization Inlet",34), 
@@ -2345,8 +2345,8 @@ namespace Agilent.MassSpectrometry
             new EnumLiteral("Size Exclusion Liquid Chromatography", 14 ),
             new EnumLiteral("Solid", 3 ), 
             new EnumLiteral("Spark Ionization",  51  ),
-            new EnumLiteral("Supercritical Fluid Chromatography",  17 ),
             new EnumLiteral("Supercritical Fluid", 6 ), 
+            new EnumLiteral("Supercritical Fluid Chromatography",  17 ),
             new EnumLiteral("Thermal Ionization", 52 ),
             new EnumLiteral("Thermospray Inlet",38), 
             new EnumLiteral("Thermospray Ionization",  47 ),

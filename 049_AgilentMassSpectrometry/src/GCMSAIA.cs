@@ -940,8 +940,8 @@ namespace Agilent.MassSpectrometry
         /// from different enum types share this one table, so their numbers must not overlap.
         /// </summary>
         private static EnumLiteral[] ms_enums = {
-													new EnumLiteral("Arbitrary Mass Units", (int)GCMSAIA.ms_data_mass_t.mass_arbitrary),
 													new EnumLiteral("Arbitrary Intensity Units", (int)GCMSAIA.ms_data_intensity_t.intensity_arbitrary),
+													new EnumLiteral("Arbitrary Mass Units", (int)GCMSAIA.ms_data_mass_t.mass_arbitrary),
 													new EnumLiteral("Arbitrary Time Units", (int)GCMSAIA.ms_data_time_t.time_arbitrary),
 													new EnumLiteral("Atmospheric Pressure Chemical Ionization", (int)GCMSAIA.ms_test_ioniz_t.ionization_apci),
 													new EnumLiteral("Atmospheric Pressure Chemical Ionization Inlet", (int)GCMSAIA.ms_test_inlet_t.inlet_apci),
@@ -1021,8 +1021,8 @@ namespace Agilent.MassSpectrometry
 													new EnumLiteral("Size Exclusion Liquid Chromatography", (int)GCMSAIA.ms_test_separation_t.separation_selc),
 													new EnumLiteral("Solid", (int)GCMSAIA.ms_sample_state_t.state_solid),
 													new EnumLiteral("Spark Ionization", (int)GCMSAIA.ms_test_ioniz_t.ionization_spark),
-													new EnumLiteral("Supercritical Fluid Chromatography", (int)GCMSAIA.ms_test_separation_t.separation_sfc),
 													new EnumLiteral("Supercritical Fluid", (int)GCMSAIA.ms_sample_state_t.state_supercrit),
+													new EnumLiteral("Supercritical Fluid Chromatography", (int)GCMSAIA.ms_test_separation_t.separation_sfc),
 													new EnumLiteral("Thermal Ionization", (int)GCMSAIA.ms_test_ioniz_t.ionization_thermal),
 													new EnumLiteral("Thermospray Inlet", (int)GCMSAIA.ms_test_inlet_t.inlet_ts),
 													new EnumLiteral("Thermospray Ionization", (int)GCMSAIA.ms_test_ioniz_t.ionization_ts),

@@ -150,6 +150,36 @@ namespace AiaAndUpVers.Tests
         }
 
         [Fact]
+        public void ArbitraryMassUnitsAreReadBackAsArbitrary()
+        {
+            const uint massUnits = 0x2c;  // the mass units field of MS_Raw_Data_Global
+            const int arbitrary = 79;     // "Arbitrary Mass Units"
+            string file = Path.Combine(dir, "units.cdf");
+            var aia = new GCMSAIA();
+            var admin = new GCMSAIA.MS_Admin_Data();
+            var sample = new GCMSAIA.MS_Sample_Data();
+            var test = new GCMSAIA.MS_Test_Data();
+            var raw = new GCMSAIA.MS_Raw_Data_Global();
+            aia.ms_init_global(0, admin, sample, test, raw);
+            admin.dataset_completeness = "C1";
+            admin.ms_template_revision = "1.01";
+            admin.experiment_date_time = admin.netcdf_date_time = "20261213101500+0000";
+            raw.nscans = 1;
+            raw.AssignByOffset(massUnits, arbitrary);
+            int id = aia.ms_open_write(file, GCMSAIA.ms_admin_expt_t.expt_centroid, 1, 1,
+                GCMSAIA.ms_data_format_t.data_float, GCMSAIA.ms_data_format_t.data_float,
+                GCMSAIA.ms_data_format_t.data_float, true, true);
+            Assert.Equal(0, aia.ms_write_global(id, admin, sample, test, raw));
+            aia.ms_close(id);
+
+            int rid = aia.ms_open_read(file);
+            aia.ms_init_global(0, admin, sample, test, raw);
+            Assert.Equal(0, aia.ms_read_global(rid, admin, sample, test, raw));
+            aia.ms_close(rid);
+            Assert.Equal(arbitrary, (int)raw.RetrieveByOffset(massUnits));
+        }
+
+        [Fact]
         public void FlaggedPeaksOfAScanAreWrittenAndReadBack()
         {
             string file = Path.Combine(dir, "flags.cdf");
