@@ -55,14 +55,14 @@ namespace Mathematics
             int iLeft = r1.m_min >= r2.m_min ? r1.m_min : r2.m_min;
             int iRight = r1.m_max <= r2.m_max ? r1.m_max : r2.m_max;
 
-            // Disjoint ranges give (0,0) and not an exception, e.g. [1,3] & [5,8] yields [0,0].
-            return iLeft > iRight ? new RangeInt(0, 0) : new RangeInt(iLeft, iRight);
+            // Disjoint ranges give InvalidValue and not an exception, e.g. [1,3] & [5,8].
+            return iLeft > iRight ? InvalidValue : new RangeInt(iLeft, iRight);
         }
         public static RangeInt operator |(RangeInt r1, RangeInt r2)
         {
-            // Adjacent ranges count as disjoint here: [1,3] | [4,6] gives (0,0) because 3 < 4.
+            // Adjacent ranges count as disjoint here: [1,3] | [4,6] gives InvalidValue because 3 < 4.
             if (r1.m_max < r2.m_min || r1.m_min > r2.m_max)
-                return new RangeInt(0, 0);
+                return InvalidValue;
             else
                 return Expands(r1, r2);
         }
