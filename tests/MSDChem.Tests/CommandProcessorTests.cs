@@ -134,6 +134,15 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void XmlIniKeyMissingFromItsSectionIsNotTakenFromALaterSection()
+        {
+            string xml = File("two.xml", "<inifile><inikey name=\"A\"><iniitem name=\"Other\" value=\"1\"/></inikey>" +
+                                         "<inikey name=\"B\"><iniitem name=\"Key\" value=\"fromB\"/></inikey></inifile>");
+            Run("x$ = GETINISTRING$(\"" + xml + "\", \"A\", \"Key\")");
+            Assert.Equal("", Text("x$"));
+        }
+
+        [Fact]
         public void KeyNamesOfAnXmlFileWithoutIniEntriesAreReportedAsForAMissingIniFile()
         {
             string expected = Run("k$ = GETINISTRING$(\"" + Path.Combine(m_dir, "none.ini") + "\", \"App\", \"\")");

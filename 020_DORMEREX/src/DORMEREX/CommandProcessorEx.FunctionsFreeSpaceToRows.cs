@@ -532,7 +532,7 @@ namespace DORMEREX
                         // the same name.
                         if (0 == String.Compare(appName, textReader.GetAttribute("name"), true))
                         {
-                            while (textReader.ReadToFollowing("iniitem"))
+                            for (bool found = textReader.ReadToDescendant("iniitem"); found; found = textReader.ReadToNextSibling("iniitem"))
                             {
                                 // Key names are matched ignoring case.
                                 if (0 == String.Compare(keyName, textReader.GetAttribute("name"), true))
