@@ -365,6 +365,13 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void MenustateReportsSeparateSpectrumPlotsAsOn()
+        {
+            Run("FORMAT SEPARATED", "S = MENUSTATE(0)");
+            Assert.Equal(1, Scalar("S"));
+        }
+
+        [Fact]
         public void MwAnswersFromTheAtomicWeightTableBesideTheProgram()
         {
             Run("MW \"C6H6\"");

@@ -305,13 +305,12 @@ namespace DORMEREX
 		
 			int nRetSel;
 
-			// Each state maps to 0 or 1. Note that the separate-MS-plot state yields 0 when
-			// m_bMsSeparatePlots is set. Any other number raises an invalid-argument error naming
-			// MENUSTATE.
+			// Each state maps to 0 or 1, 1 when the state is on. Any other number raises an
+			// invalid-argument error naming MENUSTATE.
 			switch(usUserStateNum)
 			{
 				case (ushort)_USER_STATE.STATE_EDIT_SEPARATE_MS_PLOT:
-					nRetSel=m_bMsSeparatePlots?0:1;
+					nRetSel=m_bMsSeparatePlots?1:0;
 					break;
 				case (ushort)_USER_STATE.STATE_EDIT_LABEL_MASS_PEAKS:
 					nRetSel=m_sLabelMassPeaks?1:0;
