@@ -158,6 +158,13 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void GetmsrefLabelsTheSpectrumWithItsEntryAndName()
+        {
+            Run("GETMSREF 1, \"" + LibraryOfCompoundB() + "\", R", "_TAB , \"" + m_dir + "/ref.txt\", R");
+            Assert.Contains("#1: Compound B", Text("ref.txt"));
+        }
+
+        [Fact]
         public void PbmsearchWithoutASpectrumSearchesX()
         {
             string library = LibraryOfCompoundB();

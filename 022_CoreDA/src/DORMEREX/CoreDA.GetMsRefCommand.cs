@@ -160,7 +160,7 @@ namespace DORMEREX
             ms.pMassSpectra[0].SetContents(temp);
 
             // The formatted contents replace the plain contents that were set just above.
-            FormatRefSpectrumContents(temp, entryNum, header.name);
+            FormatRefSpectrumContents(ref temp, entryNum, header.name);
             ms.pMassSpectra[0].SetContents(temp);
             pbmDb.CloseLibrary();
         }
@@ -241,7 +241,7 @@ namespace DORMEREX
                 string tempString = string.Format(Properties.Resources.IDS_MS_DB_REFMS_FMT, entryNum, libraryName, retentionTimeSecondsx100);
                 ms.SetOrigin(tempString);
 
-                FormatRefSpectrumContents(tempString, entryNum, header.name);
+                FormatRefSpectrumContents(ref tempString, entryNum, header.name);
                 ms.SetContents(tempString);
                 ms.InitPut();
                 for (short i = 0; i < pPbm.numOfIons; i++)

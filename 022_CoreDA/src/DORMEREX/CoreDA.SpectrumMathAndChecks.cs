@@ -1003,9 +1003,8 @@ namespace DORMEREX
             strLibraryName = Path.ChangeExtension(strLibraryName, extension);
         }
 
-        private static void FormatRefSpectrumContents(string rContents, int lEntryNumber, string pCompoundName)
+        private static void FormatRefSpectrumContents(ref string rContents, int lEntryNumber, string pCompoundName)
         {
-            // rContents is passed by value, so the formatted text never reaches the caller.
             rContents = string.Format("#{0}: {1}", lEntryNumber, pCompoundName);
         }
 
