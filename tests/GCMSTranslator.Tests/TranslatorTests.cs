@@ -125,6 +125,23 @@ namespace GCMSTranslator.Tests
         }
 
         [Fact]
+        public void ASessionEndsAndOKIsEnabledAgainWhenTheLogCannotBeWritten()
+        {
+            Directory.CreateDirectory(Path.Combine(m_dir, "GCMS Data File Translation Log.txt"));
+            Type formType = Type.GetType("GCMSTranslator.FormExportMSDChemDataParameters, GCMSTranslator");
+            using (Form form = (Form)Activator.CreateInstance(formType, Members, null, new object[] { string.Empty, new System.Collections.Generic.List<string>(), string.Empty, false }, null))
+            {
+                ((TextBox)formType.GetField("textBoxInputFolder", Members).GetValue(form)).Text = m_dir;
+                Button ok = (Button)formType.GetField("buttonOK", Members).GetValue(form);
+                ok.Enabled = false;
+
+                formType.GetMethod("ReportEndOfTranslationSession", Members).Invoke(form, null);
+
+                Assert.True(ok.Enabled);
+            }
+        }
+
+        [Fact]
         public void GCSignalsOfTwoDetectorsWithTheSameChannelDoNotStopTheTranslation()
         {
             string input = MakeMSDChemRun(m_dir, "TWODET.D", false);

@@ -330,23 +330,34 @@ namespace GCMSTranslator
         private void GenerateTranslationLogFile()
         {
             string logFilename;
+            StreamWriter sw;
             int tally = 0;
 
             // Generate a log file in the source folder.
             try
             {
-                // Path.Combine throws ArgumentException for illegal path characters. In that case
-                // no log is written.
+                // Path.Combine throws ArgumentException for illegal path characters, and the writer
+                // IOException or UnauthorizedAccessException when the log can't be opened (a
+                // read-only folder, denied access). In those cases no log is written.
                 logFilename = Path.Combine(textBoxInputFolder.Text, LOGFILE_NAME);
+                // Opened for append, so each session adds its block after the earlier ones. The
+                // blank line written at the end separates sessions.
+                sw = new StreamWriter(logFilename, true);
             }
             catch (ArgumentException)
             {
                 return;
             }
+            catch (IOException)
+            {
+                return;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return;
+            }
 
-            // Opened for append, so each session adds its block after the earlier ones. The blank
-            // line written at the end separates sessions.
-            using (StreamWriter sw = new StreamWriter(logFilename, true))
+            using (sw)
             {
                 sw.WriteLine(Properties.Resources.IDS_GCMSD_DATA_FILE_TRANSLATION);
 
