@@ -19,7 +19,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 		private string m_batchDataDir;
 		private AcquisitionMethodCache _acqMethodCache;
 		private ConverterLog m_log;
-		private bool _mrmSimDataConverted;
+		// Samples are converted on several threads at once; each sample's conversion and write
+		// run on one thread, so the flag is kept per thread.
+		[ThreadStatic]
+		private static bool _mrmSimDataConverted;
 		private bool m_overwrite;
 
 		private bool m_cancel;
