@@ -158,6 +158,13 @@ namespace CoreDA.Tests
         }
 
         [Fact]
+        public void GetmsrefLabelsTheSpectrumWithItsEntryAndName()
+        {
+            Run("GETMSREF 1, \"" + LibraryOfCompoundB() + "\", R", "_TAB , \"" + m_dir + "/ref.txt\", R");
+            Assert.Contains("#1: Compound B", Text("ref.txt"));
+        }
+
+        [Fact]
         public void PbmsearchWithoutASpectrumSearchesX()
         {
             string library = LibraryOfCompoundB();
@@ -362,6 +369,13 @@ namespace CoreDA.Tests
             // Scan 101 is at 1.00 min, tabulated in 1/60000 min.
             string first = Text("cschro.txt").Split('\n').First(l => l.Trim().Length > 0 && char.IsDigit(l.Trim()[0]));
             Assert.StartsWith("60000.000", first.Trim());
+        }
+
+        [Fact]
+        public void MenustateReportsSeparateSpectrumPlotsAsOn()
+        {
+            Run("FORMAT SEPARATED", "S = MENUSTATE(0)");
+            Assert.Equal(1, Scalar("S"));
         }
 
         [Fact]
