@@ -99,7 +99,7 @@ namespace Gcf_aia
         private uint m_nScans;
         private double m_intensity_factor;
         private double m_time_factor;
-        private int m_MS10FileHandle;
+        private int m_MS10FileHandle = -1;
         Agilent.MassSpectrometry.GCAIA.MS_Admin_Data admin_data;
         Agilent.MassSpectrometry.GCAIA.MS_Sample_Data sample_data;
         Agilent.MassSpectrometry.GCAIA.MS_Raw_Data_Global raw_data;
@@ -1919,6 +1919,7 @@ namespace Gcf_aia
             // the fields are taken from these records.
             gc_init_global(true, ref admin_data, ref sample_data, ref raw_data);
             gc_close(m_MS10FileHandle);
+            m_MS10FileHandle = -1;
         }
 
         private static void CreateGCAIAFileObj(String fullPath, out OBJ_GCAIAFILE ppDataFileObj)
@@ -2018,6 +2019,7 @@ namespace Gcf_aia
 
             blow_away_tic_array();
             gc_close(m_MS10FileHandle);
+            m_MS10FileHandle = -1;
 
             // Autoscaling maps the larger of the maximum and the magnitude of the minimum to
             // 1,000,000. With a maximum of 250 and a minimum of -50, the factor is 1,000,000 / 250

@@ -206,6 +206,24 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void GcAiaFileDestroyedAfterItsHeaderReadLeavesAFileOpenedLaterOpen()
+        {
+            string cdf = Path.Combine(m_dir, "signal.cdf");
+            Run("GCXLATE \"" + cdf + "\", \"" + Write6890("FID1A.ch") + "\"");
+            Gcf_aia.OBJ_GCAIAFILE file;
+            Gcf_aia.OBJ_GCAIAFILE.OBJOP_CREATE(cdf, out file);
+
+            GCAIA aia = new GCAIA();
+            int id = aia.ms_open_read(cdf);
+            file.OBJOP_DESTROY();
+            int n;
+            float[] tic, seconds;
+            Assert.Equal(0, aia.ms_read_TIC(id, out n, out tic, out seconds));
+            aia.ms_close(id);
+            Assert.Equal(Signal, tic.Take(n).Select(v => (double)v));
+        }
+
+        [Fact]
         public void DataMSTranslateWritesAnAiaMassSpectralFile()
         {
             string dotD = WriteRun();
