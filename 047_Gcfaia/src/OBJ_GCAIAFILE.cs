@@ -832,8 +832,8 @@ namespace Gcf_aia
                 gcprofile.GetTimeRange(out dStartRetTime, out dEndRetTime);
                 gcprofile.GetChromatogramByTime(dStartRetTime, dEndRetTime, out pdTimeArray, out pdIntensityArray);
 
-                // MS open write
-                int iDestCDF = destinationFile.ms_open_write(destCDFname, pdTimeArray.Length, 1, 1);
+                // MS open write, with room for the two instrument records SetDestinationCDFGlobals writes
+                int iDestCDF = destinationFile.ms_open_write(destCDFname, pdTimeArray.Length, 2, 1);
 
                 // If the output cannot be opened, the method returns without writing anything. The
                 // finally block still disposes the reader.
@@ -1167,10 +1167,9 @@ namespace Gcf_aia
 
             gc_init_instrument(true, ref ins_data);
 
-            // Because the formatted string is discarded, an instrument write failure is not
-            // reported. This method always returns 0, so the -1 checks in the caller never fire.
+            // A failed write returns -1, which the caller reports as IDS_ERR_FCOMMON_WRITE.
             if (ret_val == (-1))
-                string.Format(Resources.IDS_ERR_FCOMMON_CREATE, "Z");
+                return (-1);
 
             return (0);
         }

@@ -206,6 +206,21 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void GcTranslateWritesBothInstrumentRecords()
+        {
+            string cdf = Path.Combine(m_dir, "signal.cdf");
+            Run("GCXLATE \"" + cdf + "\", \"" + Write6890("FID1A.ch") + "\"");
+
+            GCAIA aia = new GCAIA();
+            int id = aia.ms_open_read(cdf);
+            GCAIA.MS_Instrument_Data instrument = new GCAIA.MS_Instrument_Data { inst_no = 1 };
+            int read = aia.ms_read_instrument(id, instrument);
+            aia.ms_close(id);
+            Assert.Equal(0, read);
+            Assert.Equal("Mass Spectrometer", instrument.name);
+        }
+
+        [Fact]
         public void GcAiaFileDestroyedAfterItsHeaderReadLeavesAFileOpenedLaterOpen()
         {
             string cdf = Path.Combine(m_dir, "signal.cdf");
