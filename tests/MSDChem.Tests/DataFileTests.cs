@@ -147,6 +147,20 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void SnapshotThatCannotReopenTheDataFileReportsTheFailure()
+        {
+            string path = Path.Combine(m_dir, "DATA.MS");
+            MSDChemDataMSFile writer = new MSDChemDataMSFile(true);
+            Assert.True(writer.OpenWrite(path));
+            writer.AppendSpectrum(new double[] { 50, 69 }, new double[] { 100, 200 }, 1.0);
+            // A reader sharing the file for reading only keeps it from being reopened for writing.
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Throws<IOException>(() => writer.Snapshot(Path.Combine(m_dir, "SNAP.MS")));
+            }
+        }
+
+        [Fact]
         public void QuantResultsAreSavedAndLoadedBack()
         {
             string path = Path.Combine(m_dir, "RSLT.RES");

@@ -1815,9 +1815,9 @@ namespace Agilent.MassSpectrometry.MSDChem
                     }
                     catch (IOException)
                     {
-                        // If the old snapshot cannot be deleted, the method returns with
-                        // m_binaryWriter already null from Close, so this object is left closed.
-                        return;
+                        // If the old snapshot cannot be deleted, the error reaches the caller;
+                        // this object is left closed by Close, with headers and directory written.
+                        throw;
                     }
                 }
                 // File.Copy without overwrite needs the target gone, which the delete above
@@ -1834,9 +1834,9 @@ namespace Agilent.MassSpectrometry.MSDChem
                 }
                 catch (IOException)
                 {
-                    // The same applies when reopening fails: the object stays closed and later
-                    // double-array appends return without writing.
-                    return;
+                    // The same applies when reopening fails: the error reaches the caller, as the
+                    // object stays closed and later double-array appends would not write.
+                    throw;
                 }
                 m_binaryWriter = new BinaryWriter(m_fileStream);
                 // Writing resumes at the end of the last spectrum, not the end of the file. The
