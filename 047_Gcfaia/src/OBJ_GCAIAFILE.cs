@@ -1957,9 +1957,8 @@ namespace Gcf_aia
 
             gc_read_TIC(m_MS10FileHandle, ref m_nScans, out retintensities, out rettimesInMinutes);
 
-            // Both output arrays are sized to every scan in the file, not to the scans inside the
-            // window; slots for scans outside the window stay 0.0, so callers see zeros rather
-            // than a shorter array.
+            // Both output arrays are sized to every scan in the file and cut to the lm_nscans scans
+            // inside the window at the end.
             timesInMinutes = new double[m_nScans];
             intensities = new double[m_nScans];
 
@@ -1993,8 +1992,8 @@ namespace Gcf_aia
                     // NOTE:
                     // rettimesInMinutes is no longer in minutes ... it is in seconds after 
                     // the conversion, hence the division below
-                    timesInMinutes[index] = dReadTime / dnorm;
-                    intensities[index] = retintensities[index];
+                    timesInMinutes[lm_nscans] = dReadTime / dnorm;
+                    intensities[lm_nscans] = retintensities[index];
                     ++lm_nscans;
                 }
                 // The start time is always taken from the first scan in the file, whether or not
@@ -2040,6 +2039,8 @@ namespace Gcf_aia
                 for (index = 0; index < m_nScans; ++index)
                     intensities[index] *= dIntensity;
             }
+            Array.Resize(ref timesInMinutes, (int)lm_nscans);
+            Array.Resize(ref intensities, (int)lm_nscans);
         }
 
         public void GetHeaderInteger(HeaderIntegerCodes integerCode, out int integerValue)

@@ -243,6 +243,17 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void AiaFileChromatogramOfATimeRangeHoldsOnlyTheScansInIt()
+        {
+            string cdf = Path.Combine(m_dir, "run.cdf");
+            Run("HGXLATE \"" + cdf + "\", \"" + Path.Combine(WriteRun(), "DATA.MS") + "\"");
+            Run("CDFFILE \"" + cdf + "\"", "TIC 1.4:2.6, t, _");
+            double[][] xy = Chromatogram("t");
+            Assert.Equal(new[] { 1.5, 2.0, 2.5 }, xy[0]);
+            Assert.Equal(new[] { 700.0, 800, 900 }, xy[1]);
+        }
+
+        [Fact]
         public void AiaFileIsTranslatedToADataSystemRun()
         {
             string cdf = Path.Combine(m_dir, "run.cdf");

@@ -839,8 +839,7 @@ namespace Msf_aia
             // must have been read first.
             ms_read_TIC(m_i32MS10FileHandle, ref m_nScans, out dIntensity, out dRetTimeSec);
 
-            // Both arrays are sized for every scan, but only the first nScans entries are filled.
-            // Entries past the accepted scans stay zero.
+            // Both arrays are sized for every scan and cut to the nScans accepted ones after the loop.
             timesInMinutes = new double[m_nScans];
             intensities = new double[m_nScans];
             double retentionTimeSecs = 0.0;
@@ -869,6 +868,8 @@ namespace Msf_aia
                     m_dStartRetTimeMin = retentionTimeSecs / 60.0;
             }
 
+            Array.Resize(ref timesInMinutes, (int)nScans);
+            Array.Resize(ref intensities, (int)nScans);
             m_max_inten = max_inten;
             m_min_inten = min_inten;
             // The end time is the time of the last scan in the file, not the last scan accepted.
