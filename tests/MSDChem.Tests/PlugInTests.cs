@@ -218,7 +218,10 @@ namespace MSDChem.Tests
             int n;
             double[] tic, seconds;
             Assert.Equal(0, aia.ms_read_TIC(id, out n, out tic, out seconds));
+            GCMSAIA.MS_Instrument_Data instrument = new GCMSAIA.MS_Instrument_Data { inst_no = 1 };
+            Assert.Equal(0, aia.ms_read_instrument(id, instrument));
             aia.ms_close(id);
+            Assert.Equal("Mass Spectrometer", instrument.name);
             Assert.Equal(new[] { 600.0, 700, 800, 900, 1000 }, tic.Take(n));
             Assert.Equal(new[] { 60.0, 90, 120, 150, 180 }, seconds.Take(n));
         }

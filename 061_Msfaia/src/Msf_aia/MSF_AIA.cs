@@ -1799,10 +1799,10 @@ namespace Msf_aia
 
                 CoreDA.OBJ_QUICKSILVERFILE am = objQuickSilverFile;
 
-                // The output uses float for mass, time and intensity, and the file handle is
-                // returned in iRet.
+                // The output uses float for mass, time and intensity, has room for the two
+                // instrument records written below, and the file handle is returned in iRet.
                 int iRet = objMSAIAFile.ms_open_write(strOutFile, (int)GCMSAIA.ms_admin_expt_t.expt_centroid,
-                        (int)u32NumScans, 1, (int)XLATE_NUM_FORMAT, (int)XLATE_NUM_FORMAT, (int)XLATE_NUM_FORMAT, 1, 1);
+                        (int)u32NumScans, 2, (int)XLATE_NUM_FORMAT, (int)XLATE_NUM_FORMAT, (int)XLATE_NUM_FORMAT, 1, 1);
 
                 if (iRet == MS_ERROR)
                 {
@@ -2346,10 +2346,12 @@ namespace Msf_aia
             instrument.application_software = (application_software == null) ? null : application_software;
             instrument.comments = (comments == null) ? null : comments;
 
-            ms_write_instrument(cdfid, instrument);
+            int ret_val = ms_write_instrument(cdfid, instrument);
             ms_init_instrument(true, ref instrument);
 
-            // This always returns MS_NO_ERROR, so the callers' MS_ERROR checks never trigger.
+            // A failed write returns MS_ERROR, which the callers report as IDS_ERR_FCOMMON_WRITE.
+            if (ret_val == MS_ERROR)
+                return (MS_ERROR);
             return (MS_NO_ERROR);
         }
 
