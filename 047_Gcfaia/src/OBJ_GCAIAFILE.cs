@@ -99,7 +99,7 @@ namespace Gcf_aia
         private uint m_nScans;
         private double m_intensity_factor;
         private double m_time_factor;
-        private int m_MS10FileHandle;
+        private int m_MS10FileHandle = -1;
         Agilent.MassSpectrometry.GCAIA.MS_Admin_Data admin_data;
         Agilent.MassSpectrometry.GCAIA.MS_Sample_Data sample_data;
         Agilent.MassSpectrometry.GCAIA.MS_Raw_Data_Global raw_data;
@@ -832,8 +832,8 @@ namespace Gcf_aia
                 gcprofile.GetTimeRange(out dStartRetTime, out dEndRetTime);
                 gcprofile.GetChromatogramByTime(dStartRetTime, dEndRetTime, out pdTimeArray, out pdIntensityArray);
 
-                // MS open write
-                int iDestCDF = destinationFile.ms_open_write(destCDFname, pdTimeArray.Length, 1, 1);
+                // MS open write, with room for the two instrument records SetDestinationCDFGlobals writes
+                int iDestCDF = destinationFile.ms_open_write(destCDFname, pdTimeArray.Length, 2, 1);
 
                 // If the output cannot be opened, the method returns without writing anything. The
                 // finally block still disposes the reader.
@@ -1167,10 +1167,9 @@ namespace Gcf_aia
 
             gc_init_instrument(true, ref ins_data);
 
-            // Because the formatted string is discarded, an instrument write failure is not
-            // reported. This method always returns 0, so the -1 checks in the caller never fire.
+            // A failed write returns -1, which the caller reports as IDS_ERR_FCOMMON_WRITE.
             if (ret_val == (-1))
-                string.Format(Resources.IDS_ERR_FCOMMON_CREATE, "Z");
+                return (-1);
 
             return (0);
         }
@@ -1919,6 +1918,7 @@ namespace Gcf_aia
             // the fields are taken from these records.
             gc_init_global(true, ref admin_data, ref sample_data, ref raw_data);
             gc_close(m_MS10FileHandle);
+            m_MS10FileHandle = -1;
         }
 
         private static void CreateGCAIAFileObj(String fullPath, out OBJ_GCAIAFILE ppDataFileObj)
@@ -1957,9 +1957,8 @@ namespace Gcf_aia
 
             gc_read_TIC(m_MS10FileHandle, ref m_nScans, out retintensities, out rettimesInMinutes);
 
-            // Both output arrays are sized to every scan in the file, not to the scans inside the
-            // window; slots for scans outside the window stay 0.0, so callers see zeros rather
-            // than a shorter array.
+            // Both output arrays are sized to every scan in the file and cut to the lm_nscans scans
+            // inside the window at the end.
             timesInMinutes = new double[m_nScans];
             intensities = new double[m_nScans];
 
@@ -1993,8 +1992,8 @@ namespace Gcf_aia
                     // NOTE:
                     // rettimesInMinutes is no longer in minutes ... it is in seconds after 
                     // the conversion, hence the division below
-                    timesInMinutes[index] = dReadTime / dnorm;
-                    intensities[index] = retintensities[index];
+                    timesInMinutes[lm_nscans] = dReadTime / dnorm;
+                    intensities[lm_nscans] = retintensities[index];
                     ++lm_nscans;
                 }
                 // The start time is always taken from the first scan in the file, whether or not
@@ -2018,6 +2017,7 @@ namespace Gcf_aia
 
             blow_away_tic_array();
             gc_close(m_MS10FileHandle);
+            m_MS10FileHandle = -1;
 
             // Autoscaling maps the larger of the maximum and the magnitude of the minimum to
             // 1,000,000. With a maximum of 250 and a minimum of -50, the factor is 1,000,000 / 250
@@ -2040,6 +2040,8 @@ namespace Gcf_aia
                 for (index = 0; index < m_nScans; ++index)
                     intensities[index] *= dIntensity;
             }
+            Array.Resize(ref timesInMinutes, (int)lm_nscans);
+            Array.Resize(ref intensities, (int)lm_nscans);
         }
 
         public void GetHeaderInteger(HeaderIntegerCodes integerCode, out int integerValue)

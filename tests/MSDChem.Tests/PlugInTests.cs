@@ -206,6 +206,39 @@ namespace MSDChem.Tests
         }
 
         [Fact]
+        public void GcTranslateWritesBothInstrumentRecords()
+        {
+            string cdf = Path.Combine(m_dir, "signal.cdf");
+            Run("GCXLATE \"" + cdf + "\", \"" + Write6890("FID1A.ch") + "\"");
+
+            GCAIA aia = new GCAIA();
+            int id = aia.ms_open_read(cdf);
+            GCAIA.MS_Instrument_Data instrument = new GCAIA.MS_Instrument_Data { inst_no = 1 };
+            int read = aia.ms_read_instrument(id, instrument);
+            aia.ms_close(id);
+            Assert.Equal(0, read);
+            Assert.Equal("Mass Spectrometer", instrument.name);
+        }
+
+        [Fact]
+        public void GcAiaFileDestroyedAfterItsHeaderReadLeavesAFileOpenedLaterOpen()
+        {
+            string cdf = Path.Combine(m_dir, "signal.cdf");
+            Run("GCXLATE \"" + cdf + "\", \"" + Write6890("FID1A.ch") + "\"");
+            Gcf_aia.OBJ_GCAIAFILE file;
+            Gcf_aia.OBJ_GCAIAFILE.OBJOP_CREATE(cdf, out file);
+
+            GCAIA aia = new GCAIA();
+            int id = aia.ms_open_read(cdf);
+            file.OBJOP_DESTROY();
+            int n;
+            float[] tic, seconds;
+            Assert.Equal(0, aia.ms_read_TIC(id, out n, out tic, out seconds));
+            aia.ms_close(id);
+            Assert.Equal(Signal, tic.Take(n).Select(v => (double)v));
+        }
+
+        [Fact]
         public void DataMSTranslateWritesAnAiaMassSpectralFile()
         {
             string dotD = WriteRun();
@@ -218,7 +251,10 @@ namespace MSDChem.Tests
             int n;
             double[] tic, seconds;
             Assert.Equal(0, aia.ms_read_TIC(id, out n, out tic, out seconds));
+            GCMSAIA.MS_Instrument_Data instrument = new GCMSAIA.MS_Instrument_Data { inst_no = 1 };
+            Assert.Equal(0, aia.ms_read_instrument(id, instrument));
             aia.ms_close(id);
+            Assert.Equal("Mass Spectrometer", instrument.name);
             Assert.Equal(new[] { 600.0, 700, 800, 900, 1000 }, tic.Take(n));
             Assert.Equal(new[] { 60.0, 90, 120, 150, 180 }, seconds.Take(n));
         }
@@ -240,6 +276,17 @@ namespace MSDChem.Tests
             Assert.Equal(3, average.GetSize());
             Assert.Equal(50, mz, 3);
             Assert.Equal((200 + 300 + 400) / 3.0, abundance, 3);
+        }
+
+        [Fact]
+        public void AiaFileChromatogramOfATimeRangeHoldsOnlyTheScansInIt()
+        {
+            string cdf = Path.Combine(m_dir, "run.cdf");
+            Run("HGXLATE \"" + cdf + "\", \"" + Path.Combine(WriteRun(), "DATA.MS") + "\"");
+            Run("CDFFILE \"" + cdf + "\"", "TIC 1.4:2.6, t, _");
+            double[][] xy = Chromatogram("t");
+            Assert.Equal(new[] { 1.5, 2.0, 2.5 }, xy[0]);
+            Assert.Equal(new[] { 700.0, 800, 900 }, xy[1]);
         }
 
         [Fact]
